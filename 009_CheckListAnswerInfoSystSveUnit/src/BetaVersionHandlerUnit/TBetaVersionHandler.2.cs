@@ -1,0 +1,70 @@
+using System;
+using Borland.Delphi;
+using Borland.Vcl;
+using Internal;
+
+using TypInfo;
+using Classes;
+using QMNetLibraryUnit;
+using ImportAccountManagerUnit;
+using StorageTypes;
+using BaseApplicationConnectionUnit;
+using VCLUnit;
+using AuditStorageUnit;
+using BaseAppStorageUnit;
+using ApplicationConnectionUnit;
+using AuditExceptionUnit;
+using AuditStorageResUnit;
+
+namespace BetaVersionHandlerUnit
+{
+    [TUnitName("BetaVersionHandlerUnit")]
+    public class TBetaVersionHandler
+    {
+        static TBetaVersionHandler()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BetaVersionHandlerUnit.Units.BetaVersionHandlerUnit).TypeHandle);
+        }
+
+        public static void SetBetaVersion(TBaseAppStorageUnit AppStorageUnit)
+        {
+        }
+
+        /// <summary>
+        /// Returns true only when the metadata holds a "BETA" string model whose value is exactly
+        /// "T"; a missing model or any other value gives false.
+        /// </summary>
+        public static bool IsBetaVersion(TBaseAppStorageUnit AppStorageUnit)
+        {
+            bool Result = false;
+            MvModelUnit.TStrMd lMd;
+            AuditStorageUnit.TAuditStorageUnit lAuditStorageUnit;
+            lAuditStorageUnit = (AuditStorageUnit.TAuditStorageUnit)AppStorageUnit;
+            // The cast assumes any "BETA" model found is a TStrMd.
+            lMd = (MvModelUnit.TStrMd)lAuditStorageUnit.GetMetadataModel().FindModel("BETA", false);
+            if ((lMd != null))
+                if ((lMd.Value == "T"))
+                    Result = true;
+            return Result;
+        }
+
+        /// <summary>
+        /// Returns the visual name mapped to FileVersion, or "Revision &lt;FileVersion&gt; BETA"
+        /// when there is no match, so "7" gives "Revision 7 BETA".
+        /// </summary>
+        static public string GetAppVersionMapping(string FileVersion)
+        {
+            int i;
+            string Result = "Revision " + FileVersion + " BETA";
+            TBetaVersionMapping[] lVersionMapping = new TBetaVersionMapping[1];
+            Array.Copy(BetaVersionHandlerUnit.Units.BetaVersionHandlerUnit.cBetaVersionMappingList, lVersionMapping, BetaVersionHandlerUnit.Units.BetaVersionHandlerUnit.cBetaVersionMappingList.Length);
+            for (i = 0; i < lVersionMapping.Length; i++)
+                if ((BetaVersionHandlerUnit.Units.BetaVersionHandlerUnit.cBetaVersionMappingList[i].Internal == FileVersion))
+                {
+                    Result = BetaVersionHandlerUnit.Units.BetaVersionHandlerUnit.cBetaVersionMappingList[i].Visual;
+                    break;
+                }
+            return Result;
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Delphi.Constants;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Menus;
+using Borland.VclAdoDb;
+using Borland.VclXmlRtl;
+using MiscClasses;
+using ReportPrint;
+using MvDescriptionListUnit;
+using AppSpecificUnit;
+using AppSpecificTypesUnit;
+using TellanexDocumentGeneratorUnit;
+using Borland.Vcl.Samples.Spin;
+using AccountsManagerUnit;
+using AccountsManagerConstsUnit;
+using TellanexQueryManagerUnit;
+using AuditApp_tlb;
+using AuditConsts;
+using AuditConstsProp;
+using AuditExternalDocument1Unit;
+using AuditFormMdUnit;
+using AuditInformUnit;
+using AuditLocalConsts;
+using AuditMvViewUnit;
+using AuditPrint;
+using AuditRemovalUnit;
+using AuditReviewForm_sveUnit;
+using AuditStorageUnit;
+using AuditTruncUnit;
+using BaseAppStorageUnit;
+using DelfForms;
+using FileDataChangeUnit;
+using FinancialYearsUnit;
+using Firma;
+using InfraReviewFormUnit;
+using Mainunit_NJ_FocusOnCheatingUnit;
+using MainUnit_NJ_FocusOnCheatingRes;
+using MainUnit_NJ_FocusOnCheatingResStr;
+using Observer;
+using PCSIntTypesUnit;
+using SkatteRegelKollUnit;
+using Mesc;
+using Cyvevia.Security;
+using CyveviaRowFrameUnit;
+using MvExternalDocument1ModelUnit;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+using MvNJDokumentListUnit;
+using NJServerConnectionUnit;
+using Redovisdok;
+using ReportGeneratorUnit;
+using ReportPrintUnit;
+using ReportTypesUnit;
+using StorageUnit;
+using WordProcessorUnit;
+using SieUnit;
+using AccountsManager_sveUnit;
+using GraphUnit;
+using LicenseUnit;
+using TemplateManagementUnit;
+
+namespace MvDescriptionListUnit
+{
+  [TUnitName("MvDescriptionListUnit")]
+  public partial class TAI_Friendship : TMvDescriptionListModel
+  {
+    /// <summary>
+    /// Class for the friendship form model; the constructor records the model type and its parent
+    /// class, and the static constructor creates the single instance.
+    /// </summary>
+    [ComVisible(false)]
+    [CLSCompliant(false)]
+    public class rq : mx
+    {
+      public rq()
+      {
+        FInstanceTypeHandle = typeof(TAI_Friendship).TypeHandle;
+        FClassParent = bpa;
+      }
+
+      /// <summary>
+      /// Runs the model type's static constructor once the instance is stored, so both are ready
+      /// before use.
+      /// </summary>
+      static rq()
+      {
+        btq = new rq();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TAI_Friendship).TypeHandle);
+      }
+
+      /// <summary>
+      /// Fixed form id, number 4 in the independence analysis sequence; it must not collide with
+      /// the others.
+      /// </summary>
+      public override string HardCodedFormId()
+      {
+        return "AnalyseIndependent 4";
+      }
+
+      /// <summary>
+      /// Returns a new friendship model for a form item.
+      /// </summary>
+      public override object __n44d8890f883820620ec58307(TMvFormItemMd ItemMd) => new TAI_Friendship(ItemMd);
+
+      /// <summary>
+      /// Returns a new friendship model read from an XML element, passing on the file version.
+      /// </summary>
+      public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(default(TMd.__n61fe8b8c67aa6043a72eb7fa))]TMd.__n61fe8b8c67aa6043a72eb7fa l) => new TAI_Friendship(ModelElement,FileVersion,l);
+    }
+  }
+}

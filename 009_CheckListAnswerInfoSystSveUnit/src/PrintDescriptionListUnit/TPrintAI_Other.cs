@@ -1,0 +1,136 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using Borland.Vcl;
+using Borland.VclAdoDb;
+using Borland.VclXmlRtl;
+using MiscClasses;
+using PrintDescriptionListUnit;
+using ReportPrint;
+using Borland.Delphi.Constants;
+using AppSpecificUnit;
+using AppSpecificTypesUnit;
+using TellanexDocumentGeneratorUnit;
+using AccountsManagerUnit;
+using AccountsManagerConstsUnit;
+using AddressManagerUnit;
+using ApplicationConnectionUnit;
+using AuditApp_tlb;
+using AuditAppRes;
+using AuditConsts;
+using AuditConstsProp;
+using AuditExternalDocument1Unit;
+using AuditFormMdUnit;
+using AuditInformUnit;
+using AuditLocalConsts;
+using AuditMvViewUnit;
+using AuditPrint;
+using AuditRemovalUnit;
+using AuditResStr;
+using AuditReviewForm_sveUnit;
+using AuditStorageUnit;
+using AuditTruncUnit;
+using BaseAppStorageUnit;
+using DelfForms;
+using FileDataChangeUnit;
+using Firma;
+using InfraReviewFormUnit;
+using Mainunit_NJ_FocusOnCheatingUnit;
+using MainUnit_NJ_FocusOnCheatingRes;
+using MainUnit_NJ_FocusOnCheatingResStr;
+using Observer;
+using PCSIntTypesUnit;
+using SkatteRegelKollUnit;
+using Mesc;
+using MvExternalDocument1ModelUnit;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+using MvNJDokumentListUnit;
+using NJServerConnectionUnit;
+using Redovisdok;
+using ReportGeneratorUnit;
+using ReportPrintUnit;
+using ReportTypesUnit;
+using StorageUnit;
+using WordProcessorUnit;
+using SieUnit;
+using AccountsManager_sveUnit;
+using LicenseUnit;
+using TemplateManagementUnit;
+using DelfModel;
+using StructuredInfo_sveUnit;
+using WordProcessor_3_DeprecatedUnit;
+
+namespace PrintDescriptionListUnit
+{
+  [TUnitName("PrintDescriptionListUnit")]
+  public partial class TPrintAI_Other : TPrintAI_Base
+  {
+    /// <summary>
+    /// Print class for the other-threats section; the constructor records this printout type and
+    /// its parent class, and the static constructor creates the single instance.
+    /// </summary>
+    [ComVisible(false)]
+    [CLSCompliant(false)]
+    public class rx : rj
+    {
+      public rx()
+      {
+        FInstanceTypeHandle = typeof(TPrintAI_Other).TypeHandle;
+        FClassParent = btj;
+      }
+
+      /// <summary>
+      /// Runs the printout type's static constructor straight after the instance is stored.
+      /// </summary>
+      static rx()
+      {
+        btx = new rx();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPrintAI_Other).TypeHandle);
+      }
+
+      /// <summary>
+      /// Line 0 labels the description memo and the bottom list starts at line 1; there is no top
+      /// list.
+      /// </summary>
+      public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, AuditPrint.TAuditMvPrintout Report)
+      {
+        TStringList Teckentexterna = new TStringList();
+
+        try
+        {
+
+          // A short file only hides the memo, since Count is checked before indexing.
+          AuditPrint.Units.AuditPrint.FillStringListFromFile(Teckentexterna,@"AI_Other.txt");
+
+          string DescriptionStr;
+          // The cast assumes a string model at this address.
+          DescriptionStr = (((((TStrMd)((((TAuditStorageUnit)(Report.AppStorageUnit)))
+            .ModelManager.GetModelWithAddress(((((BasicAddress) + ("/"))) + ("descriptiontext-memo"))))).Value)));
+
+          // An empty or null description prints nothing.
+          if(((((Teckentexterna.Count > 0)) && ((!string.IsNullOrEmpty(DescriptionStr))))))
+          {
+            Report.PrintMemo(Teckentexterna.get_Strings(0), DescriptionStr);
+          }
+
+          TPrintAI_Base.PrintBottomListEndless(this, BasicAddress, Teckentexterna, 1, Report);
+        }
+        finally
+        {
+          // Freed even when printing throws.
+          Teckentexterna.Free();
+        };
+
+        // Attachments are printed after the section body in every case.
+        Report.PrintAttachmentList(MvFormItemMd);
+      }
+
+      /// <summary>
+      /// Returns a new other-threats printout built from the given arguments.
+      /// </summary>
+      public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, TMvFormItemMd MvFormItemMd, string FormAddress) => new TPrintAI_Other(ReportName,AppStorageUnit,MvFormItemMd,FormAddress);
+    }
+  }
+}

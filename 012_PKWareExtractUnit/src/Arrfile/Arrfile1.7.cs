@@ -1,0 +1,23 @@
+using Borland.Delphi;
+using Borland.Vcl;
+using CyveviaSystemUtils;
+
+namespace Arrfile
+{
+	/// <summary>
+	/// Empty placeholders; they hold no members.
+	/// </summary>
+	[TUnitName("Arrfile")]
+	public class TReadArrFile
+	{
+	}
+
+	[TUnitName("Arrfile")]
+	public class TWriteArrFile
+	{
+	}
+
+	internal class TFileObj
+	{
+	}
+}

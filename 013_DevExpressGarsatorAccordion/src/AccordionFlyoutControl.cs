@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Garsator.Core;
+
+namespace DevExpress.Garsator.Accordion {
+	public class AccordionFlyoutControl : FlyoutControl {
+		public AccordionFlyoutControl() : base() {
+			// Starts closed-on-outside-click; a caller can still set StaysOpen back to true after
+			// construction.
+			StaysOpen = false;
+		}
+		protected internal System.Windows.Controls.Primitives.Popup Popup {
+			get { return base.Popup; }
+		}
+	}
+}

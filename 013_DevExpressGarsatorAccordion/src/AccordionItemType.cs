@@ -1,0 +1,10 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Kind of container an item is shown in.
+    /// </summary>
+    public enum AccordionItemType {
+        RootItem,
+        SubItem,
+        Wrapper,
+    }
+}

@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Layout style; NavigationPane enables the overflow control.
+    /// </summary>
+    public enum AccordionViewMode {
+        Accordion,
+        NavigationPane
+    }
+}

@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Side on which the collapsed popup opens.
+    /// </summary>
+    public enum CollapsePopupPlacement {
+        Right,
+        Left
+    }
+}

@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// What a click does on an item while collapsed.
+    /// </summary>
+    public enum CollapsedItemClickAction {
+        ShowItems,
+        Select
+    }
+}

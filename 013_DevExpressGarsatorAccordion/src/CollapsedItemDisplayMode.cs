@@ -1,0 +1,10 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Which parts of an item are shown while collapsed.
+    /// </summary>
+    public enum CollapsedItemDisplayMode {
+        ContentAndGlyph,
+        Content,
+        Glyph
+    }
+}

@@ -1,0 +1,11 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Rules for how many items may be expanded together.
+    /// </summary>
+    public enum ExpandMode {
+        MultipleOrNone,
+        Multiple,
+        SingleOrNone,
+        Single
+    }
+}

@@ -1,0 +1,11 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Where a glyph sits relative to the content.
+    /// </summary>
+    public enum GlyphPosition {
+        None,
+        Left,
+        Right,
+        Top
+    };
+}

@@ -1,0 +1,10 @@
+using System.Collections;
+
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Supplies the child collection for a given item.
+    /// </summary>
+    public interface IChildrenSelector {
+        IEnumerable SelectChildren(object item);
+    }
+}

@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Whether the full item or only its header shows.
+    /// </summary>
+    public enum ItemDisplayMode {
+        Default,
+        Header
+    }
+}

@@ -1,0 +1,10 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// How an item and its sub items are shown.
+    /// </summary>
+    public enum ItemVisibilityMode {
+        Collapsed,
+        Visible,
+        ShowSubItems
+    }
+}

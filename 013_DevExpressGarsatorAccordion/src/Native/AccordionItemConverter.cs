@@ -1,0 +1,17 @@
+using DevExpress.Mvvm.Native;
+using DevExpress.Garsator.Accordion.Utils;
+using System;
+using System.Windows.Data;
+
+namespace DevExpress.Garsator.Accordion.Native {
+    public class AccordionItemConverter : IValueConverter {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
+            // Gives null for anything that is not an AccordionItem; otherwise it maps the
+            // container back to its data item.
+            return (value as AccordionItem).With(x => AccordionHelper.GetItemFromContainer(x));
+        }
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.Garsator.Accordion.Native {
+    /// <summary>
+    /// Gives access to the owned virtualizing panel.
+    /// </summary>
+    public interface IVirtualizingPanelOwner {
+        AccordionVirtualizingPanel VirtualizingPanel { get; set; }
+    }
+}

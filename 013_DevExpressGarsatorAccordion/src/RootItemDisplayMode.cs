@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Whether root items are shown as groups or as items.
+    /// </summary>
+    public enum RootItemDisplayMode {
+        Group,
+        Item,
+    }
+}

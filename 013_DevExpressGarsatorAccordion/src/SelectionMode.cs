@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Whether selecting an item is possible.
+    /// </summary>
+    public enum SelectionMode {
+        None,
+        Single
+    }
+}

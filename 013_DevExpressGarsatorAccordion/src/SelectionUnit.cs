@@ -1,0 +1,9 @@
+namespace DevExpress.Garsator.Accordion {
+    /// <summary>
+    /// Which kinds of item may be selected.
+    /// </summary>
+    public enum SelectionUnit {
+        SubItemOrRootItem,
+        SubItem,
+    }
+}

@@ -1,0 +1,17 @@
+#pragma warning disable 0108
+#pragma warning disable 1591
+
+namespace ExternalDocumentAddFileFormUnit
+{
+    using Borland.Delphi;
+    using Borland.Vcl;
+    using AppModuleHelperUnit;
+    using AssignmentCreateFormUnit;
+    using IDelphiFormServiceUnit;
+    using ImageWithIndexUnit;
+    using ExternalDocumentUnit;
+
+    public partial class TExternalDocumentAddFileForm : Borland.Vcl.TForm
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DelfModelManagerUnit
+{
+    public partial class TDelfModelManagerCreator : CYVEVIAModelManagerFactoryUnit.IMEPModelManagerCreator
+    {
+    }
+}

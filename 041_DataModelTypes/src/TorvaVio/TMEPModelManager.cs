@@ -1,0 +1,15 @@
+using Borland.Vcl;
+using Borland.Delphi;
+using DataModelTypes;
+using System.Windows.Forms;
+using Borland.Delphi.Classes;
+
+namespace TorvaVio
+{
+    /// <summary>
+    /// Abstract, so an IMEPModelManager comes only from a concrete subclass.
+    /// </summary>
+    public abstract class TMEPModelManager : IMEPModelManager
+    {
+    }
+}

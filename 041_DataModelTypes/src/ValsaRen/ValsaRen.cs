@@ -1,0 +1,6 @@
+using Borland.Delphi;
+
+namespace ValsaRen {
+	[TUnitNameAttribute("ValsaRen")]
+	public delegate bool TLastModalEvent();
+}

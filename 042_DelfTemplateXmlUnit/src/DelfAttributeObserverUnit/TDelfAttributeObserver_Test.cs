@@ -1,0 +1,34 @@
+using Borland.Delphi;
+using Borland.Delphi.Units;
+using System.ComponentModel;
+using DelfCustomerUnit;
+using DelfControlsUnit;
+using DelfTypesUnit;
+using StringUnit;
+using DelfInterfaceUnit;
+using DelfAddressUnit;
+using AppModuleHelperUnit;
+using AddressParserUnit_Uni.DelfAddressParserUnit;
+
+namespace DelfAttributeObserverUnit
+{
+	[TUnitName("DelfAttributeObserverUnit")]
+	public class TDelfAttributeObserver_Test
+	{
+
+		/// <summary>
+		/// Backs DoNotInitDelfEngine; it is static, so a setting holds process-wide until changed
+		/// again.
+		/// </summary>
+		static internal bool FDoNotInitDelfEngine;
+		/// <summary>
+		/// Kept out of property browsers, so it can only be set from code.
+		/// </summary>
+		[Browsable(false)]
+		public static bool DoNotInitDelfEngine
+		{
+			get {return FDoNotInitDelfEngine;}
+			set {FDoNotInitDelfEngine = value;}
+		}
+	} /* TDelfAttributeObserver_Test */
+}

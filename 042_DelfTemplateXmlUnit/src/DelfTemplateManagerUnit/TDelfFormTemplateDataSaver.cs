@@ -1,0 +1,83 @@
+using System.Windows.Forms;
+using DelfTemplateClassesUnit__;
+using DelfTemplateXmlUnit;
+using DelfAddressUnit;
+using IDelfAddressUnit;
+using DelfAddressManagerUnit;
+using NSDelfFieldListControlsUnit;
+using StorageServicesUnit;
+using DelfEngineQueryManagerUnit;
+using DelfKeyMrgUnit;
+using FormsInterfaceHelperUnit;
+using QueryServicesUnit;
+using DelfAseAddressUnit;
+using DelfAfhAddressUnit;
+using DelfScrAddressUnit;
+using DelfAfqAddressUnit;
+using Borland.Vcl.Design.DesignIntf;
+using Borland.Vcl.Design.DesignEditors;
+using ImageClassesUnit;
+using CyveviaStorageServerUnit;
+using CustomDelfFieldToControlUnit;
+using DelfFieldListControlsConnectionUnit;
+using AppModuleHelperUnit;
+using DelfClassesUnit;
+using DelfUserAccessLevelClassesUnit;
+using DelfUserAccessLevelTypesUnit;
+using DelfTemplateAttributesUnit;
+using DelfFieldListXmlContentUnit;
+using DelfFramesUnit;
+using DelfPackageTreeFormUnit;
+using DelfPackageTreeAddressUnit;
+using DelfPackageNodeObjectClasses;
+using DelfImageNodeObjectClasses;
+using DelfBaseCharNodeObjectClasses;
+using DelfCharNodeObjectClasses;
+using DelfImageSeriesNodeObjectClasses;
+using DelfImageFormatNodeObjectClasses;
+using DelfVideoFormatNodeObjectClasses;
+using DelfImageFormatChooseHandlerUnit;
+using DelfCopierUnit;
+using DelfModelLayerMapsUnit;
+using DelfModelLayerClassesUnit;
+using DelfInfoFrameDataConverterUnit;
+using DelfMappingLayerUnit;
+using DelfInfoFrameValidationUnit;
+using DelfSqlServerHelperUnit;
+using DelfApiQueriesUnit;
+using DelfInfoFrameDataMapUnit;
+using DelfModelLayerHelperUnit;
+using ModelServices10Unit;
+
+namespace DelfTemplateManagerUnit
+{
+  public partial class TDelfFormTemplateDataSaver : TDelfTemplateDataSaver
+  {
+    /// <summary>
+    /// Builds a one-shot saver for the form's fields, runs it once and frees it before returning.
+    /// </summary>
+    public static void Execute(TDelfFormTemplateDataSaver.dx Self, IXMLDelfTemplateFormType AFormType, IDelfAddress AFormAddress, TDelfTemplateFieldAttributes AFieldAttributes)
+    {
+      // Only the field list of the form type is handed to the saver; nothing else from AFormType
+      // is read here.
+      TDelfFormTemplateDataSaver templateDataSaver = new TDelfFormTemplateDataSaver(AFormType.FieldList, AFormAddress, AFieldAttributes);
+      try
+      {
+        templateDataSaver.Run();
+      }
+      finally
+      {
+        // Free runs even when Run throws, so the saver is always released; an exception from Run
+        // still reaches the caller after cleanup.
+        templateDataSaver.Free();
+      }
+    }
+
+    /// <summary>
+    /// Adds no state of its own and passes all three arguments to the base saver unchanged.
+    /// </summary>
+    public TDelfFormTemplateDataSaver(IXMLDelfTemplateFieldListType AFieldList, IDelfAddress AFormAddress, TDelfTemplateFieldAttributes AFieldAttributes) : base(AFieldList, AFormAddress, AFieldAttributes)
+    {
+    }
+  }
+}

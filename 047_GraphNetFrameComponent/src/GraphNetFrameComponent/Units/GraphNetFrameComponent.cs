@@ -1,0 +1,6 @@
+namespace GraphNetFrameComponent.Units
+{
+  public sealed class GraphNetFrameComponent
+  {
+  }
+}

@@ -1,0 +1,41 @@
+using DevExpress.Garsator.Docking;
+using DevExpress.Garsator.Docking.Base;
+using DevExpress.Garsator.Editors;
+using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Garsator.Grid;
+using Prism.Commands;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Module.ReportXlsx.Components.ReportThumbnail
+{
+    public partial class OnlineTemplatePage
+    {
+        public OnlineTemplatePage()
+        {
+            InitializeComponent();
+        }
+
+        public static readonly DependencyProperty ThumbnailZoomCommandProperty =
+            DependencyProperty.Register("ThumbnailZoomCommand", typeof(System.Windows.Input.ICommand), typeof(GridControl));
+
+        private void Grid_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
+        {
+            // Only left Ctrl counts. The Preview event tunnels, so this check runs before the
+            // grid's own wheel handling.
+            if (Keyboard.IsKeyDown(Key.LeftCtrl))
+            {
+                // With no command bound, the wheel does not zoom. The raw args are passed so the
+                // command can read Delta.
+                ThumbnailZoomCommand?.Execute(e);
+            }
+        }
+
+        public DelegateCommand<MouseWheelEventArgs> ThumbnailZoomCommand
+        {
+            // The cast throws if the bound command is any other ICommand type.
+            get => (DelegateCommand<MouseWheelEventArgs>)GetValue(ThumbnailZoomCommandProperty);
+            set => SetValue(ThumbnailZoomCommandProperty, value);
+        }
+    }
+}

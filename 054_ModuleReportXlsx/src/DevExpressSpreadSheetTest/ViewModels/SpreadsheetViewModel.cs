@@ -1,0 +1,50 @@
+using DevExpress.Mvvm;
+using DevExpress.Spreadsheet;
+using DevExpress.Garsator.Printing;
+using DevExpress.Garsator.Spreadsheet;
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Resources;
+
+namespace DevExpressSpreadSheetTest.ViewModels
+{
+    public class SpreadsheetViewModel : ViewModelBase
+    {
+        SpreadsheetDocumentSource _documentSource;
+
+        public SpreadsheetDocumentSource DocumentSource
+        {
+            get
+            {
+                return _documentSource;
+            }
+            private set
+            {
+                SetProperty(ref _documentSource, value, () => DocumentSource);
+            }
+        }
+
+        public SpreadsheetViewModel()
+        {
+            // The pack URI names this assembly's embedded resource; the workbook must be built
+            // with Resource build action or GetResourceStream returns null and the next line
+            // throws.
+            StreamResourceInfo stream = Application.GetResourceStream(new Uri("DevExpressSpreadSheetTest;component/Resources/ExcelTest.xlsx", UriKind.Relative));
+
+            var workbook = new Workbook();
+            workbook.LoadDocument(stream.Stream, DocumentFormat.Xlsx);
+            workbook.Worksheets[0].Cells["A1"].SetValue("Hello!!");
+            // The edited workbook is saved to memory and rewound to position zero so the document
+            // source reads it from the start, not from the end left by SaveDocument.
+            using (MemoryStream memoryStrem = new MemoryStream())
+            {
+                workbook.SaveDocument(memoryStrem, DocumentFormat.Xlsx);
+                memoryStrem.Position = 0;
+                // The source is created while the stream is still open; disposal follows right
+                // after, so the source must finish reading it here.
+                DocumentSource = new SpreadsheetDocumentSource(memoryStrem, DocumentFormat.Xlsx);
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using DevExpress.Data.Browsing.Design;
+using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Garsator.Grid;
+using Module.JalleRix.Common;
+using Module.JalleRix.Components.Base;
+using Module.JalleRix.Components.Universal.FlyoutConter;
+using Unity;
+using ZALRIZA.AppBase.Common;
+using ZALRIZA.AppBase.ModuleCore;
+using AlriVik.Frame.Common;
+using System.Windows;
+using System.Windows.Controls;
+using System.Linq;
+using DevExpress.Garsator.Editors.Flyout.Native;
+using ZALRIZA.AppBase.DataView;
+using ZALRIZA.AppBase.Model.WandH;
+using ZALRIZA.AppBase.WpfCore.Wrapper;
+
+namespace Module.JalleRix.Components.FlyoutConter
+{
+    /// <summary>
+    /// Flyout panel for a base price item, showing a fresh base price frame.
+    /// </summary>
+    public class FlyoutItemRcjBasePrice : FlyoutItemBase
+    {
+        public FrameViewCore PageVm { get; set; }
+
+        public FlyoutItemRcjBasePrice(IUnityContainer container) : base(container)
+        {
+            PageVm = VmUnity.Instance.NewRcjBasePriceFrame;
+        }
+
+        public override FrameworkElement RefContent => PageVm.Content;
+        protected override void _initFlyout(FrameworkElement Target, string id)
+        {
+            Flyout.Width = 800;
+            Flyout.Height = 400;
+            // An ID with no matching row gives the default tuple, whose Item1 is then focused.
+            var semiItem = PageVm.DataView.BufferTo<RcjBasePrice>().FirstOrDefault(m => m.ID == id);
+            PageVm.SetFocused(semiItem.Item1);
+        }
+
+        public override void Dispose()
+        {
+            PageVm.Dispose();
+        }
+    }
+
+}

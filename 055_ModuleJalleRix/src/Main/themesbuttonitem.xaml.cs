@@ -1,0 +1,15 @@
+namespace Module.JalleRix.Main
+{
+    public partial class ThemesButtonItem : DevExpress.Garsator.Bars.BarSplitButtonItem
+    {
+        /// <summary>
+        /// The caption is set in code after InitializeComponent, since the XAML leaves it empty.
+        /// </summary>
+        public ThemesButtonItem()
+        {
+            this.InitializeComponent();
+
+            this.Content = "主题样式";
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+namespace MvModelUnit
+{
+}

@@ -1,0 +1,5 @@
+using Borland.Delphi;
+using Borland.Vcl;
+namespace MvModelUnit_TLB
+{
+}

@@ -1,0 +1,13 @@
+using Borland.Delphi;
+using EventObserverUnit;
+
+namespace FileStorageUnit
+{
+    /// <summary>
+    /// Adds no members; all observer behaviour comes from TEventObserver unchanged.
+    /// </summary>
+    [TUnitName("FileStorageUnit")]
+    public class TFileStorageEventManager : TEventObserver
+    {
+    }
+}

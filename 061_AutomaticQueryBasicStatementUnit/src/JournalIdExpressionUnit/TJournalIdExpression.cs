@@ -1,0 +1,16 @@
+using TaExpressionUnit;
+namespace JournalIdExpressionUnit
+{
+	#region " TJournalIdExpression "
+
+	/// <summary>
+	/// Expression on journal ids, derived from TTaExpression.
+	/// </summary>
+	public class TJournalIdExpression : TTaExpression
+	{
+	} //TJournalIdExpression
+
+
+	#endregion
+
+}

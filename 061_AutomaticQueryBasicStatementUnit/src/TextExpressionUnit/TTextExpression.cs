@@ -1,0 +1,16 @@
+using TaExpressionUnit;
+namespace TextExpressionUnit
+{
+	#region " TTextExpression "
+
+	/// <summary>
+	/// Text expression, derived from TTaExpression.
+	/// </summary>
+	public class TTextExpression : TTaExpression
+	{
+	} //TTextExpression
+
+
+	#endregion
+
+}

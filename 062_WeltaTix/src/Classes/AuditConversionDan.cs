@@ -1,0 +1,25 @@
+using BaseAppStorageUnit;
+
+namespace WeltaTix.Classes
+{
+    /// <summary>
+    /// Before conversion, strips bookmarks from the RTF file of every word processor model that has
+    /// one.
+    /// </summary>
+    class AuditConversionDan : AuditConversionDanUnit.TAuditConversionDan
+    {
+        public override void RemoveBookmarks(TBaseAppStorageUnit appStorageUnit)
+        {
+            // The cast throws unless the storage unit is an audit storage unit.
+            AuditStorageUnit.TAuditStorageUnit auditStorage = (AuditStorageUnit.TAuditStorageUnit)appStorageUnit;
+            for (int i = 0; i < auditStorage.WpModelManager.ModelsCount; i++)
+            {
+                WordProcessorModelUnit.TWordProcessorModel model = auditStorage.WpModelManager.Models[i];
+                if (!model.RTFFileName.Equals(""))
+                {
+                    Cyvevia.Engines.ReportCompiler.ReportCompilerManager.RemoveBookmarksParser(model.RTFFileName);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Input;
+
+namespace WeltaTix.Commands
+{
+  public abstract class BaseCommand : ICommand
+  {
+    /// <summary>
+    /// Commands are always enabled; visibility is handled by the menu instead.
+    /// </summary>
+    public bool CanExecute(object parameter)
+    {
+      return true;
+    }
+
+    public abstract void Execute(object parameter);
+
+    public event EventHandler CanExecuteChanged
+    {
+      // Routing through RequerySuggested lets WPF requery with no per-command event; the handlers
+      // are held weakly.
+      add { CommandManager.RequerySuggested += value; }
+      remove { CommandManager.RequerySuggested -= value; }
+    }
+  }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Controls;
+using WeltaTix.Controls.Buttons.ToggleButtons.ViewModel;
+using WeltaTix.Dialogs.ChangeExtFileFilterDlg;
+
+namespace WeltaTix.Controls.Buttons.ToggleButtons.View
+{
+    /// <summary>
+    /// Interaction logic for ChevronTogleButtonView.xaml
+    /// </summary>
+    public partial class ChevronToggleButtonView : BaseToggleButton
+    {
+        /// <summary>
+        /// Builds the visual tree declared in the XAML. The XAML adds no content of its own, so
+        /// everything shown comes from BaseToggleButton.
+        /// </summary>
+        public ChevronToggleButtonView()
+        {
+            InitializeComponent();
+        }
+    }
+}

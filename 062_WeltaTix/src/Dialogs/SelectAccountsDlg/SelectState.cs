@@ -1,0 +1,12 @@
+namespace WeltaTix.Dialogs.SelectAccountsDlg
+{
+    public enum SelectState
+    {
+        /// <summary>
+        /// NotSet is zero, the default before any selection is made.
+        /// </summary>
+        NotSet = 0,
+        Selected = 1,
+        Removed = 2
+    }
+}

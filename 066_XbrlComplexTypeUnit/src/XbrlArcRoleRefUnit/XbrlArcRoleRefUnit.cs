@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using XbrlConstants;
+using Borland.Vcl;
+using Borland.Delphi.Classes;
+using XbrlTaxonomyUnit;
+using XbrlPackageTypes;
+
+namespace XbrlArcRoleRefUnit
+    {
+    //-----------------------------------------------------------------------------------
+    //
+    //  List of Role/Arc Role References
+    //
+    [Borland.Delphi.TUnitName ("XbrlArcRoleRefUnit")]
+    [System.CLSCompliant (false)]
+    [System.Runtime.InteropServices.ComVisible (false)]
+    public partial class TXbrlArcRoleRefList : IDisposable
+        {
+        }
+
+    [Borland.Delphi.TUnitName ("XbrlArcRoleRefUnit")]
+    [System.CLSCompliant (false)]
+    [System.Runtime.InteropServices.ComVisible (false)]
+    public partial class TXbrlArcRoleRef : TXbrlBaseObject, XbrlPackageTypes.IXbrlArcRoleRef
+        {
+    }
+    }

@@ -1,0 +1,4 @@
+namespace XbrlExportElementSettingsFormUnit
+{
+    /*internal*/ public delegate bool TXbrlExportElementSettingsFormValidationEvent(XbrlExportElementSettingUnit.TXbrlExportElementSetting aElementSetting);
+}

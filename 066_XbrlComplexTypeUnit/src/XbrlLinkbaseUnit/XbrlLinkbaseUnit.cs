@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Borland.Delphi.Classes;
+using Borland.Vcl;
+using Borland.Vcl.Types;
+using XbrlConstants;
+using Borland.Delphi;
+using XbrlTaxonomyUnit;
+using XbrlLinkbaseContentUnit;
+using XbrlPackageTypes;
+
+namespace XbrlLinkbaseUnit
+    {
+    //-----------------------------------------------------------------------------------
+    //
+    //  List of Linkbase
+    //
+    [Borland.Delphi.TUnitName ("XbrlLinkbaseUnit")]
+    [System.CLSCompliant (false)]
+    [System.Runtime.InteropServices.ComVisible (false)]
+    public partial class TXbrlLinkbaseList : IDisposable
+        {
+        }
+    
+    //-----------------------------------------------------------------------------------
+    //
+    //  XbrlLinkbase Implementation
+    //
+    [Borland.Delphi.TUnitName ("XbrlLinkbaseUnit")]
+    [System.CLSCompliant (false)]
+    [System.Runtime.InteropServices.ComVisible (false)]
+    public partial class TXbrlLinkbase : TXbrlBaseObject, XbrlPackageTypes.IXbrlLinkBase, IDisposable
+        {
+        }
+    }

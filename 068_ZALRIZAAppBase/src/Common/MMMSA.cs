@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel;
+
+namespace ZALRIZA.AppBase.Common
+{
+    /// <summary>
+    /// 数据类别
+    /// </summary>
+    [Flags]
+    public enum MMMSA
+    {
+        None = 0,
+        [Description("人工")]
+        Manual = 1,
+        [Description("材料")]
+        Material = 2,
+        [Description("机械")]
+        Machine = 4,
+        [Description("其它费用")]
+        FQT = 8,
+        [Description("配合比")]
+        Assort = 16,
+        [Description("中间单价")]
+        Semi = 32,
+        [Description("中间单价定额")]
+        SemiFoundation = 64,
+        [Description("定额")]
+        Foundation=128,
+        [Description("自编定额")]
+        AdFoundation=256,
+        [Description("取费")]
+        FetchFee = 512,
+        [Description("清单")]
+        Inventory = 1024,
+        [Description("清单树")]
+        InventoryTree = 2048,
+        [Description("电")]
+        Electric = 4096,
+        [Description("风")]
+        Wind = 8192,
+        [Description("水")]
+        Water = 16384,
+    }
+}

@@ -1,0 +1,14 @@
+using AlriVik.Frame.View;
+
+namespace ZALRIZA.AppBase.DataView
+{
+    /// <summary>
+    /// A view part that is set up from arguments.
+    /// </summary>
+    public interface IDataViewComponent
+    {
+        object[] _args { get; set; }
+        FrameViewCore Frame { get; set; }
+        void ComponentInit(params object[] args);
+    }
+}

@@ -1,0 +1,24 @@
+using System.Timers;
+using System.Windows;
+using System.Windows.Controls;
+using AlriVik.Infrastucture.Common;
+using AlriVik.Infrastucture.Message;
+
+namespace AlriVik.Frame.Controls
+{
+    /// <summary>
+    /// Bar.xaml 的交互逻辑
+    /// </summary>
+    public partial class Bar : DevExpress.Garsator.Bars.ToolBarControl
+    {
+        /// <summary>
+        /// The toolbar defines no items or behaviour of its own.
+        /// </summary>
+        public Bar()
+        {
+  
+            InitializeComponent();
+ 
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using Prism.Commands;
+using System;
+using System.Windows;
+
+namespace AlriVik.Frame.EditForm
+{
+    public class EditCommand<T> : DelegateCommand<T>, IDialogCommand
+    {
+        private bool _isExecuting;
+        public bool IsDefault { get; set; } 
+        public bool IsCancel { get; set; } 
+
+        public object Tag { get; set; }
+        public string Name { get; set; }
+        public Visibility Visibility { get; set; }
+        /// <summary>
+        /// canExecuteHandler is accepted but not passed to the base, so the command can always
+        /// execute.
+        /// </summary>
+        public EditCommand(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null) : base(executeHandler)
+        {
+            this.Name = name;
+        }
+        /// <summary>
+        /// The flag blocks re-entry while the handler is running, for example from a second click
+        /// raised by the handler itself. Nothing here is awaited, so the flag is cleared as soon as
+        /// the synchronous handler returns.
+        /// </summary>
+        protected async override void Execute(object parameter)
+        {
+            if (_isExecuting) return;
+            try
+            {
+                _isExecuting = true;
+                base.Execute(parameter);
+            }
+            finally
+            {
+                _isExecuting = false;
+            }
+        }
+
+    }
+    public class  EditCommandFactor{
+        /// <summary>
+        /// Tag is attached so callers can identify the command later.
+        /// </summary>
+        public  static IDialogCommand CreateCommand<T>(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null,object tag=null) => createCommand(name, executeHandler, canExecuteHandler, tag);
+        private static EditCommand<T> createCommand<T>(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null, object tag = null)
+        {
+           return  new EditCommand<T>(name, executeHandler, canExecuteHandler) { Tag = tag };
+        }
+    }
+}
