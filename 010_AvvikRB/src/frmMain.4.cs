@@ -59,6 +59,7 @@ namespace AvvikRB
         }
 
         
+        public delegate void CloseHostFormEventHandler(object sender, EventArgs e);
         public event CloseHostFormEventHandler CloseFormEvent;
         /// <summary>
         /// The flag is set before SaveData so that the save can tell a close apart from a plain

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using visan_spajs;
 using Microsoft.Win32;
 
 using System.Drawing.Drawing2D;
@@ -17,11 +16,9 @@ using System.Text;
 using System.Configuration.Assemblies;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using visms;						// for TMvControlCommon
 using System.Linq;
 
 using BaseAppStorageUnit;
-using AssemblyUnit;
 
 
 
