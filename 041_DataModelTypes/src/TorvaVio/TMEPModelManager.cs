@@ -2,7 +2,6 @@ using Borland.Vcl;
 using Borland.Delphi;
 using DataModelTypes;
 using System.Windows.Forms;
-using Borland.Delphi.Classes;
 
 namespace TorvaVio
 {

@@ -1,0 +1,133 @@
+// Stand-in for Borland.Delphi.Units.System: the Delphi System unit's routines (strings, metaclasses, resource strings).
+using Borland.Delphi;
+
+namespace Borland.Delphi.Units
+{
+    public delegate void _FinalizeHandler();
+
+    public sealed class System
+    {
+        /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
+        public static global::System.Exception __n27183e02080b4dd4d85181a9;
+
+        static readonly global::System.Collections.Generic.List<_FinalizeHandler> Finalizers = new global::System.Collections.Generic.List<_FinalizeHandler>();
+
+        /// <summary>Registers a unit finalization; they run when the process ends.</summary>
+        public static void __na72c6c8fc57917a5275fac75(_FinalizeHandler Handler)
+        {
+            lock (Finalizers)
+            {
+                if (Finalizers.Count == 0)
+                    global::System.AppDomain.CurrentDomain.ProcessExit += delegate
+                    {
+                        for (int I = Finalizers.Count - 1; I >= 0; I--)
+                            Finalizers[I]();
+                    };
+                Finalizers.Add(Handler);
+            }
+        }
+
+        /// <summary>Ordinal string compare (Delphi's string comparison); nil equals ''.</summary>
+        public static int __n5c13c701d68c16d38d30a747(string A, string B)
+        {
+            return string.CompareOrdinal(A ?? "", B ?? "");
+        }
+
+        /// <summary>The metaclass of an object (Delphi's ClassType as a class reference).</summary>
+        public static TClass __nef0726f7190bd53527b35cfc(object Obj)
+        {
+            return GetMetaFromObject(Obj);
+        }
+
+        static readonly global::System.Collections.Generic.Dictionary<global::System.Type, TClass> Metas = new global::System.Collections.Generic.Dictionary<global::System.Type, TClass>();
+
+        /// <summary>The Meta object of a type: its nested metaclass whose FInstanceTypeHandle names the type, else a plain one.</summary>
+        public static TClass GetMetaFromHandle(global::System.RuntimeTypeHandle Handle)
+        {
+            global::System.Type T = global::System.Type.GetTypeFromHandle(Handle);
+            lock (Metas)
+            {
+                TClass Result;
+                if (Metas.TryGetValue(T, out Result))
+                    return Result;
+                foreach (global::System.Type N in T.GetNestedTypes(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic))
+                {
+                    if (!typeof(TClass).IsAssignableFrom(N) || N.IsAbstract || N.ContainsGenericParameters)
+                        continue;
+                    global::System.Reflection.ConstructorInfo C = N.GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, global::System.Type.EmptyTypes, null);
+                    if (C == null)
+                        continue;
+                    TClass M = (TClass)C.Invoke(null);
+                    if (M.FInstanceTypeHandle.Equals(Handle))
+                    {
+                        Result = M;
+                        break;
+                    }
+                }
+                if (Result == null)
+                    Result = new __na21253d601aa31a4612b438b(Handle);
+                Metas[T] = Result;
+                return Result;
+            }
+        }
+
+        public static TClass GetMetaFromObject(object Obj)
+        {
+            return Obj == null ? null : GetMetaFromHandle(Obj.GetType().TypeHandle);
+        }
+
+        /// <summary>Looks up a resource string "Unit:Name" in the unit class's static fields; the name itself when absent.</summary>
+        public static string LoadResString(global::System.Type UnitType, string Ident)
+        {
+            string Name = Ident;
+            int P = Ident.IndexOf(':');
+            if (P >= 0)
+                Name = Ident.Substring(P + 1);
+            global::System.Reflection.FieldInfo F = UnitType.GetField(Name, global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Static);
+            if (F != null && F.FieldType == typeof(string))
+                return (string)F.GetValue(null);
+            return Ident;
+        }
+
+        /// <summary>Delphi's Copy: Count characters from the 1-based Index.</summary>
+        public static string Copy(string S, int Index, int Count)
+        {
+            if (S == null)
+                return "";
+            if (Index < 1)
+                Index = 1;
+            if (Index > S.Length || Count <= 0)
+                return "";
+            if (Count > S.Length - Index + 1)
+                Count = S.Length - Index + 1;
+            return S.Substring(Index - 1, Count);
+        }
+
+        /// <summary>Reads a short string (length byte, then ANSI characters).</summary>
+        public static string ReadOf(byte[] Data)
+        {
+            if (Data == null || Data.Length == 0)
+                return "";
+            int Len = global::System.Math.Min((int)Data[0], Data.Length - 1);
+            char[] C = new char[Len];
+            for (int I = 0; I < Len; I++)
+                C[I] = (char)Data[I + 1];
+            return new string(C);
+        }
+
+        public static string ReadOf(byte[] Data, string AFormat, global::System.IFormatProvider AProvider)
+        {
+            return ReadOf(Data);
+        }
+
+        /// <summary>The ANSI bytes of a string.</summary>
+        public static byte[] BytesOf(string S)
+        {
+            S = S ?? "";
+            byte[] Result = new byte[S.Length];
+            for (int I = 0; I < S.Length; I++)
+                Result[I] = (byte)S[I];
+            return Result;
+        }
+    }
+}

@@ -1,0 +1,118 @@
+// Stand-in for Borland.Vcl's TList: Delphi's list of object references with its Items accessors.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Borland.Vcl
+{
+    public delegate int TListSortCompare(object Item1, object Item2);
+
+    public class TList : IDisposable, IEnumerable
+    {
+        protected internal readonly List<object> FList = new List<object>();
+
+        public TList() { }
+
+        public int Count { get { return FList.Count; } }
+
+        public object this[int Index]
+        {
+            get { return get_Items(Index); }
+            set { set_Items(Index, value); }
+        }
+
+        public object get_Items(int Index)
+        {
+            if (Index < 0 || Index >= FList.Count)
+                throw new EListError("List index out of bounds (" + Index + ")");
+            return FList[Index];
+        }
+
+        public virtual void set_Items(int Index, object Value)
+        {
+            if (Index < 0 || Index >= FList.Count)
+                throw new EListError("List index out of bounds (" + Index + ")");
+            FList[Index] = Value;
+        }
+
+        public virtual int Add(object Item)
+        {
+            FList.Add(Item);
+            return FList.Count - 1;
+        }
+
+        public virtual void Insert(int Index, object Item)
+        {
+            FList.Insert(Index, Item);
+        }
+
+        public int IndexOf(object Item)
+        {
+            return FList.IndexOf(Item);
+        }
+
+        public virtual int Remove(object Item)
+        {
+            int I = FList.IndexOf(Item);
+            if (I >= 0)
+                Delete(I);
+            return I;
+        }
+
+        public virtual void Delete(int Index)
+        {
+            if (Index < 0 || Index >= FList.Count)
+                throw new EListError("List index out of bounds (" + Index + ")");
+            FList.RemoveAt(Index);
+        }
+
+        public object Extract(object Item)
+        {
+            int I = FList.IndexOf(Item);
+            if (I < 0)
+                return null;
+            FList.RemoveAt(I);
+            return Item;
+        }
+
+        public virtual void Clear()
+        {
+            FList.Clear();
+        }
+
+        public object First() { return get_Items(0); }
+
+        public object Last() { return get_Items(FList.Count - 1); }
+
+        public void Exchange(int Index1, int Index2)
+        {
+            object T = FList[Index1];
+            FList[Index1] = FList[Index2];
+            FList[Index2] = T;
+        }
+
+        public void Sort(TListSortCompare Compare)
+        {
+            // Insertion sort by the caller's compare.
+            for (int I = 1; I < FList.Count; I++)
+            {
+                object X = FList[I];
+                int J = I - 1;
+                while (J >= 0 && Compare(FList[J], X) > 0)
+                {
+                    FList[J + 1] = FList[J];
+                    J--;
+                }
+                FList[J + 1] = X;
+            }
+        }
+
+        public IEnumerator GetEnumerator() { return FList.GetEnumerator(); }
+
+        public void Free() { Dispose(); }
+
+        public virtual void Dispose() { Clear(); }
+    }
+
+    public class EListError : Exception { public EListError(string Msg) : base(Msg) { } }
+}

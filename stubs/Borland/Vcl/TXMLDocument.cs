@@ -1,0 +1,146 @@
+// Stand-in for Borland.Vcl's TXMLDocument (XmlDoc unit): IXMLDocument over System.Xml.XmlDocument.
+using System;
+using System.IO;
+using System.Text;
+using System.Xml;
+
+namespace Borland.Vcl
+{
+    public class TXMLDocument : IXMLDocument, IDisposable
+    {
+        XmlDocument FDoc = new XmlDocument();
+        TXMLDocOptions FOptions = TXMLDocOptions.doNodeAutoCreate | TXMLDocOptions.doAttrNull | TXMLDocOptions.doAutoPrefix | TXMLDocOptions.doNamespaceDecl;
+        string FEncoding = "";
+        string FVersion = "1.0";
+        bool FActive;
+        string FFileName = "";
+
+        public TXMLDocument(System.ComponentModel.Component AOwner) { }
+
+        public TXMLDocument(string AFileName) { FFileName = AFileName; }
+
+        internal XmlDocument DOM { get { return FDoc; } }
+
+        internal bool AutoCreate { get { return (FOptions & TXMLDocOptions.doNodeAutoCreate) != 0; } }
+
+        public void SetOptions(TXMLDocOptions Value) { FOptions = Value; }
+        public TXMLDocOptions GetOptions() { return FOptions; }
+        public void SetParseOptions(TParseOptions Value) { FDoc.PreserveWhitespace = (Value & TParseOptions.poPreserveWhiteSpace) != 0; }
+
+        public void SetActive(bool Value)
+        {
+            if (Value && !FActive && FFileName.Length > 0)
+                FDoc.Load(FFileName);
+            if (!Value)
+                FDoc = new XmlDocument();
+            FActive = Value;
+        }
+
+        public bool GetActive() { return FActive; }
+        public void SetEncoding(string Value) { FEncoding = Value ?? ""; }
+        public string GetEncoding() { return FEncoding; }
+        public void SetVersion(string Value) { FVersion = Value; }
+
+        public IXMLNode GetDocumentElement()
+        {
+            return TXMLNode.Wrap(FDoc.DocumentElement, this);
+        }
+
+        public void SetDocumentElement(IXMLNode Value)
+        {
+            FActive = true;
+            XmlNode N = Value.GetDOMNode();
+            if (N.OwnerDocument != FDoc)
+                N = FDoc.ImportNode(N, true);
+            if (FDoc.DocumentElement != null)
+                FDoc.ReplaceChild(N, FDoc.DocumentElement);
+            else
+                FDoc.AppendChild(N);
+        }
+
+        public IXMLNode CreateElement(string TagOrData, string NamespaceURI)
+        {
+            FActive = true;
+            return TXMLNode.Wrap(FDoc.CreateElement(TagOrData, NamespaceURI ?? ""), this);
+        }
+
+        public IXMLNode CreateNode(string NameOrData, TNodeType NodeType, string AddlData)
+        {
+            switch (NodeType)
+            {
+                case TNodeType.ntText: return TXMLNode.Wrap(FDoc.CreateTextNode(NameOrData), this);
+                case TNodeType.ntCData: return TXMLNode.Wrap(FDoc.CreateCDataSection(NameOrData), this);
+                case TNodeType.ntComment: return TXMLNode.Wrap(FDoc.CreateComment(NameOrData), this);
+                case TNodeType.ntAttribute: return TXMLNode.Wrap(FDoc.CreateAttribute(NameOrData), this);
+                default: return TXMLNode.Wrap(FDoc.CreateElement(NameOrData, AddlData ?? ""), this);
+            }
+        }
+
+        public IXMLNode AddChild(string TagName)
+        {
+            IXMLNode N = CreateElement(TagName, "");
+            SetDocumentElement(N);
+            return GetDocumentElement();
+        }
+
+        public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FDoc, this); }
+
+        public void LoadFromFile(string FileName)
+        {
+            FFileName = FileName;
+            FDoc.Load(FileName);
+            FActive = true;
+        }
+
+        public void LoadFromStream(TStream Stream) { LoadFromStream(Stream, TXMLEncodingType.xetUnknown); }
+
+        public void LoadFromStream(TStream Stream, TXMLEncodingType EncodingType)
+        {
+            byte[] B = new byte[Stream.Size - Stream.Position];
+            Stream.ReadBuffer(B, B.Length);
+            using (MemoryStream M = new MemoryStream(B))
+                FDoc.Load(M);
+            FActive = true;
+        }
+
+        public void LoadFromXML(string XML)
+        {
+            FDoc.LoadXml(XML);
+            FActive = true;
+        }
+
+        byte[] GetBytes()
+        {
+            Encoding E = FEncoding.Length > 0 ? Encoding.GetEncoding(FEncoding) : new UTF8Encoding(false);
+            XmlDeclaration D = FDoc.FirstChild as XmlDeclaration;
+            if (D == null)
+                FDoc.InsertBefore(FDoc.CreateXmlDeclaration(FVersion, FEncoding.Length > 0 ? FEncoding : null, null), FDoc.FirstChild);
+            else if (FEncoding.Length > 0)
+                D.Encoding = FEncoding;
+            else
+                E = D.Encoding.Length > 0 ? Encoding.GetEncoding(D.Encoding) : E;
+            XmlWriterSettings S = new XmlWriterSettings { Encoding = E, Indent = (FOptions & TXMLDocOptions.doNodeAutoIndent) != 0 };
+            using (MemoryStream M = new MemoryStream())
+            {
+                using (XmlWriter W = XmlWriter.Create(M, S))
+                    FDoc.Save(W);
+                return M.ToArray();
+            }
+        }
+
+        public void SaveToFile(string FileName)
+        {
+            File.WriteAllBytes(FileName, GetBytes());
+        }
+
+        public void SaveToStream(TStream Stream)
+        {
+            byte[] B = GetBytes();
+            Stream.WriteBuffer(B, B.Length);
+        }
+
+        public string GetXML() { return FDoc.OuterXml; }
+
+        public void Dispose() { }
+    }
+}
