@@ -5,7 +5,7 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 
-namespace MvControls103_R_Assembly
+namespace MvControls1_0_R_Assembly
 {
     public class MvControls1_0_R_Assembly
     {

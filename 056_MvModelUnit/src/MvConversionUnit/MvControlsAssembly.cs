@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using MyUtilsUnit;
-using MvViewControlUtilsUnit;
-using convert=MvConversionUnit.TMvConversion;
-using helper=MvConvertHelperUnit.TMvHelper;
-using ViewControl=MvViewControlAdapterUnit.TMvViewControlAdapter;
 
 namespace MvConversionUnit
 {

@@ -1,0 +1,65 @@
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl;
+
+namespace MvModelUnit
+{
+    /// <summary>
+    /// A grid column: a prototype model, and one cell model per row made from it. A cell's address
+    /// is the column's with the row index, "/base/grid/sru[2]".
+    /// </summary>
+    [TUnitName("MvModelUnit")]
+    public class TColMd : TMd
+    {
+        protected internal TMd FPrototype;
+
+        public TColMd(string Id, TMd Prototype) : base(Id)
+        {
+            FPrototype = Prototype;
+        }
+
+        protected TColMd() : base()
+        {
+        }
+
+        public TMd Prototype
+        {
+            get { return FPrototype; }
+        }
+
+        protected internal override string AddressName(TMd Child)
+        {
+            return "[" + FModels.IndexOf(Child) + "]";
+        }
+
+        /// <summary>
+        /// A new cell, copied from the prototype.
+        /// </summary>
+        protected internal TMd NewCell()
+        {
+            IXMLDocument Doc = new TXMLDocument((System.ComponentModel.Component)null);
+            Doc.SetDocumentElement(Doc.CreateElement("cell", ""));
+            FPrototype.ToXmlElement(Doc.GetDocumentElement(), null);
+            return ReadChild(Doc.GetDocumentElement().GetChildNodes().FindNode("md"), "1.01");
+        }
+
+        protected internal override void WriteData(IXMLNode Node, TWriteXmlParam Param)
+        {
+            FPrototype.ToXmlElement(Node.AddChild("proto"), Param);
+        }
+
+        protected internal override void ReadData(IXMLNode Node, [In] string FileVersion)
+        {
+            IXMLNode ProtoNode = Node.GetChildNodes().FindNode("proto");
+            if (ProtoNode != null)
+                FPrototype = ReadChild(ProtoNode.GetChildNodes().FindNode("md"), FileVersion);
+        }
+
+        public override void Dispose()
+        {
+            if (!Disposed_ && FPrototype != null)
+                FPrototype.Free();
+            base.Dispose();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for Borland.Vcl's ExceptionHelper: builds an exception of a given class with a formatted message.
+using System;
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+    public static class ExceptionHelper
+    {
+        static Exception New(TClass ExceptClass, string Msg)
+        {
+            Type T = ExceptClass == null ? typeof(Exception) : ExceptClass.InstanceType;
+            return (Exception)Activator.CreateInstance(T, Msg);
+        }
+
+        public static Exception CreateFmt(TClass ExceptClass, string Msg, object[] Args)
+        {
+            return New(ExceptClass, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
+        }
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the Borland.Vcl graphics value types that event signatures name (TRect, TFont, TGridDrawState, TCheckBoxState); plain holders, nothing is drawn.
+using System;
+
+namespace Borland.Vcl
+{
+    public struct TRect
+    {
+        public int Left, Top, Right, Bottom;
+        public TRect(int Left, int Top, int Right, int Bottom) { this.Left = Left; this.Top = Top; this.Right = Right; this.Bottom = Bottom; }
+    }
+
+    public class TFont
+    {
+        public string Name = "Tahoma";
+        public int Size = 8;
+        public int Color;
+    }
+
+    [Flags]
+    public enum TGridDrawState { gdSelected = 1, gdFocused = 2, gdFixed = 4 }
+
+    public enum TCheckBoxState { cbUnchecked, cbChecked, cbGrayed }
+}
