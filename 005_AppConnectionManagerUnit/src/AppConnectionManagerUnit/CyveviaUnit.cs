@@ -11,6 +11,8 @@ namespace WelveDor {
     public class TCyveviaApplicationInfo {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public class f : __na21253d601aa31a4612b438b {
+            public static f bb;
+
             public f() {
                 FInstanceTypeHandle = typeof(TCyveviaApplicationInfo).TypeHandle;
             }

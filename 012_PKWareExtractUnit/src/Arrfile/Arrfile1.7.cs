@@ -1,6 +1,5 @@
 using Borland.Delphi;
 using Borland.Vcl;
-using CyveviaSystemUtils;
 
 namespace Arrfile
 {

@@ -5,7 +5,6 @@ using Borland.Delphi.Units;
 using PKWareExtractUnit.Units;
 
 using Borland.Vcl;
-using CyveviaSystemUtils;
 
 namespace PKWareExtractUnit
 {
