@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using RestSharp;
 using RestSharp.Deserializers;
 using RestSharp.Serializers;
 using System;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using RestSharp;
 using Newtonsoft.Json;
 using AlriVik.Common.Attribute;
-using AlriVik.Common.Tools;
 using System.Reflection;
 
 namespace AlriVik.DataManager.Handler {

@@ -1,9 +1,7 @@
-using DevExpress.Mvvm.DataAnnotations;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ZY.Aop;
 using System.Reflection;
 
 namespace AlriVik.Common.Attribute
