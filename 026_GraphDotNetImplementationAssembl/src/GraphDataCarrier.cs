@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using Borland.VclUtils;
 using GraphDataCarrierBaseUnit;
 using GraphUtilityTypesUnit;
 namespace GraphDotNetImplementationAssembly
@@ -57,9 +56,7 @@ namespace GraphDotNetImplementationAssembly
 			Dpi = 96;
 			BarColumnSize = 1;
 			_xAxis = new GraphAxis("", AxisTypes.XAxis);
-			// The default Y axis is built with AxisTypes.XAxis, so its AxisType reads XAxis until
-			// something assigns another value.
-			_yAxis = new GraphAxis("", AxisTypes.XAxis);
+			_yAxis = new GraphAxis("", AxisTypes.YAxis);
 			LegendOrientation = LegendOrientationTypes.LegendOrientationVertical;
 			LegendTitle = "";
 			_colorIndex = 0;
@@ -99,7 +96,7 @@ namespace GraphDotNetImplementationAssembly
 		}
 		public void SetGanttSerie(string description, string unitString, DateTime[] hi, DateTime[] low)
 		{
-			SeriesList.Add(new GraphSeriesGantt(description, unitString, hi, low));
+			SeriesList.Add(new GraphSeriesGantt(description, unitString, low, hi));
 		}
 //--------------------------------------------------
 		public double GetBubbleSizeValue(int serie, int index)

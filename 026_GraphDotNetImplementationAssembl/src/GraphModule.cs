@@ -69,7 +69,7 @@ namespace GraphDotNetImplementationAssembly
 			return (GraphDataCarrier)DataCarrier;
 		}
 //---------------------------------------
-		public void SetDataCarrier(GraphDataCarrier dataCarrier)
+		public void SetDataCarrier(GraphDataCarrier dataCarrier, bool aFreeOldCarrier = false)
 		{
 			DataCarrier = null;
 			DataCarrier = dataCarrier;

@@ -116,10 +116,6 @@ namespace GraphDotNetImplementationAssembly
 		public DateTime[] GanttHiData { get; set; }
 		public DateTime[] GanttLowData { get; set; }
 
-		/// <summary>
-		/// The parameters are named low then hi, while SetGanttSerie passes its hi then low, so the
-		/// order swaps between caller and carrier.
-		/// </summary>
 		public GraphSeriesGantt(string description, string axisUnit, DateTime[] low, DateTime[] hi) :
 			base (description, axisUnit, TGraphStyle.GanttBar, null)
 		{

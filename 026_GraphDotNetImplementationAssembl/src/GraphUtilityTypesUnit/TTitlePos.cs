@@ -1,0 +1,13 @@
+namespace GraphUtilityTypesUnit
+{
+	/// <summary>
+	/// Where a title stands: In above the chart, Out below it.
+	/// </summary>
+	public enum TTitlePos
+	{
+		In, Out, TitleNone,
+		// Other names the callers use for the same places.
+		tpTop = In,
+		TitleBelow = Out
+	}
+}
