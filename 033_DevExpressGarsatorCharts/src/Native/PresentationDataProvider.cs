@@ -1,5 +1,4 @@
 using DevExpress.Charts.Native;
-using DevExpress.XtraCharts.Native;
 using System.Windows.Media;
 
 namespace DevExpress.Garsator.Charts.Native {
