@@ -1,6 +1,5 @@
 using DevExpress.Dialogs.Core;
 using DevExpress.Dialogs.Core.ContextMenu;
-using DevExpress.Dialogs.Core.Helpers;
 using DevExpress.Dialogs.Core.Items;
 using DevExpress.Dialogs.Core.Localization;
 using DevExpress.Dialogs.Core.View;
@@ -30,9 +29,9 @@ namespace DevExpress.Garsator.Dialogs {
 		/// </summary>
 		static DialogItemsViewer() {
 			DependencyPropertyRegistrator<DialogItemsViewer>.New()
-				.Register<ViewMode>(x => x.VisibleViewMode, out VisibleViewModeProperty, ViewMode.Details, d => d.OnVisibleViewModeChanged((ViewMode)d.OldValue))
+				.Register<ViewMode>(x => x.VisibleViewMode, out VisibleViewModeProperty, ViewMode.Details, (d, e) => d.OnVisibleViewModeChanged((ViewMode)e.OldValue))
 				.Register<int>(x => x.NativeIconSize, out NativeIconSizeProperty, 16)
-				.Register<FileDialogController>(x => x.DialogController, out DialogControllerProperty, null, d => d.OnDialogControllerChanged((FileDialogController)d.OldValue));
+				.Register<FileDialogController>(x => x.DialogController, out DialogControllerProperty, null, (d, e) => d.OnDialogControllerChanged((FileDialogController)e.OldValue));
 		}
 		public ViewMode VisibleViewMode {
 			get { return (ViewMode)GetValue(VisibleViewModeProperty); }

@@ -1,6 +1,5 @@
 namespace DevExpress.Garsator.Dialogs {
     using DevExpress.Dialogs.Core;
-    using DevExpress.Dialogs.Core.Native;
     using DevExpress.Dialogs.Core.View.Behaviors;
     using DevExpress.Mvvm.Native;
     using DevExpress.Mvvm.UI.Native;

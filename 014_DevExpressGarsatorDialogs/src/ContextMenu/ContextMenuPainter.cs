@@ -140,7 +140,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 			var textSize = g.MeasureString(menuItemInfo.Text, font).ToSize();
 			g.DrawString(ConverMenuItemText(menuItemInfo.Text), drawInfo.Font,
 				new SolidBrush(Converters.ToDrawingColor(GetItemForegroundColor(drawInfo.State))),
-				new PointF(Resources.MenuItemImageWidth, drawInfo.Bounds.Y + (drawInfo.Bounds.Height - textSize.Height) / 2.0f));
+				new PointF((float)Resources.MenuItemImageWidth, drawInfo.Bounds.Y + (drawInfo.Bounds.Height - textSize.Height) / 2.0f));
 		}
 
 		/// <summary>
@@ -185,7 +185,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 		/// separator row.
 		/// </summary>
 		void DrawSeparator(Graphics g, MenuItemInfoBase menuItemInfo, DrawItemInfo drawInfo) {
-			g.FillRectangle(new SolidBrush(Converters.ToDrawingColor(Resources.MenuSeparatorColor)), new RectangleF(drawInfo.Bounds.Left + Resources.MenuItemImageWidth, drawInfo.Bounds.Top + (GetSeparatorSize().cy - GetSeparatorDrawHeight()) / 2, drawInfo.Bounds.Width - Resources.MenuItemGlyphWidth, GetSeparatorDrawHeight()));
+			g.FillRectangle(new SolidBrush(Converters.ToDrawingColor(Resources.MenuSeparatorColor)), new RectangleF(drawInfo.Bounds.Left + (float)Resources.MenuItemImageWidth, drawInfo.Bounds.Top + (GetSeparatorSize().cy - GetSeparatorDrawHeight()) / 2, drawInfo.Bounds.Width - (float)Resources.MenuItemGlyphWidth, GetSeparatorDrawHeight()));
 		}
 
 		int GetSeparatorDrawHeight() {

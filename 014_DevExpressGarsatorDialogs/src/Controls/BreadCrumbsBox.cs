@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Dialogs.GridDataSource;
 
 namespace DevExpress.Garsator.Dialogs.Controls {
     public enum BreadCrumbsBoxState { Crumbs, Path }

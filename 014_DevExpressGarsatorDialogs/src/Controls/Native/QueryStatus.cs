@@ -1,9 +1,5 @@
-using DevExpress.Dialogs.Core.FileSystem;
 using DevExpress.Utils;
 using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Dialogs.Components;
-using DevExpress.Garsator.Dialogs.GridDataSource;
-using DevExpress.Garsator.Grid.LookUp;
 using DevExpress.Garsator.Dialogs.Helpers;
 
 namespace DevExpress.Garsator.Dialogs.Controls.Native {

@@ -1,0 +1,15 @@
+// Stand-in for the rest of the vendor assembly DevExpress.Garsator.Dialogs.v18.2: type DevExpress.Garsator.Dialogs.Controls.BreadCrumbPathBoxSourceChangedEventArgs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Dialogs.Controls {
+    public class BreadCrumbPathBoxSourceChangedEventArgs : EventArgs {
+        public BreadCrumbPathBoxSourceChangedEventArgs(object newSource) {
+            NewSource = newSource;
+        }
+        public object NewSource { get; private set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the rest of the vendor assembly DevExpress.Garsator.Dialogs.v18.2: type DevExpress.Garsator.Dialogs.DialogClosingEventArgs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.ComponentModel;
+
+namespace DevExpress.Garsator.Dialogs {
+    class DialogClosingEventArgs : CancelEventArgs {
+    }
+}

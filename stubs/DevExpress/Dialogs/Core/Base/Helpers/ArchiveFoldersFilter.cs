@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress type DevExpress.Dialogs.Core.Base.Helpers.ArchiveFoldersFilter (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using DevExpress.Dialogs.Core.Items;
+
+namespace DevExpress.Dialogs.Core.Base.Helpers {
+    public class ArchiveFoldersFilter : IFilterInfo {
+        public static readonly IFilterInfo Filter = new ArchiveFoldersFilter();
+        public bool Match(IShellObject item) {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Dialogs.Core.Base.Helpers.FileOperationHelper (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using DevExpress.Dialogs.Core.Items;
+
+namespace DevExpress.Dialogs.Core.Base.Helpers {
+    public class FileOperationHelper {
+        public static readonly FileOperationHelper Instance = new FileOperationHelper();
+        public void RenameItem(IShellObject item, string newName) {
+        }
+    }
+}

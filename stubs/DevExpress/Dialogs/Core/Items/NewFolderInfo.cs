@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Dialogs.Core.Items.NewFolderInfo (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Dialogs.Core.Items {
+    public class NewFolderInfo {
+        public NewFolderInfo(string name) {
+            Name = name;
+        }
+        public string Name { get; private set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Dialogs.Core.View.Behaviors.BehaviorContext (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Dialogs.Core.View.Behaviors {
+    public enum BehaviorContext { ItemsViewerContext, FoldersViewerContext }
+}

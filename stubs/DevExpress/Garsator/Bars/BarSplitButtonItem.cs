@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarSplitButtonItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Bars {
+    public class BarSplitButtonItem : BarButtonItem {
+    }
+}

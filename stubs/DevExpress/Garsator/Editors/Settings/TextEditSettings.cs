@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.Settings.TextEditSettings (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Editors.Settings {
+    public class TextEditSettings : BaseEditSettings {
+        public TextWrapping TextWrapping { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.EditorEventArgs (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Grid {
+    public class EditorEventArgs : EventArgs {
+        public EditorEventArgs(ColumnBase column) {
+            Column = column;
+        }
+        public ColumnBase Column { get; private set; }
+    }
+}

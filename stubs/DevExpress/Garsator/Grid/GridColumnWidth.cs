@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.GridColumnWidth (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Grid {
+    public struct GridColumnWidth {
+        public GridColumnWidth(double value) {
+            Value = value;
+        }
+        public double Value { get; private set; }
+    }
+}

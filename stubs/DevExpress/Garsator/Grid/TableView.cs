@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TableView (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Grid {
+    public class TableView : GridViewBase {
+    }
+}

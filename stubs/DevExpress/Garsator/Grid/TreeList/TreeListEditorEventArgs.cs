@@ -1,0 +1,18 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeList.TreeListEditorEventArgs (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using DevExpress.Garsator.Grid;
+
+namespace DevExpress.Garsator.Grid.TreeList {
+    public class TreeListEditorEventArgs : EventArgs {
+        public TreeListEditorEventArgs(TreeListNode node, ColumnBase column) {
+            Node = node;
+            Column = column;
+        }
+        public TreeListNode Node { get; private set; }
+        public ColumnBase Column { get; private set; }
+    }
+}

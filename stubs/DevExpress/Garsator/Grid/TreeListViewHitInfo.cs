@@ -1,0 +1,19 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeListViewHitInfo (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Garsator.Grid {
+    public class TreeListViewHitInfo {
+        public TreeListViewHitInfo(int rowHandle, bool inColumnPanel, bool isDataArea) {
+            RowHandle = rowHandle;
+            InColumnPanel = inColumnPanel;
+            IsDataArea = isDataArea;
+        }
+        public int RowHandle { get; private set; }
+        public bool InColumnPanel { get; private set; }
+        public bool IsDataArea { get; private set; }
+    }
+}
