@@ -591,9 +591,9 @@ namespace C1.WPF.C1Chart
                 return brush;
             }
             
-            // && binds tighter than ||, so this reads (Pie type and Default) or Radial.
+            // && binds tighter than ||, so this reads (Pie type and Auto) or Radial.
             bool convert =
-                ChartType.ToString().StartsWith("Pie") && GradientMethod == GradientMethod.Default ||
+                ChartType.ToString().StartsWith("Pie") && GradientMethod == GradientMethod.Auto ||
                 GradientMethod == GradientMethod.Radial;
             if (convert)
             {

@@ -203,7 +203,7 @@ namespace C1.WPF.C1Chart
                 return;
             }
             var rnd = (BaseRenderer)((IRenderer)c.View.Renderer);
-            if (rnd.AxisView == AxisView.Normal)
+            if (rnd.AxisView == AxisView.Cartseian)
             {
                 args.CanExecute = false;
                 return;

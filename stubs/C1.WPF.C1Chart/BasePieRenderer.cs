@@ -1,0 +1,24 @@
+// Stand-in for C1.WPF.C1Chart.BasePieRenderer of the C1 WPF chart assembly (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+
+namespace C1.WPF.C1Chart
+{
+	/// <summary>
+	/// Base of the pie renderers: radius, slice offset and hole.
+	/// </summary>
+	public abstract class BasePieRenderer : BaseRenderer
+	{
+		public double Radius { get; set; } = 1;
+		public double Offset { get; set; }
+		public double InnerRadius { get; set; }
+	}
+}

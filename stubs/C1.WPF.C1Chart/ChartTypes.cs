@@ -1,0 +1,23 @@
+// Stand-in for C1.WPF.C1Chart.ChartTypes of the C1 WPF chart assembly (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+
+namespace C1.WPF.C1Chart
+{
+	internal static class ChartTypes
+	{
+		public static ChartSubtype GetSubtype(string name)
+		{
+			ChartType type;
+			return Enum.TryParse(name, out type) ? new ChartSubtype(type) : null;
+		}
+	}
+}

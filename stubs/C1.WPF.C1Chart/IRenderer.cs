@@ -1,0 +1,25 @@
+// Stand-in for C1.WPF.C1Chart.IRenderer of the C1 WPF chart assembly (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+
+namespace C1.WPF.C1Chart
+{
+	/// <summary>
+	/// A renderer takes the chart's series and draws them into its visual.
+	/// </summary>
+	public interface IRenderer
+	{
+		void AddSeries(IDataSeriesInfo series);
+		void Clear();
+		bool Dirty { get; set; }
+		object Visual { get; set; }
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for C1.WPF.C1Chart.LineAreaOptions of the C1 WPF chart assembly (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+
+namespace C1.WPF.C1Chart
+{
+	/// <summary>
+	/// Line and area settings a chart carries as attached properties.
+	/// </summary>
+	public static class LineAreaOptions
+	{
+		/// <summary>
+		/// Back to the defaults.
+		/// </summary>
+		public static void Reset(DependencyObject obj)
+		{
+
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for C1.WPF.C1Chart.ThemeConverter of the C1 WPF chart assembly (vendor library, not served).
+using System.ComponentModel;
+
+namespace C1.WPF.C1Chart
+{
+	public class ThemeConverter : TypeConverter
+	{
+	}
+}
