@@ -110,13 +110,13 @@ namespace GraphComponentAssembly {
 			// subtraction reads title.Height.
 			SetHeightTextblock(title);
             
-			title.TextAlignment = dataCarrier.TitleAlignment;
+			title.TextAlignment = (TextAlignment)dataCarrier.TitleAlignment;
 			title.Foreground = SetSuitableBrush(dataCarrier.TitleColor, dataCarrier.TitleColorTo, dataCarrier.TitleGradientDirection);
 
 			subTitle.Text = dataCarrier.GraphFootTitle;
 			SetFont(dataCarrier.GraphFootTitleFont, subTitle);
 			SetHeightTextblock(subTitle);
-			subTitle.TextAlignment = dataCarrier.SubTitleAlignment;
+			subTitle.TextAlignment = (TextAlignment)dataCarrier.SubTitleAlignment;
 			subTitle.Foreground = SetSuitableBrush(dataCarrier.SubTitleColor, dataCarrier.SubTitleColorTo, dataCarrier.SubTitleGradientDirection);
 
 			SetTitlePositions(dataCarrier.TitlePosition, dataCarrier.SubTitlePosition);
@@ -144,7 +144,7 @@ namespace GraphComponentAssembly {
 			// Hidden keeps the legend's layout space even when it is not visible. Taking that
 			// space away needs ShowLegend, which removes the legend from the chart.
 			legend.Visibility = dataCarrier.LegendVisible ? Visibility.Visible : Visibility.Hidden;
-			legend.Orientation = (dataCarrier.LegendOrientation == LegendOrientationTypes.Horizontal) ? System.Windows.Controls.Orientation.Horizontal : System.Windows.Controls.Orientation.Vertical;
+			legend.Orientation = (dataCarrier.LegendOrientation == LegendOrientationTypes.LegendOrientationHorizontal) ? System.Windows.Controls.Orientation.Horizontal : System.Windows.Controls.Orientation.Vertical;
 			legend.Background = new SolidColorBrush(GraphUtils.ColorToColor(dataCarrier.LegendColor));
 			legend.Title = dataCarrier.LegendTitle;
 			// Opacity outside 0 to 1 is ignored, so the legend keeps its previous opacity.
@@ -226,13 +226,13 @@ namespace GraphComponentAssembly {
 			// FileMode.Create replaces an existing file. For an unknown format the file is still
 			// created but left empty, and false is returned.
 			FileStream fs = new FileStream(fileName, FileMode.Create);
-			if (fileFormat == GraphFileFormat.PNG)
+			if (fileFormat == GraphFileFormat.Png)
 			{
 				PngBitmapEncoder encoder = new PngBitmapEncoder();
 				encoder.Frames.Add(BitmapFrame.Create(rtb));
 				encoder.Save(fs);
 			}
-			else if (fileFormat == GraphFileFormat.BMP)
+			else if (fileFormat == GraphFileFormat.Bmp)
 			{
 				BmpBitmapEncoder encoder = new BmpBitmapEncoder();
 				encoder.Frames.Add(BitmapFrame.Create(rtb));
@@ -485,17 +485,17 @@ namespace GraphComponentAssembly {
 			FitType fitType = FitType.Polynom;
 			switch (trendType)
 			{
-				case GraphTrendTypes.AVERAGEX: fitType = FitType.AverageX; break;
-				case GraphTrendTypes.AVERAGEY: fitType = FitType.AverageY; break;
-				case GraphTrendTypes.EXPONENT: fitType = FitType.Exponent; break;
-				case GraphTrendTypes.FOURIER: fitType = FitType.Fourier; break;
-				case GraphTrendTypes.LOGARITHMIC: fitType = FitType.Logarithmic; break;
-				case GraphTrendTypes.MAXX: fitType = FitType.MaxX; break;
-				case GraphTrendTypes.MAXY: fitType = FitType.MaxY; break;
-				case GraphTrendTypes.MINX: fitType = FitType.MinX; break;
-				case GraphTrendTypes.MINY: fitType = FitType.MinY; break;
-				case GraphTrendTypes.POLYNOM: fitType = FitType.Polynom; break;
-				case GraphTrendTypes.POWER: fitType = FitType.Power; break;
+				case GraphTrendTypes.AverageX: fitType = FitType.AverageX; break;
+				case GraphTrendTypes.AverageY: fitType = FitType.AverageY; break;
+				case GraphTrendTypes.Exponent: fitType = FitType.Exponent; break;
+				case GraphTrendTypes.Fourier: fitType = FitType.Fourier; break;
+				case GraphTrendTypes.Logarithmic: fitType = FitType.Logarithmic; break;
+				case GraphTrendTypes.MaximumX: fitType = FitType.MaxX; break;
+				case GraphTrendTypes.MaximumY: fitType = FitType.MaxY; break;
+				case GraphTrendTypes.MinimumX: fitType = FitType.MinX; break;
+				case GraphTrendTypes.MinimumY: fitType = FitType.MinY; break;
+				case GraphTrendTypes.Polynomial: fitType = FitType.Polynom; break;
+				case GraphTrendTypes.Power: fitType = FitType.Power; break;
 				default: throw new System.Exception("GraphTrendType is not supported");
 					
 			}
@@ -600,6 +600,7 @@ namespace GraphComponentAssembly {
 				case GraphUtilityTypesUnit.TColorSet.Trek: chart.Palette = ColorGeneration.Trek; break;
 				case GraphUtilityTypesUnit.TColorSet.Urban: chart.Palette = ColorGeneration.Urban; break;
 				case GraphUtilityTypesUnit.TColorSet.Verve: chart.Palette = ColorGeneration.Verve; break;
+				case GraphUtilityTypesUnit.TColorSet.PELTAVEL_GRAPH_SET: chart.Palette = ColorGeneration.Default; break;
 
 				default: throw new System.Exception("Color set is not supported");
 			}
@@ -720,12 +721,11 @@ namespace GraphComponentAssembly {
 		{
 			switch (axisPosition)
 			{
-				case AxisPositionTypes.NEAR: return C1.WPF.C1Chart.AxisPosition.Near;
-				case AxisPositionTypes.FAR: return C1.WPF.C1Chart.AxisPosition.Far;
-				// ALLSIDES and SERIE are mapped onto the chart's label-overlap flags. Any value
-				// not listed becomes Inner.
-				case AxisPositionTypes.ALLSIDES: return C1.WPF.C1Chart.AxisPosition.DisableFirstLabelOverlapCheck;
-				case AxisPositionTypes.SERIE: return C1.WPF.C1Chart.AxisPosition.DisableLastLabelOverlapCheck;
+				case AxisPositionTypes.AxisPosNear: return C1.WPF.C1Chart.AxisPosition.Near;
+				case AxisPositionTypes.AxisPosFar: return C1.WPF.C1Chart.AxisPosition.Far;
+				// Any value not listed becomes Inner.
+				case AxisPositionTypes.AxisPosOverData: return C1.WPF.C1Chart.AxisPosition.OverData;
+				case AxisPositionTypes.AxisPosDisableLastLabelOverflow: return C1.WPF.C1Chart.AxisPosition.DisableLastLabelOverflow;
 				default: return C1.WPF.C1Chart.AxisPosition.Inner;
 			}
 		}
@@ -734,9 +734,9 @@ namespace GraphComponentAssembly {
 		{
 			switch (annoPosition)
 			{
-				case AnnoPositionTypes.NONE: return C1.WPF.C1Chart.AnnoPosition.None;
-				case AnnoPositionTypes.PLOTPOINT: return C1.WPF.C1Chart.AnnoPosition.PlotPoint;
-				case AnnoPositionTypes.OUTSIDE: return C1.WPF.C1Chart.AnnoPosition.Outside;
+				case AnnoPositionTypes.AnnoPosNone: return C1.WPF.C1Chart.AnnoPosition.None;
+				case AnnoPositionTypes.AnnoPosNear: return C1.WPF.C1Chart.AnnoPosition.Near;
+				case AnnoPositionTypes.AnnoPosFar: return C1.WPF.C1Chart.AnnoPosition.Far;
 				// Any value not listed becomes Auto.
 				default: return C1.WPF.C1Chart.AnnoPosition.Auto;
 			}
@@ -747,8 +747,8 @@ namespace GraphComponentAssembly {
 		{
 			switch (axisType)
 			{
-				case AxisTypes.X: return C1.WPF.C1Chart.AxisType.X;
-				case AxisTypes.Y: return C1.WPF.C1Chart.AxisType.Y;
+				case AxisTypes.XAxis: return C1.WPF.C1Chart.AxisType.X;
+				case AxisTypes.YAxis: return C1.WPF.C1Chart.AxisType.Y;
 				// Anything other than X or Y becomes a Z axis.
 				default: return C1.WPF.C1Chart.AxisType.Z;
 			}
