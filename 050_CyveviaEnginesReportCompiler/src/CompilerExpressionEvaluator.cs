@@ -2,7 +2,6 @@ namespace Cyvevia.Engines.ReportCompiler
 {
 	using System;
 	using System.Collections;
-	using Cyvevia.Engines.ReportCompiler.Extenders;
 	
 	/// <summary>
 	/// Turns a condition string into a tree of ReportExpression nodes and evaluates it to a bool;

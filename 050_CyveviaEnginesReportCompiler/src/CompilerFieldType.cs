@@ -14,6 +14,14 @@ namespace Cyvevia.Engines.ReportCompiler
 		public const int DATE = 5;
 		public const int TIME = 6;
 		public const int BASEFIELD = 7;
+		// The same codes under the names the expression functions use; no address reports an image.
+		public const int TYPE_UNDEFINED = UNDEFINED;
+		public const int TYPE_NUMBER = NUMBER;
+		public const int TYPE_STRING = STRING;
+		public const int TYPE_BOOLEAN = BOOLEAN;
+		public const int TYPE_DATE = DATE;
+		public const int TYPE_TIME = TIME;
+		public const int TYPE_IMAGE = BASEFIELD + 1;
 	
 		/// <summary>
 		/// Must equal the highest code above, or valueOk rejects it.

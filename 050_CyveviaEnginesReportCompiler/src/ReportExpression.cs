@@ -64,6 +64,12 @@ namespace Cyvevia.Engines.ReportCompiler
         internal const int ADDRESS_REF_VALUE = 4;
         internal const int DATE_VALUE = 5;
         internal const int TIME_VALUE = 6;
+        // The same codes under the names the evaluator and operators compare with.
+        internal const int UNDEFINED = UNDEFINED_VALUE;
+        internal const int NUMBER = NUMBER_VALUE;
+        internal const int STRING = STRING_VALUE;
+        internal const int BOOLEAN = BOOLEAN_VALUE;
+        internal const int DATE = DATE_VALUE;
 
         internal const double EPSILON = 0.00001;
         private int objectType = NOT_SET_VALUE;

@@ -482,6 +482,22 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		/// </param>
 		/// <returns> the image width (measured in centimeters)
 		/// </returns>
+		/// <summary> Draws the picture, or the symbol character, standing on the row's baseline.</summary>
+		public virtual void drawInText(System.Drawing.Graphics g, double xDpi, double yDpi, double maxAscent)
+		{
+			float top = (float)(yDpi + maxAscent - getAscent(g));
+			if (imageType == IMAGE_IMAGE)
+			{
+				if (Image != null)
+					g.DrawImage(Image, (float)xDpi, top, (float)AjPaperSize.getDpiFromCm(goalWidthCM), (float)AjPaperSize.getDpiFromCm(goalHeightCM));
+			}
+			else
+			{
+				Font font = existsFont(fontTemplate.FontName) ? Font : new Font(DEFAULT_FONT_NAME, fontTemplate.FontSize, FontStyle.Regular);
+				g.DrawString(unicodeRepr.ToString(), font, Brushes.Black, (float)xDpi, top);
+			}
+		}
+
 		public virtual double widthCm(System.Drawing.Graphics g)
 		{
 			// Also sets widthDpi as a side effect, so WidthDpi is stale until this is called.

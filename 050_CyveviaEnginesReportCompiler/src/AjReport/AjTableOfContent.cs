@@ -5,11 +5,6 @@ using System.Xml;
 namespace Cyvevia.Engines.ReportCompiler.AjReport
 {
 	/// <summary>
-	/// Resolves a style name to its template; used when building from XML.
-	/// </summary>
-	public delegate AjBaseTemplate FindFormatStyleCallBack(string name);
-	
-	/// <summary>
 	/// Collects the entries of a table of contents, found by paragraph styles or index marks.
 	/// </summary>
 	public class AjTableOfContent

@@ -1,11 +1,6 @@
 namespace Cyvevia.Engines.ReportCompiler.AjReport
 {
 	using System;
-	using util;
-	using AjCellFormat = Cyvevia.Engines.ReportCompiler.AjReport.AjCellFormat;
-	using AjParagraph = Cyvevia.Engines.ReportCompiler.AjReport.AjParagraph;
-	using AjReport = Cyvevia.Engines.ReportCompiler.AjReport.AjReport;
-	using AjRowData = Cyvevia.Engines.ReportCompiler.AjReport.AjRowData;
 	using XmlAttribute = System.Xml.XmlAttribute;
 	using XmlElement = System.Xml.XmlElement;
 	using XmlEntityReference = System.Xml.XmlEntityReference;
