@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Xml;
+using Cyvevia.Engines.ReportCompiler;
+using Ionic.Zip;
+using Xunit;
+
+namespace Cyvevia.Engines.ReportCompiler.Tests
+{
+    public class ReportCompilerTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public ReportCompilerTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private const string Styles =
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+            "<office:document-styles xmlns:office=\"http://openoffice.org/2000/office\" xmlns:style=\"http://openoffice.org/2000/style\" xmlns:text=\"http://openoffice.org/2000/text\" xmlns:fo=\"http://www.w3.org/1999/XSL/Format\">" +
+            "<office:styles><style:style style:name=\"Standard\" style:family=\"paragraph\"><style:properties style:font-name=\"Arial\" fo:font-size=\"12pt\"/></style:style></office:styles>" +
+            "<office:automatic-styles><style:page-master style:name=\"pm1\"><style:properties fo:page-width=\"20.999cm\" fo:page-height=\"29.699cm\" fo:margin-top=\"2cm\" fo:margin-bottom=\"2cm\" fo:margin-left=\"2cm\" fo:margin-right=\"2cm\"/></style:page-master></office:automatic-styles>" +
+            "<office:master-styles><style:master-page style:name=\"Standard\" style:page-master-name=\"pm1\"/></office:master-styles>" +
+            "</office:document-styles>";
+
+        private const string Content =
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+            "<office:document-content xmlns:office=\"http://openoffice.org/2000/office\" xmlns:style=\"http://openoffice.org/2000/style\" xmlns:text=\"http://openoffice.org/2000/text\" xmlns:fo=\"http://www.w3.org/1999/XSL/Format\">" +
+            "<office:automatic-styles/>" +
+            "<office:body><text:p text:style-name=\"Standard\">Hello report</text:p><text:p text:style-name=\"Standard\">Second {line}</text:p></office:body>" +
+            "</office:document-content>";
+
+        private string Template()
+        {
+            string path = Path.Combine(dir, "template.sxw");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("content.xml", Content);
+                zip.AddEntry("styles.xml", Styles);
+                zip.Save(path);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void CompileFile_WithoutTheCaInterfaceBit_Throws()
+        {
+            Assert.Throws<Exception>(() => ReportCompilerManager.INSTANCE.CompileFile(Template(), Path.Combine(dir, "out.rtf"),
+                ReportCompilerManager.iuDC, 1, "B1", 0, "", 7, 0, "", false, "<Options/>"));
+        }
+
+        [Fact]
+        public void RemoveBookmarksParser_StripsBookmarkGroups()
+        {
+            string rtf = Path.Combine(dir, "b.rtf");
+            File.WriteAllText(rtf, "{\\rtf1 {\\*\\bkmkstart mark1}Text{\\*\\bkmkend mark1}\\par}");
+
+            ReportCompilerManager.RemoveBookmarksParser(rtf);
+
+            Assert.Equal("{\\rtf1 {}Text{}\\par}", File.ReadAllText(rtf));
+        }
+
+        [Fact]
+        public void ConditionLanguage_EvaluatesComparisonsAndArithmetic()
+        {
+            CompilerExpressionEvaluator evaluator = new CompilerExpressionEvaluator();
+            using (ReportCompiler compiler = new ReportCompiler())
+            {
+                CompilerEnvironmentList env = new CompilerEnvironmentList();
+                Assert.True(evaluator.parseExpression(compiler, env, "(1 + 2) * 3 = 9"));
+                Assert.False(evaluator.parseExpression(compiler, env, "'abc' = 'abd'"));
+                Assert.True(evaluator.parseExpression(compiler, env, "3 * -2 < 0"));
+                Assert.Throws<Exception>(() => evaluator.parseExpression(compiler, env, "1 + 'a'"));
+            }
+        }
+
+        [Fact]
+        public void OpenOfficeExportFilter_WritesBothDocumentsIntoTheZip()
+        {
+            OpenOfficeCompiledDocuments source = new OpenOfficeCompiledDocuments(Template());
+            OpenOfficeCompiledDocuments docs = new OpenOfficeCompiledDocuments((Uri)null) { Content = source.Content, Styles = source.Styles };
+            docs.Content.DocumentElement.SetAttribute("marker", "changed");
+            string path = Path.Combine(dir, "exported.sxw");
+
+            new OpenOfficeExportFilter(new FileInfo(path)).export(docs);
+
+            OpenOfficeCompiledDocuments read = new OpenOfficeCompiledDocuments(path);
+            Assert.Equal("changed", read.Content.DocumentElement.GetAttribute("marker"));
+            Assert.Equal("document-styles", read.Styles.DocumentElement.LocalName);
+        }
+    }
+}
