@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Cyvevia.Engines.ReportCompiler;
 using Ionic.Zip;
@@ -46,6 +47,49 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
                 zip.Save(path);
             }
             return path;
+        }
+
+        private const string Fields =
+            "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+            "<office:document-content xmlns:office=\"http://openoffice.org/2000/office\" xmlns:text=\"http://openoffice.org/2000/text\" xmlns:c=\"urn:compiler\">" +
+            "<office:body>" +
+            "<text:p>Name: <c:field><c:address id=\"name\" kind=\"DC\" form=\"B1\" instance=\"0\" row=\"-1\" field=\"1\"/></c:field></text:p>" +
+            "<c:section condition=\"[profit] &gt; 0\"><c:content><text:p>Profit <c:field><c:address id=\"profit\" kind=\"DC\" form=\"B1\" instance=\"0\" row=\"-1\" field=\"2\"/><c:format min-dec=\"0\" max-dec=\"0\"/></c:field></text:p></c:content></c:section>" +
+            "<c:section condition=\"[profit] &lt; 0\"><c:content><text:p>Loss</text:p></c:content></c:section>" +
+            "<c:section><c:loop><c:address kind=\"DC\" form=\"B2\" instance=\"-1\" row=\"-1\" field=\"-1\"/></c:loop>" +
+            "<c:content><text:p>Row <c:field sum-ref=\"s\"><c:address kind=\"DC\" form=\"B2\" instance=\"-1\" row=\"-1\" field=\"3\"/><c:format min-dec=\"0\" max-dec=\"0\"/></c:field></text:p></c:content></c:section>" +
+            "<c:section hide-empty=\"on\"><c:content><text:p>Note <c:field><c:address kind=\"DC\" form=\"B1\" instance=\"0\" row=\"-1\" field=\"9\"/></c:field></text:p></c:content></c:section>" +
+            "<text:p>Total <c:sum ref=\"s\"><c:format min-dec=\"0\" max-dec=\"0\"/></c:sum></text:p>" +
+            "</office:body></office:document-content>";
+
+        [Fact]
+        public void CompileWithNoExport_FillsFieldsSectionsLoopsAndSums()
+        {
+            string path = Path.Combine(dir, "fields.sxw");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("content.xml", Fields);
+                zip.AddEntry("styles.xml", Styles);
+                zip.Save(path);
+            }
+            DcData data = new DcData();
+            data.Set("B1", 0, "1", "Exempel AB");
+            data.Set("B1", 0, "2", 1500.0);
+            data.Set("B2", 0, "3", 10.0);
+            data.Set("B2", 1, "3", 32.0);
+            DcCompileAddress.DataAPI = data;
+
+            OpenOfficeCompiledDocuments docs;
+            using (ReportCompiler compiler = new ReportCompiler { XmlZipFile = new FileInfo(path) })
+            {
+                compiler.SetAddressInterface(new DcCompileAddress(1, "B1", 0, 7));
+                docs = compiler.CompileWithNoExport();
+            }
+
+            XmlNamespaceManager ns = new XmlNamespaceManager(docs.Content.NameTable);
+            ns.AddNamespace("text", "http://openoffice.org/2000/text");
+            string[] paragraphs = docs.Content.SelectNodes("//text:p", ns).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+            Assert.Equal(new[] { "Name: Exempel AB", "Profit 1500", "Row 10", "Row 32", "Total 42" }, paragraphs);
         }
 
         [Fact]
