@@ -11,7 +11,7 @@ namespace Cyvevia.Engines.Delf.Base
         public const string fieldPrefix = "f";
         public const string pagePrefix = "sid";
 
-        public static readonly BArg FAIL = new BArg(null, -1);
+        public static readonly BArg FAIL = new BArg((DomKnow)null, -1);
 
         public int command;
         public int root = -1;
@@ -30,6 +30,13 @@ namespace Cyvevia.Engines.Delf.Base
             this.command = command;
             if (engine != null)
                 Package = engine.Package;
+        }
+
+        /// <summary>An argument for the engine of a package, as the host builds it.</summary>
+        public BArg(string package, int command)
+        {
+            this.command = command;
+            Package = package;
         }
 
         public BArg(DomKnow engine, int command, Meta meta)
