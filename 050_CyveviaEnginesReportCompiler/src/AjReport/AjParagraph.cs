@@ -163,26 +163,16 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             first.Insert(0, new AjText(this, text, fontTemplate));
         }
 
-        private double DpiPerPt(Graphics g)
-        {
-            return g.DpiY / 72.0;
-        }
-
-        private double RowHeight(Graphics g)
-        {
-            return UseExactRowSpace ? RowSpace * DpiPerPt(g) : RowSpace;
-        }
-
         public virtual double getHeightDpi(Graphics g, double leftCm, double widthCm, int page, int noOfPages)
         {
-            double heightDpi = (SpaceAbovePt + SpaceUnderPt) * DpiPerPt(g);
+            double heightDpi = SpaceAbovePt + SpaceUnderPt;
             for (int i = 0; i < rowList.Count; i++)
             {
                 AjLine line = (AjLine)rowList[i];
                 double special = i == 0 ? IndentSpecialCm : 0;
                 heightDpi += line.getHeightExtDpi(g, leftCm + IndentLeftCm + special, leftCm + IndentLeftCm,
                     widthCm - IndentLeftCm - special - IndentRightCm, widthCm - IndentLeftCm - IndentRightCm,
-                    RowHeight(g), UseExactRowSpace, page, noOfPages);
+                    RowSpace, UseExactRowSpace, page, noOfPages);
             }
             return heightDpi;
         }
@@ -197,7 +187,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 foreach (AjPrnLine pl in line.printSplitLines)
                 {
                     if (rows == 0)
-                        firstRowDpi = pl.getHeightDpi(line.parent.RowSpace, UseExactRowSpace);
+                        firstRowDpi = pl.getHeightDpi(RowSpace, UseExactRowSpace);
                     rows++;
                 }
             }
@@ -251,18 +241,18 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
         public virtual double printToReport(Graphics g, double leftCm, double topDpi, double widthCm, int page, int noOfPages)
         {
-            double yDpi = topDpi + SpaceAbovePt * DpiPerPt(g);
+            double yDpi = topDpi + SpaceAbovePt;
             for (int i = 0; i < rowList.Count; i++)
             {
                 AjLine line = (AjLine)rowList[i];
                 double special = i == 0 ? IndentSpecialCm : 0;
                 double first = widthCm - IndentLeftCm - special - IndentRightCm;
                 double rest = widthCm - IndentLeftCm - IndentRightCm;
-                line.getHeightExtDpi(g, leftCm + IndentLeftCm + special, leftCm + IndentLeftCm, first, rest, RowHeight(g), UseExactRowSpace, page, noOfPages);
+                line.getHeightExtDpi(g, leftCm + IndentLeftCm + special, leftCm + IndentLeftCm, first, rest, RowSpace, UseExactRowSpace, page, noOfPages);
                 yDpi += line.printToReport(g, leftCm + IndentLeftCm + special, leftCm + IndentLeftCm, first, rest, yDpi,
-                    RowHeight(g), UseExactRowSpace, Justify, page, noOfPages, i < rowList.Count - 1);
+                    RowSpace, UseExactRowSpace, Justify, page, noOfPages, i < rowList.Count - 1);
             }
-            return yDpi + SpaceUnderPt * DpiPerPt(g) - topDpi;
+            return yDpi + SpaceUnderPt - topDpi;
         }
     }
 }

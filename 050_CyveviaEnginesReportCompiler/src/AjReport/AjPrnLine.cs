@@ -18,11 +18,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
         }
 
         internal ArrayList items = new ArrayList();
-        /// <summary>Largest ascent of the row, in dpi.</summary>
+        /// <summary>Largest ascent of the row (font metrics as SupportClass gives them).</summary>
         internal double maxAscent;
-        /// <summary>Largest descent plus leading of the row, in dpi.</summary>
+        /// <summary>Largest descent plus leading of the row.</summary>
         private double maxDescentLeading;
-        /// <summary>Line height of the row's tallest font, in points; 0 for an empty row.</summary>
+        /// <summary>Line spacing of the row's tallest font, in points; 0 for a row without text.</summary>
         internal double lineHeight;
 
         public double Ascent
@@ -66,13 +66,9 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             if (item is AjText)
             {
                 Font f = ((AjText)item).Font;
-                FontFamily family = f.FontFamily;
-                double emHeight = family.GetEmHeight(f.Style);
-                double ascent = f.Size * family.GetCellAscent(f.Style) / emHeight;
-                double descent = f.Size * family.GetCellDescent(f.Style) / emHeight;
-                double height = f.Size * family.GetLineSpacing(f.Style) / emHeight;
-                double dpi = g != null ? g.DpiY / 72.0 : 1.0;
-                setMetrics(ascent * dpi, (height - ascent) * dpi, height);
+                double ascent = SupportClass.GetAscent(f);
+                double lineSpacing = SupportClass.GetLineSpacing(f);
+                setMetrics(ascent, lineSpacing - ascent, lineSpacing);
             }
             else if (item is AjImageChar)
             {
