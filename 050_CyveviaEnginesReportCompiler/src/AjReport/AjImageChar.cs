@@ -477,11 +477,6 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			}
 		}
 		
-		/// <summary> Get the image width (measured in centimeters) </summary>
-		/// <param name="g">The graphics context
-		/// </param>
-		/// <returns> the image width (measured in centimeters)
-		/// </returns>
 		/// <summary> Draws the picture, or the symbol character, standing on the row's baseline.</summary>
 		public virtual void drawInText(System.Drawing.Graphics g, double xDpi, double yDpi, double maxAscent)
 		{
@@ -498,6 +493,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			}
 		}
 
+		/// <summary> Get the image width (measured in centimeters) </summary>
+		/// <param name="g">The graphics context
+		/// </param>
+		/// <returns> the image width (measured in centimeters)
+		/// </returns>
 		public virtual double widthCm(System.Drawing.Graphics g)
 		{
 			// Also sets widthDpi as a side effect, so WidthDpi is stale until this is called.
