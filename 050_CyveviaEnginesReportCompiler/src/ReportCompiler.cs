@@ -47,16 +47,6 @@ namespace Cyvevia.Engines.ReportCompiler
 
         public bool UseSumFieldAddress { get; set; }
 
-        public string DefaultFieldFormat
-        {
-            get { return defaultFieldFormat; }
-        }
-
-        public NumericDivider DefaultDivider
-        {
-            get { return defaultDivider; }
-        }
-
         public void SetDefaultFieldFormat(string fieldFormat, NumericDivider divider)
         {
             defaultFieldFormat = fieldFormat;
@@ -81,7 +71,7 @@ namespace Cyvevia.Engines.ReportCompiler
         }
 
         /// <summary>Registers the field address element that conditions name by its id.</summary>
-        public void AddFieldAddress(XmlElement fldAddressElement)
+        private void AddFieldAddress(XmlElement fldAddressElement)
         {
             fieldAddresses[fldAddressElement.GetAttribute("id")] = fldAddressElement;
         }
