@@ -23,6 +23,17 @@ namespace dotNetHttph.Tests
         }
 
         [Fact]
+        public void SendRequest_RefusedToken_FailsBeforeTheApiCall()
+        {
+            using (BvServiceStub service = new BvServiceStub("client", "secret"))
+            {
+                httph.Init(service.BaseUrl, service.BaseUrl, "client", "wrong", "application/json");
+
+                Assert.ThrowsAny<System.Exception>(() => httph.SendRequest("GET", "api/basicinformation/5566778899", "", out string response));
+            }
+        }
+
+        [Fact]
         public void SendRequest_PostCarriesTheBody()
         {
             using (BvServiceStub service = new BvServiceStub("client", "secret"))
