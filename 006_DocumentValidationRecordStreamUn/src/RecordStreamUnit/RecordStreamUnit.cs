@@ -63,7 +63,7 @@ namespace RecordStreamUnit
 		{
 			if (!FKeepOpen)
 			{
-				FStream.Free();
+				TObjectHelper.Free(FStream);
 				FStream = null;
 			}
 		}
