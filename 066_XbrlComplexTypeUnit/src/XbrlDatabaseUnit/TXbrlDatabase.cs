@@ -1,13 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Forms;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Types;
 using Borland.Vcl;
-using CyveviaGuiAssembly;
-using Cyvevia.System;
 
 namespace XbrlDatabaseUnit
 {
@@ -22,6 +16,8 @@ namespace XbrlDatabaseUnit
         [System.CLSCompliant(false)]
         public class cw : Borland.Delphi.__na21253d601aa31a4612b438b
         {
+            public static cw jy;
+
             static cw()
             {
                 jy = new cw();

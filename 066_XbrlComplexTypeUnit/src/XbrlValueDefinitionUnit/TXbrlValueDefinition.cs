@@ -1,10 +1,8 @@
 using Borland.Delphi;
 using Borland.Vcl;
-using XbrlConstants;
 using XbrlExportElementSettingUnit;
 using XbrlValueBaseUnit;
 using XbrlPackageTypes;
-using XbrlTaxonomyUnit;
 
 namespace XbrlValueDefinitionUnit
     {

@@ -36,3 +36,13 @@ namespace Borland.Delphi
     {
     }
 }
+
+namespace Borland.Delphi
+{
+    [System.AttributeUsage(System.AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TIdentifierAttribute : System.Attribute
+    {
+        public readonly string Identifier;
+        public TIdentifierAttribute(string Identifier) { this.Identifier = Identifier; }
+    }
+}

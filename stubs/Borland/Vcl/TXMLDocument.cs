@@ -94,8 +94,10 @@ namespace Borland.Vcl
 
         public void LoadFromStream(TStream Stream) { LoadFromStream(Stream, TXMLEncodingType.xetUnknown); }
 
+        /// <summary>Loads the whole stream, from its start.</summary>
         public void LoadFromStream(TStream Stream, TXMLEncodingType EncodingType)
         {
+            Stream.Position = 0;
             byte[] B = new byte[Stream.Size - Stream.Position];
             Stream.ReadBuffer(B, B.Length);
             using (MemoryStream M = new MemoryStream(B))

@@ -42,6 +42,15 @@ namespace Borland.Vcl
             return Wrap(E, FOwner);
         }
 
+        /// <summary>Adds an element at child position Index; -1 appends it.</summary>
+        public IXMLNode AddChild(string TagName, int Index)
+        {
+            IXMLNode N = AddChild(TagName);
+            if (Index >= 0 && Index < FNode.ChildNodes.Count - 1)
+                FNode.InsertBefore(N.GetDOMNode(), FNode.ChildNodes[Index]);
+            return N;
+        }
+
         public string GetNodeName() { return FNode.Name; }
 
         public string GetLocalName() { return FNode.LocalName; }
@@ -198,6 +207,8 @@ namespace Borland.Vcl
             }
             return N;
         }
+
+        public IXMLNode GetNode(string Name) { return get_Nodes(Name); }
 
         public IXMLNode First() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : TXMLNode.Wrap(L[0], FOwner); }
 

@@ -22,6 +22,7 @@ namespace Borland.Vcl
         IXMLNodeList GetAttributeNodes();
         IXMLNode AddChild(string TagName);
         IXMLNode AddChild(string TagName, string NamespaceURI);
+        IXMLNode AddChild(string TagName, int Index);
         string GetNodeName();
         string GetLocalName();
         TNodeType GetNodeType();
@@ -59,6 +60,7 @@ namespace Borland.Vcl
         void Clear();
         IXMLNode get_Nodes(int Index);
         IXMLNode get_Nodes(string Name);
+        IXMLNode GetNode(string Name);
     }
 
     public interface IXMLDocument

@@ -1,0 +1,6 @@
+namespace SortedObjectListUnit.Units
+{
+	public sealed class SortedObjectListUnit
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace CYVEVIAZipFileUnit.Units
+{
+    public sealed class CYVEVIAZipFileUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace XbrlExportElementSettingUnit.Units
+{
+    public sealed class XbrlExportElementSettingUnit
+    {
+    }
+}

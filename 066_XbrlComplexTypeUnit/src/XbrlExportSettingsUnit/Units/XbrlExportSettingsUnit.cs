@@ -1,0 +1,6 @@
+namespace XbrlExportSettingsUnit.Units
+{
+    public sealed class XbrlExportSettingsUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace XbrlInstanceUnit.Units
+{
+    public sealed class XbrlInstanceUnit
+    {
+    }
+}

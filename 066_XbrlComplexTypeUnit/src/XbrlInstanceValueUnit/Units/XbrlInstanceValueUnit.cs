@@ -1,0 +1,6 @@
+namespace XbrlInstanceValueUnit.Units
+{
+    public sealed class XbrlInstanceValueUnit
+    {
+    }
+}

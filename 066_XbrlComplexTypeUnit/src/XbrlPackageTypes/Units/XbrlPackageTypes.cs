@@ -1,0 +1,6 @@
+namespace XbrlPackageTypes.Units
+{
+    public sealed class XbrlPackageTypes
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace XbrlValueBaseUnit.Units
+{
+    public sealed class XbrlValueBaseUnit
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using System.Runtime.InteropServices;
+using Borland.Vcl;
+using XbrlExportElementSettingUnit;
+using XbrlValueBaseUnit;
+
+namespace XbrlValueDefinitionUnit
+{
+    public partial class TXbrlValueDefinition
+    {
+        public TXbrlValueDefinition(int aTaxonomyUniqueId, TXbrlExportElementSetting aElementSetting) : base(aTaxonomyUniqueId, aElementSetting)
+        {
+        }
+
+        public TXbrlValueDefinition([In] IXMLNode aNode, [In] TCopyMode aMode = TCopyMode.evDeepCopy) : base(aNode, aMode)
+        {
+        }
+    }
+
+    [Borland.Delphi.TUnitName("XbrlValueDefinitionUnit")]
+    public class TXbrlValueDefinitionList : TXbrlValueBaseList
+    {
+        public TXbrlValueDefinitionList(bool aOwnsObjects) : base(aOwnsObjects)
+        {
+        }
+
+        protected internal override TXbrlValueBase CreateChild(TXbrlExportElementSetting aElementSetting)
+        {
+            return new TXbrlValueDefinition(-1, aElementSetting);
+        }
+
+        protected internal override TXbrlValueBase CreateChildOnLoad([In] IXMLNode aNode)
+        {
+            return new TXbrlValueDefinition(aNode, TXbrlValueBase.TCopyMode.evDeepCopy);
+        }
+    }
+}

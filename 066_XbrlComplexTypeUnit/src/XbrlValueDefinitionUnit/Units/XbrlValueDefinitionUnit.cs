@@ -1,0 +1,6 @@
+namespace XbrlValueDefinitionUnit.Units
+{
+    public sealed class XbrlValueDefinitionUnit
+    {
+    }
+}

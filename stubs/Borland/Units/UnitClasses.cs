@@ -1,0 +1,11 @@
+// Stand-in for the Borland.Vcl.Units unit classes that unit initialisers name only to run their class constructors.
+namespace Borland.Vcl.Units
+{
+    public sealed class Classes { }
+    public sealed class Contnrs { }
+    public sealed class IniFiles { }
+    public sealed class XmlIntf { }
+    public sealed class XmlDoc { }
+    public sealed class Variants { }
+    public sealed class ComCtrls { }
+}
