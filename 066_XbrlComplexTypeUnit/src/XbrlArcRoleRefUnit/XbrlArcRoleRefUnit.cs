@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using XbrlConstants;
 using Borland.Vcl;
-using Borland.Delphi.Classes;
 using XbrlTaxonomyUnit;
 using XbrlPackageTypes;
 

@@ -29,6 +29,7 @@ namespace XbrlComplexTypeUnit
         }
     }
 
+#if false // TSequenceList, TSequenceItem and TSequenceChoice stand again in XbrlComplexTypeUnit.cs, which is built.
     public partial class TSequenceList : IDisposable
     {
         public TSequenceList(
@@ -60,8 +61,9 @@ namespace XbrlComplexTypeUnit
            
         }
     }
+#endif
 
-    public class TSequenceElement : TSequenceItem
+    public partial class TSequenceElement : TSequenceItem
     {
         public TSequenceElement(
             )

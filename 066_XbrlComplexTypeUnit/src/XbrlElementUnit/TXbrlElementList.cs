@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using XbrlConstants;
 using XbrlTaxonomyUnit;
 using XbrlPackageTypes;
 

@@ -51,6 +51,7 @@ namespace XbrlElementUnit
         }
     }
 
+#if false // EXbrlElementLoad stands again in EXbrlElementLoad.cs, which is built.
     public class EXbrlElementLoad : Exception
     {
         /// <summary>
@@ -64,4 +65,5 @@ namespace XbrlElementUnit
     
         }
     }
+#endif
 }

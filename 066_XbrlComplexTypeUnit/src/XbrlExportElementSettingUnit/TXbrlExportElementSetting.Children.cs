@@ -14,7 +14,7 @@ namespace XbrlExportElementSettingUnit
             get
             {
                 if (FChildren == null)
-                    FChildren = new TXbrlExportElementSettingList();
+                    FChildren = new TXbrlExportElementSettingList(this);
                 return FChildren;
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using XbrlLocatorUnit;
 using XbrlLinkbaseItemUnit;
-using XbrlConstants;
 using Borland.Delphi;
 using Borland.Vcl;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using XbrlConstants;
 using Borland.Delphi;
 
 namespace XbrlLinkbaseItemUnit

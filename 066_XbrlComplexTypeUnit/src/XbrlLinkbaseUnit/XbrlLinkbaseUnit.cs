@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using Borland.Vcl.Types;
-using XbrlConstants;
 using Borland.Delphi;
 using XbrlTaxonomyUnit;
 using XbrlLinkbaseContentUnit;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using XbrlLabelUnit;
-using XbrlConstants;
 using Borland.Delphi;
 using Borland.Vcl;
 using XbrlLinkbaseContentUnit;

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using XbrlLocatorUnit;
 using XbrlLabelUnit;
 using XbrlLinkbaseItemUnit;
-using XbrlConstants;
 using Borland.Delphi;
 using Borland.Vcl;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Delphi.Classes;
-using XbrlConstants;
 using XbrlTaxonomyUnit;
 using XbrlPackageTypes;
 

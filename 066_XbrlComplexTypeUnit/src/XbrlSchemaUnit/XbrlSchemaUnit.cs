@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using XbrlConstants;
 using XbrlRoleTypeUnit;
 using XbrlLinkbaseUnit;
 using XbrlRoleRefUnit;
@@ -33,7 +31,7 @@ namespace XbrlSchemaUnit
     /// Internal search helper, visible only inside this assembly. It implements IDisposable, so
     /// dispose of each instance after the search.
     /// </summary>
-    internal class TFindElement : IDisposable
+    internal partial class TFindElement : IDisposable
         {
         }
 
@@ -41,14 +39,14 @@ namespace XbrlSchemaUnit
     /// Internal and disposable, like TFindElement, so the same disposal rule applies after each
     /// lookup.
     /// </summary>
-    internal class TFindLabel : IDisposable
+    internal partial class TFindLabel : IDisposable
         {
         }
     
     /// <summary>
     /// Internal and disposable, like the other find helpers, so dispose of it after use.
     /// </summary>
-    internal class TFindRoleType : IDisposable
+    internal partial class TFindRoleType : IDisposable
         {
         }
     }

@@ -1,15 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
-using AddressManagerUnit;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Types;
-using Borland.Vcl.Types;
-using Borland.Vcl.Sysconst;
-using Borland.Vcl.Consts;
 using XbrlPackageTypes;
-using XbrlAssembly;
 using Borland.Vcl;
 
 namespace XbrlTaxonomyUnit
@@ -23,7 +15,7 @@ namespace XbrlTaxonomyUnit
         /// Iteration callbacks nested in the taxonomy. This one, unlike the linkbase kinds
         /// callbacks, implements IDisposable, so dispose of it once the iteration ends.
         /// </summary>
-        internal class TGetlanguagesCallbacks : TXbrlIterateCallbacks, IDisposable
+        internal partial class TGetlanguagesCallbacks : TXbrlIterateCallbacks, IDisposable
             {
             }
         /// <summary>

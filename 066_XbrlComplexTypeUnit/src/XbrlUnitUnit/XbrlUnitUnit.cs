@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using XbrlConstants;
 using XbrlPackageTypes;
 using XbrlTaxonomyUnit;
 

@@ -16,5 +16,27 @@ namespace Borland.Vcl
         {
             return New(ExceptClass, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
         }
+
+        public static Exception CreateHelp(TClass ExceptClass, string Msg, int AHelpContext)
+        {
+            Exception E = New(ExceptClass, Msg);
+            E.HelpLink = AHelpContext.ToString();
+            return E;
+        }
+
+        public static Exception CreateFmtHelp(TClass ExceptClass, string Msg, object[] Args, int AHelpContext)
+        {
+            return CreateHelp(ExceptClass, Borland.Vcl.Units.SysUtils.Format(Msg, Args), AHelpContext);
+        }
+
+        public static Exception CreateRes(TClass ExceptClass, string Msg)
+        {
+            return New(ExceptClass, Msg);
+        }
+
+        public static Exception CreateResFmt(TClass ExceptClass, string Msg, object[] Args)
+        {
+            return CreateFmt(ExceptClass, Msg, Args);
+        }
     }
 }

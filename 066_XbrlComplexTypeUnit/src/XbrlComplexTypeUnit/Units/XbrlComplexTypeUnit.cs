@@ -1,0 +1,6 @@
+namespace XbrlComplexTypeUnit.Units
+{
+    public sealed class XbrlComplexTypeUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace XbrlElementUnit.Units
+{
+    public sealed class XbrlElementUnit
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using RowUnit;
+
+namespace XbrlPresentationTreeUnit
+{
+    public partial class TLinkbaseContentRow
+    {
+        public TLinkbaseContentRow(TCustomRowManager aRowManager) : base(aRowManager)
+        {
+        }
+    }
+}

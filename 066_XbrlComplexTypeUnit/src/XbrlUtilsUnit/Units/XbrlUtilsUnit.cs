@@ -1,0 +1,6 @@
+namespace XbrlUtilsUnit.Units
+{
+    public sealed class XbrlUtilsUnit
+    {
+    }
+}
