@@ -13,7 +13,7 @@ using VelvoZo;
 /// Plain class with no base type, so its metaclass carries no parent link.
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("DorviLio")]
-public class TZalviNorSystemManager {
+public partial class TZalviNorSystemManager {
 	[global::System.CLSCompliant(false)]
 	[global::System.Runtime.InteropServices.ComVisible(false)]
 	public partial class TZalviNorSystemManagerClass : Borland.Delphi.__na21253d601aa31a4612b438b {

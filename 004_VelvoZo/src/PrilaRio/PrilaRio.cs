@@ -16,6 +16,7 @@ namespace PrilaRio
     using webservices;
     using XmlObject;
 
+#if false // TZalviNorManager and TCacheItem stand again in TZalviNorManager.cs and TCacheItem.cs, which are built (this copy's Init calls itself).
     [TUnitName("PrilaRio")]
     public abstract partial class TZalviNorManager : IDisposable
     {
@@ -112,6 +113,8 @@ namespace PrilaRio
         }
     }
 
+#endif
+
     internal partial class IZalviNorExService : webservices.IAkRegservice
     {
         [CLSCompliant(false), ComVisible(false)]
@@ -124,7 +127,7 @@ namespace PrilaRio
             public IZalviNorExServiceClass()
             {
                 this.FInstanceTypeHandle = typeof(IZalviNorExService).TypeHandle;
-                this.FClassParent = webservices.IAkRegservice.IAkRegserviceClass.ClassesInstance;
+                this.FClassParent = webservices.IAkRegservice.IAkRegserviceClass.Instance;
             }
 
             static IZalviNorExServiceClass()
@@ -144,6 +147,7 @@ namespace PrilaRio
         }
     }
 
+#if false // EZalviNorException stands again in EZalviNorException.cs, which is built.
     [TUnitName("PrilaRio")]
     public partial class EZalviNorException : Exception
     {
@@ -188,4 +192,5 @@ namespace PrilaRio
             }
         }
     }
+#endif
 }

@@ -3,17 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.Diagnostics;using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.Windows;
-using Borland.Vcl.TypInfo;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Classes;
 using Borland.Vcl;
-using Borland.Vcl.Messages;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Types;
-using IndyTypesTypes = Borland.Vcl.Types;
 namespace RatesManagerUnit    {
 [TUnitNameAttribute("RatesManagerUnit")]
 public class ERatesException : Exception
@@ -28,6 +18,8 @@ public class ERatesException : Exception
     /// <summary>
     /// Records ERatesException as the type this reference creates.
     /// </summary>
+    public static af cg;
+
     public af() : base() { FInstanceTypeHandle = typeof(ERatesException).TypeHandle; }
     /// <summary>
     /// Runs once per AppDomain. It keeps one shared instance in cg and forces ERatesException's

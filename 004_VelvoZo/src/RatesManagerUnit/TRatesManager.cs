@@ -10,16 +10,16 @@ namespace RatesManagerUnit
     public partial class TRatesManager
     {
         [CLSCompliant(false), ComVisible(false)]
-        public partial class MetaTRatesManager : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class TRatesManagerClass : Borland.Delphi.__na21253d601aa31a4612b438b
         {
-            public MetaTRatesManager()
+            public TRatesManagerClass()
             {
                 FInstanceTypeHandle = typeof(TRatesManager).TypeHandle;
             }
 
-            static MetaTRatesManager()
+            static TRatesManagerClass()
             {
-                ClassDef = new TRatesManager.MetaTRatesManager();
+                Instance = new TRatesManager.TRatesManagerClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TRatesManager).TypeHandle);
             }
 
@@ -33,9 +33,9 @@ namespace RatesManagerUnit
                         // default 0.0 makes the first run download.
                         bool action = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadFloat("ZalviNor", "Next Rates Download", 0.0, false) <= Borland.Vcl.Units.SysUtils.Date();
                         var inKitPath = TMEPGlobal.GetProgramDataPathFromLocale() + "Rates.dat";
-                        Borland.Delphi.TDateTime previousModified = GetFileDate(inKitPath);
+                        Borland.Delphi.TDateTime previousModified = FileGetDate(inKitPath);
                         string inCustomPath = Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(PrilaRio.TZalviNorManager.Current.ManagerClass.GetInstance().GetTempPath(true)) + "Rates.dat";
-                        Borland.Delphi.TDateTime modified2 = GetFileDate(inCustomPath);
+                        Borland.Delphi.TDateTime modified2 = FileGetDate(inCustomPath);
                         // FLastUpdate starts as the newer of the two file dates. It is passed to
                         // GetRates, so the service can tell how current the local data is.
                         FLastUpdate = (Borland.Delphi.TDateTime) Borland.Vcl.Units.Math.Max((double) previousModified, (double) modified2);
@@ -101,16 +101,16 @@ namespace RatesManagerUnit
         internal partial class TUpdateRateFields
         {
             [CLSCompliant(false), ComVisible(false)]
-            public partial class MetaTUpdateRateFields : Borland.Delphi.__na21253d601aa31a4612b438b
+            public partial class TUpdateRateFieldsClass : Borland.Delphi.__na21253d601aa31a4612b438b
             {
-                public MetaTUpdateRateFields()
+                public TUpdateRateFieldsClass()
                 {
                     FInstanceTypeHandle = typeof(TRatesManager.TUpdateRateFields).TypeHandle;
                 }
 
-                static MetaTUpdateRateFields()
+                static TUpdateRateFieldsClass()
                 {
-                    ClassDef = new TRatesManager.TUpdateRateFields.MetaTUpdateRateFields();
+                    Instance = new TRatesManager.TUpdateRateFields.TUpdateRateFieldsClass();
                     RuntimeHelpers.RunClassConstructor(typeof(TRatesManager.TUpdateRateFields).TypeHandle);
                 }
 

@@ -11,7 +11,7 @@ namespace RatesXml
     /// period within a year as well as the year.
     /// </summary>
     [TUnitName("RatesXml")]
-    public class TRateGroupXml : TXmlObject
+    public partial class TRateGroupXml : TXmlObject
     {
         internal string FName;
         internal bool FPeriodic;
@@ -67,7 +67,7 @@ namespace RatesXml
     /// applies.
     /// </summary>
     [TUnitName("RatesXml")]
-    public class TRateXml : TXmlObject
+    public partial class TRateXml : TXmlObject
     {
         internal int FYear;
         internal int FPeriod;
@@ -123,7 +123,7 @@ namespace RatesXml
     /// Root collection of rate groups as read from XML.
     /// </summary>
     [TUnitName("RatesXml")]
-    public class TRatesXml : TXmlObject
+    public partial class TRatesXml : TXmlObject
     {
         internal TRateGroupXml GetItem(int Index)
         {

@@ -83,6 +83,14 @@ public abstract partial class TTrackingManager {
 										AStream.Seek (- 1L, TSeekOrigin.soCurrent );
 									}
 									LXml = TrackingEvent.Xml;
+									// The event goes in before the closing root tag found above.
+									byte[] Tail = new byte[AStream.Size - AStream.Position];
+									long TailPos = AStream.Position;
+									AStream.ReadBuffer(Tail, Tail.Length);
+									AStream.Position = TailPos;
+									byte[] Event = System.Text.Encoding.UTF8.GetBytes(LXml);
+									AStream.WriteBuffer(Event, Event.Length);
+									AStream.WriteBuffer(Tail, Tail.Length);
 								}
 								finally {
 									AStream.Free ();

@@ -20,7 +20,7 @@ using Borland.Vcl;
 [Borland.Delphi.TUnitNameAttribute("webservices.IAkRegservice")]
 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
 [global::System.Web.Services.WebServiceBindingAttribute(Name="IAkRegbinding", Namespace="http://tempuri.org/")]
-public class IAkRegservice : global::System.Web.Services.Protocols.SoapHttpClientProtocol {
+public partial class IAkRegservice : global::System.Web.Services.Protocols.SoapHttpClientProtocol {
 
 	[global::System.Runtime.InteropServices.ComVisible(false)]
 	[global::System.CLSCompliant(false)]

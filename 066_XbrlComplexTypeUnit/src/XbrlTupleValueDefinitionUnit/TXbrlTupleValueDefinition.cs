@@ -69,7 +69,7 @@ public class TXbrlTupleValueDefinition : TXbrlValueDefinition {
     }
     Result = new string[aLength];
     if (aValues != null) {
-      copyCount = Math.Min(aValues.Length, aLength);
+      copyCount = System.Math.Min(aValues.Length, aLength);
       if (copyCount > 0) {
         Array.Copy(aValues, Result, copyCount);
       }

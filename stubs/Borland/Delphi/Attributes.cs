@@ -46,3 +46,11 @@ namespace Borland.Delphi
         public TIdentifierAttribute(string Identifier) { this.Identifier = Identifier; }
     }
 }
+
+namespace Borland.Delphi
+{
+    [System.AttributeUsage(System.AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TResourceKeyStringAttribute : System.Attribute
+    {
+    }
+}

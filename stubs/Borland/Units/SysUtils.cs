@@ -168,6 +168,16 @@ namespace Borland.Vcl.Units
             return ((D.Year - 1980) << 25) | (D.Month << 21) | (D.Day << 16) | (D.Hour << 11) | (D.Minute << 5) | (D.Second >> 1);
         }
 
+        /// <summary>The file's last write time; false when the file is missing.</summary>
+        public static bool FileAge(string FileName, out TDateTime FileDateTime)
+        {
+            FileDateTime = 0;
+            if (!File.Exists(FileName))
+                return false;
+            FileDateTime = File.GetLastWriteTime(FileName);
+            return true;
+        }
+
         public static TDateTime FileDateToDateTime(int FileDate)
         {
             return new DateTime(((FileDate >> 25) & 0x7F) + 1980, (FileDate >> 21) & 0xF, (FileDate >> 16) & 0x1F, (FileDate >> 11) & 0x1F, (FileDate >> 5) & 0x3F, (FileDate & 0x1F) * 2);

@@ -8,7 +8,7 @@ namespace Borland.Delphi.Units
     public sealed class System
     {
         /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
-        public static global::System.Exception __n27183e02080b4dd4d85181a9;
+        public static object __n27183e02080b4dd4d85181a9;
 
         static readonly global::System.Collections.Generic.List<_FinalizeHandler> Finalizers = new global::System.Collections.Generic.List<_FinalizeHandler>();
 

@@ -57,7 +57,7 @@ namespace RatesManagerUnit.Units
         /// </summary>
         public static void Finalization()
         {
-            TRatesManager.ReleaseInstance(TRatesManager.TRatesManagerClass.ClassesInstance);
+            TRatesManager.ReleaseInstance(TRatesManager.TRatesManagerClass.Instance);
         }
 
         /// <summary>

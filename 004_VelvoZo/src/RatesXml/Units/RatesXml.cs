@@ -25,7 +25,7 @@ namespace RatesXml.Units
 
         public static void Initialize()
         {
-            XmlObject.Units.XmlObject.RegisterXmlClasses(new XmlObject.TXmlObject.__na9547078b6e7f0aadd418a4a[] { TRateXml.q.bq, TRateGroupXml.p.bp });
+            XmlObject.Units.XmlObject.RegisterXmlClasses(new XmlObject.TXmlObject.__na9547078b6e7f0aadd418a4a[] { TRateXml.TRateXmlClass.ClassesInstance, TRateGroupXml.TRateGroupXmlClass.ClassesInstance });
         }
     }
 }

@@ -1,0 +1,6 @@
+namespace CYVEVIASettingsUnit.Units
+{
+    public sealed class CYVEVIASettingsUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyveviaSystemUtils.Units
+{
+    public sealed class CyveviaSystemUtils
+    {
+    }
+}

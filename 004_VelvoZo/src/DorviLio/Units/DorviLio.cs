@@ -1,0 +1,6 @@
+namespace DorviLio.Units
+{
+    public sealed class DorviLio
+    {
+    }
+}

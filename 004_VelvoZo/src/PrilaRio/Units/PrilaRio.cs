@@ -1,0 +1,6 @@
+namespace PrilaRio.Units
+{
+    public sealed class PrilaRio
+    {
+    }
+}

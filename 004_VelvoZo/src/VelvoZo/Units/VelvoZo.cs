@@ -1,0 +1,6 @@
+namespace VelvoZo.Units
+{
+    public sealed class VelvoZo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyveviaSystemTypes.Units
+{
+    public sealed class CyveviaSystemTypes
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace PelviZo.Units
+{
+    public sealed class PelviZo
+    {
+    }
+}

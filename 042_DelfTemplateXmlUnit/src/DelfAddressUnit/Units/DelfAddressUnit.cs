@@ -1,0 +1,6 @@
+namespace DelfAddressUnit.Units
+{
+    public sealed class DelfAddressUnit
+    {
+    }
+}

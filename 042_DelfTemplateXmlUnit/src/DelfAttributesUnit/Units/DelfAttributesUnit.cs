@@ -1,0 +1,6 @@
+namespace DelfAttributesUnit.Units
+{
+    public sealed class DelfAttributesUnit
+    {
+    }
+}

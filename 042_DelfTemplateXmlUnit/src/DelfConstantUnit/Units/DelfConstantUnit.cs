@@ -1,0 +1,6 @@
+namespace DelfConstantUnit.Units
+{
+    public sealed class DelfConstantUnit
+    {
+    }
+}

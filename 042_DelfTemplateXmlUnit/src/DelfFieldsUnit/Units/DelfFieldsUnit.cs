@@ -1,0 +1,6 @@
+namespace DelfFieldsUnit.Units
+{
+    public sealed class DelfFieldsUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DelfInterfaceUnit.Units
+{
+    public sealed class DelfInterfaceUnit
+    {
+    }
+}

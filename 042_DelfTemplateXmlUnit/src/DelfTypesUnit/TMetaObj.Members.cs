@@ -1,0 +1,32 @@
+using Borland.Delphi;
+
+namespace DelfTypesUnit
+{
+    /// <summary>
+    /// The kinds of node in a form's metadata.
+    /// </summary>
+    [TUnitName("DelfTypesUnit")]
+    public enum TMetaTag : byte
+    {
+        tMetaPage,
+        tMetaTable,
+        tMetaField
+    }
+
+    /// <summary>
+    /// A node of a form's metadata: its kind and the path of the value it stands for.
+    /// </summary>
+    public partial class TMetaObj
+    {
+        public TMetaTag MetaTag;
+        public TBinPathObj BinPath;
+    }
+
+    /// <summary>
+    /// The path of a value in a form; Row selects the row of a repeating section.
+    /// </summary>
+    public partial class TBinPathObj
+    {
+        public int Row;
+    }
+}

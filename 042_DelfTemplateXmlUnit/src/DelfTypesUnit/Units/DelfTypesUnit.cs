@@ -1,0 +1,6 @@
+namespace DelfTypesUnit.Units
+{
+    public sealed class DelfTypesUnit
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for Borland.Vcl.Units.Math: the Delphi Math routines the units call.
+namespace Borland.Vcl.Units
+{
+    public sealed class Math
+    {
+        public static double Max(double A, double B) { return A > B ? A : B; }
+        public static int IfThen(bool AValue, int ATrue, int AFalse) { return AValue ? ATrue : AFalse; }
+
+        /// <summary>-1, 0 or 1 as A is less than, equal to or greater than B.</summary>
+        public static int CompareValue(int A, int B) { return A < B ? -1 : A > B ? 1 : 0; }
+    }
+}
