@@ -113,8 +113,6 @@ namespace Borland.Vcl.Units
         public static string Trim(string S) { return (S ?? "").Trim(' ', '\t', '\r', '\n', '\0'); }
         public static string LowerCase(string S) { return (S ?? "").ToLowerInvariant(); }
         public static string LowerCase(string S, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? (S ?? "").ToLower(CultureInfo.CurrentCulture) : LowerCase(S); }
-        public static string UpperCase(string S) { return (S ?? "").ToUpperInvariant(); }
-
         public static int CompareStr(string A, string B) { return string.CompareOrdinal(A ?? "", B ?? ""); }
         public static int CompareText(string A, string B) { return string.CompareOrdinal((A ?? "").ToUpperInvariant(), (B ?? "").ToUpperInvariant()); }
         public static bool SameText(string A, string B) { return CompareText(A, B) == 0; }
@@ -148,9 +146,6 @@ namespace Borland.Vcl.Units
         }
 
         public static bool FileExists(string FileName) { return File.Exists(FileName); }
-        public static bool DirectoryExists(string Name) { return Directory.Exists(Name); }
-        public static bool DeleteFile(string FileName) { try { File.Delete(FileName); return true; } catch (IOException) { return false; } }
-
         public static bool ForceDirectories(string Dir)
         {
             if (string.IsNullOrEmpty(Dir))
@@ -178,11 +173,6 @@ namespace Borland.Vcl.Units
             return true;
         }
 
-        public static TDateTime FileDateToDateTime(int FileDate)
-        {
-            return new DateTime(((FileDate >> 25) & 0x7F) + 1980, (FileDate >> 21) & 0xF, (FileDate >> 16) & 0x1F, (FileDate >> 11) & 0x1F, (FileDate >> 5) & 0x3F, (FileDate & 0x1F) * 2);
-        }
-
         static int LastDelimiter(string S)
         {
             return (S ?? "").LastIndexOfAny(new[] { '\\', '/', ':' });
@@ -190,8 +180,6 @@ namespace Borland.Vcl.Units
 
         public static string ExtractFilePath(string FileName) { int I = LastDelimiter(FileName); return I < 0 ? "" : FileName.Substring(0, I + 1); }
         public static string ExtractFileName(string FileName) { int I = LastDelimiter(FileName); return (FileName ?? "").Substring(I + 1); }
-        public static string ExtractFileExt(string FileName) { string N = ExtractFileName(FileName); int I = N.LastIndexOf('.'); return I < 0 ? "" : N.Substring(I); }
-
         public static string IncludeTrailingPathDelimiter(string S)
         {
             S = S ?? "";

@@ -80,17 +80,6 @@ namespace Borland.Vcl
             FList.Clear();
         }
 
-        public object First() { return get_Items(0); }
-
-        public object Last() { return get_Items(FList.Count - 1); }
-
-        public void Exchange(int Index1, int Index2)
-        {
-            object T = FList[Index1];
-            FList[Index1] = FList[Index2];
-            FList[Index2] = T;
-        }
-
         public void Sort(TListSortCompare Compare)
         {
             // Insertion sort by the caller's compare.
