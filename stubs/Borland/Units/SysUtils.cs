@@ -112,11 +112,11 @@ namespace Borland.Vcl.Units
 
         public static string Trim(string S) { return (S ?? "").Trim(' ', '\t', '\r', '\n', '\0'); }
         public static string LowerCase(string S) { return (S ?? "").ToLowerInvariant(); }
-        public static string UpperCase(string S) { return (S ?? "").ToUpperInvariant(); }
-
+        public static string LowerCase(string S, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? (S ?? "").ToLower(CultureInfo.CurrentCulture) : LowerCase(S); }
         public static int CompareStr(string A, string B) { return string.CompareOrdinal(A ?? "", B ?? ""); }
         public static int CompareText(string A, string B) { return string.CompareOrdinal((A ?? "").ToUpperInvariant(), (B ?? "").ToUpperInvariant()); }
         public static bool SameText(string A, string B) { return CompareText(A, B) == 0; }
+        public static bool SameText(string A, string B, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? AnsiSameText(A, B) : SameText(A, B); }
         public static int AnsiCompareText(string A, string B) { return string.Compare(A ?? "", B ?? "", StringComparison.CurrentCultureIgnoreCase); }
         public static bool AnsiSameText(string A, string B) { return AnsiCompareText(A, B) == 0; }
 
@@ -146,9 +146,6 @@ namespace Borland.Vcl.Units
         }
 
         public static bool FileExists(string FileName) { return File.Exists(FileName); }
-        public static bool DirectoryExists(string Name) { return Directory.Exists(Name); }
-        public static bool DeleteFile(string FileName) { try { File.Delete(FileName); return true; } catch (IOException) { return false; } }
-
         public static bool ForceDirectories(string Dir)
         {
             if (string.IsNullOrEmpty(Dir))
@@ -166,9 +163,14 @@ namespace Borland.Vcl.Units
             return ((D.Year - 1980) << 25) | (D.Month << 21) | (D.Day << 16) | (D.Hour << 11) | (D.Minute << 5) | (D.Second >> 1);
         }
 
-        public static TDateTime FileDateToDateTime(int FileDate)
+        /// <summary>The file's last write time; false when the file is missing.</summary>
+        public static bool FileAge(string FileName, out TDateTime FileDateTime)
         {
-            return new DateTime(((FileDate >> 25) & 0x7F) + 1980, (FileDate >> 21) & 0xF, (FileDate >> 16) & 0x1F, (FileDate >> 11) & 0x1F, (FileDate >> 5) & 0x3F, (FileDate & 0x1F) * 2);
+            FileDateTime = 0;
+            if (!File.Exists(FileName))
+                return false;
+            FileDateTime = File.GetLastWriteTime(FileName);
+            return true;
         }
 
         static int LastDelimiter(string S)
@@ -178,8 +180,6 @@ namespace Borland.Vcl.Units
 
         public static string ExtractFilePath(string FileName) { int I = LastDelimiter(FileName); return I < 0 ? "" : FileName.Substring(0, I + 1); }
         public static string ExtractFileName(string FileName) { int I = LastDelimiter(FileName); return (FileName ?? "").Substring(I + 1); }
-        public static string ExtractFileExt(string FileName) { string N = ExtractFileName(FileName); int I = N.LastIndexOf('.'); return I < 0 ? "" : N.Substring(I); }
-
         public static string IncludeTrailingPathDelimiter(string S)
         {
             S = S ?? "";
