@@ -1,14 +1,7 @@
 using System.Runtime.CompilerServices;
 using System;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Common;
-using Common.CodeFormManager;
-using Common.CodeFormManager.Logic;
-using GlobalVar;
 using Borland.Vcl;
-using MetaPattern;
-using Kernel.Tree;
 namespace ContentManagerViewComponentUnit {
     [Borland.Delphi.TUnitNameAttribute("ContentManagerViewComponentUnit")]
     public partial class TContentManagerViewComponent : Borland.Vcl.TWinControl {

@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Vcl.Design.DesignIntf;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Vcl.Design.DesignWindows;
 using Borland.Vcl.Design;
 
 namespace MvColumnsPropertyFormUnit

@@ -4,14 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Delphi;
-using Borland.Delphi.System;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Classes;
-using Borland.Vcl.Classes;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Windows;
 using UiInput;
 
 namespace UiInput {

@@ -7,6 +7,9 @@ namespace Borland.Delphi
     {
         public RuntimeTypeHandle FInstanceTypeHandle;
 
+        /// <summary>The class reference of the parent class.</summary>
+        public TClass FClassParent;
+
         public TClass() { }
 
         public TClass(RuntimeTypeHandle Handle) { FInstanceTypeHandle = Handle; }

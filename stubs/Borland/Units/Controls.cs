@@ -7,5 +7,9 @@ namespace Borland.Vcl.Units
     {
         /// <summary>Window handle to control; Core.TPageControlMemoryFix finds it by name.</summary>
         static Hashtable ControlHash = new Hashtable();
+
+        public static bool NewStyleControls = true;
+
+        internal static void AddControlHandle(global::System.IntPtr Handle, object Control) { ControlHash[Handle] = Control; }
     }
 }

@@ -6,6 +6,7 @@ namespace Borland.Vcl.Units
     public sealed class Forms
     {
         public static readonly Borland.Vcl.TApplication Application = new Borland.Vcl.TApplication();
+        public static readonly Borland.Vcl.TScreen Screen = new Borland.Vcl.TScreen();
     }
 }
 

@@ -7,7 +7,6 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Vcl.Design;
 using Borland.Vcl.Design.DesignIntf;
-using Borland.Vcl.Design.DesignEditors;
 using CyveviaSpinUnit.Units;
 using CYVEVIASettingsUnit.Units;
 using HelpSystemUnit.Units;

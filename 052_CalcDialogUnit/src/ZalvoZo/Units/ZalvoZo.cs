@@ -5,7 +5,6 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Vcl.Design;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Design.DesignIntf;
 using ZalvoZo.Units;
 

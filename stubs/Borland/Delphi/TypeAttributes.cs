@@ -1,0 +1,34 @@
+// Stand-in for more of Borland.Delphi's compiler attributes (set element types, Extended reals, original identifiers, resource-string keys) and the set-type marker base.
+using System;
+
+namespace Borland.Delphi
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TSetElementTypeAttribute : Attribute
+    {
+        public readonly Type ElementType;
+        public TSetElementTypeAttribute(Type ElementType) { this.ElementType = ElementType; }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class ExtendedAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TIdentifierAttribute : Attribute
+    {
+        public readonly string Name;
+        public TIdentifierAttribute(string Name) { this.Name = Name; }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TResourceKeyStringAttribute : Attribute
+    {
+    }
+
+    /// <summary>Base of the marker classes the compiler emits for named set and subrange types.</summary>
+    public class TUniqueTypeModifier
+    {
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for the Borland.Vcl Controls/Forms value types (shift state, modal result, form position, control style, anchors, create params); plain values.
+using System;
+
+namespace Borland.Vcl
+{
+    [Flags]
+    public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
+
+    public enum TModalResult { mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10 }
+
+    public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+
+    public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+
+    public enum TMouseButton { mbLeft, mbRight, mbMiddle }
+
+    public enum TDragMode { dmManual, dmAutomatic }
+
+    public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+
+    [Flags]
+    public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+
+    [Flags]
+    public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64, csDoubleClicks = 128 }
+
+    [Flags]
+    public enum TControlState { csLButtonDown = 1, csClicked = 2, csPalette = 4, csReadingState = 8, csAlignmentNeeded = 16, csFocusing = 32, csCreating = 64 }
+
+    [Flags]
+    public enum TOwnerDrawState { odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32 }
+
+    public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
+
+    public enum TCursor : short { crDefault = 0, crArrow = -2, crHourGlass = -11 }
+
+    public enum TTabOrder : short { }
+
+    public enum TFontCharset : byte { }
+
+    public struct TPoint
+    {
+        public int X, Y;
+        public TPoint(int X, int Y) { this.X = X; this.Y = Y; }
+    }
+
+    public struct TCreateParams
+    {
+        public string Caption;
+        public int Style;
+        public int ExStyle;
+        public int X, Y, Width, Height;
+        public IntPtr WndParent;
+    }
+}

@@ -1,0 +1,124 @@
+// Stand-in for Borland.Vcl's TCanvas: draws on an in-memory System.Drawing bitmap (no screen), with a device-context handle that the Windows unit's BitBlt understands.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace Borland.Vcl
+{
+    public class TCanvas : IDisposable
+    {
+        static readonly Dictionary<IntPtr, TCanvas> Handles = new Dictionary<IntPtr, TCanvas>();
+        static int NextHandle = 0x10000;
+
+        internal Bitmap FBitmap;
+        IntPtr FHandle;
+
+        public TBrush Brush = new TBrush();
+        public TPen Pen = new TPen();
+        public TFont Font = new TFont();
+
+        public TCanvas() : this(1, 1) { }
+
+        public TCanvas(int Width, int Height)
+        {
+            FBitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+        }
+
+        public IntPtr Handle
+        {
+            get
+            {
+                if (FHandle == IntPtr.Zero)
+                    lock (Handles)
+                    {
+                        FHandle = new IntPtr(++NextHandle);
+                        Handles[FHandle] = this;
+                    }
+                return FHandle;
+            }
+        }
+
+        internal static TCanvas FromHandle(IntPtr DC)
+        {
+            TCanvas C;
+            lock (Handles)
+                return Handles.TryGetValue(DC, out C) ? C : null;
+        }
+
+        internal void SetSize(int Width, int Height)
+        {
+            Width = Math.Max(1, Width);
+            Height = Math.Max(1, Height);
+            if (FBitmap.Width == Width && FBitmap.Height == Height)
+                return;
+            Bitmap B = new Bitmap(Width, Height);
+            using (Graphics G = Graphics.FromImage(B))
+                G.DrawImageUnscaled(FBitmap, 0, 0);
+            FBitmap.Dispose();
+            FBitmap = B;
+        }
+
+        internal static Color ToColor(TColor C)
+        {
+            int V = (int)C;
+            if (V < 0)
+                return V == (int)TColor.clWindowText ? Color.Black : V == (int)TColor.clWindow ? Color.White : SystemColors.Control;
+            return Color.FromArgb(V & 0xFF, (V >> 8) & 0xFF, (V >> 16) & 0xFF);
+        }
+
+        Font MakeFont() { return new Font(FontFamily.GenericSansSerif, Font.Size > 0 ? Font.Size : 8); }
+
+        public void FillRect(TRect Rect)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (SolidBrush B = new SolidBrush(ToColor(Brush.Color)))
+                G.FillRectangle(B, Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
+        }
+
+        public void TextOut(int X, int Y, string Text)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+            using (SolidBrush B = new SolidBrush(ToColor((TColor)Font.Color)))
+                G.DrawString(Text ?? "", F, B, X, Y);
+        }
+
+        public int TextWidth(string Text)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+                return (int)Math.Ceiling(G.MeasureString(Text ?? "", F).Width);
+        }
+
+        public int TextHeight(string Text)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+                return (int)Math.Ceiling(G.MeasureString(string.IsNullOrEmpty(Text) ? "W" : Text, F).Height);
+        }
+
+        public void Draw(int X, int Y, TGraphic Graphic)
+        {
+            if (Graphic == null || Graphic.Empty)
+                return;
+            using (Graphics G = Graphics.FromImage(FBitmap))
+                G.DrawImageUnscaled(Graphic.Image, X, Y);
+        }
+
+        public TColor get_Pixels(int X, int Y)
+        {
+            Color C = FBitmap.GetPixel(X, Y);
+            return (TColor)(C.R | (C.G << 8) | (C.B << 16));
+        }
+
+        public void Free() { Dispose(); }
+
+        public void Dispose()
+        {
+            if (FHandle != IntPtr.Zero)
+                lock (Handles)
+                    Handles.Remove(FHandle);
+            FHandle = IntPtr.Zero;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+// Stand-in for Borland.Vcl's TComboBox: an edit box with a drop-down list; choosing an item sets its text.
+using System;
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+    public class TComboBox : TCustomListControl
+    {
+        int FSelStart, FSelLength;
+
+        public TComboBoxStyle Style = TComboBoxStyle.csDropDown;
+        public bool DroppedDown;
+        public int MaxLength;
+        public int DropDownCount = 8;
+        public TNotifyEvent OnChange;
+        public TNotifyEvent OnSelect;
+
+        public TComboBox(Component AOwner) : base(AOwner) { }
+
+        public override int ItemIndex
+        {
+            get { return base.ItemIndex; }
+            set
+            {
+                base.ItemIndex = value;
+                base.Text = value >= 0 ? FItems[value] : "";
+            }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (OnChange != null)
+                    OnChange(this);
+            }
+        }
+
+        public int SelStart
+        {
+            get { return FSelStart; }
+            set { FSelStart = Math.Max(0, Math.Min(value, Text.Length)); }
+        }
+
+        public int SelLength
+        {
+            get { return FSelLength; }
+            set { FSelLength = Math.Max(0, Math.Min(value, Text.Length - FSelStart)); }
+        }
+
+        public void SelectAll()
+        {
+            FSelStart = 0;
+            FSelLength = Text.Length;
+        }
+    }
+}

@@ -1,0 +1,181 @@
+// Stand-in for Borland.Vcl's TControl: a plain control that holds its position, size, text, font and state and raises its click events; nothing is drawn on screen.
+using System;
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+    public class TControl : Component
+    {
+        protected internal bool Disposed_;
+        internal TWinControl FParent;
+        int FLeft, FTop, FWidth, FHeight;
+        bool FVisible = true;
+        bool FEnabled = true;
+        string FText = "";
+        TFont FFont = new TFont();
+
+        public TColor Color = TColor.clBtnFace;
+        public TAlign Align;
+        public TControlStyle ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
+        public TControlState ControlState;
+        public TCursor Cursor;
+        public TCursor DragCursor;
+        public TDragMode DragMode;
+        public string Hint = "";
+        public bool ShowHint;
+        public bool ParentFont = true;
+        public bool ParentColor;
+        public bool ParentShowHint = true;
+        public TPopupMenu PopupMenu;
+        public TSizeConstraints Constraints = new TSizeConstraints();
+
+        public TNotifyEvent OnClick;
+        public TNotifyEvent OnDblClick;
+        public TMouseEvent OnMouseDown;
+        public TMouseEvent OnMouseUp;
+        public TMouseMoveEvent OnMouseMove;
+        public TDragDropEvent OnDragDrop;
+        public TDragOverEvent OnDragOver;
+        public TEndDragEvent OnEndDrag;
+        public TStartDragEvent OnStartDrag;
+        public TNotifyEvent OnResize;
+
+        TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
+
+        public TControl(Component AOwner)
+        {
+            TComponentHelper.Create(this, AOwner);
+        }
+
+        public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
+
+        public string Name
+        {
+            get { return TComponentHelper.GetName(this); }
+            set { TComponentHelper.SetName(this, value); }
+        }
+
+        public Component Owner { get { return TComponentHelper.GetOwner(this) as Component; } }
+
+        public virtual TWinControl Parent
+        {
+            get { return FParent; }
+            set
+            {
+                if (FParent == value)
+                    return;
+                if (FParent != null)
+                    FParent.RemoveControl(this);
+                if (value != null)
+                    value.InsertControl(this);
+            }
+        }
+
+        public int Left { get { return FLeft; } set { SetBounds(value, FTop, FWidth, FHeight); } }
+        public int Top { get { return FTop; } set { SetBounds(FLeft, value, FWidth, FHeight); } }
+        public int Width { get { return FWidth; } set { SetBounds(FLeft, FTop, value, FHeight); } }
+        public int Height { get { return FHeight; } set { SetBounds(FLeft, FTop, FWidth, value); } }
+
+        public virtual int ClientWidth { get { return FWidth; } set { Width = value; } }
+        public virtual int ClientHeight { get { return FHeight; } set { Height = value; } }
+
+        public TRect BoundsRect { get { return new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight); } }
+        public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
+
+        public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+        {
+            bool Resized = AWidth != FWidth || AHeight != FHeight;
+            FLeft = ALeft;
+            FTop = ATop;
+            FWidth = AWidth;
+            FHeight = AHeight;
+            if (Resized)
+                Resize();
+        }
+
+        protected internal virtual void Resize()
+        {
+            if (OnResize != null)
+                OnResize(this);
+        }
+
+        public virtual bool Visible { get { return FVisible; } set { FVisible = value; } }
+        public virtual bool Enabled { get { return FEnabled; } set { FEnabled = value; } }
+
+        public virtual string Text { get { return FText; } set { FText = value ?? ""; Changed(); } }
+        public string Caption { get { return Text; } set { Text = value; } }
+
+        protected internal virtual void Changed() { }
+
+        public TFont Font { get { return FFont; } set { FFont = value; } }
+
+        public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
+        public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
+
+        // Whether the form file stores a property: only when it differs from what the control takes from its parent or defaults to.
+        public bool stored_Font() { return !ParentFont; }
+        public bool stored_Color() { return !ParentColor; }
+        public bool stored_Enabled() { return !FEnabled; }
+        public bool stored_Visible() { return !FVisible; }
+        public bool stored_ShowHint() { return !ParentShowHint; }
+        public bool stored_OnClick() { return OnClick != null; }
+
+        public void Show() { Visible = true; }
+        public void Hide() { Visible = false; }
+
+        public virtual void Click()
+        {
+            if (FEnabled && OnClick != null)
+                OnClick(this);
+        }
+
+        public virtual void DblClick()
+        {
+            if (OnDblClick != null)
+                OnDblClick(this);
+        }
+
+        public virtual void Invalidate() { }
+        public virtual void Repaint() { Invalidate(); }
+        public virtual void Refresh() { Repaint(); }
+        public virtual void Update() { }
+        public void BringToFront() { }
+        public void SendToBack() { }
+
+        /// <summary>Sends a message straight to the control's handler; the stand-in answers the messages its callers send.</summary>
+        public int Perform(uint Msg, IntPtr WParam, ref object LParam)
+        {
+            if (Msg == Borland.Vcl.Units.Messages.EM_GETRECT && LParam is TRect)
+            {
+                LParam = ClientRect;
+                return 0;
+            }
+            return 0;
+        }
+
+        public virtual void DefaultHandler(ref object Message) { }
+
+        public virtual void Destroy()
+        {
+            if (Disposed_)
+                return;
+            if (FParent != null)
+                FParent.RemoveControl(this);
+            TComponentHelper.Destroying(this);
+            TComponentHelper.DestroyComponents(this);
+            Component Own = Owner;
+            if (Own != null)
+                TComponentHelper.RemoveComponent(Own, this);
+            Disposed_ = true;
+        }
+
+        public void Free() { Dispose(); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !Disposed_)
+                Destroy();
+            base.Dispose(disposing);
+        }
+    }
+}

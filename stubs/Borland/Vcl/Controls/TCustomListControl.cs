@@ -1,0 +1,39 @@
+// Stand-in for Borland.Vcl's TCustomListControl: a control with a list of items and a selected index.
+using System;
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+    public class TCustomListControl : TWinControl
+    {
+        protected readonly TStringList FItems = new TStringList();
+        int FItemIndex = -1;
+
+        public TCustomListControl(Component AOwner) : base(AOwner) { TabStop = true; }
+
+        public TStrings Items
+        {
+            get { return FItems; }
+            set { FItems.Assign(value); }
+        }
+
+        public virtual int ItemIndex
+        {
+            get { return FItemIndex < FItems.Count ? FItemIndex : -1; }
+            set
+            {
+                if (value < -1 || value >= FItems.Count)
+                    throw new ArgumentOutOfRangeException("ItemIndex");
+                FItemIndex = value;
+            }
+        }
+
+        public virtual void AddItem(string Item, object AObject) { FItems.AddObject(Item, AObject); }
+
+        public virtual void Clear()
+        {
+            FItems.Clear();
+            FItemIndex = -1;
+        }
+    }
+}

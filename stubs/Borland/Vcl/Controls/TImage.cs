@@ -1,0 +1,15 @@
+// Stand-in for Borland.Vcl's TImage: a graphic control whose canvas holds its picture (a blank placeholder where the picture data is missing).
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+    public class TImage : TGraphicControl
+    {
+        public bool Transparent;
+        public bool Stretch;
+        public bool Center;
+        public bool AutoSize;
+
+        public TImage(Component AOwner) : base(AOwner) { }
+    }
+}

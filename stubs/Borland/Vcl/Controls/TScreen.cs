@@ -1,0 +1,15 @@
+// Stand-in for Borland.Vcl's TScreen: the screen's resolution and the active form and control.
+namespace Borland.Vcl
+{
+    public class TScreen
+    {
+        internal TCustomForm FActiveForm;
+
+        public int PixelsPerInch = 96;
+        public int Width = 1024;
+        public int Height = 768;
+        public TCursor Cursor;
+
+        public TCustomForm ActiveForm { get { return FActiveForm; } }
+    }
+}
