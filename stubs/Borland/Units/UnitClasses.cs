@@ -1,0 +1,19 @@
+// Stand-in for the Borland.Vcl.Units unit classes that unit initialisers name only to run their class constructors.
+namespace Borland.Vcl.Units
+{
+    public sealed class Classes { }
+    public sealed class Contnrs { }
+    public sealed class IniFiles { }
+    public sealed class XmlIntf { }
+    public sealed class XmlDoc { }
+    public sealed class Variants { }
+    public sealed class ComCtrls { }
+    public sealed class Messages { }
+    public sealed class Windows { }
+    public sealed class Types { }
+    public sealed class Graphics { }
+    public sealed class Controls { }
+    public sealed class Dialogs { }
+    public sealed class StdCtrls { }
+    public sealed class XmlDom { }
+}
