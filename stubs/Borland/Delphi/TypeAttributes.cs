@@ -1,4 +1,4 @@
-// Stand-in for more of Borland.Delphi's compiler attributes (set element types, Extended reals, original identifiers, resource-string keys) and the set-type marker base.
+// Stand-in for more of Borland.Delphi's compiler attributes (set element types, Extended reals, resource-string keys) and the set-type marker base.
 using System;
 
 namespace Borland.Delphi
@@ -13,13 +13,6 @@ namespace Borland.Delphi
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ExtendedAttribute : Attribute
     {
-    }
-
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public sealed class TIdentifierAttribute : Attribute
-    {
-        public readonly string Name;
-        public TIdentifierAttribute(string Name) { this.Name = Name; }
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]

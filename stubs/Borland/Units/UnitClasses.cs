@@ -8,11 +8,7 @@ namespace Borland.Vcl.Units
     public sealed class XmlDoc { }
     public sealed class Variants { }
     public sealed class ComCtrls { }
-    public sealed class Messages { }
-    public sealed class Windows { }
-    public sealed class Types { }
     public sealed class Graphics { }
-    public sealed class Controls { }
     public sealed class Dialogs { }
     public sealed class StdCtrls { }
     public sealed class XmlDom { }
