@@ -12,7 +12,7 @@ using DelphiSystem = Borland.Delphi.Units.System;
 
 namespace CalcDialogUnit {
     [TUnitName("CalcDialogUnit")]
-    public class TCalcDialog : TForm
+    public partial class TCalcDialog : TForm
     {
         internal bool EnterIsTrue;
         public TListBox lbRemsa;

@@ -6,7 +6,19 @@ namespace Borland.Vcl
     [Flags]
     public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
 
-    public enum TModalResult { mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10 }
+    /// <summary>A form's modal result: an integer in the VCL, so the units compare it with numbers and with the mr constants alike.</summary>
+    public struct TModalResult
+    {
+        readonly int FValue;
+        TModalResult(int Value) { FValue = Value; }
+
+        public static readonly TModalResult mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
+
+        public static implicit operator int(TModalResult R) { return R.FValue; }
+        public static implicit operator TModalResult(int Value) { return new TModalResult(Value); }
+
+        public override string ToString() { return FValue.ToString(); }
+    }
 
     public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 

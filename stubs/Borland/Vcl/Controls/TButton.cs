@@ -14,7 +14,7 @@ namespace Borland.Vcl
         public override void Click()
         {
             TCustomForm Form = GetParentForm();
-            if (Form != null && ModalResult != TModalResult.mrNone)
+            if (Form != null && ModalResult != (int)TModalResult.mrNone)
                 Form.ModalResult = ModalResult;
             base.Click();
         }

@@ -9,6 +9,10 @@ namespace Borland.Vcl
         /// <summary>The extra argument of the CreateNew constructor.</summary>
         public enum __n0be0df517a220723ab663310 { None }
 
+        /// <summary>The same argument under the names other units give it.</summary>
+        public enum TCreateMode { cmNormal }
+        public enum TCreateNewDummy { None }
+
         TModalResult FModalResult;
         bool FModal;
         bool FShowing;
@@ -45,6 +49,10 @@ namespace Borland.Vcl
             Visible = false;
             DoCreate();
         }
+
+        public TCustomForm(Component AOwner, int Dummy, TCreateMode CreateMode) : this(AOwner, Dummy, __n0be0df517a220723ab663310.None) { }
+
+        public TCustomForm(Component AOwner, int Dummy, TCreateNewDummy Dummy2) : this(AOwner, Dummy, __n0be0df517a220723ab663310.None) { }
 
         public TCustomForm(Component AOwner, int Dummy, TFormBorderStyle ABorderStyle) : base(AOwner)
         {
@@ -89,7 +97,7 @@ namespace Borland.Vcl
             set
             {
                 FModalResult = value;
-                if (value != TModalResult.mrNone && FModal)
+                if (value != (int)TModalResult.mrNone && FModal)
                     CloseModal();
             }
         }
@@ -147,16 +155,16 @@ namespace Borland.Vcl
             FModal = true;
             try
             {
-                Borland.Vcl.Units.Forms.Screen.FActiveForm = this;
                 SetShowing(true);
+                Borland.Vcl.Units.Forms.Screen.SetActiveForm(this);
                 if (FShowing)
                     SetShowing(false);
             }
             finally
             {
                 FModal = false;
-                if (Borland.Vcl.Units.Forms.Screen.FActiveForm == this)
-                    Borland.Vcl.Units.Forms.Screen.FActiveForm = null;
+                if (Borland.Vcl.Units.Forms.Screen.ActiveForm == this)
+                    Borland.Vcl.Units.Forms.Screen.SetActiveForm(null);
             }
             return FModalResult;
         }

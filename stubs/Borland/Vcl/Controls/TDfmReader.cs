@@ -160,6 +160,8 @@ namespace Borland.Vcl
                 return Delegate.CreateDelegate(T, Form, Value, true);
             if (T == typeof(string))
                 return ParseString(Value);
+            if (T == typeof(TModalResult))
+                return (TModalResult)int.Parse(Value, CultureInfo.InvariantCulture);
             if (T == typeof(bool))
                 return string.Equals(Value, "True", StringComparison.OrdinalIgnoreCase);
             if (T.IsEnum)

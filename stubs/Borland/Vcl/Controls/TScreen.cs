@@ -10,6 +10,17 @@ namespace Borland.Vcl
         public int Height = 768;
         public TCursor Cursor;
 
+        public TNotifyEvent OnActiveFormChange;
+
         public TCustomForm ActiveForm { get { return FActiveForm; } }
+
+        internal void SetActiveForm(TCustomForm Form)
+        {
+            if (FActiveForm == Form)
+                return;
+            FActiveForm = Form;
+            if (OnActiveFormChange != null)
+                OnActiveFormChange(this);
+        }
     }
 }
