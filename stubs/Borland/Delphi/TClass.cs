@@ -7,7 +7,7 @@ namespace Borland.Delphi
     {
         public RuntimeTypeHandle FInstanceTypeHandle;
 
-        /// <summary>The class reference of the parent class.</summary>
+        /// <summary>The class reference of the parent class, where the class names it.</summary>
         public TClass FClassParent;
 
         public TClass() { }

@@ -1,4 +1,4 @@
-// Stand-in for more of Borland.Delphi's compiler attributes (set element types, Extended reals, resource-string keys) and the set-type marker base.
+// Stand-in for more of Borland.Delphi's compiler attributes (set element types, Extended reals) and the set-type marker base.
 using System;
 
 namespace Borland.Delphi
@@ -12,11 +12,6 @@ namespace Borland.Delphi
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class ExtendedAttribute : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-    public sealed class TResourceKeyStringAttribute : Attribute
     {
     }
 

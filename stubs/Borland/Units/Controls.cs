@@ -10,6 +10,15 @@ namespace Borland.Vcl.Units
 
         public static bool NewStyleControls = true;
 
+        public const int mrNone = 0;
+        public const int mrOk = 1;
+        public const int mrCancel = 2;
+        public const int mrAbort = 3;
+        public const int mrRetry = 4;
+        public const int mrIgnore = 5;
+        public const int mrYes = 6;
+        public const int mrNo = 7;
+
         internal static void AddControlHandle(global::System.IntPtr Handle, object Control) { ControlHash[Handle] = Control; }
     }
 }

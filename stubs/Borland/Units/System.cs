@@ -8,7 +8,7 @@ namespace Borland.Delphi.Units
     public sealed class System
     {
         /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
-        public static global::System.Exception __n27183e02080b4dd4d85181a9;
+        public static object __n27183e02080b4dd4d85181a9;
 
         static readonly global::System.Collections.Generic.List<_FinalizeHandler> Finalizers = new global::System.Collections.Generic.List<_FinalizeHandler>();
 
@@ -87,6 +87,20 @@ namespace Borland.Delphi.Units
             if (F != null && F.FieldType == typeof(string))
                 return (string)F.GetValue(null);
             return Ident;
+        }
+
+        /// <summary>Delphi's Pos: the 1-based place of SubStr in S, 0 when it is not there.</summary>
+        public static int Pos(string SubStr, string S)
+        {
+            if (string.IsNullOrEmpty(SubStr) || S == null)
+                return 0;
+            return S.IndexOf(SubStr, global::System.StringComparison.Ordinal) + 1;
+        }
+
+        /// <summary>Delphi's UpCase: 'a'..'z' to upper case, any other character as it is.</summary>
+        public static char UpCase(char Ch)
+        {
+            return Ch >= 'a' && Ch <= 'z' ? (char)(Ch - 32) : Ch;
         }
 
         /// <summary>Delphi's Copy: Count characters from the 1-based Index.</summary>

@@ -12,4 +12,5 @@ namespace Borland.Vcl.Units
     public sealed class Dialogs { }
     public sealed class StdCtrls { }
     public sealed class XmlDom { }
+    public sealed class WinUtils { }
 }

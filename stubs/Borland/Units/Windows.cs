@@ -19,14 +19,14 @@ namespace Borland.Vcl.Units
         public static bool GetKeyboardState(byte[] KeyState)
         {
             lock (KeyboardState)
-                Array.Copy(KeyboardState, KeyState, Math.Min(KeyState.Length, 256));
+                Array.Copy(KeyboardState, KeyState, System.Math.Min(KeyState.Length, 256));
             return true;
         }
 
         public static bool SetKeyboardState(byte[] KeyState)
         {
             lock (KeyboardState)
-                Array.Copy(KeyState, KeyboardState, Math.Min(KeyState.Length, 256));
+                Array.Copy(KeyState, KeyboardState, System.Math.Min(KeyState.Length, 256));
             return true;
         }
 
