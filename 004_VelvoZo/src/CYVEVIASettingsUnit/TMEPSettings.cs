@@ -96,6 +96,18 @@ namespace CYVEVIASettingsUnit
 			Write(Section, Ident, Value.ToString("R", CultureInfo.InvariantCulture), AllUsers);
 		}
 
+		public int ReadInteger([In] string Section, [In] string Ident, int Default, bool AllUsers)
+		{
+			int V;
+			string S = Read(Section, Ident, AllUsers);
+			return S != null && int.TryParse(S, NumberStyles.Integer, CultureInfo.InvariantCulture, out V) ? V : Default;
+		}
+
+		public void WriteInteger([In] string Section, [In] string Ident, int Value, bool AllUsers)
+		{
+			Write(Section, Ident, Value.ToString(CultureInfo.InvariantCulture), AllUsers);
+		}
+
 		public bool ReadBool([In] string Section, [In] string Ident, bool Default, bool AllUsers)
 		{
 			string S = Read(Section, Ident, AllUsers);
