@@ -42,7 +42,7 @@ namespace AlriVik.Infrastucture.Common
         /// </summary>
         /// <param name="enumType"></param>
         /// <returns></returns>
-        public static IQueryable EnumToCodeName(Type enumType)
+        public static IQueryable EnumToCodeName(this Type enumType)
         {
             // The string converter turns each value into its member name, so Code equals the name.
             var tuples = EnumUtil.ConvertTuple(enumType, typeof(string));
@@ -56,7 +56,7 @@ namespace AlriVik.Infrastucture.Common
         /// </summary>
         /// <param name="enumType"></param>
         /// <returns></returns>
-        public static IQueryable EnumToIntCodeName(Type enumType)
+        public static IQueryable EnumToIntCodeName(this Type enumType)
         {
             // An underlying value outside the Int32 range fails to convert.
             var tuples = EnumUtil.ConvertTuple(enumType, typeof(Int32));
@@ -67,7 +67,7 @@ namespace AlriVik.Infrastucture.Common
         /// </summary>
         /// <param name="enumType"></param>
         /// <returns></returns>
-        public static IQueryable EnumToEnumCodeName(Type enumType)
+        public static IQueryable EnumToEnumCodeName(this Type enumType)
         {
             var tuples = EnumUtil.ConvertTuple(enumType, enumType);
             return tuples.Select(x => new { EnumCode = x.Item1, Name = x.Item2 }).AsQueryable();

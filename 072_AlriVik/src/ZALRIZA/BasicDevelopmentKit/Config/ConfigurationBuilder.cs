@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace ZALRIZA.BasicDevelopmentKit.Config
 {
@@ -10,6 +13,14 @@ namespace ZALRIZA.BasicDevelopmentKit.Config
     /// </summary>
     public class ConfigurationBuilder<T> where T : class, IConfig<T>, new()
     {
+        /// <summary>
+        /// Default builds a new settings object on each read, so it is left out of the file.
+        /// </summary>
+        private static readonly JsonSerializerSettings settings = new JsonSerializerSettings
+        {
+            ContractResolver = new SettingsContractResolver()
+        };
+
         private T config;
 
         public ConfigurationBuilder()
@@ -56,7 +67,7 @@ namespace ZALRIZA.BasicDevelopmentKit.Config
             {
                 return config ?? new T().Default;
             }
-            return JsonConvert.DeserializeObject<T>(File.ReadAllText(FilePath));
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(FilePath), settings);
         }
 
         /// <summary>
@@ -66,7 +77,20 @@ namespace ZALRIZA.BasicDevelopmentKit.Config
         {
             var path = FilePath;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, JsonConvert.SerializeObject(config ?? new T().Default, Formatting.Indented));
+            File.WriteAllText(path, JsonConvert.SerializeObject(config ?? new T().Default, Formatting.Indented, settings));
+        }
+
+        private sealed class SettingsContractResolver : DefaultContractResolver
+        {
+            protected override IList<JsonProperty> CreateProperties(Type type, MemberSerialization memberSerialization)
+            {
+                var properties = base.CreateProperties(type, memberSerialization);
+                if (!type.GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IConfig<>)))
+                {
+                    return properties;
+                }
+                return properties.Where(p => p.UnderlyingName != nameof(IConfig<T>.Default)).ToList();
+            }
         }
     }
 }
