@@ -22,6 +22,20 @@ namespace AlriVik.DataManager.Tests
         public decimal Price { get; set; }
     }
 
+    [Route("api/report")]
+    public class Report
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string FReportTemplateID { get; set; }
+        public byte[] Doc { get; set; }
+    }
+
+    public class TemplateQuery
+    {
+        public string Gid { get; set; }
+    }
+
     public class Unrouted
     {
         public int ID { get; set; }
@@ -100,6 +114,20 @@ namespace AlriVik.DataManager.Tests
 
             await service.DeleteAsync(created.ID.ToString());
             Assert.Null(fixture.Server.Store.Find("api/order", created.ID.ToString()));
+        }
+
+        [Fact]
+        public async Task NamedQueriesBelowTheRouteTakeTheParameterObjectAsQuery()
+        {
+            var service = new WebService<Report>(fixture.Container);
+            await service.InsertAsync(new Report { Name = "cost", FReportTemplateID = "A", Doc = new byte[] { 1, 2 } });
+            await service.InsertAsync(new Report { Name = "other", FReportTemplateID = "B" });
+
+            var bodies = await service.GetAsync<List<Report>>("/templateBodys", new TemplateQuery { Gid = "A" });
+
+            var body = Assert.Single(bodies);
+            Assert.Equal("cost", body.Name);
+            Assert.Null(body.Doc);
         }
 
         [Fact]
