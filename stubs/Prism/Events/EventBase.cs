@@ -1,5 +1,4 @@
 // Stand-in for Prism.Events.EventBase (Prism is not served): keeps the subscriptions of one event.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -32,22 +31,6 @@ namespace Prism.Events
             lock (_subscriptions)
             {
                 _subscriptions.RemoveAll(s => s.Key.Equals(token));
-            }
-        }
-
-        protected void RemoveSubscription(object subscription)
-        {
-            lock (_subscriptions)
-            {
-                _subscriptions.RemoveAll(s => Equals(s.Value, subscription));
-            }
-        }
-
-        public virtual bool Contains(SubscriptionToken token)
-        {
-            lock (_subscriptions)
-            {
-                return _subscriptions.Any(s => s.Key.Equals(token));
             }
         }
     }
