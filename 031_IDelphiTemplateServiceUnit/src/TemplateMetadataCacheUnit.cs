@@ -3,6 +3,7 @@ using System;using Borland.Delphi;namespace TemplateMetadataCacheUnit {using Tem
 public class TTemplateMetadataCache {
     internal static Borland.Vcl.TCriticalSection FLock;                       
     internal static TCacheList FCache;                                        
+    static TTemplateMetadataCache() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.TemplateMetadataCacheUnit).TypeHandle);
     /// <summary>
     /// One lock and one list serve the whole process; FreeClassVars frees the list before the lock
     /// it holds.

@@ -47,7 +47,15 @@ namespace SortedObjectListUnit
 
 		public void Sort()
 		{
-			base.Sort(new TListSortCompare(FCompareEvent));
+			base.Sort(new TListSortCompare(Compare));
+		}
+
+		/// <summary>
+		/// The order of the list: CompareEvent, unless a descendant compares its items itself.
+		/// </summary>
+		public virtual int Compare(object Item1, object Item2)
+		{
+			return FCompareEvent(Item1, Item2);
 		}
 
 		/// <summary>
@@ -60,7 +68,7 @@ namespace SortedObjectListUnit
 			{
 				for (int I = 0; I < Count; I++)
 				{
-					if (FCompareEvent(get_Items(I), Item) == 0)
+					if (Compare(get_Items(I), Item) == 0)
 					{
 						Index = I;
 						return true;
@@ -75,7 +83,7 @@ namespace SortedObjectListUnit
 			while (L <= H)
 			{
 				int I = (L + H) >> 1;
-				int C = FCompareEvent(get_Items(I), Item);
+				int C = Compare(get_Items(I), Item);
 				if (C < 0)
 					L = I + 1;
 				else

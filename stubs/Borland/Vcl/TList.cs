@@ -80,6 +80,13 @@ namespace Borland.Vcl
             FList.Clear();
         }
 
+        public void Exchange(int Index1, int Index2)
+        {
+            object T = FList[Index1];
+            FList[Index1] = FList[Index2];
+            FList[Index2] = T;
+        }
+
         public void Sort(TListSortCompare Compare)
         {
             // Insertion sort by the caller's compare.
@@ -100,7 +107,12 @@ namespace Borland.Vcl
 
         public void Free() { Dispose(); }
 
-        public virtual void Dispose() { Clear(); }
+        protected internal bool Disposed_;
+
+        /// <summary>The destructor: a descendant frees its own objects, then calls the inherited one.</summary>
+        public virtual void Destroy() { Clear(); }
+
+        public virtual void Dispose() { Destroy(); }
     }
 
     public class EListError : Exception { public EListError(string Msg) : base(Msg) { } }

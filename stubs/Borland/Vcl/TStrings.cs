@@ -169,6 +169,13 @@ namespace Borland.Vcl
             set { char D = Delimiter; Delimiter = ','; try { DelimitedText = value; } finally { Delimiter = D; } }
         }
 
+        public virtual void Assign(TStrings Source)
+        {
+            Clear();
+            for (int I = 0; I < Source.Count; I++)
+                AddObject(Source.get_Strings(I), Source.get_Objects(I));
+        }
+
         public void Free() { Dispose(); }
 
         public virtual void Dispose() { }
