@@ -1,6 +1,8 @@
 // Stand-in for Borland.Vcl's TControl: a plain control that holds its position, size, text, font and state and raises its click events; nothing is drawn on screen.
 using System;
 using System.ComponentModel;
+using System.Reflection;
+using Borland.Delphi;
 
 namespace Borland.Vcl
 {
@@ -154,6 +156,38 @@ namespace Borland.Vcl
         }
 
         public virtual void DefaultHandler(ref object Message) { }
+
+        /// <summary>Hands a message to the most derived method marked [MessageMethod] with its number, as Delphi's message dispatch does; else to DefaultHandler.</summary>
+        public virtual void Dispatch(ref object Message)
+        {
+            int Msg = ((TMessage)Message).Msg;
+            for (Type T = GetType(); T != typeof(Component); T = T.BaseType)
+                foreach (MethodInfo M in T.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    MessageMethodAttribute A = (MessageMethodAttribute)Attribute.GetCustomAttribute(M, typeof(MessageMethodAttribute), false);
+                    if (A == null || A.Message != Msg || M.GetParameters().Length != 1 || !M.GetParameters()[0].ParameterType.GetElementType().IsInstanceOfType(Message))
+                        continue;
+                    object[] Args = { Message };
+                    try
+                    {
+                        M.Invoke(this, Args);
+                    }
+                    catch (TargetInvocationException E)
+                    {
+                        throw E.InnerException;
+                    }
+                    Message = Args[0];
+                    return;
+                }
+            DefaultHandler(ref Message);
+        }
+
+        internal void SendMessage(int Msg, TMessage Message)
+        {
+            Message.Msg = Msg;
+            object O = Message;
+            Dispatch(ref O);
+        }
 
         public virtual void Destroy()
         {

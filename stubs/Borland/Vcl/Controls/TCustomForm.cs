@@ -110,10 +110,10 @@ namespace Borland.Vcl
                 return;
             FShowing = Value;
             Visible = Value;
-            TMessage M = new TMessage();
-            CMShowingChanged(ref M);
+            SendMessage(Borland.Vcl.Units.Messages.CM_SHOWINGCHANGED, new TMessage());
         }
 
+        [Borland.Delphi.MessageMethod(Borland.Vcl.Units.Messages.CM_SHOWINGCHANGED)]
         public override void CMShowingChanged(ref TMessage Message)
         {
             if (FShowing)

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Borland.Delphi;
 
 namespace Borland.Vcl
 {
@@ -90,19 +91,24 @@ namespace Borland.Vcl
         {
             if (FHandle == IntPtr.Zero)
                 return;
-            TWMNoParams M = new TWMNoParams();
-            WMDestroy(ref M);
-            WMNCDestroy(ref M);
+            SendMessage(Borland.Vcl.Units.Messages.WM_DESTROY, new TWMNoParams());
+            SendMessage(Borland.Vcl.Units.Messages.WM_NCDESTROY, new TWMNoParams());
         }
 
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_DESTROY)]
         public virtual void WMDestroy(ref TWMNoParams Message) { }
 
         /// <summary>The handle goes; as in the VCL, the handle table keeps its entry (Core.TPageControlMemoryFix clears it).</summary>
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_NCDESTROY)]
         public virtual void WMNCDestroy(ref TWMNoParams Message) { FHandle = IntPtr.Zero; }
 
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_SIZE)]
         public virtual void WMSize(ref TWMSize Message) { }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_ENTER)]
         public virtual void CMEnter(ref TWMNoParams Message) { DoEnter(); }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_EXIT)]
         public virtual void CMExit(ref TWMNoParams Message) { DoExit(); }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_SHOWINGCHANGED)]
         public virtual void CMShowingChanged(ref TMessage Message) { }
 
         public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
@@ -114,7 +120,7 @@ namespace Borland.Vcl
                 TWMSize M = new TWMSize();
                 M.Width = (short)AWidth;
                 M.Height = (short)AHeight;
-                WMSize(ref M);
+                SendMessage(Borland.Vcl.Units.Messages.WM_SIZE, M);
             }
         }
 
@@ -134,11 +140,10 @@ namespace Borland.Vcl
                 return;
             TWinControl Old = FFocused;
             FFocused = null;
-            TWMNoParams M = new TWMNoParams();
             if (Old != null)
-                Old.CMExit(ref M);
+                Old.SendMessage(Borland.Vcl.Units.Messages.CM_EXIT, new TWMNoParams());
             FFocused = this;
-            CMEnter(ref M);
+            SendMessage(Borland.Vcl.Units.Messages.CM_ENTER, new TWMNoParams());
         }
 
         protected internal virtual void DoEnter()
