@@ -89,6 +89,20 @@ namespace Borland.Delphi.Units
             return Ident;
         }
 
+        /// <summary>Delphi's Pos: the 1-based place of SubStr in S, 0 when it is not there.</summary>
+        public static int Pos(string SubStr, string S)
+        {
+            if (string.IsNullOrEmpty(SubStr) || S == null)
+                return 0;
+            return S.IndexOf(SubStr, global::System.StringComparison.Ordinal) + 1;
+        }
+
+        /// <summary>Delphi's UpCase: 'a'..'z' to upper case, any other character as it is.</summary>
+        public static char UpCase(char Ch)
+        {
+            return Ch >= 'a' && Ch <= 'z' ? (char)(Ch - 32) : Ch;
+        }
+
         /// <summary>Delphi's Copy: Count characters from the 1-based Index.</summary>
         public static string Copy(string S, int Index, int Count)
         {
