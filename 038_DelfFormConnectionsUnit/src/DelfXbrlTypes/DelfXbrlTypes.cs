@@ -31,7 +31,7 @@ namespace DelfXbrlTypes
             // The flag makes repeated Dispose calls free the inner list only once.
             if (!Disposed_)
             {
-                ((XbrlPackageTypes.TXbrlBaseObject) (FValueDefs)).Free();
+                FValueDefs.Free();
                 Disposed_ = true;
             }
         }
@@ -434,7 +434,7 @@ namespace DelfXbrlTypes
         {
             if (!Disposed_)
             {
-                ((XbrlPackageTypes.TXbrlBaseObject) (FTupleValueDefs)).Free();
+                FTupleValueDefs.Free();
                 Disposed_ = true;
             }
         }

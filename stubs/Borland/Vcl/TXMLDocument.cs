@@ -143,6 +143,16 @@ namespace Borland.Vcl
 
         public string GetXML() { return FDoc.OuterXml; }
 
+        /// <summary>The document as text, declaration included, as SaveToStream writes it.</summary>
+        public void SaveToXML(ref string XML)
+        {
+            byte[] B = GetBytes();
+            XmlDeclaration D = FDoc.FirstChild as XmlDeclaration;
+            Encoding E = D != null && D.Encoding.Length > 0 ? Encoding.GetEncoding(D.Encoding) : new UTF8Encoding(false);
+            using (StreamReader R = new StreamReader(new MemoryStream(B), E, true))
+                XML = R.ReadToEnd();
+        }
+
         public void Dispose() { }
     }
 }

@@ -85,6 +85,7 @@ namespace Borland.Vcl
         void LoadFromXML(string XML);
         void SaveToFile(string FileName);
         void SaveToStream(TStream Stream);
+        void SaveToXML(ref string XML);
         string GetXML();
     }
 }
