@@ -2,7 +2,6 @@ using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
-using MvViewUnit.Units;
 
 namespace MvEndlessControlUnit
 {
