@@ -163,6 +163,32 @@ namespace AuditApp.Tests
             }
         }
 
+        class HelpViewer : HelpSystemUnit.IHelpSystem
+        {
+            public string Shown;
+            public int GetMapNumber(string aTopicID) { return 0; }
+            public void ShowHelp(string aTopicID) { Shown = aTopicID; }
+        }
+
+        [Fact]
+        public void F1ShowsTheCalculatorHelpTopic()
+        {
+            HelpViewer Viewer = new HelpViewer();
+            HelpSystemUnit.THelpSystem.SetInterface(Viewer);
+            TCalcDialog Calc = new TCalcDialog(null);
+            try
+            {
+                ushort Key = 0x70;
+                Calc.OnKeyDown(Calc, ref Key, 0);
+                Assert.Equal("Calculator", Viewer.Shown);
+            }
+            finally
+            {
+                Calc.Free();
+                HelpSystemUnit.THelpSystem.SetInterface(null);
+            }
+        }
+
         static string[] Lines(TStrings S)
         {
             string[] Result = new string[S.Count];
