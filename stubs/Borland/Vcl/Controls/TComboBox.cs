@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl's TComboBox: an edit box with a drop-down list; choosing an item sets its text.
+// Stand-in for Borland.Vcl's TComboBox: an edit box with a drop-down list; choosing an item sets its text. OnChange is the user's typing, so code that sets Text or ItemIndex raises none.
 using System;
 using System.ComponentModel;
 
@@ -24,17 +24,6 @@ namespace Borland.Vcl
             {
                 base.ItemIndex = value;
                 base.Text = value >= 0 ? FItems[value] : "";
-            }
-        }
-
-        public override string Text
-        {
-            get { return base.Text; }
-            set
-            {
-                base.Text = value;
-                if (OnChange != null)
-                    OnChange(this);
             }
         }
 
