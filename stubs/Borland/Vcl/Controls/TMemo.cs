@@ -13,11 +13,7 @@ namespace Borland.Vcl
 
         public TMemo(Component AOwner) : base(AOwner) { }
 
-        public TStrings Lines
-        {
-            get { return FLines; }
-            set { FLines.Assign(value); }
-        }
+        public TStrings Lines { get { return FLines; } }
 
         public override string Text
         {

@@ -12,11 +12,7 @@ namespace Borland.Vcl
 
         public TTabControl(Component AOwner) : base(AOwner) { TabStop = true; }
 
-        public TStrings Tabs
-        {
-            get { return FTabs; }
-            set { FTabs.Assign(value); }
-        }
+        public TStrings Tabs { get { return FTabs; } }
 
         public int TabIndex
         {
