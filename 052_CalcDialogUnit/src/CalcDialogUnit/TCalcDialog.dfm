@@ -5,7 +5,6 @@ object CalcDialog: TCalcDialog
   Caption = 'Calculator'
   ClientHeight = 300
   ClientWidth = 213
-  KeyPreview = True
   Position = poDefaultPosOnly
   OnCreate = FormCreate
   OnDestroy = FormDestroy
@@ -30,7 +29,6 @@ object CalcDialog: TCalcDialog
     Top = 0
     Width = 214
     Height = 300
-    BevelOuter = 0
     object Display: TImage
       Left = 4
       Top = 4
@@ -54,7 +52,6 @@ object CalcDialog: TCalcDialog
         Top = 2
         Width = 200
         Height = 17
-        AutoSize = False
         Caption = '0'
       end
     end

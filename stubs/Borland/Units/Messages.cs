@@ -4,7 +4,6 @@ namespace Borland.Vcl.Units
     public sealed class Messages
     {
         public const uint EM_GETRECT = 0xB2;
-        public const uint EM_SETRECT = 0xB3;
         public const uint EM_SETRECTNP = 0xB4;
         public const int WM_DESTROY = 0x2;
         public const int WM_SIZE = 0x5;

@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl.Units.Windows: the Win32 calls the units make, done on the VCL stand-in's canvases and a keyboard-state table; there is no Win32 here.
+// Stand-in for Borland.Vcl.Units.Windows: the Win32 calls the units make, done on the VCL stand-in's canvases and a keyboard-state table; there is no Win32 here, so the other calls do nothing.
 using System;
 using System.Drawing;
 
@@ -6,13 +6,8 @@ namespace Borland.Vcl.Units
 {
     public sealed class Windows
     {
-        public const int MB_OK = 0x0, MB_OKCANCEL = 0x1, MB_YESNOCANCEL = 0x3, MB_YESNO = 0x4;
-        public const int MB_ICONERROR = 0x10, MB_ICONQUESTION = 0x20, MB_ICONWARNING = 0x30, MB_ICONINFORMATION = 0x40;
-        public const int IDOK = 1, IDCANCEL = 2, IDYES = 6, IDNO = 7;
-        public const int DEFAULT_CHARSET = 1;
         public const int ES_MULTILINE = 0x4;
         public const int WS_CLIPCHILDREN = 0x2000000;
-        public const uint SRCCOPY = 0xCC0020;
 
         static readonly byte[] KeyboardState = new byte[256];
 
@@ -54,30 +49,20 @@ namespace Borland.Vcl.Units
 
         public static IntPtr SelectObject(IntPtr DC, IntPtr Obj) { return IntPtr.Zero; }
 
-        /// <summary>Text metrics of the default 8-point font at 96 pixels per inch.</summary>
+        /// <summary>Text metrics of the default 8-point font at 96 pixels per inch (13 pixels high).</summary>
         public static bool GetTextMetrics(IntPtr DC, out tagTEXTMETRIC TM)
         {
             TM = new tagTEXTMETRIC();
             TM.tmHeight = 13;
-            TM.tmAscent = 11;
-            TM.tmDescent = 2;
-            TM.tmAveCharWidth = 5;
-            TM.tmMaxCharWidth = 13;
             return true;
         }
 
         /// <summary>SM_CXBORDER (5), SM_CYBORDER (6) and the like: the standard one-pixel frame.</summary>
         public static int GetSystemMetrics(int Index) { return Index == 5 || Index == 6 ? 1 : 0; }
 
-        public static IntPtr LoadIcon(IntPtr Instance, int IconName) { return new IntPtr(IconName); }
-
         public static IntPtr SendMessage(IntPtr Wnd, uint Msg, IntPtr WParam, IntPtr LParam) { return IntPtr.Zero; }
 
         public static bool MessageBeep(uint Type) { return true; }
-
-        public static IntPtr GetSystemMenu(IntPtr Wnd, bool Revert) { return Wnd; }
-
-        public static bool EnableMenuItem(IntPtr Menu, uint IDEnableItem, uint Enable) { return true; }
     }
 }
 
@@ -85,6 +70,6 @@ namespace Borland.Vcl
 {
     public struct tagTEXTMETRIC
     {
-        public int tmHeight, tmAscent, tmDescent, tmInternalLeading, tmExternalLeading, tmAveCharWidth, tmMaxCharWidth, tmWeight;
+        public int tmHeight;
     }
 }

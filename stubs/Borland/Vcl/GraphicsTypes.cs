@@ -14,7 +14,6 @@ namespace Borland.Vcl
         public string Name = "Tahoma";
         public int Size = 8;
         public int Color;
-        public TFontCharset Charset;
         public IntPtr Handle;
     }
 

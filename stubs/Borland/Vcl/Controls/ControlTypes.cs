@@ -12,7 +12,7 @@ namespace Borland.Vcl
         readonly int FValue;
         TModalResult(int Value) { FValue = Value; }
 
-        public static readonly TModalResult mrNone = 0, mrOk = 1, mrCancel = 2, mrAbort = 3, mrRetry = 4, mrIgnore = 5, mrYes = 6, mrNo = 7, mrAll = 8, mrNoToAll = 9, mrYesToAll = 10;
+        public static readonly TModalResult mrNone = 0, mrOk = 1, mrCancel = 2;
 
         public static implicit operator int(TModalResult R) { return R.FValue; }
         public static implicit operator TModalResult(int Value) { return new TModalResult(Value); }
@@ -28,8 +28,6 @@ namespace Borland.Vcl
 
     public enum TDragMode { dmManual, dmAutomatic }
 
-    public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
-
     [Flags]
     public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
 
@@ -42,13 +40,9 @@ namespace Borland.Vcl
     [Flags]
     public enum TOwnerDrawState { odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32 }
 
-    public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
-
     public enum TCursor : short { crDefault = 0, crArrow = -2, crHourGlass = -11 }
 
     public enum TTabOrder : short { }
-
-    public enum TFontCharset : byte { }
 
     public struct TPoint
     {
@@ -58,10 +52,6 @@ namespace Borland.Vcl
 
     public struct TCreateParams
     {
-        public string Caption;
         public int Style;
-        public int ExStyle;
-        public int X, Y, Width, Height;
-        public IntPtr WndParent;
     }
 }

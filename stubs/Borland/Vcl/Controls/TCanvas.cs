@@ -14,8 +14,6 @@ namespace Borland.Vcl
         IntPtr FHandle;
 
         public TBrush Brush = new TBrush();
-        public TPen Pen = new TPen();
-        public TFont Font = new TFont();
 
         public TCanvas() : this(1, 1) { }
 
@@ -62,11 +60,11 @@ namespace Borland.Vcl
         {
             int V = (int)C;
             if (V < 0)
-                return V == (int)TColor.clWindowText ? Color.Black : V == (int)TColor.clWindow ? Color.White : SystemColors.Control;
+                return SystemColors.Control;
             return Color.FromArgb(V & 0xFF, (V >> 8) & 0xFF, (V >> 16) & 0xFF);
         }
 
-        Font MakeFont() { return new Font(FontFamily.GenericSansSerif, Font.Size > 0 ? Font.Size : 8); }
+        static Font MakeFont() { return new Font(FontFamily.GenericSansSerif, 8); }
 
         public void FillRect(TRect Rect)
         {
@@ -79,7 +77,7 @@ namespace Borland.Vcl
         {
             using (Graphics G = Graphics.FromImage(FBitmap))
             using (Font F = MakeFont())
-            using (SolidBrush B = new SolidBrush(ToColor((TColor)Font.Color)))
+            using (SolidBrush B = new SolidBrush(Color.Black))
                 G.DrawString(Text ?? "", F, B, X, Y);
         }
 
@@ -88,27 +86,6 @@ namespace Borland.Vcl
             using (Graphics G = Graphics.FromImage(FBitmap))
             using (Font F = MakeFont())
                 return (int)Math.Ceiling(G.MeasureString(Text ?? "", F).Width);
-        }
-
-        public int TextHeight(string Text)
-        {
-            using (Graphics G = Graphics.FromImage(FBitmap))
-            using (Font F = MakeFont())
-                return (int)Math.Ceiling(G.MeasureString(string.IsNullOrEmpty(Text) ? "W" : Text, F).Height);
-        }
-
-        public void Draw(int X, int Y, TGraphic Graphic)
-        {
-            if (Graphic == null || Graphic.Empty)
-                return;
-            using (Graphics G = Graphics.FromImage(FBitmap))
-                G.DrawImageUnscaled(Graphic.Image, X, Y);
-        }
-
-        public TColor get_Pixels(int X, int Y)
-        {
-            Color C = FBitmap.GetPixel(X, Y);
-            return (TColor)(C.R | (C.G << 8) | (C.B << 16));
         }
 
         public void Free() { Dispose(); }

@@ -15,15 +15,13 @@ namespace Borland.Vcl
         bool FEnabled = true;
         string FText = "";
         TFont FFont = new TFont();
+        TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
 
         public TColor Color = TColor.clBtnFace;
-        public TAlign Align;
         public TControlStyle ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
         public TControlState ControlState;
-        public TCursor Cursor;
         public TCursor DragCursor;
         public TDragMode DragMode;
-        public string Hint = "";
         public bool ShowHint;
         public bool ParentFont = true;
         public bool ParentColor;
@@ -40,9 +38,6 @@ namespace Borland.Vcl
         public TDragOverEvent OnDragOver;
         public TEndDragEvent OnEndDrag;
         public TStartDragEvent OnStartDrag;
-        public TNotifyEvent OnResize;
-
-        TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
 
         public TControl(Component AOwner)
         {
@@ -81,24 +76,12 @@ namespace Borland.Vcl
         public virtual int ClientWidth { get { return FWidth; } set { Width = value; } }
         public virtual int ClientHeight { get { return FHeight; } set { Height = value; } }
 
-        public TRect BoundsRect { get { return new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight); } }
-        public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
-
         public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
         {
-            bool Resized = AWidth != FWidth || AHeight != FHeight;
             FLeft = ALeft;
             FTop = ATop;
             FWidth = AWidth;
             FHeight = AHeight;
-            if (Resized)
-                Resize();
-        }
-
-        protected internal virtual void Resize()
-        {
-            if (OnResize != null)
-                OnResize(this);
         }
 
         public virtual bool Visible { get { return FVisible; } set { FVisible = value; } }
@@ -112,9 +95,9 @@ namespace Borland.Vcl
         public TFont Font { get { return FFont; } set { FFont = value; } }
 
         public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
-        public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
 
         // Whether the form file stores a property: only when it differs from what the control takes from its parent or defaults to.
+        public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
         public bool stored_Font() { return !ParentFont; }
         public bool stored_Color() { return !ParentColor; }
         public bool stored_Enabled() { return !FEnabled; }
@@ -122,38 +105,15 @@ namespace Borland.Vcl
         public bool stored_ShowHint() { return !ParentShowHint; }
         public bool stored_OnClick() { return OnClick != null; }
 
-        public void Show() { Visible = true; }
-        public void Hide() { Visible = false; }
-
         public virtual void Click()
         {
             if (FEnabled && OnClick != null)
                 OnClick(this);
         }
 
-        public virtual void DblClick()
-        {
-            if (OnDblClick != null)
-                OnDblClick(this);
-        }
-
         public virtual void Invalidate() { }
         public virtual void Repaint() { Invalidate(); }
         public virtual void Refresh() { Repaint(); }
-        public virtual void Update() { }
-        public void BringToFront() { }
-        public void SendToBack() { }
-
-        /// <summary>Sends a message straight to the control's handler; the stand-in answers the messages its callers send.</summary>
-        public int Perform(uint Msg, IntPtr WParam, ref object LParam)
-        {
-            if (Msg == Borland.Vcl.Units.Messages.EM_GETRECT && LParam is TRect)
-            {
-                LParam = ClientRect;
-                return 0;
-            }
-            return 0;
-        }
 
         public virtual void DefaultHandler(ref object Message) { }
 

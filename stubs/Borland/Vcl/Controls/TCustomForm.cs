@@ -9,30 +9,19 @@ namespace Borland.Vcl
         /// <summary>The extra argument of the CreateNew constructor.</summary>
         public enum __n0be0df517a220723ab663310 { None }
 
-        /// <summary>The same argument under the names other units give it.</summary>
-        public enum TCreateMode { cmNormal }
-        public enum TCreateNewDummy { None }
 
         TModalResult FModalResult;
         bool FModal;
         bool FShowing;
         TWinControl FActiveControl;
-        TCanvas FCanvas;
 
         public TPosition Position = TPosition.poDefaultPosOnly;
         public TFormBorderStyle BorderStyle = TFormBorderStyle.bsSizeable;
-        public bool KeyPreview;
-        public int PixelsPerInch = 96;
-        public bool Scaled = true;
-        public TPopupMenu Menu;
-        public TIcon Icon = new TIcon();
 
         public TNotifyEvent OnCreate;
         public TNotifyEvent OnDestroy;
         public TNotifyEvent OnShow;
         public TNotifyEvent OnHide;
-        public TNotifyEvent OnActivate;
-        public TNotifyEvent OnPaint;
         public TCloseEvent OnClose;
 
         /// <summary>Creates the form and its components from the form's view, then raises OnCreate.</summary>
@@ -50,10 +39,6 @@ namespace Borland.Vcl
             DoCreate();
         }
 
-        public TCustomForm(Component AOwner, int Dummy, TCreateMode CreateMode) : this(AOwner, Dummy, __n0be0df517a220723ab663310.None) { }
-
-        public TCustomForm(Component AOwner, int Dummy, TCreateNewDummy Dummy2) : this(AOwner, Dummy, __n0be0df517a220723ab663310.None) { }
-
         public TCustomForm(Component AOwner, int Dummy, TFormBorderStyle ABorderStyle) : base(AOwner)
         {
             Visible = false;
@@ -67,16 +52,6 @@ namespace Borland.Vcl
         {
             if (OnCreate != null)
                 OnCreate(this);
-        }
-
-        public TCanvas Canvas
-        {
-            get
-            {
-                if (FCanvas == null)
-                    FCanvas = new TCanvas(ClientWidth, ClientHeight);
-                return FCanvas;
-            }
         }
 
         public TWinControl ActiveControl
@@ -138,16 +113,6 @@ namespace Borland.Vcl
                 OnHide(this);
         }
 
-        public new void Show()
-        {
-            SetShowing(true);
-        }
-
-        public new void Hide()
-        {
-            SetShowing(false);
-        }
-
         /// <summary>Shows the form modally. With no user here the form is shown, its OnShow handlers run (which may set ModalResult), and the result is returned.</summary>
         public virtual TModalResult ShowModal()
         {
@@ -203,22 +168,12 @@ namespace Borland.Vcl
 
         public void Release() { Free(); }
 
-        protected virtual void Paint()
-        {
-            if (OnPaint != null)
-                OnPaint(this);
-        }
-
-        public override void Invalidate() { Paint(); }
-
         public override void Destroy()
         {
             if (Disposed_)
                 return;
             if (OnDestroy != null)
                 OnDestroy(this);
-            if (FCanvas != null)
-                FCanvas.Free();
             base.Destroy();
         }
     }

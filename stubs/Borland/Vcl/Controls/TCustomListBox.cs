@@ -1,9 +1,9 @@
-// Stand-in for Borland.Vcl's TCustomListBox: a list box with a canvas for owner drawing and OnDrawItem.
+// Stand-in for Borland.Vcl's TCustomListBox: a list box with a canvas for owner drawing; nothing is painted on screen, so OnDrawItem is held, not raised.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public enum TListBoxStyle { lbStandard, lbOwnerDrawFixed, lbOwnerDrawVariable, lbVirtual, lbVirtualOwnerDraw }
+    public enum TListBoxStyle { lbStandard, lbOwnerDrawFixed, lbOwnerDrawVariable }
 
     public class TCustomListBox : TCustomListControl
     {
@@ -11,7 +11,6 @@ namespace Borland.Vcl
 
         public TListBoxStyle Style;
         public int ItemHeight = 13;
-        public bool MultiSelect;
         public TDrawItemEvent OnDrawItem;
 
         public TCustomListBox(Component AOwner) : base(AOwner) { }
@@ -23,29 +22,6 @@ namespace Borland.Vcl
                 if (FCanvas == null)
                     FCanvas = new TCanvas(Width, Height);
                 return FCanvas;
-            }
-        }
-
-        public bool Sorted
-        {
-            get { return FItems.Sorted; }
-            set { FItems.Sorted = value; }
-        }
-
-        /// <summary>Paints the visible items: OnDrawItem for owner-drawn lists, else the item text.</summary>
-        public override void Invalidate()
-        {
-            for (int I = 0; I < FItems.Count && I * ItemHeight < Height; I++)
-            {
-                TRect R = new TRect(0, I * ItemHeight, ClientWidth, (I + 1) * ItemHeight);
-                TOwnerDrawState State = I == ItemIndex ? TOwnerDrawState.odSelected : 0;
-                if (Style != TListBoxStyle.lbStandard && OnDrawItem != null)
-                    OnDrawItem(this, I, R, State);
-                else
-                {
-                    Canvas.FillRect(R);
-                    Canvas.TextOut(R.Left + 2, R.Top, FItems[I]);
-                }
             }
         }
     }

@@ -6,14 +6,14 @@ namespace Borland.Vcl
 {
     public class TCustomListControl : TWinControl
     {
-        protected readonly TStringList FItems = new TStringList();
+        readonly TStringList FItems = new TStringList();
         int FItemIndex = -1;
 
         public TCustomListControl(Component AOwner) : base(AOwner) { TabStop = true; }
 
         public TStrings Items { get { return FItems; } }
 
-        public virtual int ItemIndex
+        public int ItemIndex
         {
             get { return FItemIndex < FItems.Count ? FItemIndex : -1; }
             set
@@ -24,9 +24,7 @@ namespace Borland.Vcl
             }
         }
 
-        public virtual void AddItem(string Item, object AObject) { FItems.AddObject(Item, AObject); }
-
-        public virtual void Clear()
+        public void Clear()
         {
             FItems.Clear();
             FItemIndex = -1;

@@ -44,20 +44,11 @@ namespace Borland.Vcl
             {
                 return new TForm(AOwner, Dummy, BorderStyle);
             }
-
-            public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateNewDummy))] TCustomForm.TCreateNewDummy Dummy2)
-            {
-                return new TForm(AOwner, Dummy, Dummy2);
-            }
         }
 
         public TForm(Component AOwner) : base(AOwner) { }
 
         public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 Kind) : base(AOwner, Dummy, Kind) { }
-
-        public TForm(Component AOwner, int Dummy, TCustomForm.TCreateMode CreateMode) : base(AOwner, Dummy, CreateMode) { }
-
-        public TForm(Component AOwner, int Dummy, TCustomForm.TCreateNewDummy Dummy2) : base(AOwner, Dummy, Dummy2) { }
 
         public TForm(Component AOwner, int Dummy, TFormBorderStyle ABorderStyle) : base(AOwner, Dummy, ABorderStyle) { }
     }

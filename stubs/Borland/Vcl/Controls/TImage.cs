@@ -1,15 +1,10 @@
-// Stand-in for Borland.Vcl's TImage: a graphic control whose canvas holds its picture (a blank placeholder where the picture data is missing).
+// Stand-in for Borland.Vcl's TImage: a graphic control whose canvas holds its picture (blank where the picture data is missing).
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
     public class TImage : TGraphicControl
     {
-        public bool Transparent;
-        public bool Stretch;
-        public bool Center;
-        public bool AutoSize;
-
         public TImage(Component AOwner) : base(AOwner) { }
     }
 }

@@ -6,9 +6,6 @@ namespace Borland.Vcl
     public class TLabel : TGraphicControl
     {
         public bool Transparent;
-        public bool AutoSize = true;
-        public bool WordWrap;
-        public TWinControl FocusControl;
 
         public TLabel(Component AOwner) : base(AOwner) { }
     }

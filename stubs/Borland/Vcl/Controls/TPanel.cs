@@ -1,14 +1,10 @@
-// Stand-in for Borland.Vcl's TPanel: a container control with a caption.
+// Stand-in for Borland.Vcl's TPanel: a container control.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
     public class TPanel : TCustomControl
     {
-        public int BevelOuter;
-        public int BevelInner;
-        public int BorderWidth;
-
         public TPanel(Component AOwner) : base(AOwner) { }
     }
 }

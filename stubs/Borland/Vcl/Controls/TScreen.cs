@@ -6,9 +6,6 @@ namespace Borland.Vcl
         internal TCustomForm FActiveForm;
 
         public int PixelsPerInch = 96;
-        public int Width = 1024;
-        public int Height = 768;
-        public TCursor Cursor;
 
         public TNotifyEvent OnActiveFormChange;
 

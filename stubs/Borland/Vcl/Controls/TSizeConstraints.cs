@@ -1,8 +1,7 @@
-// Stand-in for Borland.Vcl's TSizeConstraints: the minimum and maximum size a control keeps.
+// Stand-in for Borland.Vcl's TSizeConstraints: the size limits a control names; plain holder.
 namespace Borland.Vcl
 {
     public class TSizeConstraints
     {
-        public int MinWidth, MinHeight, MaxWidth, MaxHeight;
     }
 }

@@ -5,12 +5,6 @@ namespace Borland.Vcl
 {
     public class TSpeedButton : TGraphicControl
     {
-        public bool Flat;
-        public bool Down;
-        public bool AllowAllUp;
-        public int GroupIndex;
-        public TBitmap Glyph = new TBitmap();
-
         public TSpeedButton(Component AOwner) : base(AOwner) { }
     }
 }

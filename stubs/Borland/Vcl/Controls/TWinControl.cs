@@ -30,7 +30,6 @@ namespace Borland.Vcl
         public bool ParentBackground = true;
         public bool TabStop;
         public TTabOrder TabOrder;
-        public bool DoubleBuffered;
 
         public TNotifyEvent OnEnter;
         public TNotifyEvent OnExit;
@@ -41,9 +40,6 @@ namespace Borland.Vcl
         public TWinControl(Component AOwner) : base(AOwner) { }
 
         public bool stored_Ctl3D() { return !ParentCtl3D; }
-
-        public int ControlCount { get { return FControls.Count; } }
-        public TControl get_Controls(int Index) { return FControls[Index]; }
 
         internal void InsertControl(TControl AControl)
         {
@@ -56,8 +52,6 @@ namespace Borland.Vcl
             FControls.Remove(AControl);
             AControl.FParent = null;
         }
-
-        public bool HandleAllocated() { return FHandle != IntPtr.Zero; }
 
         /// <summary>The window handle, made on first use through CreateParams and CreateWnd as in the VCL.</summary>
         public IntPtr Handle
@@ -83,7 +77,7 @@ namespace Borland.Vcl
             CreateWnd();
         }
 
-        protected internal virtual void CreateParams(ref TCreateParams Params) { Params.Caption = Text; }
+        protected internal virtual void CreateParams(ref TCreateParams Params) { }
         protected internal virtual void CreateWnd() { }
 
         /// <summary>Drops the handle: WM_DESTROY, then WM_NCDESTROY, as Windows sends them.</summary>

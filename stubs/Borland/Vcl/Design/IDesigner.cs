@@ -3,6 +3,5 @@ namespace Borland.Vcl.Design.DesignIntf
 {
     public interface IDesigner
     {
-        void Modified();
     }
 }
