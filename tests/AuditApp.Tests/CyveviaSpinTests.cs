@@ -31,6 +31,48 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void LeavingTheEditPutsTypedTextBackInRange()
+        {
+            TCyveviaSpinEdit Spin = new TCyveviaSpinEdit(null);
+            TCyveviaSpinEdit Other = new TCyveviaSpinEdit(null);
+            try
+            {
+                Spin.MinValue = 1;
+                Spin.MaxValue = 9;
+                Spin.SetFocus();
+                Spin.Text = "50";
+                Other.SetFocus();
+                Assert.Equal("9", Spin.Text);
+            }
+            finally
+            {
+                Spin.Free();
+                Other.Free();
+            }
+        }
+
+        [Fact]
+        public void ResizingKeepsTheMinimumHeightAndTheButtonInside()
+        {
+            TCyveviaSpinEdit Spin = new TCyveviaSpinEdit(null);
+            try
+            {
+                System.IntPtr Handle = Spin.Handle;
+                Spin.SetBounds(0, 0, 100, 30);
+                Assert.Equal(30, Spin.Height);
+                Assert.Equal(100 - 15 - 5, Spin.Button.Left);
+                Assert.Equal(30 - 5, Spin.Button.Height);
+                Spin.Height = 5;
+                Assert.True(Spin.Height > 5);
+                Assert.Equal(Spin.Height - 5, Spin.Button.Height);
+            }
+            finally
+            {
+                Spin.Free();
+            }
+        }
+
+        [Fact]
         public void ValueRules()
         {
             TCyveviaSpinEdit Spin = new TCyveviaSpinEdit(null);
