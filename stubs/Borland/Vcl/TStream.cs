@@ -33,6 +33,8 @@ namespace Borland.Vcl
             return FHandle.Seek(Offset, Origin == TSeekOrigin.soBeginning ? SeekOrigin.Begin : Origin == TSeekOrigin.soCurrent ? SeekOrigin.Current : SeekOrigin.End);
         }
 
+        public int Read(ref byte[] Buffer, int Count) { return Read(Buffer, Count); }
+
         public int Read(byte[] Buffer, int Count)
         {
             return Read(Buffer, 0, Count);

@@ -21,6 +21,8 @@ namespace Borland.Vcl
         public abstract void Clear();
 
         public char NameValueSeparator = '=';
+        public string LineBreak = "\r\n";
+        int FUpdateCount;
         public char Delimiter = ',';
         public char QuoteChar = '"';
 
@@ -31,6 +33,19 @@ namespace Borland.Vcl
         }
 
         public virtual int Add(string S) { return AddObject(S, null); }
+
+        public void BeginUpdate() { FUpdateCount++; }
+
+        public void EndUpdate() { FUpdateCount--; }
+
+        /// <summary>Replaces the lines with the text from the stream's position to its end; a null Encoding is taken from a byte-order mark (else the system code page).</summary>
+        public virtual void LoadFromStream(TStream Stream, Encoding Encoding)
+        {
+            byte[] B = new byte[Stream.Size - Stream.Position];
+            Stream.ReadBuffer(B, B.Length);
+            using (StreamReader R = new StreamReader(new MemoryStream(B), Encoding ?? Encoding.Default, Encoding == null))
+                Text = R.ReadToEnd();
+        }
 
         public virtual int IndexOf(string S)
         {
