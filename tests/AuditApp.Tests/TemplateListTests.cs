@@ -124,5 +124,25 @@ namespace AuditApp.Tests
             File.WriteAllText(Bad, "x");
             Assert.False(TTemplateMetadataCache.GetMetaDataFromFile(Bad, TTemplateKind.tkFile, out M3));
         }
+
+        [Fact]
+        public void A_changed_template_file_is_read_again_instead_of_from_the_cache()
+        {
+            string Dir = NewDir();
+            string FileName = WriteTemplate(Dir, "a", "Old", TTemplateState.tsUser);
+            TTemplateMetadata M;
+            Assert.True(TTemplateMetadataCache.GetMetaDataFromFile(FileName, TTemplateKind.tkFile, out M));
+            Assert.Equal("Old", M.Description);
+
+            WriteTemplate(Dir, "a", "New", TTemplateState.tsUser);
+            string Seen = "";
+            for (int I = 0; I < 100 && Seen != "New"; I++)
+            {
+                System.Threading.Thread.Sleep(100);
+                Assert.True(TTemplateMetadataCache.GetMetaDataFromFile(FileName, TTemplateKind.tkFile, out M));
+                Seen = M.Description;
+            }
+            Assert.Equal("New", Seen);
+        }
     }
 }

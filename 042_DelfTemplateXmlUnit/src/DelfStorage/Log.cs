@@ -1,6 +1,5 @@
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Controls;
 using Borland.Vcl.Units;
 
 namespace DelfStorage
