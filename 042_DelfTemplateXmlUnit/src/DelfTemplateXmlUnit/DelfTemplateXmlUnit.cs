@@ -8,7 +8,7 @@ namespace DelfTemplateXmlUnit
 	/// list of forms. Every other member is a pass-through to TXMLNode.
 	/// </summary>
 	[Borland.Delphi.TUnitName("DelfTemplateXmlUnit")]
-	public class TXMLDelfTemplateType : TXMLNode, IXMLDelfTemplateType, IXMLNode
+	public partial class TXMLDelfTemplateType : TXMLNode, IXMLDelfTemplateType, IXMLNode
 	{
 		IXMLDelfTemplateFormListType IXMLDelfTemplateType.FormList
 		{
@@ -487,7 +487,7 @@ namespace DelfTemplateXmlUnit
 	/// and Insert on top of TXMLNodeCollection.
 	/// </summary>
 	[Borland.Delphi.TUnitName("DelfTemplateXmlUnit")]
-	public class TXMLDelfTemplateFormListType : TXMLNodeCollection, IXMLDelfTemplateFormListType, IXMLNode, IXMLNodeCollection
+	public partial class TXMLDelfTemplateFormListType : TXMLNodeCollection, IXMLDelfTemplateFormListType, IXMLNode, IXMLNodeCollection
 	{
 		protected internal virtual IXMLDelfTemplateFormType Get_Form(int Index)
 		{
@@ -497,9 +497,9 @@ namespace DelfTemplateXmlUnit
 			return (IXMLDelfTemplateFormType)List.GetNode(Index);
 		}
 
-		IXMLDelfTemplateFormType IXMLDelfTemplateFormListType.Get_Form(int Index)
+		IXMLDelfTemplateFormType IXMLDelfTemplateFormListType.this[int Index]
 		{
-			return Get_Form(Index);
+			get { return Get_Form(Index); }
 		}
 
 		public override void AfterConstruction()

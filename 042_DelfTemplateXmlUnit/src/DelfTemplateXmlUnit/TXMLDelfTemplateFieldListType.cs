@@ -26,9 +26,9 @@ namespace DelfTemplateXmlUnit
 			return l;
 		}
 
-		DelfTemplateXmlUnit.IXMLDelfTemplateFieldType DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType.Get_Field(int Index)
+		DelfTemplateXmlUnit.IXMLDelfTemplateFieldType DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType.this[int Index]
 		{
-			return this.Get_Field(Index);
+			get { return this.Get_Field(Index); }
 		}
 		/// <summary>
 		/// All three settings are made before base.AfterConstruction, so base construction already

@@ -12,7 +12,7 @@ namespace DelfTemplateXmlUnit
 	/// class.
 	/// </summary>
 	[Borland.Delphi.TUnitName("DelfTemplateXmlUnit")]
-	public class TXMLDelfTemplateFormType : Borland.Vcl.TXMLNode, DelfTemplateXmlUnit.IXMLDelfTemplateFormType, Borland.Vcl.IXMLNode
+	public partial class TXMLDelfTemplateFormType : Borland.Vcl.TXMLNode, DelfTemplateXmlUnit.IXMLDelfTemplateFormType, Borland.Vcl.IXMLNode
 	{
 		/// <summary>
 		/// Looks up the "field-list" child on every read; nothing is cached in this object. The

@@ -5,7 +5,7 @@ namespace Borland.Vcl.Units
     public sealed class Contnrs { }
     public sealed class IniFiles { }
     public sealed class XmlIntf { }
-    public sealed class XmlDoc { }
+    public sealed partial class XmlDoc { }
     public sealed class Variants { }
     public sealed class ComCtrls { }
     public sealed class Graphics { }

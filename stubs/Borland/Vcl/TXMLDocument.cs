@@ -46,6 +46,15 @@ namespace Borland.Vcl
             return TXMLNode.Wrap(FDoc.DocumentElement, this);
         }
 
+        /// <summary>The document element as a node of DocNodeClass; an empty document gets a TagName element first.</summary>
+        public IXMLNode GetDocBinding(string TagName, Borland.Delphi.TClass DocNodeClass, string NamespaceURI)
+        {
+            FActive = true;
+            if (FDoc.DocumentElement == null)
+                FDoc.AppendChild(FDoc.CreateElement(TagName, NamespaceURI ?? ""));
+            return TXMLNode.Create(DocNodeClass.InstanceType, FDoc.DocumentElement, null, this);
+        }
+
         public void SetDocumentElement(IXMLNode Value)
         {
             FActive = true;

@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace Borland.Vcl
 {
-    public class TXMLNode : IXMLNode
+    public partial class TXMLNode : IXMLNode
     {
         readonly XmlNode FNode;
         readonly TXMLDocument FOwner;
@@ -26,9 +26,9 @@ namespace Borland.Vcl
 
         public override int GetHashCode() { return FNode.GetHashCode(); }
 
-        public System.Xml.XmlNode GetDOMNode() { return FNode; }
+        public IDOMNode GetDOMNode() { return FNode; }
 
-        public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FNode, FOwner); }
+        public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FNode, FOwner, false, this); }
 
         public IXMLNodeList GetAttributeNodes() { return new TXMLNodeList(FNode, FOwner, true); }
 
@@ -39,7 +39,7 @@ namespace Borland.Vcl
             XmlDocument D = FNode as XmlDocument ?? FNode.OwnerDocument;
             XmlElement E = D.CreateElement(TagName, NamespaceURI ?? "");
             FNode.AppendChild(E);
-            return Wrap(E, FOwner);
+            return CreateChildNode(E);
         }
 
         /// <summary>Adds an element at child position Index; -1 appends it.</summary>
@@ -160,12 +160,22 @@ namespace Borland.Vcl
         readonly XmlNode FParent;
         readonly TXMLDocument FOwner;
         readonly bool FAttributes;
+        readonly TXMLNode FParentNode;
+        readonly string FItemTag;
 
-        internal TXMLNodeList(XmlNode Parent, TXMLDocument Owner, bool Attributes = false)
+        /// <summary>ParentNode (when given) makes the children, as the node classes it registered; ItemTag keeps only those elements.</summary>
+        internal TXMLNodeList(XmlNode Parent, TXMLDocument Owner, bool Attributes = false, TXMLNode ParentNode = null, string ItemTag = null)
         {
             FParent = Parent;
             FOwner = Owner;
             FAttributes = Attributes;
+            FParentNode = ParentNode;
+            FItemTag = ItemTag;
+        }
+
+        IXMLNode Child(XmlNode N)
+        {
+            return FParentNode != null ? FParentNode.CreateChildNode(N) : TXMLNode.Wrap(N, FOwner);
         }
 
         IList<XmlNode> Items()
@@ -179,7 +189,8 @@ namespace Borland.Vcl
             }
             else
                 foreach (XmlNode N in FParent.ChildNodes)
-                    L.Add(N);
+                    if (FItemTag == null || (N.NodeType == XmlNodeType.Element && N.Name == FItemTag))
+                        L.Add(N);
             return L;
         }
 
@@ -190,10 +201,14 @@ namespace Borland.Vcl
             IList<XmlNode> L = Items();
             if (Index < 0 || Index >= L.Count)
                 throw new EXMLDocError("List index out of bounds (" + Index + ")");
-            return TXMLNode.Wrap(L[Index], FOwner);
+            return Child(L[Index]);
         }
 
         public IXMLNode get_Nodes(int Index) { return Get(Index); }
+
+        public IXMLNode GetNode(int Index) { return Get(Index); }
+
+        public IXMLNode GetNode(object IndexOrName) { return IndexOrName is int ? Get((int)IndexOrName) : get_Nodes(TXMLNode.VarToStr(IndexOrName)); }
 
         /// <summary>The named node; a missing one is made when the document auto-creates nodes.</summary>
         public IXMLNode get_Nodes(string Name)
@@ -203,22 +218,22 @@ namespace Borland.Vcl
             {
                 if (FOwner == null || !FOwner.AutoCreate || FAttributes)
                     throw new EXMLDocError("Node \"" + Name + "\" not found");
-                N = TXMLNode.Wrap(FParent, FOwner).AddChild(Name);
+                N = FParentNode != null ? FParentNode.AddChild(Name) : TXMLNode.Wrap(FParent, FOwner).AddChild(Name);
             }
             return N;
         }
 
         public IXMLNode GetNode(string Name) { return get_Nodes(Name); }
 
-        public IXMLNode First() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : TXMLNode.Wrap(L[0], FOwner); }
+        public IXMLNode First() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : Child(L[0]); }
 
-        public IXMLNode Last() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : TXMLNode.Wrap(L[L.Count - 1], FOwner); }
+        public IXMLNode Last() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : Child(L[L.Count - 1]); }
 
         public IXMLNode FindNode(string NodeName)
         {
             foreach (XmlNode N in Items())
                 if (N.Name == NodeName || (N.LocalName == NodeName && N.Prefix.Length == 0))
-                    return TXMLNode.Wrap(N, FOwner);
+                    return Child(N);
             return null;
         }
 
@@ -226,7 +241,7 @@ namespace Borland.Vcl
         {
             foreach (XmlNode N in Items())
                 if (N.LocalName == NodeName && N.NamespaceURI == (NamespaceURI ?? ""))
-                    return TXMLNode.Wrap(N, FOwner);
+                    return Child(N);
             return null;
         }
 

@@ -40,7 +40,26 @@ namespace Borland.Vcl
         IXMLNode PreviousSibling();
         IXMLDocument GetOwnerDocument();
         string GetXML();
-        System.Xml.XmlNode GetDOMNode();
+        IDOMNode GetDOMNode();
+        IXMLNode AddChild(string TagName, string NamespaceURI, bool GenPrefix, int Index);
+        IXMLNode CloneNode(bool Deep);
+        void DeclareNamespace(string Prefix, string URI);
+        IXMLNode FindNamespaceDecl(string NamespaceURI);
+        string FindNamespaceURI(string TagOrPrefix);
+        object GetAttributeNS(string AttrName, string NamespaceURI);
+        void SetAttributeNS(string AttrName, string NamespaceURI, object Value);
+        bool HasAttribute(string Name, string NamespaceURI);
+        object GetChildValue(object IndexOrName);
+        void SetChildValue(object IndexOrName, object Value);
+        IXMLNodeCollection GetCollection();
+        string GetNamespaceURI();
+        string GetPrefix();
+        bool GetReadOnly();
+        void SetReadOnly(bool Value);
+        void Normalize();
+        void Resync();
+        void TransformNode(IXMLNode stylesheet, ref string output);
+        void TransformNode(IXMLNode stylesheet, IXMLDocument output);
     }
 
     public interface IXMLNodeList
@@ -61,6 +80,8 @@ namespace Borland.Vcl
         IXMLNode get_Nodes(int Index);
         IXMLNode get_Nodes(string Name);
         IXMLNode GetNode(string Name);
+        IXMLNode GetNode(int Index);
+        IXMLNode GetNode(object IndexOrName);
     }
 
     public interface IXMLDocument
@@ -79,6 +100,7 @@ namespace Borland.Vcl
         IXMLNode CreateNode(string NameOrData, TNodeType NodeType, string AddlData);
         IXMLNode AddChild(string TagName);
         IXMLNodeList GetChildNodes();
+        IXMLNode GetDocBinding(string TagName, Borland.Delphi.TClass DocNodeClass, string NamespaceURI);
         void LoadFromFile(string FileName);
         void LoadFromStream(TStream Stream);
         void LoadFromStream(TStream Stream, TXMLEncodingType EncodingType);
