@@ -12,10 +12,6 @@ namespace Borland.Vcl
 
         public void Release() { Monitor.Exit(FLock); }
 
-        public void Enter() { Acquire(); }
-
-        public void Leave() { Release(); }
-
         public virtual void Dispose() { }
     }
 }
