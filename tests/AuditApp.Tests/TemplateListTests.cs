@@ -91,6 +91,29 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void Templates_of_an_older_program_version_or_another_law_are_left_out()
+        {
+            string Dir = NewDir();
+            WriteTemplate(Dir, "a", "Made by 5.2", TTemplateState.tsUser);
+            string B = Path.Combine(Dir, "b.tpl");
+            TTemplateFile F = new TTemplateFile(B, TTemplateFileMode.tfmCreate);
+            F.Metadata.Description = "Made by 5.10";
+            F.Metadata.TemplateType = "audit";
+            F.Metadata.LawOf = "SE";
+            F.Metadata.AppVersion = "5.10";
+            F.WriteMetadata();
+            F.Free();
+
+            TTemplateList L = NewList(Dir);
+            L.UpdateMetadataList("5.3");
+            Assert.Equal(new[] { "Made by 5.10" }, L.ItemsNet.ToArray());
+
+            L.TemplateLawOf = "NO";
+            L.UpdateMetadataList();
+            Assert.Empty(L.ItemsNet);
+        }
+
+        [Fact]
         public void SelectFileName_falls_back_to_the_bare_file_name()
         {
             string Dir = NewDir();
