@@ -21,6 +21,8 @@ namespace Borland.Vcl
         public abstract void Clear();
 
         public char NameValueSeparator = '=';
+        public string LineBreak = "\r\n";
+        int FUpdateCount;
         public char Delimiter = ',';
         public char QuoteChar = '"';
 
@@ -31,6 +33,19 @@ namespace Borland.Vcl
         }
 
         public virtual int Add(string S) { return AddObject(S, null); }
+
+        public void BeginUpdate() { FUpdateCount++; }
+
+        public void EndUpdate() { FUpdateCount--; }
+
+        /// <summary>Replaces the lines with the text from the stream's position to its end; a null Encoding is taken from a byte-order mark (else the system code page).</summary>
+        public virtual void LoadFromStream(TStream Stream, Encoding Encoding)
+        {
+            byte[] B = new byte[Stream.Size - Stream.Position];
+            Stream.ReadBuffer(B, B.Length);
+            using (StreamReader R = new StreamReader(new MemoryStream(B), Encoding ?? Encoding.Default, Encoding == null))
+                Text = R.ReadToEnd();
+        }
 
         public virtual int IndexOf(string S)
         {
@@ -169,6 +184,7 @@ namespace Borland.Vcl
             set { char D = Delimiter; Delimiter = ','; try { DelimitedText = value; } finally { Delimiter = D; } }
         }
 
+<<<<<<< HEAD
         public void AddStrings(TStrings Strings)
         {
             for (int I = 0; I < Strings.Count; I++)
@@ -189,6 +205,13 @@ namespace Borland.Vcl
         public void SaveToFile(string FileName)
         {
             File.WriteAllText(FileName, Text, Encoding.Default);
+=======
+        public virtual void Assign(TStrings Source)
+        {
+            Clear();
+            for (int I = 0; I < Source.Count; I++)
+                AddObject(Source.get_Strings(I), Source.get_Objects(I));
+>>>>>>> issue12
         }
 
         public void Free() { Dispose(); }

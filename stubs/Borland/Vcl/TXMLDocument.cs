@@ -46,6 +46,15 @@ namespace Borland.Vcl
             return TXMLNode.Wrap(FDoc.DocumentElement, this);
         }
 
+        /// <summary>The document element as a node of DocNodeClass; an empty document gets a TagName element first.</summary>
+        public IXMLNode GetDocBinding(string TagName, Borland.Delphi.TClass DocNodeClass, string NamespaceURI)
+        {
+            FActive = true;
+            if (FDoc.DocumentElement == null)
+                FDoc.AppendChild(FDoc.CreateElement(TagName, NamespaceURI ?? ""));
+            return TXMLNode.Create(DocNodeClass.InstanceType, FDoc.DocumentElement, null, this);
+        }
+
         public void SetDocumentElement(IXMLNode Value)
         {
             FActive = true;
@@ -142,6 +151,16 @@ namespace Borland.Vcl
         }
 
         public string GetXML() { return FDoc.OuterXml; }
+
+        /// <summary>The document as text, declaration included, as SaveToStream writes it.</summary>
+        public void SaveToXML(ref string XML)
+        {
+            byte[] B = GetBytes();
+            XmlDeclaration D = FDoc.FirstChild as XmlDeclaration;
+            Encoding E = D != null && D.Encoding.Length > 0 ? Encoding.GetEncoding(D.Encoding) : new UTF8Encoding(false);
+            using (StreamReader R = new StreamReader(new MemoryStream(B), E, true))
+                XML = R.ReadToEnd();
+        }
 
         public void Dispose() { }
     }
