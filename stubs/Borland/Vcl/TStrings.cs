@@ -184,34 +184,11 @@ namespace Borland.Vcl
             set { char D = Delimiter; Delimiter = ','; try { DelimitedText = value; } finally { Delimiter = D; } }
         }
 
-<<<<<<< HEAD
-        public void AddStrings(TStrings Strings)
-        {
-            for (int I = 0; I < Strings.Count; I++)
-                AddObject(Strings.get_Strings(I), Strings.get_Objects(I));
-        }
-
-        public virtual void Assign(TStrings Source)
-        {
-            Clear();
-            AddStrings(Source);
-        }
-
-        public void LoadFromFile(string FileName)
-        {
-            Text = File.ReadAllText(FileName, Encoding.Default);
-        }
-
-        public void SaveToFile(string FileName)
-        {
-            File.WriteAllText(FileName, Text, Encoding.Default);
-=======
         public virtual void Assign(TStrings Source)
         {
             Clear();
             for (int I = 0; I < Source.Count; I++)
                 AddObject(Source.get_Strings(I), Source.get_Objects(I));
->>>>>>> issue12
         }
 
         public void Free() { Dispose(); }
