@@ -98,10 +98,10 @@ namespace DevExpress.Garsator.Accordion {
 				.RegisterReadOnly(x => x.ItemType, out ItemTypePropertyKey, out ItemTypeProperty, AccordionItemType.RootItem, d => { d.UpdateActualExpandButtonPosition(); })
 				.RegisterReadOnly(x => x.IsPressed, out IsPressedPropertyKey, out IsPressedProperty, false)
 				.RegisterReadOnly(x => x.IsMouseOverHeader, out IsMouseOverHeaderPropertyKey, out IsMouseOverHeaderProperty, false)
-				.RegisterReadOnly(x => x.ActualExpandButtonPosition, out ActualExpandButtonPositionPropertyKey, out ActualExpandButtonPositionProperty, ExpandButtonPosition.Left)
+				.RegisterReadOnly(x => x.ActualExpandButtonPosition, out ActualExpandButtonPositionPropertyKey, out ActualExpandButtonPositionProperty, DevExpress.Garsator.Accordion.ExpandButtonPosition.Left)
 				.RegisterReadOnly(x => x.ActualHighlightOnHover, out ActualHighlightOnHoverPropertyKey, out ActualHighlightOnHoverProperty, false)
 				.RegisterReadOnly(x => x.ActualHighlightOnPress, out ActualHighlightOnPressPropertyKey, out ActualHighlightOnPressProperty, false)
-				.RegisterReadOnly(x => x.ActualGlyphPosition, out ActualGlyphPositionPropertyKey, out ActualGlyphPositionProperty, GlyphPosition.Left)
+				.RegisterReadOnly(x => x.ActualGlyphPosition, out ActualGlyphPositionPropertyKey, out ActualGlyphPositionProperty, DevExpress.Garsator.Accordion.GlyphPosition.Left)
 				.RegisterReadOnly(x => x.AllowAnimation, out AllowAnimationPropertyKey, out AllowAnimationProperty, true)
 				.RegisterReadOnly(x => x.ItemVisibilityMode, out ItemVisibilityModePropertyKey, out ItemVisibilityModeProperty, ItemVisibilityMode.Visible)
 				.Register(x => x.ItemDisplayMode, out ItemDisplayModeProperty, ItemDisplayMode.Default, d => { d.UpdateItemType(); })
@@ -641,7 +641,7 @@ namespace DevExpress.Garsator.Accordion {
 				ItemType = AccordionItemType.Wrapper;
 				return;
 			}
-			ItemType = ItemLevel == 0 && RootItemDisplayMode == DevExpress.Garsator.Accordion.RootItemDisplayMode.Default ? AccordionItemType.RootItem : AccordionItemType.SubItem;
+			ItemType = ItemLevel == 0 && RootItemDisplayMode == DevExpress.Garsator.Accordion.RootItemDisplayMode.Group ? AccordionItemType.RootItem : AccordionItemType.SubItem;
 		}
 		internal void SetItemLevel(int itemLevel) {
 			ItemLevel = itemLevel;
@@ -709,7 +709,7 @@ namespace DevExpress.Garsator.Accordion {
 			object item = accordion.IsUnboundMode() ? this : AccordionHelper.GetItemFromContainer(this);
 			// Filtering applies to every item in the Standard view. In other views it applies only
 			// to items inside the tree of the selected root item.
-			return accordion == null || accordion.ActualViewMode == AccordionViewMode.Standard || accordion.SelectedRootItemTreeContainsItem(item);
+			return accordion == null || accordion.ActualViewMode == AccordionViewMode.Accordion || accordion.SelectedRootItemTreeContainsItem(item);
 		}
 		void RaiseItemChangedProcessingForNavigation() {
 			AccordionControl accordion = GetAccordion();

@@ -10,7 +10,6 @@ using System.Windows.Input;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Accordion.Internal;
 using DevExpress.Garsator.Accordion.Utils;
 using DevExpress.Garsator.Bars;
 using DevExpress.Garsator.Core;

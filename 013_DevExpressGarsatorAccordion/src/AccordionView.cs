@@ -19,6 +19,7 @@ using DevExpress.Garsator.Core;
 using DevExpress.Garsator.Core.Native;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Helpers;
+using AccordionSelectionMode = DevExpress.Garsator.Accordion.SelectionMode;
 
 namespace DevExpress.Garsator.Accordion {
 	[TemplatePart(Name = PART_ScrollViewer, Type = typeof(ScrollViewer))]
@@ -176,7 +177,7 @@ namespace DevExpress.Garsator.Accordion {
 				var owner = ItemsControl.ItemsControlFromItemContainer(container);
 				// While a virtualizing owner is generating containers, a recycled container may
 				// raise collapse events that do not reflect a user action.
-				bool isVirtualizing = owner != null && VirtualizingPanel.GetIsVirtualizing(owner) && owner.ItemContainerGenerator.Status == GeneratorStatus.GeneratingContainers;
+				bool isVirtualizing = owner != null && System.Windows.Controls.VirtualizingPanel.GetIsVirtualizing(owner) && owner.ItemContainerGenerator.Status == GeneratorStatus.GeneratingContainers;
 				if(isVirtualizing && !container.IsExpanded) {
 					// In that case the model's expanded state is written back to the container
 					// instead of being overwritten.

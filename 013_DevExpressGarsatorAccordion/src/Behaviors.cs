@@ -16,7 +16,6 @@ namespace DevExpress.Garsator.Accordion {
     using System.Windows.Automation.Peers;
     using DevExpress.Garsator.Editors;
     using DevExpress.Garsator.Editors.Helpers;
-    using DevExpress.Garsator.Editors.Popups;
     using DevExpress.Garsator.Accordion.Utils;
 
     /// <summary>
@@ -312,8 +311,8 @@ namespace DevExpress.Garsator.Accordion {
                 return;
             }
             AccordionItem accordionItem = (AccordionItem)item.DataContext;
-            if(accordion.CollapsedItemClickAction == CollapsedItemClickAction.ReturnToAll) {
-                // With ReturnToAll, only items that have children react to a click, so leaf items
+            if(accordion.CollapsedItemClickAction == CollapsedItemClickAction.ShowItems) {
+                // With ShowItems, only items that have children react to a click, so leaf items
                 // get no highlight.
                 SuppressHighlighting(!accordionItem.HasItems);
             } else {

@@ -7,9 +7,7 @@ namespace DevExpress.Garsator.Accordion {
 	using System.Windows.Media;
 	using System.Windows.Media.Animation;
 	using DevExpress.Mvvm.Native;
-	using DevExpress.Mvvm.UI.Events;
 	using DevExpress.Mvvm.UI.Native;
-	using DevExpress.Garsator.Accordion.Automation.Peers;
 	using DevExpress.Garsator.Core.Native;
 
 	/// <summary>

@@ -10,8 +10,6 @@ namespace DevExpress.Garsator.Accordion {
 	using DevExpress.Garsator.Editors.Flyout;
 	using System.Windows.Threading;
 	using DevExpress.Garsator.Editors;
-	using DevExpress.Garsator.Editors.Flyout.Native;
-	using DevExpress.Garsator.Accordion.Automation.Peers;
 	using DevExpress.Garsator.WindowsUI;
 	using DevExpress.Garsator.WindowsUI.Internal.Flyout;
 

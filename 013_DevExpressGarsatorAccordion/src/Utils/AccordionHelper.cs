@@ -105,7 +105,7 @@ namespace DevExpress.Garsator.Accordion.Utils {
 				return KeyboardNavigation.GetControlTabNavigation(accordion);
 			return KeyboardNavigation.GetTabNavigation(accordion);
 		}
-		public static object GetItemFromContainer(AccordionItem container) {
+		public static object GetItemFromContainer(this AccordionItem container) {
 			var itemsControl = ItemsControl.ItemsControlFromItemContainer(container);
 			return itemsControl == null ? null : itemsControl.ItemContainerGenerator.ItemFromContainer(container);
 		}
@@ -296,7 +296,7 @@ namespace DevExpress.Garsator.Accordion.Utils {
 		/// </summary>
 		public static object GetSummaryItem(IList<object> collection, AccordionControl accordion) { return collection.Return(x => x.FirstOrDefault(y => IsSummaryItem(y, accordion)), () => null); }
 		public static bool IsSummaryItem(object item, AccordionControl accordion) { return item == accordion.SummaryCollapsedItem; }
-		public static bool IsNavigationPaneSelectMode(AccordionControl accordion) { return accordion.ActualViewMode == AccordionViewMode.NavigationPane && accordion.CollapsedItemClickAction == CollapsedItemClickAction.Select; }
+		public static bool IsNavigationPaneSelectMode(this AccordionControl accordion) { return accordion.ActualViewMode == AccordionViewMode.NavigationPane && accordion.CollapsedItemClickAction == CollapsedItemClickAction.Select; }
 		public static bool IsNavigationPaneShowItemsMode(AccordionControl accordion) { return accordion.ActualViewMode == AccordionViewMode.NavigationPane && accordion.CollapsedItemClickAction == CollapsedItemClickAction.ShowItems; }
 		static SummaryItemPosition GetActualSummaryItemPosition(AccordionControl accordion) { return IsNavigationPaneShowItemsMode(accordion) ? SummaryItemPosition.None : accordion.SummaryItemPosition; }
 		/// <summary>

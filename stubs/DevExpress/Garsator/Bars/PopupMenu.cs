@@ -1,0 +1,13 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.PopupMenu (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    using System.Collections.ObjectModel;
+    using System.Windows.Controls.Primitives;
+    /// <summary>A popup that lists bar items.</summary>
+    public class PopupMenu : Popup {
+        public ObservableCollection<IBarItem> Items { get; } = new ObservableCollection<IBarItem>();
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Core.ScrollBarExtensions (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Core {
+    /// <summary>Attached scroll bar settings.</summary>
+    public static class ScrollBarExtensions {
+        public static readonly DependencyProperty ScrollBarModeProperty = DependencyProperty.RegisterAttached("ScrollBarMode", typeof(ScrollBarMode), typeof(ScrollBarExtensions), new FrameworkPropertyMetadata(ScrollBarMode.Standard, FrameworkPropertyMetadataOptions.Inherits));
+        public static ScrollBarMode GetScrollBarMode(DependencyObject d) { return (ScrollBarMode)d.GetValue(ScrollBarModeProperty); }
+        public static void SetScrollBarMode(DependencyObject d, ScrollBarMode value) { d.SetValue(ScrollBarModeProperty, value); }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.ListBoxEdit (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Editors {
+    using System.Windows.Controls;
+    /// <summary>A list box editor whose EditValue is its selection.</summary>
+    public class ListBoxEdit : ListBox {
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(ListBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public bool AllowItemHighlighting { get; set; } = true;
+        protected override DependencyObject GetContainerForItemOverride() { return new ListBoxEditItem(); }
+    }
+}
