@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using AlriVik.Common.Attribute;
-using ZY.BasicDevelopmentKit.Linq;
-using Metro = MahApps.Metro.IconPacks.Material;
 
 using Unity;
 using AlriVik.Infrastucture.Common;
@@ -200,9 +198,9 @@ namespace AlriVik.Frame.Common
                         // An EnumMetaTo outside these three leaves items null.
                         switch (mf.EnumMetaTo)
                         {
-                            case MetaFieldAttribute.EnumMetaType.Code: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
-                            case MetaFieldAttribute.EnumMetaType.Number: items = mf.ReferenceModel.EnumToIntCodeName(); break;
-                            case MetaFieldAttribute.EnumMetaType.Text: items = mf.ReferenceModel.EnumToCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.EunmCode: items = EnumUtil.EnumToEnumCodeName(mf.ReferenceModel); break;
+                            case MetaFieldAttribute.EnumMetaType.IntCode: items = EnumUtil.EnumToIntCodeName(mf.ReferenceModel); break;
+                            case MetaFieldAttribute.EnumMetaType.StrCode: items = EnumUtil.EnumToCodeName(mf.ReferenceModel); break;
                         }
                         break;
                     }

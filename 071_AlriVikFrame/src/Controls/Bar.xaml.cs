@@ -2,7 +2,6 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Infrastucture.Message;
 
 namespace AlriVik.Frame.Controls
 {

@@ -2,10 +2,7 @@ using DevExpress.Garsator.Docking;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using AlriVik.Infrastucture.Extensions;
 using Prism.Mvvm;
-using AlriVik.Infrastucture.DataModels;
-using AlriVik.Infrastucture.Interfaces;
 using MahApps.Metro.IconPacks;
 using DevExpress.Garsator.Grid;
 

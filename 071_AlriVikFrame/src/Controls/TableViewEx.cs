@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using AlriVik.Frame.Controls.GridTable;
-using AlriVik.Infrastucture.Config;
 
 namespace AlriVik.Frame.Controls
 {

@@ -7,12 +7,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ZALRIZA.BasicDevelopmentKit.Extensions;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Infrastucture.Icommon;
 using AlriVik.Resource;
 
 namespace AlriVik.Frame.EditForm

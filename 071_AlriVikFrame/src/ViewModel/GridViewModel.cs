@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Data.Async;
 using DevExpress.Utils;
 using DevExpress.Garsator.Core;
 using DevExpress.Garsator.Grid;

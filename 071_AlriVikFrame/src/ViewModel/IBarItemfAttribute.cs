@@ -2,10 +2,8 @@ using DevExpress.Garsator.Bars;
 using Prism.Commands;
 using Unity;
 using AlriVik.Common.Attribute;
-using AlriVik.Entity.Attribute;
 using AlriVik.Infrastucture;
 using AlriVik.Infrastucture.Interface;
-using AlriVik.Model;
 using AlriVik.Resource;
 using MahApps.Metro.IconPacks;
 

@@ -6,7 +6,6 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using AlriVik.Common.Attribute;
-using AlriVik.Common.Extend;
 
 namespace AlriVik.Frame.ViewModel
 {

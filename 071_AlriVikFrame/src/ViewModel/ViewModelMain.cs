@@ -19,7 +19,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using DevExpress.Garsator.Bars;
-using AlriVik.Entity.Interface;
 using AlriVik.Infrastucture;
 
 namespace AlriVik.Frame.ViewModel
@@ -461,7 +460,7 @@ namespace AlriVik.Frame.ViewModel
         /// <summary>
         /// Both dates may be null, and no ordering between start and end is enforced here.
         /// </summary>
-        [Common.Attribute.Field(DisplayName = "开始日期")]
+        [AlriVik.Common.Attribute.Field(DisplayName = "开始日期")]
         public virtual DateTime? StartTime
         {
             get => startTime;
@@ -470,7 +469,7 @@ namespace AlriVik.Frame.ViewModel
         protected DateTime? startTime;
 
 
-        [Common.Attribute.Field(DisplayName = "结束日期")]
+        [AlriVik.Common.Attribute.Field(DisplayName = "结束日期")]
         public virtual DateTime? EndTime
         {
             get => endTime;

@@ -14,11 +14,9 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Unity;
 using AlriVik.Common.Attribute;
-using AlriVik.Common.Extend;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture.Interface;
-using AlriVik.Infrastucture.Security;
 using AlriVik.Resource;
 using static System.Reflection.CustomAttributeExtensions;
 

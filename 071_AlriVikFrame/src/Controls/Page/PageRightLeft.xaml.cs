@@ -1,7 +1,6 @@
 using DevExpress.Garsator.Docking;
 using System.Windows;
 using System.Windows.Controls;
-using AlriVik.Frame.ViewModels;
 
 namespace AlriVik.Frame.Controls.Page
 {

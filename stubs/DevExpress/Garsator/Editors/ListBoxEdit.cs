@@ -10,6 +10,8 @@ namespace DevExpress.Garsator.Editors {
         public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(ListBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public bool AllowItemHighlighting { get; set; } = true;
+        public string DisplayMember { get { return DisplayMemberPath; } set { DisplayMemberPath = value; } }
+        public string ValueMember { get { return SelectedValuePath; } set { SelectedValuePath = value; } }
         protected override DependencyObject GetContainerForItemOverride() { return new ListBoxEditItem(); }
     }
 }

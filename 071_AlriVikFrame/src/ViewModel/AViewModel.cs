@@ -1,0 +1,53 @@
+using System;
+using System.Windows;
+using Prism.Mvvm;
+using Unity;
+using AlriVik.Infrastucture.Interface;
+
+namespace AlriVik.Frame.ViewModel
+{
+    /// <summary>
+    /// 视图模型基类
+    /// </summary>
+    public abstract class AViewModel : BindableBase, IViewModel
+    {
+        protected AViewModel(IUnityContainer Container)
+        {
+            this.Container = Container;
+        }
+
+        public IUnityContainer Container { get; }
+
+        protected string _Name;
+        public virtual string Name
+        {
+            get => _Name;
+            set => SetProperty(ref _Name, value);
+        }
+
+        protected IVBar _toolBar;
+        public virtual IVBar ToolBar
+        {
+            get => _toolBar;
+            set => SetProperty(ref _toolBar, value);
+        }
+
+        protected FrameworkElement _StatusBar;
+        public virtual FrameworkElement StatusBar
+        {
+            get => _StatusBar;
+            set => SetProperty(ref _StatusBar, value);
+        }
+
+        protected FrameworkElement _View;
+        public virtual FrameworkElement View
+        {
+            get => _View;
+            set => SetProperty(ref _View, value);
+        }
+
+        public virtual IViewModelFactor VmFactor { get; set; }
+
+        public EventHandler<IViewModel> CombinComplete { get; set; }
+    }
+}

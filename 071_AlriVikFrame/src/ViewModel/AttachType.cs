@@ -1,0 +1,14 @@
+using System;
+
+namespace AlriVik.Frame.ViewModel
+{
+    /// <summary>
+    /// 工具条按钮附着位置：工具条本身，或表格行的菜单项
+    /// </summary>
+    [Flags]
+    public enum AttachType
+    {
+        ToolBar = 1,
+        Item = 1 << 1
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarButtonItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    /// <summary>A button on a bar.</summary>
+    public class BarButtonItem : BarItem {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarEditItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    using DevExpress.Garsator.Editors.Settings;
+    /// <summary>An editor on a bar; EditSettings picks the editor, EditValue is its value.</summary>
+    public class BarEditItem : BarItem {
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BarEditItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public double EditWidth { get; set; }
+        public BaseEditSettings EditSettings { get; set; }
+    }
+}

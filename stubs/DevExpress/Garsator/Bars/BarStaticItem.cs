@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarStaticItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    /// <summary>A text or image shown on a bar.</summary>
+    public class BarStaticItem : BarItem {
+        public HorizontalAlignment ContentAlignment { get; set; }
+    }
+}

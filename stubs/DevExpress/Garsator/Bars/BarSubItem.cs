@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarSubItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    using System.Collections.ObjectModel;
+    /// <summary>A bar item that opens a list of items.</summary>
+    public class BarSubItem : BarItem {
+        public ObservableCollection<IBarItem> Items { get; } = new ObservableCollection<IBarItem>();
+    }
+}

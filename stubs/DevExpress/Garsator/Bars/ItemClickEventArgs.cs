@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Bars.ItemClickEventArgs (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Bars {
+    /// <summary>The item that was clicked.</summary>
+    public class ItemClickEventArgs : RoutedEventArgs {
+        public BarItem Item { get; }
+        public ItemClickEventArgs(BarItem item) { Item = item; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Core.ApplicationThemeHelper (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Core {
+    /// <summary>The theme of the whole application; windows take it from ThemeManager.</summary>
+    public static class ApplicationThemeHelper {
+        static string applicationThemeName;
+        public static string ApplicationThemeName {
+            get { return applicationThemeName; }
+            set {
+                applicationThemeName = value;
+                if(Application.Current != null)
+                    foreach(Window window in Application.Current.Windows) ThemeManager.SetThemeName(window, value);
+            }
+        }
+    }
+}

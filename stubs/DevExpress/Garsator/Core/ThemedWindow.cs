@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Core.ThemedWindow (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Core {
+    /// <summary>A window drawn with the application theme.</summary>
+    public class ThemedWindow : DXWindow {
+        public bool ShowBackButton { get; set; }
+    }
+}

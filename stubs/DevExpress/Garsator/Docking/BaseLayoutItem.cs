@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Docking.BaseLayoutItem (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Docking {
+    using System.Windows.Controls;
+    /// <summary>An item of a dock layout: a caption and content.</summary>
+    public class BaseLayoutItem : ContentControl {
+        public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(object), typeof(BaseLayoutItem), new PropertyMetadata(null));
+        public object Caption { get { return GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
+        public bool AllowClose { get; set; } = true;
+        public bool ShowCaption { get; set; } = true;
+        public bool IsActive { get; set; }
+    }
+}

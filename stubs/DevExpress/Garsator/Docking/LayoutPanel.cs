@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Docking.LayoutPanel (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Docking {
+    /// <summary>A panel of a dock layout.</summary>
+    public class LayoutPanel : BaseLayoutItem {
+    }
+}

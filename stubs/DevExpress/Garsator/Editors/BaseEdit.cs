@@ -1,0 +1,22 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.BaseEdit (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Editors {
+    using System.Windows.Controls;
+    using DevExpress.Garsator.Editors.Settings;
+    /// <summary>Base of the editors: an EditValue that raises EditValueChanged.</summary>
+    public class BaseEdit : Control, IBaseEdit {
+        public static readonly RoutedEvent EditValueChangedEvent = EventManager.RegisterRoutedEvent("EditValueChanged", RoutingStrategy.Direct, typeof(EditValueChangedEventHandler), typeof(BaseEdit));
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue)));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public bool IsReadOnly { get; set; }
+        public BaseEditSettings Settings { get; set; }
+        public event EditValueChangedEventHandler EditValueChanged { add { AddHandler(EditValueChangedEvent, value); } remove { RemoveHandler(EditValueChangedEvent, value); } }
+        protected virtual void OnEditValueChanged(object oldValue, object newValue) {
+            RaiseEvent(new EditValueChangedEventArgs(EditValueChangedEvent, oldValue, newValue));
+        }
+    }
+}

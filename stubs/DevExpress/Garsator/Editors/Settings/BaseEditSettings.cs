@@ -1,0 +1,21 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.Settings.BaseEditSettings (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+using DevExpress.Garsator.Editors;
+using DevExpress.Garsator.Editors.Helpers;
+namespace DevExpress.Garsator.Editors.Settings {
+    /// <summary>Settings from which a grid column or bar item builds its editor.</summary>
+    public class BaseEditSettings : DependencyObject {
+        public string NullText { get; set; }
+        public string DisplayFormat { get; set; }
+        public bool AllowNullInput { get; set; } = true;
+        /// <summary>Makes the editor these settings describe: the one registered for the settings type, else a text editor.</summary>
+        public virtual IBaseEdit CreateEditor(bool assignEditorSettings, IDefaultEditorViewInfo defaultViewInfo, EditorOptimizationMode optimizationMode) {
+            var edit = EditorSettingsProvider.Default.CreateEditor(GetType()) ?? new TextEdit();
+            if(assignEditorSettings && edit is BaseEdit baseEdit) baseEdit.Settings = this;
+            return edit;
+        }
+    }
+}

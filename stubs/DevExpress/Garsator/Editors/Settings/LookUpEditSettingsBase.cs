@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.Settings.LookUpEditSettingsBase (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Editors.Settings {
+    /// <summary>Settings of an editor that picks from ItemsSource.</summary>
+    public class LookUpEditSettingsBase : ButtonEditSettings {
+        public object ItemsSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public bool AutoComplete { get; set; }
+        public bool IsTextEditable { get; set; } = true;
+        public bool SelectItemWithNullValue { get; set; }
+    }
+}

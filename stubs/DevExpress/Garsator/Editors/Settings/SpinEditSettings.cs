@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.Settings.SpinEditSettings (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Editors.Settings {
+    /// <summary>Settings of a numeric editor.</summary>
+    public class SpinEditSettings : ButtonEditSettings {
+        public decimal? MinValue { get; set; }
+        public bool AllowSpinOnMouseWheel { get; set; } = true;
+    }
+}

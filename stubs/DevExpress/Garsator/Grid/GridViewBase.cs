@@ -1,0 +1,14 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.GridViewBase (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Grid {
+    /// <summary>Base of the table and card views.</summary>
+    public class GridViewBase : DataViewBase {
+        public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowGroupedColumns { get; set; }
+        public event RowDoubleClickEventHandler RowDoubleClick;
+        protected void RaiseRowDoubleClick(int rowHandle) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(rowHandle)); }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.ITableView (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Grid {
+    using DevExpress.Garsator.Grid.EditForm;
+    /// <summary>What table and tree list views share: indicator, edit form and conditional formats.</summary>
+    public interface ITableView {
+        DataViewBase ViewBase { get; }
+        double IndicatorWidth { get; set; }
+        DataTemplate RowIndicatorContentTemplate { get; set; }
+        DataTemplate EditFormTemplate { get; set; }
+        EditFormShowMode EditFormShowMode { get; set; }
+        EditFormPostMode EditFormPostMode { get; set; }
+        bool ShowEditFormOnDoubleClick { get; set; }
+        bool ShowEditFormOnEnterKey { get; set; }
+        FormatConditionCollection FormatConditions { get; }
+        void ShowEditForm();
+        void HideEditForm();
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.LookUp.LookUpEdit (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Grid.LookUp {
+    using DevExpress.Garsator.Editors;
+    /// <summary>A drop-down editor that shows its items in a grid.</summary>
+    public class LookUpEdit : LookUpEditBase {
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TableView (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Grid {
+    using System.Linq;
+    /// <summary>A view that shows the rows as a table.</summary>
+    public class TableView : GridViewBase, ITableView {
+        public DataViewBase ViewBase { get { return this; } }
+        public double IndicatorWidth { get; set; }
+        public DataTemplate RowIndicatorContentTemplate { get; set; }
+        public DataTemplate EditFormTemplate { get; set; }
+        public EditFormShowMode EditFormShowMode { get; set; }
+        public EditFormPostMode EditFormPostMode { get; set; }
+        public bool ShowEditFormOnDoubleClick { get; set; }
+        public bool ShowEditFormOnEnterKey { get; set; }
+        public int EditFormColumnCount { get; set; }
+        public bool AutoWidth { get; set; }
+        public event CellValueChangedEventHandler CellValueChanged;
+        /// <summary>Adds a new row to the grid's list; its handle is the new-item row handle.</summary>
+        public void AddNewRow() {
+            var list = Grid?.ItemsSource as IList;
+            var type = list?.GetType().GetGenericArguments().FirstOrDefault();
+            if(list == null || type == null) return;
+            var row = Activator.CreateInstance(type);
+            list.Add(row);
+            Grid.CurrentItem = row;
+        }
+        /// <summary>Raised when the user changes a cell; a new row has a negative handle.</summary>
+        protected void RaiseCellValueChanged(int rowHandle, GridColumn column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); }
+    }
+}

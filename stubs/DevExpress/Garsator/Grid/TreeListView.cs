@@ -1,0 +1,67 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeListView (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Grid {
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    /// <summary>A view that shows the rows as a tree built from KeyFieldName and ParentFieldName.</summary>
+    public class TreeListView : DataViewBase, ITableView {
+        public DataViewBase ViewBase { get { return this; } }
+        public double IndicatorWidth { get; set; }
+        public DataTemplate RowIndicatorContentTemplate { get; set; }
+        public DataTemplate EditFormTemplate { get; set; }
+        public EditFormShowMode EditFormShowMode { get; set; }
+        public EditFormPostMode EditFormPostMode { get; set; }
+        public bool ShowEditFormOnDoubleClick { get; set; }
+        public bool ShowEditFormOnEnterKey { get; set; }
+        public int EditFormColumnCount { get; set; }
+        public bool AutoWidth { get; set; }
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+        public bool AutoExpandAllNodes { get; set; }
+        public bool ShowCheckboxes { get; set; }
+        public bool AllowRecursiveNodeChecking { get; set; }
+        public bool ExpandNodesOnFiltering { get; set; }
+        public TreeListFilterMode FilterMode { get; set; }
+        public TreeListNode FocusedNode { get; set; }
+        public event TreeListCellValueChangedEventHandler CellValueChanged;
+        public event RowDoubleClickEventHandler RowDoubleClick;
+        /// <summary>The root nodes, built from the grid's rows: a row whose parent key matches another row's key is that row's child.</summary>
+        public ObservableCollection<TreeListNode> Nodes {
+            get {
+                var roots = new ObservableCollection<TreeListNode>();
+                var rows = Enumerable.Range(0, DataProviderBase.DataRowCount).Select(i => new TreeListNode(DataProviderBase.GetRowValue(i), i)).ToList();
+                Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : row?.GetType().GetProperty(name)?.GetValue(row);
+                var byKey = rows.GroupBy(n => valueOf(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
+                foreach(var node in rows) {
+                    var parentKey = valueOf(node.Content, ParentFieldName);
+                    if(parentKey != null && byKey.TryGetValue(parentKey, out var parent) && parent != node) {
+                        node.ParentNode = parent;
+                        parent.Nodes.Add(node);
+                    }
+                    else roots.Add(node);
+                }
+                return roots;
+            }
+        }
+        public void ExpandAllNodes() { foreach(var n in AllNodes()) n.IsExpanded = true; }
+        public void CollapseAllNodes() { foreach(var n in AllNodes()) n.IsExpanded = false; }
+        public void ExpandToLevel(int level) { foreach(var n in AllNodes()) if(n.Level <= level) n.IsExpanded = true; }
+        /// <summary>Adds a new row to the grid's list; its node is focused.</summary>
+        public void AddNewNode() {
+            var list = Grid?.ItemsSource as IList;
+            var type = list?.GetType().GetGenericArguments().FirstOrDefault();
+            if(list == null || type == null) return;
+            list.Add(Activator.CreateInstance(type));
+            FocusedNode = new TreeListNode(list[list.Count - 1], list.Count - 1);
+        }
+        IEnumerable<TreeListNode> AllNodes() {
+            var it = new TreeListNodeIterator(Nodes, false);
+            while(it.MoveNext()) yield return it.Current;
+        }
+        protected void RaiseCellValueChanged(TreeListNode node, GridColumn column, object value) { CellValueChanged?.Invoke(this, new TreeListCellValueChangedEventArgs(node, column, value)); }
+        protected void RaiseRowDoubleClick(int rowHandle) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(rowHandle)); }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.LayoutControl.DataLayoutControl (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.LayoutControl {
+    /// <summary>A layout control for the fields of a data object.</summary>
+    public class DataLayoutControl : LayoutControl {
+        public bool AutoGenerateItems { get; set; } = true;
+        public object CurrentItem { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the DevExpress type DevExpress.Spreadsheet.Cell (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Spreadsheet {
+    /// <summary>A cell of a worksheet.</summary>
+    public class Cell {
+        readonly Worksheet sheet;
+        public Cell(Worksheet sheet, int rowIndex, int columnIndex) { this.sheet = sheet; RowIndex = rowIndex; ColumnIndex = columnIndex; }
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+        public CellValue Value { get { return new CellValue(sheet.GetValue(RowIndex, ColumnIndex)); } }
+        public void SetValue(object value) { sheet.SetValue(RowIndex, ColumnIndex, value); }
+    }
+}

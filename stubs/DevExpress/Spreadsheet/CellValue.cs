@@ -1,0 +1,14 @@
+// Stand-in for the DevExpress type DevExpress.Spreadsheet.CellValue (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Spreadsheet {
+    /// <summary>The value held by a cell.</summary>
+    public class CellValue {
+        public CellValue(object value) { Value = value; }
+        public object Value { get; }
+        public string TextValue { get { return Value?.ToString() ?? string.Empty; } }
+        public override string ToString() { return TextValue; }
+    }
+}
