@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using AlriVik.Common.Attribute;
+using ZY.BasicDevelopmentKit.Linq;
 
 using Unity;
 using AlriVik.Infrastucture.Common;
@@ -109,16 +110,16 @@ namespace AlriVik.Frame.Common
             BaseEditSettings edit = null;
             switch (fAttribute.FieldControlType)
             {
-                case FieldControlType.CheckBox: edit = new CheckEditSettings(); break;
-                case FieldControlType.DateTime: edit = new DateEditSettings(); break;
-                case FieldControlType.Memo: edit = new MemoEditSettings(); break;
+                case FieldControlType.CheckEdit: edit = new CheckEditSettings(); break;
+                case FieldControlType.DateEdit: edit = new DateEditSettings(); break;
+                case FieldControlType.MemoEdit: edit = new MemoEditSettings(); break;
                 case FieldControlType.Button: edit = new ButtonEditSettings();
                     edit.EventToCommand("DefaultButtonClick", fAttribute.Command);
                     break;
-                case FieldControlType.Link:
+                case FieldControlType.HyperlinkEdit:
                     edit = new HyperlinkEditSettings();
                     break;
-                case FieldControlType.Spin:
+                case FieldControlType.SpinEdit:
                     edit = NewSpinEditSetting;
                     break;
                 // Returns early, so combo boxes skip the DisplayFormat assignment below.
@@ -135,9 +136,9 @@ namespace AlriVik.Frame.Common
             BaseEdit edit = null;
             switch (fAttribute.FieldControlType)
             {
-                case FieldControlType.CheckBox: edit = new CheckEdit(); break;
-                case FieldControlType.DateTime: edit = new DateEdit(); break;
-                case FieldControlType.Memo: edit = CreateMemo(); break;
+                case FieldControlType.CheckEdit: edit = new CheckEdit(); break;
+                case FieldControlType.DateEdit: edit = new DateEdit(); break;
+                case FieldControlType.MemoEdit: edit = CreateMemo(); break;
                 case FieldControlType.Button: edit = new ButtonEdit();
 
                     // The command and ShowText are wired only for ButtonEditAttribute; a plain
@@ -148,10 +149,10 @@ namespace AlriVik.Frame.Common
                         (edit as ButtonEdit).ShowText = attr.ShowText;
                     }
                     break;
-                case FieldControlType.Link:
+                case FieldControlType.HyperlinkEdit:
                     edit = new HyperlinkEdit();
                     break;
-                case FieldControlType.Spin:
+                case FieldControlType.SpinEdit:
                     edit = NewSpinEdit;
                     break;
                 case FieldControlType.ComboBoxEdit: edit = fAttribute.ToComboBoxEdit(Container); break;

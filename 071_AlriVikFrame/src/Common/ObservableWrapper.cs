@@ -9,6 +9,7 @@ namespace AlriVik.Frame.Common
     using System.Linq;
     using System.Reflection;
     using System.Runtime.CompilerServices;
+    using ZALRIZA.BasicDevelopmentKit.WPF.Others;
 
     /// <summary>
     /// Runtime wrapper class to enable anonymous types to have new properties to be used for data binding.

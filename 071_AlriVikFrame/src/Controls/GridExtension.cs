@@ -74,7 +74,7 @@ namespace AlriVik.Frame.Controls
         {
             // The icon text doubles as the condition id, so the id and field arguments swap
             // positions in the overload below.
-            AddFormatIcon(grid, IcoText, FieldName, IcoText.TextImage(brush), Express);
+            AddFormatIcon(grid, IcoText, FieldName, MetroIconPackExtension.TextImage(IcoText, brush), Express);
         }
         public static void AddFormatIcon(this GridControlBase grid, string id, string FieldName, ImageSource image, string Express)
         {

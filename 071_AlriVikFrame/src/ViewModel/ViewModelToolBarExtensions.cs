@@ -58,13 +58,13 @@ namespace AlriVik.Frame.ViewModel
             fieldAttribute.BindingPath = property.Name;
             // A data-dictionary property with no control type becomes a dropdown; this check runs
             // before the Button fallback, so it wins.
-            if (fieldAttribute.FieldControlType == FieldControlType.No && property.GetCustomAttribute<MetaFieldAttribute>(true) != null)//检查是有数据字典标识
+            if (fieldAttribute.FieldControlType == FieldControlType.None && property.GetCustomAttribute<MetaFieldAttribute>(true) != null)//检查是有数据字典标识
             {
                 fieldAttribute.FieldControlType = FieldControlType.ComboBoxEdit;
             }
             // Any remaining toolbar property with no control type is shown as a button bound to a
             // command.
-            if (fieldAttribute.FieldControlType == FieldControlType.No && property.GetCustomAttribute<ToolBarAttribute>() != null)
+            if (fieldAttribute.FieldControlType == FieldControlType.None && property.GetCustomAttribute<ToolBarAttribute>() != null)
             {
                 fieldAttribute.FieldControlType = FieldControlType.Button;
             }
@@ -249,7 +249,7 @@ namespace AlriVik.Frame.ViewModel
 
             switch (fAttribute.f.FieldControlType)
             {
-                case FieldControlType.Lab:
+                case FieldControlType.StaticItem:
                     bar = new BarStaticItem
                     {
                         Content = fAttribute.bar.DisplayName,
@@ -319,7 +319,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.SetBinding(BarEditItem.EditValueProperty, fAttribute.f.FieldName);
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
-                case FieldControlType.Date:
+                case FieldControlType.DateEdit:
                     bar = new BarEditItem
                     {
                         EditWidth = 150,                        
@@ -346,7 +346,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.SetBinding(BarEditItem.EditValueProperty, fAttribute.f.FieldName);
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
-                case FieldControlType.SubMenu:
+                case FieldControlType.BarSubItem:
                     bar = new BarSubItem
                     {
                         Content = fAttribute.bar.DisplayName,

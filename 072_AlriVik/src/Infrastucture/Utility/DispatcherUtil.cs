@@ -16,5 +16,11 @@ namespace AlriVik.Infrastucture.Utility
             else
                 dispatcher.Invoke(action);
         }
+
+        /// <summary> 在界面线程上执行action </summary>
+        public static void DispatcherInvoke(this Action action)
+        {
+            Invoke(action);
+        }
     }
 }

@@ -9,7 +9,10 @@ namespace DevExpress.Garsator.Docking {
     public class BaseLayoutItem : ContentControl {
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(object), typeof(BaseLayoutItem), new PropertyMetadata(null));
         public object Caption { get { return GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
+        public object TabCaption { get; set; }
         public bool AllowClose { get; set; } = true;
+        public bool AllowDock { get; set; } = true;
+        public bool AllowFloat { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool IsActive { get; set; }
     }

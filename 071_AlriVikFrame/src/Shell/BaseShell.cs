@@ -1,0 +1,90 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using DevExpress.Garsator.Bars;
+using DevExpress.Garsator.Core;
+using DevExpress.Garsator.Docking;
+using DevExpress.Garsator.Editors.Flyout;
+using Prism.Regions;
+using Unity;
+using AlriVik.Frame.UserManager;
+using AlriVik.Infrastucture.Interface;
+using Application = System.Windows.Application;
+
+namespace AlriVik.Frame
+{
+    /// <summary>
+    /// 默认外壳：主窗体取自ShellUri指向的xaml，按名称取其菜单、工具条、状态栏、文档组与浮出面板
+    /// </summary>
+    public class BaseShell : IShell
+    {
+        /// <summary> 外壳xaml的地址，如 pack://application:,,,/程序集;component/Themes/Shell.xaml </summary>
+        public static string ShellUri { get; set; }
+
+        public const string REGION_APPSETPAGE = "REGION_APPSETPAGE";
+
+        public BaseShell(IUnityContainer Container, IRegionManager RegionManager)
+        {
+            this.Container = Container;
+            this.RegionManager = RegionManager;
+            MainWindow = (DXWindow)Application.LoadComponent(ToComponentUri(ShellUri));
+            MenuBarContainer = MainWindow.FindName(nameof(MenuBarContainer)) as BarContainerControl;
+            MainMenu = MainWindow.FindName(nameof(MainMenu)) as MainMenuControl;
+            ToolBar = MainWindow.FindName(nameof(ToolBar)) as ToolBarControl;
+            StatusBar = MainWindow.FindName(nameof(StatusBar)) as StatusBarControl;
+            DocumentGroup = MainWindow.FindName(nameof(DocumentGroup)) as DocumentGroup;
+            ShellFlyout = MainWindow.FindName(nameof(ShellFlyout)) as FlyoutControl;
+            Prism.Regions.RegionManager.SetRegionManager(MainWindow, RegionManager);
+            // 主窗体显示后登录；登录视图模型已注册而登录未成功时退出
+            MainWindow.Loaded += (s, e) =>
+            {
+                if (!Container.IsRegistered<IUserLoginViewModel>()) return;
+                if (Container.Resolve<IUserLoginViewModel>().ShowDialog() != DialogResult.OK)
+                    Application.Current.Shutdown();
+            };
+        }
+
+        public IUnityContainer Container { get; }
+
+        public IRegionManager RegionManager { get; }
+
+        public DXWindow MainWindow { get; set; }
+
+        public BarContainerControl MenuBarContainer { get; set; }
+
+        public MainMenuControl MainMenu { get; set; }
+
+        public ToolBarControl ToolBar { get; set; }
+
+        public StatusBarControl StatusBar { get; set; }
+
+        public DocumentGroup DocumentGroup { get; set; }
+
+        public FlyoutControl ShellFlyout { get; set; }
+
+        /// <summary> 打开设置窗体，其文档组为REGION_APPSETPAGE区域 </summary>
+        public void AppSetting()
+        {
+            var pages = new DocumentGroup();
+            Prism.Regions.RegionManager.SetRegionManager(pages, RegionManager);
+            Prism.Regions.RegionManager.SetRegionName(pages, REGION_APPSETPAGE);
+            new ThemedWindow
+            {
+                Title = "设置",
+                Owner = MainWindow,
+                Width = 800,
+                Height = 600,
+                WindowStartupLocation = WindowStartupLocation.CenterOwner,
+                Content = new DockLayoutManager { LayoutRoot = pages }
+            }.ShowDialog();
+        }
+
+        /// <summary> pack://application:,,,/x;component/y 转为 LoadComponent 所需的 /x;component/y </summary>
+        private static Uri ToComponentUri(string uri)
+        {
+            var parsed = new Uri(uri, UriKind.RelativeOrAbsolute);
+            return parsed.IsAbsoluteUri ? new Uri(parsed.AbsolutePath, UriKind.Relative) : parsed;
+        }
+    }
+}

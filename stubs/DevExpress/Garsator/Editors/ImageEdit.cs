@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Garsator.Editors.ImageEdit (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Garsator.Editors {
+    /// <summary>An image editor; the edit value is the image.</summary>
+    public class ImageEdit : BaseEdit {
+    }
+}
