@@ -6,9 +6,7 @@ using Unity;
 using AlriVik.Common.Config;
 using AlriVik.Frame;
 using AlriVik.Frame.Controls.SplashScreen;
-using AlriVik.Frame.ViewModel.Base;
 using ZALRIZA.AutoUpdate;
-using ZALRIZA.AutoUpdate.Extensions;
 
 namespace AlriVik.DeskApplication
 {
