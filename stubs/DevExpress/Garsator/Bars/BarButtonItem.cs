@@ -6,5 +6,10 @@ using System.Windows;
 namespace DevExpress.Garsator.Bars {
     /// <summary>A button on a bar.</summary>
     public class BarButtonItem : BarItem {
+        public bool IsVisible { get; set; } = true;
+        /// <summary>A click on one of the item's links: raises ItemClick and runs the command.</summary>
+        protected virtual void OnItemClick(BarItemLink link, IBarItemLinkControl linkControl) {
+            Execute(this);
+        }
     }
 }

@@ -6,6 +6,9 @@ using System.Windows;
 namespace DevExpress.Garsator.Core {
     /// <summary>A message box drawn with the application theme.</summary>
     public static class DXMessageBox {
+        public static MessageBoxResult Show(string messageBoxText) {
+            return MessageBox.Show(messageBoxText);
+        }
         public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) {
             return MessageBox.Show(messageBoxText, caption, button, icon);
         }

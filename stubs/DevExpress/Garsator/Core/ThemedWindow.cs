@@ -7,5 +7,7 @@ namespace DevExpress.Garsator.Core {
     /// <summary>A window drawn with the application theme.</summary>
     public class ThemedWindow : DXWindow {
         public bool ShowBackButton { get; set; }
+        public WindowTitleAlignment TitleAlignment { get; set; }
+        public WindowKind ActualWindowKind { get; set; }
     }
 }

@@ -11,5 +11,9 @@ namespace DevExpress.Garsator.Grid {
         public CardLayout CardLayout { get; set; }
         public bool ShowCardExpandButton { get; set; } = true;
         public double SeparatorThickness { get; set; }
+        /// <summary>No card layout is drawn by the stand-in, so a point hits no row.</summary>
+        public CardViewHitInfo CalcHitInfo(Point point) {
+            return new CardViewHitInfo(-1, true);
+        }
     }
 }

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A cell whose value was changed by the user.</summary>
-    public class CellValueChangedEventArgs : RoutedEventArgs {
+    public class CellValueChangedEventArgs : EditorEventArgs {
         public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
+        public object Value { get; private set; }
+        public CellValueChangedEventArgs(ColumnBase column, object value) : base(column) { Value = value; }
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) : base(column) { RowHandle = rowHandle; Value = value; }
     }
 }

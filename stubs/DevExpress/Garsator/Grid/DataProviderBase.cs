@@ -5,11 +5,14 @@ using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Grid {
     using System.Linq;
-    /// <summary>The rows a view shows, by row index.</summary>
+    /// <summary>The rows a view shows, by row index: those of its grid, else of DataSource.</summary>
     public class DataProviderBase {
         readonly Func<IList> rows;
+        public DataProviderBase() { }
         public DataProviderBase(Func<IList> rows) { this.rows = rows; }
-        public int DataRowCount { get { return rows()?.Count ?? 0; } }
-        public object GetRowValue(int listIndex) { return rows()[listIndex]; }
+        public object DataSource { get; set; }
+        IList Rows { get { return rows?.Invoke() ?? DataSource as IList ?? (DataSource as IEnumerable)?.Cast<object>().ToList(); } }
+        public int DataRowCount { get { return Rows?.Count ?? 0; } }
+        public object GetRowValue(int listIndex) { return Rows[listIndex]; }
     }
 }

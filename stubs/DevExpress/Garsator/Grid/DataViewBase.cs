@@ -6,14 +6,20 @@ using System.Windows;
 namespace DevExpress.Garsator.Grid {
     using System.Linq;
     using System.Windows.Controls;
+    using DevExpress.Garsator.Editors;
     using DevExpress.Garsator.Grid.EditForm;
     /// <summary>Base of the grid views: the rows of the grid, search filtering, the edit form and the user's cell edits.</summary>
     public class DataViewBase : Control {
         DataProviderBase dataProvider;
         IEditFormOwner editFormOwner;
-        public GridControl Grid { get; internal set; }
-        public DataProviderBase DataProviderBase { get { return dataProvider ?? (dataProvider = new DataProviderBase(() => Grid?.ItemsSource as IList ?? (Grid?.ItemsSource as IEnumerable)?.Cast<object>().ToList())); } }
+        /// <summary>The grid or tree list control that shows this view.</summary>
+        public DataControlBase DataControl { get; internal set; }
+        public GridControl Grid { get { return DataControl as GridControl; } }
+        public DataProviderBase DataProviderBase { get { return dataProvider ?? (dataProvider = new DataProviderBase(() => DataControl?.ItemsSource as IList ?? (DataControl?.ItemsSource as IEnumerable)?.Cast<object>().ToList())); } }
         public bool AllowEditing { get; set; } = true;
+        public bool ShowFocusedRectangle { get; set; }
+        public bool ShowSelectionRectangle { get; set; }
+        public BaseEdit ActiveEditor { get; protected set; }
         public bool AllowSorting { get; set; } = true;
         public bool AllowColumnMoving { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
@@ -33,6 +39,8 @@ namespace DevExpress.Garsator.Grid {
         internal IEditFormManager EditFormManager { get { return new EditFormManagerImpl(this); } }
         public void ShowSearchPanel(bool moveFocus) { IsSearchPanelVisible = true; }
         public void CommitEditing() { }
+        public void ShowEditor(bool selectAll) { }
+        public void CloseEditor() { }
         /// <summary>Printing engine: not part of the stand-in, so no preview is shown.</summary>
         public void ShowPrintPreviewDialog(Window owner) { }
         /// <summary>Export engine: not part of the stand-in.</summary>

@@ -4,12 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Grid {
-    using DevExpress.Garsator.Editors.Settings;
-    /// <summary>A column of a grid: the row field it shows and the editor settings it edits with.</summary>
-    public class GridColumn : DependencyObject {
-        public string FieldName { get; set; }
-        public object Header { get; set; }
-        public BaseEditSettings EditSettings { get; set; }
+    /// <summary>A column of a grid: the row field it shows (FieldName) and the editor settings it edits with (EditSettings).</summary>
+    public class GridColumn : ColumnBase {
         public FixedStyle Fixed { get; set; }
         public bool Visible { get; set; } = true;
     }

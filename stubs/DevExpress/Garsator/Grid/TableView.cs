@@ -17,7 +17,6 @@ namespace DevExpress.Garsator.Grid {
         public bool ShowEditFormOnEnterKey { get; set; }
         public int EditFormColumnCount { get; set; }
         public bool AutoWidth { get; set; }
-        public event CellValueChangedEventHandler CellValueChanged;
         /// <summary>Adds a new row to the grid's list; its handle is the new-item row handle.</summary>
         public void AddNewRow() {
             var list = Grid?.ItemsSource as IList;
@@ -27,7 +26,5 @@ namespace DevExpress.Garsator.Grid {
             list.Add(row);
             Grid.CurrentItem = row;
         }
-        /// <summary>Raised when the user changes a cell; a new row has a negative handle.</summary>
-        protected void RaiseCellValueChanged(int rowHandle, GridColumn column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); }
     }
 }

@@ -3,17 +3,25 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
+using DevExpress.Utils;
+using DevExpress.Data.TreeList;
 namespace DevExpress.Garsator.Grid {
-    using System.Collections.ObjectModel;
     /// <summary>A node of a tree list: a row and its child nodes.</summary>
     public class TreeListNode {
-        public TreeListNode(object content, int rowHandle) { Content = content; RowHandle = rowHandle; }
-        public object Content { get; }
+        readonly TreeListNodeCollection nodes;
+        public TreeListNode() {
+            nodes = new TreeListNodeCollection(this);
+        }
+        public TreeListNode(object content, int rowHandle) : this() { Content = content; RowHandle = rowHandle; }
+        public object Content { get; set; }
         public int RowHandle { get; }
         public bool IsExpanded { get; set; }
         public bool IsVisible { get; set; } = true;
+        public DefaultBoolean IsExpandButtonVisible { get; set; }
         public TreeListNode ParentNode { get; internal set; }
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
-        public ObservableCollection<TreeListNode> Nodes { get; } = new ObservableCollection<TreeListNode>();
+        public TreeListNodeCollection Nodes { get { return nodes; } }
+        protected internal void NotifyDataController(NodeChangeType changeType) {
+        }
     }
 }

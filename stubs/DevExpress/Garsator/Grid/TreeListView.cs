@@ -3,11 +3,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Controls;
+using DevExpress.Garsator.Grid.Native;
+using DevExpress.Garsator.Grid.TreeList;
 namespace DevExpress.Garsator.Grid {
-    using System.Collections.ObjectModel;
     using System.Linq;
-    /// <summary>A view that shows the rows as a tree built from KeyFieldName and ParentFieldName.</summary>
+    /// <summary>A view that shows the rows as a tree built from KeyFieldName and ParentFieldName, or the nodes added to Nodes when it has no rows.</summary>
     public class TreeListView : DataViewBase, ITableView {
+        readonly TreeListNodeCollection nodes = new TreeListNodeCollection();
         public DataViewBase ViewBase { get { return this; } }
         public double IndicatorWidth { get; set; }
         public DataTemplate RowIndicatorContentTemplate { get; set; }
@@ -25,25 +28,40 @@ namespace DevExpress.Garsator.Grid {
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool ExpandNodesOnFiltering { get; set; }
         public TreeListFilterMode FilterMode { get; set; }
+        public bool AllowScrollingOnDrag { get; set; }
+        public bool AllowTreeIndentScrolling { get; set; }
+        public bool FetchSublevelChildrenOnExpand { get; set; }
+        public bool ShowIndicator { get; set; }
+        public bool ShowHorizontalLines { get; set; }
+        public bool ShowNodeImages { get; set; }
+        public bool ShowVerticalLines { get; set; }
+        public string TreeColumnFieldName { get; set; }
+        public TreeListLineStyle TreeLineStyle { get; set; }
+        public ScrollBarVisibility VerticalScrollbarVisibility { get; set; }
+        public double RowIndent { get; set; }
         public TreeListNode FocusedNode { get; set; }
+        public event TreeListNodeEventHandler NodeExpanded;
+        public event TreeListEditorEventHandler ShownEditor;
+        public event TreeListEditorEventHandler HiddenEditor;
+        public event TreeListCellValueChangedEventHandler CellValueChanging;
         public event TreeListCellValueChangedEventHandler CellValueChanged;
         public event RowDoubleClickEventHandler RowDoubleClick;
-        /// <summary>The root nodes, built from the grid's rows: a row whose parent key matches another row's key is that row's child.</summary>
-        public ObservableCollection<TreeListNode> Nodes {
+        /// <summary>The root nodes. When the control has rows, they are built from them: a row whose parent key matches another row's key is that row's child.</summary>
+        public TreeListNodeCollection Nodes {
             get {
-                var roots = new ObservableCollection<TreeListNode>();
-                var rows = Enumerable.Range(0, DataProviderBase.DataRowCount).Select(i => new TreeListNode(DataProviderBase.GetRowValue(i), i)).ToList();
-                Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : row?.GetType().GetProperty(name)?.GetValue(row);
-                var byKey = rows.GroupBy(n => valueOf(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
-                foreach(var node in rows) {
-                    var parentKey = valueOf(node.Content, ParentFieldName);
-                    if(parentKey != null && byKey.TryGetValue(parentKey, out var parent) && parent != node) {
-                        node.ParentNode = parent;
-                        parent.Nodes.Add(node);
-                    }
-                    else roots.Add(node);
-                }
-                return roots;
+                if(DataControl?.ItemsSource != null) BuildNodes();
+                return nodes;
+            }
+        }
+        void BuildNodes() {
+            nodes.Clear();
+            var rows = Enumerable.Range(0, DataProviderBase.DataRowCount).Select(i => new TreeListNode(DataProviderBase.GetRowValue(i), i)).ToList();
+            Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : row?.GetType().GetProperty(name)?.GetValue(row);
+            var byKey = rows.GroupBy(n => valueOf(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
+            foreach(var node in rows) {
+                var parentKey = valueOf(node.Content, ParentFieldName);
+                if(parentKey != null && byKey.TryGetValue(parentKey, out var parent) && parent != node) parent.Nodes.Add(node);
+                else nodes.Add(node);
             }
         }
         public void ExpandAllNodes() { foreach(var n in AllNodes()) n.IsExpanded = true; }
@@ -51,7 +69,7 @@ namespace DevExpress.Garsator.Grid {
         public void ExpandToLevel(int level) { foreach(var n in AllNodes()) if(n.Level <= level) n.IsExpanded = true; }
         /// <summary>Adds a new row to the grid's list; its node is focused.</summary>
         public void AddNewNode() {
-            var list = Grid?.ItemsSource as IList;
+            var list = DataControl?.ItemsSource as IList;
             var type = list?.GetType().GetGenericArguments().FirstOrDefault();
             if(list == null || type == null) return;
             list.Add(Activator.CreateInstance(type));
@@ -60,6 +78,18 @@ namespace DevExpress.Garsator.Grid {
         IEnumerable<TreeListNode> AllNodes() {
             var it = new TreeListNodeIterator(Nodes, false);
             while(it.MoveNext()) yield return it.Current;
+        }
+        protected virtual DataViewBehavior CreateViewBehavior() {
+            return new TreeListViewBehavior(this);
+        }
+        /// <summary>No rows are drawn by the stand-in, so a point hits no node.</summary>
+        public TreeListViewHitInfo CalcHitInfo(Point point) {
+            return new TreeListViewHitInfo(-1, false, true);
+        }
+        public TreeListNode GetNodeByRowHandle(int rowHandle) {
+            return AllNodes().FirstOrDefault(n => n.RowHandle == rowHandle);
+        }
+        public void BestFitColumns() {
         }
         protected void RaiseCellValueChanged(TreeListNode node, GridColumn column, object value) { CellValueChanged?.Invoke(this, new TreeListCellValueChangedEventArgs(node, column, value)); }
         protected void RaiseRowDoubleClick(int rowHandle) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(rowHandle)); }

@@ -22,5 +22,8 @@ namespace DevExpress.Mvvm.Native {
             }
         }
         public static bool ReturnSuccess<T>(this T value) where T : class { return value != null; }
+        public static IEnumerable<T> YieldIfNotNull<T>(this T item) where T : class {
+            if(item != null) yield return item;
+        }
     }
 }

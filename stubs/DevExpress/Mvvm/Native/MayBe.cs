@@ -21,5 +21,8 @@ namespace DevExpress.Mvvm.Native {
         public static TI IfNot<TI>(this TI input, Func<TI, bool> evaluator) where TI : class {
             return input != null && !evaluator(input) ? input : null;
         }
+        public static TR DoWith<TI, TR>(this TI input, Func<TI, TR> evaluator) where TI : class {
+            return input == null ? default(TR) : evaluator(input);
+        }
     }
 }

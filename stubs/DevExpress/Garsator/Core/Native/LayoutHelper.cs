@@ -57,5 +57,8 @@ namespace DevExpress.Garsator.Core.Native {
         public static bool IsInVisualTree(this DependencyObject element) {
             return element is Visual && PresentationSource.FromDependencyObject(element) != null;
         }
+        public static Rect GetRelativeElementRect(UIElement element, UIElement relativeTo) {
+            return element.TransformToVisual(relativeTo).TransformBounds(new Rect(element.RenderSize));
+        }
     }
 }

@@ -11,6 +11,7 @@ namespace DevExpress.Garsator.Editors.Settings {
         public string NullText { get; set; }
         public string DisplayFormat { get; set; }
         public bool AllowNullInput { get; set; } = true;
+        public EditSettingsHorizontalAlignment HorizontalContentAlignment { get; set; }
         /// <summary>Makes the editor these settings describe: the one registered for the settings type, else a text editor.</summary>
         public virtual IBaseEdit CreateEditor(bool assignEditorSettings, IDefaultEditorViewInfo defaultViewInfo, EditorOptimizationMode optimizationMode) {
             var edit = EditorSettingsProvider.Default.CreateEditor(GetType()) ?? new TextEdit();

@@ -6,5 +6,6 @@ using System.Windows;
 namespace DevExpress.Garsator.Editors.Settings {
     /// <summary>Settings of a text editor.</summary>
     public class TextEditSettings : BaseEditSettings {
+        public TextWrapping TextWrapping { get; set; }
     }
 }

@@ -1,8 +1,10 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeListCellValueChangedEventHandler (vendor library, not served).
+// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeList.TreeListCellValueChangedEventHandler (vendor library, not served).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
-namespace DevExpress.Garsator.Grid {
+
+namespace DevExpress.Garsator.Grid.TreeList {
     public delegate void TreeListCellValueChangedEventHandler(object sender, TreeListCellValueChangedEventArgs e);
 }
