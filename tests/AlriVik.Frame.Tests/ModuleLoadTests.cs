@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Reflection;
+using AlriVik.Frame.Module;
+using Prism.Ioc;
+using Prism.Modularity;
+using Xunit;
+
+namespace AlriVik.Frame.Tests
+{
+    [Module(ModuleName = "NamedModule")]
+    public class NamedTestModule : IModule
+    {
+        public void RegisterTypes(IContainerRegistry containerRegistry) { }
+        public void OnInitialized(IContainerProvider containerProvider) { }
+    }
+
+    public class UnnamedTestModule : IModule
+    {
+        public void RegisterTypes(IContainerRegistry containerRegistry) { }
+        public void OnInitialized(IContainerProvider containerProvider) { }
+    }
+
+    public abstract class AbstractTestModule : IModule
+    {
+        public void RegisterTypes(IContainerRegistry containerRegistry) { }
+        public void OnInitialized(IContainerProvider containerProvider) { }
+    }
+
+    public class ModuleLoadTests
+    {
+        [Fact]
+        public void AddModule_TurnsEachExportedModuleTypeIntoModuleInfo()
+        {
+            var catalog = new ModuleCatalog();
+            var loaded = 0;
+
+            catalog.AddModule(Assembly.GetExecutingAssembly().Location, asm => loaded++);
+
+            var modules = catalog.Modules.ToDictionary(m => m.ModuleName);
+            Assert.Equal(2, modules.Count);
+            Assert.Equal(typeof(NamedTestModule).AssemblyQualifiedName, modules["NamedModule"].ModuleType);
+            Assert.Equal(typeof(UnnamedTestModule).AssemblyQualifiedName, modules[nameof(UnnamedTestModule)].ModuleType);
+            Assert.All(modules.Values, m => Assert.Equal(InitializationMode.WhenAvailable, m.InitializationMode));
+            Assert.Equal(2, loaded);
+        }
+    }
+}
