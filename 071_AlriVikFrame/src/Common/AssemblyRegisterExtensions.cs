@@ -29,10 +29,10 @@ namespace AlriVik.Frame.Common
             }
         }
 
-        /// <summary> 收集程序集中的Profile（由容器创建），以已收集的全部Profile注册IMapper </summary>
+        /// <summary> 收集程序集中尚未收集的Profile（由容器创建），以已收集的全部Profile注册IMapper </summary>
         public static void RegisterAutoMapper(this Assembly assembly, IUnityContainer container)
         {
-            var found = assembly.GetExportedTypes().Where(t => typeof(Profile).IsAssignableFrom(t) && !t.IsAbstract)
+            var found = assembly.GetExportedTypes().Where(t => typeof(Profile).IsAssignableFrom(t) && !t.IsAbstract && !profiles.Any(p => p.GetType() == t))
                 .Select(t => (Profile)container.Resolve(t)).ToList();
             if (found.Count == 0) return;
             profiles.AddRange(found);

@@ -8,6 +8,7 @@ using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors.Flyout;
 using Prism.Regions;
 using Unity;
+using AlriVik.Frame.Interface;
 using AlriVik.Frame.UserManager;
 using AlriVik.Infrastucture.Interface;
 using Application = System.Windows.Application;
@@ -36,10 +37,10 @@ namespace AlriVik.Frame
             DocumentGroup = MainWindow.FindName(nameof(DocumentGroup)) as DocumentGroup;
             ShellFlyout = MainWindow.FindName(nameof(ShellFlyout)) as FlyoutControl;
             Prism.Regions.RegionManager.SetRegionManager(MainWindow, RegionManager);
-            // 主窗体显示后登录；登录视图模型已注册而登录未成功时退出
+            // 主窗体显示后登录：登录视图模型与用户管理都已注册时显示登录，登录未成功则退出
             MainWindow.Loaded += (s, e) =>
             {
-                if (!Container.IsRegistered<IUserLoginViewModel>()) return;
+                if (!Container.IsRegistered<IUserLoginViewModel>() || !Container.IsRegistered<IUserManager>()) return;
                 if (Container.Resolve<IUserLoginViewModel>().ShowDialog() != DialogResult.OK)
                     Application.Current.Shutdown();
             };

@@ -33,13 +33,23 @@ namespace Prism.Modularity
         private void Load(ModuleInfo moduleInfo)
         {
             if (moduleInfo.State == ModuleState.Initialized) return;
-            var type = Type.GetType(moduleInfo.ModuleType);
+            var type = FindLoadedType(moduleInfo.ModuleType) ?? Type.GetType(moduleInfo.ModuleType);
             if (type == null && !string.IsNullOrEmpty(moduleInfo.Ref))
                 type = Assembly.LoadFrom(new Uri(moduleInfo.Ref).LocalPath).GetType(moduleInfo.ModuleType.Split(',')[0].Trim(), true);
             var module = (IModule)container.Resolve(type);
             module.RegisterTypes(container);
             module.OnInitialized(container);
             moduleInfo.State = ModuleState.Initialized;
+        }
+
+        /// <summary>The type from an assembly already loaded (a module assembly loaded from its own folder), so the module and what was registered from it share one copy.</summary>
+        private static Type FindLoadedType(string assemblyQualifiedName)
+        {
+            var comma = assemblyQualifiedName.IndexOf(',');
+            if (comma < 0) return null;
+            var typeName = assemblyQualifiedName.Substring(0, comma).Trim();
+            var assemblyName = assemblyQualifiedName.Substring(comma + 1).Trim();
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => a.FullName == assemblyName).Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
         }
     }
 }
