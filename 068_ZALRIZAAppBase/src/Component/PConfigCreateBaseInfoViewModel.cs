@@ -1,6 +1,5 @@
 using System;
 using AlriVik.Frame.ViewModel;
-using ZYStation.AppShell.ViewModel;
 using AlriVik.Frame.Controls;
 using System.ComponentModel.DataAnnotations;
 using ZALRIZA.AppBase.Common;
@@ -12,8 +11,6 @@ using DevExpress.Garsator.Editors;
 using System.Windows;
 using ZALRIZA.AppBase.Component.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using AVOption;
-using ZYStation.AppShell;
 using ZALRIZA.AppBase.FrameCore;
 
 namespace ZALRIZA.AppBase.Component

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Notify;
 using AlriVik.Frame.Common;
-using ZYStation.AppShell;
 
 namespace ZALRIZA.AppBase.DataView
 {

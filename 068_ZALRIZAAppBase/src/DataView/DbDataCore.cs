@@ -1,8 +1,5 @@
-using GuiLabs;
 using System;
 using System.Collections.Generic;
-using ZALRIZA.DynamicLinq;
-using ZALRIZA.DynamicLinq.CommonData;
 using ZALRIZA.Undo;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Common.Cache;

@@ -6,7 +6,6 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Notify;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Common.Manager;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Frame;
 using DevExpress.Garsator.Grid;

@@ -1,4 +1,3 @@
-using AlriVik.Frame.View;
 
 namespace ZALRIZA.AppBase.DataView
 {

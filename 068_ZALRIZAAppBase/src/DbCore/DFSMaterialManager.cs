@@ -4,8 +4,6 @@ namespace ZALRIZA.AppBase.DbCore
     using System.Linq;
     using ZALRIZA.AppBase.Common;
     using ZALRIZA.AppBase.Common.Cache;
-    using ZALRIZA.AppBase.Common.DB.FactorDb;
-    using ZALRIZA.AppBase.Common.DB.ProjectDb;
     using ZALRIZA.AppBase.Model.WandH;
     using AlriVik.Infrastucture.Common;
 

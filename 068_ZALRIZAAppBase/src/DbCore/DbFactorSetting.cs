@@ -12,6 +12,7 @@ using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Notify;
 using AlriVik.Frame.Common;
+using ZALRIZA.AppBase.Model;
 
 namespace ZALRIZA.AppBase.DbCore
 {

@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 using Prism.Ioc;
 using SQLite;
-using ZALRIZA.Infrastructure;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
+using ZALRIZA.AppBase.Model;
 
 namespace ZALRIZA.AppBase.DbCore
 {

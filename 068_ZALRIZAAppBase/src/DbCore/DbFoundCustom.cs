@@ -8,7 +8,6 @@ namespace ZALRIZA.AppBase.DbCore
     using System.Text.RegularExpressions;
     using ZALRIZA.AppBase.Common;
     using ZALRIZA.AppBase.Common.Cache;
-    using ZALRIZA.AppBase.Common.DB.FoundCustom;
     using ZALRIZA.AppBase.FrameCore;
     using ZALRIZA.AppBase.Notify;
 

@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.Extensions;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Notify;
 using AlriVik.Infrastucture.Common;
+using ZALRIZA.AppBase.Model;
 
 namespace ZALRIZA.AppBase.DbCore
 {

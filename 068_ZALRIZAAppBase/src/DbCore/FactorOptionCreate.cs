@@ -6,7 +6,6 @@ namespace ZALRIZA.AppBase.DbCore
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
-    using ZALRIZA.AppBase.Common.DB.FactorDb;
     using ZALRIZA.AppBase.FrameCore.Controls;
     using ZALRIZA.AppBase.Model.FactorSetting;
     using ZALRIZA.AppBase.Model.WandH;

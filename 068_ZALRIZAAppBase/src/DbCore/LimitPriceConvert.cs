@@ -1,7 +1,6 @@
 namespace ZALRIZA.AppBase.DbCore
 {
     using ZALRIZA.AppBase.Common;
-    using ZALRIZA.AppBase.Common.DB.ProjectDb;
     using ZALRIZA.AppBase.Model.WandH;
 
     /// <summary>

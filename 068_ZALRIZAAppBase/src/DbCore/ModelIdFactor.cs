@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZALRIZA.AppBase.AppSetting;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.IDictonary;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace ZALRIZA.AppBase.DbCore

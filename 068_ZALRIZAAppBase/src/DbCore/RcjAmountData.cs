@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using DevExpress.Mvvm.Native;
 using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.Model;
+using ZALRIZA.AppBase.Model.Report;
+using SemiUnivalent = ZALRIZA.AppBase.Model.SemiUnivalent;
 
 namespace ZALRIZA.AppBase.DbCore
 {

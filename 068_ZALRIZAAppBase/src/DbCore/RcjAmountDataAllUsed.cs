@@ -5,7 +5,6 @@ namespace ZALRIZA.AppBase.DbCore
     using System.Linq;
     using ZALRIZA.AppBase.Common;
     using ZALRIZA.AppBase.Common.Cache;
-    using ZALRIZA.AppBase.Common.DB.ProjectDb;
     using ZALRIZA.AppBase.Model.Report;
     using ZALRIZA.AppBase.Model.WandH;
     /// <summary>

@@ -1,5 +1,4 @@
 using SQLite;
-using ZALRIZA.Infrastructure;
 
 namespace ZALRIZA.AppBase.DbCore
 {

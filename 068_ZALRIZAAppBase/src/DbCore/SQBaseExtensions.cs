@@ -41,7 +41,7 @@ namespace ZALRIZA.AppBase.DbCore
         /// A missing row yields null here and is replaced by deft.Default; nothing is written back,
         /// so the default stays in memory only.
         /// </summary>
-        public static T LoadConfigNullUseDefalut<T>(this SQBase sQBase, IConfig<T> deft) where T : class, new()
+        public static T LoadConfigNullUseDefalut<T>(this SQBase sQBase, IConfig<T> deft) where T : class, IConfig<T>, new()
         {
             var a= sQBase.LoadJsonField<T>("PRO_Base_Info", "value", typeof(T).FullName);
             if (a == null)

@@ -1,5 +1,4 @@
 using System;
-using ZALRIZA.AppBase.Manager;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
 

@@ -17,7 +17,6 @@ using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Interface;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Infrastucture.Utility;
-using ZALRIZA.AppBase.Interface;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 

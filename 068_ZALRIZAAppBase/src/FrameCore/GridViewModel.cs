@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Input;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Modules.Dialog;
 using ZALRIZA.AppBase.Notify;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Model.FactorSetting.FeeTemDeploy;
+using static ZALRIZA.AppBase.Model.FactorSetting.FeeTemDeploy;
 using ZALRIZA.BasicDevelopmentKit.Config;
 
 

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.VarManage;
 using ZALRIZA.AppBase.ModelAttributes;
 using AlriVik.Common.Attribute;
 

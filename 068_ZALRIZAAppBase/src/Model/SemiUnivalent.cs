@@ -6,6 +6,7 @@ using SQLiteNetExtensions.Attributes;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using AlriVik.Common.Attribute;
+using ZALRIZA.AppBase.Model.WandH;
 
 namespace ZALRIZA.AppBase.Model
 {

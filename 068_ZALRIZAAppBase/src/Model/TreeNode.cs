@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Unity.Interception.Utilities;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
+using DevExpress.Mvvm.Native;
 
 namespace ZALRIZA.AppBase.Model
 {

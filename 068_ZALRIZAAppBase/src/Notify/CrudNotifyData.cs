@@ -1,4 +1,3 @@
-using ZALRIZA.AppBase.Common.DB;
 
 namespace ZALRIZA.AppBase.Notify
 {

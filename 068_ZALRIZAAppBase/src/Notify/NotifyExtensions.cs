@@ -1,6 +1,5 @@
 using System;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Interface;
 

@@ -1,17 +1,14 @@
+using ZALRIZA.Undo;
+using ZALRIZA.Undo.Actions;
 namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Common.DB;
-    using Common.DB.FoundCustom;
     using DbCore;
     using FrameCore;
     using Notify;
-    using Undo;
-    using Undo.Actions;
     using Unity;
     using AlriVik.Frame.Common;
-    using AlriVik.Frame.Utility;
     using AlriVik.Infrastucture;
     using AlriVik.Infrastucture.Interface;
 

@@ -2,11 +2,8 @@ namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Conventions;
-    using Conventions.Res.Exports;
     using DbCore;
     using FrameCore;
-    using Undo;
     using Unity;
     using ZALRIZA.AppBase.Notify;
     using AlriVik.Frame.Common;

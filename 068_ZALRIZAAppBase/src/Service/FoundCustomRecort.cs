@@ -1,5 +1,4 @@
 using System.Linq;
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Notify;

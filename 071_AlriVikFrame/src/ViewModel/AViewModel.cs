@@ -49,5 +49,12 @@ namespace AlriVik.Frame.ViewModel
         public virtual IViewModelFactor VmFactor { get; set; }
 
         public EventHandler<IViewModel> CombinComplete { get; set; }
+
+        /// <summary>
+        /// 释放视图模型占用的订阅等
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
     }
 }

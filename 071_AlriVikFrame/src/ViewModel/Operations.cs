@@ -23,6 +23,7 @@ namespace AlriVik.Frame.ViewModel
         Undo = 1 << 11,
         Redo = 1 << 12,
         Search = 1 << 13,
-        TimeSpan = 1 << 14
+        TimeSpan = 1 << 14,
+        上移下移 = 1 << 15
     }
 }

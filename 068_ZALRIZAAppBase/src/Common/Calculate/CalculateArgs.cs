@@ -2,8 +2,6 @@ using System;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Base;
-using ZALRIZA.AppBase.Model.Cost;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace ZALRIZA.AppBase.Common.Calculate

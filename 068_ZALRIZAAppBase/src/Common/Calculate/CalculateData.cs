@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
-using ZALRIZA.AppBase.Common.JsonSet;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Resource;
 using ZALRIZA.AppBase.Model.WandH;
-using Unity.Interception.Utilities;
 using ZALRIZA.AppBase.DbCore;
 using System.Reactive;
 using System.Windows;
 using AlriVik.Infrastucture;
+using DevExpress.Mvvm.Native;
 
 namespace ZALRIZA.AppBase.Common.Calculate {
     /// <summary>

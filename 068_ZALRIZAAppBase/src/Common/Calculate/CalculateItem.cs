@@ -1,5 +1,4 @@
 using ZALRIZA.AppBase.Common.Cache;
-using ZALRIZA.AppBase.Common.JsonSet;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.WandH;
 using Newtonsoft.Json;

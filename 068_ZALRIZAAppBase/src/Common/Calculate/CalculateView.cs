@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Unity.Interception.Utilities;
-using UnitConversion.Exception;
 using AlriVik.Infrastucture;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.WandH.NotMap;
-using ZALRIZA.Excel;
+using DevExpress.Mvvm.Native;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {

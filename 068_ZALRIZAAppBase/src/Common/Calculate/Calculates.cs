@@ -10,17 +10,12 @@ using DevExpress.Mvvm.Native;
 using DevExpress.Garsator.Editors.Helpers;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.ExtrasModel;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Notify;
-using AlriVik.Infrastucture.TypeFilters;
 using AlriVik.Infrastucture.Utility;
 using static System.Math;
 using static ZALRIZA.AppBase.Model.WandH.InvDetail;
 using static ZALRIZA.AppBase.Common.Calculate.InvDetailClaExpress;
-using static ZALRIZA.AppBase.Common.Calculate.FormualManage;
-using static ZALRIZA.AppBase.Model.FormualExtensions;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {

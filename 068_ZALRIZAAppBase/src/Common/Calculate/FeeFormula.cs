@@ -4,8 +4,6 @@ using ZALRIZA.AppBase.Common.Core.Config;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.BasicDevelopmentKit.Mvvm.Helper;
-using ZALRIZA.BasicDevelopmentKit.Mvvm.Unity;
 using AlriVik.Common.Attribute;
 
 namespace ZALRIZA.AppBase.Common.Calculate

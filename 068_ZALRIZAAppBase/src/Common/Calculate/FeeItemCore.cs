@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using ZALRIZA.AppBase.Common.Cache;
-using ZALRIZA.AppBase.Common.JsonSet;
 using ZALRIZA.AppBase.Model.WandH;
 using Newtonsoft.Json;
 using AlriVik.Infrastucture;

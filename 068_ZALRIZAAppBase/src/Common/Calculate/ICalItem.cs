@@ -1,5 +1,4 @@
 using AlriVik.Common.Attribute;
-using AlriVik.Common.Utility;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.EBidding;
 using System.Data;
 using System.IO;
 using ZALRIZA.AppBase.Model;
@@ -10,11 +9,9 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Extensions;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Component.PConfigOpreate;
-using ZALRIZA.AppBase.DbCore.DbWorker;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture.Common;
 using System.ComponentModel;
-using ZALRIZA.AppBase.Common.Advising;
 
 namespace ZALRIZA.AppBase.Component.EdiAdper
 {

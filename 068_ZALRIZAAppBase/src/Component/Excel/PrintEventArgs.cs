@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using ZALRIZA.Entities;
 
 namespace ZALRIZA.AppBase.Component.Excel
 {

@@ -1,15 +1,12 @@
-using DevExpress.Data.ExpressionEditor;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using Microsoft.Win32;
 using AlriVik.Frame.ViewModel;
 using System.ComponentModel;
 using System.Reactive.Linq;
-using ZALRIZA.AppBase.CQueryService;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.FoundAdv;
 
-using SF = System.Reactive.Subjects.Subject<ZALRIZA.AppBase.CQueryService.IDbfMessage>;
 
 namespace ZALRIZA.AppBase.Component.FoundAdv
 {

@@ -8,7 +8,6 @@ using DevExpress.Mvvm.Native;
 using SQLite;
 using ZALRIZA.AppBase.Common;
 using System.Windows;
-using ZALRIZA.AppBase.Common.DB;
 using AlriVik.Infrastucture;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting

@@ -11,12 +11,9 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Module.FactorSetting.View;
 using AlriVik.Common.Attribute;
 using AlriVik.Infrastucture;
-using AlriVik.Infrastucture.Command;
-using AlriVik.Infrastucture.Extensions;
-using AlriVik.Service;
+using ZALRIZA.AppBase.Common.Core.Config;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting
 {
@@ -259,7 +256,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     [DebuggerDisplay("{Name}")]
     [Table("FEE_FeeItem")]
     [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeItem.grid.xaml")]
-    public class FacFeeItem : AModel, FactorSetting.IIdPid, IODR
+    public class FacFeeItem : AModel, IIdPid, IODR
     {
         /// <summary>
         /// Foreign key to FacFee, stored in column Fee_ID. It is the link that fills Fee and

@@ -7,10 +7,7 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Extensions;
-using ZALRIZA.AppBase.Factor;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.Base.Common;
-using ZALRIZA.Excel;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting
 {

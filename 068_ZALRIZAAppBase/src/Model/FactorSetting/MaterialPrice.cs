@@ -3,13 +3,8 @@ using ZALRIZA.AppBase.Common.Core.Config;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Module.FactorSetting.View;
-using ZALRIZA.EBidding.CommonView.ModuleForm;
-using ZALRIZA.EBidding.Pc.BZDataDictionaryBusinessLayer;
 using SQLite;
-using AlriVik.Service;
 using AlriVik.Infrastucture;
-using AlriVik.Infrastucture.Extensions;
 using AlriVik.Common.Attribute;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting

@@ -7,11 +7,9 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Common.Core.Config;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DbCore.ConvertProject2012;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Module.FactorSetting.View;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.MappingAttribute;
 using AlriVik.Common.Attribute;
 using AlriVik.Infrastucture.Interface;
 

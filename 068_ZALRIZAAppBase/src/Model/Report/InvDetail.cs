@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.Common.Core.Config;
-using ZALRIZA.AppBase.Common.Core.Excel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Common.Attribute;

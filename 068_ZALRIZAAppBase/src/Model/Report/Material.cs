@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.MappingAttribute;
-using ZALRIZA.AppBase.Common.Attribute;
 using AlriVik.Infrastucture.Common;
 using AlriVik.Infrastucture.Interface;
 

@@ -1,15 +1,11 @@
 using System.Diagnostics;
 using AlriVik.Infrastucture.Common;
-using ZALRIZA.AppBase.Common.ExtProperties;
 using ZALRIZA.AppBase.Common.Core.Config;
 using Newtonsoft.Json;
 
 namespace ZALRIZA.AppBase.Model.Report
 {
-    using ZALRIZA.AppBase.Common.Attribute;
-    using ZALRIZA.AppBase.Common.MappingAttribute;
     using AlriVik.Common.Attribute;
-    using AlriVik.DevFx.Data;
 
     /// <summary>
     /// Options for the bill of quantities detail report. Fields with UserOption(IsOption = true)

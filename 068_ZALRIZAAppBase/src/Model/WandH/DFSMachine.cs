@@ -1,7 +1,6 @@
 using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Core.Config;
-using ZALRIZA.AppBase.Common.Helper;
 using ZALRIZA.AppBase.FrameCore;
 using SQLite;
 using SQLiteNetExtensions.Attributes;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.BindingModel;
 using ZALRIZA.AppBase.Common.Core.Config;
-using ZALRIZA.AppBase.Common.Helper;
 using ZALRIZA.AppBase.FrameCore;
 using SQLite;
 using SQLiteNetExtensions.Attributes;

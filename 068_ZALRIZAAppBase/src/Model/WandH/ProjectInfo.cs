@@ -2,20 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using AlriVik.Frame.Preset;
 using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Core.Config;
 using SQLite;
-using ZALRIZA.AppBase.Common.Core.Bl;
 using ZALRIZA.BasicDevelopmentKit.Config;
 using System.Windows;
-using AlriVik.Frame.Service;
 using Prism.Unity;
-using ZALRIZA.Excel;
 using System.Linq.Expressions;
-using ZALRIZA.AppBase.ViewModel.Part;
 using AlriVik.Frame;
 
 namespace ZALRIZA.AppBase.Model.WandH

@@ -1,6 +1,5 @@
 using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.BindingModel;
 using ZALRIZA.AppBase.Common.Core.Config;
 using ZALRIZA.AppBase.FrameCore;
 using SQLite;

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using SQLite;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.VarManage;
 using AlriVik.Common.Attribute;
 
 namespace ZALRIZA.AppBase.Model.WandH

@@ -61,7 +61,16 @@ namespace AlriVik.Common.Attribute
         SpinEdit,
         StaticItem,
        /*--------------菜单-------------*/
-        BarSubItem
+        BarSubItem,
+        /*--------------模型字段所用-------------*/
+        ComboBox,
+        EnumRadio,
+        LongName,
+        Manual,
+        Material,
+        MultilineTextBox,
+        TemplateColumn,
+        Text
 
 
     }

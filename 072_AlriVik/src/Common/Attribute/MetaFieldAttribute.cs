@@ -24,7 +24,19 @@ namespace AlriVik.Common.Attribute
             /// <summary>
             /// string
             /// </summary>
-            StrCode
+            StrCode,
+            /// <summary>
+            /// int
+            /// </summary>
+            Int,
+            /// <summary>
+            /// 静态值
+            /// </summary>
+            Static,
+            /// <summary>
+            /// 选项键
+            /// </summary>
+            ToOptionKey
         }
         public MetaFieldAttribute( Type referenceModel, string expression = null, string displayMember = null,string valueMember=null)
         {

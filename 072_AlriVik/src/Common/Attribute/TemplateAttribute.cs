@@ -51,6 +51,17 @@ namespace AlriVik.Common.Attribute
         }
 
         /// <summary>
+        /// Template root and file name; editTemplate names the edit form and fullOptEditFile the
+        /// full option edit form.
+        /// </summary>
+        public TemplateAttribute(string path, string name = null, string editTemplate = null, string fullOptEditFile = null, object authService = null)
+        {
+            this.pathRoot = path;
+            this.grid = name;
+            this.edit = editTemplate ?? fullOptEditFile;
+        }
+
+        /// <summary>
         /// A PathRoot containing "/" is treated as a resource URI, otherwise as a folder relative
         /// to the entry executable.
         /// </summary>

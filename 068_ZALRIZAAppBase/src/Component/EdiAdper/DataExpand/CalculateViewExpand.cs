@@ -6,8 +6,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.BasicDevelopmentKit.Common.ExtendController;
-using ZALRIZA.DynamicLinq;
 
 namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
 {

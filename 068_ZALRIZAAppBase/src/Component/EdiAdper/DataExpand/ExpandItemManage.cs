@@ -7,7 +7,6 @@ using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Model.Report;
 
 namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
 {

@@ -3,7 +3,7 @@ using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Linq;
 using System.Text;
-using Unity.Interception.Utilities;
+using DevExpress.Mvvm.Native;
 
 namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
 {

@@ -68,5 +68,14 @@ namespace ZALRIZA.BasicDevelopmentKit.Config
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, JsonConvert.SerializeObject(config ?? new T().Default, Formatting.Indented));
         }
+
+        /// <summary>
+        /// Writes the settings, then hands them to the callback.
+        /// </summary>
+        public void Write(Action<T> written)
+        {
+            Write();
+            written?.Invoke(config ?? Read());
+        }
     }
 }
