@@ -9,7 +9,7 @@ using ZALRIZA.AppBase.Model.WandH;
 namespace ZALRIZA.AppBase.Common
 {
     using Directory = System.IO.Directory;
-    public class CommonUnit
+    public static class CommonUnit
     {
         //对话框
         public const string PorjectFilter = "项目文件（*.hs）|*.hs";
@@ -19,7 +19,7 @@ namespace ZALRIZA.AppBase.Common
         /// Category from a resource code's first two letters after removing every "U", e.g. "URG01"
         /// becomes "RG", which is Manual. Null, short or unknown codes give None.
         /// </summary>
-        public static MMMSA GetRowMMMSA(string FullCode)
+        public static MMMSA GetRowMMMSA(this string FullCode)
         {
             try
             {

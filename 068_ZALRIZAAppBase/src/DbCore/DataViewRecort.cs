@@ -1,4 +1,5 @@
 using AlriVik.Frame.Common;
+using ZALRIZA.AppBase.Common.Cache;
 
 namespace ZALRIZA.AppBase.DbCore
 {

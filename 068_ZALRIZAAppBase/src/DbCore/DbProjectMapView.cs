@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model.WandH;
+using ZALRIZA.AppBase.Model;
 
 namespace ZALRIZA.AppBase.DbCore
 {

@@ -5,6 +5,8 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.WandH;
+using ZALRIZA.AppBase.Model;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 
 namespace ZALRIZA.AppBase.DbCore
 {

@@ -9,6 +9,11 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using SemiUnivalent = ZALRIZA.AppBase.Model.SemiUnivalent;
+using ProjAssort = ZALRIZA.AppBase.Model.WandH.ProjAssort;
+using ProjAssortDetail = ZALRIZA.AppBase.Model.WandH.ProjAssortDetail;
+using RcjMaterial = ZALRIZA.AppBase.Model.WandH.RcjMaterial;
+using RcjMachine = ZALRIZA.AppBase.Model.WandH.RcjMachine;
+using RcjMachineDetail = ZALRIZA.AppBase.Model.WandH.RcjMachineDetail;
 
 namespace ZALRIZA.AppBase.DbCore
 {

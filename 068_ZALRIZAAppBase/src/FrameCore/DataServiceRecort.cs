@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Unity;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.FrameCore
 {

@@ -9,6 +9,7 @@ using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
+using AlriVik.Infrastucture.Utility;
 
 // ReSharper disable once CheckNamespace
 namespace ZALRIZA.AppBase.FrameCore

@@ -35,7 +35,7 @@ namespace ZALRIZA.AppBase.FrameCore
         /// </summary>
         public virtual void BindCrudListening(GridViewModel<T> vm)
         {
-            vm.CrudListening(notify =>
+            vm.CrudListening<T>(notify =>
             {
                 // Notices that come before any data is loaded are ignored.
                 if (vm.DataSource == null) return;

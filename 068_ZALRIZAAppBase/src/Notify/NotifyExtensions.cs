@@ -15,7 +15,7 @@ namespace ZALRIZA.AppBase.Notify
             return vm;
         }
 
-        public static void CrudNotify(CrudNotifyData data)
+        public static void CrudNotify(this CrudNotifyData data)
         {
             // Token is the CURD name plus the record's full type name, so only listeners for that
             // exact type receive it.

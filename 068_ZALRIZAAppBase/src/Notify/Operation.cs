@@ -18,6 +18,10 @@ namespace ZALRIZA.AppBase.Notify
         /// <summary>
         /// 修改
         /// </summary>
-        Updated
+        Updated,
+
+        NotifyAll,
+
+        None
     }
 }

@@ -1,5 +1,6 @@
 using ZALRIZA.Undo;
 using ZALRIZA.Undo.Actions;
+using AlriVik.Infrastucture.Utility;
 namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;

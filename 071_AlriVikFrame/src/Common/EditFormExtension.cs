@@ -19,7 +19,7 @@ namespace AlriVik.Frame.Common
     /// </summary>
     public static class EditValueExtensions
     {
-        public enum LeftRightCmd { Right, Left }
+        public enum LeftRightCmd { Right, Left, RightDown }
 
         public static IEditValue Cancel(this IEditValue value, Action<IDialog> action)
             => _CreateCmd(value, "取消(_C)", action, LeftRightCmd.Right);

@@ -48,6 +48,11 @@ namespace AlriVik.Frame.ViewModel
 
         public virtual IViewModelFactor VmFactor { get; set; }
 
+        /// <summary>
+        /// 视图配置，其ID标识本视图模型的消息订阅
+        /// </summary>
+        public virtual ViewModelConfig Config { get; set; } = new ViewModelConfig();
+
         public EventHandler<IViewModel> CombinComplete { get; set; }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
             this.Found = Found;
             MasterUnit= masterUnit;
         }
-        public void IniData(List<FeeItemCore> fees, List<FeeFormula> foundDetails) {
+        public void IniData(List<FeeItemCore> fees, List<FeeFormula> foundDetails = null) {
             // When no lines are passed, they are loaded from the cache for this Fee and sorted by
             // ODR so parents come before their children.
             fees = fees ?? dbProject.Map<List<FeeFormula>>(DbCache.Items<FeeItem>(m => m.Fee_ID == Fee.ID))
@@ -224,7 +224,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
         public List<FeeFormula> InvCalculateView() {
             // 为0不打印 lines are shown only while their price is not zero.
             var res = TreeFoundChilds.Where(m => m.Print == "打印" || (m.Print == "为0不打印" && m.SubPrice != decimal.Zero)).Select(m=>m.FItem).ToList();
-            string formula = dbProject.PConfig.FeeItemCodeParma ?? dbProject.PConfig.Default.FeeItemCodeParma;
+            var formula = dbProject.PConfig.FeeItemCodeParma ?? dbProject.PConfig.Default.FeeItemCodeParma;
             LevelCodeGenerate.UseCode(formula, res, (current, previous, cedit) => {
                 current.Code = cedit.NewCode(previous?.Code, current.Code);
             }, null, null, v => v.Level - 1);

@@ -17,7 +17,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
             return ff;
         }
 
-        public static decimal GetSubPrice(decimal Pirce, decimal SubAmount, string Unit) => PercentValue(Unit, Pirce * SubAmount);
+        public static decimal GetSubPrice(this decimal Pirce, decimal SubAmount, string Unit) => PercentValue(Unit, Pirce * SubAmount);
 
         /// <summary>当为%单位时用金额除以100</summary>
         public static decimal PercentValue(this string unit, decimal val) {

@@ -9,6 +9,7 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
 using DevExpress.Mvvm.Native;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {
@@ -89,7 +90,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                             {
                                 FeeFormula fm = d.Value.FItem.Clone();
                                 fm.ID = GenerateCode.GuidMumber;
-                                _UnionView.AddFeeChild(fm.ToFeeItemCore(_UnionView));
+                                _UnionView.AddFeeChild(new[] { fm.ToFeeItemCore(_UnionView) });
                             }
                         }
                     });

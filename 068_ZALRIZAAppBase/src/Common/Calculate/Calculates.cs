@@ -607,7 +607,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 // In SumSelf mode a parent is multiplied by its own amount, and a zero amount
                 // counts as 1. In any other mode a parent is multiplied by 1. A leaf always uses
                 // its amount, even when that amount is zero.
-                if (PConfig.InvDetailSum == InvDetailSum.SumSelf) sumMode = res == 0 ? 1 : res;
+                if (PConfig.InvDetailSum == InvDetailSumMode.Default) sumMode = res == 0 ? 1 : res;
                 else sumMode = 1;
             }
             else sumMode = res;

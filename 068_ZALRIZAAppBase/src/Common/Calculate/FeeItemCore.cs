@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Model.WandH;
 using Newtonsoft.Json;
 using AlriVik.Infrastucture;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {

@@ -9,6 +9,7 @@ using SQLite;
 using ZALRIZA.AppBase.Common;
 using System.Windows;
 using AlriVik.Infrastucture;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting
 {

@@ -12,6 +12,7 @@ using System.Windows;
 using Prism.Unity;
 using System.Linq.Expressions;
 using AlriVik.Frame;
+using ZALRIZA.BasicDevelopmentKit.WPF.Others;
 
 namespace ZALRIZA.AppBase.Model.WandH
 {

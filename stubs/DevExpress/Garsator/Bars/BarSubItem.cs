@@ -7,6 +7,9 @@ namespace DevExpress.Garsator.Bars {
     using System.Collections.ObjectModel;
     /// <summary>A bar item that opens a list of items.</summary>
     public class BarSubItem : BarItem {
-        public ObservableCollection<IBarItem> Items { get; } = new ObservableCollection<IBarItem>();
+        public BarItemCollection Items { get; } = new BarItemCollection();
+        /// <summary>Raised when the drop-down opens.</summary>
+        public event System.EventHandler Popup;
+        public void RaisePopup() { Popup?.Invoke(this, System.EventArgs.Empty); }
     }
 }

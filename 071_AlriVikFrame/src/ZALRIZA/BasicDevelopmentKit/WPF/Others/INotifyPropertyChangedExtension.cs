@@ -8,7 +8,7 @@ namespace ZALRIZA.BasicDevelopmentKit.WPF.Others
     /// </summary>
     public static class INotifyPropertyChangedExtension
     {
-        public static void NotifyPropertyChanged(object sender, PropertyChangedEventHandler handler, string name)
+        public static void NotifyPropertyChanged(this object sender, PropertyChangedEventHandler handler, string name)
         {
             handler?.Invoke(sender, new PropertyChangedEventArgs(name));
         }

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ZALRIZA.AppBase.Model.WandH
+{
+    /// <summary>
+    /// 分级编号：每级一个 CodeEdit，按级依次编号，上级换行后下级重新编号
+    /// </summary>
+    public class LevelCodeGenerate
+    {
+        /// <summary>
+        /// 依次为各项编号：level 给出项的级（0起），apply 收到当前项、同级的上一项（无则null）与该级的格式；
+        /// filter 为 false 的项不编号；没有格式的级不编号
+        /// </summary>
+        public static void UseCode<T>(List<CodeEdit> codes, IEnumerable<T> items, Action<T, T, CodeEdit> apply, Func<T, bool> filter, Action<T> completed, Func<T, int> level) where T : class
+        {
+            var previous = new Dictionary<int, T>();
+            foreach (var item in items)
+            {
+                if (filter != null && !filter(item)) continue;
+                int lvl = level(item);
+                foreach (var deeper in previous.Keys.Where(k => k > lvl).ToList()) previous.Remove(deeper);
+                var code = codes?.FirstOrDefault(c => c.Level - 1 == lvl);
+                if (code == null) continue;
+                T prev;
+                previous.TryGetValue(lvl, out prev);
+                apply(item, prev, code);
+                previous[lvl] = item;
+                completed?.Invoke(item);
+            }
+        }
+    }
+}
