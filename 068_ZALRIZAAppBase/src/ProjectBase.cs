@@ -90,7 +90,9 @@ namespace ZALRIZA.AppBase
         /// </summary>
         public void CreateProject(string dbFileName, ProjectConfig config, ProjectInfo proInfo)
         {
-            new DbProject(dbFileName).CreateProject(dbFileName, config, proInfo);
+            var dbProject = new DbProject(dbFileName);
+            dbProject.CreateDbConn(dbFileName);
+            dbProject.CreateProject(dbFileName, config, proInfo);
         }
 
         /// <summary>
@@ -102,6 +104,7 @@ namespace ZALRIZA.AppBase
                 throw new FileNotFoundException("项目文件不存在", dbFileName);
             CloseProject();
             var dbProject = new DbProject(dbFileName);
+            dbProject.CreateDbConn(dbFileName);
             dbProject.LoadProject();
             DbProject = dbProject;
             ProjectOpened?.Invoke(this, dbProject);
