@@ -7,10 +7,10 @@ namespace DevExpress.Garsator.Docking {
     using System.Collections.ObjectModel;
     using System.Windows.Controls;
     using System.Windows.Markup;
-    /// <summary>Hosts a dock layout whose root is LayoutRoot, with its floating and auto-hidden groups.</summary>
+    /// <summary>Shows its layout root, with its floating and auto-hidden groups.</summary>
     [ContentProperty("LayoutRoot")]
-    public class DockLayoutManager : Control {
-        public LayoutGroup LayoutRoot { get; set; }
+    public class DockLayoutManager : ContentControl {
+        public LayoutGroup LayoutRoot { get { return Content as LayoutGroup; } set { Content = value; } }
         public ObservableCollection<FloatGroup> FloatGroups { get; } = new ObservableCollection<FloatGroup>();
         public ObservableCollection<AutoHideGroup> AutoHideGroups { get; } = new ObservableCollection<AutoHideGroup>();
     }

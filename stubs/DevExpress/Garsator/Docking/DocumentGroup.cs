@@ -4,9 +4,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Docking {
+    using System.Collections.Specialized;
+    using System.Linq;
+    using System.Windows.Controls;
     /// <summary>A group of document tabs.</summary>
     public class DocumentGroup : LayoutGroup {
         public static readonly DependencyProperty ShowTabHeadersProperty = DependencyProperty.Register("ShowTabHeaders", typeof(bool), typeof(DocumentGroup), new PropertyMetadata(true));
+        TabControl tabs;
         public bool ShowTabHeaders { get { return (bool)GetValue(ShowTabHeadersProperty); } set { SetValue(ShowTabHeadersProperty, value); } }
+        public override int SelectedTabIndex { get { return tabs.SelectedIndex; } set { tabs.SelectedIndex = value; } }
+        protected override void InitContent() { Content = tabs = new TabControl(); }
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e) {
+            foreach(TabItem tab in tabs.Items) tab.Content = null;
+            tabs.Items.Clear();
+            foreach(var item in Items) tabs.Items.Add(new TabItem { Header = item.TabCaption ?? item.Caption, Content = item });
+        }
     }
 }
