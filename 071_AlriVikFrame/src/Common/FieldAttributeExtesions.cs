@@ -199,9 +199,9 @@ namespace AlriVik.Frame.Common
                         // An EnumMetaTo outside these three leaves items null.
                         switch (mf.EnumMetaTo)
                         {
-                            case MetaFieldAttribute.EnumMetaType.EunmCode: items = EnumUtil.EnumToEnumCodeName(mf.ReferenceModel); break;
-                            case MetaFieldAttribute.EnumMetaType.IntCode: items = EnumUtil.EnumToIntCodeName(mf.ReferenceModel); break;
-                            case MetaFieldAttribute.EnumMetaType.StrCode: items = EnumUtil.EnumToCodeName(mf.ReferenceModel); break;
+                            case MetaFieldAttribute.EnumMetaType.EunmCode: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.IntCode: items = mf.ReferenceModel.EnumToIntCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.StrCode: items = mf.ReferenceModel.EnumToCodeName(); break;
                         }
                         break;
                     }
