@@ -55,18 +55,22 @@ namespace ZALRIZA.AppBase.Tests
             }
         }
 
-        [Fact]
-        public void CreatedProjectOpensWithItsMasterRowSeedsAndInfo()
+        private void OpenNewProject(string name)
         {
             DbFactorSetting.Factor(Path.Combine(dir, "factor.db"));
             var config = new ProjectConfig().Default;
             WriteFoundation(config);
             var info = new ProjectInfo().Default;
-            info.ProjectName = "试验工程";
+            info.ProjectName = name;
             var file = Path.Combine(dir, "p.hs");
-
             ProjectBase.Instance.CreateProject(file, config, info);
             ProjectBase.Instance.OpenProject(file);
+        }
+
+        [Fact]
+        public void CreatedProjectOpensWithItsMasterRowSeedsAndInfo()
+        {
+            OpenNewProject("试验工程");
 
             var cache = DbCache.Instance;
             var master = cache.Item<InvDetail>(DbProject.MasterID);
@@ -81,6 +85,64 @@ namespace ZALRIZA.AppBase.Tests
         {
             Assert.Throws<FileNotFoundException>(() => ProjectBase.Instance.OpenProject(Path.Combine(dir, "none.hs")));
             Assert.Null(ProjectBase.Instance.DbProject);
+        }
+    
+        [Fact]
+        public void MachinePriceIsTheSumOfItsDetailsByPriceType()
+        {
+            OpenNewProject("机械");
+            var cache = DbCache.Instance;
+            var machine = new RcjMachine { ID = "JX001", Name = "挖掘机" };
+            cache.Add(machine);
+            cache.Add(new RcjBasePrice { ID = "RG001", Ratio = 4 });
+            cache.Add(new RcjBasePrice { ID = "YF001", Ratio = 1 });
+            // type 0: amount 8 divided by the base-price ratio 4, at 10
+            cache.Add(new RcjMachineDetail { ID = "d1", RCJ_Machine_ID = "JX001", DetailCode = "RG001", FAmount = 8, Price = 10, PriceType = 0 });
+            // type 1 (first-class cost): amount 1 at 5
+            cache.Add(new RcjMachineDetail { ID = "d2", RCJ_Machine_ID = "JX001", DetailCode = "YF001", FAmount = 1, Price = 5, PriceType = 1 });
+
+            ProjectBase.Instance.DbProject.Calculates.Machine_Single(machine);
+
+            Assert.Equal(20m + 5m, machine.Price);
+            Assert.Equal(5m, machine.OneTotol);
+            Assert.Equal(5m * ProjectBase.Instance.DbProject.PConfig.ThreeTotolCoefficient, machine.ThreeTotol);
+            Assert.Equal(0m, machine.LimitPrice);
+        }
+    
+        [Fact]
+        public void SavedMachineComesBackWithItsDetails()
+        {
+            OpenNewProject("保存");
+            var db = ProjectBase.Instance.DbProject;
+            db.Create(new RcjMachine { ID = "JX001", Name = "挖掘机" });
+            db.Create(new RcjMachineDetail { ID = "d1", RCJ_Machine_ID = "JX001", DetailCode = "RG001", FAmount = 8, Price = 10 });
+            db.SaveAll();
+
+            ProjectBase.Instance.OpenProject(db.dbPath);
+
+            var machine = DbCache.Instance.Item<RcjMachine>("JX001");
+            Assert.Equal("挖掘机", machine.Name);
+            Assert.Equal(new[] { "d1" }, machine.ProjMachineDetail.Select(m => m.ID));
+            Assert.Same(machine, DbCache.Instance.Item<RcjMachineDetail>("d1").ProjMachine);
+        }
+
+        [Fact]
+        public void DeletingAMachineDeletesItsDetailsAndTheSaveDropsTheirRows()
+        {
+            OpenNewProject("删除");
+            var db = ProjectBase.Instance.DbProject;
+            db.Create(new RcjMachine { ID = "JX001", Name = "挖掘机" });
+            db.Create(new RcjMachineDetail { ID = "d1", RCJ_Machine_ID = "JX001", DetailCode = "RG001" });
+            db.Create(new RcjMachine { ID = "JX002", Name = "推土机" });
+            db.SaveAll();
+
+            db.Delete(DbCache.Instance.Item<RcjMachine>("JX001"));
+            Assert.Null(DbCache.Instance.Item<RcjMachineDetail>("d1"));
+            db.SaveAll();
+            ProjectBase.Instance.OpenProject(db.dbPath);
+
+            Assert.Equal(new[] { "JX002" }, DbCache.Instance.Items<RcjMachine>().Select(m => m.ID));
+            Assert.Empty(DbCache.Instance.Items<RcjMachineDetail>());
         }
     }
 }

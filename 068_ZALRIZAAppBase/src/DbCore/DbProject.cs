@@ -150,7 +150,7 @@ namespace ZALRIZA.AppBase.DbCore
             {
                 (value as AModel).ID = (value as AModel).ID ?? NewID(value.GetType());
                 dbCache.Add(value);
-                CrudNotifyData cud = CrudNotifyData.Create(Operation.Created, value, null);
+                CrudNotifyData cud = CrudNotifyData.Create(Operation.Created, value, tag: null);
                 cud.CrudNotify();
             }
         }

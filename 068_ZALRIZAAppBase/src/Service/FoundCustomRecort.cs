@@ -85,7 +85,7 @@ namespace ZALRIZA.AppBase.Service
             }
             // The parent goes last, after all of its children are removed.
             dbProject.Delete(value);
-            NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Removed, value, null));
+            NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Removed, value, tag: null));
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace ZALRIZA.AppBase.Service
                         // Applies the new values, then raises an Updated notice for the row so
                         // grids refresh, then asks view models to refresh.
                         clone.UseNewValue();
-                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, null));
+                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, tag: null));
                         Notify.NotifyClient.Notify(NotifySomething.VmRef);
                     },
                     (s) =>
@@ -136,7 +136,7 @@ namespace ZALRIZA.AppBase.Service
                         // Restores the old values with the same notices, so an undo refreshes
                         // grids just as a redo does.
                         clone.UseOldValue();
-                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, null));
+                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, tag: null));
                         Notify.NotifyClient.Notify(NotifySomething.VmRef);
                     },
                     clone);
