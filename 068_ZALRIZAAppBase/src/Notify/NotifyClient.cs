@@ -39,7 +39,7 @@ namespace ZALRIZA.AppBase.Notify
         /// userID is the key later used to remove this listener; action must accept a T, since the
         /// hub invokes it with the pushed data.
         /// </summary>
-        public static void Listening<T>(string userID, string token, Action<T> action, Func<UseNotify, NotifyData, bool> filter)
+        public static void Listening<T>(string userID, string token, Action<T> action, Func<UseNotify, NotifyData, bool> filter = null)
         => simpleNotify.Listening(new UseNotify
         {
             User = userID,
