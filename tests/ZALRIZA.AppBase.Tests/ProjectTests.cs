@@ -144,5 +144,48 @@ namespace ZALRIZA.AppBase.Tests
             Assert.Equal(new[] { "JX002" }, DbCache.Instance.Items<RcjMachine>().Select(m => m.ID));
             Assert.Empty(DbCache.Instance.Items<RcjMachineDetail>());
         }
+    
+        private static InvDetail Bill(string id, string pid, decimal price, decimal amount)
+        {
+            var row = new InvDetail { ID = id, PID = pid, Name = id, Price = price, Amount = amount };
+            DbCache.Instance.Add(row);
+            return row;
+        }
+
+        [Fact]
+        public void BillTotalsRollUpAndAParentCountsItsOwnAmount()
+        {
+            OpenNewProject("清单");
+            var group = Bill("G", DbProject.MasterID, 0, 2);
+            var a = Bill("A", "G", 10, 3);
+            var b = Bill("B", "G", 5, 2);
+            var percent = Bill("P", DbProject.MasterID, 10, 50);
+            percent.IsAmountPercent = true;
+
+            ProjectBase.Instance.DbProject.Calculates.InvDetail_ALL(new Common.Calculate.CalculateArgs());
+
+            Assert.Equal(30m, a.Total);
+            Assert.Equal(10m, b.Total);
+            Assert.Equal(40m, group.Price);
+            Assert.Equal(80m, group.Total);
+            // a percent amount counts a hundredth
+            Assert.Equal(5m, percent.Total);
+            var master = DbCache.Instance.Item<InvDetail>(DbProject.MasterID);
+            // the master row has no amount of its own, so it counts once
+            Assert.Equal(85m, master.Total);
+        }
+
+        [Fact]
+        public void WithoutParentAmountsAParentIsTheSumOfItsChildren()
+        {
+            OpenNewProject("清单");
+            ProjectBase.Instance.DbProject.PConfig.InvDetailSum = InvDetailSumMode.IgnoreAmount;
+            var group = Bill("G", DbProject.MasterID, 0, 2);
+            Bill("A", "G", 10, 3);
+
+            ProjectBase.Instance.DbProject.Calculates.InvDetail_ALL(new Common.Calculate.CalculateArgs());
+
+            Assert.Equal(30m, group.Total);
+        }
     }
 }
