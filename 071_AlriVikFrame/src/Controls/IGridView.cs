@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 
 namespace AlriVik.Frame.Controls
@@ -8,5 +9,6 @@ namespace AlriVik.Frame.Controls
     public interface IGridView
     {
         void RegisterMouseEvent(object sender, RoutedEventArgs e);
+        Dictionary<int, object> DoUpdateFilterGrid();
     }
 }

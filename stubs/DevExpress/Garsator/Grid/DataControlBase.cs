@@ -63,6 +63,12 @@ namespace DevExpress.Garsator.Grid {
         public void EndDataUpdate() { if (DataUpdateLevel > 0) DataUpdateLevel--; }
         public void RefreshData() {
         }
+        /// <summary>Rows shown: those of ItemsSource (no grouping or filtering in the stand-in).</summary>
+        public int VisibleRowCount { get { return (ItemsSource as IList)?.Count ?? (ItemsSource as IEnumerable)?.Cast<object>().Count() ?? 0; } }
+        /// <summary>Without grouping or filtering, the row at a visible index has that index as its handle.</summary>
+        public int GetRowHandleByVisibleIndex(int visibleIndex) {
+            return visibleIndex >= 0 && visibleIndex < VisibleRowCount ? visibleIndex : int.MinValue;
+        }
         public object GetRow(int rowHandle) {
             IList list = ItemsSource as IList;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;

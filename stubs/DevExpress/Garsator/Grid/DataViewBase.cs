@@ -36,6 +36,8 @@ namespace DevExpress.Garsator.Grid {
         public object DetailHeaderContent { get; set; }
         public FormatConditionCollection FormatConditions { get; } = new FormatConditionCollection();
         public bool IsEditFormVisible { get; private set; }
+        /// <summary>The search box of the search panel, once the panel is shown.</summary>
+        public DevExpress.Garsator.Editors.SearchControl SearchControl { get; protected set; }
         internal IEditFormManager EditFormManager { get { return new EditFormManagerImpl(this); } }
         public void ShowSearchPanel(bool moveFocus) { IsSearchPanelVisible = true; }
         public void CommitEditing() { }

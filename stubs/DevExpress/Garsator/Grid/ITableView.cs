@@ -16,6 +16,7 @@ namespace DevExpress.Garsator.Grid {
         bool ShowEditFormOnDoubleClick { get; set; }
         bool ShowEditFormOnEnterKey { get; set; }
         FormatConditionCollection FormatConditions { get; }
+        bool UseEvenRowBackground { get; set; }
         void ShowEditForm();
         void HideEditForm();
     }

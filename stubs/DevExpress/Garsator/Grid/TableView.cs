@@ -17,6 +17,7 @@ namespace DevExpress.Garsator.Grid {
         public bool ShowEditFormOnEnterKey { get; set; }
         public int EditFormColumnCount { get; set; }
         public bool AutoWidth { get; set; }
+        public bool UseEvenRowBackground { get; set; }
         /// <summary>Adds a new row to the grid's list; its handle is the new-item row handle.</summary>
         public void AddNewRow() {
             var list = Grid?.ItemsSource as IList;

@@ -21,6 +21,11 @@ namespace DevExpress.Garsator.Grid {
         public TreeListNode ParentNode { get; internal set; }
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public TreeListNodeCollection Nodes { get { return nodes; } }
+        /// <summary>Expands this node and every node under it.</summary>
+        public void ExpandAll() {
+            IsExpanded = true;
+            foreach(var child in nodes) child.ExpandAll();
+        }
         protected internal void NotifyDataController(NodeChangeType changeType) {
         }
     }

@@ -9,7 +9,7 @@ namespace DevExpress.Garsator.Grid {
         readonly IEnumerable<TreeListNode> roots;
         readonly bool visibleOnly;
         readonly Stack<TreeListNode> stack = new Stack<TreeListNode>();
-        public TreeListNodeIterator(IEnumerable<TreeListNode> nodes, bool visibleOnly) { roots = nodes; this.visibleOnly = visibleOnly; Reset(); }
+        public TreeListNodeIterator(IEnumerable<TreeListNode> nodes, bool visibleOnly = false) { roots = nodes; this.visibleOnly = visibleOnly; Reset(); }
         public TreeListNode Current { get; private set; }
         object IEnumerator.Current { get { return Current; } }
         public bool MoveNext() {

@@ -21,6 +21,7 @@ namespace DevExpress.Garsator.Grid {
         public bool ShowEditFormOnEnterKey { get; set; }
         public int EditFormColumnCount { get; set; }
         public bool AutoWidth { get; set; }
+        public bool UseEvenRowBackground { get; set; }
         public string KeyFieldName { get; set; }
         public string ParentFieldName { get; set; }
         public bool AutoExpandAllNodes { get; set; }

@@ -10,5 +10,6 @@ namespace DevExpress.Garsator.Editors.Flyout {
         public static readonly DependencyProperty ShowIndicatorProperty = DependencyProperty.Register("ShowIndicator", typeof(bool), typeof(FlyoutSettings), new PropertyMetadata(true));
         public FlyoutPlacement Placement { get { return (FlyoutPlacement)GetValue(PlacementProperty); } set { SetValue(PlacementProperty, value); } }
         public bool ShowIndicator { get { return (bool)GetValue(ShowIndicatorProperty); } set { SetValue(ShowIndicatorProperty, value); } }
+        public HorizontalAlignment IndicatorHorizontalAlignment { get; set; } = HorizontalAlignment.Center;
     }
 }
