@@ -55,10 +55,11 @@ namespace ZALRIZA.AppBase.Tests
             }
         }
 
-        private void OpenNewProject(string name)
+        private void OpenNewProject(string name, Action<ProjectConfig> setup = null)
         {
             DbFactorSetting.Factor(Path.Combine(dir, "factor.db"));
             var config = new ProjectConfig().Default;
+            setup?.Invoke(config);
             WriteFoundation(config);
             var info = new ProjectInfo().Default;
             info.ProjectName = name;
@@ -186,6 +187,47 @@ namespace ZALRIZA.AppBase.Tests
             ProjectBase.Instance.DbProject.Calculates.InvDetail_ALL(new Common.Calculate.CalculateArgs());
 
             Assert.Equal(30m, group.Total);
+        }
+    
+        [Fact]
+        public void NewRowsWithoutIdGetTheNextUserCodeOfTheirKind()
+        {
+            OpenNewProject("编号");
+            var db = ProjectBase.Instance.DbProject;
+            var first = new RcjManual { Name = "自编人工1" };
+            var second = new RcjManual { Name = "自编人工2" };
+            var material = new RcjMaterial { Name = "自编材料" };
+            var fee = new Fee { Name = "取费" };
+
+            db.Create(first);
+            db.Create(second);
+            db.Create(material);
+            db.Create(fee);
+
+            // the seeded RG001 is no user code, so user numbering starts at 1000
+            Assert.Equal("URG1000", first.ID);
+            Assert.Equal("URG1001", second.ID);
+            Assert.Equal("UCL1000", material.ID);
+            // a kind without a prefix gets a unique number
+            Assert.Matches("^[0-9]{16}$", fee.ID);
+            Assert.Same(second, DbCache.Instance.Item<RcjManual>("URG1001"));
+        }
+    
+        [Fact]
+        public void ProjectSettingsAreKeptInTheProjectFile()
+        {
+            OpenNewProject("设置", c =>
+            {
+                c.Altitude = 3200;
+                // the altitude sets the labour and machine factors
+                Assert.Equal(1.20m, c.AltitudeRG);
+                Assert.Equal(1.45m, c.AltitudeJX);
+            });
+
+            var opened = ProjectBase.Instance.DbProject.PConfig;
+            Assert.Equal(3200, opened.Altitude);
+            Assert.Equal(1.20m, opened.AltitudeRG);
+            Assert.Equal(1.45m, opened.AltitudeJX);
         }
     }
 }
