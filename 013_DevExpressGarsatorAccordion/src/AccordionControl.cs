@@ -13,6 +13,7 @@ using DevExpress.Garsator.Core;
 using DevExpress.Garsator.Core.Native;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Helpers;
+using DevExpress.Garsator.Editors.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
