@@ -2,11 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using DevExpress.Mvvm.Native;
 using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.Model;
+using ZALRIZA.AppBase.Model.Report;
+using SemiUnivalent = ZALRIZA.AppBase.Model.SemiUnivalent;
+using ProjAssort = ZALRIZA.AppBase.Model.WandH.ProjAssort;
+using ProjAssortDetail = ZALRIZA.AppBase.Model.WandH.ProjAssortDetail;
+using RcjMaterial = ZALRIZA.AppBase.Model.WandH.RcjMaterial;
+using RcjMachine = ZALRIZA.AppBase.Model.WandH.RcjMachine;
+using RcjMachineDetail = ZALRIZA.AppBase.Model.WandH.RcjMachineDetail;
 
 namespace ZALRIZA.AppBase.DbCore
 {

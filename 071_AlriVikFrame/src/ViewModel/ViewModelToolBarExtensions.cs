@@ -14,11 +14,9 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Unity;
 using AlriVik.Common.Attribute;
-using AlriVik.Common.Extend;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture.Interface;
-using AlriVik.Infrastucture.Security;
 using AlriVik.Resource;
 using static System.Reflection.CustomAttributeExtensions;
 
@@ -60,13 +58,13 @@ namespace AlriVik.Frame.ViewModel
             fieldAttribute.BindingPath = property.Name;
             // A data-dictionary property with no control type becomes a dropdown; this check runs
             // before the Button fallback, so it wins.
-            if (fieldAttribute.FieldControlType == FieldControlType.No && property.GetCustomAttribute<MetaFieldAttribute>(true) != null)//检查是有数据字典标识
+            if (fieldAttribute.FieldControlType == FieldControlType.None && property.GetCustomAttribute<MetaFieldAttribute>(true) != null)//检查是有数据字典标识
             {
                 fieldAttribute.FieldControlType = FieldControlType.ComboBoxEdit;
             }
             // Any remaining toolbar property with no control type is shown as a button bound to a
             // command.
-            if (fieldAttribute.FieldControlType == FieldControlType.No && property.GetCustomAttribute<ToolBarAttribute>() != null)
+            if (fieldAttribute.FieldControlType == FieldControlType.None && property.GetCustomAttribute<ToolBarAttribute>() != null)
             {
                 fieldAttribute.FieldControlType = FieldControlType.Button;
             }
@@ -251,7 +249,7 @@ namespace AlriVik.Frame.ViewModel
 
             switch (fAttribute.f.FieldControlType)
             {
-                case FieldControlType.Lab:
+                case FieldControlType.StaticItem:
                     bar = new BarStaticItem
                     {
                         Content = fAttribute.bar.DisplayName,
@@ -321,7 +319,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.SetBinding(BarEditItem.EditValueProperty, fAttribute.f.FieldName);
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
-                case FieldControlType.Date:
+                case FieldControlType.DateEdit:
                     bar = new BarEditItem
                     {
                         EditWidth = 150,                        
@@ -348,7 +346,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.SetBinding(BarEditItem.EditValueProperty, fAttribute.f.FieldName);
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
-                case FieldControlType.SubMenu:
+                case FieldControlType.BarSubItem:
                     bar = new BarSubItem
                     {
                         Content = fAttribute.bar.DisplayName,

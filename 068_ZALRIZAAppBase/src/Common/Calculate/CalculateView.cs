@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Unity.Interception.Utilities;
-using UnitConversion.Exception;
 using AlriVik.Infrastucture;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.WandH.NotMap;
-using ZALRIZA.Excel;
+using DevExpress.Mvvm.Native;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {
@@ -92,7 +90,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                             {
                                 FeeFormula fm = d.Value.FItem.Clone();
                                 fm.ID = GenerateCode.GuidMumber;
-                                _UnionView.AddFeeChild(fm.ToFeeItemCore(_UnionView));
+                                _UnionView.AddFeeChild(new[] { fm.ToFeeItemCore(_UnionView) });
                             }
                         }
                     });

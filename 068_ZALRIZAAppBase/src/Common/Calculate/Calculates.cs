@@ -10,17 +10,12 @@ using DevExpress.Mvvm.Native;
 using DevExpress.Garsator.Editors.Helpers;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.ExtrasModel;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Notify;
-using AlriVik.Infrastucture.TypeFilters;
 using AlriVik.Infrastucture.Utility;
 using static System.Math;
 using static ZALRIZA.AppBase.Model.WandH.InvDetail;
 using static ZALRIZA.AppBase.Common.Calculate.InvDetailClaExpress;
-using static ZALRIZA.AppBase.Common.Calculate.FormualManage;
-using static ZALRIZA.AppBase.Model.FormualExtensions;
 
 namespace ZALRIZA.AppBase.Common.Calculate
 {
@@ -612,7 +607,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 // In SumSelf mode a parent is multiplied by its own amount, and a zero amount
                 // counts as 1. In any other mode a parent is multiplied by 1. A leaf always uses
                 // its amount, even when that amount is zero.
-                if (PConfig.InvDetailSum == InvDetailSum.SumSelf) sumMode = res == 0 ? 1 : res;
+                if (PConfig.InvDetailSum == InvDetailSumMode.Default) sumMode = res == 0 ? 1 : res;
                 else sumMode = 1;
             }
             else sumMode = res;

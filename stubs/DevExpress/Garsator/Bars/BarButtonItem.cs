@@ -2,15 +2,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Bars {
-    public class BarButtonItem : FrameworkContentElement {
+    /// <summary>A button on a bar.</summary>
+    public class BarButtonItem : BarItem {
         public bool IsVisible { get; set; } = true;
-        public event RoutedEventHandler ItemClick;
+        /// <summary>A click on one of the item's links: raises ItemClick and runs the command.</summary>
         protected virtual void OnItemClick(BarItemLink link, IBarItemLinkControl linkControl) {
-            ItemClick?.Invoke(this, new RoutedEventArgs());
+            Execute(this);
         }
     }
 }

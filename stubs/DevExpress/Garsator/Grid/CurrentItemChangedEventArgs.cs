@@ -2,16 +2,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Grid {
-    public class CurrentItemChangedEventArgs : EventArgs {
-        public CurrentItemChangedEventArgs(object oldItem, object newItem) {
-            OldItem = oldItem;
-            NewItem = newItem;
-        }
-        public object OldItem { get; private set; }
-        public object NewItem { get; private set; }
+    /// <summary>The previous and the new current item of a grid.</summary>
+    public class CurrentItemChangedEventArgs : RoutedEventArgs {
+        public object OldItem { get; }
+        public object NewItem { get; }
+        public CurrentItemChangedEventArgs(object oldItem, object newItem) { OldItem = oldItem; NewItem = newItem; }
     }
 }

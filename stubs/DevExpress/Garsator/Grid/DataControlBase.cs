@@ -8,12 +8,19 @@ using System.Windows.Controls;
 using System.Collections.ObjectModel;
 
 namespace DevExpress.Garsator.Grid {
+    /// <summary>Base of the grid and tree list controls: ItemsSource shown through View, with the selected and current item.</summary>
     public abstract class DataControlBase : Control {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null));
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataControlBase)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
+        public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataControlBase)d).OnCurrentItemChanged(e.OldValue, e.NewValue)));
         DataViewBase view;
         public DataViewBase View {
             get {
                 if (view == null) {
                     view = CreateDefaultView();
+                    if (view != null) view.DataControl = this;
                     OnViewChanged(null, view);
                     ApplyNewView();
                 }
@@ -21,19 +28,23 @@ namespace DevExpress.Garsator.Grid {
             }
             set {
                 DataViewBase oldValue = view;
+                if (oldValue != null) oldValue.DataControl = null;
                 view = value;
+                if (view != null) view.DataControl = this;
                 OnViewChanged(oldValue, value);
             }
         }
-        public object ItemsSource { get; set; }
+        public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public MultiSelectMode SelectionMode { get; set; }
         public bool DesignTimeShowSampleData { get; set; }
         public bool ShowBorder { get; set; }
         public bool ShowLoadingPanel { get; set; }
-        public object CurrentItem { get; set; }
-        public object SelectedItem { get; set; }
-        public IList SelectedItems { get; set; }
+        public object CurrentItem { get { return GetValue(CurrentItemProperty); } set { SetValue(CurrentItemProperty, value); } }
+        public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        public IList SelectedItems { get; set; } = new List<object>();
+        public int DataUpdateLevel { get; private set; }
         public event CurrentItemChangedEventHandler CurrentItemChanged;
+        public event SelectedItemChangedEventHandler SelectedItemChanged;
         protected DataControlBase() {
             Loaded += OnLoaded;
         }
@@ -46,11 +57,17 @@ namespace DevExpress.Garsator.Grid {
         }
         protected virtual void OnLoaded(object sender, RoutedEventArgs e) {
         }
-        public void BeginDataUpdate() {
-        }
-        public void EndDataUpdate() {
-        }
+        protected virtual void OnSelectedItemChanged(object oldItem, object newItem) { SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(oldItem, newItem)); }
+        protected virtual void OnCurrentItemChanged(object oldItem, object newItem) { CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldItem, newItem)); }
+        public void BeginDataUpdate() { DataUpdateLevel++; }
+        public void EndDataUpdate() { if (DataUpdateLevel > 0) DataUpdateLevel--; }
         public void RefreshData() {
+        }
+        /// <summary>Rows shown: those of ItemsSource (no grouping or filtering in the stand-in).</summary>
+        public int VisibleRowCount { get { return (ItemsSource as IList)?.Count ?? (ItemsSource as IEnumerable)?.Cast<object>().Count() ?? 0; } }
+        /// <summary>Without grouping or filtering, the row at a visible index has that index as its handle.</summary>
+        public int GetRowHandleByVisibleIndex(int visibleIndex) {
+            return visibleIndex >= 0 && visibleIndex < VisibleRowCount ? visibleIndex : int.MinValue;
         }
         public object GetRow(int rowHandle) {
             IList list = ItemsSource as IList;

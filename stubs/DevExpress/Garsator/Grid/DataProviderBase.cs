@@ -2,11 +2,17 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Grid {
+    using System.Linq;
+    /// <summary>The rows a view shows, by row index: those of its grid, else of DataSource.</summary>
     public class DataProviderBase {
+        readonly Func<IList> rows;
+        public DataProviderBase() { }
+        public DataProviderBase(Func<IList> rows) { this.rows = rows; }
         public object DataSource { get; set; }
+        IList Rows { get { return rows?.Invoke() ?? DataSource as IList ?? (DataSource as IEnumerable)?.Cast<object>().ToList(); } }
+        public int DataRowCount { get { return Rows?.Count ?? 0; } }
+        public object GetRowValue(int listIndex) { return Rows[listIndex]; }
     }
 }

@@ -2,14 +2,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-using System.Collections.ObjectModel;
-
 namespace DevExpress.Garsator.Grid {
+    /// <summary>A data grid: ItemsSource shown through View (a table view by default), with its columns and filter.</summary>
     public class GridControl : DataControlBase {
-        readonly ObservableCollection<GridColumn> columns = new ObservableCollection<GridColumn>();
-        public ObservableCollection<GridColumn> Columns { get { return columns; } }
+        public GridColumnCollection Columns { get; } = new GridColumnCollection();
+        public ClipboardCopyMode ClipboardCopyMode { get; set; }
+        public string FilterString { get; set; }
         protected override DataViewBase CreateDefaultView() {
             return new TableView();
         }
