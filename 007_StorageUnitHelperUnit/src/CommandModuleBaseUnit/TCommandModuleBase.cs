@@ -13,7 +13,7 @@ namespace CommandModuleBaseUnit
   /// Base for modules tied to one storage unit that post commands to its process's main view model.
   /// </summary>
   [TUnitNameAttribute("CommandModuleBaseUnit")]
-  public class TCommandModuleBase : TDelphiNotifyPropertyChanged
+  public partial class TCommandModuleBase : TDelphiNotifyPropertyChanged
   {
     internal TMEPStorageUnit FStorageUnit;
     public TCommandModuleBase(TMEPStorageUnit StorageUnit) : base()

@@ -61,49 +61,49 @@ namespace DelphiCommandUnit
     {
       TObjectHelper.Free(this);
     }
-    public new Borland.Delphi.System.TClass ClassType()
+    public new TClass ClassType()
     {
-      Borland.Delphi.System.TClass result = TObjectHelper.ClassType(this);
+      TClass result = TObjectHelper.ClassType(this);
       return result;
     }
     
-    public static new string ClassName(Borland.Delphi.System.TClass Self)
+    public static new string ClassName(TClass Self)
     {
       string result = TObjectHelper.ClassName(Self);
       return result;
     }
     
-    public static new bool ClassNameIs(Borland.Delphi.System.TClass Self, string Name)
+    public static new bool ClassNameIs(TClass Self, string Name)
     {
       bool result = TObjectHelper.ClassNameIs(Self, Name);
       return result;
     }
     
-    public static new Borland.Delphi.System.TClass ClassParent(Borland.Delphi.System.TClass Self)
+    public static new TClass ClassParent(TClass Self)
     {
-      Borland.Delphi.System.TClass result = TObjectHelper.ClassParent(Self);
+      TClass result = TObjectHelper.ClassParent(Self);
       return result;
     }
     
-    public static new System.Type ClassInfo(Borland.Delphi.System.TClass Self)
+    public static new System.Type ClassInfo(TClass Self)
     {
       System.Type result = TObjectHelper.ClassInfo(Self);
       return result;
     }
     
-    public static new bool InheritsFrom(Borland.Delphi.System.TClass Self, Borland.Delphi.System.TClass AClass)
+    public static new bool InheritsFrom(TClass Self, TClass AClass)
     {
       bool result = TObjectHelper.InheritsFrom(Self, AClass);
       return result;
     }
     
-    public static new System.Reflection.MemberInfo MethodAddress(Borland.Delphi.System.TClass Self, string AName)
+    public static new System.Reflection.MemberInfo MethodAddress(TClass Self, string AName)
     {
       System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
       return result;
     }
     
-    public static new string MethodName(Borland.Delphi.System.TClass Self, System.Reflection.MemberInfo ACode)
+    public static new string MethodName(TClass Self, System.Reflection.MemberInfo ACode)
     {
       string result = TObjectHelper.MethodName(Self, ACode);
       return result;

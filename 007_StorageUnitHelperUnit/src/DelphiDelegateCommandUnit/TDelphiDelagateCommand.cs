@@ -7,7 +7,7 @@ namespace DelphiDelegateCommandUnit
   /// ICommand built from two delegates; either may be null.
   /// </summary>
   [TUnitNameAttribute("DelphiDelegateCommandUnit")]
-  public class TDelphiDelagateCommand : TDelphiCommand
+  public partial class TDelphiDelagateCommand : TDelphiCommand
   {
     internal TExecuteCommandMethod FExecuteMethod;
     internal TCanExecuteCommandMethod FCanExecuteMethod;

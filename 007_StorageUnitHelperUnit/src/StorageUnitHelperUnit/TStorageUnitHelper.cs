@@ -2,7 +2,6 @@ using System;
 using Borland.Delphi;
 using CyveviaSystemTypes;
 using DataModelTypes;
-using DataModelModuleInterface;
 using IStorageUnitHelperUnit;
 
 namespace StorageUnitHelperUnit
@@ -12,7 +11,7 @@ namespace StorageUnitHelperUnit
   /// lookup methods that check for it return null, while the others fail.
   /// </summary>
   [TUnitNameAttribute("StorageUnitHelperUnit")]
-  public class TStorageUnitHelper
+  public partial class TStorageUnitHelper
   {
     /// <summary>
     /// Null until Init is called; a null value here also means the host is not the studio

@@ -6,5 +6,6 @@ namespace DataModelTypes {
 	/// </summary>
 	[TUnitNameAttribute("DataModelTypes")]
 	public partial interface IMEPModelManager {
+		object GetStorageUnit();
 	}
 }

@@ -11,6 +11,16 @@ namespace EventObserverUnit {
 		internal Borland.Vcl.TList FList;
 		protected internal bool Disposed_;
 
+		[ComVisible(false), CLSCompliant(false)]
+		public class __ne307fea0f5e7794e7f44a1e0 : __na21253d601aa31a4612b438b {
+			static __ne307fea0f5e7794e7f44a1e0() {
+				__nb235c1e93c71e7796b98d39c = new __ne307fea0f5e7794e7f44a1e0();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TEventObserver).TypeHandle);
+			}
+			public __ne307fea0f5e7794e7f44a1e0() { FInstanceTypeHandle = typeof(TEventObserver).TypeHandle; }
+			public static __ne307fea0f5e7794e7f44a1e0 __nb235c1e93c71e7796b98d39c;
+		}
+
 		public TEventObserver() : base() {
 			FList = new Borland.Vcl.TList();
 		}

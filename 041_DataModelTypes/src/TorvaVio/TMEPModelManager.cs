@@ -8,7 +8,7 @@ namespace TorvaVio
     /// <summary>
     /// Abstract, so an IMEPModelManager comes only from a concrete subclass.
     /// </summary>
-    public abstract class TMEPModelManager : IMEPModelManager
+    public abstract partial class TMEPModelManager : IMEPModelManager
     {
     }
 }

@@ -18,5 +18,16 @@ namespace Borland.Delphi
         {
             get { return Type.GetTypeFromHandle(FInstanceTypeHandle); }
         }
+
+        // Delphi.NET code hands class references and .NET types to each other freely (ClassType() into a Type, a Type into ClassName).
+        public static implicit operator Type(TClass AClass)
+        {
+            return AClass == null ? null : AClass.InstanceType;
+        }
+
+        public static implicit operator TClass(Type AType)
+        {
+            return AType == null ? null : Borland.Delphi.Units.System.GetMetaFromHandle(AType.TypeHandle);
+        }
     }
 }

@@ -1,0 +1,6 @@
+namespace DelphiUnityUnit.Units
+{
+  public sealed class DelphiUnityUnit
+  {
+  }
+}

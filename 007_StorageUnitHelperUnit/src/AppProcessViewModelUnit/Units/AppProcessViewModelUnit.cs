@@ -1,0 +1,6 @@
+namespace AppProcessViewModelUnit.Units
+{
+  public sealed class AppProcessViewModelUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace CSharpApplicationEventsUnit.Units
+{
+  public sealed class CSharpApplicationEventsUnit
+  {
+  }
+}

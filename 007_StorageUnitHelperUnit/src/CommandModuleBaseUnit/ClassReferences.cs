@@ -1,0 +1,10 @@
+namespace CommandModuleBaseUnit
+{
+  public partial class TCommandModuleBase
+  {
+    public partial class TCommandModuleBaseMeta
+    {
+      public static TCommandModuleBaseMeta CommandModuleBaseMeta;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace CommandModuleBaseUnit.Units
+{
+  public sealed class CommandModuleBaseUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace CyveviaCommandModelManagerUnit.Units
+{
+  public sealed class CyveviaCommandModelManagerUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace DelphiCommandUnit.Units
+{
+  public sealed class DelphiCommandUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace DelphiDelegateCommandUnit.Units
+{
+  public sealed class DelphiDelegateCommandUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace DelphiNotifyPropertyChangedUnit.Units
+{
+  public sealed class DelphiNotifyPropertyChangedUnit
+  {
+  }
+}

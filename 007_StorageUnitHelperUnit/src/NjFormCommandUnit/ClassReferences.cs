@@ -1,0 +1,10 @@
+namespace NjFormCommandUnit
+{
+  public partial class TNjFormCommand
+  {
+    public partial class TNjFormCommandMeta
+    {
+      public static TNjFormCommandMeta NjFormCommandMeta;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace NjFormCommandUnit.Units
+{
+  public sealed class NjFormCommandUnit
+  {
+  }
+}

@@ -1,0 +1,10 @@
+namespace StorageUnitHelperUnit
+{
+  public partial class TStorageUnitHelper
+  {
+    public partial class TStorageUnitHelperMeta
+    {
+      public static TStorageUnitHelperMeta StorageUnitHelperMeta;
+    }
+  }
+}

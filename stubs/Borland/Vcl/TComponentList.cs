@@ -1,0 +1,10 @@
+// Stand-in for Borland.Vcl's TComponentList (Contnrs): an object list of components.
+namespace Borland.Vcl
+{
+    public class TComponentList : TObjectList
+    {
+        public TComponentList() : base(true) { }
+
+        public TComponentList(bool AOwnsObjects) : base(AOwnsObjects) { }
+    }
+}
