@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Borland.Delphi;
 
 namespace Borland.Vcl
 {
@@ -29,7 +30,6 @@ namespace Borland.Vcl
         public bool ParentBackground = true;
         public bool TabStop;
         public TTabOrder TabOrder;
-        public bool DoubleBuffered;
 
         public TNotifyEvent OnEnter;
         public TNotifyEvent OnExit;
@@ -40,9 +40,6 @@ namespace Borland.Vcl
         public TWinControl(Component AOwner) : base(AOwner) { }
 
         public bool stored_Ctl3D() { return !ParentCtl3D; }
-
-        public int ControlCount { get { return FControls.Count; } }
-        public TControl get_Controls(int Index) { return FControls[Index]; }
 
         internal void InsertControl(TControl AControl)
         {
@@ -55,8 +52,6 @@ namespace Borland.Vcl
             FControls.Remove(AControl);
             AControl.FParent = null;
         }
-
-        public bool HandleAllocated() { return FHandle != IntPtr.Zero; }
 
         /// <summary>The window handle, made on first use through CreateParams and CreateWnd as in the VCL.</summary>
         public IntPtr Handle
@@ -82,7 +77,7 @@ namespace Borland.Vcl
             CreateWnd();
         }
 
-        protected internal virtual void CreateParams(ref TCreateParams Params) { Params.Caption = Text; }
+        protected internal virtual void CreateParams(ref TCreateParams Params) { }
         protected internal virtual void CreateWnd() { }
 
         /// <summary>Drops the handle: WM_DESTROY, then WM_NCDESTROY, as Windows sends them.</summary>
@@ -90,19 +85,24 @@ namespace Borland.Vcl
         {
             if (FHandle == IntPtr.Zero)
                 return;
-            TWMNoParams M = new TWMNoParams();
-            WMDestroy(ref M);
-            WMNCDestroy(ref M);
+            SendMessage(Borland.Vcl.Units.Messages.WM_DESTROY, new TWMNoParams());
+            SendMessage(Borland.Vcl.Units.Messages.WM_NCDESTROY, new TWMNoParams());
         }
 
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_DESTROY)]
         public virtual void WMDestroy(ref TWMNoParams Message) { }
 
         /// <summary>The handle goes; as in the VCL, the handle table keeps its entry (Core.TPageControlMemoryFix clears it).</summary>
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_NCDESTROY)]
         public virtual void WMNCDestroy(ref TWMNoParams Message) { FHandle = IntPtr.Zero; }
 
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_SIZE)]
         public virtual void WMSize(ref TWMSize Message) { }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_ENTER)]
         public virtual void CMEnter(ref TWMNoParams Message) { DoEnter(); }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_EXIT)]
         public virtual void CMExit(ref TWMNoParams Message) { DoExit(); }
+        [MessageMethod(Borland.Vcl.Units.Messages.CM_SHOWINGCHANGED)]
         public virtual void CMShowingChanged(ref TMessage Message) { }
 
         public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
@@ -114,7 +114,7 @@ namespace Borland.Vcl
                 TWMSize M = new TWMSize();
                 M.Width = (short)AWidth;
                 M.Height = (short)AHeight;
-                WMSize(ref M);
+                SendMessage(Borland.Vcl.Units.Messages.WM_SIZE, M);
             }
         }
 
@@ -134,11 +134,10 @@ namespace Borland.Vcl
                 return;
             TWinControl Old = FFocused;
             FFocused = null;
-            TWMNoParams M = new TWMNoParams();
             if (Old != null)
-                Old.CMExit(ref M);
+                Old.SendMessage(Borland.Vcl.Units.Messages.CM_EXIT, new TWMNoParams());
             FFocused = this;
-            CMEnter(ref M);
+            SendMessage(Borland.Vcl.Units.Messages.CM_ENTER, new TWMNoParams());
         }
 
         protected internal virtual void DoEnter()
