@@ -7,5 +7,14 @@ namespace Borland.Vcl.Units
     {
         /// <summary>Window handle to control; Core.TPageControlMemoryFix finds it by name.</summary>
         static Hashtable ControlHash = new Hashtable();
+
+        public const int mrNone = 0;
+        public const int mrOk = 1;
+        public const int mrCancel = 2;
+        public const int mrAbort = 3;
+        public const int mrRetry = 4;
+        public const int mrIgnore = 5;
+        public const int mrYes = 6;
+        public const int mrNo = 7;
     }
 }

@@ -12,17 +12,6 @@ namespace Borland.Vcl.Units
     public sealed class Windows { }
     public sealed class Types { }
     public sealed class Graphics { }
-    public sealed class Controls
-    {
-        public const int mrNone = 0;
-        public const int mrOk = 1;
-        public const int mrCancel = 2;
-        public const int mrAbort = 3;
-        public const int mrRetry = 4;
-        public const int mrIgnore = 5;
-        public const int mrYes = 6;
-        public const int mrNo = 7;
-    }
     public sealed class Dialogs { }
     public sealed class StdCtrls { }
     public sealed class XmlDom { }
