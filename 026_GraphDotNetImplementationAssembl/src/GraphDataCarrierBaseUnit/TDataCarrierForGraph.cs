@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using GraphSeriesBaseUnit;
 using GraphUtilityTypesUnit;
+using Borland.Vcl;
+using ReportTypesUnit;
 
 namespace GraphDataCarrierBaseUnit
 {
@@ -70,6 +72,12 @@ namespace GraphDataCarrierBaseUnit
 		public double LegendOpacity { get; set; }
 		public double LegendBorderWidth { get; set; }
 		public Color LegendBorderColor { get; set; }
+
+		/// <summary>
+		/// The image last rendered for a report canvas and the scale it was rendered for (047).
+		/// </summary>
+		public TImage Image { get; set; }
+		public TViewportDpiAndScale ViewPortScale { get; set; }
 
 		protected TDataCarrierForGraph()
 		{

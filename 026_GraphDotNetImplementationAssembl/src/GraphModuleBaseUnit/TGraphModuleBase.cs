@@ -12,6 +12,14 @@ namespace GraphModuleBaseUnit
 	{
 		public TDataCarrierForGraph DataCarrier { get; set; }
 
+		/// <summary>
+		/// Delphi's TObject.Free, which the audit units call on a module when done with it.
+		/// </summary>
+		public void Free()
+		{
+			Borland.Delphi.TObjectHelper.Free(this);
+		}
+
 		public TGraphStyle GraphStyle
 		{
 			get { return DataCarrier.GraphStyle; }

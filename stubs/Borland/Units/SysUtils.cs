@@ -192,6 +192,8 @@ namespace Borland.Vcl.Units
         public static string ExtractFileName(string FileName) { int I = LastDelimiter(FileName); return (FileName ?? "").Substring(I + 1); }
         public static string ExtractFileExt(string FileName) { string N = ExtractFileName(FileName); int I = N.LastIndexOf('.'); return I < 0 ? "" : N.Substring(I); }
 
+        public static string IncludeTrailingBackslash(string S) { return IncludeTrailingPathDelimiter(S); }
+
         public static string IncludeTrailingPathDelimiter(string S)
         {
             S = S ?? "";

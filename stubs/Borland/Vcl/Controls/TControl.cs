@@ -79,7 +79,11 @@ namespace Borland.Vcl
         public virtual int ClientWidth { get { return FWidth; } set { Width = value; } }
         public virtual int ClientHeight { get { return FHeight; } set { Height = value; } }
 
-        public TRect BoundsRect { get { return new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight); } }
+        public TRect BoundsRect
+        {
+            get { return new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight); }
+            set { SetBounds(value.Left, value.Top, value.Right - value.Left, value.Bottom - value.Top); }
+        }
         public TRect ClientRect { get { return new TRect(0, 0, ClientWidth, ClientHeight); } }
 
         public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)

@@ -12,10 +12,10 @@ namespace Borland.Vcl
     {
         const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase;
 
-        /// <summary>Reads the view named "&lt;class name&gt;.dfm" (for the form's class or its ancestors) into Form; no view leaves the form as it is.</summary>
-        public static void ReadForm(TCustomForm Form, Type FormType)
+        /// <summary>Reads the view named "&lt;class name&gt;.dfm" (for the form's or frame's class or its ancestors) into Form; no view leaves the form as it is.</summary>
+        public static void ReadForm(TWinControl Form, Type FormType)
         {
-            for (Type T = FormType; T != null && T != typeof(TCustomForm); T = T.BaseType)
+            for (Type T = FormType; T != null && T != typeof(TCustomForm) && T != typeof(TFrame); T = T.BaseType)
             {
                 string Text = FindView(T);
                 if (Text == null)
@@ -40,7 +40,7 @@ namespace Borland.Vcl
             return null;
         }
 
-        static void ReadObject(TCustomForm Form, object Target, TWinControl Parent, List<string> Lines, ref int I, bool IsRoot)
+        static void ReadObject(TWinControl Form, object Target, TWinControl Parent, List<string> Lines, ref int I, bool IsRoot)
         {
             // "object Name: TClass" (or "inherited Name: TClass")
             string Head = Lines[I++];
@@ -51,7 +51,7 @@ namespace Borland.Vcl
             string ClassName = Colon >= 0 ? Decl.Substring(Colon + 1).Trim() : Decl.Trim();
             if (!IsRoot)
             {
-                Target = Form.FindComponentByName(Name);
+                Target = TComponentHelper.FindComponent(Form, Name);
                 if (Target == null)
                 {
                     Type CT = FindClass(ClassName, Form.GetType());
@@ -134,7 +134,7 @@ namespace Borland.Vcl
             throw new Exception("Property " + Name + " does not exist on " + Target.GetType().Name);
         }
 
-        static void SetProperty(TCustomForm Form, object Target, string Prop, string Value)
+        static void SetProperty(TWinControl Form, object Target, string Prop, string Value)
         {
             int Dot = Prop.LastIndexOf('.');
             if (Dot >= 0)
@@ -154,7 +154,7 @@ namespace Borland.Vcl
                 F.SetValue(Target, V);
         }
 
-        static object Convert(TCustomForm Form, Type T, string Value)
+        static object Convert(TWinControl Form, Type T, string Value)
         {
             if (typeof(Delegate).IsAssignableFrom(T))
                 return Delegate.CreateDelegate(T, Form, Value, true);
@@ -181,7 +181,7 @@ namespace Borland.Vcl
             }
             if (T.IsPrimitive)
                 return System.Convert.ChangeType(double.Parse(Value, CultureInfo.InvariantCulture), T, CultureInfo.InvariantCulture);
-            return Form.FindComponentByName(Value);
+            return TComponentHelper.FindComponent(Form, Value);
         }
 
         /// <summary>A .dfm string: 'quoted' parts, #nnn characters, joined with +.</summary>

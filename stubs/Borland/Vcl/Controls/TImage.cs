@@ -9,6 +9,7 @@ namespace Borland.Vcl
         public bool Stretch;
         public bool Center;
         public bool AutoSize;
+        public TPicture Picture = new TPicture();
 
         public TImage(Component AOwner) : base(AOwner) { }
     }

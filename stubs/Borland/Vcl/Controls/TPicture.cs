@@ -1,0 +1,45 @@
+// Stand-in for Borland.Vcl's TPicture: the graphic a TImage shows, loaded from an image file into a bitmap.
+using System;
+using System.Drawing;
+
+namespace Borland.Vcl
+{
+    public class TPicture : IDisposable
+    {
+        TGraphic FGraphic;
+
+        public TGraphic Graphic { get { return FGraphic; } }
+
+        /// <summary>Loads the image file (bmp, png, jpeg, gif) into a bitmap; the file is not kept open.</summary>
+        public void LoadFromFile(string FileName)
+        {
+            TBitmap B = new TBitmap();
+            using (Image I = Image.FromFile(FileName))
+                B.Image = new Bitmap(I);
+            SetGraphic(B);
+        }
+
+        /// <summary>Takes a copy of Source's graphic; a null or empty source empties the picture.</summary>
+        public void Assign(TPicture Source)
+        {
+            TBitmap B = null;
+            if (Source != null && Source.FGraphic != null && !Source.FGraphic.Empty)
+            {
+                B = new TBitmap();
+                B.Image = new Bitmap(Source.FGraphic.Image);
+            }
+            SetGraphic(B);
+        }
+
+        void SetGraphic(TGraphic Value)
+        {
+            if (FGraphic != null)
+                FGraphic.Dispose();
+            FGraphic = Value;
+        }
+
+        public void Free() { Dispose(); }
+
+        public void Dispose() { SetGraphic(null); }
+    }
+}
