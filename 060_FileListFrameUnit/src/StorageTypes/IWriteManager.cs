@@ -1,0 +1,13 @@
+using System;
+
+namespace StorageTypes
+{
+    /// <summary>
+    /// Writes the entries of one storage file; DoneWrite finishes (zips) the file.
+    /// </summary>
+    [Borland.Delphi.TUnitName("StorageTypes")]
+    public interface IWriteManager : IDisposable
+    {
+        void DoneWrite();
+    }
+}
