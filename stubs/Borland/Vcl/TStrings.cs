@@ -181,16 +181,6 @@ namespace Borland.Vcl
             AddStrings(Source);
         }
 
-        public void LoadFromFile(string FileName)
-        {
-            Text = File.ReadAllText(FileName, Encoding.Default);
-        }
-
-        public void SaveToFile(string FileName)
-        {
-            File.WriteAllText(FileName, Text, Encoding.Default);
-        }
-
         public void Free() { Dispose(); }
 
         public virtual void Dispose() { }
