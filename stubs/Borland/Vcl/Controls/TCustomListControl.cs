@@ -11,11 +11,7 @@ namespace Borland.Vcl
 
         public TCustomListControl(Component AOwner) : base(AOwner) { TabStop = true; }
 
-        public TStrings Items
-        {
-            get { return FItems; }
-            set { FItems.Assign(value); }
-        }
+        public TStrings Items { get { return FItems; } }
 
         public virtual int ItemIndex
         {
