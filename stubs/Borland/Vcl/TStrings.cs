@@ -169,18 +169,6 @@ namespace Borland.Vcl
             set { char D = Delimiter; Delimiter = ','; try { DelimitedText = value; } finally { Delimiter = D; } }
         }
 
-        public void AddStrings(TStrings Strings)
-        {
-            for (int I = 0; I < Strings.Count; I++)
-                AddObject(Strings.get_Strings(I), Strings.get_Objects(I));
-        }
-
-        public virtual void Assign(TStrings Source)
-        {
-            Clear();
-            AddStrings(Source);
-        }
-
         public void Free() { Dispose(); }
 
         public virtual void Dispose() { }
