@@ -15,7 +15,7 @@ namespace Borland.Vcl
         /// <summary>Reads the view named "&lt;class name&gt;.dfm" (for the form's or frame's class or its ancestors) into Form; no view leaves the form as it is.</summary>
         public static void ReadForm(TWinControl Form, Type FormType)
         {
-            for (Type T = FormType; T != null && T != typeof(TCustomForm) && T != typeof(TFrame); T = T.BaseType)
+            for (Type T = FormType; T != null && T != typeof(TCustomForm) && T != typeof(TFrame) && T != typeof(TCustomFrame); T = T.BaseType)
             {
                 string Text = FindView(T);
                 if (Text == null)

@@ -1,13 +1,10 @@
-// Stand-in for Borland.Vcl's TFrame: a container control whose components are created from its view (.dfm) as a form's are; nothing is drawn.
+// Stand-in for Borland.Vcl's TFrame: the frame class that designed frames derive from.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public class TFrame : TWinControl
+    public class TFrame : TCustomFrame
     {
-        public TFrame(Component AOwner) : base(AOwner)
-        {
-            TDfmReader.ReadForm(this, GetType());
-        }
+        public TFrame(Component AOwner) : base(AOwner) { }
     }
 }

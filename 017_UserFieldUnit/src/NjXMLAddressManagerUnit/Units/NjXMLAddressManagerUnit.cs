@@ -1,0 +1,9 @@
+namespace NjXMLAddressManagerUnit.Units
+{
+    /// <summary>
+    /// The NjXMLAddressManagerUnit unit; its initialization has nothing to set up.
+    /// </summary>
+    public sealed class NjXMLAddressManagerUnit
+    {
+    }
+}
