@@ -41,6 +41,8 @@ namespace AuditApp.Tests
 
     public class GraphNetFrameTests
     {
+        static readonly TColor RedPixel = (TColor)0x0000FF;
+
         [Fact]
         public void ComponentShowsTheCarrierRenderedAtItsOwnSize()
         {
@@ -89,9 +91,9 @@ namespace AuditApp.Tests
             Assert.Equal(200, Carrier.GraphWidth);
             Assert.Equal(100, Carrier.GraphHeight);
             Assert.Equal(new double[] { 144 }, Graph.Dpis.ToArray());
-            Assert.Equal(TColor.clRed, Canvas.get_Pixels(20, 40));
-            Assert.NotEqual(TColor.clRed, Canvas.get_Pixels(19, 40));
-            Assert.NotEqual(TColor.clRed, Canvas.get_Pixels(20, 39));
+            Assert.Equal(RedPixel, Canvas.get_Pixels(20, 40));
+            Assert.NotEqual(RedPixel, Canvas.get_Pixels(19, 40));
+            Assert.NotEqual(RedPixel, Canvas.get_Pixels(20, 39));
 
             GraphNetFrameUnit.Units.GraphNetFrameUnit.CyveviaReportHookInNet(Canvas, Carrier, 10, 20, 625, 312, Scale(TViewPortType.ptScreen, 150));
             Assert.Single(Graph.Files);
@@ -112,8 +114,8 @@ namespace AuditApp.Tests
             GraphNetFrameUnit.Units.GraphNetFrameUnit.CyveviaReportHookInNet(Canvas, Carrier, 10, 20, 625, 312, Scale(TViewPortType.ptMetaFile, 50));
 
             Assert.Equal(150, Graph.Dpis[0]);
-            Assert.Equal(TColor.clRed, Canvas.get_Pixels(10, 20));
-            Assert.NotEqual(TColor.clRed, Canvas.get_Pixels(9, 20));
+            Assert.Equal(RedPixel, Canvas.get_Pixels(10, 20));
+            Assert.NotEqual(RedPixel, Canvas.get_Pixels(9, 20));
         }
     }
 }
