@@ -117,6 +117,40 @@ namespace Borland.Delphi.Units
             return S.Substring(Index - 1, Count);
         }
 
+        /// <summary>Copy under its compiled name.</summary>
+        public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
+        {
+            return Copy(S, Index, Count);
+        }
+
+        /// <summary>A character as a one-character string.</summary>
+        public static string __n52585a4b315c98648166f32b(char C)
+        {
+            return C.ToString();
+        }
+
+        /// <summary>Delete: removes Count characters from S at the 1-based Index; nothing when Index is outside S.</summary>
+        public static void __n69a0037439630d3c9fbaef53(ref string S, int Index, int Count)
+        {
+            if (S == null || Index < 1 || Index > S.Length || Count <= 0)
+                return;
+            if (Count > S.Length - Index + 1)
+                Count = S.Length - Index + 1;
+            S = S.Remove(Index - 1, Count);
+        }
+
+        /// <summary>Insert: puts Source into S at the 1-based Index (clamped to S's start and end).</summary>
+        public static void __n82cadd7a30a501b551c24b94(string Source, ref string S, int Index)
+        {
+            if (S == null)
+                S = "";
+            if (Index < 1)
+                Index = 1;
+            if (Index > S.Length + 1)
+                Index = S.Length + 1;
+            S = S.Insert(Index - 1, Source ?? "");
+        }
+
         /// <summary>Reads a short string (length byte, then ANSI characters).</summary>
         public static string ReadOf(byte[] Data)
         {

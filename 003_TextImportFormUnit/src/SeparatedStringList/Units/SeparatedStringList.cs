@@ -1,6 +1,5 @@
 using Borland.Delphi;
 using Borland.Vcl;
-using UtilityFunctionsUnit;
 
 namespace SeparatedStringList.Units {
   /// <summary>
