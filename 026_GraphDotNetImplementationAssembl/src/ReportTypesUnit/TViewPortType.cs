@@ -6,7 +6,6 @@ namespace ReportTypesUnit
 	public enum TViewPortType
 	{
 		ptScreen,
-		ptPrinter,
 		ptMetaFile
 	}
 }

@@ -22,10 +22,5 @@ namespace StorageTypes
         }
 
         public EStorageException(string message, Exception innerException) : base(message, innerException) { }
-
-        public TObjectList Exceptions
-        {
-            get { return FExceptions; }
-        }
     }
 }

@@ -1,10 +1,9 @@
 // Stand-in for Borland.Vcl's TPicture: the graphic a TImage shows, loaded from an image file into a bitmap.
-using System;
 using System.Drawing;
 
 namespace Borland.Vcl
 {
-    public class TPicture : IDisposable
+    public class TPicture
     {
         TGraphic FGraphic;
 
@@ -37,9 +36,5 @@ namespace Borland.Vcl
                 FGraphic.Dispose();
             FGraphic = Value;
         }
-
-        public void Free() { Dispose(); }
-
-        public void Dispose() { SetGraphic(null); }
     }
 }
