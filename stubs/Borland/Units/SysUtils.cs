@@ -21,6 +21,13 @@ namespace Borland.Vcl.Units
                 TObjectHelper.Free(O);
         }
 
+        /// <summary>Whether Instance implements the interface IID; Intf is then the instance, else null.</summary>
+        public static bool Supports(object Instance, RuntimeTypeHandle IID, out object Intf)
+        {
+            Intf = Instance != null && Type.GetTypeFromHandle(IID).IsInstanceOfType(Instance) ? Instance : null;
+            return Intf != null;
+        }
+
         public static string IntToStr(int Value) { return Value.ToString(CultureInfo.InvariantCulture); }
         public static string IntToStr(long Value) { return Value.ToString(CultureInfo.InvariantCulture); }
 

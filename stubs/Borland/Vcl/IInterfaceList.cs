@@ -5,5 +5,6 @@ namespace Borland.Vcl
     {
         object Get(int Index);
         int GetCount();
+        int Add(object Item);
     }
 }

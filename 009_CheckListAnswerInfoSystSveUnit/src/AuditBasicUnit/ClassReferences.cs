@@ -1,0 +1,10 @@
+namespace AuditBasicUnit
+{
+    public partial class TAuditBasic
+    {
+        public partial class ft
+        {
+            public static ft bsi;
+        }
+    }
+}

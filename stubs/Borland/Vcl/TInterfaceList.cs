@@ -1,0 +1,20 @@
+// Stand-in for Borland.Vcl's TInterfaceList (Classes unit): a list of interface references.
+using System.Collections.Generic;
+
+namespace Borland.Vcl
+{
+    public class TInterfaceList : IInterfaceList
+    {
+        readonly List<object> FList = new List<object>();
+
+        public int Add(object Item)
+        {
+            FList.Add(Item);
+            return FList.Count - 1;
+        }
+
+        public object Get(int Index) { return FList[Index]; }
+
+        public int GetCount() { return FList.Count; }
+    }
+}
