@@ -11,6 +11,7 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
+    [Collection("Settings")]
     public class RatesAndTrackingTests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "auditapp-tests-" + Guid.NewGuid().ToString("N"));

@@ -84,6 +84,16 @@ namespace CYVEVIASettingsUnit
 			}
 		}
 
+		public string ReadString([In] string Section, [In] string Ident, string Default, bool AllUsers)
+		{
+			return Read(Section, Ident, AllUsers) ?? Default;
+		}
+
+		public void WriteString([In] string Section, [In] string Ident, string Value, bool AllUsers)
+		{
+			Write(Section, Ident, Value, AllUsers);
+		}
+
 		public double ReadFloat([In] string Section, [In] string Ident, double Default, bool AllUsers)
 		{
 			double V;

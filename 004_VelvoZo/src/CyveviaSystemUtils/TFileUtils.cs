@@ -14,5 +14,18 @@ namespace CyveviaSystemUtils
 		{
 			return Path.GetTempPath();
 		}
+
+		/// <summary>
+		/// The folder of a Windows CSIDL number: 0 the desktop, 26 the user's application data.
+		/// </summary>
+		public static string GetSpecialFolder(int CSIDL)
+		{
+			switch (CSIDL)
+			{
+				case 0: return System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
+				case 26: return System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+				default: throw new System.ArgumentOutOfRangeException("CSIDL");
+			}
+		}
 	}
 }

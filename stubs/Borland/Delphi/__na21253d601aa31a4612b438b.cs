@@ -3,7 +3,7 @@ using System;
 
 namespace Borland.Delphi
 {
-    public class __na21253d601aa31a4612b438b : TClass
+    public class __na21253d601aa31a4612b438b : TMetaClass
     {
         public __na21253d601aa31a4612b438b() { }
 

@@ -74,6 +74,18 @@ namespace Borland.Vcl.Units
         }
 
         public static TDateTime Now() { return DateTime.Now; }
+        public static TDateTime EncodeDate(ushort Year, ushort Month, ushort Day)
+        {
+            if (Year < 1 || Month < 1 || Month > 12 || Day < 1 || Day > DateTime.DaysInMonth(Year, Month))
+                throw new EConvertError("Invalid argument to date encode");
+            return new DateTime(Year, Month, Day);
+        }
+        public static TDateTime EncodeTime(ushort Hour, ushort Min, ushort Sec, ushort MSec)
+        {
+            if (Hour > 23 || Min > 59 || Sec > 59 || MSec > 999)
+                throw new EConvertError("Invalid argument to time encode");
+            return new TimeSpan(0, Hour, Min, Sec, MSec).TotalDays;
+        }
         public static TDateTime Date() { return DateTime.Today; }
 
         /// <summary>Delphi's Format for the %s, %d, %x, %f, %g and %% specifiers.</summary>
@@ -153,6 +165,35 @@ namespace Borland.Vcl.Units
         }
 
         public static bool FileExists(string FileName) { return File.Exists(FileName); }
+        public static bool DirectoryExists(string Directory_) { return Directory.Exists(Directory_); }
+
+        /// <summary>Delphi date-time format: yyyy/yy, mm/m (minutes after h), dd/d, hh/h, nn/n, ss/s; other characters as they are.</summary>
+        public static string FormatDateTime(string Format_, TDateTime DateTime_)
+        {
+            DateTime D = DateTime_;
+            StringBuilder R = new StringBuilder();
+            bool AfterHour = false;
+            int I = 0;
+            while (I < Format_.Length)
+            {
+                char C = char.ToLowerInvariant(Format_[I]);
+                int N = 1;
+                while (I + N < Format_.Length && char.ToLowerInvariant(Format_[I + N]) == C)
+                    N++;
+                switch (C)
+                {
+                    case 'y': R.Append(N <= 2 ? (D.Year % 100).ToString("00") : D.Year.ToString("0000")); break;
+                    case 'm': R.Append((AfterHour ? D.Minute : D.Month).ToString(N >= 2 ? "00" : "0")); AfterHour = false; break;
+                    case 'd': R.Append(D.Day.ToString(N >= 2 ? "00" : "0")); break;
+                    case 'h': R.Append(D.Hour.ToString(N >= 2 ? "00" : "0")); AfterHour = true; break;
+                    case 'n': R.Append(D.Minute.ToString(N >= 2 ? "00" : "0")); break;
+                    case 's': R.Append(D.Second.ToString(N >= 2 ? "00" : "0")); break;
+                    default: R.Append(Format_, I, N); break;
+                }
+                I += N;
+            }
+            return R.ToString();
+        }
         public static bool ForceDirectories(string Dir)
         {
             if (string.IsNullOrEmpty(Dir))

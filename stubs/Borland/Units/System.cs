@@ -152,6 +152,41 @@ namespace Borland.Delphi.Units
         }
 
         /// <summary>Reads a short string (length byte, then ANSI characters).</summary>
+        /// <summary>Names the file of a text file variable (a new one when F is nil).</summary>
+        public static void AssignFile(ref Text F, string FileName)
+        {
+            if (F == null)
+                F = new Text();
+            F.FileName = FileName;
+        }
+
+        /// <summary>Creates (or empties) the text file and opens it for writing.</summary>
+        public static void Rewrite(Text F)
+        {
+            F.Writer = new global::System.IO.StreamWriter(F.FileName, false);
+        }
+
+        /// <summary>Opens the text file for writing at its end.</summary>
+        public static void Append(Text F)
+        {
+            F.Writer = new global::System.IO.StreamWriter(F.FileName, true);
+        }
+
+        public static void CloseFile(Text F)
+        {
+            if (F != null && F.Writer != null)
+            {
+                F.Writer.Dispose();
+                F.Writer = null;
+            }
+        }
+
+        /// <summary>The last I/O error code ({$I-}); I/O errors raise exceptions here, so it is 0.</summary>
+        public static int IOResult()
+        {
+            return 0;
+        }
+
         public static string ReadOf(byte[] Data)
         {
             if (Data == null || Data.Length == 0)

@@ -9,5 +9,14 @@ namespace Borland.Vcl
 
         public void Clear() { FHandle.SetLength(0); }
 
+        /// <summary>Replaces the contents with the file's bytes and rewinds to the start.</summary>
+        public void LoadFromFile(string FileName)
+        {
+            byte[] Data = File.ReadAllBytes(FileName);
+            FHandle.SetLength(0);
+            FHandle.Write(Data, 0, Data.Length);
+            FHandle.Position = 0;
+        }
+
     }
 }

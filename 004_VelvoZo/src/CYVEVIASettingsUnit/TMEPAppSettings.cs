@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace CYVEVIASettingsUnit
+{
+	/// <summary>
+	/// The program's own switches (such as Dev_Version), kept in the settings under the section AppSettings.
+	/// </summary>
+	[Borland.Delphi.TUnitName("CYVEVIASettingsUnit")]
+	public class TMEPAppSettings
+	{
+		public const string cSection = "AppSettings";
+
+		public static int Read([In] string Ident, int Default, bool AllUsers)
+		{
+			return TMEPSettings.GetInstance().ReadInteger(cSection, Ident, Default, AllUsers);
+		}
+	}
+}

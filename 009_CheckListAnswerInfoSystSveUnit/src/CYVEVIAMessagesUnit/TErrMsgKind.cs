@@ -1,0 +1,12 @@
+namespace CYVEVIAMessagesUnit
+{
+    /// <summary>
+    /// Kind of a message shown by TMEPMessages.ErrMsg.
+    /// </summary>
+    [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
+    public enum TErrMsgKind
+    {
+        emsgInfo,
+        emsgError
+    }
+}

@@ -1,0 +1,29 @@
+using CYVEVIAMessagesUnit.Interface;
+
+namespace CYVEVIAMessagesUnit
+{
+    /// <summary>
+    /// The Delphi units' way to show a message or ask a question: forwards to the implementation
+    /// the program sets at start.
+    /// </summary>
+    [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
+    public class TMEPMessages
+    {
+        static IMEPMessages FInterface;
+
+        public static void SetInterface(IMEPMessages AInterface)
+        {
+            FInterface = AInterface;
+        }
+
+        public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details)
+        {
+            FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
+        }
+
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action)
+        {
+            return FInterface.AskMsg(HelpId, Text, Buttons, Action);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Diagnostics;
+
+namespace LogNetUnit
+{
+    [Borland.Delphi.TUnitName("LogNetUnit")]
+    public enum TLogLevel
+    {
+        llNormal,
+        llInfo,
+        llVerbose
+    }
+
+    [Borland.Delphi.TUnitName("LogNetUnit")]
+    public enum TLogType
+    {
+        ltInfo,
+        ltError,
+        ltLocalLog,
+        ltBothLogs,
+        ltDeveloper,
+        ltCodeTracking
+    }
+
+    public partial class TLog
+    {
+        public partial class fl
+        {
+            public static fl bsa;
+        }
+
+        /// <summary>
+        /// Writes one line to the program's log (the trace listeners): the id of the call site, level,
+        /// kind and text; errors go out as trace errors.
+        /// </summary>
+        public static void Msg(Borland.Delphi.TClass Self, string Id, TLogLevel Level, TLogType LogType, string Text)
+        {
+            string Line = Id + " " + Level + " " + LogType + " " + Text;
+            if (LogType == TLogType.ltError)
+                Trace.TraceError(Line);
+            else
+                Trace.WriteLine(Line);
+        }
+    }
+}
