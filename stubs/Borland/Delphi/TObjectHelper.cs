@@ -54,6 +54,15 @@ namespace Borland.Delphi
             return ACode == null ? "" : ACode.Name;
         }
 
+        // Delphi lets a class method be called on an instance: Self is then the instance's class.
+        public static string ClassName(object Self) { return ClassName(ClassType(Self)); }
+        public static bool ClassNameIs(object Self, string Name) { return ClassNameIs(ClassType(Self), Name); }
+        public static __na21253d601aa31a4612b438b ClassParent(object Self) { return ClassParent(ClassType(Self)); }
+        public static Type ClassInfo(object Self) { return ClassInfo(ClassType(Self)); }
+        public static bool InheritsFrom(object Self, TClass AClass) { return InheritsFrom(ClassType(Self), AClass); }
+        public static MemberInfo MethodAddress(object Self, string AName) { return MethodAddress(ClassType(Self), AName); }
+        public static string MethodName(object Self, MemberInfo ACode) { return MethodName(ClassType(Self), ACode); }
+
         public static object FieldAddress(object Self, string AName)
         {
             FieldInfo F = Self.GetType().GetField(AName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase);
