@@ -1,0 +1,6 @@
+namespace RowAttributeUnit.Units
+{
+  public sealed class RowAttributeUnit
+  {
+  }
+}
