@@ -19,11 +19,6 @@ namespace RowAttributeUnit
       FKind = aKind;
     }
 
-    public TRowAttributeKind Kind
-    {
-      get { return FKind; }
-    }
-
     public object GetInstance()
     {
       return this;

@@ -20,11 +20,6 @@ namespace RowAttributeUnit
       FId = aId;
     }
 
-    public string Id
-    {
-      get { return FId; }
-    }
-
     public TRowAttributeMetaDataNotifier Notifier
     {
       get { return FNotifier; }

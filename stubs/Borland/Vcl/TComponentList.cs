@@ -3,8 +3,6 @@ namespace Borland.Vcl
 {
     public class TComponentList : TObjectList
     {
-        public TComponentList() : base(true) { }
-
         public TComponentList(bool AOwnsObjects) : base(AOwnsObjects) { }
     }
 }
