@@ -8,3 +8,14 @@ namespace AuditBasicUnit
         }
     }
 }
+
+namespace AuditBasicUnit
+{
+    public partial class TStrUtils
+    {
+        public partial class MetaTStrUtils
+        {
+            public static MetaTStrUtils Instance;
+        }
+    }
+}

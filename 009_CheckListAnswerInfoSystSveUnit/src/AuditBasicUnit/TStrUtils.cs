@@ -3,12 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using AllBasicTypes;
-using Generic;
-using ListHelper;
-using CYVEVIAStringTableUnit;
 using CYVEVIAMessagesUnit.Interface;
 #endregion
 

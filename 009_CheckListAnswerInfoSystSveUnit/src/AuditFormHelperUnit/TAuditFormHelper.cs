@@ -2,7 +2,6 @@
 
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 #endregion
 

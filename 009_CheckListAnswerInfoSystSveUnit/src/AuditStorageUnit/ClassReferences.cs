@@ -1,0 +1,10 @@
+namespace AuditStorageUnit
+{
+    public partial class TAuditStorageUnit
+    {
+        public partial class fw
+        {
+            public static fw bsl;
+        }
+    }
+}
