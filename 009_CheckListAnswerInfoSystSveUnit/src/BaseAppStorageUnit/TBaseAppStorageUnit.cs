@@ -9,6 +9,16 @@ namespace BaseAppStorageUnit
     [Borland.Delphi.TUnitName("BaseAppStorageUnit")]
     public partial class TBaseAppStorageUnit
     {
+        internal MvModelUnit.TModelManager FModelManager = new MvModelUnit.TModelManager(null);
+
+        /// <summary>
+        /// The document's models ("/root/years[1]/...").
+        /// </summary>
+        public MvModelUnit.TModelManager ModelManager
+        {
+            get { return FModelManager; }
+        }
+
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class zs : __na21253d601aa31a4612b438b

@@ -26,7 +26,7 @@ namespace CheckListAnswer_InfoSystNorUnit2022_4 {
       // path.
       UpdateIndex = -1;
       AnswerStr = "Provide answer";
-      CompanyModel = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AppStorageUnit, TCompData.MakeYearsStr(1), TInformationSystemCompanyDescriptionModel.kr.bxc.HardCodedFormId());
+      CompanyModel = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AppStorageUnit, TCompData.MakeYearsStr(1), TInformationSystemCompanyDescriptionModel.MetaTInformationSystemCompanyDescriptionModel.Instance.HardCodedFormId());
       if ((object)CompanyModel != null) {
         TColMd AnswerCol;
         string docText;

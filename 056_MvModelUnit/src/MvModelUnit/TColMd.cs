@@ -27,6 +27,14 @@ namespace MvModelUnit
             get { return FPrototype; }
         }
 
+        /// <summary>
+        /// The cell of row Row.
+        /// </summary>
+        public TMd get_Value(int Row)
+        {
+            return FModels[Row];
+        }
+
         protected internal override string AddressName(TMd Child)
         {
             return "[" + FModels.IndexOf(Child) + "]";

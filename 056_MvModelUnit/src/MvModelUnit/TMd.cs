@@ -104,6 +104,26 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// The child with this id; with Recursive the first model with it anywhere below.
+        /// </summary>
+        public TMd FindModel([In] string Id, bool Recursive)
+        {
+            TMd Result = FindModel(Id);
+            for (int I = 0; Result == null && Recursive && I < FModels.Count; I++)
+                Result = FModels[I].FindModel(Id, true);
+            return Result;
+        }
+
+        /// <summary>
+        /// The model at an address relative to this one, "checklist" or "grid/answer[2]".
+        /// </summary>
+        public TMd GetModelWithAddress([In] string Address)
+        {
+            TAddress A = new TAddress(Address);
+            return A.PathIndexCount() == 0 ? this : GetModelFromAddressAndIndex(A, "", 0);
+        }
+
+        /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
         public TMd AddModel(TMd Model, bool Notify)

@@ -1,0 +1,27 @@
+using MvModelUnit;
+
+namespace MvUtilsUnit
+{
+    /// <summary>
+    /// Helpers that read the models of a storage unit.
+    /// </summary>
+    [Borland.Delphi.TUnitName("MvUtilsUnit")]
+    public class TMvUtil
+    {
+        /// <summary>
+        /// The model at a full address ("/root/years[1]/...") in the storage unit's model tree; nil when there is none.
+        /// </summary>
+        public static TMd GetModel(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Address)
+        {
+            return AppStorageUnit.ModelManager.GetModelWithAddress(Address);
+        }
+
+        /// <summary>
+        /// The value of the boolean cell in column ColId, row Row of the grid.
+        /// </summary>
+        public static bool GetGridCellBoolValue(TGridMd Grid, string ColId, int Row)
+        {
+            return ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row)).Value;
+        }
+    }
+}
