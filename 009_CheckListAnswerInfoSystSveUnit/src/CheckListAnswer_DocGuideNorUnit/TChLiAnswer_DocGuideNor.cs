@@ -1,23 +1,10 @@
 //CheckListAnswer_DocGuideNorUnit
-using AptaQueryManager;
-using AuditAccessHandlingUnit;
 using BaseAppStorageUnit;
-using BaseAppStorageUtilUnit;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using BroadcastUnit;
 using CheckListAnswer_DocGuideBaseUnit;
-using CNixApi;
 using MvDocumentationGuideUnit;
 using MvModelUnit;
-using MvMultiPageUnit;
-using MvNavigationTreeUnit;
-using Cyvevia.System;
-using Cyvevia.Utils.Exchange.Net2.Migration;
 using MvUtilsUnit;
-using MvArchiveUnit;
-using MvControls;
-using IBC2010_functions_cigerror;
 using System.ComponentModel;
 
 namespace CheckListAnswer_DocGuideNorUnit

@@ -18,7 +18,7 @@ namespace MvModelUnit
 
         public int RowCount
         {
-            get { return FModels.Count == 0 ? 0 : FModels[0].ModelCount; }
+            get { return FModels.Count == 0 ? 0 : FModels[0].ModelCount(); }
         }
 
         public TMd GetCell(int Col, int Row)

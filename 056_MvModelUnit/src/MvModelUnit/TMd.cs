@@ -85,9 +85,9 @@ namespace MvModelUnit
             FOnChanged = Value;
         }
 
-        public int ModelCount
+        public int ModelCount()
         {
-            get { return FModels.Count; }
+            return FModels.Count;
         }
 
         public TMd GetModel(int Index)

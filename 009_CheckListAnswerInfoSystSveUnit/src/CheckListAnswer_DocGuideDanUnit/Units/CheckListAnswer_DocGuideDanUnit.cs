@@ -1,0 +1,7 @@
+namespace CheckListAnswer_DocGuideDanUnit.Units
+{
+    [Borland.Delphi.TUnitName("CheckListAnswer_DocGuideDanUnit")]
+    public sealed class CheckListAnswer_DocGuideDanUnit
+    {
+    }
+}

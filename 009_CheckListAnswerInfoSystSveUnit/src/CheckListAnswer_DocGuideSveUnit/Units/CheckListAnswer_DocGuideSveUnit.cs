@@ -1,0 +1,7 @@
+namespace CheckListAnswer_DocGuideSveUnit.Units
+{
+    [Borland.Delphi.TUnitName("CheckListAnswer_DocGuideSveUnit")]
+    public sealed class CheckListAnswer_DocGuideSveUnit
+    {
+    }
+}
