@@ -45,8 +45,8 @@ namespace AuditApp.Tests
         internal class THostHelper : IStorageUnitHelper
         {
             public Dictionary<TMEPStorageUnit, TProcess> Processes = new Dictionary<TMEPStorageUnit, TProcess>();
-            public IBaseAppProcess FindAppProcess(TMEPStorageUnit StorageUnit) { TProcess P; return Processes.TryGetValue(StorageUnit, out P) ? P : null; }
-            public object FindAppProcessMainFormViewModel(TMEPStorageUnit StorageUnit) { TProcess P; return Processes.TryGetValue(StorageUnit, out P) ? P.MainViewViewModel() : null; }
+            public IBaseAppProcess FindAppProcess(TMEPStorageUnit StorageUnit) { TProcess P; return StorageUnit != null && Processes.TryGetValue(StorageUnit, out P) ? P : null; }
+            public object FindAppProcessMainFormViewModel(TMEPStorageUnit StorageUnit) { TProcess P; return StorageUnit != null && Processes.TryGetValue(StorageUnit, out P) ? P.MainViewViewModel() : null; }
             public TMEPStorageUnit FindDelfStorageUnit(int RootId) { return null; }
             public TMEPStorageUnit FindStorageUnit(int StorageUnitId) { return null; }
         }
@@ -77,6 +77,34 @@ namespace AuditApp.Tests
                 new TCommandModuleBase(Other).EnqueueCommand(Command, 3);
                 new TCommandModelManager { StorageUnit = Other }.EnqueueCommand(Command, 4);
                 Assert.Equal(new object[] { Command, 1, Command, 2 }, Process.Enqueued);
+            }
+            finally
+            {
+                TStorageUnitHelper.Init(null);
+            }
+        }
+
+        class TModel : DataModelTypes.IMEPModel
+        {
+            public DataModelTypes.IMEPModelManager Manager;
+            public DataModelTypes.IMEPModelManager GetModelManagerInterface() { return Manager; }
+        }
+
+        [Fact]
+        public void AModelFindsTheProcessOfItsManagersStorageUnit()
+        {
+            TMEPStorageUnit Unit = new TMEPStorageUnit();
+            TProcess Process = new TProcess { StorageUnit = Unit };
+            THostHelper Host = new THostHelper();
+            Host.Processes[Unit] = Process;
+            TStorageUnitHelper.Init(Host);
+            try
+            {
+                TModel Model = new TModel { Manager = new TCommandModelManager { StorageUnit = Unit } };
+                Assert.Same(Process, TStorageUnitHelper.FindAppProcess(Model));
+                Assert.Same(Process, TStorageUnitHelper.FindAppProcessMainFormViewModel(Model));
+                Model.Manager = new TCommandModelManager();
+                Assert.Null(TStorageUnitHelper.FindAppProcess(Model));
             }
             finally
             {
