@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AuditStorageUnit;
 using CheckListAnswer_InfoSystSveUnit2022_4;
 using MvModelUnit;
@@ -7,11 +8,11 @@ namespace AuditApp.Tests
 {
     public class CheckListAnswer_InfoSystSveUnit2022_4Tests
     {
-        const int Rows = 9;
+        const int Statements = 9;
 
         // A storage unit whose current year (/root/years[1]) holds the information system form with its
         // checklist: one answer and one menu cell per statement.
-        static TAuditStorageUnit NewStorageUnit(string[] Answers, int MenuRow = -1)
+        static TAuditStorageUnit NewStorageUnit(string[] Answers, int MenuStatement = 0)
         {
             TAuditStorageUnit Unit = new TAuditStorageUnit();
             TMd Root = new TMd("root");
@@ -21,34 +22,36 @@ namespace AuditApp.Tests
             TGridMd Grid = (TGridMd)Description.AddModel(new TMd("information-system"), false).AddModel(new TGridMd("checklist"), false);
             Grid.AddModel(new TColMd("answer", new TStrMd("", "")), false);
             Grid.AddModel(new TColMd("menu", new TBoolMd("", false, true)), false);
-            for (int I = 0; I < Rows; I++)
+            for (int I = 0; I < Statements; I++)
             {
                 Grid.AddRow();
                 ((TStrMd)Grid.GetCell(0, I)).Value = I < Answers.Length ? Answers[I] : "";
             }
-            if (MenuRow >= 0)
-                ((TBoolMd)Grid.GetCell(1, MenuRow)).Value = true;
+            if (MenuStatement > 0)
+                ((TBoolMd)Grid.GetCell(1, MenuStatement - 1)).Value = true;
             Unit.ModelManager.Model = Root;
             return Unit;
         }
 
-        static bool[] Locked(TAuditStorageUnit Unit, out string AnswerStr, out int UpdateIndex)
+        // The statements (rows, counted from 1) closed to input.
+        static List<int> Locked(TAuditStorageUnit Unit, out string AnswerStr, out int UpdateIndex)
         {
             TChLiAnswer_InfoSysSve2022_4 Answer = new TChLiAnswer_InfoSysSve2022_4();
-            bool[] Result = new bool[Rows];
+            List<int> Result = new List<int>();
             AnswerStr = null;
             UpdateIndex = 0;
-            for (int Row = 0; Row < Rows; Row++)
-                Result[Row] = Answer.IsDisabledRow(Unit, Row, ref AnswerStr, ref UpdateIndex);
+            for (int Row = 1; Row <= Statements; Row++)
+                if (Answer.IsDisabledRow(Unit, Row, ref AnswerStr, ref UpdateIndex))
+                    Result.Add(Row);
             return Result;
         }
 
         [Fact]
-        public void IsDisabledRow_NoAnswers_OpensTheFirstStatementsAndAsksForStatementOne()
+        public void IsDisabledRow_NoAnswers_OpensStatementOneAndAsksForIt()
         {
-            bool[] L = Locked(NewStorageUnit(new string[0]), out string AnswerStr, out int UpdateIndex);
+            List<int> L = Locked(NewStorageUnit(new string[0]), out string AnswerStr, out int UpdateIndex);
 
-            Assert.Equal(new[] { false, false, true, true, true, true, true, true, true }, L);
+            Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8, 9 }, L);
             Assert.Equal(2, UpdateIndex);
             Assert.Equal("<i>Påstående</i> 1 skall besvaras före 2", AnswerStr);
         }
@@ -59,42 +62,39 @@ namespace AuditApp.Tests
             string AnswerStr;
             int UpdateIndex;
 
-            Locked(NewStorageUnit(new[] { "no" }), out AnswerStr, out UpdateIndex);
+            Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8, 9 }, Locked(NewStorageUnit(new[] { "no" }), out AnswerStr, out UpdateIndex));
             Assert.Equal(1, UpdateIndex);
             Assert.StartsWith("<b>Dokumentation:</b> Ingen", AnswerStr);
 
-            bool[] L = Locked(NewStorageUnit(new[] { "yes", "yes", "yes", "no" }), out AnswerStr, out UpdateIndex);
-            Assert.Equal(new[] { false, false, false, false, false, true, true, false, true }, L);
+            Assert.Equal(new[] { 5, 6, 8, 9 }, Locked(NewStorageUnit(new[] { "yes", "yes", "yes", "no" }), out AnswerStr, out UpdateIndex));
             Assert.Equal(7, UpdateIndex);
 
-            L = Locked(NewStorageUnit(new[] { "yes", "yes", "yes", "no", "", "", "yes", "yes" }), out AnswerStr, out UpdateIndex);
-            Assert.Equal(new[] { false, false, false, false, false, true, true, false, false }, L);
+            Assert.Equal(new[] { 5, 6 }, Locked(NewStorageUnit(new[] { "yes", "yes", "yes", "no", "", "", "yes", "yes" }), out AnswerStr, out UpdateIndex));
             Assert.Equal(9, UpdateIndex);
 
-            L = Locked(NewStorageUnit(new[] { "yes", "no", "yes", "yes", "no", "no" }), out AnswerStr, out UpdateIndex);
-            Assert.Equal(new[] { false, false, false, false, false, false, false, true, true }, L);
+            Assert.Equal(new[] { 7, 8, 9 }, Locked(NewStorageUnit(new[] { "yes", "no", "yes", "yes", "no", "no" }), out AnswerStr, out UpdateIndex));
             Assert.Equal(11, UpdateIndex);
             Assert.Contains("IT-kontroller dokumenteras och testas fullt ut", AnswerStr);
         }
 
         [Fact]
-        public void IsDisabledRow_MenuLocksARowExceptTheFirst()
+        public void IsDisabledRow_MenuLocksItsStatement()
         {
             string[] Open = { "yes", "no", "yes", "yes", "no", "no" };
 
-            Assert.True(Locked(NewStorageUnit(Open, 3), out _, out _)[3]);
-            Assert.False(Locked(NewStorageUnit(Open, 0), out _, out _)[0]);
+            Assert.Equal(new[] { 3, 7, 8, 9 }, Locked(NewStorageUnit(Open, 3), out _, out _));
+            Assert.Equal(new[] { 1, 7, 8, 9 }, Locked(NewStorageUnit(Open, 1), out _, out _));
         }
 
         [Fact]
-        public void IsDisabledRow_WithoutTheForm_LocksEveryRow()
+        public void IsDisabledRow_WithoutTheForm_LocksEveryStatement()
         {
             TAuditStorageUnit Unit = new TAuditStorageUnit();
             Unit.ModelManager.Model = new TMd("root");
 
-            bool[] L = Locked(Unit, out string AnswerStr, out int UpdateIndex);
+            List<int> L = Locked(Unit, out string AnswerStr, out int UpdateIndex);
 
-            Assert.All(L, Assert.True);
+            Assert.Equal(Statements, L.Count);
             Assert.Equal(-1, UpdateIndex);
             Assert.Equal("Provide answer", AnswerStr);
         }

@@ -17,11 +17,11 @@ namespace MvUtilsUnit
         }
 
         /// <summary>
-        /// The value of the boolean cell in column ColId, row Row of the grid.
+        /// The value of the boolean cell in column ColId, row Row of the grid (rows counted from 1, as the grid shows them).
         /// </summary>
         public static bool GetGridCellBoolValue(TGridMd Grid, string ColId, int Row)
         {
-            return ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row)).Value;
+            return ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
         }
     }
 }
