@@ -30,7 +30,7 @@ namespace MvCalculationUnit
             // type would give null here, and the calls below would then fail.
             var with_1 = FAppStorageUnit as TAuditStorageUnit;
             ObserverEvent = Msg.GetEvent();
-            if ((ObserverEvent == TObserverEvent.EventModelChanged) || (ObserverEvent == TObserverEvent.EventModelMoved))
+            if ((ObserverEvent == TObserverEvent.oeChanged) || (ObserverEvent == TObserverEvent.oeMoved))
             {
                 SumInvestmentNominalCapital(with_1, "/root/years[1]/fundamentaldata/fundamental data/investments");
                 SumInvestment(with_1, "/root/years[1]/fundamentaldata/fundamental data/investments/number-of-share[1]", "/root/years[1]/fundamentaldata/fundamental data/sum-number-of-shares");

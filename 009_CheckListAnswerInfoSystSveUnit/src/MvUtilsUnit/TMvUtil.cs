@@ -23,5 +23,13 @@ namespace MvUtilsUnit
         {
             return ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
         }
+
+        /// <summary>
+        /// Sets the number cell in column ColId, row Row of the grid (rows counted from 1).
+        /// </summary>
+        public static void SetGridCell(TGridMd Grid, string ColId, int Row, double Value)
+        {
+            ((TFloatMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
+        }
     }
 }

@@ -30,6 +30,11 @@ namespace MvModelUnit
             }
         }
 
+        public double ValueAsFloat()
+        {
+            return FValue;
+        }
+
         protected internal override string GetValueText() { return FValue.ToString("R", CultureInfo.InvariantCulture); }
 
         protected internal override void SetValueText(string Text) { FValue = double.Parse(Text, CultureInfo.InvariantCulture); }

@@ -16,9 +16,9 @@ namespace MvModelUnit
         {
         }
 
-        public int RowCount
+        public int RowCount()
         {
-            get { return FModels.Count == 0 ? 0 : FModels[0].ModelCount(); }
+            return FModels.Count == 0 ? 0 : FModels[0].ModelCount();
         }
 
         public TMd GetCell(int Col, int Row)
@@ -31,7 +31,7 @@ namespace MvModelUnit
         /// </summary>
         public int AddRow()
         {
-            int Row = RowCount;
+            int Row = RowCount();
             foreach (TMd Col in FModels)
             {
                 TMd Cell = ((TColMd)Col).NewCell();

@@ -30,6 +30,11 @@ namespace MvModelUnit
             }
         }
 
+        public int ValueAsInteger()
+        {
+            return FValue;
+        }
+
         protected internal override string GetValueText() { return FValue.ToString(CultureInfo.InvariantCulture); }
 
         protected internal override void SetValueText(string Text) { FValue = int.Parse(Text, CultureInfo.InvariantCulture); }

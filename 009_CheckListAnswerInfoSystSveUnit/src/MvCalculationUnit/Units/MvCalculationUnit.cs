@@ -1,0 +1,7 @@
+namespace MvCalculationUnit.Units
+{
+    [Borland.Delphi.TUnitName("MvCalculationUnit")]
+    public sealed class MvCalculationUnit
+    {
+    }
+}
