@@ -96,6 +96,17 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void GetBasicInformation_RefusedCredentials_ReturnsNilAndLogsTheError()
+        {
+            Configure("Production", Service.BaseUrl, "test-client", "wrong-secret");
+            TBVCommunication Bv = new TBVCommunication();
+            Bv.Init();
+
+            Assert.Null(Bv.GetBasicInformation("5566778899"));
+            Assert.StartsWith("Fel vid hämtning av grunduppgifter från Bolagsverket.", LastLogLine());
+        }
+
+        [Fact]
         public void Init_DevVersion_ChoosesTheTestService()
         {
             Configure("Test", Service.BaseUrl, "test-client", "test-secret");
