@@ -191,6 +191,11 @@ namespace Borland.Vcl
                 AddObject(Source.get_Strings(I), Source.get_Objects(I));
         }
 
+        public void LoadFromFile(string FileName)
+        {
+            Text = File.ReadAllText(FileName, Encoding.Default);
+        }
+
         public void Free() { Dispose(); }
 
         public virtual void Dispose() { }

@@ -16,6 +16,7 @@ namespace Borland.Vcl
         string FText = "";
         TFont FFont = new TFont();
         TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
+        public TAlign Align;
 
         public TColor Color = TColor.clBtnFace;
         public TControlStyle ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
@@ -75,6 +76,12 @@ namespace Borland.Vcl
 
         public virtual int ClientWidth { get { return FWidth; } set { Width = value; } }
         public virtual int ClientHeight { get { return FHeight; } set { Height = value; } }
+
+        public TRect BoundsRect
+        {
+            get { return new TRect(FLeft, FTop, FLeft + FWidth, FTop + FHeight); }
+            set { SetBounds(value.Left, value.Top, value.Right - value.Left, value.Bottom - value.Top); }
+        }
 
         public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
         {

@@ -5,6 +5,8 @@ namespace Borland.Vcl
 {
     public class TImage : TGraphicControl
     {
+        public TPicture Picture = new TPicture();
+
         public TImage(Component AOwner) : base(AOwner) { }
     }
 }
