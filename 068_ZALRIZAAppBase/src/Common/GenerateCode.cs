@@ -18,7 +18,7 @@ namespace ZALRIZA.AppBase
         /// <summary>
         /// 已有编号中数字部分的最大值加一，不小于 start
         /// </summary>
-        public static string NumberCode(this IEnumerable<string> codes, int start)
+        public static string NumberCode(this IEnumerable<string> codes, int start = 1000)
         {
             long next = start;
             foreach (var code in codes)
@@ -32,7 +32,7 @@ namespace ZALRIZA.AppBase
         /// <summary>
         /// 编号的数字部分；没有数字时为 start
         /// </summary>
-        public static string NumberCode(this string code, int start)
+        public static string NumberCode(this string code, int start = 1000)
         {
             var digits = Digits(code);
             return string.IsNullOrEmpty(digits) ? start.ToString() : digits;

@@ -1,3 +1,5 @@
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
+using AlriVik.Frame.Common;
 namespace ZALRIZA.AppBase.DbCore
 {
     using SQLite;

@@ -1,6 +1,7 @@
 using ZALRIZA.Undo;
 using ZALRIZA.Undo.Actions;
 using AlriVik.Infrastucture.Utility;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using ZALRIZA.Undo;
 namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;

@@ -7,6 +7,8 @@ using ZALRIZA.Undo.Actions;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture;
 using AlriVik.Infrastucture.Interface;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Service
 {

@@ -77,16 +77,16 @@ namespace ZALRIZA.AppBase.Common.Cache
         }
 
         /// <summary>
-        /// 刷新本对象各父项中装有本类型的子集合（如本对象已被删除，父项中也不再有它）
+        /// 刷新本对象各父项（本对象外键所指的缓存项）中装有本类型的子集合（如本对象已被删除，父项中也不再有它）
         /// </summary>
         public static void GetParentChildren(this DbCache cache, object element, bool recursive = false)
         {
             if (element == null) return;
-            foreach (var p in element.GetType().GetRelationshipProperties().Where(p => p.GetAttribute<RelationshipAttribute>() is ManyToOneAttribute))
+            foreach (var fk in element.GetType().GetProperties())
             {
-                var foreignKey = p.GetForeignKeyProperty();
-                var key = foreignKey?.GetValue(element);
-                var parent = key == null ? null : cache.Item<object>(p.PropertyType, key.ToString());
+                var attribute = fk.GetAttribute<ForeignKeyAttribute>();
+                var key = attribute == null ? null : fk.GetValue(element);
+                var parent = key == null ? null : cache.Item<object>(attribute.ForeignType, key.ToString());
                 if (parent == null) continue;
                 foreach (var list in parent.GetType().GetRelationshipProperties()
                     .Where(lp => lp.GetAttribute<RelationshipAttribute>() is OneToManyAttribute && lp.GetEntityType().IsAssignableFrom(element.GetType())))

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using SQLite;
+using SQLiteNetExtensions.Attributes;
 using ZALRIZA.AppBase.FrameCore;
 
 namespace ZALRIZA.AppBase.Common.DB.FoundCustom
@@ -11,5 +14,17 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
         /// 定额编号，自编的以U开头
         /// </summary>
         public string Code { get; set; }
+
+        /// <summary>
+        /// 所在的自编定额目录
+        /// </summary>
+        [ForeignKey(typeof(FCFoundationTree))]
+        public string FoundationTreeID { get; set; }
+
+        /// <summary>
+        /// 定额的组成明细
+        /// </summary>
+        [OneToMany(CascadeOperations = CascadeOperation.All)]
+        public List<FCFoundationDetail> FCFoundationItems { get; set; }
     }
 }

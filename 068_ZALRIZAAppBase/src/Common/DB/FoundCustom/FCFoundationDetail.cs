@@ -1,0 +1,17 @@
+using SQLiteNetExtensions.Attributes;
+using ZALRIZA.AppBase.FrameCore;
+
+namespace ZALRIZA.AppBase.Common.DB.FoundCustom
+{
+    /// <summary>
+    /// 自编定额的组成明细
+    /// </summary>
+    public class FCFoundationDetail : AModel
+    {
+        /// <summary>
+        /// 所属定额
+        /// </summary>
+        [ForeignKey(typeof(FCFoundation))]
+        public string FCFoundationID { get; set; }
+    }
+}

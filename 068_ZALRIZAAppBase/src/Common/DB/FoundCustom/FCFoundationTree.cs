@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using SQLiteNetExtensions.Attributes;
+using ZALRIZA.AppBase.FrameCore;
+
+namespace ZALRIZA.AppBase.Common.DB.FoundCustom
+{
+    /// <summary>
+    /// 自编定额目录
+    /// </summary>
+    public class FCFoundationTree : AModel
+    {
+        /// <summary>
+        /// 目录下的定额
+        /// </summary>
+        [OneToMany(CascadeOperations = CascadeOperation.All)]
+        public List<FCFoundation> FCFoundations { get; set; }
+    }
+}
