@@ -9,6 +9,7 @@ namespace ZALRIZA.AppBase.DbCore
     using ZALRIZA.AppBase.FrameCore.Controls;
     using ZALRIZA.AppBase.Model.FactorSetting;
     using ZALRIZA.AppBase.Model.WandH;
+    using ZALRIZA.AppBase.Model;
     using AlriVik.Infrastucture.Event;
 
     public static class FactorOptionCreate

@@ -12,6 +12,7 @@ using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.LayoutControl;
 using AlriVik.Infrastucture.Common;
 using System.Linq;
+using LayoutGroup = DevExpress.Garsator.Docking.LayoutGroup;
 
 namespace ZALRIZA.AppBase.Component.PConfigOpreate
 {

@@ -13,6 +13,7 @@ namespace DevExpress.Garsator.Editors {
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue), (d, v) => ((BaseEdit)d).CoerceEditValue(v)));
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public bool IsReadOnly { get; set; }
+        public PostMode EditValuePostMode { get; set; }
         public BaseEditSettings Settings { get; set; }
         public event EditValueChangingEventHandler EditValueChanging;
         public event EditValueChangedEventHandler EditValueChanged { add { AddHandler(EditValueChangedEvent, value); } remove { RemoveHandler(EditValueChangedEvent, value); } }

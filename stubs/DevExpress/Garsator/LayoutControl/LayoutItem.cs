@@ -9,5 +9,6 @@ namespace DevExpress.Garsator.LayoutControl {
     public class LayoutItem : ContentControl {
         public static readonly DependencyProperty LabelProperty = DependencyProperty.Register("Label", typeof(object), typeof(LayoutItem), new PropertyMetadata(null));
         public object Label { get { return GetValue(LabelProperty); } set { SetValue(LabelProperty, value); } }
+        public DataTemplate LabelTemplate { get; set; }
     }
 }
