@@ -229,5 +229,20 @@ namespace ZALRIZA.AppBase.Tests
             Assert.Equal(1.20m, opened.AltitudeRG);
             Assert.Equal(1.45m, opened.AltitudeJX);
         }
+    
+        [Fact]
+        public void AFoundationItemInAnotherUnitGetsTheRescaledPrice()
+        {
+            OpenNewProject("单位");
+            var db = ProjectBase.Instance.DbProject;
+
+            // the seeded material CL001 costs 300 a t
+            var inKg = (InvFoundItem)db.ConvertDbFoundAdv.InserIFoundItem(new InvFoundItem { DetailCode = "CL001", Unit = "kg" });
+            var inT = (InvFoundItem)db.ConvertDbFoundAdv.InserIFoundItem(new InvFoundItem { DetailCode = "CL001", Unit = "t" });
+
+            Assert.Equal(0.3m, inKg.Price);
+            Assert.Equal(300m, inT.Price);
+            Assert.Equal("水泥", inKg.Name);
+        }
     }
 }
