@@ -1,5 +1,3 @@
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
-using AlriVik.Frame.Common;
 namespace ZALRIZA.AppBase.DbCore
 {
     using SQLite;
@@ -10,6 +8,8 @@ namespace ZALRIZA.AppBase.DbCore
     using System.Text.RegularExpressions;
     using ZALRIZA.AppBase.Common;
     using ZALRIZA.AppBase.Common.Cache;
+    using ZALRIZA.AppBase.Common.DB.FoundCustom;
+    using AlriVik.Frame.Common;
     using ZALRIZA.AppBase.FrameCore;
     using ZALRIZA.AppBase.Notify;
 

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
 
 namespace ZALRIZA.AppBase.DbCore
 {

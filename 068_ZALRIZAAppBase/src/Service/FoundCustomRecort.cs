@@ -1,4 +1,5 @@
 using System.Linq;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Notify;
@@ -7,7 +8,6 @@ using ZALRIZA.Undo.Actions;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture;
 using AlriVik.Infrastucture.Interface;
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Service
