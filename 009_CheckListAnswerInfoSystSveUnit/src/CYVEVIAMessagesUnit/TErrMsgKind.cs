@@ -7,6 +7,7 @@ namespace CYVEVIAMessagesUnit
     public enum TErrMsgKind
     {
         emsgInfo,
-        emsgError
+        emsgError,
+        emError = emsgError
     }
 }

@@ -2,28 +2,18 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.Exceptions;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Registry;
 using Borland.Vcl.Units;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Design.DesignIntf;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Stdctrls;
 
 // CYVEVIA
 using MvModelUnit;
 using MvModelViewControlsUnit;
-using CYVEVIADateUnit;
-using CyveviaAddressFactoryUnit;
 using CYVEVIAMessagesUnit;
 using MvViewUnit;
 
+#if false // the unit class stands in Units/MvModelViewControlsUnit.cs (the fuller copy)
 namespace MvModelViewControlsUnit
 {
     namespace Units
@@ -47,6 +37,8 @@ namespace MvModelViewControlsUnit
 		}
 	}
 }
+
+#endif
 
 namespace MvModelViewControlsUnit
 {

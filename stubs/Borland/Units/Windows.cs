@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Windows
+    public sealed partial class Windows
     {
         public const int ES_MULTILINE = 0x4;
         public const int WS_CLIPCHILDREN = 0x2000000;

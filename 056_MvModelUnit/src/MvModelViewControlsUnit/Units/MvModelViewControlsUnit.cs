@@ -9,7 +9,6 @@ using MvModelUnit.Units;
 using MvEndlessControlUnit;
 using MvEndlessControlUnit.Units;
 using MvMemoEditFormUnit.Units;
-using CyveviaFormattingUnit.Units;
 
 namespace MvModelViewControlsUnit.Units
 {

@@ -1,7 +1,21 @@
-// Stand-in for Borland.Vcl's TBitmap: an in-memory bitmap (the graphic a loaded picture holds).
+// Stand-in for Borland.Vcl's TBitmap: an in-memory bitmap (the graphic a loaded picture holds), loadable from a named image resource of an assembly.
+using System;
+using System.Drawing;
+using System.Reflection;
+
 namespace Borland.Vcl
 {
     public class TBitmap : TGraphic
     {
+        /// <summary>Loads the image resource ResName (a resource name ending in ResName.bmp or .png); no such resource leaves the bitmap empty.</summary>
+        public void LoadFromResourceName(string ResName, string UnitName, Assembly AAssembly, Type AType)
+        {
+            foreach (string N in AAssembly.GetManifestResourceNames())
+                if (N.EndsWith(ResName + ".bmp", StringComparison.OrdinalIgnoreCase) || N.EndsWith(ResName + ".png", StringComparison.OrdinalIgnoreCase))
+                {
+                    Image = new Bitmap(AAssembly.GetManifestResourceStream(N));
+                    return;
+                }
+        }
     }
 }

@@ -1,10 +1,36 @@
-// Stand-in for Borland.Vcl's TCustomControl: a windowed control that paints itself.
+// Stand-in for Borland.Vcl's TCustomControl: a windowed control that paints itself on its own canvas.
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
     public class TCustomControl : TWinControl
     {
+        TCanvas FCanvas;
+
         public TCustomControl(Component AOwner) : base(AOwner) { }
+
+        public TCanvas Canvas
+        {
+            get
+            {
+                if (FCanvas == null)
+                    FCanvas = new TCanvas(System.Math.Max(Width, 1), System.Math.Max(Height, 1));
+                return FCanvas;
+            }
+        }
+
+        public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+        {
+            base.SetBounds(ALeft, ATop, AWidth, AHeight);
+            if (FCanvas != null)
+                FCanvas.SetSize(AWidth, AHeight);
+        }
+
+        public override void Destroy()
+        {
+            if (FCanvas != null)
+                FCanvas.Free();
+            base.Destroy();
+        }
     }
 }

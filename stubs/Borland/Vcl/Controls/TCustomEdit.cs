@@ -23,6 +23,18 @@ namespace Borland.Vcl
                 OnChange(this);
         }
 
+        public int SelStart
+        {
+            get { return FSelStart; }
+            set { FSelStart = System.Math.Max(0, System.Math.Min(value, Text.Length)); FSelLength = System.Math.Min(FSelLength, Text.Length - FSelStart); }
+        }
+
+        public int SelLength
+        {
+            get { return FSelLength; }
+            set { FSelLength = System.Math.Max(0, System.Math.Min(value, Text.Length - FSelStart)); }
+        }
+
         public void SelectAll()
         {
             FSelStart = 0;

@@ -41,6 +41,10 @@ namespace Borland.Vcl
 
         public bool stored_Ctl3D() { return !ParentCtl3D; }
 
+        public int ControlCount { get { return FControls.Count; } }
+
+        public TControl get_Controls(int Index) { return FControls[Index]; }
+
         internal void InsertControl(TControl AControl)
         {
             FControls.Add(AControl);

@@ -1,0 +1,121 @@
+using System.ComponentModel;
+using Borland.Delphi;
+using Borland.Vcl;
+using CYVEVIAMessagesUnit;
+using MvModelUnit;
+using MvViewUnit;
+
+namespace MvModelViewControlsUnit
+{
+    /// <summary>
+    /// A check box bound to a boolean model (TBoolMd). With AllowGrayed an undefined model shows
+    /// grayed, and a grayed box leaves the model undefined. A click writes the new state to the model.
+    /// </summary>
+    [TUnitName("MvModelViewControlsUnit")]
+    public class TMvCheckBox : TCheckBox, IMvControl
+    {
+        internal TView FView;
+        internal string FAddress = "";
+
+        public TMvCheckBox(Component AOwner) : base(AOwner)
+        {
+        }
+
+        public TView View
+        {
+            get { return FView; }
+            set
+            {
+                if (FView == value)
+                    return;
+                if (FView != null)
+                    FView.UnregisterControl(this);
+                FView = value;
+                Bind();
+            }
+        }
+
+        public string Address
+        {
+            get { return FAddress; }
+            set
+            {
+                FAddress = value ?? "";
+                Bind();
+            }
+        }
+
+        /// <summary>Binds the control to AView (or, without one, to its view) anew, after the view's base address changed.</summary>
+        public void ReconnectToView([System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(null)] TView AView)
+        {
+            if (AView != null && AView != FView)
+                View = AView;
+            else
+                Bind();
+        }
+
+        void Bind()
+        {
+            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
+                FView.RegisterControl(this, FAddress);
+        }
+
+        TMd GetModel()
+        {
+            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+        }
+
+        protected internal virtual void GetValueFromModel()
+        {
+            TBoolMd m = GetModel() as TBoolMd;
+            if (m == null)
+                State = TCheckBoxState.cbUnchecked;
+            else if (!m.Defined && AllowGrayed)
+                State = TCheckBoxState.cbGrayed;
+            else
+                State = m.Value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked;
+        }
+
+        public virtual void SetValueToModel()
+        {
+            TMd m = GetModel();
+            if (m is TBoolMd)
+            {
+                TBoolMd b = m as TBoolMd;
+                if (State == TCheckBoxState.cbGrayed)
+                    b.Defined = false;
+                else
+                {
+                    b.Value = Checked;
+                    b.Defined = true;
+                }
+            }
+            else if (m != null)
+                TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+        }
+
+        public virtual void ModelChanged(IObserverMessage Msg)
+        {
+            GetValueFromModel();
+        }
+
+        public virtual void StopEditing()
+        {
+        }
+
+        public override void Click()
+        {
+            base.Click();
+            if ((ComponentState & TComponentState.csDesigning) == 0)
+                SetValueToModel();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (FView != null)
+                FView.UnregisterControl(this);
+            FView = null;
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System.ComponentModel;
+using Borland.Delphi;
+using Borland.Vcl;
+using CYVEVIAMessagesUnit;
+using MvModelUnit;
+using MvViewUnit;
+
+namespace MvModelViewControlsUnit
+{
+    /// <summary>
+    /// A memo bound to a string model (TStrMd): shows the model's text, and writes the typed text
+    /// back when the user leaves it.
+    /// </summary>
+    [TUnitName("MvModelViewControlsUnit")]
+    public class TMvMemo : TMemo, IMvControl
+    {
+        internal TView FView;
+        internal string FAddress = "";
+        internal TMemoOptions FOptions;
+
+        public TMvMemo(Component AOwner) : base(AOwner)
+        {
+        }
+
+        public TView View
+        {
+            get { return FView; }
+            set
+            {
+                if (FView == value)
+                    return;
+                if (FView != null)
+                    FView.UnregisterControl(this);
+                FView = value;
+                Bind();
+            }
+        }
+
+        public string Address
+        {
+            get { return FAddress; }
+            set
+            {
+                FAddress = value ?? "";
+                Bind();
+            }
+        }
+
+        public TMemoOptions Options
+        {
+            get { return FOptions; }
+            set { FOptions = value; }
+        }
+
+        void Bind()
+        {
+            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
+                FView.RegisterControl(this, FAddress);
+        }
+
+        TMd GetModel()
+        {
+            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+        }
+
+        protected internal virtual void GetValueFromModel()
+        {
+            TStrMd m = GetModel() as TStrMd;
+            Text = m != null ? m.Value : "";
+        }
+
+        public virtual void SetValueToModel()
+        {
+            TMd m = GetModel();
+            if (m is TStrMd)
+                (m as TStrMd).Value = Text;
+            else if (m != null)
+                TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+        }
+
+        public virtual void ModelChanged(IObserverMessage Msg)
+        {
+            if (!Focused())
+                GetValueFromModel();
+        }
+
+        public virtual void StopEditing()
+        {
+            if (!ReadOnly && (ComponentState & TComponentState.csDesigning) == 0)
+                SetValueToModel();
+        }
+
+        /// <summary>With moDblClickShowEditForm a double click opens the text in the memo edit form; OK there writes it to the model.</summary>
+        public void DblClick()
+        {
+            if (OnDblClick != null)
+                OnDblClick(this);
+            if ((FOptions & TMemoOptions.moDblClickShowEditForm) != 0)
+            {
+                string S = Text;
+                if (MvMemoEditFormUnit.TMvMemoEditForm.CreateModal(MvMemoEditFormUnit.TMvMemoEditForm.__nc95882dab095eb541ceb7056.__nb235c1e93c71e7796b98d39c, !ReadOnly, ref S))
+                {
+                    Text = S;
+                    SetValueToModel();
+                }
+            }
+        }
+
+        protected internal override void DoExit()
+        {
+            base.DoExit();
+            StopEditing();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (FView != null)
+                FView.UnregisterControl(this);
+            FView = null;
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for Borland.Vcl's TMemo: a multi-line edit box whose Lines and Text are the same text.
+using System.ComponentModel;
+
+namespace Borland.Vcl
+{
+    public class TMemo : TCustomEdit
+    {
+        readonly TStringList FLines = new TStringList();
+
+        public bool WordWrap = true;
+        public int ScrollBars;
+        public bool WantReturns = true;
+
+        public TMemo(Component AOwner) : base(AOwner) { }
+
+        public TStrings Lines { get { return FLines; } }
+
+        public override string Text
+        {
+            get { return FLines.Text; }
+            set { FLines.Text = value ?? ""; Changed(); }
+        }
+    }
+}
