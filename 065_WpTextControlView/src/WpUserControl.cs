@@ -25,7 +25,6 @@ using WordProcessorModelManagerUnit;
 using WordProcessorModelManagerSettingsUnit;
 using WordProcessorModelUnit;
 using WordProcessorViewOptionsUnit;
-using Cyvevia.Engines.ReportCompiler.Properties;
 using Cyvevia.System;
 using Borland.Vcl;
 using System.Threading;

@@ -1,0 +1,9 @@
+// Stand-in for TX Text Control's WPF ButtonBar: a plain control the text control is linked to; it draws nothing.
+using System.Windows.Controls;
+
+namespace TXTextControl.WPF
+{
+    public class ButtonBar : Control
+    {
+    }
+}
