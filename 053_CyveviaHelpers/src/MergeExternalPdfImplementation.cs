@@ -1,5 +1,3 @@
-using CyveviaNetExceptions;
-
 namespace CyveviaHelpers
 {
     public class MergeExternalPdfImplementation : ExecuteExternalUnit.IMergeExternalPdf
