@@ -1,0 +1,9 @@
+// Stand-in for TX Text Control's InputFormat: the formatting attributes at the input position.
+namespace TXTextControl
+{
+    public class InputFormat
+    {
+        public bool Bold { get; set; }
+        public bool Italic { get; set; }
+    }
+}

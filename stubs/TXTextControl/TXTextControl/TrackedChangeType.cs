@@ -1,0 +1,10 @@
+// Stand-in for TX Text Control's TrackedChangeType values (the ones 065 names).
+using System;
+
+namespace TXTextControl
+{
+    public enum TrackedChangeType
+    {
+        FormatChanged
+    }
+}
