@@ -1,5 +1,6 @@
-// Stand-in for PdfExtDoc.DevExpressPrintPdf: checks the PDF file and the printer and hands the job on; the printer is a device and is not rebuilt.
+// Stand-in for PdfExtDoc.DevExpressPrintPdf: checks the PDF file and the printer; printing itself (a device) is not rebuilt, so a job that passes the checks goes no further.
 using System;
+using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
 using System.Text;
@@ -39,12 +40,20 @@ namespace PdfExtDoc
                     ErrMsg = "Not a PDF document: " + FFileName;
                     return;
                 }
-                // An empty printer name means the default printer.
-                PrinterSettings Settings = new PrinterSettings();
-                if (!string.IsNullOrEmpty(FPrinterName))
-                    Settings.PrinterName = FPrinterName;
-                if (!Settings.IsValid)
-                    ErrMsg = "Printer not found: " + (string.IsNullOrEmpty(FPrinterName) ? "(default)" : FPrinterName);
+                // An empty printer name means the default printer. A machine without a print system has no printers.
+                List<string> Installed = new List<string>();
+                try
+                {
+                    foreach (string Printer in PrinterSettings.InstalledPrinters)
+                        Installed.Add(Printer);
+                }
+                catch (Exception)
+                {
+                }
+                if (!string.IsNullOrEmpty(FPrinterName) && !Installed.Contains(FPrinterName))
+                    ErrMsg = "Printer not found: " + FPrinterName;
+                else if (Installed.Count == 0)
+                    ErrMsg = "No printers are installed.";
             }
             catch (Exception E)
             {
