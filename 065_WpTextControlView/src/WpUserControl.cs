@@ -20,7 +20,6 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using TXTextControl;
 using TXTextControl.WPF;
-using TXTextControl.WPF.Operations;
 using WordProcessorModelManagerUnit;
 using WordProcessorModelManagerSettingsUnit;
 using WordProcessorModelUnit;

@@ -3,7 +3,7 @@ namespace TXTextControl
 {
     public class DocumentTarget
     {
-        public DocumentTarget(string TargetName)
+        internal DocumentTarget(string TargetName)
         {
             this.TargetName = TargetName;
         }

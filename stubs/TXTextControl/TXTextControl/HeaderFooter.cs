@@ -14,7 +14,7 @@ namespace TXTextControl
         public LineCollection Lines { get; } = new LineCollection();
 
         /// <summary>True while the header or footer takes the input.</summary>
-        public bool IsActive { get; private set; }
+        internal bool IsActive { get; private set; }
 
         public void Activate() { IsActive = true; }
 

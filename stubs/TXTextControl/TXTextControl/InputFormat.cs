@@ -3,7 +3,5 @@ namespace TXTextControl
 {
     public class InputFormat
     {
-        public bool Bold { get; set; }
-        public bool Italic { get; set; }
     }
 }

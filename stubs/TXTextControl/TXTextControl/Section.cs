@@ -9,7 +9,7 @@ namespace TXTextControl
             this.Start = Start;
         }
 
-        public int Number { get; }
+        internal int Number { get; }
 
         /// <summary>Text position of the section's first character, counted from 1.</summary>
         public int Start { get; internal set; }

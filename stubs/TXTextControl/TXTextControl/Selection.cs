@@ -19,7 +19,7 @@ namespace TXTextControl
             set { Select(value, 0); }
         }
 
-        public int Length
+        internal int Length
         {
             get { return FLength; }
             set { Select(FStart, value); }

@@ -10,7 +10,7 @@ namespace TXTextControl
         }
 
         public int Row { get; internal set; }
-        public int Column { get; }
+        internal int Column { get; }
         public string Text { get; set; } = "";
     }
 }

@@ -10,7 +10,7 @@ namespace TXTextControl
             this.Char = Char;
         }
 
-        public char Char { get; }
+        internal char Char { get; }
 
         public Rectangle Bounds { get; internal set; }
     }

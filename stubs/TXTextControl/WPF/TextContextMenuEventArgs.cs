@@ -6,7 +6,7 @@ namespace TXTextControl.WPF
 {
     public class TextContextMenuEventArgs : EventArgs
     {
-        public TextContextMenuEventArgs(ContextMenu TextContextMenu)
+        internal TextContextMenuEventArgs(ContextMenu TextContextMenu)
         {
             this.TextContextMenu = TextContextMenu;
         }
