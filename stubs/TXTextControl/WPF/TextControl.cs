@@ -19,10 +19,16 @@ namespace TXTextControl.WPF
             Template = new ControlTemplate(typeof(TextControl)) { VisualTree = Document };
         }
 
-        public ButtonBar ButtonBar { get; set; }
-        public RulerBar RulerBar { get; set; }
-        public RulerBar VerticalRulerBar { get; set; }
-        public StatusBar StatusBar { get; set; }
+        // The bars are linked in XAML through bindings, so they are dependency properties.
+        public static readonly DependencyProperty ButtonBarProperty = DependencyProperty.Register("ButtonBar", typeof(ButtonBar), typeof(TextControl));
+        public static readonly DependencyProperty RulerBarProperty = DependencyProperty.Register("RulerBar", typeof(RulerBar), typeof(TextControl));
+        public static readonly DependencyProperty VerticalRulerBarProperty = DependencyProperty.Register("VerticalRulerBar", typeof(RulerBar), typeof(TextControl));
+        public static readonly DependencyProperty StatusBarProperty = DependencyProperty.Register("StatusBar", typeof(StatusBar), typeof(TextControl));
+
+        public ButtonBar ButtonBar { get { return (ButtonBar)GetValue(ButtonBarProperty); } set { SetValue(ButtonBarProperty, value); } }
+        public RulerBar RulerBar { get { return (RulerBar)GetValue(RulerBarProperty); } set { SetValue(RulerBarProperty, value); } }
+        public RulerBar VerticalRulerBar { get { return (RulerBar)GetValue(VerticalRulerBarProperty); } set { SetValue(VerticalRulerBarProperty, value); } }
+        public StatusBar StatusBar { get { return (StatusBar)GetValue(StatusBarProperty); } set { SetValue(StatusBarProperty, value); } }
 
         /// <summary>Raised after every change of the document.</summary>
         public event EventHandler Changed;
