@@ -1,5 +1,4 @@
-// Stand-in for the document behind TX Text Control's text controls (no TX type of that name): the text, its sections, images,
-// tables and targets, the selection and the undo steps. Text is held as loaded or typed; nothing is laid out or rendered.
+// Stand-in for the document behind TX Text Control's text controls (no TX type of that name): text as loaded or typed, sections, images, tables, targets, selection and undo steps; nothing is laid out or rendered.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

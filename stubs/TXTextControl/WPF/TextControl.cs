@@ -1,5 +1,4 @@
-// Stand-in for TX Text Control's WPF TextControl: holds the document, the settings its callers set and read, and raises its
-// events; it lays out and renders nothing, and its dialogs are not rebuilt (a dialog method returns without showing one).
+// Stand-in for TX Text Control's WPF TextControl: holds the document and the settings its callers use and raises its events; it lays out and renders nothing and its dialogs are not rebuilt (a dialog method returns without showing one).
 using System;
 using System.Windows;
 using System.Windows.Controls;
