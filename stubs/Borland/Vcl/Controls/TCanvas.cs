@@ -88,6 +88,20 @@ namespace Borland.Vcl
                 return (int)Math.Ceiling(G.MeasureString(Text ?? "", F).Width);
         }
 
+        public void Draw(int X, int Y, TGraphic Graphic)
+        {
+            if (Graphic == null || Graphic.Empty)
+                return;
+            using (Graphics G = Graphics.FromImage(FBitmap))
+                G.DrawImageUnscaled(Graphic.Image, X, Y);
+        }
+
+        public TColor get_Pixels(int X, int Y)
+        {
+            Color C = FBitmap.GetPixel(X, Y);
+            return (TColor)(C.R | (C.G << 8) | (C.B << 16));
+        }
+
         public void Free() { Dispose(); }
 
         public void Dispose()
