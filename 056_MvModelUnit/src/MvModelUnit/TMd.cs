@@ -85,9 +85,9 @@ namespace MvModelUnit
             FOnChanged = Value;
         }
 
-        public int ModelCount
+        public int ModelCount()
         {
-            get { return FModels.Count; }
+            return FModels.Count;
         }
 
         public TMd GetModel(int Index)
@@ -101,6 +101,26 @@ namespace MvModelUnit
                 if (SysUtils.AnsiSameText(Md.FId, Id))
                     return Md;
             return null;
+        }
+
+        /// <summary>
+        /// The child with this id; with Recursive the first model with it anywhere below.
+        /// </summary>
+        public TMd FindModel([In] string Id, bool Recursive)
+        {
+            TMd Result = FindModel(Id);
+            for (int I = 0; Result == null && Recursive && I < FModels.Count; I++)
+                Result = FModels[I].FindModel(Id, true);
+            return Result;
+        }
+
+        /// <summary>
+        /// The model at an address relative to this one, "checklist" or "grid/answer[2]".
+        /// </summary>
+        public TMd GetModelWithAddress([In] string Address)
+        {
+            TAddress A = new TAddress(Address);
+            return A.PathIndexCount() == 0 ? this : GetModelFromAddressAndIndex(A, "", 0);
         }
 
         /// <summary>
