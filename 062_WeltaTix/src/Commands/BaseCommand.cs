@@ -8,7 +8,7 @@ namespace WeltaTix.Commands
     /// <summary>
     /// Commands are always enabled; visibility is handled by the menu instead.
     /// </summary>
-    public bool CanExecute(object parameter)
+    public virtual bool CanExecute(object parameter)
     {
       return true;
     }

@@ -37,6 +37,7 @@ using WK.Analytics;
 
 namespace WeltaTix.Dialogs.XbrlDialogs
 {
+#if false // SsnValidationStateEnum stands in SsnValidationStateEnum.cs, which is built
     /// <summary>
     /// Tracks the submitter ID check; Default is the state before any verify attempt and after each
     /// new attempt starts.
@@ -47,6 +48,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
         Valid,
         Invalid
     }
+#endif
 
     /// <summary>
     /// View model for the filing dialog. Submit is only allowed after a successful verify, a chosen
