@@ -1,7 +1,5 @@
 using BaseAppStorageUnit;
-using Cyvevia.Storage;
 using MvModelUnit;
-using Cyvevia.DataModel;
 using Borland.Vcl;
 
 namespace WeltaTix.Model

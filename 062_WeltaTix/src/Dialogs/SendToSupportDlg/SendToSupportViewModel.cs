@@ -9,7 +9,6 @@ using BaseAppStorageUnit;
 using WeltaTix.Commands;
 using WeltaTix.ViewModel;
 using System.ServiceModel;
-using Cyvevia.Utils.ApplicationConnection;
 
 
 namespace WeltaTix.Dialogs.SendToSupportDlg

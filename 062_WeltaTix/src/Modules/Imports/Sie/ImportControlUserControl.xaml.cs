@@ -1,8 +1,3 @@
-using ApplicationConfigurationDataModel;
-using DataModelDirect;
-using Cyvevia.Engines.AuditEngine;
-using Cyvevia.Engines.DatabaseToSystemRunner;
-using Cyvevia.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;

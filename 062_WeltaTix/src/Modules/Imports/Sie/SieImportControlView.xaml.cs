@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using CyveviaHelpers.NotifyChangeCollectionUnit;
 
 namespace WeltaTix.Modules.Imports.Sie
 {
