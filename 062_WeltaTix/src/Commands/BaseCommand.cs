@@ -1,10 +1,15 @@
 using System;
+using System.Windows;
 using System.Windows.Input;
 
 namespace WeltaTix.Commands
 {
   public abstract class BaseCommand : ICommand
   {
+    public string CommandDesecription { get; set; }
+
+    public Visibility Visibility { get; set; } = Visibility.Visible;
+
     /// <summary>
     /// Commands are always enabled; visibility is handled by the menu instead.
     /// </summary>
