@@ -19,6 +19,32 @@ namespace BaseAppStorageUnit
             get { return FModelManager; }
         }
 
+        /// <summary>The id of the navigation tree's root item, directly under the models' root.</summary>
+        public const string cTreeModelId = "navigation-tree";
+
+        /// <summary>
+        /// The navigation tree (the root item of the forms and commands the file holds); nil when the file has
+        /// none, unless Force, which inserts an empty one.
+        /// </summary>
+        public MvNavigationTreeUnit.TItemMd GetTreeModel(bool Force)
+        {
+            MvModelUnit.TMd Root = FModelManager.Model;
+            MvNavigationTreeUnit.TItemMd Result = Root == null ? null : Root.FindModel(cTreeModelId, false) as MvNavigationTreeUnit.TItemMd;
+            if (Result == null && Force)
+                Result = InsertTreeModel();
+            return Result;
+        }
+
+        /// <summary>
+        /// Puts an empty navigation tree under the models' root (making the root "root" when there are no models yet).
+        /// </summary>
+        public MvNavigationTreeUnit.TItemMd InsertTreeModel()
+        {
+            if (FModelManager.Model == null)
+                FModelManager.Model = new MvModelUnit.TMd("root");
+            return (MvNavigationTreeUnit.TItemMd)FModelManager.Model.AddModel(new MvNavigationTreeUnit.TItemMd(cTreeModelId, "", MvNavigationTreeUnit.TItemType.itemStandard, MvNavigationTreeUnit.TVisible.vsAlways), true);
+        }
+
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public partial class zs : __na21253d601aa31a4612b438b

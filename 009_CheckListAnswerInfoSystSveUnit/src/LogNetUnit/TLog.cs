@@ -29,6 +29,33 @@ namespace LogNetUnit
         }
 
         /// <summary>
+        /// TLog's class reference under the other names the units pass to Msg (one reference: fl.bsa).
+        /// </summary>
+        public static class fb
+        {
+            public static fl bop
+            {
+                get { return fl.bsa; }
+            }
+        }
+
+        public static class MetaTLog
+        {
+            public static fl Instance
+            {
+                get { return fl.bsa; }
+            }
+        }
+
+        /// <summary>
+        /// Msg without the class reference, as the units that log from instance code call it.
+        /// </summary>
+        public static void Msg(string Id, TLogLevel Level, TLogType LogType, string Text)
+        {
+            Msg(fl.bsa, Id, Level, LogType, Text);
+        }
+
+        /// <summary>
         /// Writes one line to the program's log (the trace listeners): the id of the call site, level,
         /// kind and text; errors go out as trace errors.
         /// </summary>

@@ -25,6 +25,11 @@ namespace MvModelUnit
     {
         public enum TYesNo : byte { No, Yes }
 
+        /// <summary>The options a form model is read from XML with (its "CreateXml" constructor); no file names a value.</summary>
+        public enum __n61fe8b8c67aa6043a72eb7fa
+        {
+        }
+
         protected internal string FId;
         protected internal TMd FOwner;
         protected internal TModelManager FModelManager;

@@ -132,6 +132,7 @@ namespace Borland.Vcl.Units
         public static string Trim(string S) { return (S ?? "").Trim(' ', '\t', '\r', '\n', '\0'); }
         public static string LowerCase(string S) { return (S ?? "").ToLowerInvariant(); }
         public static string LowerCase(string S, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? (S ?? "").ToLower(CultureInfo.CurrentCulture) : LowerCase(S); }
+        public static string AnsiLowerCase(string S) { return (S ?? "").ToLower(CultureInfo.CurrentCulture); }
         public static int CompareStr(string A, string B) { return string.CompareOrdinal(A ?? "", B ?? ""); }
         public static int CompareText(string A, string B) { return string.CompareOrdinal((A ?? "").ToUpperInvariant(), (B ?? "").ToUpperInvariant()); }
         public static bool SameText(string A, string B) { return CompareText(A, B) == 0; }
