@@ -8,7 +8,6 @@ namespace MvCompanyDescriptionUnit {
     using MvModelUnit;
     using Borland.Delphi;
     using Borland.Vcl;
-    using Cyvevia.Delfi.Utils;
     // Unit 'MvCompanyDescriptionUnit'
     [TUnitName("MvCompanyDescriptionUnit")]
     public partial class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel {

@@ -16,12 +16,12 @@ namespace MvPlanningUnit
         /// either from a form item or from XML.
         /// </summary>
         [ComVisible(false), CLSCompliant(false)]
-        public class pf : TMvPlanningModel.md
+        public partial class pf : TMvPlanningModel.MetaTMvPlanningModel
         {
             public pf()
             {
                 FInstanceTypeHandle = typeof(TMvEvalEmphasisAndMethodPlanningModel).TypeHandle;
-                FClassParent = TMvPlanningModel.md.boh;
+                FClassParent = TMvPlanningModel.MetaTMvPlanningModel.Instance;
             }
 
             static pf()
