@@ -2,6 +2,7 @@ using AuditStorageUnit;
 using MvCompanyDescriptionUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
+using NavigationViewTypesUnit;
 using Xunit;
 
 namespace AuditApp.Tests
@@ -20,7 +21,7 @@ namespace AuditApp.Tests
             Years.AddModel(new TMd("previous"), false);
             Years.AddModel(new TMd("current"), false);
             TItemMd Stage = (TItemMd)Unit.GetTreeModel(true).AddModel(new TItemMd(StageGuid, "Planering", TItemType.itItem, TVisible.vsAlways), false);
-            Stage.ActiveStageStr = "Plane";
+            Stage.ActiveStageStr = TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asPlane);
             Stage.AddModel(new TMvFormItemMd("TInformationSystemCompanyDescriptionModel", "information-system", "Informationssystem", 0, FormGuid, false, false, TItemType.itFormWithAddress, true, TVisible.vPinVisible), false);
             return Unit;
         }
@@ -60,8 +61,8 @@ namespace AuditApp.Tests
             TAuditStorageUnit Unit = NewUnit();
             TItemMd Tree = Unit.GetTreeModel(false);
 
-            Assert.Equal(StageGuid, TItemMd.FindProgramOrStageItemFromText(Tree, "plane").Id);
-            Assert.Null(TItemMd.FindProgramOrStageItemFromText(Tree, "Conclusion"));
+            Assert.Equal(StageGuid, TItemMd.FindProgramOrStageItemFromText(Tree, TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asPlane)).Id);
+            Assert.Null(TItemMd.FindProgramOrStageItemFromText(Tree, TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asConclusion)));
             Assert.Equal(FormGuid, TMvFormItemMd.FindMvForm(Tree, "Information-System").Id);
             Assert.Equal(FormGuid, TMvFormItemMd.FindFormItemMd(TMvFormItemMd.fq.bpe, "TInformationSystemCompanyDescriptionModel", Tree).Id);
             Assert.Null(TMvFormItemMd.FindMvForm_FromModelClass(Tree, "TMvAssignmentEntryModel"));

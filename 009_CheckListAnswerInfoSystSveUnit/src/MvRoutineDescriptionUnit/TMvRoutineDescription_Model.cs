@@ -9,15 +9,14 @@ namespace MvRoutineDescriptionUnit
     using MvModelUnit;
     using Borland.Delphi;
     using Borland.Vcl;
-    using Cyvevia.Delfi.Utils;
     // Unit 'MvRoutineDescriptionUnit'
     [TUnitName("MvRoutineDescriptionUnit")]
     public partial class TMvRoutineDescription_Model : TMvRoutineDescriptionModel
     {
         [ComVisible(false), CLSCompliant(false)]
-        public partial class jj : TMvRoutineDescriptionModel.jk
+        public partial class jj : TMvRoutineDescriptionModel.jn
         {
-            public  jj () { FInstanceTypeHandle = typeof(TMvRoutineDescription_Model).TypeHandle; FClassParent = TMvRoutineDescriptionModel.jk.bsu; }
+            public  jj () { FInstanceTypeHandle = typeof(TMvRoutineDescription_Model).TypeHandle; FClassParent = TMvRoutineDescriptionModel.jn.blr; }
             /// <summary>
             /// As in the customer-knowledge model, bst is set first and the outer class constructor
             /// is forced afterwards. That constructor runs at most once per type.
