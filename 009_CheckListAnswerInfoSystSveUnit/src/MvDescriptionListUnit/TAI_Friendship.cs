@@ -1,67 +1,15 @@
 using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.Constants;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Menus;
-using Borland.VclAdoDb;
-using Borland.VclXmlRtl;
-using MiscClasses;
-using ReportPrint;
 using MvDescriptionListUnit;
-using AppSpecificUnit;
-using AppSpecificTypesUnit;
-using TellanexDocumentGeneratorUnit;
-using Borland.Vcl.Samples.Spin;
-using AccountsManagerUnit;
-using AccountsManagerConstsUnit;
-using TellanexQueryManagerUnit;
-using AuditApp_tlb;
-using AuditConsts;
-using AuditConstsProp;
-using AuditExternalDocument1Unit;
 using AuditFormMdUnit;
-using AuditInformUnit;
-using AuditLocalConsts;
-using AuditMvViewUnit;
-using AuditPrint;
-using AuditRemovalUnit;
-using AuditReviewForm_sveUnit;
 using AuditStorageUnit;
-using AuditTruncUnit;
 using BaseAppStorageUnit;
-using DelfForms;
-using FileDataChangeUnit;
-using FinancialYearsUnit;
-using Firma;
-using InfraReviewFormUnit;
-using Mainunit_NJ_FocusOnCheatingUnit;
-using MainUnit_NJ_FocusOnCheatingRes;
-using MainUnit_NJ_FocusOnCheatingResStr;
-using Observer;
-using PCSIntTypesUnit;
-using SkatteRegelKollUnit;
-using Mesc;
-using Cyvevia.Security;
-using CyveviaRowFrameUnit;
-using MvExternalDocument1ModelUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvNJDokumentListUnit;
-using NJServerConnectionUnit;
-using Redovisdok;
-using ReportGeneratorUnit;
-using ReportPrintUnit;
 using ReportTypesUnit;
-using StorageUnit;
-using WordProcessorUnit;
-using SieUnit;
-using AccountsManager_sveUnit;
-using GraphUnit;
-using LicenseUnit;
-using TemplateManagementUnit;
 
 namespace MvDescriptionListUnit
 {
@@ -74,7 +22,7 @@ namespace MvDescriptionListUnit
     /// </summary>
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class rq : mx
+    public partial class rq : mx
     {
       public rq()
       {
