@@ -3,21 +3,8 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using DataModelTypes;
-using AccountRowAttributeUnit.Interface;
-using AccountAttributesUnit.Interface;
-using AccountRelationsAttributeUnit.Interface;
-using AccountsManager_intf;
-using NoteGroupRowAttributeUnit.Interface;
-using FolderRowAttributeUnit.Interface;
-using CYVEVIAStringTableUnit;
-using Alvevio30DocRowAttributeUnit.Interface;
-using AuditTreeNodeDataType;
-using AuditStructureDataUnit;
-using MetaConfigManager;
-using ModelDataManagerUnit;
 #endregion
 
 namespace AuditTreeHelperUnit{

@@ -3,21 +3,9 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using EReportGenerator_intf;
 using CyveviaSystemTypes;
 using StorageTypes;
-using Borland.Vcl.StdConvs;
-using MvSsnUnit;
-using CyveviaSruUnit;
-using AuditCheckListUnit;
-using DocumentGeneratorAccess;
-using ReportGeneratorAccess;
-using AccountIndexUnit;
-using AddressUnit;
-using FinancialBasicUnit.Pdf.Base;
-using pdftkBuiltIn;
 #endregion
 
 namespace NewYearDocumentationPdfUnit{

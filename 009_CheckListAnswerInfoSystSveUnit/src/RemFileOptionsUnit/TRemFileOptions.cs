@@ -3,11 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using StorageFileHandlerUnit;
-using ReplaceMe.Generics;
-using RemFileOptionUtilsUnit;
 #endregion
 
 namespace RemFileOptionsUnit{

@@ -3,21 +3,8 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using CYVEVIAMessagesUnit.Interface;
-using AllBasicTypes;
-using CYVEVIAStringTableUnit;
-using FolderRowAttributeUnit.Interface;
-using SruRowAttributeUnit.Interface;
-using AssetOrDebtRowAttributeUnit;
-using KeyRatioRowAttributeUnit;
-using PostKodeRowAttributeUnit;
-using WorkpageRowAttributeUnit.Interface;
-using MetaConfigManager;
-using AccountRowManagerUnit;
-using ApplicationAttributeDataUnit;
 using AuditStorageUnit;
 #endregion
 

@@ -1,0 +1,10 @@
+namespace AuditTreeHelperUnit
+{
+    public partial class TAuditTreeHelper
+    {
+        public partial class MetaTAuditTreeHelper
+        {
+            public static MetaTAuditTreeHelper Instance;
+        }
+    }
+}

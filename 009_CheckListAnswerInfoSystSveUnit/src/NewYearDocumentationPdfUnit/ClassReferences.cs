@@ -1,0 +1,10 @@
+namespace NewYearDocumentationPdfUnit
+{
+    public partial class TNewYearDocumentationPdf
+    {
+        public partial class MetaTNewYearDocumentationPdf
+        {
+            public static MetaTNewYearDocumentationPdf Instance;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace RemFileOptionsUnit
+{
+    public partial class TRemFileOptions
+    {
+        public partial class MetaTRemFileOptions
+        {
+            public static MetaTRemFileOptions Instance;
+        }
+    }
+}
