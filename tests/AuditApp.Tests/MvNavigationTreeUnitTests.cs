@@ -67,6 +67,10 @@ namespace AuditApp.Tests
             Assert.Equal(FormGuid, TMvFormItemMd.FindFormItemMd(TMvFormItemMd.fq.bpe, "TInformationSystemCompanyDescriptionModel", Tree).Id);
             Assert.Null(TMvFormItemMd.FindMvForm_FromModelClass(Tree, "TMvAssignmentEntryModel"));
             Assert.Null(TItemMd.FindItemMdFromGuid("{00000000-0000-0000-0000-000000000000}", Unit));
+
+            Tree.AddModel(new TCommandItemMd("{C}", "Saldobalans", "ShowAccountBalanceView"), false);
+            Assert.Equal("{C}", TCommandItemMd.FindItemMdFromCommandName("showaccountbalanceview", Unit).Id);
+            Assert.Null(TCommandItemMd.FindItemMdFromCommandName("ShowImportControlView", Unit));
         }
 
         [Fact]

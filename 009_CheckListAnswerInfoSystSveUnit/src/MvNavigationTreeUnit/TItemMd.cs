@@ -31,7 +31,6 @@ namespace MvNavigationTreeUnit
         internal TVisible FVisible;
         internal bool FIsMenu;
         internal string FActiveStageStr = "";
-        internal string FCommandName = "";
 
         protected TItemMd() : base()
         {
@@ -67,13 +66,6 @@ namespace MvNavigationTreeUnit
         {
             get { return FActiveStageStr; }
             set { FActiveStageStr = value ?? ""; }
-        }
-
-        /// <summary>The command a command item runs.</summary>
-        public string CommandName
-        {
-            get { return FCommandName; }
-            set { FCommandName = value ?? ""; }
         }
 
         /// <summary>

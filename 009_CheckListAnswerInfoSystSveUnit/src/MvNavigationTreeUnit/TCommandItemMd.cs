@@ -1,0 +1,53 @@
+using Borland.Vcl.Units;
+using MvModelUnit;
+
+namespace MvNavigationTreeUnit
+{
+    /// <summary>
+    /// A navigation tree item that runs a command of the program (named by CommandName, "ShowAccountBalanceView" ...)
+    /// rather than opening a form.
+    /// </summary>
+    [Borland.Delphi.TUnitName("MvNavigationTreeUnit")]
+    public partial class TCommandItemMd : TItemMd
+    {
+        internal string FCommandName = "";
+
+        protected TCommandItemMd() : base()
+        {
+        }
+
+        public TCommandItemMd(string Guid, string Caption, string CommandName) : base(Guid, Caption, TItemType.itCommand, TVisible.vsAlways)
+        {
+            FCommandName = CommandName ?? "";
+        }
+
+        public string CommandName
+        {
+            get { return FCommandName; }
+        }
+
+        /// <summary>
+        /// The command item that runs CommandName (without case) in the storage unit's navigation tree; nil when none.
+        /// </summary>
+        public static TCommandItemMd FindItemMdFromCommandName(string CommandName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit)
+        {
+            return AppStorageUnit == null ? null : Find(AppStorageUnit.GetTreeModel(false), CommandName);
+        }
+
+        static TCommandItemMd Find(TMd Root, string CommandName)
+        {
+            if (Root == null)
+                return null;
+            TCommandItemMd Item = Root as TCommandItemMd;
+            if (Item != null && SysUtils.AnsiSameText(Item.FCommandName, CommandName))
+                return Item;
+            for (int I = 0; I < Root.ModelCount(); I++)
+            {
+                TCommandItemMd Found = Find(Root.GetModel(I), CommandName);
+                if (Found != null)
+                    return Found;
+            }
+            return null;
+        }
+    }
+}
