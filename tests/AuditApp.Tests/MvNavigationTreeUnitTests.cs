@@ -84,5 +84,28 @@ namespace AuditApp.Tests
             Assert.False(Item.GetVisible(null));
             Assert.Null(new TAuditStorageUnit().GetTreeModel(false));
         }
+    
+        [Fact]
+        public void TreeAndOpenedForms_AreKeptInTheFile()
+        {
+            TAuditStorageUnit Unit = NewUnit();
+            TItemMd Tree = Unit.GetTreeModel(false);
+            Tree.AddModel(new TCommandItemMd("{C}", "Saldobalans", "ShowAccountBalanceView"), false);
+            ((TMvFormItemMd)TItemMd.FindItemMdFromGuid(FormGuid, Unit)).Execute();
+            System.IO.MemoryStream Saved = new System.IO.MemoryStream();
+            Unit.ModelManager.SaveToStream("1", new Borland.Vcl.TStream(Saved));
+
+            TAuditStorageUnit Read = new TAuditStorageUnit();
+            Saved.Position = 0;
+            Read.ModelManager.LoadFromStream("1", new Borland.Vcl.TStream(Saved));
+
+            TMvFormItemMd Item = (TMvFormItemMd)TItemMd.FindItemMdFromGuid(FormGuid, Read);
+            Assert.Equal("Informationssystem", Item.Caption);
+            Assert.Equal("TInformationSystemCompanyDescriptionModel", Item.ModelClassName);
+            Assert.Equal(TItemType.itFormWithAddress, Item.ItemType);
+            Assert.Equal(TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asPlane), ((TItemMd)Item.Owner).ActiveStageStr);
+            Assert.Equal("ShowAccountBalanceView", TCommandItemMd.FindItemMdFromCommandName("ShowAccountBalanceView", Read).CommandName);
+            Assert.IsType<TInformationSystemCompanyDescriptionModel>(Item.GetAuditFormMd());
+        }
     }
 }

@@ -60,9 +60,26 @@ namespace AuditFormMdUnit
             }
 
             /// <summary>
-            /// The class reference of the form class named ClassName (TMd.ClassName), once that class is loaded; nil otherwise.
+            /// The class reference of the form class named ClassName (TMd.ClassName); nil when the program has no such form class.
             /// </summary>
             public static MetaClass FindFormClass(string ClassName)
+            {
+                MetaClass Result;
+                return FormClasses().TryGetValue(ClassName ?? "", out Result) ? Result : null;
+            }
+
+            /// <summary>
+            /// Registers every form class with the model classes a file may hold (TRegisteredModels), so that forms
+            /// saved in a file are read back as their own classes.
+            /// </summary>
+            public static void RegisterFormModels()
+            {
+                TRegisteredModels Models = TRegisteredModels.GetInstance(TRegisteredModels.Meta.Instance);
+                foreach (MetaClass M in FormClasses().Values)
+                    Models.RegisterModel(M);
+            }
+
+            static Dictionary<string, MetaClass> FormClasses()
             {
                 lock (FFormClasses)
                 {
@@ -73,9 +90,14 @@ namespace AuditFormMdUnit
                                 MetaClass M = (MetaClass)System.Activator.CreateInstance(T);
                                 FFormClasses[M.InstanceType.Name] = M;
                             }
-                    MetaClass Result;
-                    return FFormClasses.TryGetValue(ClassName ?? "", out Result) ? Result : null;
+                    return FFormClasses;
                 }
+            }
+
+            /// <summary>A form read from the file, through the class's XML factory.</summary>
+            public override object ReadFromXmlElement(IXMLNode Node, [In] string FileVersion, TYesNo Notify)
+            {
+                return __n566f5a29dca06cb94da5635f(Node, FileVersion, default(TMd.__n61fe8b8c67aa6043a72eb7fa));
             }
 
             /// <summary>The form's fixed id, the name of its model.</summary>

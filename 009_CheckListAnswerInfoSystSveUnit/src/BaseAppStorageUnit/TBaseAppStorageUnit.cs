@@ -19,6 +19,18 @@ namespace BaseAppStorageUnit
             get { return FModelManager; }
         }
 
+        /// <summary>
+        /// The navigation tree's item classes and the form classes are model classes a file holds: registered before any file is read.
+        /// </summary>
+        static TBaseAppStorageUnit()
+        {
+            MvModelUnit.TRegisteredModels Models = MvModelUnit.TRegisteredModels.GetInstance(MvModelUnit.TRegisteredModels.Meta.Instance);
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TItemMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TMvFormItemMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
+            AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
+        }
+
         /// <summary>The id of the navigation tree's root item, directly under the models' root.</summary>
         public const string cTreeModelId = "navigation-tree";
 

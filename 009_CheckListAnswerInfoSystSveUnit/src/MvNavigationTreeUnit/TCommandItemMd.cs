@@ -26,6 +26,18 @@ namespace MvNavigationTreeUnit
             get { return FCommandName; }
         }
 
+        protected internal override void WriteData(Borland.Vcl.IXMLNode Node, TWriteXmlParam Param)
+        {
+            base.WriteData(Node, Param);
+            AppendTextNode(TMd.Meta.Instance, Node, "command", FCommandName);
+        }
+
+        protected internal override void ReadData(Borland.Vcl.IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
+        {
+            base.ReadData(Node, FileVersion);
+            FCommandName = Text(Node, "command");
+        }
+
         /// <summary>
         /// The command item that runs CommandName (without case) in the storage unit's navigation tree; nil when none.
         /// </summary>

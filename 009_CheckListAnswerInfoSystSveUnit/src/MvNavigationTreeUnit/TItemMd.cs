@@ -135,6 +135,40 @@ namespace MvNavigationTreeUnit
         }
 
         /// <summary>
+        /// Writes the item's caption, kind, visibility, menu flag and stage beside its sub-items, so the tree is kept in the file.
+        /// </summary>
+        protected internal override void WriteData(Borland.Vcl.IXMLNode Node, TWriteXmlParam Param)
+        {
+            AppendTextNode(TMd.Meta.Instance, Node, "caption", FCaption);
+            AppendTextNode(TMd.Meta.Instance, Node, "type", ((int)FItemType).ToString());
+            AppendTextNode(TMd.Meta.Instance, Node, "visible", ((int)FVisible).ToString());
+            AppendTextNode(TMd.Meta.Instance, Node, "menu", FIsMenu ? "1" : "0");
+            AppendTextNode(TMd.Meta.Instance, Node, "stage", FActiveStageStr);
+        }
+
+        protected internal override void ReadData(Borland.Vcl.IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
+        {
+            FCaption = Text(Node, "caption");
+            FItemType = (TItemType)Number(Node, "type");
+            FVisible = (TVisible)Number(Node, "visible");
+            FIsMenu = Text(Node, "menu") == "1";
+            FActiveStageStr = Text(Node, "stage");
+        }
+
+        /// <summary>The text of the data node Name (empty when the file has none).</summary>
+        protected static string Text(Borland.Vcl.IXMLNode Node, string Name)
+        {
+            Borland.Vcl.IXMLNode Child = Node.GetChildNodes().FindNode(Name);
+            return Child != null ? Child.GetText() : "";
+        }
+
+        protected static int Number(Borland.Vcl.IXMLNode Node, string Name)
+        {
+            int Result;
+            return int.TryParse(Text(Node, Name), out Result) ? Result : 0;
+        }
+
+        /// <summary>
         /// Runs the item: a form item opens its form's data (see TMvFormItemMd); other items hold no action of their own.
         /// </summary>
         public virtual void Execute()

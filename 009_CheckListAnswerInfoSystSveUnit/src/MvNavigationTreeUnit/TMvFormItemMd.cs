@@ -107,6 +107,26 @@ namespace MvNavigationTreeUnit
             return ForceModel(ModelManager, Address.Substring(0, Slash)).AddModel(new TMd(Address.Substring(Slash + 1)), false);
         }
 
+        protected internal override void WriteData(Borland.Vcl.IXMLNode Node, TWriteXmlParam Param)
+        {
+            base.WriteData(Node, Param);
+            AppendTextNode(TMd.Meta.Instance, Node, "class", FModelClassName);
+            AppendTextNode(TMd.Meta.Instance, Node, "form", FFormId);
+            AppendTextNode(TMd.Meta.Instance, Node, "guide", FGuideTextNumber.ToString());
+            AppendTextNode(TMd.Meta.Instance, Node, "ro", FReadOnly ? "1" : "0");
+            AppendTextNode(TMd.Meta.Instance, Node, "enabled", FEnabled ? "1" : "0");
+        }
+
+        protected internal override void ReadData(Borland.Vcl.IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
+        {
+            base.ReadData(Node, FileVersion);
+            FModelClassName = Text(Node, "class");
+            FFormId = Text(Node, "form");
+            FGuideTextNumber = Number(Node, "guide");
+            FReadOnly = Text(Node, "ro") == "1";
+            FEnabled = Text(Node, "enabled") == "1";
+        }
+
         /// <summary>
         /// Opens the form's data.
         /// </summary>
