@@ -16,7 +16,7 @@ namespace ZALRIZA.AppBase.DataView
     /// Tree view over rows of type T, linked by ID and PID. Row values are cast to T, so every row
     /// in the buffer must hold a T.
     /// </summary>
-    public class FrameTreeViewModel<T> : AlriVik.Frame.ViewModel.FrameViewCore
+    public class FrameTreeViewModel<T> : FrameViewCore
     {
         /// <summary>
         /// 获取/设置 当前数据模型的数据
@@ -189,7 +189,7 @@ namespace ZALRIZA.AppBase.DataView
                     return;
                 var barmanage = e.MenuInfo as DevExpress.Garsator.Grid.GridCellMenuInfo;
 
-                var arr = ViewTree.ToolBar.GetAttachItem();
+                var arr = ToolBarDeploy.GetAttachItem(ViewTree.ToolBar);
                 e.Customizations.AddRange(arr);
             };
         }

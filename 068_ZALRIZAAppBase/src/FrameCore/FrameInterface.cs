@@ -4,11 +4,13 @@ using DevExpress.Garsator.Grid;
 using Prism.Commands;
 using Prism.Mvvm;
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Unity;
 using Unity.Resolution;
+using Grid = System.Windows.Controls.Grid;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
@@ -271,7 +273,7 @@ namespace ZALRIZA.AppBase.FrameCore
             if (Container.IsRegistered<IDataService>())
             {
                 DataService = this.Container.Resolve<IDataService>();
-                ViewModel = this.Container.Resolve<IViewModel>(new ParameterOverrides { { "Container", Container }, { "DataService", DataService } });
+                ViewModel = this.Container.Resolve<IViewModel>(new ParameterOverrides { { "Container", Container }, { "DataService", DataService } }.Cast<ResolverOverride>().ToArray());
                 DataService.ViewModel = ViewModel;
             }
             else

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace AlriVik.Frame.Common
@@ -8,5 +9,15 @@ namespace AlriVik.Frame.Common
     public class SourceCollection<T> : ObservableCollection<T>
     {
         public static SourceCollection<T> Create() => new SourceCollection<T>();
+
+        /// <summary>
+        /// 行集合的筛选、排序视图（网格绑定的集合）
+        /// </summary>
+        public class SourceView : SourceViewBase<T>
+        {
+            public SourceView(IEnumerable<T> collection) : base(collection)
+            {
+            }
+        }
     }
 }

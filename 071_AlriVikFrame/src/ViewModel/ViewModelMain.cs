@@ -288,6 +288,15 @@ namespace AlriVik.Frame.ViewModel
         #endregion 
 
         #region Properties
+        /// <summary> 组件初始化时给的参数（框架、数据视图与其它组件） </summary>
+        public object[] _args { get; set; }
+
+        /// <summary> 组件初始化：记下参数 </summary>
+        public virtual void ComponentInit(params object[] args)
+        {
+            _args = args;
+        }
+
         private ObservableCollection<IBarItem> items { get; set; }
 
         /// <summary> 菜单集合 </summary>

@@ -14,6 +14,10 @@ namespace DevExpress.Garsator.Grid {
         IEditFormOwner editFormOwner;
         /// <summary>The grid or tree list control that shows this view.</summary>
         public DataControlBase DataControl { get; internal set; }
+        /// <summary>Raised before a context menu of the grid shows.</summary>
+        public event GridMenuEventHandler ShowGridMenu;
+        /// <summary>Raises ShowGridMenu for a menu about to show.</summary>
+        public void RaiseShowGridMenu(GridMenuEventArgs e) { ShowGridMenu?.Invoke(this, e); }
         public GridControl Grid { get { return DataControl as GridControl; } }
         public DataProviderBase DataProviderBase { get { return dataProvider ?? (dataProvider = new DataProviderBase(() => DataControl?.ItemsSource as IList ?? (DataControl?.ItemsSource as IEnumerable)?.Cast<object>().ToList())); } }
         public bool AllowEditing { get; set; } = true;

@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using AlriVik.Frame.Common;
+using ZALRIZA.Undo;
+
+namespace ZALRIZA.AppBase.DataView
+{
+    /// <summary>
+    /// 树形的增删改：行是 ItemNode，插入、上移、下移会改写节点的 PID 与顺序
+    /// </summary>
+    public class TreeCRUD : CRUDBase
+    {
+        /// <summary>新节点：数据类型的新实例</summary>
+        protected virtual ItemNode NewRow() => (ItemNode)DataView.CreateItem(Activator.CreateInstance(DataView.DataType));
+
+        protected sealed override RollbackItem NewItem() => NewRow();
+
+        /// <summary>树的根</summary>
+        protected ItemNode Root => (DataView as IRoot)?.Root;
+
+        /// <summary>
+        /// Inserts a new node right after the focused node among its siblings (first under the root when nothing is focused).
+        /// </summary>
+        public virtual void CreateNode()
+        {
+            var focused = Frame.FocusedRow as ItemNode;
+            var parent = focused?.Parent ?? Root;
+            var node = NewRow();
+            parent.InsertChild(node, focused == null ? 0 : focused.IndexOf + 1);
+            _Create(node);
+            Frame.DataSource.Refresh();
+            Frame.SetFocused(node);
+        }
+
+        /// <summary>
+        /// Appends a node (the given one or a new one) as the last child of the parent (the root when null).
+        /// </summary>
+        public virtual void CreateChild(ItemNode parent, ItemNode value = null)
+        {
+            var node = value ?? NewRow();
+            parent = parent ?? Root;
+            parent.InsertChild(node, parent.Children.Count);
+            _Create(node);
+            Frame.DataSource.Refresh();
+            Frame.SetFocused(node);
+        }
+
+        /// <summary>将焦点节点上移一位</summary>
+        protected void _OrderUp(FrameViewCore frame)
+        {
+            var node = frame.FocusedRow as ItemNode;
+            if (node == null || !node.CanOdrUp)
+                return;
+            _Move(frame, node, node.IndexOf - 1);
+        }
+
+        /// <summary>将焦点节点下移一位</summary>
+        protected void _OrderDown(FrameViewCore frame)
+        {
+            var node = frame.FocusedRow as ItemNode;
+            if (node == null || !node.CanOdrDown)
+                return;
+            _Move(frame, node, node.IndexOf + 1);
+        }
+
+        /// <summary>
+        /// Moves the node among its siblings and saves every node whose order values changed, as one undo step.
+        /// </summary>
+        private void _Move(FrameViewCore frame, ItemNode node, int index)
+        {
+            var nodes = node.Root.FlattenNode().ToList();
+            nodes.ForEach(m => m.BeginEdit());
+            node.MoveTo(node.Parent, index);
+            nodes.ForEach(m => m.EndEdit());
+            using (Transaction.Create(frame.DataView.Am, false))
+            {
+                foreach (var changed in nodes.Where(m => m.Backup.Count > 0))
+                    frame.DataView.UpdateAction(changed);
+            }
+            frame.DataSource.Refresh();
+            frame.SetFocused(node);
+        }
+    }
+}
