@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl's TMemo: a multi-line edit box whose Lines and Text are the same text.
+// Stand-in for Borland.Vcl's TMemo: a multi-line edit box whose Lines and Text are the same text (Text: the lines joined by line breaks, as the memo's window text).
 using System.ComponentModel;
 
 namespace Borland.Vcl
@@ -17,7 +17,13 @@ namespace Borland.Vcl
 
         public override string Text
         {
-            get { return FLines.Text; }
+            get
+            {
+                string[] L = new string[FLines.Count];
+                for (int I = 0; I < L.Length; I++)
+                    L[I] = FLines[I];
+                return string.Join("\r\n", L);
+            }
             set { FLines.Text = value ?? ""; Changed(); }
         }
     }
