@@ -201,6 +201,29 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void FloatMvEditRoundsTypedValuesButLeavesAnUntouchedModelAlone()
+        {
+            TModelManager M = NewManager();
+            TFloatMd Rate = (TFloatMd)M.Model.AddModel(new TFloatMd("rate", 1.23456), false);
+            TFloatMvEdit Edit = new TFloatMvEdit(null);
+            try
+            {
+                Edit.View = NewView(M);
+                Edit.Address = "rate";
+                Assert.Equal(1.23.ToString("F2", new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString() }), Edit.Text);
+                Edit.StopEditing();
+                Assert.Equal(1.23456, Rate.Value);
+                Edit.Text = "2" + Borland.Vcl.Units.SysUtils.DecimalSeparator + "346";
+                Edit.StopEditing();
+                Assert.Equal(2.35, Rate.Value, 10);
+            }
+            finally
+            {
+                Edit.Free();
+            }
+        }
+
+        [Fact]
         public void MvCheckBoxWritesClicksAndShowsAnUndefinedModelGrayed()
         {
             TModelManager M = NewManager();

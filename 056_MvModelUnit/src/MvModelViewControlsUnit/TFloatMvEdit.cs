@@ -42,16 +42,21 @@ namespace MvModelViewControlsUnit
             return F;
         }
 
+        string ValueText(double Value, bool ThousandSep)
+        {
+            return Value == 0 && !FShowZero ? "" : Value.ToString((ThousandSep ? "N" : "F") + FDecimals, Format());
+        }
+
         protected internal override void GetValueFromModel()
         {
             TFloatMd m = GetModel() as TFloatMd;
-            if (m == null || (m.Value == 0 && !FShowZero))
-                Text = "";
-            else
-                Text = m.Value.ToString((FThousandSep ? "N" : "F") + FDecimals, Format());
+            Text = m == null ? "" : ValueText(m.Value, FThousandSep);
         }
 
-        /// <summary>Empty text is stored as 0; text that is no number puts the model's value back.</summary>
+        /// <summary>
+        /// Empty text is stored as 0; text that is no number puts the model's value back. Text that
+        /// still shows the model's value is not written, so the model keeps its own decimals.
+        /// </summary>
         protected internal override void SetValueToModel()
         {
             TMd m = GetModel();
@@ -62,6 +67,8 @@ namespace MvModelViewControlsUnit
                 WrongModelType();
                 return;
             }
+            if (Text == ValueText((m as TFloatMd).Value, FThousandSep) || Text == ValueText((m as TFloatMd).Value, false))
+                return;
             NumberFormatInfo F = Format();
             string s = SysUtils.Trim(Text);
             if (F.NumberGroupSeparator != F.NumberDecimalSeparator)
