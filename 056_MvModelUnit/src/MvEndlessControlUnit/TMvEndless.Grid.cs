@@ -17,8 +17,7 @@ namespace MvEndlessControlUnit
     {
         public static TInitProc InitProc;
 
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
         readonly TMvEndlessColumns FColumns;
         readonly Dictionary<int, int> FRowHeights = new Dictionary<int, int>();
         int FFixedRows = 1;
@@ -34,6 +33,7 @@ namespace MvEndlessControlUnit
 
         public TMvEndless(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
             FColumns = new TMvEndlessColumns(this);
             TabStop = true;
             if (InitProc != null)
@@ -42,26 +42,14 @@ namespace MvEndlessControlUnit
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                ReconnectToView();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                ReconnectToView();
-            }
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
         public TMvEndlessColumns Columns { get { return FColumns; } }
@@ -69,11 +57,6 @@ namespace MvEndlessControlUnit
         /// <summary>Binds the grid (and its column controls) to the view anew, after the view or the addresses changed.</summary>
         public void ReconnectToView([System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(null)] TView AView)
         {
-            if (AView != null && AView != FView)
-            {
-                View = AView;
-                return;
-            }
             for (int I = 0; I < FColumns.Count; I++)
             {
                 TMvEndlessColumn C = FColumns.get_Items(I);
@@ -81,8 +64,7 @@ namespace MvEndlessControlUnit
                 if (H != null && !H.GetAddress(C.Control).StartsWith(C.ColumnAddress + "[", System.StringComparison.Ordinal))
                     C.ColumnAddress = H.GetAddress(C.Control);
             }
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
+            FLink.Reconnect(AView);
         }
 
         public int FixedRows
@@ -94,7 +76,7 @@ namespace MvEndlessControlUnit
         /// <summary>The grid model shown, or nil.</summary>
         public TGridMd GetGrid()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) as TGridMd : null;
+            return FLink.GetModel() as TGridMd;
         }
 
         /// <summary>Title rows and one row per grid row; with no grid row, one empty row.</summary>
@@ -274,9 +256,7 @@ namespace MvEndlessControlUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }

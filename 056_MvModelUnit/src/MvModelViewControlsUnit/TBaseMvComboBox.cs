@@ -15,52 +15,38 @@ namespace MvModelViewControlsUnit
     [TUnitName("MvModelViewControlsUnit")]
     public abstract class TBaseMvComboBox : TComboBox, IMvControl
     {
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
 
         protected TBaseMvComboBox(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
         }
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                Bind();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                Bind();
-            }
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
-        void Bind()
-        {
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
-        }
+        internal TView FView { get { return FLink.View; } }
+
+        internal string FAddress { get { return FLink.Address; } }
 
         /// <summary>The model this control is bound to, or nil.</summary>
         protected internal TMd GetModel()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+            return FLink.GetModel();
         }
 
         protected internal void WrongModelType()
         {
-            TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+            FLink.WrongModelType();
         }
 
         protected internal abstract void GetValueFromModel();
@@ -86,9 +72,7 @@ namespace MvModelViewControlsUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }

@@ -15,53 +15,35 @@ namespace MvModelViewControlsUnit
     [TUnitName("MvModelViewControlsUnit")]
     public abstract class TBaseMvEdit : TCustomEdit, IMvControl
     {
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
 
         protected TBaseMvEdit(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
         }
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                Bind();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                Bind();
-            }
-        }
-
-        void Bind()
-        {
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
         /// <summary>The model this control is bound to, or nil.</summary>
         protected internal TMd GetModel()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+            return FLink.GetModel();
         }
 
         /// <summary>Tells the user that the bound address holds a model of another type.</summary>
         protected internal void WrongModelType()
         {
-            TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+            FLink.WrongModelType();
         }
 
         protected internal abstract void GetValueFromModel();
@@ -105,9 +87,7 @@ namespace MvModelViewControlsUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }

@@ -50,7 +50,7 @@ namespace MvModelViewControlsUnit
 
         protected internal override void GetValueFromModel()
         {
-            Text = GetValueFromAddress(MetaClass.Instance, FView, FAddress, FShowZero, FThousandSep);
+            Text = GetValueFromAddress(MetaClass.Instance, View, Address, FShowZero, FThousandSep);
         }
 
         /// <summary>Empty text is stored as 0; text that is no integer puts the model's value back.</summary>

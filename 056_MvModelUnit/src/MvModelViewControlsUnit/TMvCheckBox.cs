@@ -14,55 +14,34 @@ namespace MvModelViewControlsUnit
     [TUnitName("MvModelViewControlsUnit")]
     public class TMvCheckBox : TCheckBox, IMvControl
     {
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
 
         public TMvCheckBox(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
         }
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                Bind();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                Bind();
-            }
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
         /// <summary>Binds the control to AView (or, without one, to its view) anew, after the view's base address changed.</summary>
         public void ReconnectToView([System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(null)] TView AView)
         {
-            if (AView != null && AView != FView)
-                View = AView;
-            else
-                Bind();
-        }
-
-        void Bind()
-        {
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
+            FLink.Reconnect(AView);
         }
 
         TMd GetModel()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+            return FLink.GetModel();
         }
 
         protected internal virtual void GetValueFromModel()
@@ -91,7 +70,7 @@ namespace MvModelViewControlsUnit
                 }
             }
             else if (m != null)
-                TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+                FLink.WrongModelType();
         }
 
         public virtual void ModelChanged(IObserverMessage Msg)
@@ -112,9 +91,7 @@ namespace MvModelViewControlsUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }

@@ -11,46 +11,28 @@ namespace MvModelViewControlsUnit
     [TUnitName("MvModelViewControlsUnit")]
     public class TMvDateTimePicker : TDateTimePicker, IMvControl
     {
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
 
         public TMvDateTimePicker(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
         }
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                Bind();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                Bind();
-            }
-        }
-
-        void Bind()
-        {
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
         TMd GetModel()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+            return FLink.GetModel();
         }
 
         public virtual void ModelChanged(IObserverMessage Msg)
@@ -66,7 +48,7 @@ namespace MvModelViewControlsUnit
             if (m is TDateMd)
                 (m as TDateMd).Value = DateTime;
             else if (m != null)
-                TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+                FLink.WrongModelType();
         }
 
         public virtual void StopEditing()
@@ -81,9 +63,7 @@ namespace MvModelViewControlsUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }

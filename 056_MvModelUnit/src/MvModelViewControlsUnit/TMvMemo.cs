@@ -14,36 +14,24 @@ namespace MvModelViewControlsUnit
     [TUnitName("MvModelViewControlsUnit")]
     public class TMvMemo : TMemo, IMvControl
     {
-        internal TView FView;
-        internal string FAddress = "";
+        internal readonly TMvControlLink FLink;
         internal TMemoOptions FOptions;
 
         public TMvMemo(Component AOwner) : base(AOwner)
         {
+            FLink = new TMvControlLink(this);
         }
 
         public TView View
         {
-            get { return FView; }
-            set
-            {
-                if (FView == value)
-                    return;
-                if (FView != null)
-                    FView.UnregisterControl(this);
-                FView = value;
-                Bind();
-            }
+            get { return FLink.View; }
+            set { FLink.View = value; }
         }
 
         public string Address
         {
-            get { return FAddress; }
-            set
-            {
-                FAddress = value ?? "";
-                Bind();
-            }
+            get { return FLink.Address; }
+            set { FLink.Address = value; }
         }
 
         public TMemoOptions Options
@@ -52,15 +40,9 @@ namespace MvModelViewControlsUnit
             set { FOptions = value; }
         }
 
-        void Bind()
-        {
-            if (FView != null && (ComponentState & TComponentState.csDesigning) == 0)
-                FView.RegisterControl(this, FAddress);
-        }
-
         TMd GetModel()
         {
-            return FView != null ? FView.GetModel(FView.ConcatAddress(FAddress)) : null;
+            return FLink.GetModel();
         }
 
         protected internal virtual void GetValueFromModel()
@@ -75,7 +57,7 @@ namespace MvModelViewControlsUnit
             if (m is TStrMd)
                 (m as TStrMd).Value = Text;
             else if (m != null)
-                TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+                FLink.WrongModelType();
         }
 
         public virtual void ModelChanged(IObserverMessage Msg)
@@ -114,9 +96,7 @@ namespace MvModelViewControlsUnit
 
         protected override void Dispose(bool disposing)
         {
-            if (FView != null)
-                FView.UnregisterControl(this);
-            FView = null;
+            FLink.Unbind();
             base.Dispose(disposing);
         }
     }
