@@ -17,6 +17,12 @@ namespace MvModelViewControlsUnit
     {
         internal readonly TMvControlLink FLink;
 
+        /// <summary>The unit's initialisation (column handler, check images, date handler) runs before the first control is made.</summary>
+        static TBaseMvEdit()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.MvModelViewControlsUnit).TypeHandle);
+        }
+
         protected TBaseMvEdit(Component AOwner) : base(AOwner)
         {
             FLink = new TMvControlLink(this);
