@@ -45,7 +45,7 @@ namespace AuditApp.Tests
         }
 
         [Fact]
-        public void FormItem_OfAnUnregisteredClass_Throws()
+        public void FormItem_OfAnUnregisteredClassOrWithoutItsYear_Throws()
         {
             TAuditStorageUnit Unit = NewUnit();
             TItemMd Stage = TItemMd.FindItemMdFromGuid(StageGuid, Unit);
@@ -53,6 +53,12 @@ namespace AuditApp.Tests
 
             Assert.Throws<System.Exception>(() => Item.FormDataNeeded());
             Assert.Null(Unit.ModelManager.GetModelWithAddress("/root/years[1]/none"));
+
+            // A file without the current year gets no form data either.
+            TAuditStorageUnit NoYear = new TAuditStorageUnit();
+            NoYear.InsertTreeModel().AddModel(new TMvFormItemMd("TMvSelectionPlanningModel", "Selection", "Urval", 0, "{S}", false, false, TItemType.itItem, true, TVisible.vsAlways), false);
+            Assert.Throws<System.Exception>(() => TMvFormItemMd.FindMvForm(NoYear.GetTreeModel(false), "Selection").FormDataNeeded());
+            Assert.Null(NoYear.ModelManager.Model.FindModel("years[1]", true));
         }
 
         [Fact]

@@ -95,14 +95,17 @@ namespace MvNavigationTreeUnit
             return Result;
         }
 
-        /// <summary>The model at Address, made (as plain models) down from the nearest one that exists.</summary>
+        /// <summary>
+        /// The model at Address, made (as plain models) down from the nearest one that exists; a missing year
+        /// ("years[1]") is not made: the file has no such financial year.
+        /// </summary>
         static TMd ForceModel(TModelManager ModelManager, string Address)
         {
             TMd Md = ModelManager.GetModelWithAddress(Address);
             if (Md != null)
                 return Md;
             int Slash = Address.LastIndexOf('/');
-            if (Slash <= 0)
+            if (Slash <= 0 || Address.IndexOf('[', Slash) >= 0)
                 throw new System.Exception("No model at " + Address);
             return ForceModel(ModelManager, Address.Substring(0, Slash)).AddModel(new TMd(Address.Substring(Slash + 1)), false);
         }
