@@ -289,6 +289,10 @@ namespace AuditApp.Tests
                 Assert.Equal("7202", Grid.GetCellText(0, 2));
                 Assert.Equal("7201", Sru.Text);
 
+                Grid.OnSelectCell = (object S, int C, int R, ref bool CanSelect) => CanSelect = false;
+                Grid.Row = 2;
+                Assert.Equal("7201", Sru.Text);
+                Grid.OnSelectCell = null;
                 Grid.Row = 2;
                 Assert.Equal("7202", Sru.Text);
                 Assert.Equal(TCheckBoxState.cbChecked, Parent.State);

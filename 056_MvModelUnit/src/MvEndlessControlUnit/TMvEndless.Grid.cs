@@ -30,6 +30,7 @@ namespace MvEndlessControlUnit
         public TEndlessGridOptions GridOptions = Units.MvEndlessControlUnit.DefaultEndlessGridOptions;
         public TDeleteEndlessRowEvent OnDeleteRow;
         public TGetCellFontEvent OnGetCellFont;
+        public TSelectCellEvent OnSelectCell;
 
         public TMvEndless(Component AOwner) : base(AOwner)
         {
@@ -92,13 +93,21 @@ namespace MvEndlessControlUnit
 
         public int ColCount { get { return FColumns.Count; } }
 
-        /// <summary>The current row; moving to another row ends the editing and binds the column controls to its cells.</summary>
+        /// <summary>
+        /// The current row; moving to another row asks OnSelectCell, ends the editing and binds the
+        /// column controls to its cells.
+        /// </summary>
         public int Row
         {
             get { return FRow; }
             set
             {
                 int R = System.Math.Max(FFixedRows, System.Math.Min(value, RowCount - 1));
+                bool CanSelect = true;
+                if (OnSelectCell != null)
+                    OnSelectCell(this, 0, R, ref CanSelect);
+                if (!CanSelect)
+                    return;
                 StopEditing();
                 FRow = R;
                 BindColumnsToRow();
