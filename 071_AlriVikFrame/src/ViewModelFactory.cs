@@ -59,6 +59,21 @@ namespace AlriVik.Frame
             return this;
         }
 
+        /// <summary> 由容器取视图模型（有注册的数据服务时一并传入） </summary>
+        protected void ResolveViewModel()
+        {
+            if (Container.IsRegistered<IDataService>())
+            {
+                DataService = Container.Resolve<IDataService>();
+                ViewModel = Container.Resolve<IViewModel>(new ParameterOverride("Container", Container), new ParameterOverride("DataService", DataService));
+                DataService.ViewModel = ViewModel;
+            }
+            else
+            {
+                ViewModel = Container.Resolve<IViewModel>();
+            }
+        }
+
         protected void doActionCombinComplete<T>(Action<T> action)
         {
             if (action != null && ViewModel is T t) action(t);

@@ -64,6 +64,28 @@ namespace AlriVik.Frame
 
         public FlyoutControl ShellFlyout { get; set; }
 
+        /// <summary> 主窗体的停靠布局（名为DockLayoutManager） </summary>
+        public DockLayoutManager DockLayoutManager => MainWindow.FindName(nameof(DockLayoutManager)) as DockLayoutManager;
+
+        /// <summary> 停靠布局中名称（或其视图的名称）为name的布局项，没有时为null </summary>
+        public BaseLayoutItem GetLayoutPanelByName(string name) => FindLayoutItem(DockLayoutManager?.LayoutRoot, name);
+
+        private static BaseLayoutItem FindLayoutItem(BaseLayoutItem item, string name)
+        {
+            if (item == null) return null;
+            if (item.Name == name || (item.Content as FrameworkElement)?.Name == name) return item;
+            if (item is DevExpress.Garsator.Docking.LayoutGroup group)
+                foreach (var child in group.Items)
+                {
+                    var found = FindLayoutItem(child, name);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+
+        /// <summary> 把视图模型的视图加入区域 </summary>
+        public void ShowRegionView(string regionName, IViewModel viewModel) => RegionManager.AddToRegion(regionName, viewModel.View);
+
         /// <summary> 打开设置窗体，其文档组为REGION_APPSETPAGE区域 </summary>
         public void AppSetting()
         {

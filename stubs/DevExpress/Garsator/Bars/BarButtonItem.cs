@@ -7,6 +7,12 @@ namespace DevExpress.Garsator.Bars {
     /// <summary>A button on a bar.</summary>
     public class BarButtonItem : BarItem {
         public bool IsVisible { get; set; } = true;
+        /// <summary>Raised on a click before the item's command runs.</summary>
+        public event ItemClickEventHandler BeforeCommandExecute;
+        public override void Execute(DependencyObject context) {
+            BeforeCommandExecute?.Invoke(this, new ItemClickEventArgs(this) { Link = context as BarItemLink });
+            base.Execute(context);
+        }
         /// <summary>A click on one of the item's links: raises ItemClick and runs the command.</summary>
         protected virtual void OnItemClick(BarItemLink link, IBarItemLinkControl linkControl) {
             Execute(this);

@@ -7,5 +7,7 @@ using System.Windows;
 
 namespace DevExpress.Garsator.Bars {
     public class BarItemLink : FrameworkContentElement {
+        /// <summary>The control that shows this link on a bar.</summary>
+        public IBarItemLinkControl LinkControl { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace DevExpress.Garsator.Bars {
     /// <summary>A text or image shown on a bar.</summary>
     public class BarStaticItem : BarItem {
         public HorizontalAlignment ContentAlignment { get; set; }
+        public BarItemAutoSizeMode AutoSizeMode { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace DevExpress.Garsator.Bars {
     /// <summary>The item that was clicked.</summary>
     public class ItemClickEventArgs : RoutedEventArgs {
         public BarItem Item { get; }
+        /// <summary>The clicked link of the item (null when the item ran without a link).</summary>
+        public BarItemLink Link { get; set; }
         public ItemClickEventArgs(BarItem item) { Item = item; }
     }
 }

@@ -13,5 +13,21 @@ namespace DevExpress.Garsator.Docking {
         public LayoutGroup LayoutRoot { get { return Content as LayoutGroup; } set { Content = value; } }
         public ObservableCollection<FloatGroup> FloatGroups { get; } = new ObservableCollection<FloatGroup>();
         public ObservableCollection<AutoHideGroup> AutoHideGroups { get; } = new ObservableCollection<AutoHideGroup>();
+        /// <summary>Makes the item the active one and, in its group, the selected tab.</summary>
+        public void Activate(BaseLayoutItem item) {
+            if(item == null) return;
+            item.IsActive = true;
+            var group = LogicalTreeHelper.GetParent(item) as LayoutGroup ?? FindGroup(LayoutRoot, item);
+            if(group != null) group.SelectedTabIndex = group.Items.IndexOf(item);
+        }
+        static LayoutGroup FindGroup(LayoutGroup group, BaseLayoutItem item) {
+            if(group == null) return null;
+            if(group.Items.Contains(item)) return group;
+            foreach(var child in group.Items) {
+                var found = FindGroup(child as LayoutGroup, item);
+                if(found != null) return found;
+            }
+            return null;
+        }
     }
 }

@@ -6,5 +6,8 @@ using System.Windows;
 namespace DevExpress.Garsator.Docking {
     /// <summary>A panel of a dock layout.</summary>
     public class LayoutPanel : BaseLayoutItem {
+        /// <summary>Shown collapsed at the side of the layout until activated.</summary>
+        public bool AutoHidden { get; set; }
+        public bool AllowDrag { get; set; } = true;
     }
 }
