@@ -187,7 +187,7 @@ namespace ZALRIZA.AppBase.Component.Excel
                     var styles = _worksheet.Workbook.Styles;
                     // The workbook's default font (style 0) sets the width unit, so the result is
                     // measured in default-font character widths rather than in lines.
-                    var _dOldFont = styles.Fonts[styles.CellXfs[0].FontId];
+                    var _dOldFont = styles.CellXfs[0].Font;
                     var _bOldFont = System.Drawing.FontStyle.Regular;
                     if (_dOldFont.Bold)
                     {
@@ -209,11 +209,10 @@ namespace ZALRIZA.AppBase.Component.Excel
                     }
 
                     Font _oFont = new Font(_dOldFont.Name, _dOldFont.Size, _bOldFont);
-                    Single widthPix = Convert.ToSingle(ExcelWorkbook.GetWidthPixels(_dOldFont.Name, _dOldFont.Size));
+                    Single widthPix = Convert.ToSingle(_worksheet.Workbook.MaxFontWidth);
 
                     #region UpdateStyle
-                    int fontId = styles.CellXfs[cell.StyleID].FontId;
-                    var _dFormulaFont = styles.Fonts[fontId];
+                    var _dFormulaFont = styles.CellXfs[cell.StyleID].Font;
                     var _bFormulaOldFont = System.Drawing.FontStyle.Regular;
                     if (_dFormulaFont.Bold)
                     {
