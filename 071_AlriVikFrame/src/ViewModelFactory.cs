@@ -31,16 +31,13 @@ namespace AlriVik.Frame
         /// <summary> 组合视图模型与视图，完成后执行action与CombinComplete </summary>
         public virtual IViewModelFactor Combin<T>(Action<T> action = null)
         {
-            if (Container.IsRegistered<IDataService>())
-            {
-                DataService = Container.Resolve<IDataService>();
-                ViewModel = Container.Resolve<IViewModel>(new ParameterOverride("Container", Container), new ParameterOverride("DataService", DataService));
-                DataService.ViewModel = ViewModel;
-            }
-            else
-            {
-                ViewModel = Container.Resolve<IViewModel>();
-            }
+            ResolveViewModel();
+            return CombinView(action);
+        }
+
+        /// <summary> 视图模型的视图以其为DataContext，完成后执行action与CombinComplete </summary>
+        protected IViewModelFactor CombinView<T>(Action<T> action)
+        {
             ViewModel.VmFactor = this;
             View = ViewModel.View;
             if (View != null) View.DataContext = ViewModel;

@@ -21,11 +21,7 @@ namespace AlriVik.Frame
                 DataService = ds;
                 ds.ViewModel = ViewModel;
             }
-            ViewModel.VmFactor = this;
-            View = ViewModel.View;
-            if (View != null) View.DataContext = ViewModel;
-            doActionCombinComplete(action);
-            return this;
+            return CombinView(action);
         }
     }
 }

@@ -17,11 +17,7 @@ namespace AlriVik.Frame
             ResolveViewModel();
             if (ViewModel.View == null && Container.IsRegistered<FrameworkElement>(ViewModelFactorExtensions.ViewName))
                 ViewModel.View = Container.Resolve<FrameworkElement>(ViewModelFactorExtensions.ViewName);
-            ViewModel.VmFactor = this;
-            View = ViewModel.View;
-            if (View != null) View.DataContext = ViewModel;
-            doActionCombinComplete(action);
-            return this;
+            return CombinView(action);
         }
     }
 }
