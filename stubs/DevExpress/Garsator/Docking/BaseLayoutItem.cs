@@ -11,6 +11,8 @@ namespace DevExpress.Garsator.Docking {
         public object Caption { get { return GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public object TabCaption { get; set; }
         public bool AllowClose { get; set; } = true;
+        /// <summary>Width of the item in its group (star, pixels or auto).</summary>
+        public GridLength ItemWidth { get; set; } = new GridLength(1, GridUnitType.Star);
         public bool AllowDock { get; set; } = true;
         public bool AllowFloat { get; set; } = true;
         public bool ShowCaption { get; set; } = true;

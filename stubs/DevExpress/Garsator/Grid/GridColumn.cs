@@ -8,5 +8,6 @@ namespace DevExpress.Garsator.Grid {
     public class GridColumn : ColumnBase {
         public FixedStyle Fixed { get; set; }
         public bool Visible { get; set; } = true;
+        public bool ReadOnly { get; set; }
     }
 }
