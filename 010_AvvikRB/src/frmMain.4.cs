@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
-using AuditDelphiAssembly;
 using System.IO;
 using System.Xml;
 using System.Drawing.Imaging;
 using System.Management;
 using System.Reflection;
 using Microsoft.Win32;
-using ARBAssembly = AuditDelphiAssembly;
 
 namespace AvvikRB
 {

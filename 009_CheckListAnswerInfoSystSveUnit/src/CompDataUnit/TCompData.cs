@@ -13,5 +13,17 @@ namespace CompDataUnit
         {
             return "/root/years[" + Borland.Vcl.Units.SysUtils.IntToStr(Year) + "]";
         }
+
+        /// <summary>
+        /// Financial year Year (1 the current one) as "yyyy-MM-dd - yyyy-MM-dd"; "" when the file has no such year.
+        /// </summary>
+        public static string GetWholeFinancialYear(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, int Year)
+        {
+            AuditStorageUnit.TAuditStorageUnit AuditStorageUnit = AppStorageUnit as AuditStorageUnit.TAuditStorageUnit;
+            if (AuditStorageUnit == null || Year < 1 || Year > AuditStorageUnit.FinancialYears.Count)
+                return "";
+            FinancialYearsManagerUnit.TFinancialYear FinancialYear = AuditStorageUnit.FinancialYears.get_FinancialYears(Year - 1);
+            return ((System.DateTime)FinancialYear.GetStartDate()).ToString("yyyy-MM-dd") + " - " + ((System.DateTime)FinancialYear.GetEndDate()).ToString("yyyy-MM-dd");
+        }
     }
 }

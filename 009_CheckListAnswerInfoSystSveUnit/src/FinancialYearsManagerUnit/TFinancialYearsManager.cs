@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Borland.Delphi;
+
+namespace FinancialYearsManagerUnit
+{
+    /// <summary>
+    /// The financial years of an audit file (the storage unit's FinancialYears). Index 0 is the current
+    /// year ("/root/years[1]"), each next index the year before it, as the callers walk them.
+    /// </summary>
+    [Borland.Delphi.TUnitName("FinancialYearsManagerUnit")]
+    public class TFinancialYearsManager
+    {
+        private readonly List<TFinancialYear> FFinancialYears = new List<TFinancialYear>();
+
+        public int Count
+        {
+            get { return FFinancialYears.Count; }
+        }
+
+        public TFinancialYear get_FinancialYears(int Index)
+        {
+            return FFinancialYears[Index];
+        }
+
+        /// <summary>
+        /// Adds a year after the ones already held (an earlier year than those).
+        /// </summary>
+        public void AddFinancialYear(TDateTime StartDate, TDateTime EndDate)
+        {
+            FFinancialYears.Add(new TFinancialYear(StartDate, EndDate));
+        }
+    }
+}
