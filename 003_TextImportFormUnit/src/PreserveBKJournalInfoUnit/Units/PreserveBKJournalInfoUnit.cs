@@ -1,7 +1,6 @@
 using Borland.Delphi;
 using AccountsManagerInterfaceUnit;
 using Borland.Vcl;
-using UtilityFunctionsUnit;
 
 namespace PreserveBKJournalInfoUnit.Units {
   /// <summary>

@@ -1,0 +1,12 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// An account of the chart of accounts.
+    /// </summary>
+    public interface IAccount
+    {
+        int GetUniqueId();
+        string AccountId { get; set; }
+        void SetAccountName(string Value);
+    }
+}

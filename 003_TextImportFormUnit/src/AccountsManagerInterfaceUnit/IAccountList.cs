@@ -1,0 +1,10 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Accounts found by the accounts manager.
+    /// </summary>
+    public interface IAccountList
+    {
+        IAccount GetAccount(int Index);
+    }
+}

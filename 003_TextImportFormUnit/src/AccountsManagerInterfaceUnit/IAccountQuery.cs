@@ -1,0 +1,10 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects accounts (IAccountsManager.GetAccountList).
+    /// </summary>
+    public interface IAccountQuery
+    {
+        void SetAccountUniqueId(int Value);
+    }
+}

@@ -1,0 +1,14 @@
+using Borland.Delphi;
+
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// A financial year of the accounts.
+    /// </summary>
+    public interface IFinancialYear
+    {
+        int GetUniqueId();
+        TDateTime GetBeginDate();
+        TDateTime GetEndDate();
+    }
+}

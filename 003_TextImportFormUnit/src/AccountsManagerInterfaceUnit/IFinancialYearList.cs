@@ -1,0 +1,11 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Financial years found by the accounts manager.
+    /// </summary>
+    public interface IFinancialYearList
+    {
+        int GetCount();
+        IFinancialYear GetFinancialYear(int Index);
+    }
+}

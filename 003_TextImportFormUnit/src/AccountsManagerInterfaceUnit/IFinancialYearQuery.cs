@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects financial years (IAccountsManager.GetFinancialYearList).
+    /// </summary>
+    public interface IFinancialYearQuery
+    {
+    }
+}

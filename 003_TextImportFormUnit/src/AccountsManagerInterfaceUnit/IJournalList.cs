@@ -1,0 +1,11 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Journals found by the accounts manager.
+    /// </summary>
+    public interface IJournalList
+    {
+        int GetCount();
+        IJournal GetJournal(int Index);
+    }
+}

@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects journals (IAccountsManager.GetJournalList).
+    /// </summary>
+    public interface IJournalQuery
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for Borland.Delphi's Currency (Delphi's fixed-point money type), held as a decimal.
+namespace Borland.Delphi
+{
+    public struct Currency
+    {
+        private decimal FValue;
+
+        public static implicit operator Currency(decimal Value) { return new Currency { FValue = Value }; }
+        public static implicit operator decimal(Currency Value) { return Value.FValue; }
+    }
+}
