@@ -1,3 +1,5 @@
+using Borland.Delphi;
+
 namespace AccountsManagerInterfaceUnit
 {
     /// <summary>
@@ -5,9 +7,24 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IAccountsManager
     {
+        void CloseDB();
+        string GetDatabaseFilename();
+        bool SwitchAMDatabase(string DatabasePath, bool DeleteDbAfterSwitch);
+        IAccountsManager CreateNewAMCloneSettings(string AFileName, bool ACreateDb);
+        IRepairDbResult RepairAMDatabase();
+        void EnterCriticalSection();
+        void LeaveCriticalSection();
+        void StopObservers();
+        void StartObservers();
+        bool PreviousYearBalancesChanged(string PreviousYearDb, [TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);
+        bool FinancialYearContainsAccountsInfo([TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);
+        IFinancialYear NewFinancialYear([TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);
+        void DeleteFinancialYear(IFinancialYear AFinancialYear);
         IFinancialYearQuery NewFinancialYearQuery();
         IFinancialYearList GetFinancialYearList(IFinancialYearQuery Query);
         IFinancialYearList GetLastXFinancialYearList(int NumberOfYears);
+        IPeriodQuery NewPeriodQuery();
+        IPeriodList GetPeriodList(IPeriodQuery APeriodQuery);
         IJournal NewJournal(string AJournalId);
         void AddOrModifyJournal(IJournal AJournal);
         IJournalQuery NewJournalQuery();
@@ -15,19 +32,32 @@ namespace AccountsManagerInterfaceUnit
         IJournalEntry NewJournalEntry();
         void AddOrModifyJournalEntry(IJournalEntry AJournalEntry);
         void DeleteJournalEntry(IJournalEntry AJournalEntry);
+        void DeleteJournalEntry(string AJournalId, string AJournalEntryId, int AFinancialYearUniqueId);
         void CancelJournalEntry(IJournalEntry AJournalEntry);
+        void CancelJournalEntry(string AJournalId, string AJournalEntryId, int AFinancialYearUniqueId);
+        IJournalEntry GetJournalEntry(string AJournalId, string AJournalEntryId, int AFinancialYearUniqueId);
         IJournalEntryQuery NewJournalEntryQuery();
         IJournalEntryList GetJournalEntryList(IJournalEntryQuery AJournalEntryQuery);
+        bool AnyJournalEntriesExist();
+        bool AnyJournalEntriesExist(int AFinancialYearUniqueId);
         int AddJournalEntryOriginIfNotExistsGetUniqueId(string AApplicationId, string ADescription = "");
+        IJournalEntryOriginQuery NewJournalEntryOriginQuery();
+        IJournalEntryOriginList GetJournalEntryOriginList(IJournalEntryOriginQuery Query);
         ILedgerEntry NewLedgerEntry(IJournalEntry AJournalEntry);
         void AddOrModifyLedgerEntry(ILedgerEntry ALedgerEntry, int PeriodUniqueId = -1);
         void DeleteLedgerEntry(ILedgerEntry ALedgerEntry);
         ILedgerEntryQuery NewLedgerEntryQuery();
         ILedgerEntryList GetLedgerEntryList(ILedgerEntryQuery ALedgerEntryQuery);
+        bool AnyUnknownLedgerEntriesBalancesExist(int AFinancialYearUniqueId);
         IAccount NewAccount();
         IAccountQuery NewAccountQuery();
         void AddOrModifyAccount(IAccount AAccount);
         IAccount GetAccount(string AAccountId);
         IAccountList GetAccountList(IAccountQuery AAccountQuery);
+        bool AccountIdIsValid(string AAccountId);
+        IBalanceQuery NewBalanceQuery();
+        void AddOrModifyBalance(IBalance Balance);
+        IBalanceList GetBalanceList(IBalanceQuery Query);
+        IBalance GetFinancialYearBalance(int AAccountUniqueId, int AFinancialYearUniqueId);
     }
 }

@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// An account's balance in a financial year.
+    /// </summary>
+    public interface IBalance
+    {
+    }
+}

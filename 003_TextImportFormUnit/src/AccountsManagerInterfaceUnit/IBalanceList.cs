@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Account balances found by the accounts manager.
+    /// </summary>
+    public interface IBalanceList
+    {
+    }
+}

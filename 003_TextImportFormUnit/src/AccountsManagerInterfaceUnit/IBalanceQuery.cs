@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects account balances (IAccountsManager.GetBalanceList).
+    /// </summary>
+    public interface IBalanceQuery
+    {
+    }
+}

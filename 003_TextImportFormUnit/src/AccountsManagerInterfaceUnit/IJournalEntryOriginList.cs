@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Journal entry origins (the applications entries came from) found by the accounts manager.
+    /// </summary>
+    public interface IJournalEntryOriginList
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects journal entry origins (IAccountsManager.GetJournalEntryOriginList).
+    /// </summary>
+    public interface IJournalEntryOriginQuery
+    {
+    }
+}

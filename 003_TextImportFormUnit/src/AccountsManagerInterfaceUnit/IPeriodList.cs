@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Periods found by the accounts manager.
+    /// </summary>
+    public interface IPeriodList
+    {
+    }
+}

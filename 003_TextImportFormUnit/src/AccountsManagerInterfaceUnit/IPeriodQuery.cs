@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// Selects periods (IAccountsManager.GetPeriodList).
+    /// </summary>
+    public interface IPeriodQuery
+    {
+    }
+}
