@@ -49,7 +49,11 @@ namespace ConvertMdbToSqlite.Tests
             var start = new System.Diagnostics.ProcessStartInfo(mono ? "mono" : exe,
                 (mono ? "\"" + exe + "\" " : "") + "regular \"" + missing + "\" \"" + Path.GetTempFileName() + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true };
-            var before = DateTime.Now.AddSeconds(-1);
+            // A temp folder of its own, so the log found is this run's.
+            var temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            start.EnvironmentVariables["TMPDIR"] = temp;
+            start.EnvironmentVariables["TMP"] = temp;
+            start.EnvironmentVariables["TEMP"] = temp;
 
             using (var process = System.Diagnostics.Process.Start(start))
             {
@@ -58,8 +62,8 @@ namespace ConvertMdbToSqlite.Tests
                 Assert.Equal(2, process.ExitCode);
                 Assert.Contains("Exception", output);
             }
-            Assert.Contains(new DirectoryInfo(Path.GetTempPath()).GetFiles("ConvertMDB_SQLite_*.log"),
-                f => f.LastWriteTime >= before && File.ReadAllText(f.FullName).Contains("Exception"));
+            Assert.Contains(new DirectoryInfo(temp).GetFiles("ConvertMDB_SQLite_*.log"),
+                f => File.ReadAllText(f.FullName).Contains("Exception"));
         }
 
         [Fact]

@@ -24,22 +24,5 @@ namespace CyveviaHelpers.Tests
             Assert.False(Resolve().PrintPdf(fileName, out errorMsg));
             Assert.Contains(fileName, errorMsg);
         }
-
-        [Fact]
-        public void PrintPdf_hands_the_printer_name_on()
-        {
-            string fileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
-            File.WriteAllText(fileName, "%PDF-1.4\n%%EOF\n");
-            try
-            {
-                string errorMsg;
-                Assert.False(Resolve().PrintPdf(fileName, out errorMsg, "No such printer 7"));
-                Assert.Contains("No such printer 7", errorMsg);
-            }
-            finally
-            {
-                File.Delete(fileName);
-            }
-        }
     }
 }

@@ -4,6 +4,13 @@ using System.Xml;
 
 namespace Cyvevia.Engines.ReportCompiler.AjReport
 {
+#if false // FindFormatStyleCallBack stands again in AjReportApi.cs, which is built.
+	/// <summary>
+	/// Resolves a style name to its template; used when building from XML.
+	/// </summary>
+	public delegate AjBaseTemplate FindFormatStyleCallBack(string name);
+#endif
+	
 	/// <summary>
 	/// Collects the entries of a table of contents, found by paragraph styles or index marks.
 	/// </summary>
