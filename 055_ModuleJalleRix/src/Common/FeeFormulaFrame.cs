@@ -1,4 +1,3 @@
-using DevExpress.Utils.Extensions;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;

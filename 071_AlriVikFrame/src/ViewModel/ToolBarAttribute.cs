@@ -72,5 +72,10 @@ namespace AlriVik.Frame.ViewModel
         /// </summary>
         public string Parent { get; set; }
 
+        /// <summary>
+        /// Set by the module bars (always 1000); nothing in the frame reads it yet.
+        /// </summary>
+        public int Distance { get; set; }
+
     }
 }

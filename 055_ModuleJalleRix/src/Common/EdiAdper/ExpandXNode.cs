@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data;
 using AlriVik.Infrastucture.Common;
 using AlriVik.Frame.Common;
-using ZY.EBidding;
+using ZALRIZA.EBidding;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;

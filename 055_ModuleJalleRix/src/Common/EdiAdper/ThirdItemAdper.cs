@@ -140,15 +140,15 @@ namespace Module.JalleRix.Common.EdiAdper
         /// Returns null for formats with no adapter, and the import and export handlers below then
         /// throw.
         /// </summary>
-        public static ThirdItemBase EdiAdperFactor(ZY.EBidding.ThirdItem third)
+        public static ThirdItemBase EdiAdperFactor(ZALRIZA.EBidding.ThirdItem third)
         {
             ThirdItemBase itembase = null;
             switch (third)
             {
-                case ZY.EBidding.ThirdItem.GoudiGBQ:
+                case ZALRIZA.EBidding.ThirdItem.GoudiGBQ:
                     itembase = new ThirdItemAdperHLJ();
                     break;
-                case ZY.EBidding.ThirdItem.YangNi:
+                case ZALRIZA.EBidding.ThirdItem.YangNi:
                     itembase = new YN();
                     break;
                 default:
@@ -156,12 +156,12 @@ namespace Module.JalleRix.Common.EdiAdper
             }
             return itembase;
         }
-        static void DoImopt(ZY.EBidding.ThirdItem third)
+        static void DoImopt(ZALRIZA.EBidding.ThirdItem third)
         {
             var method_ = EdiAdperFactor(third);
             method_.Import();
         }
-        static void DoIOutput(ZY.EBidding.ThirdItem third)
+        static void DoIOutput(ZALRIZA.EBidding.ThirdItem third)
         {
             var method_ = EdiAdperFactor(third);
             method_.Output();
@@ -172,7 +172,7 @@ namespace Module.JalleRix.Common.EdiAdper
             barSubItem.Items.Clear();
             // One submenu per ThirdItem value, each holding an import and an export button that
             // carry the enum value in Tag.
-            var items = EnumUtil.ConvertTuple(typeof(ZY.EBidding.ThirdItem), typeof(ZY.EBidding.ThirdItem)).Select(m =>
+            var items = EnumUtil.ConvertTuple(typeof(ZALRIZA.EBidding.ThirdItem), typeof(ZALRIZA.EBidding.ThirdItem)).Select(m =>
             {
                 var sub = new DevExpress.Garsator.Bars.BarSubItem();
                 sub.Content = m.Item2.ToString();
@@ -196,11 +196,11 @@ namespace Module.JalleRix.Common.EdiAdper
                 m.Items.Add(sub2);
                 sub1.ItemClick += (s, e) =>
                 {
-                    DoImopt((ZY.EBidding.ThirdItem)m.Tag);
+                    DoImopt((ZALRIZA.EBidding.ThirdItem)m.Tag);
                 };
                 sub2.ItemClick += (s, e) =>
                 {
-                    DoIOutput((ZY.EBidding.ThirdItem)m.Tag);
+                    DoIOutput((ZALRIZA.EBidding.ThirdItem)m.Tag);
                 };
             });
 

@@ -3,7 +3,7 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.Document;
 using ZALRIZA.AppBase.Component;
 using ZALRIZA.AppBase.Component.EdiAdper;
-using ZY.EBidding;
+using ZALRIZA.EBidding;
 using ZALRIZA.AppBase.Model.EBidding;
 using ZALRIZA.AppBase.Resource;
 using ZALRIZA.AppBase.Document;

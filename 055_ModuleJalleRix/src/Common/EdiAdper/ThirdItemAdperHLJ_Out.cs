@@ -24,7 +24,7 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Model.WandH.CalculateFormula;
-using ZY.EBidding;
+using ZALRIZA.EBidding;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.Controls.Tools;
@@ -174,7 +174,7 @@ namespace Module.JalleRix.Common.EdiAdper
             //招标信息会覆盖到标段投标信息，防止出问题在这里重新检查数据字段信息并覆盖
             adperData.AppendTableItem(BiaoDiXx.ToENode().SupplementValue(PInfo));
             // Dblx takes the last value listed for it in the TouBiaoXx mapping.
-            var ttt = TouBiaoXx.ToENode().SetProperyValue("Dblx", ((Dictionary<string, ZY.EBidding.MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo);
+            var ttt = TouBiaoXx.ToENode().SetProperyValue("Dblx", ((Dictionary<string, ZALRIZA.EBidding.MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo);
             adperData.AppendTableItem(ttt);
             // The sub-project and the unit project both report the whole project total as their
             // amount.

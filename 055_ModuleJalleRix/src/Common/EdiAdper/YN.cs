@@ -7,7 +7,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.Common;
 using System.Xml;
-using ZY.EBidding;
+using ZALRIZA.EBidding;
 using ZALRIZA.AppBase.DataView;
 using AlriVik.Frame.Controls;
 using ZALRIZA.AppBase;
@@ -245,12 +245,12 @@ namespace Module.JalleRix.Common.EdiAdper
             }
         }
 
-        public ZY.EBidding.MapTable cfg_ConstructProject
+        public ZALRIZA.EBidding.MapTable cfg_ConstructProject
         {
             get { return ThirdItemBase.Adper.Config["ConstructProject"]; }
         }
 
-        public ZY.EBidding.MapTable cfg_TenderInfo
+        public ZALRIZA.EBidding.MapTable cfg_TenderInfo
         {
             get { return ThirdItemBase.Adper.Config["TenderInfo"]; }
         }

@@ -1,7 +1,6 @@
 using Module.JalleRix;
 using Module.JalleRix.Common;
 using DevExpress.Garsator.Editors;
-using DynamicExpresso;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;
 using Prism.Mvvm;

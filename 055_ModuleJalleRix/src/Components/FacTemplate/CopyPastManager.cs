@@ -1,4 +1,3 @@
-using DynamicExpresso.Exceptions;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;

@@ -1,18 +1,18 @@
 using DevExpress.Garsator.Grid;
 using System.Collections.Generic;
 using System.Linq;
-using Undo = ZY.Undo;
+using Undo = ZALRIZA.Undo;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
-using ZY.Undo.Actions;
+using ZALRIZA.Undo.Actions;
 using ZY.Excel;
 using ZY.BasicDevelopmentKit;
 using ZALRIZA.AppBase.Common.Marco;
 using ZALRIZA.AppBase.Common.Calculate;
-using ZY.EBidding.SpreadSheet;
+using ZALRIZA.EBidding.SpreadSheet;
 using System;
 using ZALRIZA.AppBase.Common.CloudLink;
 using DevExpress.Spreadsheet;
@@ -28,7 +28,7 @@ namespace Module.JalleRix.Components.FetchFee
         /// Undoable action for one row edit; it snapshots before and after values at construction,
         /// so it must be built after the edit is applied.
         /// </summary>
-        public class RollbackAbstractAction : ZY.Undo.AbstractAction
+        public class RollbackAbstractAction : ZALRIZA.Undo.AbstractAction
         {
             public RollbackAbstractAction(RollbackItem item, FeeCRUD feeCRUD, CurrentEdit current)
             {

@@ -5,13 +5,9 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using ZALRIZA.AppBase.FrameCore;
-using ZY.ValueTuple;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
-using ZALRIZA.AppBase.DataCore;
-using ZALRIZA.AppBase.BasicDbQuery.BasicQueryC;
-using ZALRIZA.AppBase.Common.VesselEngine.Value;
 using Unity;
 
 namespace Module.JalleRix.Components.Inventory
@@ -46,7 +42,7 @@ namespace Module.JalleRix.Components.Inventory
         /// <param name="source"></param>
         public void ClearReference(IEnumerable<(RollbackItem f, InvDetail b)> source)
         {
-            using (ZY.Undo.Transaction.Create(InvFrame.DataView.Am))
+            using (ZALRIZA.Undo.Transaction.Create(InvFrame.DataView.Am))
             {
                 //把不符合条件的清楚
                 foreach (var i in source.Where(m => !string.IsNullOrEmpty(m.b.Reference)))
@@ -98,7 +94,7 @@ namespace Module.JalleRix.Components.Inventory
                 i.Reference = null;
             }
 
-            using (ZY.Undo.Transaction.Create(InvFrame.DataView.Am,false))
+            using (ZALRIZA.Undo.Transaction.Create(InvFrame.DataView.Am,false))
             {
                 // The selected models are matched to buffered rows by ID. Selections with no row
                 // in the buffer are skipped.
@@ -118,7 +114,7 @@ namespace Module.JalleRix.Components.Inventory
         /// </summary>
         public void AutoReferenceAll()
         {
-            using (ZY.Undo.Transaction.Create(InvFrame.DataView.Am))
+            using (ZALRIZA.Undo.Transaction.Create(InvFrame.DataView.Am))
             {
                 // Existing links on lines without a FetchFeeID are cleared first, so every link
                 // left afterwards comes from the current name grouping.

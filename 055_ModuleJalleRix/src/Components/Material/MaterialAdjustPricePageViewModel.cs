@@ -19,7 +19,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using ZALRIZA.AppBase.DbCore;
 
 namespace Module.JalleRix.Components.Material

@@ -1,4 +1,3 @@
-using DynamicExpresso;
 using Prism.Mvvm;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.JalleRix.Components.ProjInfo

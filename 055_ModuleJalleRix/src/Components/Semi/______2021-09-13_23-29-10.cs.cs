@@ -235,7 +235,7 @@ namespace Module.JalleRix.Components.Semi
 
                 // Removal and creation run inside one undo transaction so a replace undoes as a
                 // single step.
-                using (ZY.Undo.Transaction.Create(DataView.Am, false))
+                using (ZALRIZA.Undo.Transaction.Create(DataView.Am, false))
                 {
                     //弹框显示
                     if (SemFoundItem != null)

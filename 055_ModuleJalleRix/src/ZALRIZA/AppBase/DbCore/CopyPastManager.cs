@@ -1,4 +1,3 @@
-using DevExpress.Data.Filtering.Helpers;
 using Newtonsoft.Json;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
