@@ -20,6 +20,7 @@ using ZY.ZYEnvironment.Operations;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Assort
 {
@@ -31,7 +32,7 @@ namespace Module.JalleRix.Components.Assort
     {
         public DbFoundAdv DbFoundAdv;
 
-        public GridViewModel<ProjAssort> VMProjAssort;
+        public ZALRIZA.AppBase.FrameCore.GridViewModel<ProjAssort> VMProjAssort;
 
         public Func<ProjAssort> ChroseData;
         public EventHandler<ProjAssort> RowDoubleClick;

@@ -2,6 +2,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Assort
 {

@@ -18,6 +18,7 @@ using ZALRIZA.AppBase.DbCore;
 using System.Reflection;
 using System.ComponentModel;
 using Module.JalleRix.Common;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 #endregion
 

@@ -19,6 +19,7 @@ using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common;
 using Module.JalleRix.Components.Chrose;
 using Module.JalleRix.Components.Chrose.PageParama;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.DayWork
 {

@@ -12,6 +12,7 @@ using DevExpress.Garsator.Editors;
 using AlriVik.Frame.EditForm;
 using Prism.Commands;
 using AlriVik.Infrastucture.Interface;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.FetchFee
 {

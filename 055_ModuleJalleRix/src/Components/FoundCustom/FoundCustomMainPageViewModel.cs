@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.FoundCustom
 {

@@ -25,6 +25,7 @@ using MahApps.Metro.IconPacks;
 using AlriVik.Frame.Controls;
 using DevExpress.Garsator.Core;
 using System.ComponentModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Foundation
 {

@@ -1,4 +1,3 @@
-using DevExpress.Mvvm;
 using DevExpress.Garsator.Bars;
 using DynamicExpresso;
 using Layer;

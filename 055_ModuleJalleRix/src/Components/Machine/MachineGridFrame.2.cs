@@ -27,6 +27,7 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.Undo;
 using static AlriVik.Frame.ViewModel.ToolBarAttribute;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Machine
 {

@@ -10,6 +10,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Manual
 {

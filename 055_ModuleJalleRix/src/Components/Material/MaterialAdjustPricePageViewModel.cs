@@ -21,6 +21,7 @@ using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.Undo;
 using ZALRIZA.AppBase.DbCore;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material
 {

@@ -21,6 +21,7 @@ using ZALRIZA.AppBase.Common;
 using System.Windows;
 using ZALRIZA.AppBase.Common.Json;
 using ZALRIZA.AppBase.Common.Enums;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material
 {

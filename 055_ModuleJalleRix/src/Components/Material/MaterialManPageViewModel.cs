@@ -23,6 +23,7 @@ using AutoMapper;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Common.Calculate;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material
 {

@@ -9,6 +9,7 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.Undo;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.ProjInfo
 {

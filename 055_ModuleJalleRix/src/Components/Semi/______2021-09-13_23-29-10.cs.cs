@@ -35,6 +35,7 @@ using Module.JalleRix.Components.FoundCustom;
 using Module.JalleRix.Components.Foundation;
 using Module.JalleRix.Components.FetchFee;
 using Module.JalleRix.Components.Chrose;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 
 namespace Module.JalleRix.Components.Semi

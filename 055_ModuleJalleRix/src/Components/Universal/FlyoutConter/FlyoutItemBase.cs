@@ -14,6 +14,7 @@ using System.Windows.Controls;
 using System.Windows;
 using Unity.Injection;
 using Attachment = ZALRIZA.AppBase.FrameCore.Controls.Attachment;
+using Grid = System.Windows.Controls.Grid;
 
 namespace Module.JalleRix.Components.Universal.FlyoutConter
 {
