@@ -10,6 +10,7 @@ namespace DevExpress.Garsator.Editors {
         public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
         public bool ShowText { get; set; } = true;
         public bool AllowDefaultButton { get; set; } = true;
+        public bool IsTextEditable { get; set; } = true;
         public event RoutedEventHandler DefaultButtonClick;
         public void RaiseDefaultButtonClick() { DefaultButtonClick?.Invoke(this, new RoutedEventArgs()); }
     }

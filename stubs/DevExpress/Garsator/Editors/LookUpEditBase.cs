@@ -12,6 +12,5 @@ namespace DevExpress.Garsator.Editors {
         public string ValueMember { get; set; }
         public bool AutoComplete { get; set; }
         public bool AllowNullInput { get; set; } = true;
-        public bool IsTextEditable { get; set; } = true;
     }
 }

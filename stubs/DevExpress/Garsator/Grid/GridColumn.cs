@@ -9,5 +9,7 @@ namespace DevExpress.Garsator.Grid {
         public FixedStyle Fixed { get; set; }
         public bool Visible { get; set; } = true;
         public bool ReadOnly { get; set; }
+        /// <summary>Type of an unbound column's values (Bound: the column shows a row field).</summary>
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
     }
 }
