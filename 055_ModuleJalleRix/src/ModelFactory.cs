@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
+using ZALRIZA.AppBase.Model.Interface;
+using ZALRIZA.AppBase.Model.Tecdocs;
 using AlriVik.Frame;
 using Module.JalleRix.ViewModel;
 using ZALRIZA.AppBase.Common.Cache;
@@ -10,6 +12,7 @@ using AlriVik.Infrastucture.Extension;
 using AlriVik.Frame.Interface;
 using Prism.Ioc;
 using Unity;
+using Unity.RegistrationByConvention;
 
 namespace Module.JalleRix
 {

@@ -1,3 +1,4 @@
+using DevExpress.Utils.Extensions;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;

@@ -18,6 +18,7 @@ using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
 using AlriVik.Infrastucture;
+using SimMetricsCore;
 
 namespace Module.JalleRix.Common
 {

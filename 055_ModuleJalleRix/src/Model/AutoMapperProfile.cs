@@ -5,6 +5,7 @@ using Unity;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common.DB.FoundCustom;
+using ZALRIZA.AppBase.Common.DB.FoundRule.Bllfound;
 
 
 namespace Module.JalleRix.Model

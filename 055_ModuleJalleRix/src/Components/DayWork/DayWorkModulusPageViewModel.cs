@@ -1,6 +1,7 @@
 using Module.JalleRix;
 using Module.JalleRix.Common;
 using DevExpress.Garsator.Editors;
+using DynamicExpresso;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;
 using Prism.Mvvm;

@@ -1,3 +1,4 @@
+using DynamicExpresso.Exceptions;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data;

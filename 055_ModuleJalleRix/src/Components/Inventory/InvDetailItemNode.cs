@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using SQLite;
+using ZALRIZA.AppBase.Api;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model.WandH;
 

@@ -8,10 +8,13 @@ using Module.JalleRix.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
+using ZALRIZA.AppBase.Common.ExtensionMethods;
 using ZALRIZA.AppBase.DataView;
+using ZALRIZA.AppBase.DateModel.Configuration;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
+using AlriVik.Frame.Factory;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.JalleRix.Components.Machine

@@ -1,3 +1,4 @@
+using DynamicExpresso;
 using Prism.Mvvm;
 using System;
 using System.Collections.Generic;

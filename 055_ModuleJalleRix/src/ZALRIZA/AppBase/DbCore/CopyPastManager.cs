@@ -1,3 +1,4 @@
+using DevExpress.Data.Filtering.Helpers;
 using Newtonsoft.Json;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
