@@ -26,7 +26,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using AlriVik.Frame.Controls;
-using ZALRIZA.AppBase.DataView.SourceView;
 using AlriVik.Frame.Controls.Extension;
 using ZALRIZA.App.Resource;
 using static DevExpress.Garsator.Docking.DockingStyle;

@@ -22,7 +22,6 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows;
 using AlriVik.Frame.Controls;
-using ZALRIZA.AppBase.DataView.SourceView;
 using AlriVik.Frame.Controls.Extension;
 using ZALRIZA.App.Resource;
 using static DevExpress.Garsator.Docking.DockingStyle;

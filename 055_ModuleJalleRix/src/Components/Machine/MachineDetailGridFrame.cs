@@ -11,7 +11,6 @@ using Module.JalleRix.Components.Universal.FlyoutConter;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Factory;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DateModel.Configuration;

@@ -14,7 +14,7 @@ using ZALRIZA.AppBase.DateModel.Configuration;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Factory;
+using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.JalleRix.Components.Machine
