@@ -1,5 +1,5 @@
 using Module.JalleRix.Components.Chrose;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model.Chrose;
 using AlriVik.Frame.Controls;

@@ -1,7 +1,7 @@
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 using System;
 using System.Collections.Generic;
 using System.Linq;

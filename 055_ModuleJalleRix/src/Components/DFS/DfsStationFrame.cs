@@ -3,7 +3,7 @@ using DevExpress.Garsator.LayoutControl;
 using AlriVik.Frame;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Chrose;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;

@@ -18,7 +18,7 @@ using Unity;
 using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common;
 using Module.JalleRix.Components.Chrose;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.DayWork

@@ -10,7 +10,7 @@ using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.Common;
 using Module.JalleRix.Components.Chrose;
 using ZALRIZA.AppBase.FrameCore;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Common;
 using AlriVik.Common.Attribute;

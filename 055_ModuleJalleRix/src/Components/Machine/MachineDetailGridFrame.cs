@@ -19,7 +19,7 @@ using System.Windows;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Linq.Expressions;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 
 namespace Module.JalleRix.Components.Machine
 {

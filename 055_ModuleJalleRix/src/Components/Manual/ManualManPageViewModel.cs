@@ -8,7 +8,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZALRIZA.AppBase.Model.FactorSetting.FeeTemDeploy;
+using static ZALRIZA.AppBase.Model.FactorSetting.FeeTemDeploy;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
