@@ -12,6 +12,7 @@ using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Infrastucture.Common;
 using AlriVik.Infrastucture.Event;
+using ZALRIZA.AppBase.Model;
 
 namespace Module.JalleRix.Common
 {

@@ -12,6 +12,7 @@ using AlriVik.Frame.Common;
 using Module.JalleRix.Common.Found;
 using Module.JalleRix.Components.Semi;
 using Module.JalleRix.Components.Foundation;
+using ZALRIZA.AppBase.Model;
 
 namespace Module.JalleRix.Common {
     public static class SemiViewModelFoundConvertEx {

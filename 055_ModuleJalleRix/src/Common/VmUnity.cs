@@ -31,6 +31,7 @@ using Module.JalleRix.Components.FacTemplate;
 using Module.JalleRix.Components.ProjInfo;
 using Module.JalleRix.Components.Machine;
 using Module.JalleRix.Components.Foundation;
+using ZALRIZA.AppBase.Model;
 
 namespace Module.JalleRix.Common
 {

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model;
 using AlriVik.Frame.Controls;
+using ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components
 {

@@ -20,6 +20,7 @@ using System.Windows;
 using static ZALRIZA.AppBase.DbCore.LimitPriceConvert;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DbCore.DbServer;
+using Prism.Mvvm;
 
 namespace Module.JalleRix.Components.Chrose
 {

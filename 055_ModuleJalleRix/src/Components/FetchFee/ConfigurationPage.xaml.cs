@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.Model.FactorSetting;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Infrastucture.Event;
+using ZALRIZA.AppBase.Model;
 
 namespace Module.JalleRix.Components.FetchFee
 {

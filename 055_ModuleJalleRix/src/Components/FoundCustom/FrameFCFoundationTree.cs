@@ -16,6 +16,7 @@ using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.Model.WandH;
+using AlriVik.Frame.Common;
 
 namespace Module.JalleRix.Components.FoundCustom
 {

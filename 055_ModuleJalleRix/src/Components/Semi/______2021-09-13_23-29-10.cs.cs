@@ -36,6 +36,7 @@ using Module.JalleRix.Components.Foundation;
 using Module.JalleRix.Components.FetchFee;
 using Module.JalleRix.Components.Chrose;
 using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
+using ZALRIZA.AppBase.Model;
 
 
 namespace Module.JalleRix.Components.Semi
