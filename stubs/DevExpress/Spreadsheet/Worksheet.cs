@@ -8,10 +8,12 @@ namespace DevExpress.Spreadsheet {
     /// <summary>A worksheet held in memory: values by row and column.</summary>
     public class Worksheet {
         readonly SortedDictionary<int, SortedDictionary<int, object>> rows = new SortedDictionary<int, SortedDictionary<int, object>>();
-        public Worksheet() { Rows = new RowCollection(this); Columns = new ColumnCollection(this); Cells = new CellCollection(this); }
+        public Worksheet() { Rows = new RowCollection(this); Columns = new ColumnCollection(this); Cells = new CellCollection(this); Range = new RangeProvider(this); }
         public RowCollection Rows { get; }
         public ColumnCollection Columns { get; }
         public CellCollection Cells { get; }
+        /// <summary>Ranges by A1-style reference.</summary>
+        public RangeProvider Range { get; }
         internal int LastUsedColumnIndex { get { return rows.Values.SelectMany(r => r.Keys).DefaultIfEmpty(-1).Max(); } }
         internal object GetValue(int row, int column) { return rows.TryGetValue(row, out var r) && r.TryGetValue(column, out var v) ? v : null; }
         internal void SetValue(int row, int column, object value) {

@@ -6,7 +6,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
 

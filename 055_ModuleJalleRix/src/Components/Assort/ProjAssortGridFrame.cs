@@ -32,7 +32,7 @@ using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Windows;
 using Prism.Mvvm;
 using Prism.Commands;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using Module.JalleRix.Components.M_JSSheet.Pdf.WorkBeforeCost;
 
 namespace Module.JalleRix.Components.Assort

@@ -107,7 +107,7 @@ namespace Module.JalleRix.Components.Foundation
 
     }
 
-    [ToolBar(Operations.Search, null, order: 1000)]
+    [ToolBar(Operations.Search, null, ODR: 1000)]
     public class FoundAdvToolBar : ViewModelToolBar
     {
         public override string Name { get => "定额"; set => base.Name = value; }
@@ -121,7 +121,7 @@ namespace Module.JalleRix.Components.Foundation
         private string selectFoundAdvFile;
 
         [MetaFieldObjectPropertie(typeof(ZALRIZA.AppBase.Component.FoundAdv.FoundDllManager), PropertyName = "FoundDllFiles", ValueMember = "Code", DisplayMember = "Name")]
-        [ToolBar(Operations.None, null, order: 1000, DisplayName = "库", EditWidth = 250)]
+        [ToolBar(Operations.None, null, ODR: 1000, DisplayName = "库", EditWidth = 250)]
         public string SelectFoundAdvFile
         {
             get => selectFoundAdvFile;

@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Undo;
+using ZALRIZA.Undo;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
