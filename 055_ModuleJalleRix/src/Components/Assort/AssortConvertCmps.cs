@@ -58,13 +58,13 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         ///    设置模板
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "设置模板")]
+        [ToolBar(Operations.None, DisplayName = "设置模板")]
         public DelegateCommand btn_OpenManager { get; set; }
 
         /// <summary>
         ///    导出模板
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "导出模板")]
+        [ToolBar(Operations.None, DisplayName = "导出模板")]
         public DelegateCommand btn_OutTemp { get; set; }
 
 
@@ -72,7 +72,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         /// 帮助...
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "帮助...", Kind = PackIconMaterialKind.Help)]
+        [ToolBar(Operations.None, DisplayName = "帮助...", Kind = PackIconMaterialKind.Help)]
         public DelegateCommand Help => new DelegateCommand(() =>
         {
             HelpKey.配合比换算.ShowHelp();
@@ -115,7 +115,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         ///    自动关联
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "自动关联换算材料")]
+        [ToolBar(Operations.None, DisplayName = "自动关联换算材料")]
         public DelegateCommand btn_AutoSetUnionMaterial => new DelegateCommand(() =>
         {
             // Links conversion materials automatically, using the frame's current SourceMap.
@@ -128,7 +128,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         ///    恢复初始化
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "恢复初始化", AddSeparator = true)]
+        [ToolBar(Operations.None, DisplayName = "恢复初始化", AddSeparator = true)]
         public DelegateCommand Revert => new DelegateCommand(() =>
         {
             // Reverts the template shown in the toolbar, or the project's configured template when
@@ -142,7 +142,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         ///    模板
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "模板")]
+        [ToolBar(Operations.None, DisplayName = "模板")]
         [MetaFieldObjectPropertie(typeof(DbFactorSetting), null, "Type == \"配合比换算\"", PropertyName = "GLBTemplates", ValueMember = "ID", DisplayMember = "Name")]
         public string SelectTemplate
         {
@@ -161,7 +161,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         ///    导出模板
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "导出模板")]
+        [ToolBar(Operations.None, DisplayName = "导出模板")]
         public DelegateCommand btn_OutTemp => new DelegateCommand(() =>
         {
             _Frame.ExportTemplate();
@@ -172,7 +172,7 @@ namespace Module.JalleRix.Components.Assort
         /// <summary>
         /// 帮助...
         /// </summary>
-        [ToolBar(Operations.无, DisplayName = "帮助...", Kind = PackIconMaterialKind.Help)]
+        [ToolBar(Operations.None, DisplayName = "帮助...", Kind = PackIconMaterialKind.Help)]
         public DelegateCommand Help => new DelegateCommand(() =>
         {
             HelpKey.配合比换算.ShowHelp();

@@ -166,7 +166,7 @@ namespace Module.JalleRix.Components.FacTemplate
     /// <summary>
     /// 市场价组成
     /// </summary>
-    [ToolBar(Operations.Create | Operations.Save | Operations.Delete | Operations.Copy | Operations.Paste | Operations.Create1 | Operations.Delete1)]
+    [ToolBar(Operations.Create | Operations.Save | Operations.Remove | Operations.Copy | Operations.Past | Operations.Create1 | Operations.Delete1)]
     public class ToolBarFeeTemArgs : DataBar
     {
         /// <summary>
@@ -209,7 +209,7 @@ namespace Module.JalleRix.Components.FacTemplate
     /// Toolbar for the template list. Its Name getter always returns the fixed key, whatever was
     /// assigned to base.Name.
     /// </summary>
-    [ToolBar(Operations.Create|Operations.Save|Operations.Delete | Operations.Create1 | Operations.Delete1)]
+    [ToolBar(Operations.Create|Operations.Save|Operations.Remove | Operations.Create1 | Operations.Delete1)]
     public class ToolBarFACTemplate : ViewModelToolBar
     {
         public override string Name
@@ -257,7 +257,7 @@ namespace Module.JalleRix.Components.FacTemplate
 
     }
 
-    [ToolBar(Operations.Create | Operations.Save | Operations.Delete | Operations.Copy | Operations.Paste | Operations.Create1 | Operations.Delete1)]
+    [ToolBar(Operations.Create | Operations.Save | Operations.Remove | Operations.Copy | Operations.Past | Operations.Create1 | Operations.Delete1)]
     public class ToolBarFee : DataBar
     {
         FrameGridViewModel<FACTemplate> _parent;
@@ -299,7 +299,7 @@ namespace Module.JalleRix.Components.FacTemplate
     /// <summary>
     /// 市场价组成子项
     /// </summary>
-    [ToolBar(Operations.Create | Operations.Delete| Operations.Buffer)]
+    [ToolBar(Operations.Create | Operations.Remove| Operations.Buffer)]
     public class ToolBarFeeItem : TreeToolBar
     {
         FrameGridViewModel<FacFee> _ParentFrame;
@@ -337,7 +337,7 @@ namespace Module.JalleRix.Components.FacTemplate
     /// <summary>
     /// 市场价组成一三类材料关联
     /// </summary>
-    [ToolBar(Operations.Create | Operations.Delete | Operations.Buffer)]
+    [ToolBar(Operations.Create | Operations.Remove | Operations.Buffer)]
     public class ToolBarFeeTemplateMid : TreeToolBar
     {
         FrameGridViewModel<FACTemplate> _ParentFrame;
@@ -407,7 +407,7 @@ namespace Module.JalleRix.Components.FacTemplate
         public Prism.Commands.DelegateCommand OpenRcjDestination { get; set; }
     }
 
-    [ToolBar(Operations.Create | Operations.Save | Operations.Delete | Operations.Copy | Operations.Paste | Operations.Create1 | Operations.Delete1)]
+    [ToolBar(Operations.Create | Operations.Save | Operations.Remove | Operations.Copy | Operations.Past | Operations.Create1 | Operations.Delete1)]
     public class ToolBarAssortDetail : ViewModelToolBar
     {
         public override string Name

@@ -169,7 +169,7 @@ namespace Module.JalleRix.Components.Machine
         }
     }
 
-    [ToolBar(Operations.Create | Operations.Update | Operations.Delete | Operations.Clear | Operations.IsFilter | Operations.Find | Operations.Cut | Operations.Paste)]
+    [ToolBar(Operations.Create | Operations.Update | Operations.Remove | Operations.Clear | Operations.IsFilter | Operations.Find | Operations.Cut | Operations.Past)]
     public class ToolBarMachine : DataBar
     {
         public override string Name
@@ -272,7 +272,7 @@ namespace Module.JalleRix.Components.Machine
         public DelegateCommand OpenRcjDestination { set; get; }
     }
 
-    [ToolBar(Operations.Create | Operations.Update | Operations.Delete | Operations.Clear | Operations.IsFilter | Operations.Find|Operations.Paste)]
+    [ToolBar(Operations.Create | Operations.Update | Operations.Remove | Operations.Clear | Operations.IsFilter | Operations.Find|Operations.Past)]
     public class ToolBarMachineDetail : DataBar
     {
         MachineGridFrame _Frame;
