@@ -346,20 +346,20 @@ namespace Module.JalleRix.ViewModel
         public DelegateCommand Calculate { get; set; }
 
 
-        [ToolBar(Operations.SingleSelect, DisplayName = "工具", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)5341, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.Menu, DisplayName = "窗口")]
+        [ToolBar(Operations.SingleSelect, DisplayName = "工具", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)5341, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.BarSubItem, DisplayName = "窗口")]
         public DelegateCommand barSubItem3 { get; set; }
         [ToolBar(Operations.SingleSelect, DisplayName = "计算器", Parent = "barSubItem3", Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.Calculator)]
         public DelegateCommand btn_win32calc { get; set; }
         [ToolBar(Operations.SingleSelect, DisplayName = "压缩项目", Parent = "barSubItem3", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)5842)]
         public DelegateCommand ZipProjectFile { get; set; }
 
-        [ToolBar(Operations.SingleSelect, DisplayName = "电子标", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)1638, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.Menu, DisplayName = "窗口")]
+        [ToolBar(Operations.SingleSelect, DisplayName = "电子标", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)1638, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.BarSubItem, DisplayName = "窗口")]
         public DelegateCommand barSubItem4 { get; set; }
 
-        [ToolBar(Operations.SingleSelect, DisplayName = "窗口和主题"), Field(FieldControlType = FieldControlType.Menu, DisplayName = "窗口")]
+        [ToolBar(Operations.SingleSelect, DisplayName = "窗口和主题"), Field(FieldControlType = FieldControlType.BarSubItem, DisplayName = "窗口")]
         public DelegateCommand sub_Wind { get; set; }
 
-        [ToolBar(Operations.SingleSelect, DisplayName = "帮助...", Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.Help, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.Menu)]
+        [ToolBar(Operations.SingleSelect, DisplayName = "帮助...", Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.Help, DisplayMode = BarItemDisplayMode.ContentAndGlyph), Field(FieldControlType = FieldControlType.BarSubItem)]
         public DelegateCommand barSubItem2 { get; set; }
         [ToolBar(Operations.SingleSelect, DisplayName = "使用手册", Parent = "barSubItem2", Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.Book)]
         public DelegateCommand btn_Help { get; set; }

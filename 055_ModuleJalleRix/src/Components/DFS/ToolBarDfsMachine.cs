@@ -102,7 +102,7 @@ namespace Module.JalleRix.Components.DFS
         /// Same behaviour as the base Price; only the display name differs.
         /// </summary>
         [ToolBar(Operations.None, null, 1000, EditWidth = 100)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "电预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextBox)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "电预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextEdit)]
         public override decimal Price
         {
             get => _Price;
@@ -113,7 +113,7 @@ namespace Module.JalleRix.Components.DFS
             }
         }
         [ToolBar(Operations.None, null, 1000, Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.ShopBasket)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleButton)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleSwitch)]
         public override bool IsInputDfsPrice
         {
             get => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice;
@@ -153,7 +153,7 @@ namespace Module.JalleRix.Components.DFS
                 });
         }
         [ToolBar(Operations.None, null, 1000, EditWidth = 100)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "风预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextBox)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "风预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextEdit)]
         public override decimal Price
         {
             get => _Price;
@@ -164,7 +164,7 @@ namespace Module.JalleRix.Components.DFS
             }
         }
         [ToolBar(Operations.None, null, 1000, Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.ShopBasket)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleButton)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleSwitch)]
         public override bool IsInputDfsPrice
         {
             get => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice;
@@ -202,7 +202,7 @@ namespace Module.JalleRix.Components.DFS
                 });
         }
         [ToolBar(Operations.None, null, 1000, EditWidth = 100)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "水预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextBox)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "水预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextEdit)]
         public override decimal Price
         {
             get => _Price;
@@ -213,7 +213,7 @@ namespace Module.JalleRix.Components.DFS
             }
         }
         [ToolBar(Operations.None, null, 1000, Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.ShopBasket)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleButton)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleSwitch)]
         public override bool IsInputDfsPrice
         {
             get => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice;

@@ -89,7 +89,7 @@ namespace Module.JalleRix.Components.DFS
         }
 
         [ToolBar(Operations.None, null, 1000, EditWidth = 100)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "水预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextBox)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "水预算价", FieldControlType = AlriVik.Common.Attribute.FieldControlType.TextEdit)]
         public virtual decimal Price
         {
             get => _Price;
@@ -102,7 +102,7 @@ namespace Module.JalleRix.Components.DFS
         }
         protected decimal _Price;
         [ToolBar(Operations.None, null, 1000, Kind = MahApps.Metro.IconPacks.PackIconMaterialKind.ShopBasket)]
-        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleButton)]
+        [AlriVik.Common.Attribute.Field(DisplayName = "直接填写", FieldControlType = AlriVik.Common.Attribute.FieldControlType.ToggleSwitch)]
         public virtual bool IsInputDfsPrice
         {
             // Backed by the project config flag for this DSFType, not by a field. Other types read

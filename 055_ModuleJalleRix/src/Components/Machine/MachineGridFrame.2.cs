@@ -247,7 +247,7 @@ namespace Module.JalleRix.Components.Machine
 
         MachineFilter _MachineFilter = MachineFilter.None;
         [MetaField(typeof(MachineFilter), DisplayName = "过滤",
-            FieldControlType = FieldControlType.ComboEdit, EnumMetaTo = MetaFieldAttribute.EnumMetaType.None)]
+            FieldControlType = FieldControlType.ComboBoxEdit, EnumMetaTo = MetaFieldAttribute.EnumMetaType.None)]
         [ToolBar(Kind = PackIconMaterialKind.SortAscending)]
         public MachineFilter MachineFilter
         {

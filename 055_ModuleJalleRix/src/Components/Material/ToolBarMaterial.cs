@@ -67,7 +67,7 @@ namespace Module.JalleRix.Components.Material
         }
 
         [ToolBarAttribute(DisplayMode = BarItemDisplayMode.ContentAndGlyph, AddSeparator = true)]
-        [FieldAttribute(FieldControlType = FieldControlType.CheckBox, DisplayName = "用到的")]
+        [FieldAttribute(FieldControlType = FieldControlType.CheckEdit, DisplayName = "用到的")]
         public bool FilterUsed
         {
             get => _FilterUsed;
