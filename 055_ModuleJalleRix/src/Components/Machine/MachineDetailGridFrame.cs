@@ -11,7 +11,6 @@ using Module.JalleRix.Components.Universal.FlyoutConter;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Factory;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DateModel.Configuration;
@@ -20,7 +19,7 @@ using System.Windows;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Linq.Expressions;
-using Module.JalleRix.Components.Chrose.PageParama;
+using static Module.JalleRix.Components.Chrose.PageParama;
 
 namespace Module.JalleRix.Components.Machine
 {

@@ -27,6 +27,7 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.Undo;
 using static AlriVik.Frame.ViewModel.ToolBarAttribute;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Machine
 {
@@ -168,7 +169,7 @@ namespace Module.JalleRix.Components.Machine
         }
     }
 
-    [ToolBar(Operations.Create | Operations.Update | Operations.Delete | Operations.Clear | Operations.IsFilter | Operations.Find | Operations.Cut | Operations.Paste)]
+    [ToolBar(Operations.Create | Operations.Update | Operations.Remove | Operations.Clear | Operations.IsFilter | Operations.Find | Operations.Cut | Operations.Past)]
     public class ToolBarMachine : DataBar
     {
         public override string Name
@@ -246,7 +247,7 @@ namespace Module.JalleRix.Components.Machine
 
         MachineFilter _MachineFilter = MachineFilter.None;
         [MetaField(typeof(MachineFilter), DisplayName = "过滤",
-            FieldControlType = FieldControlType.ComboEdit, EnumMetaTo = MetaFieldAttribute.EnumMetaType.None)]
+            FieldControlType = FieldControlType.ComboBoxEdit, EnumMetaTo = MetaFieldAttribute.EnumMetaType.None)]
         [ToolBar(Kind = PackIconMaterialKind.SortAscending)]
         public MachineFilter MachineFilter
         {
@@ -271,7 +272,7 @@ namespace Module.JalleRix.Components.Machine
         public DelegateCommand OpenRcjDestination { set; get; }
     }
 
-    [ToolBar(Operations.Create | Operations.Update | Operations.Delete | Operations.Clear | Operations.IsFilter | Operations.Find|Operations.Paste)]
+    [ToolBar(Operations.Create | Operations.Update | Operations.Remove | Operations.Clear | Operations.IsFilter | Operations.Find|Operations.Past)]
     public class ToolBarMachineDetail : DataBar
     {
         MachineGridFrame _Frame;

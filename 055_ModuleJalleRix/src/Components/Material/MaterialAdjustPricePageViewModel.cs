@@ -19,8 +19,9 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using ZALRIZA.AppBase.DbCore;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material
 {

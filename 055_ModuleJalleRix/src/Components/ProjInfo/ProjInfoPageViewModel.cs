@@ -7,8 +7,9 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZY.Undo;
+using ZALRIZA.Undo;
 using AlriVik.Frame.ViewModel;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.ProjInfo
 {

@@ -35,6 +35,8 @@ using Module.JalleRix.Components.FoundCustom;
 using Module.JalleRix.Components.Foundation;
 using Module.JalleRix.Components.FetchFee;
 using Module.JalleRix.Components.Chrose;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
+using ZALRIZA.AppBase.Model;
 
 
 namespace Module.JalleRix.Components.Semi
@@ -235,7 +237,7 @@ namespace Module.JalleRix.Components.Semi
 
                 // Removal and creation run inside one undo transaction so a replace undoes as a
                 // single step.
-                using (ZY.Undo.Transaction.Create(DataView.Am, false))
+                using (ZALRIZA.Undo.Transaction.Create(DataView.Am, false))
                 {
                     //弹框显示
                     if (SemFoundItem != null)
