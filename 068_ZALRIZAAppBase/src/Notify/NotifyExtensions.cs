@@ -1,6 +1,5 @@
 using System;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Interface;
 
@@ -16,7 +15,7 @@ namespace ZALRIZA.AppBase.Notify
             return vm;
         }
 
-        public static void CrudNotify(CrudNotifyData data)
+        public static void CrudNotify(this CrudNotifyData data)
         {
             // Token is the CURD name plus the record's full type name, so only listeners for that
             // exact type receive it.

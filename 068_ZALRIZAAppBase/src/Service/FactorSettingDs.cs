@@ -1,17 +1,15 @@
+using ZALRIZA.Undo;
+using ZALRIZA.Undo.Actions;
+using AlriVik.Infrastucture.Utility;
 namespace ZALRIZA.AppBase.Service
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Common.DB;
-    using Common.DB.FoundCustom;
     using DbCore;
     using FrameCore;
     using Notify;
-    using Undo;
-    using Undo.Actions;
     using Unity;
     using AlriVik.Frame.Common;
-    using AlriVik.Frame.Utility;
     using AlriVik.Infrastucture;
     using AlriVik.Infrastucture.Interface;
 

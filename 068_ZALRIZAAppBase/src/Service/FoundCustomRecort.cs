@@ -1,5 +1,4 @@
 using System.Linq;
-using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Notify;
@@ -86,7 +85,7 @@ namespace ZALRIZA.AppBase.Service
             }
             // The parent goes last, after all of its children are removed.
             dbProject.Delete(value);
-            NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Removed, value, null));
+            NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Removed, value, tag: null));
         }
 
         /// <summary>
@@ -129,7 +128,7 @@ namespace ZALRIZA.AppBase.Service
                         // Applies the new values, then raises an Updated notice for the row so
                         // grids refresh, then asks view models to refresh.
                         clone.UseNewValue();
-                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, null));
+                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, tag: null));
                         Notify.NotifyClient.Notify(NotifySomething.VmRef);
                     },
                     (s) =>
@@ -137,7 +136,7 @@ namespace ZALRIZA.AppBase.Service
                         // Restores the old values with the same notices, so an undo refreshes
                         // grids just as a redo does.
                         clone.UseOldValue();
-                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, null));
+                        if (useNotify) NotifyExtensions.CrudNotify(CrudNotifyData.Create(Operation.Updated, clone.RefsheValue, tag: null));
                         Notify.NotifyClient.Notify(NotifySomething.VmRef);
                     },
                     clone);

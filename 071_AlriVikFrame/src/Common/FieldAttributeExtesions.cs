@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using AlriVik.Common.Attribute;
 using ZY.BasicDevelopmentKit.Linq;
-using Metro = MahApps.Metro.IconPacks.Material;
 
 using Unity;
 using AlriVik.Infrastucture.Common;
@@ -111,16 +110,16 @@ namespace AlriVik.Frame.Common
             BaseEditSettings edit = null;
             switch (fAttribute.FieldControlType)
             {
-                case FieldControlType.CheckBox: edit = new CheckEditSettings(); break;
-                case FieldControlType.DateTime: edit = new DateEditSettings(); break;
-                case FieldControlType.Memo: edit = new MemoEditSettings(); break;
+                case FieldControlType.CheckEdit: edit = new CheckEditSettings(); break;
+                case FieldControlType.DateEdit: edit = new DateEditSettings(); break;
+                case FieldControlType.MemoEdit: edit = new MemoEditSettings(); break;
                 case FieldControlType.Button: edit = new ButtonEditSettings();
                     edit.EventToCommand("DefaultButtonClick", fAttribute.Command);
                     break;
-                case FieldControlType.Link:
+                case FieldControlType.HyperlinkEdit:
                     edit = new HyperlinkEditSettings();
                     break;
-                case FieldControlType.Spin:
+                case FieldControlType.SpinEdit:
                     edit = NewSpinEditSetting;
                     break;
                 // Returns early, so combo boxes skip the DisplayFormat assignment below.
@@ -137,9 +136,9 @@ namespace AlriVik.Frame.Common
             BaseEdit edit = null;
             switch (fAttribute.FieldControlType)
             {
-                case FieldControlType.CheckBox: edit = new CheckEdit(); break;
-                case FieldControlType.DateTime: edit = new DateEdit(); break;
-                case FieldControlType.Memo: edit = CreateMemo(); break;
+                case FieldControlType.CheckEdit: edit = new CheckEdit(); break;
+                case FieldControlType.DateEdit: edit = new DateEdit(); break;
+                case FieldControlType.MemoEdit: edit = CreateMemo(); break;
                 case FieldControlType.Button: edit = new ButtonEdit();
 
                     // The command and ShowText are wired only for ButtonEditAttribute; a plain
@@ -150,10 +149,10 @@ namespace AlriVik.Frame.Common
                         (edit as ButtonEdit).ShowText = attr.ShowText;
                     }
                     break;
-                case FieldControlType.Link:
+                case FieldControlType.HyperlinkEdit:
                     edit = new HyperlinkEdit();
                     break;
-                case FieldControlType.Spin:
+                case FieldControlType.SpinEdit:
                     edit = NewSpinEdit;
                     break;
                 case FieldControlType.ComboBoxEdit: edit = fAttribute.ToComboBoxEdit(Container); break;
@@ -200,9 +199,9 @@ namespace AlriVik.Frame.Common
                         // An EnumMetaTo outside these three leaves items null.
                         switch (mf.EnumMetaTo)
                         {
-                            case MetaFieldAttribute.EnumMetaType.Code: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
-                            case MetaFieldAttribute.EnumMetaType.Number: items = mf.ReferenceModel.EnumToIntCodeName(); break;
-                            case MetaFieldAttribute.EnumMetaType.Text: items = mf.ReferenceModel.EnumToCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.EunmCode: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.IntCode: items = mf.ReferenceModel.EnumToIntCodeName(); break;
+                            case MetaFieldAttribute.EnumMetaType.StrCode: items = mf.ReferenceModel.EnumToCodeName(); break;
                         }
                         break;
                     }

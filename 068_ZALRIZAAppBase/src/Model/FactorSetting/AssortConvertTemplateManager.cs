@@ -8,8 +8,8 @@ using DevExpress.Mvvm.Native;
 using SQLite;
 using ZALRIZA.AppBase.Common;
 using System.Windows;
-using ZALRIZA.AppBase.Common.DB;
 using AlriVik.Infrastucture;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Model.FactorSetting
 {

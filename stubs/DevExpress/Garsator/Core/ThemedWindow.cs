@@ -1,8 +1,12 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Core.ThemedWindow (vendor library, not served): a plain WPF window.
+// Stand-in for the DevExpress type DevExpress.Garsator.Core.ThemedWindow (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Windows;
-
 namespace DevExpress.Garsator.Core {
-    public class ThemedWindow : Window {
+    /// <summary>A window drawn with the application theme.</summary>
+    public class ThemedWindow : DXWindow {
+        public bool ShowBackButton { get; set; }
         public WindowTitleAlignment TitleAlignment { get; set; }
         public WindowKind ActualWindowKind { get; set; }
     }

@@ -2,14 +2,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Grid {
+    /// <summary>A cell whose value was changed by the user.</summary>
     public class CellValueChangedEventArgs : EditorEventArgs {
-        public CellValueChangedEventArgs(ColumnBase column, object value) : base(column) {
-            Value = value;
-        }
+        public int RowHandle { get; }
         public object Value { get; private set; }
+        public CellValueChangedEventArgs(ColumnBase column, object value) : base(column) { Value = value; }
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) : base(column) { RowHandle = rowHandle; Value = value; }
     }
 }

@@ -2,10 +2,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Grid {
+    /// <summary>A column of a grid: the row field it shows (FieldName) and the editor settings it edits with (EditSettings).</summary>
     public class GridColumn : ColumnBase {
+        public FixedStyle Fixed { get; set; }
+        public bool Visible { get; set; } = true;
     }
 }

@@ -2,23 +2,30 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
 using DevExpress.Utils;
 using DevExpress.Data.TreeList;
-
 namespace DevExpress.Garsator.Grid {
+    /// <summary>A node of a tree list: a row and its child nodes.</summary>
     public class TreeListNode {
         readonly TreeListNodeCollection nodes;
         public TreeListNode() {
             nodes = new TreeListNodeCollection(this);
         }
-        public TreeListNode ParentNode { get; internal set; }
-        public TreeListNodeCollection Nodes { get { return nodes; } }
+        public TreeListNode(object content, int rowHandle) : this() { Content = content; RowHandle = rowHandle; }
         public object Content { get; set; }
+        public int RowHandle { get; }
         public bool IsExpanded { get; set; }
+        public bool IsVisible { get; set; } = true;
         public DefaultBoolean IsExpandButtonVisible { get; set; }
+        public TreeListNode ParentNode { get; internal set; }
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
+        public TreeListNodeCollection Nodes { get { return nodes; } }
+        /// <summary>Expands this node and every node under it.</summary>
+        public void ExpandAll() {
+            IsExpanded = true;
+            foreach(var child in nodes) child.ExpandAll();
+        }
         protected internal void NotifyDataController(NodeChangeType changeType) {
         }
     }

@@ -92,5 +92,14 @@ namespace ZALRIZA.BasicDevelopmentKit.Config
                 return properties.Where(p => p.UnderlyingName != nameof(IConfig<T>.Default)).ToList();
             }
         }
+
+        /// <summary>
+        /// Writes the settings, then hands them to the callback.
+        /// </summary>
+        public void Write(Action<T> written)
+        {
+            Write();
+            written?.Invoke(config ?? Read());
+        }
     }
 }

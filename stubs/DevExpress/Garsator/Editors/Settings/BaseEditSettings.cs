@@ -2,11 +2,21 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
+using DevExpress.Garsator.Editors;
+using DevExpress.Garsator.Editors.Helpers;
 namespace DevExpress.Garsator.Editors.Settings {
-    public abstract class BaseEditSettings : DependencyObject {
+    /// <summary>Settings from which a grid column or bar item builds its editor.</summary>
+    public class BaseEditSettings : DependencyObject {
+        public string NullText { get; set; }
+        public string DisplayFormat { get; set; }
+        public bool AllowNullInput { get; set; } = true;
         public EditSettingsHorizontalAlignment HorizontalContentAlignment { get; set; }
+        /// <summary>Makes the editor these settings describe: the one registered for the settings type, else a text editor.</summary>
+        public virtual IBaseEdit CreateEditor(bool assignEditorSettings, IDefaultEditorViewInfo defaultViewInfo, EditorOptimizationMode optimizationMode) {
+            var edit = EditorSettingsProvider.Default.CreateEditor(GetType()) ?? new TextEdit();
+            if(assignEditorSettings && edit is BaseEdit baseEdit) baseEdit.Settings = this;
+            return edit;
+        }
     }
 }

@@ -2,10 +2,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-
 namespace DevExpress.Garsator.Editors.Settings {
+    /// <summary>Settings of a text editor.</summary>
     public class TextEditSettings : BaseEditSettings {
         public TextWrapping TextWrapping { get; set; }
     }
