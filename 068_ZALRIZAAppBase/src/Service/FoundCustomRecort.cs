@@ -1,4 +1,5 @@
 using System.Linq;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Notify;
@@ -7,6 +8,7 @@ using ZALRIZA.Undo.Actions;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture;
 using AlriVik.Infrastucture.Interface;
+using AlriVik.Infrastucture.Utility;
 
 namespace ZALRIZA.AppBase.Service
 {
