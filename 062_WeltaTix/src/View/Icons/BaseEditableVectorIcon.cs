@@ -125,7 +125,7 @@ namespace WeltaTix.View.Icons
         {
             BaseEditableVectorIcon control = d as BaseEditableVectorIcon;
             control.LockedToIconSize = true;
-            if (control.IconSize != VectorIconSize.Size_0)
+            if (control.IconSize != VectorIconSize.Size_Custom)
             {
                 // The enum value is taken as the pixel size: 128 gives a scale of 0.5.
                 double scale = (Int32)control.IconSize / 256.0;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using WeltaTix.UserControls;
 
 namespace WeltaTix.View.Icons
 {

@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using WeltaTix.Controls.Buttons.ToggleButtons.ViewModel;
-using WeltaTix.Dialogs.ChangeExtFileFilterDlg;
 
 namespace WeltaTix.Controls.Buttons.ToggleButtons.View
 {
