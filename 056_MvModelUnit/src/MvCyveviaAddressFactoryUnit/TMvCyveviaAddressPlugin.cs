@@ -3,18 +3,10 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.Exceptions;
 using Borland.Delphi.Units;
 using Borland.Vcl;
-using Borland.Vcl.Registry;
 using Borland.Vcl.Units;
-using Borland.Vcl.Design.DesignEditors;
 using Borland.Vcl.Design.DesignIntf;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Menus;
 
 using CyveviaAddressFactoryUnit;
 
