@@ -11,7 +11,6 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
-    [Collection("Settings")]
     public class BVCommunicationUnitTests : IDisposable
     {
         // As the program does at start (062 App.OnStartup): requests go through httph.

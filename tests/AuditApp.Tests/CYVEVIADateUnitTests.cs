@@ -8,7 +8,6 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>CYVEVIADateUnit's rules, as a date edit reads dates through 056's component date-format handler.</summary>
-    [Collection("VCL forms")]
     public class CYVEVIADateUnitTests
     {
         [Fact]

@@ -6,7 +6,6 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>The calculator dialog (052), driven through its own keys and buttons.</summary>
-    [Collection("VCL forms")]
     public class CalcDialogTests
     {
         static void Type(TCalcDialog Calc, string Keys)

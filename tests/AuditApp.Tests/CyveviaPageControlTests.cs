@@ -7,7 +7,6 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>The page and tab controls (052) that drop their entry from the VCL's handle table when their window goes (Core.TPageControlMemoryFix).</summary>
-    [Collection("VCL forms")]
     public class CyveviaPageControlTests
     {
         static Hashtable ControlHash()

@@ -4,7 +4,6 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>The spin edit (052): its buttons step the value, kept inside MinValue..MaxValue.</summary>
-    [Collection("VCL forms")]
     public class CyveviaSpinTests
     {
         [Fact]

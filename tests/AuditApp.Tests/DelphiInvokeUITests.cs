@@ -6,7 +6,6 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
-    [Collection("DelphiStatics")]
     public class DelphiInvokeUITests
     {
         class TUserInfo : IAppUserInfo

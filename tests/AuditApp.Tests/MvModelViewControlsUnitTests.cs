@@ -12,7 +12,6 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>056's model-bound view controls on a view (TView) over a model manager.</summary>
-    [Collection("VCL forms")]
     public class MvModelViewControlsUnitTests
     {
         class MessageRecorder : IMEPMessages

@@ -11,7 +11,6 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
-    [Collection("Settings")]
     public class RatesAndTrackingTests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "auditapp-tests-" + Guid.NewGuid().ToString("N"));

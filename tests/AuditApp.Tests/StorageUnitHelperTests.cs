@@ -16,11 +16,6 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
-    /// <summary>Tests that set the Delphi units' process-wide state (storage-unit helper, Unity container).</summary>
-    [CollectionDefinition("DelphiStatics", DisableParallelization = true)]
-    public class DelphiStaticsCollection { }
-
-    [Collection("DelphiStatics")]
     public class StorageUnitHelperTests
     {
         internal class TProcess : IBaseAppProcess, IBaseAppProcessMainVM
