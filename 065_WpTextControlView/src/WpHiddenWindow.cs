@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Documents;
-using DataModelAssembly;
-using Cyvevia.System;
 using ScaleUtilsUnit;
 using TXTextControl;
 using WordProcessorModelUnit;

@@ -19,12 +19,8 @@ using Borland.Vcl;
 using TXTextControl;
 using TXTextControl.WPF;
 using ILogDataFacadeDelphiUnit;
-using SystemManagerBaseUnit;
 using BookmarkManagerBaseUnit;
-using WordProcessorConstantsUnit;
 using WordProcessorModelUnit;
-using WpInputAndEventsUnit;
-using WpUserControl = WordProcessorViewUserControlUnit.TWordProcessorViewUserControl;
 using NodeInfo = WpTextControlView.NodeInfoModel;
 using Paragraph = TXTextControl.Paragraph;
 

@@ -24,7 +24,6 @@ using WordProcessorModelManagerUnit;
 using WordProcessorModelManagerSettingsUnit;
 using WordProcessorModelUnit;
 using WordProcessorViewOptionsUnit;
-using Cyvevia.System;
 using Borland.Vcl;
 using System.Threading;
 using System.Windows.Threading;
@@ -165,7 +164,7 @@ namespace WpTextControlView
             if ((model != null) && (model.Title != null))
             {
                 TStringObject value = new TStringObject(model.Title);
-                TMEPView.NotifyObservers(observers, TMEPViewCommand.UpdateTitle, value);
+                TMEPView.NotifyObservers(observers, TMEPViewCommand.vcUpdateTitle, value);
             }
         }
 

@@ -16,6 +16,14 @@ namespace CyveviaSystemUtils
 		}
 
 		/// <summary>
+		/// A new empty file of its own in the folder for temporary files; the caller deletes it.
+		/// </summary>
+		public static string GetTempFileName()
+		{
+			return Path.GetTempFileName();
+		}
+
+		/// <summary>
 		/// The folder of a Windows CSIDL number: 0 the desktop, 26 the user's application data.
 		/// </summary>
 		public static string GetSpecialFolder(int CSIDL)

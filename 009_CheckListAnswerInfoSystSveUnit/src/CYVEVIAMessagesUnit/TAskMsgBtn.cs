@@ -6,6 +6,7 @@ namespace CYVEVIAMessagesUnit
     [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
     public enum TAskMsgBtn
     {
-        ambBtnYesNo
+        ambBtnYesNo,
+        mbYesNo = ambBtnYesNo
     }
 }

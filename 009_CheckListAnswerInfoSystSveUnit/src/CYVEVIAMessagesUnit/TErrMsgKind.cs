@@ -8,6 +8,8 @@ namespace CYVEVIAMessagesUnit
     {
         emsgInfo,
         emsgError,
-        emError = emsgError
+        emError = emsgError,
+        emsgWarning,
+        mkWarning = emsgWarning
     }
 }

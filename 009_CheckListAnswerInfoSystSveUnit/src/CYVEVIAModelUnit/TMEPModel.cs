@@ -6,7 +6,7 @@ namespace CYVEVIAModelUnit
     /// A model of a model manager (the audit step model, the report data model ...): it keeps the manager it was made for.
     /// </summary>
     [Borland.Delphi.TUnitName("CYVEVIAModelUnit")]
-    public class TMEPModel : IMEPModel
+    public partial class TMEPModel : IMEPModel
     {
         internal IMEPModelManager FModelManager;
 

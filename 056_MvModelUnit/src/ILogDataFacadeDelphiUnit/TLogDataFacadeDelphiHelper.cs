@@ -5,7 +5,8 @@ namespace ILogDataFacadeDelphiUnit
 {
     public enum TLogLevelEnumDelphi
     {
-        SystemError
+        SystemError,
+        InformationLevel
     }
 
     /// <summary>
@@ -16,6 +17,11 @@ namespace ILogDataFacadeDelphiUnit
         public static void SaveLogMessage(TLogLevelEnumDelphi Level, string Message, Exception E)
         {
             Trace.TraceError("{0}: {1}{2}", Level, Message, E == null ? "" : Environment.NewLine + E);
+        }
+
+        public static void SaveLogMessage(TLogLevelEnumDelphi Level, string Message)
+        {
+            SaveLogMessage(Level, Message, null);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace FileStorageUnit
     /// Adds no members; all observer behaviour comes from TEventObserver unchanged.
     /// </summary>
     [TUnitName("FileStorageUnit")]
-    public class TFileStorageEventManager : TEventObserver
+    public partial class TFileStorageEventManager : TEventObserver
     {
     }
 }

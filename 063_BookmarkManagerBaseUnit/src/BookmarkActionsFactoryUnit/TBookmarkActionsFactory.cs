@@ -68,7 +68,7 @@ namespace BookmarkActionsFactoryUnit
 		{
 			int idx = 0;
 			// An unknown Id is ignored.
-			if (GetList().Find(Id, ref idx))
+			if (GetList().Find(Id, out idx))
 			{
 				TObjectHelper.Free(FList.get_Objects(idx));
 				FList.Delete(idx);
@@ -82,7 +82,7 @@ namespace BookmarkActionsFactoryUnit
 			TBookmarkAction Result = default(TBookmarkAction);
 			int idx = 0;
 			// Returns null for an unregistered Id. Callers such as ReadActions skip those entries.
-			if (GetList().Find(Id, ref idx))
+			if (GetList().Find(Id, out idx))
 			{
 				Result = ((TItem)FList.get_Objects(idx)).Action.Create(Id, aBookmark) as TBookmarkAction;
 			}

@@ -42,7 +42,7 @@ namespace BookmarkManagerBaseUnit
             int i = default(int);
             // Find relies on the list being sorted; it is set sorted in the constructor, so the
             // binary search holds.
-            if ( this.FBookmarks.Find(Id,ref i) )
+            if ( this.FBookmarks.Find(Id,out i) )
             {
                 b = (TBookmarkBase) this.FBookmarks.get_Objects(i);
             }

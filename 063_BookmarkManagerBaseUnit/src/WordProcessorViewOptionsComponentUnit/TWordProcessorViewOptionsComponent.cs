@@ -4,13 +4,9 @@ using System.Runtime.InteropServices;
 
 using Borland.Delphi;
 using Borland.Vcl;
-using DataModelAssembly;
-using StorageAssembly;
-using AddressManagerAssembly;
-using TemplateManagementAssembly;
-using XbrlAssembly;
 using WordProcessorViewOptionsUnit;
-using IComponent = Borland.Vcl.IComponent;
+using IComponent = Borland.Vcl.IDesignerHook;
+using IPersistent = Borland.Vcl.IStreamPersist;
 namespace WordProcessorViewOptionsComponentUnit
 {
     [TUnitNameAttribute("WordProcessorViewOptionsComponentUnit")]

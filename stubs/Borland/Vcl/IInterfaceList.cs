@@ -6,5 +6,7 @@ namespace Borland.Vcl
         object Get(int Index);
         int GetCount();
         int Add(object Item);
+        int Remove(object Item);
+        void Clear();
     }
 }

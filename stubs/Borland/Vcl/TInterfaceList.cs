@@ -15,6 +15,16 @@ namespace Borland.Vcl
 
         public object Get(int Index) { return FList[Index]; }
 
+        public int Remove(object Item)
+        {
+            int I = FList.IndexOf(Item);
+            if (I >= 0)
+                FList.RemoveAt(I);
+            return I;
+        }
+
+        public void Clear() { FList.Clear(); }
+
         public int GetCount() { return FList.Count; }
     }
 }

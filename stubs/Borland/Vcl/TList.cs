@@ -13,6 +13,17 @@ namespace Borland.Vcl
 
         public TList() { }
 
+        /// <summary>laCopy: this list becomes a copy of ListA (ListB is for the other operations).</summary>
+        public void Assign(TList ListA, TListAssignOp AOperator, TList ListB)
+        {
+            if (AOperator == TListAssignOp.laCopy)
+            {
+                Clear();
+                for (int I = 0; I < ListA.Count; I++)
+                    Add(ListA.get_Items(I));
+            }
+        }
+
         public int Count { get { return FList.Count; } }
 
         public object this[int Index]

@@ -24,6 +24,9 @@ namespace Borland.Vcl
         public string LineBreak = "\r\n";
         int FUpdateCount;
         public char Delimiter = ',';
+
+        /// <summary>Only the Delimiter parts DelimitedText/CommaText (spaces stay inside an item).</summary>
+        public bool StrictDelimiter;
         public char QuoteChar = '"';
 
         public string this[int Index]
@@ -134,7 +137,8 @@ namespace Borland.Vcl
                     if (I > 0)
                         B.Append(Delimiter);
                     string S = get_Strings(I);
-                    if (S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
+                    if (StrictDelimiter ? S.IndexOfAny(new[] { Delimiter, QuoteChar }) >= 0
+                        : S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
                         S = QuoteChar + S.Replace(QuoteChar.ToString(), new string(QuoteChar, 2)) + QuoteChar;
                     B.Append(S);
                 }
@@ -147,7 +151,7 @@ namespace Borland.Vcl
                 int P = 0;
                 while (P < V.Length)
                 {
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P >= V.Length)
                         break;
@@ -167,10 +171,10 @@ namespace Borland.Vcl
                         }
                     }
                     else
-                        while (P < V.Length && V[P] > ' ' && V[P] != Delimiter)
+                        while (P < V.Length && (StrictDelimiter || V[P] > ' ') && V[P] != Delimiter)
                             B.Append(V[P++]);
                     Add(B.ToString());
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P < V.Length && V[P] == Delimiter)
                         P++;

@@ -95,7 +95,8 @@ namespace Borland.Vcl
                 FNode.Value = Value;
                 return;
             }
-            FNode.RemoveAll();
+            while (FNode.HasChildNodes)
+                FNode.RemoveChild(FNode.FirstChild);
             if (!string.IsNullOrEmpty(Value))
                 FNode.AppendChild(FNode.OwnerDocument.CreateTextNode(Value));
         }

@@ -1,8 +1,5 @@
 using Borland.Delphi;
-using Borland.Delphi.Interfaces;
 using Borland.Delphi.Units;
-using Borland.Delphi.Utils;
-using Borland.Types;
 using Borland.Vcl.Units;
 using System;
 using System.Collections.Generic;

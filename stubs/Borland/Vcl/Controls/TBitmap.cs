@@ -17,5 +17,11 @@ namespace Borland.Vcl
                     return;
                 }
         }
+
+        /// <summary>Writes the bitmap to the stream in BMP format.</summary>
+        public void SaveToStream(TStream Stream)
+        {
+            Image.Save(Stream.Handle, System.Drawing.Imaging.ImageFormat.Bmp);
+        }
     }
 }

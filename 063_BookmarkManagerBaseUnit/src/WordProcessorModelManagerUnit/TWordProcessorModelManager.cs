@@ -1,0 +1,62 @@
+using System.Runtime.CompilerServices;
+using Borland.Delphi;
+using TorvaVio;
+using WordProcessorModelManagerSettingsUnit;
+using WordProcessorModelUnit;
+
+namespace WordProcessorModelManagerUnit
+{
+	/// <summary>
+	/// The word-processor documents of a storage unit, each under its identifier, with the settings they share.
+	/// </summary>
+	[TUnitName("WordProcessorModelManagerUnit")]
+	public class TWordProcessorModelManager : TMEPModelManager
+	{
+		internal readonly TWordProcessorModelManagerSettings FSettings = new TWordProcessorModelManagerSettings();
+
+		public TWordProcessorModelManagerSettings Settings
+		{
+			get { return FSettings; }
+		}
+
+		[IndexerName("Models")]
+		public TWordProcessorModel this[int Index]
+		{
+			get { return (TWordProcessorModel)FModels[Index]; }
+		}
+
+		/// <summary>
+		/// The document with this identifier, or null.
+		/// </summary>
+		public TWordProcessorModel FindModel(int aIdentifier)
+		{
+			foreach (TWordProcessorModel model in FModels)
+				if (model.Identifier == aIdentifier)
+					return model;
+			return null;
+		}
+
+		/// <summary>
+		/// A new empty document under this identifier.
+		/// </summary>
+		public TWordProcessorModel InsertModel(int aIdentifier)
+		{
+			TWordProcessorModel model = new TWordProcessorModel(this, aIdentifier);
+			FModels.Add(model);
+			return model;
+		}
+
+		/// <summary>
+		/// Removes the document with this identifier (nothing when there is none).
+		/// </summary>
+		public void DeleteModel(int aIdentifier)
+		{
+			TWordProcessorModel model = FindModel(aIdentifier);
+			if (model != null)
+			{
+				FModels.Remove(model);
+				model.Free();
+			}
+		}
+	}
+}
