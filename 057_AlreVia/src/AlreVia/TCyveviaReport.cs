@@ -4,9 +4,6 @@ using Borland.Vcl;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Interop.Word;
-using MvControls;
 
 using _TPageMarginsList_TBaseObj =
           AlreVia.TCyveviaReport.TPageMarginsList.TPageMarginsMMObj;

@@ -3,7 +3,6 @@ using Borland.Delphi;
 using Borland.Vcl;
 using System.Runtime.InteropServices;
 using ReportTypesUnit;
-using RenderOptionsUnit;
 using _TExternalDocumentList_TBaseObj = RendableReportUnit.TRendableReport.TExternalDocumentList.TExternalDocumentObj;
 using _TRendableReport_TBaseObj = RendableReportUnit.TRendableReport.ar;
 

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Borland.Delphi;
 using Borland.Delphi.Units;
-using Borland.Delphi.System;
 using Borland.Vcl.Units;
-using Application = Borland.Vcl.Application;
 using Borland.Vcl;
 namespace ReportGeneratorManagerUnit
 {

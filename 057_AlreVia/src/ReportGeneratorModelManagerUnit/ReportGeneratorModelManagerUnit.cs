@@ -1,8 +1,6 @@
 using Borland.Delphi;
 using Borland.Delphi.Units;
-using Borland.Delphi.System;
 using Borland.Vcl.Units;
-using Application = Borland.Vcl.Application;
 using Borland.Vcl;
 namespace ReportGeneratorModelManagerUnit
 {

@@ -13,6 +13,7 @@ namespace Borland.Vcl
     {
         public string Name = "Tahoma";
         public int Size = 8;
+        public TFontStyles Style;
         public int Color;
         public IntPtr Handle;
     }

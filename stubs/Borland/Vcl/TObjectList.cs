@@ -1,7 +1,7 @@
 // Stand-in for Borland.Vcl's TObjectList (Contnrs): a TList that frees its items when it owns them.
 namespace Borland.Vcl
 {
-    public class TObjectList : TList
+    public partial class TObjectList : TList
     {
         public bool OwnsObjects;
 

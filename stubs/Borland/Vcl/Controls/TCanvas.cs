@@ -14,6 +14,7 @@ namespace Borland.Vcl
         IntPtr FHandle;
 
         public TBrush Brush = new TBrush();
+        public TFont Font = new TFont();
 
         public TCanvas() : this(1, 1) { }
 
@@ -64,7 +65,13 @@ namespace Borland.Vcl
             return Color.FromArgb(V & 0xFF, (V >> 8) & 0xFF, (V >> 16) & 0xFF);
         }
 
-        static Font MakeFont() { return new Font(FontFamily.GenericSansSerif, 8); }
+        Font MakeFont()
+        {
+            FontStyle S = FontStyle.Regular;
+            if ((Font.Style & TFontStyles.fsBold) != 0) S |= FontStyle.Bold;
+            if ((Font.Style & TFontStyles.fsItalic) != 0) S |= FontStyle.Italic;
+            return new Font(FontFamily.GenericSansSerif, Font.Size, S);
+        }
 
         public void FillRect(TRect Rect)
         {

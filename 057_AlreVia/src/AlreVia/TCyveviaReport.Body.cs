@@ -1,0 +1,572 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Borland.Delphi;
+using Borland.Vcl;
+using ReportCommonUnit;
+using ReportTypesUnit;
+
+namespace AlreVia
+{
+    /// <summary>
+    /// The program's report: a descendant prints its texts and numbers row by row in Header, Body and Footer;
+    /// the report lays the rows out on pages (a row that does not fit goes to a new page, each page with its
+    /// header and footer) and draws the pages for the renderers. Positions and widths are in millimetres from
+    /// the left margin.
+    /// </summary>
+    public partial class TCyveviaReport
+    {
+        enum TSection { Header, Body, Footer }
+
+        /// <summary>A laid-out row: its top (millimetres from the paper's top), its height and its objects.</summary>
+        internal class TReportRow
+        {
+            public double Top;
+            public double Height;
+            public readonly List<TPrnObj> Objects = new List<TPrnObj>();
+        }
+
+        internal class TReportPage
+        {
+            public readonly List<TReportRow> Rows = new List<TReportRow>();
+            public int BodyRowCount;
+        }
+
+        static readonly Graphics FMeasure = MakeMeasureGraphics();
+
+        internal TFontList FFontList = new TFontList();
+        internal TPageMarginsList FPageMarginsList;
+        internal TPageOrientationList FPageOrientationList;
+        readonly Dictionary<string, List<TReportPage>> FPageSequences = new Dictionary<string, List<TReportPage>>();
+
+        // Layout state, while a page sequence is laid out.
+        List<TReportPage> FPages;
+        TReportPage FPage;
+        TSection FSection;
+        List<TPrnObj> FRowObjects = new List<TPrnObj>();
+        List<TReportRow> FFooterRows;
+        List<TReportRow> FKeepTogether;
+        int FNoPgBreakLevel;
+        double FY;
+        double FBodyBottom;
+        bool FNoPageBreak;
+
+        // Render state, while a page is drawn.
+        double FPixelsPerMM;
+        double FRenderRowTop;
+
+        public TCyveviaReport(object ReportGeneratorManager, DataProviderInterfaceUnit.IDataProvider DataProvider, string ReportName = "")
+            : base(ReportGeneratorManager, DataProvider)
+        {
+            FReportName = ReportName ?? "";
+            TPageMarginsMM Margins;
+            Margins.Left = 25;
+            Margins.Top = 20;
+            Margins.Right = 20;
+            Margins.Bottom = 20;
+            FPageMarginsList = new TPageMarginsList(Margins);
+            TPrinterOrientation Orientation = TPrinterOrientation.poPortrait;
+            ReportGeneratorManagerUnit.TReportGeneratorManager Manager = ReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
+            if (Manager != null)
+                Orientation = Manager.PrinterDevice.Orientation;
+            FPageOrientationList = new TPageOrientationList(Orientation);
+        }
+
+        public override void Destroy()
+        {
+            if (Disposed_)
+                return;
+            FPageSequences.Clear();
+            FPageMarginsList.Free();
+            FPageOrientationList.Free();
+            base.Destroy();
+            Disposed_ = true;
+        }
+
+        /// <summary>Prints at the top of each page.</summary>
+        public virtual void Header(int aPage)
+        {
+        }
+
+        /// <summary>Prints the report's contents.</summary>
+        public virtual void Body()
+        {
+        }
+
+        /// <summary>Prints at the bottom of each page.</summary>
+        public virtual void Footer(int aPage)
+        {
+        }
+
+        /// <summary>The fonts the report prints with, by alias.</summary>
+        public TFontList FontList
+        {
+            get { return FFontList; }
+        }
+
+        /// <summary>The margins of the pages that have none of their own.</summary>
+        public TPageMarginsMM DefaultMargins
+        {
+            get { return FPageMarginsList.DefaultMargins; }
+            set { FPageMarginsList.DefaultMargins = value; }
+        }
+
+        /// <summary>The page number being printed (1 for the first page).</summary>
+        public int PageNo
+        {
+            get { return FPages == null ? 0 : FPages.Count; }
+        }
+
+        #region Printing
+
+        public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment)
+        {
+            AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, true, -1.0, null, false, TTextObjType.ttString, ""));
+        }
+
+        /// <summary>Prints the number as the format shows it (without a format: as the value's own text).</summary>
+        public void NumberPrint([Extended] double aValue, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, FormatListUnit.TFormatFieldData aFormatData)
+        {
+            string Text = aFormatData != null ? aFormatData.FormatValue(aValue) : aValue.ToString();
+            AddObject(new TPrnTextObj(this, Text, aXPos, aFont, aTabAlignment, false, -1.0, null, true, TTextObjType.ttFloat, aValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        }
+
+        /// <summary>Prints the page number in the format (%P the page, %T the number of pages); the number is made when the page is drawn.</summary>
+        public void PageNumberPrint(string aFormat, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, CyveviaFrameUnit.TCyveviaFrame aFrame)
+        {
+            AddObject(new TPrnPageNoObj(this, aFormat, aXPos, aFont, aTabAlignment, aFrame));
+        }
+
+        /// <summary>
+        /// Prints a text that may be longer than a row: it is broken at its line breaks and between words so that
+        /// each line fits between aXPos and aXEnd; every line but the last ends its row (a word longer than the
+        /// width stands alone on its line). The last line stays on the current row.
+        /// </summary>
+        public void LongTextPrint(string aText, [Extended] double aXPos, [Extended] double aXEnd, string aFont)
+        {
+            List<string> Lines = SplitText(aText, aXEnd - aXPos, aFont);
+            for (int I = 0; I < Lines.Count; I++)
+            {
+                if (I > 0)
+                    NewRow();
+                TextPrint(Lines[I], aXPos, aFont, TTabAlignment.taLeft);
+            }
+        }
+
+        /// <summary>The width between the margins, in whole millimetres: the x position at the right margin.</summary>
+        public int GlueToRightMargin()
+        {
+            TPageMarginsMM Margins = FPageMarginsList.DefaultMargins;
+            return (int)Math.Truncate(PaperWidthMM() - Margins.Left - Margins.Right);
+        }
+
+        /// <summary>
+        /// Ends the row: the next row starts below it by the height of its tallest font (the normal font's when
+        /// the row is empty), times the spacing.
+        /// </summary>
+        public void NewRow(TRowSpacing aRowSpacing = TRowSpacing.rsNormal)
+        {
+            if (FPages == null)
+                return;
+            double Height = 0;
+            foreach (TPrnObj Obj in FRowObjects)
+            {
+                string Font = "";
+                if (Obj.GetFont(ref Font))
+                    Height = Math.Max(Height, FontHeightMM(Font));
+            }
+            if (Height == 0)
+                Height = FontHeightMM(TFontList.cDefaultFont);
+            TReportRow Row = new TReportRow();
+            Row.Height = Height * SpacingFactor(aRowSpacing);
+            Row.Objects.AddRange(FRowObjects);
+            FRowObjects.Clear();
+            PlaceRow(Row);
+        }
+
+        /// <summary>Ends the page; what follows is printed on a new page (after the current row).</summary>
+        public void NewPage()
+        {
+            if (FPages == null || FSection != TSection.Body)
+                return;
+            if (FRowObjects.Count > 0)
+                NewRow();
+            if (FKeepTogether != null)
+                FlushKeepTogether();
+            if (FNoPageBreak)
+                return;
+            EndPage();
+            StartPage();
+        }
+
+        /// <summary>The rows printed until the matching NoPgBreakEnd are kept on one page where they fit on one.</summary>
+        public void NoPgBreakBegin()
+        {
+            if (FNoPgBreakLevel == 0)
+                FKeepTogether = new List<TReportRow>();
+            FNoPgBreakLevel++;
+        }
+
+        public void NoPgBreakEnd()
+        {
+            if (FNoPgBreakLevel == 0)
+                return;
+            FNoPgBreakLevel--;
+            if (FNoPgBreakLevel == 0 && FKeepTogether != null)
+                FlushKeepTogether();
+        }
+
+        #endregion
+
+        #region Layout
+
+        void AddObject(TPrnObj Obj)
+        {
+            if (FPages == null)
+                throw new InvalidOperationException("The report prints only while it is laid out (InitPageSequence)");
+            FRowObjects.Add(Obj);
+        }
+
+        void PlaceRow(TReportRow Row)
+        {
+            if (FSection == TSection.Footer)
+            {
+                FFooterRows.Add(Row);
+                return;
+            }
+            if (FSection == TSection.Body)
+            {
+                if (FKeepTogether != null)
+                {
+                    FKeepTogether.Add(Row);
+                    return;
+                }
+                if (!FNoPageBreak && FPage.BodyRowCount > 0 && FY + Row.Height > FBodyBottom)
+                {
+                    EndPage();
+                    StartPage();
+                }
+                FPage.BodyRowCount++;
+            }
+            Row.Top = FY;
+            FY = FY + Row.Height;
+            FPage.Rows.Add(Row);
+        }
+
+        /// <summary>Places the kept rows: on a new page when they do not fit below but fit on an empty page.</summary>
+        void FlushKeepTogether()
+        {
+            List<TReportRow> Rows = FKeepTogether;
+            FKeepTogether = null;
+            FNoPgBreakLevel = 0;
+            double Height = 0;
+            foreach (TReportRow Row in Rows)
+                Height = Height + Row.Height;
+            if (!FNoPageBreak && FPage.BodyRowCount > 0 && FY + Height > FBodyBottom && FBodyTop + Height <= FBodyBottom)
+            {
+                EndPage();
+                StartPage();
+            }
+            foreach (TReportRow Row in Rows)
+                PlaceRow(Row);
+        }
+
+        double FBodyTop;
+
+        void StartPage()
+        {
+            FPage = new TReportPage();
+            FPages.Add(FPage);
+            int PageNo = FPages.Count;
+            TPageMarginsMM Margins = FPageMarginsList.DefaultMargins;
+            // The footer is printed first, to know how much room it leaves the body; it is placed at EndPage.
+            FFooterRows = new List<TReportRow>();
+            FSection = TSection.Footer;
+            Footer(PageNo);
+            if (FRowObjects.Count > 0)
+                NewRow();
+            double FooterHeight = 0;
+            foreach (TReportRow Row in FFooterRows)
+                FooterHeight = FooterHeight + Row.Height;
+            FBodyBottom = PaperHeightMM() - Margins.Bottom - FooterHeight;
+            FY = Margins.Top;
+            FSection = TSection.Header;
+            Header(PageNo);
+            if (FRowObjects.Count > 0)
+                NewRow();
+            FBodyTop = FY;
+            FSection = TSection.Body;
+        }
+
+        void EndPage()
+        {
+            FY = FBodyBottom;
+            FSection = TSection.Header;
+            foreach (TReportRow Row in FFooterRows)
+                PlaceRow(Row);
+            FSection = TSection.Body;
+        }
+
+        List<TReportPage> LayOut(bool NoPageBreak)
+        {
+            FPages = new List<TReportPage>();
+            FNoPageBreak = NoPageBreak;
+            FNoPgBreakLevel = 0;
+            FKeepTogether = null;
+            FRowObjects.Clear();
+            try
+            {
+                StartPage();
+                Body();
+                if (FRowObjects.Count > 0)
+                    NewRow();
+                if (FKeepTogether != null)
+                    FlushKeepTogether();
+                EndPage();
+                return FPages;
+            }
+            finally
+            {
+                FPages = null;
+                FPage = null;
+            }
+        }
+
+        double PaperWidthMM()
+        {
+            ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
+            double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
+            double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
+            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? W : H;
+        }
+
+        double PaperHeightMM()
+        {
+            ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
+            double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
+            double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
+            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? H : W;
+        }
+
+        static double SpacingFactor(TRowSpacing Spacing)
+        {
+            switch (Spacing)
+            {
+                case TRowSpacing.rsCompressed: return 0.8;
+                case TRowSpacing.rsOneAndHalf: return 1.5;
+                case TRowSpacing.rsDouble: return 2.0;
+                default: return 1.0;
+            }
+        }
+
+        /// <summary>The height of a row in the font: its size in millimetres and a quarter for the line gap.</summary>
+        internal double FontHeightMM(string aFont)
+        {
+            return FFontList.Find(aFont).Size * 25.4 / 72 * 1.25;
+        }
+
+        static Graphics MakeMeasureGraphics()
+        {
+            Graphics G = Graphics.FromImage(new Bitmap(1, 1));
+            G.PageUnit = GraphicsUnit.Pixel;
+            return G;
+        }
+
+        static Font MakeFont(TFontItem Item, float SizeInPoints)
+        {
+            FontStyle Style = FontStyle.Regular;
+            if ((Item.Style & TFontStyles.fsBold) != 0) Style |= FontStyle.Bold;
+            if ((Item.Style & TFontStyles.fsItalic) != 0) Style |= FontStyle.Italic;
+            return new Font(FontFamily.GenericSansSerif, SizeInPoints, Style);
+        }
+
+        /// <summary>The width of the text in the font, in millimetres.</summary>
+        public double TextWidthMM(string aText, string aFont)
+        {
+            if (string.IsNullOrEmpty(aText))
+                return 0;
+            lock (FMeasure)
+                using (Font F = MakeFont(FFontList.Find(aFont), FFontList.Find(aFont).Size))
+                    return FMeasure.MeasureString(aText, F, PointF.Empty, StringFormat.GenericTypographic).Width * 25.4 / FMeasure.DpiX;
+        }
+
+        /// <summary>The text broken into lines no wider than aWidth (millimetres), at its line breaks and between words.</summary>
+        internal List<string> SplitText(string aText, double aWidth, string aFont)
+        {
+            List<string> Result = new List<string>();
+            if (string.IsNullOrEmpty(aText))
+                return Result;
+            string[] Paragraphs = aText.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n');
+            foreach (string Paragraph in Paragraphs)
+            {
+                string[] Words = Paragraph.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                string Line = "";
+                foreach (string Word in Words)
+                {
+                    string Candidate = Line.Length == 0 ? Word : Line + " " + Word;
+                    if (Line.Length > 0 && TextWidthMM(Candidate, aFont) > aWidth)
+                    {
+                        Result.Add(Line);
+                        Line = Word;
+                    }
+                    else
+                        Line = Candidate;
+                }
+                Result.Add(Line);
+            }
+            return Result;
+        }
+
+        #endregion
+
+        #region Rendering
+
+        public override string InitReport()
+        {
+            return base.InitReport();
+        }
+
+        /// <summary>Lays the report out into the page sequence (a new id when none is given); NoPageBreak keeps it on one long page.</summary>
+        public override void InitPageSequence(ref string PageSequenceId, string Caption, bool NoPageBreak)
+        {
+            if (string.IsNullOrEmpty(PageSequenceId))
+                PageSequenceId = InitReport();
+            FPageSequences[PageSequenceId] = LayOut(NoPageBreak);
+        }
+
+        public override void DoneReport(string PageSequenceId)
+        {
+            if (PageSequenceId != null)
+                FPageSequences.Remove(PageSequenceId);
+        }
+
+        List<TReportPage> GetPages(string PageSequenceId)
+        {
+            List<TReportPage> Pages;
+            if (PageSequenceId == null || !FPageSequences.TryGetValue(PageSequenceId, out Pages))
+                throw new ArgumentException("Unknown page sequence: " + PageSequenceId);
+            return Pages;
+        }
+
+        public override int GetPageCount(string PageSequenceId)
+        {
+            return GetPages(PageSequenceId).Count;
+        }
+
+        public override TPageMarginsMM GetPageMargins(string PageSequenceId, int PageIndex)
+        {
+            return FPageMarginsList.DefaultMargins;
+        }
+
+        public override TPrinterOrientation GetPageOrientation(string PageSequenceId, int PageIndex)
+        {
+            return FPageOrientationList.DefaultOrientation;
+        }
+
+        /// <summary>Draws the page on the canvas, scaled so that the paper's width fills the canvas' width.</summary>
+        public override void RenderPage(string PageSequenceId, int PageIndex, TCanvas Canvas, int ZoomState)
+        {
+            List<TReportPage> Pages = GetPages(PageSequenceId);
+            TReportPage Page = Pages[PageIndex];
+            FPixelsPerMM = Canvas.FBitmap.Width / PaperWidthMM();
+            foreach (TReportRow Row in Page.Rows)
+            {
+                FRenderRowTop = Row.Top;
+                foreach (TPrnObj Obj in Row.Objects)
+                    Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
+            }
+        }
+
+        /// <summary>Draws a text on the row being rendered: at aXPos from the left margin, aligned to it.</summary>
+        internal void DrawText(TCanvas aCanvas, string aText, double aXPos, string aFont, TTabAlignment aTabAlignment)
+        {
+            if (string.IsNullOrEmpty(aText))
+                return;
+            TFontItem Item = FFontList.Find(aFont);
+            double X = FPageMarginsList.DefaultMargins.Left + aXPos;
+            double Width = TextWidthMM(aText, aFont);
+            if (aTabAlignment == TTabAlignment.taRight)
+                X = X - Width;
+            else if (aTabAlignment == TTabAlignment.taCenter)
+                X = X - Width / 2;
+            aCanvas.Font.Size = Math.Max(1, (int)Math.Round(Item.Size * FPixelsPerMM * 25.4 / 96));
+            aCanvas.Font.Style = Item.Style;
+            aCanvas.TextOut((int)Math.Round(X * FPixelsPerMM), (int)Math.Round(FRenderRowTop * FPixelsPerMM), aText);
+        }
+
+        #endregion
+
+        internal partial class TPageMarginsList
+        {
+            public TPageMarginsMM DefaultMargins;
+
+            public TPageMarginsList(TPageMarginsMM defaultMargins) : base(true)
+            {
+                DefaultMargins = defaultMargins;
+            }
+
+            internal partial class TPageMarginsMMObj
+            {
+                public string PageSequenceId;
+                public int PageNo;
+                public TPageMarginsMM PageMargins;
+
+                public TPageMarginsMMObj(string aPageSequenceId, int aPageNo, TPageMarginsMM aPageMargins)
+                {
+                    PageSequenceId = aPageSequenceId;
+                    PageNo = aPageNo;
+                    PageMargins = aPageMargins;
+                }
+
+                public partial class ia
+                {
+                    public static ia wu;
+                }
+            }
+
+            public partial class hu
+            {
+                public static hu wo;
+            }
+        }
+
+        internal partial class TPageOrientationList
+        {
+            public TPrinterOrientation DefaultOrientation;
+
+            public TPageOrientationList(TPrinterOrientation defaultPageOrientation) : base(true)
+            {
+                DefaultOrientation = defaultPageOrientation;
+            }
+
+            internal partial class TPageOrientationObj
+            {
+                public string PageSequenceId;
+                public int PageNo;
+                public TPrinterOrientation PageOrientation;
+
+                public TPageOrientationObj(string aPageSequenceId, int aPageNo, TPrinterOrientation aPageOrientation)
+                {
+                    PageSequenceId = aPageSequenceId;
+                    PageNo = aPageNo;
+                    PageOrientation = aPageOrientation;
+                }
+
+                public partial class hz
+                {
+                    public static hz wt;
+                }
+            }
+
+            public partial class ht
+            {
+                public static ht wn;
+            }
+        }
+
+        public partial class aq
+        {
+            public static aq pp;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace AlreVia.Units
+{
+    public static class AlreVia
+    {
+    }
+}

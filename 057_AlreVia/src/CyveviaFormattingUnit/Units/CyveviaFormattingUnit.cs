@@ -1,0 +1,6 @@
+namespace CyveviaFormattingUnit.Units
+{
+    public static class CyveviaFormattingUnit
+    {
+    }
+}

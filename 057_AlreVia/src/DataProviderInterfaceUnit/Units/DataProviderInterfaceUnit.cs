@@ -1,0 +1,6 @@
+namespace DataProviderInterfaceUnit.Units
+{
+    public static class DataProviderInterfaceUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DataProviderUnit.Units
+{
+    public static class DataProviderUnit
+    {
+    }
+}

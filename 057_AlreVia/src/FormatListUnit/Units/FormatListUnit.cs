@@ -1,0 +1,6 @@
+namespace FormatListUnit.Units
+{
+    public static class FormatListUnit
+    {
+    }
+}

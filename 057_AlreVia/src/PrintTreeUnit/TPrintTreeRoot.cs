@@ -1,0 +1,13 @@
+using Borland.Delphi;
+
+namespace PrintTreeUnit
+{
+    /// <summary>The root of the print dialog's tree.</summary>
+    [TUnitName("PrintTreeUnit")]
+    public class TPrintTreeRoot : TPrintNode
+    {
+        public TPrintTreeRoot(string aCaption) : base(aCaption, true, 0)
+        {
+        }
+    }
+}

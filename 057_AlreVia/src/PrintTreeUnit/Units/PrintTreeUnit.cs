@@ -1,0 +1,6 @@
+namespace PrintTreeUnit.Units
+{
+    public static class PrintTreeUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace RendableReportUnit.Units
+{
+    public static class RendableReportUnit
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+
+namespace ReportGeneratorManagerUnit
+{
+    /// <summary>The printer the report generator prints on (the program's printer) and its paper.</summary>
+    [TUnitName("ReportGeneratorManagerUnit")]
+    public class TPrinterDevice
+    {
+        public TPrinter Printer
+        {
+            get { return Printers.Printer(); }
+        }
+
+        public double PaperWidthMM
+        {
+            get { return Printer.PaperWidthMM; }
+        }
+
+        public double PaperHeightMM
+        {
+            get { return Printer.PaperHeightMM; }
+        }
+
+        public TPrinterOrientation Orientation
+        {
+            get { return Printer.Orientation; }
+        }
+
+        public void SetPaperOrientation(TPrinterOrientation aOrientation)
+        {
+            Printer.Orientation = aOrientation;
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using Borland.Vcl;
+using DelphiUnityUnit;
+using ReportTypesUnit;
+
+namespace ReportGeneratorManagerUnit
+{
+    /// <summary>
+    /// Runs reports: Print lays a report out and prints its pages on the printer device; Preview lays it out
+    /// and hands its pages to the preview. The program's manager comes from the IReportGeneratorManager the
+    /// start registers (GetInstance).
+    /// </summary>
+    public partial class TReportGeneratorManager
+    {
+        internal TPrinterDevice FPrinterDevice = new TPrinterDevice();
+        internal bool Disposed_;
+
+        readonly System.Collections.Generic.List<TCanvas> FPreviewPages = new System.Collections.Generic.List<TCanvas>();
+
+        public TReportGeneratorManager()
+        {
+        }
+
+        /// <summary>The manager for the storage unit, as the registered IReportGeneratorManager hands it out.</summary>
+        public static TReportGeneratorManager GetInstance(object aStorageUnit = null)
+        {
+            IReportGeneratorManager Manager = (IReportGeneratorManager)TDelphiUnity.GetInstance().Resolve(typeof(IReportGeneratorManager));
+            return Manager.GetInstance(aStorageUnit);
+        }
+
+        public TPrinterDevice PrinterDevice
+        {
+            get { return FPrinterDevice; }
+        }
+
+        /// <summary>Prints every page of the report, as one print job named after the report.</summary>
+        public void Print(IRendableReportData Report, Type Renderer = null)
+        {
+            string PageSequenceId = Report.InitReport();
+            try
+            {
+                Report.InitPageSequence(ref PageSequenceId, "", false);
+                TPrinter Printer = FPrinterDevice.Printer;
+                Printer.Title = Report.GetReportName();
+                int Count = Report.GetPageCount(PageSequenceId);
+                Printer.BeginDoc();
+                try
+                {
+                    for (int I = 0; I < Count; I++)
+                    {
+                        if (I > 0)
+                            Printer.NewPage();
+                        Report.RenderPage(PageSequenceId, I, Printer.Canvas, 100);
+                    }
+                    Printer.EndDoc();
+                }
+                catch
+                {
+                    Printer.Abort();
+                    throw;
+                }
+            }
+            finally
+            {
+                Report.DoneReport(PageSequenceId);
+            }
+        }
+
+        /// <summary>
+        /// The pages of the last preview. The preview window is not here: its stand-in draws the pages at the
+        /// screen's resolution (96 dpi) and keeps them until the next preview.
+        /// </summary>
+        public System.Collections.Generic.IList<TCanvas> PreviewPages
+        {
+            get { return FPreviewPages.AsReadOnly(); }
+        }
+
+        /// <summary>Lays the report out and shows its pages in the preview.</summary>
+        public void Preview(IRendableReportData Report)
+        {
+            string PageSequenceId = Report.InitReport();
+            try
+            {
+                Report.InitPageSequence(ref PageSequenceId, "", false);
+                FPreviewPages.Clear();
+                int Count = Report.GetPageCount(PageSequenceId);
+                for (int I = 0; I < Count; I++)
+                {
+                    bool Portrait = Report.GetPageOrientation(PageSequenceId, I) == TPrinterOrientation.poPortrait;
+                    int Width = (int)Math.Round((Portrait ? FPrinterDevice.PaperWidthMM : FPrinterDevice.PaperHeightMM) * 96 / 25.4);
+                    int Height = (int)Math.Round((Portrait ? FPrinterDevice.PaperHeightMM : FPrinterDevice.PaperWidthMM) * 96 / 25.4);
+                    TCanvas Canvas = new TCanvas(Width, Height);
+                    Canvas.Brush.Color = TColor.clWhite;
+                    Canvas.FillRect(new TRect(0, 0, Width, Height));
+                    Report.RenderPage(PageSequenceId, I, Canvas, 100);
+                    FPreviewPages.Add(Canvas);
+                }
+            }
+            finally
+            {
+                Report.DoneReport(PageSequenceId);
+            }
+        }
+
+        public void Free()
+        {
+            Dispose();
+        }
+
+        public virtual void Dispose()
+        {
+            Disposed_ = true;
+        }
+
+        public partial class av
+        {
+            public static av pt;
+        }
+    }
+}

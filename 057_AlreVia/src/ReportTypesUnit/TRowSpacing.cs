@@ -1,0 +1,22 @@
+using Borland.Delphi;
+
+namespace ReportTypesUnit
+{
+    /// <summary>
+    /// How far NewRow moves down, in rows of the current row's height: compressed half a row, normal one,
+    /// one and a half, double two. The callers name the same values in several ways; the later names repeat the first ones.
+    /// </summary>
+    [TUnitName("ReportTypesUnit")]
+    public enum TRowSpacing : byte
+    {
+        rsNormal,
+        rsCompressed,
+        rsOneAndHalf,
+        rsDouble,
+        Normal = rsNormal,
+        Compressed = rsCompressed,
+        rsSingle = rsNormal,
+        rsSingleSpace = rsNormal,
+        rsOneAndHalfSpace = rsOneAndHalf
+    }
+}

@@ -1,0 +1,21 @@
+using Borland.Delphi;
+
+namespace ReportTypesUnit
+{
+    /// <summary>
+    /// How a printed text stands to its x position: it starts there (left), ends there (right) or is
+    /// centred on it. The callers name the same values in several ways; the later names repeat the first ones.
+    /// </summary>
+    [TUnitName("ReportTypesUnit")]
+    public enum TTabAlignment : byte
+    {
+        taLeft,
+        taRight,
+        taCenter,
+        Left = taLeft,
+        Right = taRight,
+        taLeftJustify = taLeft,
+        LeftAlign = taLeft,
+        RightAlign = taRight
+    }
+}

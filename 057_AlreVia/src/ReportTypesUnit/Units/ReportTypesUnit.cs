@@ -1,0 +1,6 @@
+namespace ReportTypesUnit.Units
+{
+    public static class ReportTypesUnit
+    {
+    }
+}
