@@ -128,5 +128,12 @@ namespace CYVEVIASettingsUnit
 		{
 			Write(Section, Ident, Value ? "1" : "0", AllUsers);
 		}
+
+		/// <summary>Marks the section with the version of the program that wrote it (key VersionNr).</summary>
+		public void WriteVersionNr([In] string Section, bool AllUsers)
+		{
+			System.Reflection.Assembly Program = System.Reflection.Assembly.GetEntryAssembly() ?? typeof(TMEPSettings).Assembly;
+			Write(Section, "VersionNr", Program.GetName().Version.ToString(), AllUsers);
+		}
 	}
 }

@@ -1,8 +1,5 @@
 using System;
-using CyveviaSystemUnit;
-using CommonConstantsAndUtilities;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
 namespace FieldNoteUnit
 {
@@ -10,7 +7,7 @@ namespace FieldNoteUnit
 	/// Abstract, so every note is a subclass; owners must dispose instances through IDisposable.
 	/// </summary>
 	[TUnitNameAttribute("FieldNoteUnit")]
-	public abstract class TFieldNote : IFieldNote, System.IDisposable
+	public abstract partial class TFieldNote : IFieldNote, System.IDisposable
 	{
 	}
 }

@@ -18,34 +18,21 @@ namespace AlreVia
     {
         enum TSection { Header, Body, Footer }
 
-        /// <summary>A laid-out row: its top (millimetres from the paper's top), its height and its objects.</summary>
-        internal class TReportRow
-        {
-            public double Top;
-            public double Height;
-            public readonly List<TPrnObj> Objects = new List<TPrnObj>();
-        }
-
-        internal class TReportPage
-        {
-            public readonly List<TReportRow> Rows = new List<TReportRow>();
-            public int BodyRowCount;
-        }
-
         static readonly Graphics FMeasure = MakeMeasureGraphics();
 
         internal TFontList FFontList = new TFontList();
         internal TPageMarginsList FPageMarginsList;
         internal TPageOrientationList FPageOrientationList;
-        readonly Dictionary<string, List<TReportPage>> FPageSequences = new Dictionary<string, List<TReportPage>>();
+        readonly Dictionary<string, TObjectList> FPageSequences = new Dictionary<string, TObjectList>();
+        TObjectList FPageColl = new TObjectList(true);
 
         // Layout state, while a page sequence is laid out.
-        List<TReportPage> FPages;
-        TReportPage FPage;
+        TObjectList FPages;
+        TPage FPage;
         TSection FSection;
         List<TPrnObj> FRowObjects = new List<TPrnObj>();
-        List<TReportRow> FFooterRows;
-        List<TReportRow> FKeepTogether;
+        List<TRowObj> FFooterRows;
+        List<TRowObj> FKeepTogether;
         int FNoPgBreakLevel;
         double FY;
         double FBodyBottom;
@@ -77,6 +64,7 @@ namespace AlreVia
             if (Disposed_)
                 return;
             FPageSequences.Clear();
+            FPageColl.Free();
             FPageMarginsList.Free();
             FPageOrientationList.Free();
             base.Destroy();
@@ -109,6 +97,12 @@ namespace AlreVia
         {
             get { return FPageMarginsList.DefaultMargins; }
             set { FPageMarginsList.DefaultMargins = value; }
+        }
+
+        /// <summary>The pages of the report as last laid out (TPage: its header, body and footer rows), which the export methods read.</summary>
+        public TObjectList PageColl
+        {
+            get { return FPageColl; }
         }
 
         /// <summary>The page number being printed (1 for the first page).</summary>
@@ -177,9 +171,10 @@ namespace AlreVia
             }
             if (Height == 0)
                 Height = FontHeightMM(TFontList.cDefaultFont);
-            TReportRow Row = new TReportRow();
+            TRowObj Row = new TRowObj();
             Row.Height = Height * SpacingFactor(aRowSpacing);
-            Row.Objects.AddRange(FRowObjects);
+            foreach (TPrnObj Obj in FRowObjects)
+                Row.ColumnColl.Add(Obj);
             FRowObjects.Clear();
             PlaceRow(Row);
         }
@@ -203,7 +198,7 @@ namespace AlreVia
         public void NoPgBreakBegin()
         {
             if (FNoPgBreakLevel == 0)
-                FKeepTogether = new List<TReportRow>();
+                FKeepTogether = new List<TRowObj>();
             FNoPgBreakLevel++;
         }
 
@@ -227,7 +222,7 @@ namespace AlreVia
             FRowObjects.Add(Obj);
         }
 
-        void PlaceRow(TReportRow Row)
+        void PlaceRow(TRowObj Row)
         {
             if (FSection == TSection.Footer)
             {
@@ -241,33 +236,32 @@ namespace AlreVia
                     FKeepTogether.Add(Row);
                     return;
                 }
-                if (!FNoPageBreak && FPage.BodyRowCount > 0 && FY + Row.Height > FBodyBottom)
+                if (!FNoPageBreak && FPage.Body.Count > 0 && FY + Row.Height > FBodyBottom)
                 {
                     EndPage();
                     StartPage();
                 }
-                FPage.BodyRowCount++;
             }
             Row.Top = FY;
             FY = FY + Row.Height;
-            FPage.Rows.Add(Row);
+            (FSection == TSection.Body ? FPage.Body : FPage.Header).Add(Row);
         }
 
         /// <summary>Places the kept rows: on a new page when they do not fit below but fit on an empty page.</summary>
         void FlushKeepTogether()
         {
-            List<TReportRow> Rows = FKeepTogether;
+            List<TRowObj> Rows = FKeepTogether;
             FKeepTogether = null;
             FNoPgBreakLevel = 0;
             double Height = 0;
-            foreach (TReportRow Row in Rows)
+            foreach (TRowObj Row in Rows)
                 Height = Height + Row.Height;
-            if (!FNoPageBreak && FPage.BodyRowCount > 0 && FY + Height > FBodyBottom && FBodyTop + Height <= FBodyBottom)
+            if (!FNoPageBreak && FPage.Body.Count > 0 && FY + Height > FBodyBottom && FBodyTop + Height <= FBodyBottom)
             {
                 EndPage();
                 StartPage();
             }
-            foreach (TReportRow Row in Rows)
+            foreach (TRowObj Row in Rows)
                 PlaceRow(Row);
         }
 
@@ -275,18 +269,18 @@ namespace AlreVia
 
         void StartPage()
         {
-            FPage = new TReportPage();
+            FPage = new TPage();
             FPages.Add(FPage);
             int PageNo = FPages.Count;
             TPageMarginsMM Margins = FPageMarginsList.DefaultMargins;
             // The footer is printed first, to know how much room it leaves the body; it is placed at EndPage.
-            FFooterRows = new List<TReportRow>();
+            FFooterRows = new List<TRowObj>();
             FSection = TSection.Footer;
             Footer(PageNo);
             if (FRowObjects.Count > 0)
                 NewRow();
             double FooterHeight = 0;
-            foreach (TReportRow Row in FFooterRows)
+            foreach (TRowObj Row in FFooterRows)
                 FooterHeight = FooterHeight + Row.Height;
             FBodyBottom = PaperHeightMM() - Margins.Bottom - FooterHeight;
             FY = Margins.Top;
@@ -301,15 +295,18 @@ namespace AlreVia
         void EndPage()
         {
             FY = FBodyBottom;
-            FSection = TSection.Header;
-            foreach (TReportRow Row in FFooterRows)
-                PlaceRow(Row);
+            foreach (TRowObj Row in FFooterRows)
+            {
+                Row.Top = FY;
+                FY = FY + Row.Height;
+                FPage.Footer.Add(Row);
+            }
             FSection = TSection.Body;
         }
 
-        List<TReportPage> LayOut(bool NoPageBreak)
+        TObjectList LayOut(bool NoPageBreak)
         {
-            FPages = new List<TReportPage>();
+            FPages = new TObjectList(true);
             FNoPageBreak = NoPageBreak;
             FNoPgBreakLevel = 0;
             FKeepTogether = null;
@@ -323,6 +320,9 @@ namespace AlreVia
                 if (FKeepTogether != null)
                     FlushKeepTogether();
                 EndPage();
+                if (FPageColl != null && FPageColl != FPages && !FPageSequences.ContainsValue(FPageColl))
+                    FPageColl.Free();
+                FPageColl = FPages;
                 return FPages;
             }
             finally
@@ -431,18 +431,25 @@ namespace AlreVia
         {
             if (string.IsNullOrEmpty(PageSequenceId))
                 PageSequenceId = InitReport();
-            FPageSequences[PageSequenceId] = LayOut(NoPageBreak);
+            TObjectList Pages = LayOut(NoPageBreak);
+            FPageSequences[PageSequenceId] = Pages;
         }
 
         public override void DoneReport(string PageSequenceId)
         {
-            if (PageSequenceId != null)
+            TObjectList Pages;
+            if (PageSequenceId != null && FPageSequences.TryGetValue(PageSequenceId, out Pages))
+            {
                 FPageSequences.Remove(PageSequenceId);
+                // The last laid-out pages stay as PageColl, for the export methods.
+                if (Pages != FPageColl)
+                    Pages.Free();
+            }
         }
 
-        List<TReportPage> GetPages(string PageSequenceId)
+        TObjectList GetPages(string PageSequenceId)
         {
-            List<TReportPage> Pages;
+            TObjectList Pages;
             if (PageSequenceId == null || !FPageSequences.TryGetValue(PageSequenceId, out Pages))
                 throw new ArgumentException("Unknown page sequence: " + PageSequenceId);
             return Pages;
@@ -466,15 +473,16 @@ namespace AlreVia
         /// <summary>Draws the page on the canvas, scaled so that the paper's width fills the canvas' width.</summary>
         public override void RenderPage(string PageSequenceId, int PageIndex, TCanvas Canvas, int ZoomState)
         {
-            List<TReportPage> Pages = GetPages(PageSequenceId);
-            TReportPage Page = Pages[PageIndex];
+            TObjectList Pages = GetPages(PageSequenceId);
+            TPage Page = (TPage)Pages[PageIndex];
             FPixelsPerMM = Canvas.FBitmap.Width / PaperWidthMM();
-            foreach (TReportRow Row in Page.Rows)
-            {
-                FRenderRowTop = Row.Top;
-                foreach (TPrnObj Obj in Row.Objects)
-                    Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
-            }
+            foreach (TObjectList Rows in new[] { Page.Header, Page.Body, Page.Footer })
+                foreach (TRowObj Row in Rows)
+                {
+                    FRenderRowTop = Row.Top;
+                    foreach (TPrnObj Obj in Row.ColumnColl)
+                        Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
+                }
         }
 
         /// <summary>Draws a text on the row being rendered: at aXPos from the left margin, aligned to it.</summary>

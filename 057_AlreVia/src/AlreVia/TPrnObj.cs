@@ -12,6 +12,8 @@ namespace AlreVia
     {
         internal TCyveviaReport FCyveviaReport;
         internal bool FIsField;
+        internal double FXPos;
+        internal string FFont;
         protected internal bool Disposed_;
 
         protected TPrnObj(TCyveviaReport aCyveviaReport, bool aIsField)
@@ -23,6 +25,12 @@ namespace AlreVia
         public TCyveviaReport CyveviaReport
         {
             get { return FCyveviaReport; }
+        }
+
+        /// <summary>Where the object stands on its row (millimetres from the left margin).</summary>
+        public double XPos
+        {
+            get { return FXPos; }
         }
 
         public abstract void Play(TCyveviaReport Page);

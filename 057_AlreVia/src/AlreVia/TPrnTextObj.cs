@@ -13,15 +13,14 @@ namespace AlreVia
     public partial class TPrnTextObj : TPrnObj, IDisposable
     {
         internal string FText;
-        internal double FXPos;
-        internal string FFont;
         internal TTabAlignment FTabAlignment;
         internal bool FTreatAsLabel;
         internal double FTextWidth;
         internal CyveviaFrameUnit.TCyveviaFrame FFrame;
         internal bool FExportAsValue;
-        internal TTextObjType FTextObjType;
-        internal string FExportValue;
+        public TTextObjType FTextObjType;
+        /// <summary>The value as the export methods write it (a number in invariant form; empty for plain text).</summary>
+        public string FUnformatedValueStr;
 
         public TPrnTextObj(TCyveviaReport aCyveviaReport, string aText, [Extended] double aXPos, string aFont,
             TTabAlignment aTabAlignment, bool aTreatAsLabel, [Extended] double aTextWidth, CyveviaFrameUnit.TCyveviaFrame aFrame,
@@ -37,7 +36,7 @@ namespace AlreVia
             FFrame = aFrame;
             FExportAsValue = aExportAsValue;
             FTextObjType = aTextObjType;
-            FExportValue = aExportValue;
+            FUnformatedValueStr = aExportValue;
         }
 
         public string Text
@@ -45,9 +44,10 @@ namespace AlreVia
             get { return FText; }
         }
 
-        public double XPos
+        /// <summary>The alias of the report font the text is printed in.</summary>
+        public string Font
         {
-            get { return FXPos; }
+            get { return FFont; }
         }
 
         public TTabAlignment TabAlignment

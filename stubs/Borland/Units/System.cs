@@ -89,6 +89,14 @@ namespace Borland.Delphi.Units
             return Ident;
         }
 
+        /// <summary>Other names the units load their resource strings by (as LoadResString).</summary>
+        public static string GetResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
+
+        public static string LoadResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
+
+        /// <summary>Compares two strings by their characters' codes (less than, equal to or more than 0).</summary>
+        public static int StrCmp(string S1, string S2) { return string.CompareOrdinal(S1 ?? "", S2 ?? ""); }
+
         /// <summary>Delphi's Pos: the 1-based place of SubStr in S, 0 when it is not there.</summary>
         public static int Pos(string SubStr, string S)
         {

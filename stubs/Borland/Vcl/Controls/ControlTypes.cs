@@ -14,6 +14,9 @@ namespace Borland.Vcl
 
         public static readonly TModalResult mrNone = 0, mrOk = 1, mrCancel = 2;
 
+        /// <summary>mrOk under the name the Delphi.NET TModalResult enum gives it.</summary>
+        public static readonly TModalResult OK = mrOk;
+
         public static implicit operator int(TModalResult R) { return R.FValue; }
         public static implicit operator TModalResult(int Value) { return new TModalResult(Value); }
 

@@ -1,0 +1,6 @@
+namespace FieldNoteListUnit.Units
+{
+  public static class FieldNoteListUnit
+  {
+  }
+}

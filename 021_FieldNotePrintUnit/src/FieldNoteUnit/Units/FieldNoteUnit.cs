@@ -1,0 +1,6 @@
+namespace FieldNoteUnit.Units
+{
+  public static class FieldNoteUnit
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace FieldNotesTypes.Units
+{
+  public static class FieldNotesTypes
+  {
+  }
+}
