@@ -7,7 +7,7 @@ namespace DataModelTypes {
 	/// and listens to it through its observers.
 	/// </summary>
 	[TUnitNameAttribute("DataModelTypes")]
-	public interface IMEPView {
+	public partial interface IMEPView {
 		void SetModel(object aModel, object aOptions);
 		object GetModel();
 		object GetInstance();
