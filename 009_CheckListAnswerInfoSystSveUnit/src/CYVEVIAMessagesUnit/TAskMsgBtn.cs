@@ -7,6 +7,7 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgBtn
     {
         ambBtnYesNo,
-        mbYesNo = ambBtnYesNo
+        mbYesNo = ambBtnYesNo,
+        ambYesNo = ambBtnYesNo
     }
 }

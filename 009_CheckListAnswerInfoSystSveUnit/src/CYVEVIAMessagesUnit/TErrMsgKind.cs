@@ -10,6 +10,7 @@ namespace CYVEVIAMessagesUnit
         emsgError,
         emError = emsgError,
         emsgWarning,
-        mkWarning = emsgWarning
+        mkWarning = emsgWarning,
+        emkError = emsgError
     }
 }

@@ -1,6 +1,6 @@
 namespace UiInput.Units
 {
-    public sealed class UiInput
+    public sealed partial class UiInput
     {
         static UiInput()
         {
