@@ -8,7 +8,7 @@ namespace WordProcessorReportUnit
 {
     using Units;
     [TUnitName( "WordProcessorReportUnit" )]
-    public class TWordProcessorReport : RendableReportUnit.TRendableReport
+    public partial class TWordProcessorReport : RendableReportUnit.TRendableReport
     {
         internal int FPageCount;
         internal List<string> FEmfPageList;
