@@ -1,8 +1,10 @@
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
+using DataModelTypes;
 using TorvaVio;
 using WordProcessorModelManagerSettingsUnit;
 using WordProcessorModelUnit;
+using WpViewFactoryUnit;
 
 namespace WordProcessorModelManagerUnit
 {
@@ -44,6 +46,16 @@ namespace WordProcessorModelManagerUnit
 			TWordProcessorModel model = new TWordProcessorModel(this, aIdentifier);
 			FModels.Add(model);
 			return model;
+		}
+
+		/// <summary>
+		/// A document's view is made by the view creators the program registers (TWpViewFactory); null when none makes one.
+		/// </summary>
+		protected internal override IMEPView CreateView(System.ComponentModel.Component AOwner, IMEPModel Model, object Options, IMEPView CurrentView)
+		{
+			IMEPView Result;
+			TWpViewFactory.CreateView(Model, Options, CurrentView, out Result);
+			return Result;
 		}
 
 		/// <summary>
