@@ -193,5 +193,27 @@ namespace AuditApp.Tests
             Assert.Null(Found);
             Assert.Equal(1, Actions.Count);
         }
+
+        [Fact]
+        public void BookmarksMarkedInTheDocumentAreNumberedAndListedByTheirNode()
+        {
+            TBookmarkManager Manager = new TBookmarkManager("P");
+            IXMLNode Paragraph = NewRoot().AddChild("p");
+            TBookmarkBase First = Manager.AddStartBookmark(Paragraph, "node1", null);
+            First.SetEndBookmark(Paragraph);
+            Manager.AddStartBookmark(Paragraph, "node2", null);
+            Manager.AddStartBookmark(Paragraph, "NODE1", null);
+
+            Assert.Equal("P0", Convert.ToString(Paragraph.GetChildNodes().GetNode(0).GetAttribute(TBookmarkBase.BOOKMARK_NAME_ATTR)));
+            Assert.Equal(TBookmarkBase.BOOKMARK_END_ELEMENT, Paragraph.GetChildNodes().GetNode(1).GetNodeName());
+            Assert.Equal("P0", Convert.ToString(Paragraph.GetChildNodes().GetNode(1).GetAttribute(TBookmarkBase.BOOKMARK_NAME_ATTR)));
+            TStringList OfNode1 = new TStringList();
+            Manager.GetBookmarksFromNodeBookmarkId("node1", OfNode1);
+            Assert.Equal("P0,P2", OfNode1.CommaText);
+
+            Manager.Clear();
+            Assert.Equal(0, Manager.Count);
+            Assert.Equal("P0", Manager.AddTableBookmark("node1", null).Id);
+        }
     }
 }
