@@ -24,6 +24,14 @@ namespace RowAttributeUnit
       return this;
     }
 
+    /// <summary>
+    /// The id of the attribute's kind (the id its metadata is kept under); each attribute unit gives its own.
+    /// </summary>
+    public virtual string GetId()
+    {
+      return "";
+    }
+
     [ComVisible(false), CLSCompliant(false)]
     public class __n16ce8390f21994e36c8d608e : __na21253d601aa31a4612b438b
     {

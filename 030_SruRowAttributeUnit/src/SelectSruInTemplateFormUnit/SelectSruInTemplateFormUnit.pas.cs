@@ -245,6 +245,7 @@ namespace SelectSruInTemplateFormUnit
 	}
 }
 
+#if false // the Windows unit class stands in stubs/Borland (Units/Windows.cs), which is built.
 namespace Borland.Vcl.Units
 {
 	sealed class Windows
@@ -265,6 +266,7 @@ namespace Borland.Vcl.Units
 		}
 	}
 }
+#endif
 
 namespace ValidateSruSIAFileFormUnit.Units
 {

@@ -7,7 +7,7 @@ using Borland.Vcl.Units;
 namespace SelectSruSIAFilesFormUnit
 {
 	[TUnitNameAttribute("SelectSruSIAFilesFormUnit")]
-	public class TSelectSruSIAFilesForm : TForm
+	public partial class TSelectSruSIAFilesForm : TForm
 	{
 		public TStringGrid StringGrid;
 		public TButton AddButton;

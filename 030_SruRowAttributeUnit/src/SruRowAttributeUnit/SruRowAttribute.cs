@@ -8,7 +8,7 @@ using Borland.Vcl.Units;
 namespace SruRowAttributeUnit
 {
     [TUnitName("SruRowAttributeUnit")]
-    public class TSruRowAttributeMetaData : RowAttributeUnit.TCustomRowAttributeMetaData, IDisposable
+    public partial class TSruRowAttributeMetaData : RowAttributeUnit.TCustomRowAttributeMetaData, IDisposable
     {
         internal TStringList FSIAFiles;
         internal string FActiveSIAFile;
@@ -221,7 +221,7 @@ namespace SruRowAttributeUnit
 namespace SruSiaManagerUnit
 {
     [TUnitName("SruSiaManagerUnit")]
-    public class TSruSiaManager : System.IDisposable
+    public partial class TSruSiaManager : System.IDisposable
     {
         internal static TObjectList FInstances;
         internal TSimpleEvent FEvent;
@@ -239,7 +239,7 @@ namespace SruSiaManagerUnit
             FEvent = obj as TSimpleEvent;
         }
 
-        internal class TModelData
+        internal partial class TModelData
         {
             public string Filename;
             public int Version;
@@ -392,7 +392,7 @@ namespace SruSiaManagerUnit
         }
     }
 
-    internal class TLoader : TThread
+    internal partial class TLoader : TThread
     {
         internal TNotifyEvent FFinishedEvent = null;
         internal string FSIAFileName;
@@ -457,7 +457,7 @@ namespace SruSiaManagerUnit
 
 namespace SruRowAttributeUnit
 {
-    internal class TGetSruCodes
+    internal partial class TGetSruCodes
     {
         internal System.Collections.Generic.List<int> FResult;
         internal int FSIAFileNameId;

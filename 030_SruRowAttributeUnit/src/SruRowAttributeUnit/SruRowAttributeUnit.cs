@@ -7,7 +7,7 @@ using Borland.Vcl.Units;
 namespace SruRowAttributeUnit
 {
 	[TUnitNameAttribute("SruRowAttributeUnit")]
-	public class TSruDataList : System.IDisposable
+	public partial class TSruDataList : System.IDisposable
 	{
 		internal SortedObjectListUnit.TSortedObjectList FList;
 		protected internal bool Disposed_;
@@ -245,7 +245,7 @@ namespace SruRowAttributeUnit
 	}
 
 	[TUnitNameAttribute("SruRowAttributeUnit")]
-	public class TSruData
+	public partial class TSruData
 	{
 		internal int FSIAFileNameId;
 		internal int FSru;

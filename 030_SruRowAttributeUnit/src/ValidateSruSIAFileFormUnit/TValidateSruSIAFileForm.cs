@@ -7,7 +7,7 @@ using Borland.Vcl.Units;
 namespace ValidateSruSIAFileFormUnit
 {
 	[TUnitNameAttribute("ValidateSruSIAFileFormUnit")]
-	public class TValidateSruSIAFileForm : TForm
+	public partial class TValidateSruSIAFileForm : TForm
 	{
 		public TLabel HeaderLabel;
 		public TRadioButton FolderRadioButton;

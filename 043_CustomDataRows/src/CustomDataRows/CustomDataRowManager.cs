@@ -9,12 +9,13 @@ namespace CustomDataRows
 	/// Generic data-row manager. Delphi: <c>TCustomDataRowManager = class abstract (TRowManager)</c>.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("CustomDataRows")]
-	public abstract class TCustomDataRowManager : RowUnit.TRowManager
+	public abstract partial class TCustomDataRowManager : RowUnit.TRowManager
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
 		public class u : RowUnit.TRowManager.__n423c5eac5f62da2414ede7a9
 		{
+			public static u of;
 			public u()
 			{
 				FInstanceTypeHandle = typeof(TCustomDataRowManager).TypeHandle;
@@ -46,6 +47,7 @@ namespace CustomDataRows
 			[System.CLSCompliant(false)]
 			public class ie : EventObserverUnit.TEventObserver.__ne307fea0f5e7794e7f44a1e0
 			{
+				public static ie wn;
 				public ie()
 				{
 					FInstanceTypeHandle = typeof(TCustomDataRowManager.TCDREventObserver).TypeHandle;

@@ -13,6 +13,8 @@ namespace RowUnit
         public TRow(TCustomRowManager aRowManager)
         {
             FRowManager = aRowManager;
+            if (aRowManager != null)
+                aRowManager.FRows.Add(this);
         }
     }
 }

@@ -42,6 +42,11 @@ namespace MvModelUnit
 
         protected internal abstract void SetValueText(string Text);
 
+        public override string ValueAsString()
+        {
+            return GetValueText();
+        }
+
         protected internal override void WriteData(IXMLNode Node, TWriteXmlParam Param)
         {
             AppendTextNode(TMd.Meta.Instance, Node, "v", GetValueText());

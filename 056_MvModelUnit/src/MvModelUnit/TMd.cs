@@ -100,6 +100,14 @@ namespace MvModelUnit
             return FModels[Index];
         }
 
+        /// <summary>
+        /// The model's value as text; a model that holds no value gives "".
+        /// </summary>
+        public virtual string ValueAsString()
+        {
+            return "";
+        }
+
         public TMd FindModel([In] string Id)
         {
             foreach (TMd Md in FModels)

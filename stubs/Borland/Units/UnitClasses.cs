@@ -9,7 +9,7 @@ namespace Borland.Vcl.Units
     public sealed class Variants { }
     public sealed class ComCtrls { }
     public sealed class Graphics { }
-    public sealed class Dialogs { }
+    public sealed partial class Dialogs { }
     public sealed class StdCtrls { }
     public sealed class XmlDom { }
     public sealed class WinUtils { }

@@ -25,6 +25,8 @@ namespace Borland.Vcl
         int FUpdateCount;
         public char Delimiter = ',';
         public char QuoteChar = '"';
+        /// <summary>When set, only Delimiter separates items on reading (spaces stay inside an item).</summary>
+        public bool StrictDelimiter;
 
         public string this[int Index]
         {
@@ -79,6 +81,15 @@ namespace Borland.Vcl
             string S = get_Strings(Index);
             int P = S.IndexOf(NameValueSeparator);
             return P >= 0 ? S.Substring(P + 1) : "";
+        }
+
+        /// <summary>Sets the value of the name=value item at Index; an empty value deletes the item.</summary>
+        public void set_ValueFromIndex(int Index, string Value)
+        {
+            if (string.IsNullOrEmpty(Value))
+                Delete(Index);
+            else
+                set_Strings(Index, get_Names(Index) + NameValueSeparator + Value);
         }
 
         public string get_Values(string Name)
@@ -147,7 +158,7 @@ namespace Borland.Vcl
                 int P = 0;
                 while (P < V.Length)
                 {
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P >= V.Length)
                         break;
@@ -167,10 +178,10 @@ namespace Borland.Vcl
                         }
                     }
                     else
-                        while (P < V.Length && V[P] > ' ' && V[P] != Delimiter)
+                        while (P < V.Length && (StrictDelimiter || V[P] > ' ') && V[P] != Delimiter)
                             B.Append(V[P++]);
                     Add(B.ToString());
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P < V.Length && V[P] == Delimiter)
                         P++;

@@ -14,6 +14,7 @@ namespace Borland.Vcl
         string FVersion = "1.0";
         bool FActive;
         string FFileName = "";
+        readonly TStringList FXML = new TStringList();
 
         public TXMLDocument(System.ComponentModel.Component AOwner) { }
 
@@ -31,6 +32,8 @@ namespace Borland.Vcl
         {
             if (Value && !FActive && FFileName.Length > 0)
                 FDoc.Load(FFileName);
+            else if (Value && !FActive && FXML.Count > 0)
+                FDoc.LoadXml(FXML.Text);
             if (!Value)
                 FDoc = new XmlDocument();
             FActive = Value;
@@ -150,7 +153,13 @@ namespace Borland.Vcl
             Stream.WriteBuffer(B, B.Length);
         }
 
-        public string GetXML() { return FDoc.OuterXml; }
+        /// <summary>The document's text: what the document holds while active; text set here is parsed when it is made active.</summary>
+        public TStrings GetXML()
+        {
+            if (FActive)
+                FXML.Text = FDoc.OuterXml;
+            return FXML;
+        }
 
         /// <summary>The document as text, declaration included, as SaveToStream writes it.</summary>
         public void SaveToXML(ref string XML)

@@ -108,6 +108,6 @@ namespace Borland.Vcl
         void SaveToFile(string FileName);
         void SaveToStream(TStream Stream);
         void SaveToXML(ref string XML);
-        string GetXML();
+        TStrings GetXML();
     }
 }

@@ -1,0 +1,6 @@
+namespace SruRowAttributeUnit.Units
+{
+    public sealed class SruRowAttributeUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace StructuredInfoListviewFormUnit.Units
+{
+    public sealed class StructuredInfoListviewFormUnit
+    {
+    }
+}

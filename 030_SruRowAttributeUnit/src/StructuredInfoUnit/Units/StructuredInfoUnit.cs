@@ -1,0 +1,6 @@
+namespace StructuredInfoUnit.Units
+{
+    public sealed class StructuredInfoUnit
+    {
+    }
+}

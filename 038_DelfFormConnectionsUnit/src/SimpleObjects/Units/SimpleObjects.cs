@@ -1,0 +1,6 @@
+namespace SimpleObjects.Units
+{
+    public sealed class SimpleObjects
+    {
+    }
+}

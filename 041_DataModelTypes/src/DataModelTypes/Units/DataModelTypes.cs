@@ -1,0 +1,6 @@
+namespace DataModelTypes.Units
+{
+    public sealed class DataModelTypes
+    {
+    }
+}
