@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using AccountRowManagerTypes;
 using AccountRowManagerXml;
@@ -8,6 +9,8 @@ using CustomDataRows;
 using DelphiUnityUnit;
 using RowAttributeUnit;
 using SruRowAttributeUnit;
+using PelviZo;
+using SruSiaManagerUnit;
 using Xunit;
 
 namespace AuditApp.Tests
@@ -305,6 +308,62 @@ namespace AuditApp.Tests
             }, Data, Owner);
 
             Assert.Equal(new[] { 10, 30 }, Seen);
+        }
+    
+
+        // --- TSruSiaManager ---
+
+        static string Model(string Version, string LastDate, string CompanyType)
+        {
+            return "<structured-info><metadata><version>" + Version + "</version><last-date>" + LastDate + "</last-date><company-type>" +
+                CompanyType + "</company-type></metadata><row><c>100</c></row></structured-info>";
+        }
+
+        [Fact]
+        public void SiaManagerPicksTheFirstModelOfTheCompanyTypeDatedBeforeTheYearEnd()
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), "sru-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            try
+            {
+                string Sia = Path.Combine(Dir, "models.zip");
+                using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
+                {
+                    Zip.AddEntry("ab-2020.sia", Model("2", "2020-12-31", "AB"));
+                    Zip.AddEntry("ab-2019.sia", Model("1", "2019-12-31", "AB"));
+                    Zip.AddEntry("hb.sia", Model("1", "2018-12-31", "HB"));
+                    Zip.AddEntry("nodate.sia", "<structured-info><metadata><version>1</version><company-type>KB</company-type></metadata></structured-info>");
+                    Zip.Save(Sia);
+                }
+                TMEPStorageUnit Unit = new TMEPStorageUnit();
+                Assert.ThrowsAny<Exception>(() => TSruSiaManager.GetInstance(Unit));
+
+                TSruSiaManager.Init(Sia, Unit);
+                TSruSiaManager.Init(Sia, Unit);
+                Assert.ThrowsAny<Exception>(() => TSruSiaManager.Init(Path.Combine(Dir, "other.zip"), Unit));
+                TSruSiaManager Manager = TSruSiaManager.GetInstance(Unit);
+                FieldInfo Event = typeof(TSruSiaManager).GetField("FEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+                for (int I = 0; I < 500 && Event.GetValue(Manager) != null; I++)
+                    System.Threading.Thread.Sleep(10);
+
+                Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2021, 6, 30)));
+                Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2020, 6, 30)));
+                Assert.Equal("", Manager.GetFilename("AB", new DateTime(2019, 12, 31)));
+                Assert.Equal("hb.sia", Manager.GetFilename("HB", new DateTime(2019, 1, 1)));
+                Assert.Equal("", Manager.GetFilename("KB", new DateTime(2030, 1, 1)));
+
+                TSruRowAttributeMetaData MetaData = new TSruRowAttributeMetaData();
+                MetaData.ReadMetaData(MetaDataNode(@"1=C:\m\AB-2019.sia,2=C:\m\hb.sia", "2", ""), null);
+                MetaData.SetActiveSIAFile("HB", new DateTime(2019, 12, 31), Unit);
+                Assert.Equal(2, MetaData.ActiveSIAFileId);
+                MetaData.SetActiveSIAFile("AB", new DateTime(2021, 12, 31), Unit);
+                Assert.Equal(1, MetaData.ActiveSIAFileId);
+                Assert.Equal("ab-2019.sia", MetaData.ActiveSIAFile);
+            }
+            finally
+            {
+                Directory.Delete(Dir, true);
+            }
         }
     }
 }
