@@ -6,6 +6,7 @@ using Borland.Vcl;
 using CustomDataRows;
 using SelectSruSIAFilesFormUnit;
 using SruRowAttributeUnit;
+using SelectSruInTemplateFormUnit;
 using ValidateSruSIAFileFormUnit;
 using Xunit;
 
@@ -156,6 +157,128 @@ namespace AuditApp.Tests
             Assert.True(Result);
             Assert.Equal("4=a.sia,7=b.sia,8=c.sia,9=d.sia", Files.CommaText);
             Assert.Equal(9, LastId);
+        }
+    
+
+        static TSruDataList Codes(string Text)
+        {
+            TXMLDocument Doc = new TXMLDocument((System.ComponentModel.Component)null);
+            Doc.SetActive(true);
+            IXMLNode Node = Doc.AddChild("sru");
+            Node.SetNodeValue(Text);
+            TSruDataList Result = new TSruDataList();
+            Call(Result, "Read", Node);
+            return Result;
+        }
+
+        /// <summary>The grid as shown: file and code cells, and the parent box's state where the column is there.</summary>
+        static string Grid(TSelectSruInTemplateForm F)
+        {
+            string Result = "";
+            for (int R = 1; R < F.MvEndless.RowCount; R++)
+            {
+                Result += F.MvEndless.GetCellText(0, R) + "," + F.MvEndless.GetCellText(1, R);
+                if (F.MvEndless.ColCount == 3)
+                    Result += "," + ((MvModelUnit.TBoolMd)F.ModelManager.GetModelWithAddress("/base/grid/parent[" + (R - 1) + "]")).Value;
+                Result += ";";
+            }
+            return Result;
+        }
+
+        [Fact]
+        public void TemplateFormShowsEachFilesCodeOrParentAndWritesTheEditedCodesBack()
+        {
+            TStringList Files = new TStringList();
+            Files.CommaText = "1=" + Path.Combine("m", "a.sia") + ",2=" + Path.Combine("m", "b.sia");
+            TSruDataList List = Codes("1=7201,2=-1");
+            string Seen = "";
+            string Button = "OkButton";
+            Answer(S =>
+            {
+                TSelectSruInTemplateForm F = Borland.Vcl.Units.Forms.Screen.ActiveForm as TSelectSruInTemplateForm;
+                if (F == null)
+                    return;
+                Seen = Grid(F);
+                F.MvEndless.Row = 2;
+                F.SruMvStrPicker.Text = "7300";
+                F.ParentMvCheckBox.Click();
+                F.MvEndless.Row = 1;
+                (Button == "OkButton" ? F.OkButton : F.CancelButton).Click();
+            }, () => Assert.True(TSelectSruInTemplateForm.ShowDlg(Files, List, null, false)));
+
+            Assert.Equal("a.sia,7201,False;b.sia,,True;", Seen);
+            Assert.Equal(7201, List.GetSru(1));
+            Assert.Equal(7300, List.GetSru(2));
+
+            // In row mode there is no parent column and an uncoded file shows -1; the grid is written back even on Cancel.
+            List = Codes("1=-1,2=20");
+            Seen = "";
+            Button = "CancelButton";
+            Answer(S =>
+            {
+                TSelectSruInTemplateForm F = Borland.Vcl.Units.Forms.Screen.ActiveForm as TSelectSruInTemplateForm;
+                if (F == null)
+                    return;
+                Seen = Grid(F);
+                F.MvEndless.Row = 1;
+                F.SruMvStrPicker.Text = "10";
+                F.MvEndless.Row = 2;
+                F.CancelButton.Click();
+            }, () => Assert.False(TSelectSruInTemplateForm.ShowDlg(Files, List, null, true)));
+
+            Assert.Equal("a.sia,-1;b.sia,20;", Seen);
+            Assert.Equal(10, List.GetSru(1));
+            Assert.Equal(20, List.GetSru(2));
+        }
+    
+
+        [Fact]
+        public void PickerOpensTheRowsSiaFileAtItsCodeAndTakesThePickedCode()
+        {
+            string Sia = Path.Combine(Path.GetTempPath(), "sru-" + Guid.NewGuid().ToString("N") + ".sia");
+            File.WriteAllText(Sia, "<structured-info><metadata><version>1</version></metadata>" +
+                "<row><c>7201</c><c>Sales</c></row><row><c>7300</c><c>Costs</c></row><row><c>7400</c><c>Other</c></row></structured-info>");
+            try
+            {
+                TStringList Files = new TStringList();
+                Files.Add("1=" + Sia);
+                Files.Add("2=" + Sia);
+                TSruDataList List = Codes("1=7300,2=-1");
+                string Asked = "";
+                int Pick = 2;
+                Answer(S =>
+                {
+                    object Active = Borland.Vcl.Units.Forms.Screen.ActiveForm;
+                    StructuredInfoListviewFormUnit.TStructuredInfoForm Picker = Active as StructuredInfoListviewFormUnit.TStructuredInfoForm;
+                    if (Picker != null)
+                    {
+                        Asked += Picker.SelectedRow + ",";
+                        Picker.SelectedRow = Pick;
+                        Picker.ModalResult = Pick < 0 ? 2 : 1;
+                        return;
+                    }
+                    TSelectSruInTemplateForm F = Active as TSelectSruInTemplateForm;
+                    if (F == null)
+                        return;
+                    F.MvEndless.Row = 1;
+                    Pick = -1;
+                    F.SruMvStrPicker.BtnClick();
+                    F.MvEndless.Row = 2;
+                    Pick = 2;
+                    F.SruMvStrPicker.BtnClick();
+                    F.OkButton.Click();
+                }, () => Assert.True(TSelectSruInTemplateForm.ShowDlg(Files, List, new PelviZo.TMEPStorageUnit(), false)));
+
+                // The first row opens at its code (row 1) and is left as it was on Cancel; the second opens at the top
+                // and takes the picked row's first column, its parent box cleared.
+                Assert.Equal("1,0,", Asked);
+                Assert.Equal(7300, List.GetSru(1));
+                Assert.Equal(7400, List.GetSru(2));
+            }
+            finally
+            {
+                File.Delete(Sia);
+            }
         }
     }
 }

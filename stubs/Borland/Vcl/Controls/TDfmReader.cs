@@ -1,4 +1,4 @@
-// Stand-in for the VCL's form streaming (InitInheritedComponent): reads a form's .dfm text from its assembly, creates the components, sets their properties and joins the events to the form's methods by name.
+// Stand-in for the VCL's form streaming (InitInheritedComponent): reads a form's .dfm text from its assembly, creates the components, sets their properties (collections item by item) and joins the events to the form's methods by name.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -103,7 +103,52 @@ namespace Borland.Vcl
                         S.Add(Item);
                     continue;
                 }
+                if (Value.StartsWith("<", StringComparison.Ordinal))
+                {
+                    ReadCollection(Form, GetPath(Target, Prop), Value == "<>", Lines, ref I);
+                    continue;
+                }
                 SetProperty(Form, Target, Prop, Value);
+            }
+        }
+
+        /// <summary>
+        /// A collection property: "item ... end" blocks up to "end&gt;". Each item is made by the collection's Add, whose
+        /// parameters take the item's properties of the same name; the item's other properties are set on what Add returns.
+        /// </summary>
+        static void ReadCollection(TWinControl Form, object Collection, bool Empty, List<string> Lines, ref int I)
+        {
+            bool Done = Empty;
+            while (!Done)
+            {
+                I++; // "item"
+                List<KeyValuePair<string, string>> Props = new List<KeyValuePair<string, string>>();
+                while (true)
+                {
+                    string L = Lines[I++];
+                    if (L == "end" || L == "end>")
+                    {
+                        Done = L == "end>";
+                        break;
+                    }
+                    int Eq = L.IndexOf('=');
+                    Props.Add(new KeyValuePair<string, string>(L.Substring(0, Eq).Trim(), L.Substring(Eq + 1).Trim()));
+                }
+                MethodInfo Add = Collection.GetType().GetMethod("Add", BindingFlags.Public | BindingFlags.Instance);
+                ParameterInfo[] Params = Add.GetParameters();
+                object[] Args = new object[Params.Length];
+                for (int P = 0; P < Params.Length; P++)
+                {
+                    int K = Props.FindIndex(KV => string.Equals(KV.Key, Params[P].Name, StringComparison.OrdinalIgnoreCase));
+                    if (K >= 0)
+                    {
+                        Args[P] = Convert(Form, Params[P].ParameterType, Props[K].Value);
+                        Props.RemoveAt(K);
+                    }
+                }
+                object Item = Add.Invoke(Collection, Args);
+                foreach (KeyValuePair<string, string> KV in Props)
+                    SetProperty(Form, Item, KV.Key, KV.Value);
             }
         }
 
