@@ -179,7 +179,7 @@ namespace AuditApp.Tests
             {
                 Result += F.MvEndless.GetCellText(0, R) + "," + F.MvEndless.GetCellText(1, R);
                 if (F.MvEndless.ColCount == 3)
-                    Result += "," + ((MvModelUnit.TBoolMd)F.ModelManager.GetModelWithAddress("/base/grid/parent[" + (R - 1) + "]")).Value;
+                    Result += "," + ((MvModelUnit.TBoolMd)((MvModelUnit.TGridMd)F.ModelManager.GetModelWithAddress("base/grid")).GetCell(2, R - 1)).Value;
                 Result += ";";
             }
             return Result;

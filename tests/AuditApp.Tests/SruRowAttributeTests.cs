@@ -215,7 +215,7 @@ namespace AuditApp.Tests
             IXMLAttributeMetaData Out = NewMetaDataNode();
             MetaData.WriteData(Out);
 
-            Assert.Equal("\"1=C:\\Models\\AB 2020.sia\",2=D:\\x\\Other.sia", Child(Out, "SIA"));
+            Assert.Equal("1=C:\\Models\\AB 2020.sia,2=D:\\x\\Other.sia", Child(Out, "SIA"));
             Assert.Equal("2", Child(Out, "LastId"));
             Assert.Equal("ab 2020.sia", Child(Out, "ActiveSIA"));
             Assert.Equal("ab 2020.sia", MetaData.ActiveSIAFile);

@@ -24,9 +24,10 @@ namespace Borland.Vcl
         public string LineBreak = "\r\n";
         int FUpdateCount;
         public char Delimiter = ',';
-        public char QuoteChar = '"';
-        /// <summary>When set, only Delimiter separates items on reading (spaces stay inside an item).</summary>
+
+        /// <summary>Only the Delimiter parts DelimitedText/CommaText (spaces stay inside an item).</summary>
         public bool StrictDelimiter;
+        public char QuoteChar = '"';
 
         public string this[int Index]
         {
@@ -145,7 +146,8 @@ namespace Borland.Vcl
                     if (I > 0)
                         B.Append(Delimiter);
                     string S = get_Strings(I);
-                    if (S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
+                    if (StrictDelimiter ? S.IndexOfAny(new[] { Delimiter, QuoteChar }) >= 0
+                        : S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
                         S = QuoteChar + S.Replace(QuoteChar.ToString(), new string(QuoteChar, 2)) + QuoteChar;
                     B.Append(S);
                 }
