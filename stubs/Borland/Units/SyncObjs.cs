@@ -1,7 +1,5 @@
-// Stand-in for Borland.Vcl.Units.SyncObjs: the VCL unit class whose initialization other units run first; its types are in Borland.Vcl.
+// Stand-in for the Borland.Vcl.Units unit class SyncObjs, which unit initialisers name only to run its class constructor.
 namespace Borland.Vcl.Units
 {
-    public sealed class SyncObjs
-    {
-    }
+    public sealed class SyncObjs { }
 }

@@ -19,14 +19,22 @@ namespace Borland.Vcl
         readonly Thread FThread;
         bool FStarted;
         bool FSuspended;
+        volatile bool FTerminated;
+        protected internal bool Disposed_;
 
         protected TThread(bool CreateSuspended)
         {
             FThread = new Thread(Run);
             FThread.IsBackground = true;
             FSuspended = true;
+            Initialize();
             if (!CreateSuspended)
                 Suspended = false;
+        }
+
+        /// <summary>Runs once in the constructor, before the thread can start.</summary>
+        protected internal virtual void Initialize()
+        {
         }
 
         void Run()
@@ -42,6 +50,17 @@ namespace Borland.Vcl
         }
 
         protected internal abstract void Execute();
+
+        /// <summary>The system thread.</summary>
+        public Thread Handle { get { return FThread; } }
+
+        public bool Terminated { get { return FTerminated; } }
+
+        /// <summary>Asks Execute to stop; Execute reads Terminated.</summary>
+        public void Terminate()
+        {
+            FTerminated = true;
+        }
 
         /// <summary>Clearing it starts the thread the first time; a running thread is not suspended again.</summary>
         public bool Suspended
@@ -65,7 +84,23 @@ namespace Borland.Vcl
                 FThread.Join();
         }
 
-        public virtual void Dispose() { }
+        /// <summary>Waits at most Timeout ms for Execute to return; Waited gets the ms waited.</summary>
+        public bool WaitFor(int Timeout, ref uint Waited)
+        {
+            DateTime Start = DateTime.UtcNow;
+            bool Result = !FStarted || FThread.Join(Timeout);
+            Waited = (uint)(DateTime.UtcNow - Start).TotalMilliseconds;
+            return Result;
+        }
+
+        public virtual void Destroy()
+        {
+        }
+
+        public virtual void Dispose()
+        {
+            Destroy();
+        }
 
         public void Free() { Dispose(); }
     }

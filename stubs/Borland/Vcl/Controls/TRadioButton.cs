@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl's TRadioButton: a radio button that holds its caption and Checked state; checking it unchecks its siblings.
+// Stand-in for Borland.Vcl's TRadioButton: a radio button that holds its state; checking it unchecks the other radio buttons of its parent.
 using System.ComponentModel;
 
 namespace Borland.Vcl
@@ -19,8 +19,11 @@ namespace Borland.Vcl
                 FChecked = value;
                 if (value && Parent != null)
                     for (int I = 0; I < Parent.ControlCount; I++)
-                        if (Parent.get_Controls(I) != this && Parent.get_Controls(I) is TRadioButton)
-                            ((TRadioButton)Parent.get_Controls(I)).Checked = false;
+                    {
+                        TRadioButton Other = Parent.get_Controls(I) as TRadioButton;
+                        if (Other != null && Other != this)
+                            Other.Checked = false;
+                    }
                 base.Click();
             }
         }
