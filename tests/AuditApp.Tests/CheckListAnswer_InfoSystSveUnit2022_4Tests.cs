@@ -17,8 +17,8 @@ namespace AuditApp.Tests
             TAuditStorageUnit Unit = new TAuditStorageUnit();
             TMd Root = new TMd("root");
             TMd Years = Root.AddModel(new TMd("years"), false);
-            Years.AddModel(new TMd("previous"), false);
             TMd Description = Years.AddModel(new TMd("current"), false).AddModel(new TMd("company-description"), false);
+            Years.AddModel(new TMd("previous"), false);
             TGridMd Grid = (TGridMd)Description.AddModel(new TMd("information-system"), false).AddModel(new TGridMd("checklist"), false);
             Grid.AddModel(new TColMd("answer", new TStrMd("", "")), false);
             Grid.AddModel(new TColMd("menu", new TBoolMd("", false, true)), false);

@@ -55,8 +55,8 @@ namespace AuditApp.Tests
                 Assert.Equal("9.1", Loaded);
                 Assert.Equal("Acme", ((TStrMd)L.GetModelWithAddress("/root/name")).Value);
                 Assert.Equal(2024, ((TIntMd)L.GetModelWithAddress("/root/years/y1")).Value);
-                Assert.Equal("7201", ((TStrMd)L.GetModelWithAddress("/root/grid/sru[0]")).Value);
-                Assert.True(((TBoolMd)L.GetModelWithAddress("/root/grid/parent[0]")).Defined);
+                Assert.Equal("7201", ((TStrMd)L.GetModelWithAddress("/root/grid/sru[1]")).Value);
+                Assert.True(((TBoolMd)L.GetModelWithAddress("/root/grid/parent[1]")).Defined);
             }
             finally
             {

@@ -15,8 +15,8 @@ namespace AuditApp.Tests
         {
             TMd Root = new TMd("root");
             TMd Years = Root.AddModel(new TMd("years"), false);
-            Years.AddModel(new TMd("previous"), false);
             TMd Data_ = Years.AddModel(new TMd("current"), false).AddModel(new TMd("fundamentaldata"), false).AddModel(new TMd("fundamental data"), false);
+            Years.AddModel(new TMd("previous"), false);
             Data_.AddModel(new TIntMd("sum-number-of-shares", 7), false);
             Data_.AddModel(new TIntMd("sum-number-of-votes", 7), false);
             Data_.AddModel(new TFloatMd("sum-nominal-capital", 7), false);
@@ -50,8 +50,8 @@ namespace AuditApp.Tests
 
             Unit.ModelManager.Model = NewRoot(true, new object[] { 100, 100, 10.0 }, new object[] { 50, 500, 0.0 });
 
-            Assert.Equal(1000, Float(Unit, Data + "/investments/nominal-capital[0]"));
-            Assert.Equal(0, Float(Unit, Data + "/investments/nominal-capital[1]"));
+            Assert.Equal(1000, Float(Unit, Data + "/investments/nominal-capital[1]"));
+            Assert.Equal(0, Float(Unit, Data + "/investments/nominal-capital[2]"));
             Assert.Equal(150, Int(Unit, Data + "/sum-number-of-shares"));
             Assert.Equal(600, Int(Unit, Data + "/sum-number-of-votes"));
             Assert.Equal(1000, Float(Unit, Data + "/sum-nominal-capital"));

@@ -297,7 +297,7 @@ namespace AuditApp.Tests
                 Assert.Equal(TCheckBoxState.cbChecked, Parent.State);
                 Sru.Text = "7300";
                 Grid.Row = 1;
-                Assert.Equal("7300", ((TStrMd)M.GetModelWithAddress("/root/grid/sru[1]")).Value);
+                Assert.Equal("7300", ((TStrMd)M.GetModelWithAddress("/root/grid/sru[2]")).Value);
 
                 Grid.AddRow();
                 Assert.Equal(3, Grid.RowCount);

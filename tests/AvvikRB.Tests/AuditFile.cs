@@ -16,8 +16,8 @@ namespace AvvikRB.Tests
             Unit.FileName = "/tmp/revision/Bolaget.rev";
             Unit.ModelManager.Model = new TMd("root");
             TMd Years = Unit.ModelManager.Model.AddModel(new TMd("years"), false);
-            Years.AddModel(new TMd("previous"), false);
             TMd Year = Years.AddModel(new TMd("current"), false);
+            Years.AddModel(new TMd("previous"), false);
             TMd Data = Year.AddModel(new TMd("fundamentaldata"), false).AddModel(new TMd("fundamental data"), false);
             Data.AddModel(new TStrMd("corporate-idno-edit", "556677-8899"), false);
             Data.AddModel(new TStrMd("firmname-edit", "Bolaget AB"), false);

@@ -4,7 +4,7 @@ namespace CompDataUnit
     /// The company's data in a storage unit's model tree.
     /// </summary>
     [Borland.Delphi.TUnitName("CompDataUnit")]
-    public class TCompData
+    public partial class TCompData
     {
         /// <summary>
         /// The address of a financial year's model, "/root/years[1]" (index as the year list holds it).

@@ -7,6 +7,7 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using CustMsgUnit;
 using ErrorRegistrationUnit;
+using DocumentValidationRecordStreamUnit;
 using MvNavigationTreeUnit;
 using TopPanelFrameUnit;
 using AuditFormMdUnit;
@@ -591,7 +592,7 @@ namespace MvFundamentalDataUnit
         }
 
         [Borland.Delphi.TIdentifierAttribute("CreateXml")]
-        public TMvFundamentalDataModel(IXMLNode ModelElement, string FileVersion, [In] TMd.TCreateXmlOption aOption = default(TMd.TCreateXmlOption)) : base(ModelElement, FileVersion, aOption)
+        public TMvFundamentalDataModel(IXMLNode ModelElement, string FileVersion, [In] TMd.__n61fe8b8c67aa6043a72eb7fa aOption = default(TMd.__n61fe8b8c67aa6043a72eb7fa)) : base(ModelElement, FileVersion, aOption)
         {
         }
     }

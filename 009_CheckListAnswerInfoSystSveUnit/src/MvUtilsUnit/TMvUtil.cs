@@ -31,5 +31,35 @@ namespace MvUtilsUnit
         {
             ((TFloatMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
         }
+
+        /// <summary>Sets the text cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static void SetGridCell(TGridMd Grid, string ColId, int Row, string Value)
+        {
+            ((TStrMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
+        }
+
+        /// <summary>Sets the date cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static void SetGridCell(TGridMd Grid, string ColId, int Row, Borland.Delphi.TDateTime Value)
+        {
+            ((TDateMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
+        }
+
+        /// <summary>Sets the integer cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static void SetGridCell(TGridMd Grid, string ColId, int Row, int Value)
+        {
+            ((TIntMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
+        }
+
+        /// <summary>Sets the boolean cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static void SetGridCell(TGridMd Grid, string ColId, int Row, bool Value)
+        {
+            ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value = Value;
+        }
+
+        /// <summary>The storage unit whose model tree holds Model; nil when it is in none.</summary>
+        public static BaseAppStorageUnit.TBaseAppStorageUnit GetAppStorageUnitFromModel(TMd Model)
+        {
+            return Model == null ? null : BaseAppStorageUnit.TBaseAppStorageUnit.FindOwner(Model.ModelManager);
+        }
     }
 }

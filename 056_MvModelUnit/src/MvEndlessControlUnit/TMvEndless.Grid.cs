@@ -159,7 +159,7 @@ namespace MvEndlessControlUnit
 
         static string CellAddress(TMvEndlessColumn C, int GridRow)
         {
-            return C.ColumnAddress + "[" + GridRow + "]";
+            return C.ColumnAddress + "[" + (GridRow + 1) + "]";
         }
 
         void BindColumnsToRow()

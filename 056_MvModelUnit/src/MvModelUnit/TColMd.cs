@@ -37,7 +37,7 @@ namespace MvModelUnit
 
         protected internal override string AddressName(TMd Child)
         {
-            return "[" + FModels.IndexOf(Child) + "]";
+            return "[" + (FModels.IndexOf(Child) + 1) + "]";
         }
 
         /// <summary>

@@ -13,6 +13,12 @@ namespace MvModelUnit
             FValue = Value;
         }
 
+        /// <summary>A date model with no date given (not Defined).</summary>
+        public TDateMd(string Id) : base(Id)
+        {
+            FDefined = false;
+        }
+
         protected TDateMd() : base()
         {
         }

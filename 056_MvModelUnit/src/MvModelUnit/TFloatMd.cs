@@ -13,6 +13,12 @@ namespace MvModelUnit
             FValue = Value;
         }
 
+        /// <summary>A number model with no value given (not Defined).</summary>
+        public TFloatMd(string Id) : base(Id)
+        {
+            FDefined = false;
+        }
+
         protected TFloatMd() : base()
         {
         }

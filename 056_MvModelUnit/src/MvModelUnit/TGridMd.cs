@@ -43,6 +43,21 @@ namespace MvModelUnit
             return Row;
         }
 
+        /// <summary>
+        /// Inserts a row before row Row (from 0; RowCount() adds it at the end), a new cell in every column.
+        /// </summary>
+        public void InsertRow(int Row)
+        {
+            foreach (TMd Col in FModels)
+            {
+                TMd Cell = ((TColMd)Col).NewCell();
+                Col.FModels.Insert(Row, Cell);
+                Cell.FOwner = Col;
+                Cell.ModelManager = FModelManager;
+            }
+            DoChanged(TObserverEvent.oeAddRow);
+        }
+
         public void DeleteRow(int Row)
         {
             foreach (TMd Col in FModels)

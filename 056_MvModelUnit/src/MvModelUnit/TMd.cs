@@ -129,6 +129,14 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// The model at the address relative to this model (as the text form above).
+        /// </summary>
+        public TMd GetModelWithAddress(IAddress Address)
+        {
+            return Address.PathIndexCount() == 0 ? this : GetModelFromAddressAndIndex(Address, "", 0);
+        }
+
+        /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
         public TMd AddModel(TMd Model, bool Notify)
@@ -179,11 +187,11 @@ namespace MvModelUnit
         }
 
         /// <summary>
-        /// The model an index such as "[2]" selects below this one: the child at that position.
+        /// The model an index such as "[2]" selects below this one: the child at that position, counted from 1.
         /// </summary>
         protected internal virtual TMd GetIndexedModel(int Index)
         {
-            return (Index >= 0 && Index < FModels.Count) ? FModels[Index] : null;
+            return (Index >= 1 && Index <= FModels.Count) ? FModels[Index - 1] : null;
         }
 
         /// <summary>
