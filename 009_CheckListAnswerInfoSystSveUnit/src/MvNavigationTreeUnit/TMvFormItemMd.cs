@@ -58,13 +58,14 @@ namespace MvNavigationTreeUnit
 
         /// <summary>
         /// The address of the form's model: the year, the form class's group, and the form id, in lower case
-        /// (as the form classes address their own models: year + GroupString + "/" + HardCodedFormId).
+        /// (as the form classes address their own models: year + GroupString + "/" + HardCodedFormId; a group is
+        /// written with or without its leading "/").
         /// </summary>
         public string GetMvAddress()
         {
             AuditFormMdUnit.TAuditFormMd.MetaClass FormClass = GetFormMetaClass();
             string Group = FormClass != null ? FormClass.GroupString() : "";
-            return SysUtils.AnsiLowerCase(GetYearStr() + Group + "/" + FFormId);
+            return SysUtils.AnsiLowerCase(new TAddress(GetYearStr() + "/" + Group + "/" + FFormId).GetAsString());
         }
 
         /// <summary>

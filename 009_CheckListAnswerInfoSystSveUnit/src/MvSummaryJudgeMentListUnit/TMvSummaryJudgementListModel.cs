@@ -2,55 +2,14 @@ using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.VclAdoDb;
-using Borland.VclXmlRtl;
-using AccountsManagerUnit;
-using AccountsManagerConstsUnit;
-using AddressManagerUnit;
-using ApplicationConnectionUnit;
-using AuditApp_tlb;
 using AuditAppRes;
-using AuditConsts;
-using AuditConstsProp;
-using AuditExternalDocument1Unit;
 using AuditFormMdUnit;
-using AuditInformUnit;
-using AuditLocalConsts;
-using AuditMvViewUnit;
-using AuditPrint;
-using AuditRemovalUnit;
-using AuditResStr;
-using AuditReviewForm_sveUnit;
 using AuditStorageUnit;
-using AuditTruncUnit;
 using BaseAppStorageUnit;
-using DelfForms;
-using FileDataChangeUnit;
-using Firma;
-using InfraReviewFormUnit;
-using Mainunit_NJ_FocusOnCheatingUnit;
-using MainUnit_NJ_FocusOnCheatingRes;
-using MainUnit_NJ_FocusOnCheatingResStr;
-using Observer;
-using PCSIntTypesUnit;
-using SkatteRegelKollUnit;
-using Mesc;
-using MvExternalDocument1ModelUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvNJDokumentListUnit;
 using MvViewUnit;
-using NJServerConnectionUnit;
-using Redovisdok;
-using ReportGeneratorUnit;
-using ReportPrintUnit;
 using ReportTypesUnit;
-using StorageUnit;
-using WordProcessorUnit;
-using SieUnit;
-using AccountsManager_sveUnit;
-using LicenseUnit;
-using TemplateManagementUnit;
 
 namespace MvSummaryJudgeMentListUnit
 {
@@ -63,12 +22,12 @@ namespace MvSummaryJudgeMentListUnit
     /// </summary>
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class ry : gf
+    public class ry : AuditFormMdUnit.TAuditFormMd.MetaClass
     {
       public ry()
       {
         FInstanceTypeHandle = typeof(TMvSummaryJudgementListModel).TypeHandle;
-        FClassParent = bin;
+        FClassParent = AuditFormMdUnit.TAuditFormMd.MetaClass.Instance;
       }
 
       /// <summary>

@@ -1,0 +1,36 @@
+namespace RiskFrameUnit
+{
+    /// <summary>
+    /// An inherent risk: a row of a form's inherent risk grid ("inherentrisk-grid": notation, special risk, the posts and
+    /// the account claims it is connected to, as comma lists).
+    /// </summary>
+    [Borland.Delphi.TUnitName("RiskFrameUnit")]
+    public class TInherentRiskObj : TRiskObj
+    {
+        internal bool FSpecialRisk;
+        internal string FPostConnections;
+        internal string FAccountClaimConnections;
+
+        public TInherentRiskObj(string Notation, bool SpecialRisk, string PostConnections, string AccountClaimConnections) : base(Notation)
+        {
+            FSpecialRisk = SpecialRisk;
+            FPostConnections = PostConnections ?? "";
+            FAccountClaimConnections = AccountClaimConnections ?? "";
+        }
+
+        public bool SpecialRisk
+        {
+            get { return FSpecialRisk; }
+        }
+
+        public string PostConnections
+        {
+            get { return FPostConnections; }
+        }
+
+        public string AccountClaimConnections
+        {
+            get { return FAccountClaimConnections; }
+        }
+    }
+}
