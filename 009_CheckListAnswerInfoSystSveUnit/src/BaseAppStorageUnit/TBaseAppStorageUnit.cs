@@ -28,6 +28,7 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TMvFormItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
         }
 

@@ -4,6 +4,7 @@ using Borland.Vcl;
 
 using BaseAppStorageUnit;
 using ErrorRegistrationUnit;
+using DocumentValidationRecordStreamUnit;
 using MvAuditStepModelsUnit;
 using MvCompanyDescriptionUnit;
 using MvModelUnit;
@@ -28,14 +29,14 @@ namespace MvSummaryReviewUnit
 
             TRegisterError.GetInstance()
                 .UpdateErrorStatus(AppStorageUnit, "{D3C2C11C-E012-45CA-8043-ECA2A3FCC99A}",
-                 TMvSummaryReviewOneModel.ng.bwp.HardCodedFormId(), Al1999Significant, TValidationControlType.vcWarning, "Betydelig risiko er registreret men ingen handling er valgt", "", new TExecuteMvForm(TMvSummaryReviewOneModel.ng.bwp.HardCodedFormId()));
+                 TMvSummaryReviewOneModel.Meta.Instance.HardCodedFormId(), Al1999Significant, TValidationControlType.vcWarning, "Betydelig risiko er registreret men ingen handling er valgt", "", new TExecuteMvForm(TMvSummaryReviewOneModel.Meta.Instance.HardCodedFormId()));
 
 
             // AL 1999 - del 3 - Særskilt risiko som ikke er kopplet till handling
             TRegisterError.GetInstance()
             .UpdateErrorStatus(AppStorageUnit, "{EF6C752F-9B16-480A-9FC7-AB25E5A3C72E}",
-                TMvSummaryReviewOneModel.ng.bwp.HardCodedFormId(), Al1999SignificantWithoutAction, TValidationControlType.vcWarning, "Der er registreret særskilt risiko som ikke er koblet til en handling, der dækker den særskilte risiko.",
-                "Der er registreret særskilt risiko som ikke er koblet til en handling, der dækker den særskilte risiko.", new TExecuteMvForm(TMvSummaryReviewOneModel.ng.bwp.HardCodedFormId()));
+                TMvSummaryReviewOneModel.Meta.Instance.HardCodedFormId(), Al1999SignificantWithoutAction, TValidationControlType.vcWarning, "Der er registreret særskilt risiko som ikke er koblet til en handling, der dækker den særskilte risiko.",
+                "Der er registreret særskilt risiko som ikke er koblet til en handling, der dækker den særskilte risiko.", new TExecuteMvForm(TMvSummaryReviewOneModel.Meta.Instance.HardCodedFormId()));
         }
 
         public override void PageFactory(TMvFormItemMd ItemMd, string FormCaption)
@@ -111,7 +112,7 @@ namespace MvSummaryReviewUnit
                     // post.
                     lLayout.Clear();
 
-                    GetStepModelList(ng.bwp, AppStorageUnit, lRiskPostStringList[lPostCnt], lLayout, lStepItemMdList);
+                    GetStepModelList(Meta.Instance, AppStorageUnit, lRiskPostStringList[lPostCnt], lLayout, lStepItemMdList);
 
                     for (lLayoutCnt = 0; lLayoutCnt < lLayout.Count; ++lLayoutCnt)
                     {
@@ -166,7 +167,7 @@ namespace MvSummaryReviewUnit
                 {
                     lLayout.Clear();
 
-                    GetStepModelList(ng.bwp, AppStorageUnit, lRiskPostStringList[lPostCnt], lLayout, lStepItemMdList);
+                    GetStepModelList(Meta.Instance, AppStorageUnit, lRiskPostStringList[lPostCnt], lLayout, lStepItemMdList);
 
                     for (lLayoutCnt = 0; lLayoutCnt < lLayout.Count; ++lLayoutCnt)
                     {
