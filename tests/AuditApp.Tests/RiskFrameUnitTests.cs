@@ -81,5 +81,38 @@ namespace AuditApp.Tests
             Item.Execute();
             Assert.IsType<TMvSummaryJudgementListModel>(Unit.ModelManager.GetModelWithAddress(Item.GetMvAddress()));
         }
+            [Fact]
+        public void RiskPanel_ListsTheFormsRisks_AndAsksForTheRiskDialog()
+        {
+            TAuditStorageUnit Unit = NewUnit();
+            TMd Form = TMvCompanyDescriptionModel.GetGroupSortedFormList(Unit).get_Forms(0);
+            AddRisks(Form, new object[] { "Ny ägare", false, "1510" });
+            MvViewUnit.TView View = new MvViewUnit.TView(null);
+            View.ModelManager = Unit.ModelManager;
+            View.BaseAddress = Form.GetAddress().GetAsString();
+
+            RiskPanelFrameUnit.TRiskPanel_Frame Panel = new RiskPanelFrameUnit.TRiskPanel_Frame(null);
+            Assert.True(Panel.Init(Unit, null, View) > 0);
+            Assert.Equal("Ny ägare", Panel.RisksLabel.Caption);
+
+            // The dialog (WPF) is asked for through the registered event; the risk it adds is shown after it.
+            MvViewUnit.TView Asked = null;
+            DelphiToWpfEventsUnit.TWpfEvents.RegisterShowRiskDialogEvent((Storage, Owner, Kind, AView) =>
+            {
+                Asked = AView;
+                TGridMd Grid = (TGridMd)AView.GetModel("inherentrisk-grid");
+                ((TStrMd)Grid.GetCell(0, Grid.AddRow())).Value = "Lager";
+            });
+            try
+            {
+                Panel.RiskButton.Click();
+            }
+            finally
+            {
+                DelphiToWpfEventsUnit.TWpfEvents.RegisterShowRiskDialogEvent(null);
+            }
+            Assert.Same(View, Asked);
+            Assert.Equal("Ny ägare\nLager", Panel.RisksLabel.Caption);
+        }
     }
 }

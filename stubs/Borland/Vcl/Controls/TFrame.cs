@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public class TFrame : TCustomFrame
+    public partial class TFrame : TCustomFrame
     {
         public TFrame(Component AOwner) : base(AOwner) { }
     }
