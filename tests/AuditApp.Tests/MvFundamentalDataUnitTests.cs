@@ -157,5 +157,33 @@ namespace AuditApp.Tests
             Assert.IsType<TMvFundamentalDataModel>(Unit.ModelManager.GetModelWithAddress("/root/years[1]/fundamentaldata/fundamental data"));
             Register.RemoveAllErrors();
         }
+            [Fact]
+        public void CompanyData_IsReadAndWrittenInTheFundamentalData()
+        {
+            TAuditStorageUnit Unit = NewUnit(out TMvFundamentalDataModel Form);
+            ((TStrMd)Form.FindModel("firmname-edit", false)).Value = "Bolaget AB";
+            ((TStrMd)Form.FindModel("address-town-edit", false)).Value = "Lund";
+            Assert.Equal("Bolaget AB", TCompData.GetFirmName(Unit));
+            Assert.Equal("Lund", TCompData.GetFirmAddress_Town(Unit));
+            Assert.Equal("", TCompData.GetFirmAddress_Street(Unit));
+
+            TCompData.SetFileImport_FileName(Unit, "bokslut.se");
+            TCompData.SetFileImport_DateOfFileImport(Unit, new DateTime(2025, 2, 3));
+            TCompData.SetClosingAccFileImport_ExecutedByBK(Unit, true);
+            Assert.Equal("bokslut.se", TCompData.GetFileImport_FileName(Unit));
+            Assert.Equal(new DateTime(2025, 2, 3), (DateTime)TCompData.GetFileImport_DateOfFileImport(Unit));
+            Assert.True(((TBoolMd)Form.FindModel("closing-acc_rowmanager-file-import-executedbybk", false)).Value);
+
+            Unit.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.Equal(1, TCompData.GetFinancialYearCount(Unit));
+            Assert.Equal(new DateTime(2024, 12, 31), (DateTime)TCompData.GetEndFinancialYearTDateTime(Unit, 1));
+            Assert.Equal(0, TCompData.GetStartFinancialYearTDateTime(Unit, 2).Value);
+
+            // A file without fundamental data gives empty values and takes no writes.
+            TAuditStorageUnit Empty = new TAuditStorageUnit();
+            Empty.ModelManager.Model = new TMd("root");
+            TCompData.SetFileImport_FileName(Empty, "x.se");
+            Assert.Equal("", TCompData.GetFileImport_FileName(Empty));
+        }
     }
 }
