@@ -16,6 +16,17 @@ namespace AuditApp.Tests
     {
         const string FormGuid = "{8E1C1A52-0F3B-4C53-9C2E-6C0F7F3A2B11}";
 
+        static MvFundamentalDataUnitTests()
+        {
+            // The settings file goes to the user's configuration folder; keep it in a folder of the tests.
+            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
+            {
+                string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "auditapp-tests-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(Dir);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            }
+        }
+
         // A file with its current year and the fundamental data form in its tree, opened as the tree opens it.
         static TAuditStorageUnit NewUnit(out TMvFundamentalDataModel Form)
         {
@@ -184,6 +195,22 @@ namespace AuditApp.Tests
             Empty.ModelManager.Model = new TMd("root");
             TCompData.SetFileImport_FileName(Empty, "x.se");
             Assert.Equal("", TCompData.GetFileImport_FileName(Empty));
+        }
+            [Fact]
+        public void GuideText_IsTheCustomersOwnTextForTheFormsGuideNumber()
+        {
+            CYVEVIASettingsUnit.TMEPSettings Settings = CYVEVIASettingsUnit.TMEPSettings.GetInstance();
+            Settings.WriteString(CustMsgUnit.TCustomerOverrideMsg.cSection, "Fundamentaldata_3", "Fyll i bolagets grunddata.", false);
+            try
+            {
+                NewUnit(out TMvFundamentalDataModel Form);
+                Assert.Equal("Fyll i bolagets grunddata.", ((TStrMd)Form.FindModel(TTopPanel_Frame.cGuideText, false)).Value);
+                Assert.Equal("", CustMsgUnit.TCustomerOverrideMsg.GetMsg(CustMsgUnit.TCustomerOverrideMsg.hl.rlsFundamentaldata, 4));
+            }
+            finally
+            {
+                Settings.WriteString(CustMsgUnit.TCustomerOverrideMsg.cSection, "Fundamentaldata_3", "", false);
+            }
         }
     }
 }
