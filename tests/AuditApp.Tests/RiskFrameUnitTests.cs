@@ -69,6 +69,14 @@ namespace AuditApp.Tests
             Assert.Equal(1, OfPost.FormRiskCount);
             Assert.Equal(1, OfPost[0].RiskCount);
             Assert.True(((TInherentRiskObj)OfPost[0].get_Risks(0)).SpecialRisk);
+
+            // Control risks: the forms' written "control-risk" texts, before their inherent risks.
+            Forms.get_Forms(1).AddModel(new TStrMd("control-risk", "Ingen behörighetskontroll"), false);
+            Forms.get_Forms(0).AddModel(new TStrMd("control-risk", ""), false);
+            IFormRiskList Control = TRisk_Frame.GetRisksByRiskTypeStrList(Unit, TRiskTypes.rtControlRisk, Forms, "", true);
+            Assert.Equal(1, Control.FormRiskCount);
+            Assert.Equal("Informationssystem", Control[0].Caption);
+            Assert.Equal("Ingen behörighetskontroll", ((TControlRiskObj)Control[0][0]).RiskNote);
         }
 
         [Fact]

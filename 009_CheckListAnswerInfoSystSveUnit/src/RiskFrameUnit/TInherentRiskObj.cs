@@ -18,6 +18,12 @@ namespace RiskFrameUnit
             FAccountClaimConnections = AccountClaimConnections ?? "";
         }
 
+        /// <summary>The risk's notation ("inherentrisknot-str"), its note.</summary>
+        public string Notation
+        {
+            get { return FRiskNote; }
+        }
+
         public bool SpecialRisk
         {
             get { return FSpecialRisk; }

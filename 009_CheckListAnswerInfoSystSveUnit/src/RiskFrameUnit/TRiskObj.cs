@@ -4,17 +4,17 @@ namespace RiskFrameUnit
     [Borland.Delphi.TUnitName("RiskFrameUnit")]
     public abstract class TRiskObj
     {
-        internal string FNotation;
+        internal string FRiskNote;
 
-        protected TRiskObj(string Notation)
+        protected TRiskObj(string RiskNote)
         {
-            FNotation = Notation ?? "";
+            FRiskNote = RiskNote ?? "";
         }
 
         /// <summary>The risk as the auditor wrote it down.</summary>
-        public string Notation
+        public string RiskNote
         {
-            get { return FNotation; }
+            get { return FRiskNote; }
         }
     }
 }

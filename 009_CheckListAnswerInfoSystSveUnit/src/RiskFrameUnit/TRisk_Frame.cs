@@ -17,6 +17,7 @@ namespace RiskFrameUnit
         public const string cSpecialRisk = "inherentspecialrisk-toggel";
         public const string cPostConnections = "postconnectionlist-str";
         public const string cAccountClaimConnections = "accountclaimconnection-str";
+        public const string cControlRisk = "control-risk";
 
         class TFormRiskList : IFormRiskList
         {
@@ -31,7 +32,8 @@ namespace RiskFrameUnit
 
         /// <summary>
         /// The inherent risks of the forms of FormList of the kinds RiskTypes (rtInherentRisk: those not marked special,
-        /// rtInherentSpecRisk: those marked special), form by form; forms with none are left out. Unless AllPosts, only
+        /// rtInherentSpecRisk: those marked special) and, with rtControlRisk, each form's control risk (its "control-risk"
+        /// text, when written), form by form; forms with none are left out. Unless AllPosts, only
         /// the risks connected to post Post are taken. The form captioned ExceptCaption (when given) is left out.
         /// </summary>
         public static IFormRiskList GetRisksByRiskTypeStrList(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, TRiskTypes RiskTypes, MvCompanyDescriptionUnit.ISortedFormMdGroupList FormList, string Post, bool AllPosts, string ExceptCaption = "")
@@ -44,10 +46,11 @@ namespace RiskFrameUnit
                 if (!string.IsNullOrEmpty(ExceptCaption) && Caption == ExceptCaption)
                     continue;
                 TGridMd Grid = Form.FindModel(cInherentRiskGrid, false) as TGridMd;
-                if (Grid == null)
-                    continue;
+                TStrMd ControlRisk = Form.FindModel(cControlRisk, false) as TStrMd;
                 TFormRisks Risks = new TFormRisks(Caption);
-                for (int Row = 0; Row < Grid.RowCount(); Row++)
+                if ((RiskTypes & TRiskTypes.rtControlRisk) != 0 && ControlRisk != null && ControlRisk.Value != "")
+                    Risks.FRisks.Add(new TControlRiskObj(ControlRisk.Value));
+                for (int Row = 0; Grid != null && Row < Grid.RowCount(); Row++)
                 {
                     TInherentRiskObj Risk = new TInherentRiskObj(Cell(Grid, cNotation, Row), CellBool(Grid, cSpecialRisk, Row), Cell(Grid, cPostConnections, Row), Cell(Grid, cAccountClaimConnections, Row));
                     TRiskTypes Kind = Risk.SpecialRisk ? TRiskTypes.rtInherentSpecRisk : TRiskTypes.rtInherentRisk;
