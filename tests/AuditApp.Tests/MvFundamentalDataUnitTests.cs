@@ -120,6 +120,12 @@ namespace AuditApp.Tests
             TMvFundamentalDataModel.DeleteOldRealOwner(Meta, Unit, new DateTime(2024, 1, 1));
             Assert.Equal(1, RealOwners.RowCount());
             Assert.Equal("R2", Str(RealOwners, 0, 0));
+            // The grid as the print units read it: rows from 1, a date not given written as "".
+            Assert.Same(RealOwners, TMvUtil.GetGridModel(Unit, "/root/years[1]/fundamentaldata/fundamental data/realowners"));
+            Assert.Same(RealOwners, TMvUtil.GetModel(Unit, "/root/years[1]/", "fundamentaldata/fundamental data/realowners"));
+            Assert.Equal("Bo Ek", TMvUtil.GetGridCellStrValue(RealOwners, "name", 1));
+            Assert.Equal("", TMvUtil.GetGridCellDateValue(TMvUtil.TDateStyle.dsShortDate, RealOwners, "enddate", 1));
+            Assert.Contains("2021", TMvUtil.GetGridCellDateValue(TMvUtil.TDateStyle.dsShortDate, RealOwners, "startdate", 1));
 
             // Legal owners: a known id updates the row (its dates kept), a new one gets its own row.
             TMvFundamentalDataModel.SetLegalOwner(Meta, Unit, "L1", "Bolaget AB", "556000-0001", "A", 100, 100, new DateTime(2019, 1, 1), 0);

@@ -24,6 +24,52 @@ namespace MvUtilsUnit
             return ((TBoolMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
         }
 
+        /// <summary>How a date cell is written out.</summary>
+        public enum TDateStyle
+        {
+            dsShortDate
+        }
+
+        /// <summary>The grid at a full address in the storage unit's model tree; nil when there is none (or it is no grid).</summary>
+        public static TGridMd GetGridModel(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Address)
+        {
+            return GetModel(AppStorageUnit, Address) as TGridMd;
+        }
+
+        /// <summary>The model at Address below the year at YearAddress ("/root/years[1]/" + "audit-template/..."); nil when there is none.</summary>
+        public static TMd GetModel(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string YearAddress, string Address)
+        {
+            return AppStorageUnit.ModelManager.GetModelWithAddress(new TAddress(YearAddress, Address, TAddress.TYesNo.No).GetAsString());
+        }
+
+        /// <summary>The text of the cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static string GetGridCellStrValue(TGridMd Grid, string ColId, int Row)
+        {
+            return ((TStrMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
+        }
+
+        /// <summary>The number in the cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static double GetGridCellFloatValue(TGridMd Grid, string ColId, int Row)
+        {
+            return ((TFloatMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
+        }
+
+        /// <summary>The integer in the cell in column ColId, row Row of the grid (rows counted from 1).</summary>
+        public static int GetGridCellIntValue(TGridMd Grid, string ColId, int Row)
+        {
+            return ((TIntMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1)).Value;
+        }
+
+        /// <summary>
+        /// The date in the cell in column ColId, row Row of the grid (rows counted from 1) written in Style (the short date
+        /// format); "" for a date not given or 0.
+        /// </summary>
+        public static string GetGridCellDateValue(TDateStyle Style, TGridMd Grid, string ColId, int Row)
+        {
+            TDateMd Cell = (TDateMd)((TColMd)Grid.FindModel(ColId, false)).get_Value(Row - 1);
+            return !Cell.Defined || Cell.Value.Value == 0 ? "" : Borland.Vcl.Units.SysUtils.FormatDateTime(Borland.Vcl.Units.SysUtils.ShortDateFormat, Cell.Value);
+        }
+
         /// <summary>
         /// Sets the number cell in column ColId, row Row of the grid (rows counted from 1).
         /// </summary>
