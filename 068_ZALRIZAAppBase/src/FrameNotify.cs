@@ -15,5 +15,10 @@ namespace ZALRIZA.AppBase
             Trace.WriteLine(message, msgType.ToString());
             InfoLogPushed?.Invoke(msgType, message);
         }
+
+        public static void PushInfoLog(string message, Exception e, EnumMsgType msgType = EnumMsgType.Error)
+        {
+            PushInfoLog($"{message} {e}", msgType);
+        }
     }
 }

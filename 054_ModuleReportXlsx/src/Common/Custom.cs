@@ -1,10 +1,7 @@
 using AutoMapper;
 using DevExpress.Garsator.PropertyGrid;
 using MahApps.Metro.IconPacks;
-using PriviRia.ReportXlsx.Common;
-using ZALRIZA.AppBase.Common.EmitMapper.Attributes;
 using ZALRIZA.AppBase.Model;
-using Module.ReportXlsx.Api;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

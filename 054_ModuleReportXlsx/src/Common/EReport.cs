@@ -4,33 +4,22 @@ using System.Collections.Generic;
 using System.Reflection.Emit;
 using System.Reflection;
 using System.Linq.Expressions;
-using ZALRIZA.BasicDevelopmentKit.Linq;
 using Module.ReportXlsx.Common.Data;
-using AlriVik.Infrastucture.Configuration;
 using ZALRIZA.AppBase.Common.Cache;
 using OfficeOpenXml;
 using System.Windows.Forms;
 using DevExpress.Spreadsheet;
-using ZALRIZA.AppBase.Organizational;
 using System.Linq;
-using ZALRIZA.AppBase.ProjectContent;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Component.Excel;
 using DevExpress.Data.Filtering;
 using ZALRIZA.AppBase;
-using ZALRIZA.AppBase.ProjectContent.CoreData;
-using AlriVik.Frame.Common.GridBand;
-using ZALRIZA.AppBase.Organizational.Component.Sql;
 using AutoMapper;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Common.Model;
 using ZALRIZA.AppBase.Component;
-using ZALRIZA.AppBase.ProjectContent.Common.BasicClass;
-using ZALRIZA.AppBase.Docs;
 using Array = System.Array;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.FrameProtocol;
 using ZALRIZA.AppBase.Report;
 using AlriVik.Infrastucture.Common;
 
@@ -104,7 +93,7 @@ namespace Module.ReportXlsx.Common
             PrintCore.OnFillCellValue += OnFillCellValue;
             PrintCore.OnPrintError += (s, e) =>
             {
-                FrameNotify.PushInfoLog(e, EnumMsgType.GrowlWarn);
+                FrameNotify.PushInfoLog(e, EnumMsgType.Warg);
             };
         }
 
@@ -125,7 +114,7 @@ namespace Module.ReportXlsx.Common
                 var RID = kv.Key;
                 var PrintEventFieldArgs = kv.Value;
             }
-            FrameNotify.PushInfoLog(mes, EnumMsgType.GrowlWarn);
+            FrameNotify.PushInfoLog(mes, EnumMsgType.Warg);
         }
 
         /// <summary>

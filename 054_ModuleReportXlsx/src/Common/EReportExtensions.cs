@@ -4,26 +4,20 @@ using System.Collections.Generic;
 using System.Reflection.Emit;
 using System.Reflection;
 using System.Linq.Expressions;
-using ZALRIZA.BasicDevelopmentKit.Linq;
 using Module.ReportXlsx.Common.Data;
 using OfficeOpenXml;
 using System.Windows.Forms;
 using DevExpress.Spreadsheet;
-using ZALRIZA.AppBase.Organizational;
 using System.Linq;
-using ZALRIZA.AppBase.ProjectContent;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Component.Excel;
 using DevExpress.Data.Filtering;
 using ZALRIZA.AppBase;
-using ZALRIZA.AppBase.ProjectContent.CoreData;
-using AlriVik.Frame.Common.GridBand;
-using ZALRIZA.AppBase.Organizational.Component.Sql;
 using ZALRIZA.AppBase.Common.Cache;
 using AutoMapper;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Common.Model;
 using ZALRIZA.AppBase.Component;
+using System.Linq.Dynamic.Core;
 using Array = System.Array;
 
 namespace Module.ReportXlsx.Common

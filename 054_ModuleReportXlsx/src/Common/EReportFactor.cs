@@ -1,9 +1,6 @@
 using Module.ReportXlsx.Common.Data;
-using Module.ReportXlsx.Common.PageX;
-using ZALRIZA.AppBase.Common.Model;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Report;
-using AlriVik.Frame.WpfControl.BaseView.ViewModels;
 
 namespace Module.ReportXlsx.Common
 {

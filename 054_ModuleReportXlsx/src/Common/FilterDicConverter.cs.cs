@@ -55,7 +55,7 @@ namespace Module.ReportXlsx.Common
                             {
                                 case Type _ when type != null && type.IsEnum:
                                     {
-                                        o = EnumUtil.EnumToEnumCodeName(type).ToList().Cast<object>().ToList();
+                                        o = EnumUtil.EnumToEnumCodeName(type).Cast<object>().ToList();
                                     }
                                     break;
                                 case Type _ when dp.SourceObjName == typeof(EReportUnity).FullName:

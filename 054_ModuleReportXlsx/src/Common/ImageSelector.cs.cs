@@ -7,7 +7,6 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Infrastucture.Common;
 using AlriVik.Resource;
-using AlriVik.Resource.Icons;
 
 namespace Module.ReportXlsx.Common
 {

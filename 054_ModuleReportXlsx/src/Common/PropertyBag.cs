@@ -1,4 +1,3 @@
-using GuiLabs.Undo;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -6,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using ZALRIZA.AppBase.Common.Model;
 using ZALRIZA.AppBase.Component;
 using ZALRIZA.AppBase.Report;
 

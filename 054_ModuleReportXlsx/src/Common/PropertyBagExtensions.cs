@@ -1,24 +1,14 @@
-using DevExpress.Utils.Filtering;
 using DevExpress.Garsator.Editors;
-using Module.ReportXlsx.Models;
-using PriviRia.ReportXlsx.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
-using ZALRIZA.AppBase.Common.EmitMapper;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using DevExpress.Garsator.PropertyGrid;
-using Microsoft.Practices.Unity;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.Component;
-using ZALRIZA.AppBase.Component.Data.Fields;
 using System.Xml.Serialization;
-using ZALRIZA.AppBase.Component.Data;
-using ZALRIZA.AppBase.Component.Data.Source;
-using ObjectPool;
-using ZALRIZA.AppBase.Component.Data.Resource;
 
 namespace Module.ReportXlsx.Common
 {

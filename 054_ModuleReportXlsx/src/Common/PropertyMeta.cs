@@ -1,4 +1,3 @@
-using GuiLabs.Undo;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;
 using ZALRIZA.AppBase.Component;

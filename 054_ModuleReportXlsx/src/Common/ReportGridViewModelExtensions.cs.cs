@@ -15,6 +15,7 @@ using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using static AlriVik.Frame.EditForm.IDialog;
 using SQLiteNetExtensions.Extensions;
+using ZALRIZA.AppBase;
 
 namespace Module.ReportXlsx.Common
 {
@@ -24,7 +25,7 @@ namespace Module.ReportXlsx.Common
         /// Copies a report row into a new library row with a fresh ID; PID still points at the
         /// source tree until re-parented below.
         /// </summary>
-        static ZALRIZA.AppBase.Model.FactorSetting.FReportBody ConvertRbody(string TemplateId, ZALRIZA.AppBase.Model.WandH.ReportBody m)
+        static ZALRIZA.AppBase.Model.FactorSetting.FReportBody ConvertRbody(string TemplateId, ZALRIZA.AppBase.Model.ReportBody m)
         {
             var node = new ZALRIZA.AppBase.Model.FactorSetting.FReportBody
             {
@@ -55,7 +56,7 @@ namespace Module.ReportXlsx.Common
                 // btn_Accept_Click returns whether the options form validated.
                 if (p && vm.SelectedItems.Count != 0)
                 {
-                    var selectNodes = vm.SelectedItems.Cast<ZALRIZA.AppBase.Model.WandH.ReportBody>().ToList();
+                    var selectNodes = vm.SelectedItems.Cast<ZALRIZA.AppBase.Model.ReportBody>().ToList();
                     if (selectNodes.Count == 0)
                     {
                         Messagebox.MessageShow("未选择任何数据", MessageBoxImage.Error);

@@ -11,8 +11,6 @@ using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.DataManager;
 using AlriVik.Frame.Controls;
-using AlriVik.Frame.EditFormControls;
-using AlriVik.Infrastucture.FrameCore;
 using AlriVik.Infrastucture.Utility;
 
 namespace Module.ReportXlsx.Common

@@ -8,15 +8,14 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Extensions;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.FrameCore.Interfaces;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Printing;
 using DevExpress.Garsator.Spreadsheet;
 using Module.ReportXlsx.Common;
 using Module.ReportXlsx.Common.Control;
+using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
 
 namespace Module.ReportXlsx.Main
 {

@@ -17,7 +17,7 @@ namespace AlriVik.Frame.Common
         /// Returns the input unchanged when the target is object, the value is null, or any
         /// conversion fails.
         /// </summary>
-        public static object Convert(object value, Type targetType, CultureInfo culture)
+        public static object Convert(object value, Type targetType, CultureInfo culture = null)
         {
             TypeConverter converter = TypeDescriptor.GetConverter(targetType);
             try

@@ -6,12 +6,8 @@ using Prism.Commands;
 using Unity;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Model.Extentions;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Infrastucture.Model.PropertyMetaGroup;
-using AlriVik.Infrastucture.Model.PropertyMetaGroup.MetaGroup;
-using AlriVik.Infrastucture.ViewService;
 
 namespace Module.ReportXlsx.Common.Control 
 {

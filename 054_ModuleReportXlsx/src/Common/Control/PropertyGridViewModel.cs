@@ -16,14 +16,12 @@ using AlriVik.Frame;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.ViewModel;
-using AlriVik.Infrastucture.Enums;
 using AlriVik.Infrastucture.Interface;
 using AlriVik.Infrastucture;
 using AlriVik.Common;
 using AlriVik.Frame.Common;
 using System.ComponentModel.DataAnnotations;
 using Myvue = System.Windows.FrameworkElement;
-using Module.ReportXlsx.ViewModel;
 using Newtonsoft.Json;
 
 namespace Module.ReportXlsx.Common.Control

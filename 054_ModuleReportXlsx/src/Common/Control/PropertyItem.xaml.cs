@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Controls;
 using ZALRIZA.AppBase.Model.Report;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Model.Extentions;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Common;
 

@@ -3,7 +3,6 @@ using DevExpress.Mvvm;
 using DevExpress.Garsator.Grid;
 using DevExpress.Garsator.PropertyGrid;
 using DevExpress.Garsator.Spreadsheet;
-using GuiLabs.Undo;
 using Module.ReportXlsx.Common.Control;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -18,27 +17,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Unity;
-using Unity.Interception.Utilities;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common.Calculate;
-using ZALRIZA.AppBase.Common.Util.SysParams;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.AppBase.PassAway;
 using AlriVik.Common.Attribute;
-using AlriVik.Components.CommonDataSourceService;
-using AlriVik.DataManager.Extentions;
-using AlriVik.DataManager.Tree;
-using AlriVik.DataManager.ViewModel;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Model.Extentions;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Infrastucture.DataManager;
-using AlriVik.Infrastucture.DataManager.Entity;
-using AlriVik.Infrastucture.Model.PropertyMetaGroup;
-using AlriVik.Infrastucture.Model.PropertyMetaGroup.MetaGroup;
-using AlriVik.Infrastucture.ViewService;
+using DevExpress.Mvvm.Native;
+using FeeFormula = ZALRIZA.AppBase.Model.Report.FeeFormula;
 
 namespace Module.ReportXlsx.Common.Data
 {

@@ -8,6 +8,7 @@ using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 using AlriVik.Common.Attribute;
+using ZALRIZA.AppBase;
 using FieldAttribute = AlriVik.Common.Attribute.FieldAttribute;
 
 namespace Module.ReportXlsx.Common.Data

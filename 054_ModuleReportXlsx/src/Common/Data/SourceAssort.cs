@@ -1,14 +1,8 @@
-using DevExpress.Office.Model;
 using DevExpress.Spreadsheet;
 using System.Collections.Generic;
 using System.Linq;
-using ZALRIZA.AppBase.Common.Extension;
-using ZALRIZA.AppBase.Common.Util;
 using ZALRIZA.AppBase.Component.Excel;
-using ZALRIZA.AppBase.Elements.Sets;
-using ZALRIZA.AppBase.Entity.DM;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Model.Project;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using ProjAssort = ZALRIZA.AppBase.Model.Report.ProjAssort;

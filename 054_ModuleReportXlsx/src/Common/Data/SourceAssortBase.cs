@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZALRIZA.AppBase.Elements.Sets;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;

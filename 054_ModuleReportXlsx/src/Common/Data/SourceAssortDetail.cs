@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ZALRIZA.AppBase.Common.Extension;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 

@@ -11,15 +11,10 @@ using DevExpress.Mvvm.Native;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.AppBase.Model.Project;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.ViewModel.Report;
-using ZALRIZA.AppBase.FrameImplement;
 
-using static Module.ReportXlsx.Common.Processer;
 using System.Data;
 using ZALRIZA.AppBase.Common.Calculate;
-using DataObject = ZALRIZA.AppBase.Model.WandH.DataObject;
 using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
 using ZALRIZA.AppBase.Model.WandH;
 using AutoMapper;

@@ -1,6 +1,5 @@
 using AutoMapper;
 using DevExpress.Mvvm.Native;
-using GuiLabs.Undo;
 using Module.ReportXlsx.Common.Data.Pages;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing;
@@ -10,11 +9,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using ZALRIZA.AppBase.Component.Excel;
-using ZALRIZA.AppBase.Component.Excel.WBS;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.DataManager;
 using AlriVik.Infrastucture;
 using WandHInvDetail = ZALRIZA.AppBase.Model.WandH.InvDetail;
 using CalcFeeFormula = ZALRIZA.AppBase.Common.Calculate.FeeFormula;

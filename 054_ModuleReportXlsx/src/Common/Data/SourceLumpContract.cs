@@ -6,15 +6,11 @@ using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.AppBase.ServiceContract.SourceReport;
-using AlriVik.Resource.FrameCore;
 using AlriVik.Frame;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Windows.Input;
 using System.Collections;
 using AlriVik.DataManager;
-using DevExpress.Garsator.Printing;
-using StyleAlias = ZALRIZA.AppBase.Model.Report.StyleAlias;
 using Model = ZALRIZA.AppBase.Model;
 using WandH = ZALRIZA.AppBase.Model.WandH;
 

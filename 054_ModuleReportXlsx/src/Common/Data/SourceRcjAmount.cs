@@ -6,18 +6,10 @@ using System.Windows;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DbCore.Extentions;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Model.Quota;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.AppBase.Model.User;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.App.Controls;
-using MoveStd = ZALRIZA.AppBase.Model.Move.Std;
-using ZALRIZA.App.Move.ViewModel;
-using ZALRIZA.App.Move.Data;
-using ZALRIZA.Model.bill;
-using ZALRIZA.DynamicLinq;
+using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
 
 namespace Module.ReportXlsx.Common.Data
 {

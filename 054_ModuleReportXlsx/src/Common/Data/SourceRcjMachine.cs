@@ -1,7 +1,5 @@
 using AutoMapper;
 using DevExpress.Mvvm.Native;
-using MahApps.Metro.IconPacks.Material;
-using Module.ReportXlsx.Common.Entitys;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
@@ -11,7 +9,6 @@ using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.DynamicLinq;
 using RcjMachine = ZALRIZA.AppBase.Model.Report.RcjMachine;
 using RcjMachineDetail = ZALRIZA.AppBase.Model.Report.RcjMachineDetail;
 

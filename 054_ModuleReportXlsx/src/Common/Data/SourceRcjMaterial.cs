@@ -7,24 +7,15 @@ using DevExpress.Garsator.Core;
 using DevExpress.Mvvm.Native;
 using DevExpress.Spreadsheet;
 using DevExpress.Mvvm.POCO;
-using DevExpress.Office.Layout;
 using DevExpress.Utils.Serializing;
-using DevExpress.Office.Layout.Engine;
-using DevExpress.Spreadsheet.Layout;
-using DevExpress.XtraPrintingLinks;
 
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.ViewModel.Report;
-using ZALRIZA.AppBase.FrameImplement;
 
 
-using static Module.ReportXlsx.Common.Processer;
-using static Module.ReportXlsx.Common.RangeProcesser;
 using ZALRIZA.AppBase.Common;
-using DevExpress.XtraPrinting;
 using ZALRIZA.AppBase.Common.Calculate;
 using AlriVik.Infrastucture;
 using AutoMapper;

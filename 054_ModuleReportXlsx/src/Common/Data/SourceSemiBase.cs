@@ -4,9 +4,7 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Reflection;
-using ZALRIZA.AppBase.NumberToCnDigital;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.OuterF;
 
 namespace Module.ReportXlsx.Common.Data
 {

@@ -1,5 +1,4 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Office;
 using Module.ReportXlsx.Common.Data;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core.Commands;
 using MahApps.Metro.IconPacks;
 using Unity;
 using Prism.Commands;
-using AlriVik.Common.Controls.ViewModel.DataGrid;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.ReportXlsx.Components.Configuration

@@ -1,7 +1,3 @@
-using DevExpress.Garsator.Docking.Base;
-using ZALRIZA.App.Resource.Service;
-using ZALRIZA.AppBase.FrameCore.Services;
-using ZALRIZA.AppBase.FrameCore.Services.Interfaces;
 
 namespace Module.ReportXlsx.Components.ReportBodyView
 {

@@ -1,10 +1,7 @@
 using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet;
 using System.Collections.Generic;
 using System.Linq;
-using ZALRIZA.AppBase.Component.Convert;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Enum;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;

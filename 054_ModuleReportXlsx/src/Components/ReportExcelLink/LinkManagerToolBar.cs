@@ -6,7 +6,6 @@ using AlriVik.Frame;
 using Prism.Commands;
 using ZALRIZA.AppBase.Model;
 using System.ComponentModel;
-using DevExpress.Office.History;
 using ZALRIZA.AppBase.DataView;
 using DevExpress.Garsator.Bars;
 

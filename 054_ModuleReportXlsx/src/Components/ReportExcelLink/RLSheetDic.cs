@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
+using ZALRIZA.AppBase;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

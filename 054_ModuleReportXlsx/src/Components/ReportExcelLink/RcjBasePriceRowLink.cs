@@ -1,12 +1,9 @@
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.BasePrice;
-using ZALRIZA.AppBase.Model.Project;
 using ZALRIZA.AppBase.Model.Report;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink

@@ -15,6 +15,7 @@ using System.ComponentModel;
 using AlriVik.Frame;
 using DevExpress.Garsator.Grid;
 using ZALRIZA.App.Resource;
+using ZALRIZA.AppBase;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

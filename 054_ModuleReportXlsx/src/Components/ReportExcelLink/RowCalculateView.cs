@@ -1,9 +1,7 @@
 using Module.ReportXlsx.Components.ReportExcelLink;
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Model.BasePrice;
 using ZALRIZA.AppBase.Model.Report;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink

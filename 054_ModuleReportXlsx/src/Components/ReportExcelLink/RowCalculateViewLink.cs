@@ -1,4 +1,3 @@
-using DevExpress.XtraPrinting.BarCode.Native;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
@@ -9,6 +8,8 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
+using FeeFormula = ZALRIZA.AppBase.Model.Report.FeeFormula;
+using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

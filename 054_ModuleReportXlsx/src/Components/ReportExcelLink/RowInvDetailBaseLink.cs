@@ -1,4 +1,3 @@
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,6 +6,7 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
+using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

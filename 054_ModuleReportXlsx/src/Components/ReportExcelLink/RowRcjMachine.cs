@@ -3,24 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet;
-using ZALRIZA.AppBase.Component.Convert;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DbCore.Response;
-using ZALRIZA.AppBase.Enum;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Inv;
-using ZALRIZA.AppBase.Model.MCalc;
 using ZALRIZA.AppBase.Model.Report;
 using ZZY = ZALRIZA.AppBase;
-using static ZALRIZA.AppBase.Component.Excel.FormulaBase;
 using System.ComponentModel;
 using ZALRIZA.AppBase.Component.Excel;
-using ZALRIZA.AppBase.Model.Paper;
 using ZALRIZA.AppBase.Model.WandH;
 using static Module.ReportXlsx.Components.ReportExcelLink.SheetLinkBase;
 using AutoMapper;
+using RcjMachine = ZALRIZA.AppBase.Model.Report.RcjMachine;
+using RcjMachineDetail = ZALRIZA.AppBase.Model.Report.RcjMachineDetail;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

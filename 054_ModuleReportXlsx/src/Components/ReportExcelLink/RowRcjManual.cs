@@ -1,24 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet;
-using ZALRIZA.AppBase.Component.Convert;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DbCore.Response;
-using ZALRIZA.AppBase.Enum;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Inv;
-using ZALRIZA.AppBase.Model.MCalc;
 using ZALRIZA.AppBase.Model.Report;
 using ZZY = ZALRIZA.AppBase;
-using static ZALRIZA.AppBase.Component.Excel.FormulaBase;
 using System.ComponentModel;
 using ZALRIZA.AppBase.Component.Excel;
-using ZALRIZA.AppBase.Model.Paper;
 using ZALRIZA.AppBase.Model.WandH;
 using static Module.ReportXlsx.Components.ReportExcelLink.SheetLinkBase;
 using AutoMapper;
+using RcjManual = ZALRIZA.AppBase.Model.Report.RcjManual;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

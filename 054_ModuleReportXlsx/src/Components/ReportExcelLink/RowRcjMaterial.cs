@@ -2,20 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DevExpress.Spreadsheet;
-using DevExpress.XtraSpreadsheet;
-using ZALRIZA.AppBase.Component.Convert;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DbCore.Response;
-using ZALRIZA.AppBase.Enum;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Inv;
-using ZALRIZA.AppBase.Model.MCalc;
-using ZALRIZA.AppBase.Model.Paper;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using ZZY = ZALRIZA.AppBase;
+using RcjMaterial = ZALRIZA.AppBase.Model.Report.RcjMaterial;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

@@ -1,4 +1,3 @@
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using System.Collections.Generic;
 using ZALRIZA.AppBase.Component.Excel;

@@ -1,4 +1,3 @@
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using System.Drawing;
 using ZALRIZA.AppBase;
@@ -35,7 +34,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
             }
             if (!flag)
             {
-                FrameNotify.PushInfoLog($"Excel计算错误：在{e.FullAddress} 结果：{e.Text}-{origin}", EnumMsgType.错误);
+                FrameNotify.PushInfoLog($"Excel计算错误：在{e.FullAddress} 结果：{e.Text}-{origin}", EnumMsgType.Error);
                 e.Style.Fill.PatternType = OfficeOpenXml.Style.ExcelFillStyle.Solid;
                 e.Style.Fill.BackgroundColor.SetColor(Color.Red);
                 CheckedRes = false;

@@ -1,5 +1,4 @@
 using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Docking.Base;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;

@@ -5,11 +5,7 @@ using Module.ReportXlsx.Components.Configuration;
 using Prism.Commands;
 using System;
 using System.Windows.Forms;
-using ZALRIZA.AppBase.FrameCore.IContract.Report;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.Excel.Object;
-using AlriVik.Common.Controls.ViewModel.Report;
-using AlriVik.Common.MessageHelper;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.ReportXlsx.Components.ReportThumbnail

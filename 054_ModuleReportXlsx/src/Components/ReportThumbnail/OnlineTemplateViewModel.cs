@@ -15,7 +15,6 @@ using AlriVik.Infrastucture.Utility;
 using DevExpress.Mvvm.Native;
 using System.Linq;
 using ZALRIZA.AppBase.Model;
-using AlriVik.Common.Model;
 
 namespace Module.ReportXlsx.Components.ReportThumbnail
 {

@@ -8,8 +8,6 @@ using Unity;
 using Unity.Resolution;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
-using Module.ReportXlsx.Components.RepTemplateDialog;
-using AlriVik.DbCore.Model;
 
 namespace Module.ReportXlsx.Components.ReportTree
 {

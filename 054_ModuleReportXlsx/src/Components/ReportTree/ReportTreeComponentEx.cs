@@ -21,6 +21,7 @@ using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture;
 using ZALRIZA.AppBase;
 using DevExpress.Garsator.Grid;
+using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
 
 namespace Module.ReportXlsx.Components.ReportTree
 {

@@ -3,11 +3,8 @@ using Prism.Commands;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Ribbon;
 using Module.ReportXlsx.Common;
-using AlriVik.DbCore.Model;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZYFactorDataManager.Common;
-using AlriVik.DataManager.Common;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using Unity;
@@ -15,12 +12,12 @@ using Unity.Resolution;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZALRIZA.AppBase.Prism.EventArgs;
 using FReportBody = ZALRIZA.AppBase.Model.FactorSetting.FReportBody;
-using ReportBody = ZALRIZA.AppBase.Model.WandH.ReportBody;
+using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
 using System.Windows;
 using Module.ReportXlsx.Components.ReportExcelLink;
 using AlriVik.Frame.Controls;
+using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 
 

@@ -1,10 +1,7 @@
 using Module.ReportXlsx.Common;
-using Module.ReportXlsx.Components.RepTemplateDialog;
 using Module.ReportXlsx.Components.ReportExcelLink;
 using Prism.Commands;
 using ZALRIZA.AppBase.Model.WandH;
-using AlriVik.DataManager.Common;
-using AlriVik.DbCore.Model;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
@@ -13,9 +10,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Unity;
+using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZALRIZA.AppBase.Prism.EventArgs;
+using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
+using ReportGroup = ZALRIZA.AppBase.Model.ReportGroup;
 
 
 namespace Module.ReportXlsx.Components.ReportTree

@@ -70,7 +70,7 @@ namespace ZALRIZA.AppBase.Component.Excel
         /// </summary>
         /// <param name="s"></param>
         /// <returns></returns>
-        public static string RemoveCurlyBraces(string s)
+        public static string RemoveCurlyBraces(this string s)
         {
             return s.Replace("{", "").Replace("}", "");
         }

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using AlriVik.Resource.DevExpressResource.DXControls;
 
 namespace Module.ReportXlsx.Common.Data.Pages
 {

@@ -14,6 +14,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Infrastucture.Common;
+using RcjMaterial = ZALRIZA.AppBase.Model.Report.RcjMaterial;
 
 namespace Module.ReportXlsx.Common.Data.Pages
 {
