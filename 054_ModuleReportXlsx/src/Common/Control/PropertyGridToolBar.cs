@@ -45,7 +45,7 @@ namespace Module.ReportXlsx.Common.Control
 
 
         [ToolBar(Operations.None, null, 1000)]
-        [FieldAttribute(FieldControlType = FieldControlType.CheckBox, DisplayName = "全显")]
+        [FieldAttribute(FieldControlType = FieldControlType.CheckEdit, DisplayName = "全显")]
         public bool ShowDevelopOptions
         {
             get

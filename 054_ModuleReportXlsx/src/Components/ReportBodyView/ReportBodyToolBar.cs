@@ -48,7 +48,7 @@ namespace Module.ReportXlsx.Components.ReportBodyView
         /// this property detaches them.
         /// </summary>
         [ToolBar(Operations.None, null, 1000d, DisplayName = "报表另存为")]
-        [Field(FieldControlType = FieldControlType.Menu, DisplayName = "资源")]
+        [Field(FieldControlType = FieldControlType.BarSubItem, DisplayName = "资源")]
         public DelegateCommand _sub_SaveAs { get; set; }
 
         [ToolBar(Operations.None, null, 1000d, DisplayName = "Excel", Parent = "_sub_SaveAs", DisplayMode = BarItemDisplayMode.ContentAndGlyph, Kind =  PackIconMaterialKind.FileExcel)]

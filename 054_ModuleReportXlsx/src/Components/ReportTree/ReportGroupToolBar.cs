@@ -15,7 +15,7 @@ namespace Module.ReportXlsx.Components.ReportTree
     /// Group list toolbar with create and move up/down commands, working through the group CRUD
     /// component.
     /// </summary>
-    [ToolBar(Operations.Group, DisplayIndex = 1000)]
+    [ToolBar(Operations.Group, ODR = 1000)]
     public class ReportGroupToolBar<T> : DataBar where T : AModel, new()
     {
         protected RepTemplateGroupCRUD<T> _Crud => this.GetComponent<RepTemplateGroupCRUD<T>>();
@@ -37,7 +37,7 @@ namespace Module.ReportXlsx.Components.ReportTree
                  RaisePropertyChanged(nameof(FocusedRowNotNull));
              });
         }
-        [ToolBar(Operations.Edit, "上移", DisplayIndex = 1000)]
+        [ToolBar(Operations.Edit, "上移", ODR = 1000)]
         public DelegateCommand UpCommand => new DelegateCommand(() =>
         {
             _Crud.OdrdeUp();
@@ -47,7 +47,7 @@ namespace Module.ReportXlsx.Components.ReportTree
         }, () => _Crud.GridIODRSort.CanOdrdeUp())
             .ObservesProperty(() => FocusedRowNotNull);
 
-        [ToolBar(Operations.Edit, "下移", DisplayIndex = 1000)]
+        [ToolBar(Operations.Edit, "下移", ODR = 1000)]
         public DelegateCommand DownCommand => new DelegateCommand(() =>
         {
             _Crud.OdrdeDown();

@@ -23,7 +23,7 @@ namespace Module.ReportXlsx.Components.ReportTree
     /// Project report tree toolbar: a "clear" action, template group selection, group management
     /// and the Excel link manager.
     /// </summary>
-    [ToolBar(Operations.Clear, DisplayIndex = 1000)]
+    [ToolBar(Operations.Clear, ODR = 1000)]
     public class ToolBarProjectReportTree : ToolBarReportAModelBase<ReportBody>
     {
         public ToolBarProjectReportTree(IUnityContainer Container) : base(Container)
@@ -63,7 +63,7 @@ namespace Module.ReportXlsx.Components.ReportTree
             }, () => FocusedRowNotNull).ObservesProperty(() => FocusedRowNotNull);
         }
 
-        [ToolBar(Operations.Edit, EditWidth = 260, AttachWho = AttachType.Ribbon_ItemValue, DisplayIndex = 1000)]
+        [ToolBar(Operations.Edit, EditWidth = 260, AttachWho = AttachType.Ribbon_ItemValue, ODR = 1000)]
         [MetaField(typeof(ReportGroup), ValueMember = "ID", DisplayMember = "Name", AlwaysQuerySource = true)]
         public override String SelectTemplate
         {

@@ -13,6 +13,8 @@ namespace DevExpress.Garsator.Docking {
         public LayoutGroup LayoutRoot { get { return Content as LayoutGroup; } set { Content = value; } }
         public ObservableCollection<FloatGroup> FloatGroups { get; } = new ObservableCollection<FloatGroup>();
         public ObservableCollection<AutoHideGroup> AutoHideGroups { get; } = new ObservableCollection<AutoHideGroup>();
+        /// <summary>Raised when the user finishes docking an item by drag; the stand-in has no drag docking, so it is never raised.</summary>
+        public event EventHandler DockOperationCompleted;
         /// <summary>Makes the item the active one and, in its group, the selected tab.</summary>
         public void Activate(BaseLayoutItem item) {
             if(item == null) return;
