@@ -83,7 +83,7 @@ namespace AlriVik.Resource
         /// <summary>
         /// Writes one PNG frame at the stream's current position and leaves the stream open.
         /// </summary>
-        public static void SavePng(BitmapSource source, Stream target)
+        public static void SavePng(this BitmapSource source, Stream target)
         {
             var encoder = new PngBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(source));

@@ -24,7 +24,7 @@ namespace Module.ReportXlsx.Common
         public ImageSelector(Brush brush)
         {
             Img1 = PackIconMaterialKind.File.ToBitmapSource(null) as ImageSource;
-            var disline = XmlUtil.ResourceDictionaryFromUri<DrawingImage>("pack://application:,,,/ZALRIZA.App.Resource;component/Images/Svgs.xaml", nameof(SvgIconKind.Microsoft_Excel_Image));
+            var disline = XmlUtil.ResourceDictionaryFromUri<DrawingImage>("pack://application:,,,/ZALRIZA.App.Resource;component/Images/Svgs.xaml", nameof(ZyIconKind.Microsoft_Excel_Image));
             Img2 = disline.ToBitmapSource(SolidColor.Green) as ImageSource;
         }
         public override ImageSource Select(TreeListRowData rowData)

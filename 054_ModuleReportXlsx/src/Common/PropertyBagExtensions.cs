@@ -21,7 +21,7 @@ namespace Module.ReportXlsx.Common
         /// Adds the data source dropdown, hidden by default. Options come from SourceItem, with
         /// Code as the stored value and Name as the shown text.
         /// </summary>
-        public static PropertyBag AttachDataSourceName(this PropertyBag Properties, SourceItem DataSourceName)
+        public static PropertyBag AttachDataSourceName(this PropertyBag Properties, SourceItem DataSourceName = SourceItem.None)
         {
             var m = new PropertyMetaDrowDown()
             {
@@ -47,7 +47,7 @@ namespace Module.ReportXlsx.Common
             Properties.AddVirtualProperty("DuplicateHeaderFoote", new PropertyValue(true), PropertFlag.None, "打印", "重复表头表尾", "当报表有多页时，每一页都会包含表头表尾", false, true);
             return Properties;
         }
-        public static PropertyBag AttachProjectX(this PropertyBag Properties, ReportTypeEnum ProjectX)
+        public static PropertyBag AttachProjectX(this PropertyBag Properties, ReportTypeEnum ProjectX = ReportTypeEnum.None)
         {
             var px = new PropertyMetaDrowDown()
             {

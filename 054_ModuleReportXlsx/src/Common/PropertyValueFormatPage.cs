@@ -287,7 +287,7 @@ namespace Module.ReportXlsx.Common
         /// <summary>
         /// 弹出设置窗体
         /// </summary>
-        public static FrameworkElement ShowItemSettingWindow2(IUnityContainer Container, PropertyBag PropBag, Type model, PropertyMetaBase data, EReport IEReport, Action<PropertyMetaBase> callBack)
+        public static FrameworkElement ShowItemSettingWindow2(IUnityContainer Container, PropertyBag PropBag, Type model, PropertyMetaBase data, EReport IEReport, Action<PropertyMetaBase> callBack = null)
         {
             // Only format-type values get a page; any other value returns null, and callers must
             // handle that.
@@ -304,7 +304,7 @@ namespace Module.ReportXlsx.Common
 
             //对接各种编辑器
 
-            var cs = AlriVik.Infrastucture.Common.VisualHelperTreeExtension.GetElementsForType<EditLayoutItem>(content).Select(m => new { filed = m, edit = m.Content as BaseEdit }).Where(m => m.edit!=null&&m.edit.Tag == null).ToList();
+            var cs = AlriVik.Infrastucture.Common.VisualTreeExtensions.GetElementsForType<EditLayoutItem>(content).Select(m => new { filed = m, edit = m.Content as BaseEdit }).Where(m => m.edit!=null&&m.edit.Tag == null).ToList();
 
             foreach (var be in cs)
             {

@@ -43,6 +43,8 @@ namespace ZALRIZA.App.Resource.Images
     {
         Microsoft_Excel_Image,
         MdiCodeJson,
+        报表,
+        Preview,
     }
 
 

@@ -40,5 +40,19 @@ namespace ZALRIZA.AppBase.Common
         Wind = 8192,
         [Description("水")]
         Water = 16384,
+        [Description("D取暖系统运行")]
+        D取暖系统运行 = 32768,
+        [Description("DS教学科研")]
+        DS教学科研 = 65536,
+        [Description("S损益")]
+        S损益 = 131072,
+        [Description("M")]
+        M = 262144,
+        [Description("MMMS")]
+        MMMS = 524288,
+        [Description("E")]
+        E = 1048576,
+        [Description("辅")]
+        辅 = 2097152,
     }
 }

@@ -26,7 +26,7 @@ namespace ZALRIZA.AppBase
 
         private static readonly Regex UnitPattern = new Regex(@"^\s*(?<n>\d+(\.\d+)?)?\s*(?<u>.*?)\s*$");
 
-        public static decimal Convert(decimal value, string leftUnit, string rightUnit, ConvertOpearte opearte)
+        public static decimal Convert(this decimal value, string leftUnit, string rightUnit, ConvertOpearte opearte)
         {
             decimal factor;
             if (!TryFactor(leftUnit, rightUnit, out factor)) return value;

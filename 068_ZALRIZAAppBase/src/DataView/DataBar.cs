@@ -42,6 +42,7 @@ namespace ZALRIZA.AppBase.DataView
 
         #region 实现IDataViewComponent接口
         object[] IDataViewComponent._args { get => base._args; set => base._args = value; }
+        public T GetComponent<T>() => IDataViewComponentEx.GetComponent<T>(this);
         #endregion
     }
 }

@@ -11,5 +11,15 @@ namespace ZALRIZA.AppBase.DataView
         protected virtual RollbackItem NewRow() => DataView.CreateItem();
 
         protected sealed override RollbackItem NewItem() => NewRow();
+
+        private GridIODRSort _gridIODRSort;
+        /// <summary>焦点行的上移、下移</summary>
+        public GridIODRSort GridIODRSort => _gridIODRSort ?? (_gridIODRSort = new GridIODRSort(Frame));
+
+        /// <summary>将焦点行上移一位</summary>
+        public void OdrdeUp() => GridIODRSort.Move(-1);
+
+        /// <summary>将焦点行下移一位</summary>
+        public void OdrdeDown() => GridIODRSort.Move(1);
     }
 }

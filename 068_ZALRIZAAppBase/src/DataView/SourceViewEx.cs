@@ -16,9 +16,10 @@ namespace ZALRIZA.AppBase.DataView
         }
 
         /// <summary>按数据的键排序（同名的排序键被替换）</summary>
-        public static void SetItemSort<T>(this SourceViewBase<object> view, Func<T, object> key, string name, ListSortDirection direction = ListSortDirection.Ascending)
+        public static void SetItemSort<T>(this SourceViewBase<object> view, Func<T, object> key, string name = null, ListSortDirection direction = ListSortDirection.Ascending)
         {
-            view.SetSort(name, row => ItemValue(row) is T value ? key(value) : null, direction);
+            // Without a name the key is named after the row type, so setting it again replaces it.
+            view.SetSort(name ?? typeof(T).FullName, row => ItemValue(row) is T value ? key(value) : null, direction);
         }
 
         private static object ItemValue(object row) => row is IItemViewModel item ? item.Value : row;

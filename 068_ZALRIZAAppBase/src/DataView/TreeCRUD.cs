@@ -18,6 +18,9 @@ namespace ZALRIZA.AppBase.DataView
         /// <summary>树的根</summary>
         protected ItemNode Root => (DataView as IRoot)?.Root;
 
+        /// <summary>焦点节点</summary>
+        protected ItemNode FocusedItemNode => Frame.FocusedRow as ItemNode;
+
         /// <summary>
         /// Inserts a new node right after the focused node among its siblings (first under the root when nothing is focused).
         /// </summary>

@@ -38,5 +38,31 @@ namespace ZALRIZA.AppBase.Model
         Assort = 23,
         [Description("中间单价")]
         Semi = 25,
+        [Description("工程量清单名称")]
+        工程量清单名称 = 27,
+        [Description("计算其它金额")]
+        计算其它金额 = 29,
+        [Description("分部分项")]
+        分部分项 = 31,
+        [Description("措施项目")]
+        措施项目 = 33,
+        [Description("其它项目")]
+        其它项目 = 35,
+        [Description("独立人材机")]
+        独立人材机 = 37,
+        [Description("FEE缓存对象")]
+        FEE缓存对象 = 39,
+        [Description("检验批分类")]
+        检验批分类 = 41,
+        [Description("模板FX")]
+        模板FX = 43,
+        [Description("FR_计算书")]
+        FR_计算书 = 45,
+        [Description("FR_分部_分析")]
+        FR_分部_分析 = 47,
+        [Description("FR_单位_分析")]
+        FR_单位_分析 = 49,
+        [Description("FR_单位_费用")]
+        FR_单位_费用 = 51,
     }
 }

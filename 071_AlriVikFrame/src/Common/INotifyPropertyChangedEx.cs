@@ -19,7 +19,7 @@ namespace AlriVik.Frame
         }
 
         /// <summary>属性变更时执行（参数为新值）</summary>
-        public static void Subscribe(INotifyPropertyChanged source, Expression<Func<object>> property, Action<object> action)
+        public static void Subscribe(this INotifyPropertyChanged source, Expression<Func<object>> property, Action<object> action)
         {
             Listen(source, property, action);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq.Expressions;
 using System.Windows;
 using Prism.Mvvm;
 using Unity;
@@ -9,7 +10,7 @@ namespace AlriVik.Frame.ViewModel
     /// <summary>
     /// 视图模型基类
     /// </summary>
-    public abstract class AViewModel : BindableBase, IViewModel
+    public abstract class AViewModel : BindableBase, IViewModel, IDisposable
     {
         protected AViewModel(IUnityContainer Container)
         {
@@ -17,6 +18,12 @@ namespace AlriVik.Frame.ViewModel
         }
 
         public IUnityContainer Container { get; }
+
+        /// <summary>设置属性值并通知（属性由表达式给出）</summary>
+        protected bool SetProperty<T>(ref T storage, T value, Expression<Func<T>> property)
+        {
+            return SetProperty(ref storage, value, ((MemberExpression)property.Body).Member.Name);
+        }
 
         protected string _Name;
         public virtual string Name

@@ -9,6 +9,10 @@ namespace AlriVik.Frame.ViewModel
     public enum AttachType
     {
         ToolBar = 1,
-        Item = 1 << 1
+        Item = 1 << 1,
+        Right = 1 << 2,
+        Ribbon_ItemValue = 1 << 3,
+        Bottom = 1 << 4,
+        Attach_OtherView = 1 << 5
     }
 }

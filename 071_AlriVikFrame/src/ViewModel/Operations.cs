@@ -24,6 +24,13 @@ namespace AlriVik.Frame.ViewModel
         Redo = 1 << 12,
         Search = 1 << 13,
         TimeSpan = 1 << 14,
-        上移下移 = 1 << 15
+        上移下移 = 1 << 15,
+        Edit = 1 << 16,
+        Read = 1 << 17,
+        Add = 1 << 18,
+        Group = 1 << 19,
+        All = 1 << 20,
+        Clear = 1 << 21,
+        UIListComboEdit = 1 << 22
     }
 }

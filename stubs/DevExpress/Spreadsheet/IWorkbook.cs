@@ -8,5 +8,7 @@ namespace DevExpress.Spreadsheet {
     public interface IWorkbook {
         void LoadDocument(string fileName);
         void SaveDocument(string fileName);
+        void SaveDocument(string fileName, DocumentFormat format);
+        void ExportToPdf(string fileName);
     }
 }

@@ -14,6 +14,10 @@ namespace DevExpress.Spreadsheet {
         public CellCollection Cells { get; }
         /// <summary>Ranges by A1-style reference.</summary>
         public RangeProvider Range { get; }
+        /// <summary>How the sheet is shown.</summary>
+        public WorksheetView ActiveView { get; } = new WorksheetView();
+        /// <summary>The selected cell.</summary>
+        public Cell SelectedCell { get; set; }
         internal int LastUsedColumnIndex { get { return rows.Values.SelectMany(r => r.Keys).DefaultIfEmpty(-1).Max(); } }
         internal object GetValue(int row, int column) { return rows.TryGetValue(row, out var r) && r.TryGetValue(column, out var v) ? v : null; }
         internal void SetValue(int row, int column, object value) {

@@ -11,6 +11,8 @@ namespace Prism.Ioc
 
         public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom => registry.Register(typeof(TFrom), typeof(TTo));
 
+        public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry, string name) where TTo : TFrom => registry.Register(typeof(TFrom), typeof(TTo), name);
+
         public static bool IsRegistered<T>(this IContainerRegistry registry) => registry.IsRegistered(typeof(T));
     }
 }

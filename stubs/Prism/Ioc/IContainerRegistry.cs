@@ -11,6 +11,8 @@ namespace Prism.Ioc
 
         IContainerRegistry Register(Type from, Type to);
 
+        IContainerRegistry Register(Type from, Type to, string name);
+
         bool IsRegistered(Type type);
     }
 }

@@ -41,6 +41,12 @@ namespace Prism.Unity
             return this;
         }
 
+        public IContainerRegistry Register(Type from, Type to, string name)
+        {
+            Instance.RegisterType(from, to, name);
+            return this;
+        }
+
         public bool IsRegistered(Type type) => Instance.IsRegistered(type);
 
         public object Resolve(Type type) => Instance.Resolve(type);

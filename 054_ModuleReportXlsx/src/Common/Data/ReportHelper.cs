@@ -33,6 +33,8 @@ namespace Module.ReportXlsx.Common.Data
     public static class ContainsExpression
     {
 
+        public static string Expression(string Express, params string[] Fields) => Expression(Express, (IEnumerable<string>)Fields);
+
         public static string Expression(string Express, IEnumerable<string> Fields)
         {
             // Returns empty only when both the expression and the field list are empty.

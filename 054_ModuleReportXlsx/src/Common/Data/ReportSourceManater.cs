@@ -88,7 +88,7 @@ namespace Module.ReportXlsx.Common.Data
             return new List<FieldEnity> {parent}.Concat(source).ToList();
         }
 
-        public static ICollection<FieldEnity> CreateModelFieldTree(Type model, string displayModelName,
+        public static ICollection<FieldEnity> CreateModelFieldTree(this Type model, string displayModelName,
             bool appentParentField = false, params string[] ignore)
         {
             // The tree root uses the type name, e.g. "ProjectInfo", as its field name and carries
@@ -100,7 +100,7 @@ namespace Module.ReportXlsx.Common.Data
             return AppentChilds(parent, child);
         }
 
-        public static ICollection<FieldEnity> CreateModel(Type model, FieldEnity parent = null,
+        public static ICollection<FieldEnity> CreateModel(this Type model, FieldEnity parent = null,
             bool appentParentField = false, params string[] ignore)
         {
             // Fields without a display name are left out, so only named properties are offered.

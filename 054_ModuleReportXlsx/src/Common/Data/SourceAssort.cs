@@ -7,6 +7,7 @@ using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using ProjAssort = ZALRIZA.AppBase.Model.Report.ProjAssort;
 using ProjAssortDetail = ZALRIZA.AppBase.Model.Report.ProjAssortDetail;
+using InvDetail = ZALRIZA.AppBase.Model.WandH.InvDetail;
 
 namespace Module.ReportXlsx.Common.Data
 {

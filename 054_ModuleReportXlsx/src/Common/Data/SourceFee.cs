@@ -7,6 +7,8 @@ using ZALRIZA.AppBase.Model.WandH;
 using System.Reflection;
 using ZALRIZA.AppBase.Common;
 using System.Data;
+using Fee = ZALRIZA.AppBase.Model.WandH.Fee;
+using FeeItem = ZALRIZA.AppBase.Model.WandH.FeeItem;
 
 namespace Module.ReportXlsx.Common.Data
 {

@@ -20,6 +20,9 @@ using ZALRIZA.AppBase.Model.WandH;
 using AutoMapper;
 using ZALRIZA.AppBase.Common;
 using AlriVik.Infrastucture;
+using FeeItem = ZALRIZA.AppBase.Model.WandH.FeeItem;
+using FeeFormula = ZALRIZA.AppBase.Common.Calculate.FeeFormula;
+using AlriVik.Infrastucture.Utility;
 
 namespace Module.ReportXlsx.Common.Data
 {
@@ -107,7 +110,7 @@ namespace Module.ReportXlsx.Common.Data
                         // The formula's SubPrice is converted from the found unit to the item's
                         // unit by division. This throws if FUnit is null and the item has a
                         // matching formula, because ToString is called on it.
-                        var price = ca.SubPrice.Convert(item.AppendCols["FUnit"].ToString(), item.Unit, ConvertOpearte.Divide);
+                        var price = ca.SubPrice.Convert(item.AppendCols["FUnit"].ToString(), item.Unit, ConvertOpearte.RightToLeft);
                         item.AppendCols[ca.Name] = price;
                     }
                 });

@@ -8,6 +8,7 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
+using RcjDayWork = ZALRIZA.AppBase.Model.WandH.RcjDayWork;
 
 namespace Module.ReportXlsx.Common.Data
 {
@@ -90,7 +91,7 @@ namespace Module.ReportXlsx.Common.Data
                 //模型属性字段树
                 var x = typeof(InvDetail).CreateModelFieldTree("清单分类分项", false, "InvGroup").ToList();
                 //费用科目列表
-                var y = FeeItemCols.Select(m => m.Key.new_customize_fieldName(m.Key)).ToList();
+                var y = FeeItemCols.Select(m => ReportSourceManater.new_customize_fieldName(m.Key, m.Key)).ToList();
                 //合并为树
                 var r1 = new TreeNodeIIdPid<FieldEnity>(x);
                 var x1 = r1.Tree.Children.First();

@@ -32,7 +32,7 @@ namespace Module.ReportXlsx.Common.Data
             }
         }
  
-        public SourceLumpContract(ReportAModel rb) : base(SourceInvBase.SourceItem.InvLumpContract, rb)
+        public SourceLumpContract(ReportAModel rb) : base(SourceItem.InvLumpContract, rb)
         {
             PrintCore.DoWriteSource += (s, e) => 
             {

@@ -11,6 +11,10 @@ using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using RcjMachine = ZALRIZA.AppBase.Model.Report.RcjMachine;
 using RcjMachineDetail = ZALRIZA.AppBase.Model.Report.RcjMachineDetail;
+using RcjDayWork = ZALRIZA.AppBase.Model.WandH.RcjDayWork;
+using ProjAssortDetail = ZALRIZA.AppBase.Model.WandH.ProjAssortDetail;
+using SemFoundItem = ZALRIZA.AppBase.Model.SemFoundItem;
+using System.Linq.Dynamic.Core;
 
 namespace Module.ReportXlsx.Common.Data
 {

@@ -19,6 +19,8 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using AlriVik.Infrastucture;
 using AutoMapper;
+using RcjMachineDetail = ZALRIZA.AppBase.Model.WandH.RcjMachineDetail;
+using ProjAssortDetail = ZALRIZA.AppBase.Model.WandH.ProjAssortDetail;
 
 
 namespace Module.ReportXlsx.Common.Data

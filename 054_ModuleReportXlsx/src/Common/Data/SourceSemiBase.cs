@@ -28,7 +28,7 @@ namespace Module.ReportXlsx.Common.Data
             item.AppendCols = (IDictionary<string, object>)item.AppendCols ?? new Dictionary<string, object>();
 
             // If this returns null, FUnit becomes null, but the SelectMany below then throws.
-            var funits = dbCache.Items<ZALRIZA.AppBase.Model.WandH.SemFound>(m=>m.SEM_Semi_ID == item.ID);
+            var funits = dbCache.Items<ZALRIZA.AppBase.Model.SemFound>(m=>m.SEM_Semi_ID == item.ID);
 
             (item.AppendCols as IDictionary<string, object>)["FUnit"] = funits?.FirstOrDefault()?.Unit;
 

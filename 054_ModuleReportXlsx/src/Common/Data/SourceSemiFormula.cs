@@ -107,7 +107,7 @@ namespace Module.ReportXlsx.Common.Data
             {
                 // Only unit prices whose ID is the DetailCode of an InvFoundItem are loaded.
                 var inv_details_codes = dbCache.Items<ZALRIZA.AppBase.Model.WandH.InvFoundItem>().Select(f => f.DetailCode).ToArray();
-                var arr = Mapper.Map<List<SemiUnivalent>>(dbCache.Items<ZALRIZA.AppBase.Model.WandH.SemiUnivalent>(m => inv_details_codes.Contains(m.ID)));
+                var arr = Mapper.Map<List<SemiUnivalent>>(dbCache.Items<ZALRIZA.AppBase.Model.SemiUnivalent>(m => inv_details_codes.Contains(m.ID)));
                 foreach (var item in arr)
                 {
                     Append_FUnit(item);

@@ -9,7 +9,7 @@ namespace Module.ReportXlsx.Components.Configuration
     /// <summary>
     /// 上方穿梭菜单
     /// </summary>
-    [ToolBar(WorkamentKey = Operations.Read)]
+    [ToolBar(Operations.Read)]
     public class ReportFieldTreeToolBar : ViewModelToolBar
     {
         /// <summary>

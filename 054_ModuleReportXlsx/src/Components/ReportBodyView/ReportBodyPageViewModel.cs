@@ -22,6 +22,8 @@ using ZALRIZA.AppBase.Model.Report;
 using DevExpress.Garsator.Spreadsheet;
 using System.Linq;
 using Unity;
+using DevExpress.Garsator.Printing;
+using DevExpress.XtraPrinting;
 
 namespace Module.ReportXlsx.Components.ReportBodyView
 {

@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Spreadsheet;
 using DevExpress.Garsator.Core;
+using DevExpress.XtraSpreadsheet;
 
 namespace Module.ReportXlsx.Components.ReportDesign
 {

@@ -8,6 +8,7 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
 using ZALRIZA.AppBase;
+using FactorSetting = ZALRIZA.AppBase.Model.FactorSetting;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {
@@ -127,9 +128,9 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                     return new LinkSheetBase(dbProject, this, sheet, new RowInvDetailLink());
                 case LinkType.独立人材机:
                     return new LinkSheetBase(dbProject, this, sheet, new RowRcjManualLink());
-                case LinkType.材料:
+                case LinkType.Material:
                     return new LinkSheetBase(dbProject, this, sheet, new RowRcjMateriallLink());
-                case LinkType.机械:
+                case LinkType.Machine:
                     return new LinkSheetBase(dbProject, this, sheet, new RowRcjMachineLink());
                 case LinkType.FEE缓存对象:
                     return new LinkSheetBase(dbProject, this, sheet, new RowFeeLink());

@@ -16,6 +16,7 @@ using AlriVik.Frame;
 using DevExpress.Garsator.Grid;
 using ZALRIZA.App.Resource;
 using ZALRIZA.AppBase;
+using Grid = System.Windows.Controls.Grid;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {
@@ -151,7 +152,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                 return;
             }
             // This only changes the entries in memory; RefreshData just redraws the grid.
-            SelectedItemValues.ToList().ForEach(m => m.LinkType = LinkType.Null);
+            SelectedItemValues.ToList().ForEach(m => m.LinkType = LinkType.NotLink);
             GridControl.RefreshData();
         }
 

@@ -7,6 +7,8 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
+using Fee = ZALRIZA.AppBase.Model.WandH.Fee;
+using FeeItem = ZALRIZA.AppBase.Model.WandH.FeeItem;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

@@ -24,8 +24,8 @@ namespace Module.ReportXlsx.Components.ReportThumbnail
 
         string _SelectTemplate;
         public Prism.Commands.DelegateCommand<string> SelectTemplateChanged { get; set; }
-        [ToolBar(Title = "分类")]
-        [AlriVik.Common.Attribute.MetaField(typeof(FReportTemplate), MetaKey = "Name")]
+        [ToolBar(DisplayName = "分类")]
+        [AlriVik.Common.Attribute.MetaField(typeof(FReportTemplate), DisplayMember = "Name")]
         public string SelectTemplate
         {
             get => _SelectTemplate;

@@ -105,7 +105,7 @@ namespace Module.ReportXlsx.Components.ReportTree
                             res.Add(item.Current.Content);
                         }
                     }
-                }, deep: true);
+                }, visibleOnly: false);
                 // When nothing is checked, the focused node stands in, so callers always get at
                 // least one entry. The Count == 0 checks elsewhere therefore never return early,
                 // and with no focused node that entry is null.
@@ -242,7 +242,7 @@ namespace Module.ReportXlsx.Components.ReportTree
                 db = ProjectBase.Instance.DbProject;
             }
             using (var view = new FrameGridViewModel<T0>(
-                    new GridDataCore<T0>("报表组", db, isTree: true))
+                    new GridDataCore<T0>("报表组", db, useCacheItems: true))
                  .UseComponent(new ReportGroupToolBar<T0>(Container), new RepTemplateGroupCRUD<T0>(), Container))
             {
                 view.DataSource.SetItemSort<IODR>(m => m.ODR);

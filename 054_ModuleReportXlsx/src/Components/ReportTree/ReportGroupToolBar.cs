@@ -8,6 +8,7 @@ using Unity;
 using Unity.Resolution;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
+using AlriVik.Frame;
 
 namespace Module.ReportXlsx.Components.ReportTree
 {

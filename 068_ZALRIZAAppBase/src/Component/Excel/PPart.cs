@@ -14,5 +14,7 @@ namespace ZALRIZA.AppBase.Component.Excel
         DetailFooter ,
         DetailGroupHeader ,
         DetailGroupFooter ,
+        Body,
+        Prepare,
     }
 }

@@ -517,7 +517,7 @@ namespace ZALRIZA.AppBase.Component.Excel
         /// </summary>
         /// <param name="pp"></param>
         /// <param name="WriteObj"></param>
-        public void WritePartAppendEmpty(PagePart pp, object WriteObj)
+        public void WritePartAppendEmpty(PagePart pp, object WriteObj = null)
         {
             // Parts are null when the template has no marks, so a missing part writes nothing.
             if (pp == null) {

@@ -10,6 +10,14 @@ namespace ZALRIZA.AppBase.Component.Excel
         [Description("无")]
         None,//默认类型（无报表类型）
         [Description("数据")]
-        SingleLayer//单表格报表
+        SingleLayer,//单表格报表
+        [Description("WBS")]
+        WBS,
+        [Description("分部分项")]
+        分部分项,
+        [Description("Content")]
+        Content,
+        [Description("CustomReport")]
+        CustomReport
     }
 }

@@ -30,5 +30,15 @@ namespace ZALRIZA.AppBase.Model.Report
         /// </summary>
         [Description("电风水")]
         DFS = 5,
+        [Description("MasterOnly")]
+        MasterOnly = 6,
+        [Description("TransmittalOnly")]
+        TransmittalOnly = 7,
+        [Description("GiveMasterOnly")]
+        GiveMasterOnly = 8,
+        [Description("TransmittalOnly_ButNotGiveMaster")]
+        TransmittalOnly_ButNotGiveMaster = 9,
+        [Description("ExceptNotPowerMaterial")]
+        ExceptNotPowerMaterial = 10,
     }
 }

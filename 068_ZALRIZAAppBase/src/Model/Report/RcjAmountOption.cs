@@ -30,7 +30,17 @@ namespace ZALRIZA.AppBase.Model.Report
             [Description("汇总(清单主材)")]
             InvRcjMainMaterial,
             [Description("人材机(基础链接表)专用")]
-            InvRcjAll
+            InvRcjAll,
+            [Description("设备费")]
+            设备费,
+            [Description("辅材与周转材料")]
+            辅材与周转材料,
+            [Description("半成品")]
+            半成品,
+            [Description("未计价材料")]
+            未计价材料,
+            [Description("未计价材料__消耗性材料和工作内容___2")]
+            未计价材料__消耗性材料和工作内容___2
         }
     }
 }

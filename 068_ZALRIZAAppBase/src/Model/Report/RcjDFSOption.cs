@@ -22,6 +22,12 @@ namespace ZALRIZA.AppBase.Model.Report
             FParameter,
             [Description("水参数")]
             SParameter,
+            [Description("机械发电")]
+            机械发电,
+            [Description("电网供电")]
+            电网供电,
+            [Description("其它")]
+            其它,
         }
     }
 }

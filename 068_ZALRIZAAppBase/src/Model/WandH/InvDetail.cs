@@ -402,7 +402,19 @@ namespace ZALRIZA.AppBase.Model.WandH
             /// 清单
             /// </summary>
             [Description("清单")]
-            InvDetail = 0
+            InvDetail = 0,
+            [Description("RcjMaterialBack")]
+            RcjMaterialBack = 7,
+            [Description("ProjectMoney")]
+            ProjectMoney = 9,
+            [Description("Group")]
+            Group = 11,
+            [Description("分类")]
+            分类 = 13,
+            [Description("others")]
+            others = 15,
+            [Description("Engineering")]
+            Engineering = 17
         }
     }
 

@@ -70,7 +70,15 @@ namespace AlriVik.Common.Attribute
         Material,
         MultilineTextBox,
         TemplateColumn,
-        Text
+        Text,
+        SubMenu,
+        SubToolBars,
+        PropertyItemModel,
+        分页字段,
+        数值拉杆,
+        日期,
+        下拉,
+        文本
 
 
     }

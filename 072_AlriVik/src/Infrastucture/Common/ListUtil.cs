@@ -7,6 +7,15 @@ namespace AlriVik.Infrastucture.Common
 {
     public static class ListUtil
     {
+        /// <summary>
+        /// 将元素逐个加入集合
+        /// </summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
+        }
+
         public static IEnumerable<T> ConvertTo<T>(this IEnumerable items)
         {
             // Conversion is lazy and runs on enumeration. Items must be IConvertible, and a null

@@ -7,7 +7,10 @@ namespace DevExpress.Garsator.Bars {
     using DevExpress.Garsator.Editors.Settings;
     /// <summary>An editor on a bar; EditSettings picks the editor, EditValue is its value.</summary>
     public class BarEditItem : BarItem {
-        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BarEditItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BarEditItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+            (d, e) => ((BarEditItem)d).EditValueChanged?.Invoke(d, new DevExpress.Garsator.Editors.EditValueChangedEventArgs(null, e.OldValue, e.NewValue))));
+        /// <summary>Raised when EditValue changes.</summary>
+        public event DevExpress.Garsator.Editors.EditValueChangedEventHandler EditValueChanged;
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public double EditWidth { get; set; }
         public BaseEditSettings EditSettings { get; set; }

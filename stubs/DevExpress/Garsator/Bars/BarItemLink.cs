@@ -6,7 +6,9 @@ using System.Linq;
 using System.Windows;
 
 namespace DevExpress.Garsator.Bars {
-    public class BarItemLink : FrameworkContentElement {
+    public class BarItemLink : FrameworkContentElement, IBarItem {
+        /// <summary>Name of the bar item this link shows.</summary>
+        public string BarItemName { get; set; }
         /// <summary>The control that shows this link on a bar.</summary>
         public IBarItemLinkControl LinkControl { get; set; }
     }

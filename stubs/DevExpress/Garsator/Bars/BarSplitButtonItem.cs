@@ -7,5 +7,7 @@ using System.Windows;
 
 namespace DevExpress.Garsator.Bars {
     public class BarSplitButtonItem : BarButtonItem {
+        /// <summary>What the arrow part of the button opens.</summary>
+        public IPopupControl PopupControl { get; set; }
     }
 }

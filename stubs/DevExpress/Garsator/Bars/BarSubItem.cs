@@ -6,6 +6,7 @@ using System.Windows;
 namespace DevExpress.Garsator.Bars {
     using System.Collections.ObjectModel;
     /// <summary>A bar item that opens a list of items.</summary>
+    [System.Windows.Markup.ContentProperty("Items")]
     public class BarSubItem : BarItem {
         public BarItemCollection Items { get; } = new BarItemCollection();
         /// <summary>Raised when the drop-down opens.</summary>

@@ -12,6 +12,8 @@ namespace DevExpress.Garsator.Core {
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits, OnThemeNameChanged));
         public static readonly DependencyProperty IsTouchEnabledProperty = DependencyProperty.RegisterAttached("IsTouchEnabled", typeof(bool), typeof(ThemeManager),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.Inherits));
+        /// <summary>Gives the element tree the theme.</summary>
+        public static void SetTheme(DependencyObject d, Theme theme) { SetThemeName(d, theme?.Name); }
         public static string GetThemeName(DependencyObject d) { return (string)d.GetValue(ThemeNameProperty); }
         public static void SetThemeName(DependencyObject d, string value) { d.SetValue(ThemeNameProperty, value); }
         public static bool GetIsTouchEnabled(DependencyObject d) { return (bool)d.GetValue(IsTouchEnabledProperty); }

@@ -6,5 +6,9 @@ using System.Windows;
 namespace DevExpress.Garsator.Editors {
     /// <summary>An image editor; the edit value is the image.</summary>
     public class ImageEdit : BaseEdit {
+        /// <summary>Whether the editor shows its menu (load, save, clear).</summary>
+        public bool ShowMenu { get; set; } = true;
+        public EditMode EditMode { get; set; }
+        public bool ShowBorder { get; set; } = true;
     }
 }

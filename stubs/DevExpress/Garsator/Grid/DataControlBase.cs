@@ -40,6 +40,18 @@ namespace DevExpress.Garsator.Grid {
         public bool ShowBorder { get; set; }
         public bool ShowLoadingPanel { get; set; }
         public object CurrentItem { get { return GetValue(CurrentItemProperty); } set { SetValue(CurrentItemProperty, value); } }
+        /// <summary>The focused column.</summary>
+        public ColumnBase CurrentColumn { get; set; }
+        /// <summary>Value of the focused cell: the current item's field of the focused column.</summary>
+        public object CurrentCellValue {
+            get {
+                var fieldName = CurrentColumn?.FieldName;
+                if(CurrentItem == null || string.IsNullOrEmpty(fieldName)) return null;
+                return CurrentItem.GetType().GetProperty(fieldName)?.GetValue(CurrentItem);
+            }
+        }
+        /// <summary>Raised before the grid copies its selection to the clipboard; the stand-in has no copy command, so it is not raised.</summary>
+        public event EventHandler<CopyingToClipboardEventArgs> CopyingToClipboard;
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
         public IList SelectedItems { get; set; } = new List<object>();
         public int DataUpdateLevel { get; private set; }

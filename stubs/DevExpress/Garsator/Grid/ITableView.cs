@@ -17,6 +17,8 @@ namespace DevExpress.Garsator.Grid {
         bool ShowEditFormOnEnterKey { get; set; }
         FormatConditionCollection FormatConditions { get; }
         bool UseEvenRowBackground { get; set; }
+        /// <summary>What is under the element (row handle).</summary>
+        IDataViewHitInfo CalcHitInfo(DependencyObject d);
         void ShowEditForm();
         void HideEditForm();
     }

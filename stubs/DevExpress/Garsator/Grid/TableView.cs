@@ -8,6 +8,8 @@ namespace DevExpress.Garsator.Grid {
     /// <summary>A view that shows the rows as a table.</summary>
     public class TableView : GridViewBase, ITableView {
         public DataViewBase ViewBase { get { return this; } }
+        /// <summary>No rows are drawn by the stand-in, so an element hits no row.</summary>
+        public IDataViewHitInfo CalcHitInfo(DependencyObject d) { return new TableViewHitInfo(-1); }
         public double IndicatorWidth { get; set; }
         public DataTemplate RowIndicatorContentTemplate { get; set; }
         public DataTemplate EditFormTemplate { get; set; }

@@ -7,13 +7,14 @@ using DevExpress.Utils;
 using DevExpress.Data.TreeList;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A node of a tree list: a row and its child nodes.</summary>
-    public class TreeListNode {
+    public class TreeListNode : TreeListNodeBase {
         readonly TreeListNodeCollection nodes;
         public TreeListNode() {
             nodes = new TreeListNodeCollection(this);
         }
         public TreeListNode(object content, int rowHandle) : this() { Content = content; RowHandle = rowHandle; }
-        public object Content { get; set; }
+        /// <summary>Whether the node's check box is checked (null: undetermined).</summary>
+        public bool? IsChecked { get; set; } = false;
         public int RowHandle { get; }
         public bool IsExpanded { get; set; }
         public bool IsVisible { get; set; } = true;

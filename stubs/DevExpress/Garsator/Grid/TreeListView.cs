@@ -41,6 +41,10 @@ namespace DevExpress.Garsator.Grid {
         public ScrollBarVisibility VerticalScrollbarVisibility { get; set; }
         public double RowIndent { get; set; }
         public TreeListNode FocusedNode { get; set; }
+        /// <summary>Chooses the image shown beside each node when ShowNodeImages is set.</summary>
+        public TreeListNodeImageSelector NodeImageSelector { get; set; }
+        public void CheckAllNodes() { foreach(var n in AllNodes()) n.IsChecked = true; }
+        public void UncheckAllNodes() { foreach(var n in AllNodes()) n.IsChecked = false; }
         public event TreeListNodeEventHandler NodeExpanded;
         public event TreeListEditorEventHandler ShownEditor;
         public event TreeListEditorEventHandler HiddenEditor;
@@ -85,6 +89,10 @@ namespace DevExpress.Garsator.Grid {
         }
         /// <summary>No rows are drawn by the stand-in, so a point hits no node.</summary>
         public TreeListViewHitInfo CalcHitInfo(Point point) {
+            return new TreeListViewHitInfo(-1, false, true);
+        }
+        /// <summary>No rows are drawn by the stand-in, so an element hits no node.</summary>
+        public IDataViewHitInfo CalcHitInfo(DependencyObject d) {
             return new TreeListViewHitInfo(-1, false, true);
         }
         public TreeListNode GetNodeByRowHandle(int rowHandle) {

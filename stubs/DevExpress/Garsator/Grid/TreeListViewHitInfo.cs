@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows;
 
 namespace DevExpress.Garsator.Grid {
-    public class TreeListViewHitInfo {
+    public class TreeListViewHitInfo : IDataViewHitInfo {
         public TreeListViewHitInfo(int rowHandle, bool inColumnPanel, bool isDataArea) {
             RowHandle = rowHandle;
             InColumnPanel = inColumnPanel;

@@ -9,6 +9,12 @@ namespace DevExpress.Garsator.Spreadsheet {
     /// <summary>Shows a workbook held in memory; reading and writing xlsx files needs the spreadsheet engine, which the stand-in does not have.</summary>
     public class SpreadsheetControl : Control {
         public SpreadsheetControl() { Document = new Workbook(); }
+        public static readonly DependencyProperty BarManagerProperty = DependencyProperty.Register("BarManager", typeof(DevExpress.Garsator.Bars.BarManager), typeof(SpreadsheetControl), new PropertyMetadata(null));
+        public static readonly DependencyProperty RibbonProperty = DependencyProperty.Register("Ribbon", typeof(Control), typeof(SpreadsheetControl), new PropertyMetadata(null));
+        /// <summary>The bar manager whose bars show the control's commands.</summary>
+        public DevExpress.Garsator.Bars.BarManager BarManager { get { return (DevExpress.Garsator.Bars.BarManager)GetValue(BarManagerProperty); } set { SetValue(BarManagerProperty, value); } }
+        /// <summary>The ribbon that shows the control's commands (a control of the ribbon assembly, which builds on this one).</summary>
+        public Control Ribbon { get { return (Control)GetValue(RibbonProperty); } set { SetValue(RibbonProperty, value); } }
         public IWorkbook Document { get; }
         public Worksheet ActiveWorksheet { get { return ((Workbook)Document).Worksheet; } }
         public int UpdateLevel { get; private set; }
@@ -16,10 +22,24 @@ namespace DevExpress.Garsator.Spreadsheet {
         public void EndUpdate() { if(UpdateLevel > 0) UpdateLevel--; }
         /// <summary>Printing engine: not part of the stand-in, so no dialog is shown.</summary>
         public void ShowPrintDialog() { }
+        public bool ShowFormulaBar { get; set; }
+        /// <summary>The active worksheet's selected cell.</summary>
+        public Cell ActiveCell { get { return ActiveWorksheet.SelectedCell; } }
+        public void LoadDocument(byte[] document) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+        public void SaveDocument(System.IO.Stream stream, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+        /// <summary>Removes a built-in shortcut; the stand-in has no built-in shortcuts.</summary>
+        public void RemoveShortcutKey(System.Windows.Forms.Keys key, System.Windows.Forms.Keys modifier) { }
+        /// <summary>The cell drawn at a point; the stand-in draws no cells, so there is none.</summary>
+        public Cell GetCellFromPoint(System.Drawing.PointF point) { return null; }
+        /// <summary>In-cell editor: not part of the stand-in, so there is nothing to open or close.</summary>
+        public void OpenCellEditor(DevExpress.XtraSpreadsheet.CellEditorMode mode) { }
+        public void CloseCellEditor(DevExpress.XtraSpreadsheet.CellEditorEnterValueMode mode) { }
         class Workbook : IWorkbook {
             public Worksheet Worksheet { get; private set; } = new Worksheet();
             public void LoadDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
             public void SaveDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+            public void SaveDocument(string fileName, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+            public void ExportToPdf(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
         }
     }
 }

@@ -14,7 +14,11 @@ using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Infrastucture.Common;
-using RcjMaterial = ZALRIZA.AppBase.Model.Report.RcjMaterial;
+using RcjMaterial = ZALRIZA.AppBase.Model.WandH.RcjMaterial;
+using RcjMachineDetail = ZALRIZA.AppBase.Model.WandH.RcjMachineDetail;
+using ProjAssortDetail = ZALRIZA.AppBase.Model.WandH.ProjAssortDetail;
+using SemFoundItem = ZALRIZA.AppBase.Model.SemFoundItem;
+using AlriVik.Infrastucture.Interface;
 
 namespace Module.ReportXlsx.Common.Data.Pages
 {

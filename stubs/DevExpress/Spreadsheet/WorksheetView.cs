@@ -1,0 +1,7 @@
+// Stand-in for the DevExpress type DevExpress.Spreadsheet.WorksheetView (vendor library, not served).
+namespace DevExpress.Spreadsheet {
+    /// <summary>How a worksheet is shown.</summary>
+    public class WorksheetView {
+        public bool ShowGridlines { get; set; } = true;
+    }
+}
