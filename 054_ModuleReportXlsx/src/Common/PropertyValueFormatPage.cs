@@ -3,6 +3,7 @@ using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Grid;
 using DevExpress.Garsator.LayoutControl;
 using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Garsator.Spreadsheet.UI;
 using Newtonsoft.Json;
 using Prism.Mvvm;
 using Prism.Regions;

@@ -12,6 +12,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using DevExpress.Garsator.Docking;
+using DevExpress.Garsator.Printing;
 using DevExpress.Garsator.Spreadsheet;
 using Module.ReportXlsx.Common;
 using Module.ReportXlsx.Common.Control;

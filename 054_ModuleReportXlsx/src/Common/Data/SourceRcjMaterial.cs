@@ -16,6 +16,7 @@ using ZALRIZA.AppBase.FrameCore;
 
 
 using ZALRIZA.AppBase.Common;
+using DevExpress.XtraPrinting;
 using ZALRIZA.AppBase.Common.Calculate;
 using AlriVik.Infrastucture;
 using AutoMapper;

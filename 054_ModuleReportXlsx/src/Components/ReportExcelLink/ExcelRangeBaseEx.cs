@@ -1,4 +1,5 @@
 using DevExpress.Spreadsheet;
+using DevExpress.XtraSpreadsheet;
 using System.Collections.Generic;
 using System.Linq;
 using ZALRIZA.AppBase.DbCore;

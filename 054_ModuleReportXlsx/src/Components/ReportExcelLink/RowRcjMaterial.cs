@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DevExpress.Spreadsheet;
+using DevExpress.XtraSpreadsheet;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;

@@ -1,5 +1,6 @@
 using DevExpress.Mvvm;
 using DevExpress.Spreadsheet;
+using DevExpress.Garsator.Printing;
 using DevExpress.Garsator.Spreadsheet;
 using System;
 using System.IO;
