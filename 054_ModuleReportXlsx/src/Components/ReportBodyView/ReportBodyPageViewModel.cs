@@ -1,32 +1,29 @@
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.PropertyGrid;
 using Prism.Commands;
-using Prism.Interactivity.InteractionRequest;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Windows;
 using System.IO;
-using DevExpress.Garsator.DocumentViewer;
 using Module.ReportXlsx.Common;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.ViewModel;
-using DevExpress.XtraPrinting;
 using AlriVik.Infrastucture.Interface;
 using DevExpress.Spreadsheet;
 using AlriVik.Frame;
 using AlriVik.Infrastucture.Utility;
 using Module.ReportXlsx.Components.ReportDesign;
 using AlriVik.Frame.Controls;
-using DevExpress.Spreadsheet.Export;
 using System.Threading;
 using ZALRIZA.AppBase.Model.Report;
 using DevExpress.Garsator.Spreadsheet;
-using DevExpress.Garsator.Printing;
 using System.Linq;
 using Unity;
+using DevExpress.Garsator.Printing;
+using DevExpress.XtraPrinting;
 
 namespace Module.ReportXlsx.Components.ReportBodyView
 {

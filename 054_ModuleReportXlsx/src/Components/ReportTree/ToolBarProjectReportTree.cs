@@ -1,10 +1,7 @@
 using Module.ReportXlsx.Common;
-using Module.ReportXlsx.Components.RepTemplateDialog;
 using Module.ReportXlsx.Components.ReportExcelLink;
 using Prism.Commands;
 using ZALRIZA.AppBase.Model.WandH;
-using AlriVik.DataManager.Common;
-using AlriVik.DbCore.Model;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
@@ -13,9 +10,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using Unity;
+using AlriVik.Common.Attribute;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZALRIZA.AppBase.Prism.EventArgs;
+using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
+using ReportGroup = ZALRIZA.AppBase.Model.ReportGroup;
 
 
 namespace Module.ReportXlsx.Components.ReportTree
@@ -24,7 +23,7 @@ namespace Module.ReportXlsx.Components.ReportTree
     /// Project report tree toolbar: a "clear" action, template group selection, group management
     /// and the Excel link manager.
     /// </summary>
-    [ToolBar(Operations.Clear, DisplayIndex = 1000)]
+    [ToolBar(Operations.Clear, ODR = 1000)]
     public class ToolBarProjectReportTree : ToolBarReportAModelBase<ReportBody>
     {
         public ToolBarProjectReportTree(IUnityContainer Container) : base(Container)
@@ -64,7 +63,7 @@ namespace Module.ReportXlsx.Components.ReportTree
             }, () => FocusedRowNotNull).ObservesProperty(() => FocusedRowNotNull);
         }
 
-        [ToolBar(Operations.Edit, EditWidth = 260, AttachWho = AttachType.Ribbon_ItemValue, DisplayIndex = 1000)]
+        [ToolBar(Operations.Edit, EditWidth = 260, AttachWho = AttachType.Ribbon_ItemValue, ODR = 1000)]
         [MetaField(typeof(ReportGroup), ValueMember = "ID", DisplayMember = "Name", AlwaysQuerySource = true)]
         public override String SelectTemplate
         {
