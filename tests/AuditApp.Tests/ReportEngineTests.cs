@@ -19,6 +19,15 @@ namespace AuditApp.Tests
         // The stand-in printer draws at 100 dpi; the report's margins are 25 mm left, 20 mm top, right and bottom.
         static int Px(double MM) { return (int)System.Math.Round(MM * TPrinter.Dpi / 25.4); }
 
+        // A text's width in the normal font (NM: 10 pt), in millimetres.
+        static double WidthMM(string Text)
+        {
+            using (System.Drawing.Bitmap B = new System.Drawing.Bitmap(1, 1))
+            using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(B))
+            using (System.Drawing.Font F = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10))
+                return G.MeasureString(Text, F, System.Drawing.PointF.Empty, System.Drawing.StringFormat.GenericTypographic).Width * 25.4 / G.DpiX;
+        }
+
         static readonly double RowMM = 10 * 25.4 / 72 * 1.25; // one row in the normal font (NM)
 
         static bool HasInk(TCanvas Canvas, double LeftMM, double TopMM, double RightMM, double BottomMM)
@@ -116,6 +125,15 @@ namespace AuditApp.Tests
             Assert.Null(Multi.GetInstance(null));
         }
 
+        // The texts of the body rows of each page, left to right and joined by '|'.
+        static List<List<string>> BodyRows(TCyveviaReport Report)
+        {
+            List<List<string>> Pages = new List<List<string>>();
+            foreach (TPage Page in Report.PageColl)
+                Pages.Add(Page.Body.Cast<TRowObj>().Select(R => string.Join("|", R.ColumnColl.Cast<TPrnTextObj>().Select(T => T.Text))).ToList());
+            return Pages;
+        }
+
         [Fact]
         public void RowsKeptTogetherMoveToTheNextPageOnlyWhenTheyFitThere()
         {
@@ -124,24 +142,18 @@ namespace AuditApp.Tests
             TListReport Report = new TListReport(Manager, 60) { KeepFrom = 50, KeepCount = 10 };
             Manager.Preview(Report);
             Assert.Equal(2, Manager.PreviewPages.Count);
-            TCanvas Page2 = Manager.PreviewPages[1];
-            double FirstRow = 20 + RowMM;
-            Func<double, int> Px96 = MM => (int)System.Math.Round(MM * 96 / 25.4);
-            Func<TCanvas, double, bool> RowHasInk = (Canvas, Top) =>
-            {
-                for (int Y = Px96(Top); Y < Px96(Top + RowMM); Y++)
-                    for (int X = Px96(25); X < Px96(60); X++)
-                        if (Canvas.get_Pixels(X, Y) != TColor.clWhite)
-                            return true;
-                return false;
-            };
-            Assert.True(RowHasInk(Page2, FirstRow + 9 * RowMM));
-            Assert.False(RowHasInk(Page2, FirstRow + 10 * RowMM + 0.5));
+            List<List<string>> Pages = BodyRows(Report);
+            Assert.Equal(50, Pages[0].Count);
+            Assert.StartsWith("Row 50|", Pages[1][0]);
+            Assert.Equal(10, Pages[1].Count);
+            // Kept rows that fit below stay where they are.
+            TListReport Fits = new TListReport(Manager, 60) { KeepFrom = 40, KeepCount = 10 };
+            Manager.Preview(Fits);
+            Assert.Equal(57, BodyRows(Fits)[0].Count);
             // Kept rows taller than a page break as they must.
             TListReport Long = new TListReport(Manager, 70) { KeepFrom = 0, KeepCount = 70 };
             Manager.Preview(Long);
-            Assert.Equal(2, Manager.PreviewPages.Count);
-            Assert.True(RowHasInk(Manager.PreviewPages[1], FirstRow + 12 * RowMM));
+            Assert.Equal(new[] { 57, 13 }, BodyRows(Long).Select(P => P.Count).ToArray());
         }
 
         class TTextReport : TCyveviaReport
@@ -166,26 +178,28 @@ namespace AuditApp.Tests
         public void LongTextBreaksBetweenWordsAndAtLineBreaksWithinItsWidth()
         {
             TReportGeneratorManager Manager = GetManager();
-            string Words = string.Join(" ", new string[400].Select((S, I) => "word" + I));
-            TTextReport Wide = new TTextReport(Manager, Words, 165);
-            string Id = null;
-            Wide.InitPageSequence(ref Id, "", false);
-            int WidePages = Wide.GetPageCount(Id);
+            string Words = string.Join(" ", new string[60].Select((S, I) => "word" + I));
             TTextReport Narrow = new TTextReport(Manager, Words, 30);
-            Id = null;
-            Narrow.InitPageSequence(ref Id, "", false);
-            Assert.True(Narrow.GetPageCount(Id) > WidePages + 2);
-            // Each line break starts a row: 80 lines fill more than a page even when they are short.
-            Id = null;
-            TTextReport Lines = new TTextReport(Manager, string.Join("\r\n", new string[80].Select(S => "x")), 165);
-            Lines.InitPageSequence(ref Id, "", false);
-            Assert.Equal(2, Lines.GetPageCount(Id));
+            Manager.Preview(Narrow);
+            List<string> Lines = BodyRows(Narrow).SelectMany(P => P).ToList();
+            // Every word kept, in order, each line within the width, and no line could take the next word.
+            Assert.Equal(Words, string.Join(" ", Lines));
+            Assert.True(Lines.Count > 5);
+            for (int I = 0; I < Lines.Count; I++)
+            {
+                Assert.True(WidthMM(Lines[I]) <= 30);
+                if (I + 1 < Lines.Count)
+                    Assert.True(WidthMM(Lines[I] + " " + Lines[I + 1].Split(' ')[0]) > 30);
+            }
+            // Each line break starts a row, blank lines included.
+            TTextReport Breaks = new TTextReport(Manager, "a\r\n\r\nb c\nd", 165);
+            Manager.Preview(Breaks);
+            Assert.Equal(new[] { "a", "", "b c", "d" }, BodyRows(Breaks)[0].ToArray());
             // A word wider than the width stands alone on its row instead of being lost.
-            TTextReport OneWord = new TTextReport(Manager, "Supercalifragilisticexpialidocious", 5);
-            Id = null;
-            OneWord.InitPageSequence(ref Id, "", false);
+            TTextReport OneWord = new TTextReport(Manager, "a Supercalifragilisticexpialidocious b", 5);
             Manager.Print(OneWord);
-            Assert.True(HasInk(Printers.Printer().Pages[0], 35, 20, 60, 20 + RowMM));
+            Assert.Equal(new[] { "a", "Supercalifragilisticexpialidocious", "b" }, BodyRows(OneWord)[0].ToArray());
+            Assert.True(HasInk(Printers.Printer().Pages[0], 35, 20 + RowMM, 60, 20 + 2 * RowMM));
         }
 
         [Fact]

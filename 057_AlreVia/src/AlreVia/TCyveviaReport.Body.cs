@@ -92,23 +92,10 @@ namespace AlreVia
             get { return FFontList; }
         }
 
-        /// <summary>The margins of the pages that have none of their own.</summary>
-        public TPageMarginsMM DefaultMargins
-        {
-            get { return FPageMarginsList.DefaultMargins; }
-            set { FPageMarginsList.DefaultMargins = value; }
-        }
-
         /// <summary>The pages of the report as last laid out (TPage: its header, body and footer rows), which the export methods read.</summary>
         public TObjectList PageColl
         {
             get { return FPageColl; }
-        }
-
-        /// <summary>The page number being printed (1 for the first page).</summary>
-        public int PageNo
-        {
-            get { return FPages == null ? 0 : FPages.Count; }
         }
 
         #region Printing
@@ -381,7 +368,7 @@ namespace AlreVia
         }
 
         /// <summary>The width of the text in the font, in millimetres.</summary>
-        public double TextWidthMM(string aText, string aFont)
+        internal double TextWidthMM(string aText, string aFont)
         {
             if (string.IsNullOrEmpty(aText))
                 return 0;

@@ -55,11 +55,6 @@ namespace AlreVia
             get { return FTabAlignment; }
         }
 
-        public TTextObjType TextObjType
-        {
-            get { return FTextObjType; }
-        }
-
         public virtual void Dispose()
         {
             if (!Disposed_)

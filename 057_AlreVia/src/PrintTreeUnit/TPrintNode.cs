@@ -33,11 +33,6 @@ namespace PrintTreeUnit
             get { return FCaption; }
         }
 
-        public bool IsHeadline
-        {
-            get { return FIsHeadline; }
-        }
-
         /// <summary>How many copies Print makes of the node's own report (0: the node is not printed).</summary>
         public int NumberOfPrintOuts
         {
@@ -49,12 +44,6 @@ namespace PrintTreeUnit
         {
             get { return FPrintNodeId; }
             set { FPrintNodeId = value; }
-        }
-
-        /// <summary>The node's settings as the dialog shows them beside its caption.</summary>
-        public string SettingsString
-        {
-            get { return FSettingsString; }
         }
 
         public TPrintNode ParentNode

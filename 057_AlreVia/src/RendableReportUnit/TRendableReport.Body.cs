@@ -15,25 +15,12 @@ namespace RendableReportUnit
         protected internal object FReportGeneratorManager;
         protected internal DataProviderInterfaceUnit.IDataProvider FDataProvider;
         protected internal string FReportName = "";
-        protected internal TExternalDocumentList FExternalDocuments;
         protected internal bool Disposed_;
 
         protected TRendableReport(object ReportGeneratorManager, DataProviderInterfaceUnit.IDataProvider DataProvider)
         {
             FReportGeneratorManager = ReportGeneratorManager;
             FDataProvider = DataProvider;
-            FExternalDocuments = new TExternalDocumentList();
-        }
-
-        public DataProviderInterfaceUnit.IDataProvider DataProvider
-        {
-            get { return FDataProvider; }
-        }
-
-        /// <summary>The PDF files put in between the report's pages (by page sequence and page).</summary>
-        public TExternalDocumentList ExternalDocuments
-        {
-            get { return FExternalDocuments; }
         }
 
         protected internal virtual IRendableReportData GetAsInterface()
@@ -97,11 +84,6 @@ namespace RendableReportUnit
         /// <summary>The destructor: a descendant frees its own objects, then calls the inherited one.</summary>
         public virtual void Destroy()
         {
-            if (FExternalDocuments != null)
-            {
-                FExternalDocuments.Free();
-                FExternalDocuments = null;
-            }
         }
 
         public virtual void Dispose()
