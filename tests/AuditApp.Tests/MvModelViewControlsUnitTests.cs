@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Borland.Vcl;
 using CYVEVIAMessagesUnit;
 using CYVEVIAMessagesUnit.Interface;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
 using MvEndlessControlUnit;
 using MvMemoEditFormUnit;
 using MvModelUnit;

@@ -6,6 +6,14 @@ namespace CYVEVIAMessagesUnit
     [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
     public enum TAskMsgBtn
     {
-        ambBtnYesNo
+        ambBtnYesNo,
+        // The Delphi message interface's names (051).
+        abYesNo = ambBtnYesNo,
+        MB_YESNO = ambBtnYesNo,
+        abOk,
+        abOkCancel,
+        abYesNoCancel,
+        MB_OKCANCEL = abOkCancel,
+        MB_YESNOCANCEL = abYesNoCancel
     }
 }

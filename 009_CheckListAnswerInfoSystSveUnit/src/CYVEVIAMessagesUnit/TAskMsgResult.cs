@@ -7,6 +7,11 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgResult
     {
         amrYes,
-        amrNo
+        amrNo,
+        // The Delphi message interface's names (051).
+        mrYes = amrYes,
+        mrNo = amrNo,
+        mrOK,
+        mrCancel
     }
 }

@@ -8,6 +8,11 @@ namespace CYVEVIAMessagesUnit
     {
         emsgInfo,
         emsgError,
-        emError = emsgError
+        emError = emsgError,
+        // The Delphi message interface's names (051); a warning is its own kind.
+        ekError = emsgError,
+        ekInformation = emsgInfo,
+        mkError = emsgError,
+        ekWarning
     }
 }

@@ -9,9 +9,9 @@ namespace CYVEVIAMessagesUnit
     [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
     public class TMEPMessages
     {
-        static IMEPMessages FInterface;
+        static Interface.IMEPMessages FInterface;
 
-        public static void SetInterface(IMEPMessages AInterface)
+        public static void SetInterface(Interface.IMEPMessages AInterface)
         {
             FInterface = AInterface;
         }

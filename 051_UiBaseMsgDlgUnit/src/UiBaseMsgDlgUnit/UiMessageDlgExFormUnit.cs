@@ -685,7 +685,7 @@ namespace SplashFormUnit
             }
             // --------------------------------------------------------------------------
 
-            public override Object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] Int32 Dummy, [System.Runtime.InteropServices.In()][System.Runtime.InteropServices.DefaultParameterValue(default(TCustomForm.TCreateNewDummy))] TCustomForm.TCreateNewDummy Dummy2)
+            public override Object CreateNew(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] Int32 Dummy, [System.Runtime.InteropServices.In()][System.Runtime.InteropServices.DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 Dummy2)
             {
                 Object result = default;
                 result = new TSplashForm(AOwner, Dummy, Dummy2);

@@ -190,7 +190,7 @@ namespace UiQuestionDlgFormUnit
         }
 
         [TIdentifierAttribute("CreateNew")]
-        public TQuestionDlgForm(System.ComponentModel.Component AOwner, int Dummy = 0, [In] TCustomForm.TCreateMode CreateMode = TCustomForm.TCreateMode.cmNormal) : base(AOwner, Dummy, CreateMode)
+        public TQuestionDlgForm(System.ComponentModel.Component AOwner, int Dummy = 0, [In] TCustomForm.__n0be0df517a220723ab663310 CreateMode = default(TCustomForm.__n0be0df517a220723ab663310)) : base(AOwner, Dummy, CreateMode)
         {
         }
 

@@ -1,6 +1,7 @@
 using System.Windows;
 using CYVEVIAMessagesUnit;
 using CYVEVIAMessagesUnit.Interface;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
 
 namespace WeltaTix.Classes
 {

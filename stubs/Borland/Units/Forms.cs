@@ -19,6 +19,20 @@ namespace Borland.Vcl
         public TExceptionEvent OnException;
         public string Title = "";
 
+        /// <summary>True once the program is ending (the message loop has stopped).</summary>
+        public bool Terminated;
+
+        /// <summary>
+        /// The Windows message box: no window and no user here, so the message is written to the error output and the box
+        /// answers with its first button (OK, or Yes for the Yes/No boxes).
+        /// </summary>
+        public int MessageBox(string Text, string Caption, int Flags)
+        {
+            Console.Error.WriteLine(Caption + ": " + Text);
+            int Buttons = Flags & 0xF;
+            return Buttons == Borland.Vcl.Units.Windows.MB_YESNO || Buttons == Borland.Vcl.Units.Windows.MB_YESNOCANCEL ? Borland.Vcl.Units.Windows.IDYES : Borland.Vcl.Units.Windows.IDOK;
+        }
+
         public void ShowException(Exception E)
         {
             if (OnException != null)

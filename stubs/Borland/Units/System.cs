@@ -90,6 +90,8 @@ namespace Borland.Delphi.Units
         }
 
         /// <summary>Other names the units load their resource strings by (as LoadResString).</summary>
+        public static string __n1ed976cf218efd4876055e6d(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
+
         public static string GetResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
 
         public static string LoadResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }

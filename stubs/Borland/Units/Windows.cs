@@ -76,5 +76,6 @@ namespace Borland.Vcl
     public struct tagTEXTMETRIC
     {
         public int tmHeight;
+        public int tmExternalLeading;
     }
 }

@@ -14,6 +14,7 @@ namespace Borland.Vcl
         public string Name = "Tahoma";
         public int Size = 8;
         public TFontStyles Style;
+        public TFontCharset Charset = (TFontCharset)1;
         public int Color;
         public IntPtr Handle;
     }

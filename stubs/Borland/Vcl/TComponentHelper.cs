@@ -174,6 +174,10 @@ namespace Borland.Vcl
         public static bool ExecuteAction(Component Self, TBasicAction Action) { return false; }
         public static bool UpdateAction(Component Self, TBasicAction Action) { return false; }
 
+        public static int get_ComponentCount(Component Self) { return S(Self).Components.Count; }
+
+        public static Component get_Components(Component Self, int Index) { return S(Self).Components[Index]; }
+
         public static Component FindComponent(Component Self, string AName)
         {
             foreach (Component C in S(Self).Components)
@@ -219,6 +223,14 @@ namespace Borland.Vcl
 
     public static class TPersistentHelper
     {
+        public static void Create(object Self) { }
+
+        public static void DefineProperties(object Self, TFiler Filer) { }
+
+        public static MarshalByRefObject GetOwner(object Self) { return null; }
+
+        public static string GetNamePath(object Self) { return Self.GetType().Name; }
+
         public static void AssignTo(object Self, MarshalByRefObject Dest)
         {
             throw new Exception("Cannot assign a " + Self.GetType().Name + " to a " + (Dest == null ? "nil" : Dest.GetType().Name));

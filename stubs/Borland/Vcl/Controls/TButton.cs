@@ -5,6 +5,9 @@ namespace Borland.Vcl
 {
     public class TButton : TWinControl
     {
+        /// <summary>The button Enter presses (Default) and the one Esc presses (Cancel).</summary>
+        public bool Default, Cancel;
+
         public TButton(Component AOwner) : base(AOwner) { }
     }
 }

@@ -6,7 +6,7 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    public class TControl : Component
+    public partial class TControl : Component
     {
         protected internal bool Disposed_;
         internal TWinControl FParent;

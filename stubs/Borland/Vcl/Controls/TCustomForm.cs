@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public class TCustomForm : TWinControl
+    public partial class TCustomForm : TWinControl
     {
         /// <summary>The extra argument of the CreateNew constructor.</summary>
         public enum __n0be0df517a220723ab663310 { None }

@@ -44,6 +44,11 @@ namespace Borland.Vcl
             {
                 return new TForm(AOwner, Dummy, BorderStyle);
             }
+
+            public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 Dummy2)
+            {
+                return new TForm(AOwner, Dummy, Dummy2);
+            }
         }
 
         public TForm(Component AOwner) : base(AOwner) { }

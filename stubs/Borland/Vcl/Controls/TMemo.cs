@@ -15,6 +15,14 @@ namespace Borland.Vcl
 
         public TStrings Lines { get { return FLines; } }
 
+        /// <summary>EM_GETRECT: the formatting rectangle, the whole client area here.</summary>
+        public override int Perform(uint Msg, System.IntPtr WParam, ref object LParam)
+        {
+            if (Msg == 0xB2)
+                LParam = new TRect(0, 0, ClientWidth, ClientHeight);
+            return 0;
+        }
+
         public override string Text
         {
             get

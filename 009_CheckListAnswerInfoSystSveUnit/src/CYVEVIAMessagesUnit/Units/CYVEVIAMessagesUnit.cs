@@ -1,0 +1,6 @@
+namespace CYVEVIAMessagesUnit.Units
+{
+    public static class CYVEVIAMessagesUnit
+    {
+    }
+}
