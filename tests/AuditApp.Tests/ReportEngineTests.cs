@@ -105,6 +105,29 @@ namespace AuditApp.Tests
             Assert.False(HasInk(Page2, 25, FirstRow + 43 * RowMM + 0.5, 60, 297));
         }
 
+        [Fact]
+        public void AReportMadeWhileThePaperIsTurnedIsLaidOutOnLandscapePages()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            Manager.PrinterDevice.SetPaperOrientation(TPrinterOrientation.poLandscape);
+            try
+            {
+                // 297 x 210 mm: 252 mm between the margins, 165.6 mm of body below the header row take 37 rows.
+                TListReport Report = new TListReport(Manager, 100);
+                Assert.Equal(252, Report.GlueToRightMargin());
+                Manager.Print(Report);
+                Assert.Equal(new[] { 37, 37, 26 }, BodyRows(Report).Select(P => P.Count).ToArray());
+                TPrinter Printer = Printers.Printer();
+                Assert.True(Printer.PageWidth > Printer.PageHeight);
+                Assert.True(HasInk(Printer.Pages[0], 255, 20 + RowMM, 276.5, 20 + 2 * RowMM));
+                Assert.False(HasInk(Printer.Pages[0], 277.5, 0, 297, 210));
+            }
+            finally
+            {
+                Manager.PrinterDevice.SetPaperOrientation(TPrinterOrientation.poPortrait);
+            }
+        }
+
         // The manager comes from the registered IReportGeneratorManager: the singleton gives one manager whatever the storage unit.
         static TReportGeneratorManager ManagerSame()
         {

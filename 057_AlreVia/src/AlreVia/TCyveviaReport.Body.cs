@@ -319,20 +319,23 @@ namespace AlreVia
             }
         }
 
-        double PaperWidthMM()
+        /// <summary>The page's width (or height) in millimetres: the printer device's paper (A4 without a manager), turned as the report's pages are.</summary>
+        double PaperSideMM(bool Width)
         {
             ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
             double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
             double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
-            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? W : H;
+            return Width == (FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait) ? W : H;
+        }
+
+        double PaperWidthMM()
+        {
+            return PaperSideMM(true);
         }
 
         double PaperHeightMM()
         {
-            ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
-            double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
-            double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
-            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? H : W;
+            return PaperSideMM(false);
         }
 
         static double SpacingFactor(TRowSpacing Spacing)
