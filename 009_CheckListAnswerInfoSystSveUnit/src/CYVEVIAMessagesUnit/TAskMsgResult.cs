@@ -8,6 +8,10 @@ namespace CYVEVIAMessagesUnit
     {
         amrYes,
         amrNo,
-        mrYes = amrYes
+        // The Delphi message interface's names (051).
+        mrYes = amrYes,
+        mrNo = amrNo,
+        mrOK,
+        mrCancel
     }
 }
