@@ -61,6 +61,39 @@ namespace Cyvevia.Engines.Delf.Base
             return true;
         }
 
+        /// <summary>The instance numbers of the form in the root, lowest first.</summary>
+        public int[] instancesOf(int root)
+        {
+            return instances.Where(i => i.Item1 == root).Select(i => i.Item2).ToArray();
+        }
+
+        /// <summary>Deletes an instance with its values; false when there is no such instance.</summary>
+        public bool deleteInstance(int root, int inst)
+        {
+            if (!instances.Remove(Tuple.Create(root, inst)))
+                return false;
+            string prefix = root + " " + inst + " ";
+            foreach (string key in values.Keys.Where(k => k.StartsWith(prefix, StringComparison.Ordinal)).ToList())
+                values.Remove(key);
+            return true;
+        }
+
+        /// <summary>Gives an instance another free number, its values with it; false when the old one is missing or the new one taken or out of range.</summary>
+        public bool renumberInstance(int root, int oldInst, int newInst)
+        {
+            if (!hasInstance(root, oldInst) || !goodInstanceNo(root, newInst) || hasInstance(root, newInst))
+                return false;
+            string prefix = root + " " + oldInst + " ";
+            foreach (string key in values.Keys.Where(k => k.StartsWith(prefix, StringComparison.Ordinal)).ToList())
+            {
+                values[root + " " + newInst + " " + key.Substring(prefix.Length)] = values[key];
+                values.Remove(key);
+            }
+            instances.Remove(Tuple.Create(root, oldInst));
+            instances.Add(Tuple.Create(root, newInst));
+            return true;
+        }
+
         internal void getValue(int root, int inst, int attr, int row, out Value value, out bool locked)
         {
             Tuple<Value, bool> cell;

@@ -11,6 +11,8 @@ namespace Cyvevia.Engines.Delf.Base
         public const int TagPage = 2;
         public const int TagGroup = 3;
         public const int TagEndless = 4;
+        /// <summary>A field: its attributes (value, …) are the nodes under it.</summary>
+        public const int TagField = 5;
 
         public Group(string name, int tag)
         {

@@ -1,4 +1,5 @@
 using Borland.Delphi;
+using Borland.Vcl;
 
 namespace CyveviaAddressInterfaceUnit
 {
@@ -13,5 +14,13 @@ namespace CyveviaAddressInterfaceUnit
         object GetAsObject();
 
         string GetFactoryId();
+
+        /// <summary>The address as readable text, for messages.</summary>
+        string GetAsDebugString();
+
+        /// <summary>Writes the address (with its factory id) into the node; TCyveviaAddressManager.GetAddress reads it back.</summary>
+        void SaveToXmlNode(IXMLNode Node);
+
+        void LoadFromXmlNode(IXMLNode RootElement);
     }
 }

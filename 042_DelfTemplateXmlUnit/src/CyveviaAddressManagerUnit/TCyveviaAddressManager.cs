@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System;
 using Borland.Delphi;
+using Borland.Vcl;
+using CyveviaAddressInterfaceUnit;
+using CyveviaAddressUnit;
 using CyveviaAddressFactoryUnit;
 
 namespace CyveviaAddressManagerUnit
@@ -38,6 +42,26 @@ namespace CyveviaAddressManagerUnit
             TCyveviaAddressFactory Result;
             FFactories.TryGetValue(FactoryId, out Result);
             return Result;
+        }
+
+        /// <summary>
+        /// The address saved in the node (ICyveviaAddress.SaveToXmlNode), made by the factory its
+        /// id names; an exception when no factory is registered under that id.
+        /// </summary>
+        public ICyveviaAddress GetAddress(IXMLNode Node)
+        {
+            string FactoryId = Convert.ToString(Node.GetAttribute(TCyveviaAddress.cFactoryAttribute)) ?? "";
+            TCyveviaAddressFactory Factory = GetAddressFactory(FactoryId);
+            if (Factory == null)
+                throw new InvalidOperationException("No address factory registered for \"" + FactoryId + "\"");
+            ICyveviaAddress Result = Factory.NewAddress();
+            Result.LoadFromXmlNode(Node);
+            return Result;
+        }
+
+        static TCyveviaAddressManager()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.CyveviaAddressManagerUnit).TypeHandle);
         }
     }
 }

@@ -1,59 +1,161 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using Cyvevia.Engines.Delf.Api;
+using Cyvevia.Engines.Delf.Base;
 using DelfTypesUnit;
 
 namespace DelfAddressUnit
 {
     /// <summary>
-    /// The address of a value in a form: its path, and optionally one of its attributes.
+    /// The address of a node in a form instance of a loaded package (a page, a field, an endless
+    /// section or one of their attributes): its binary path.
     /// </summary>
     [TUnitName("DelfAddressUnit")]
     public interface IDelfAddress
     {
         TBinPathObj BinPath { get; }
 
+        /// <summary>The name of the node the address points at; empty for a form instance.</summary>
         string AttributeName { get; }
 
+        int Instance { get; }
+
         /// <summary>
-        /// The address of the named attribute of this address's value, or null when MustExist is
-        /// set and the value has no such attribute.
+        /// The address of the named attribute (child node) of this address's node; when there is
+        /// none, null, or an exception when MustExist is set.
         /// </summary>
         IDelfAddress NewExtendWithAttribute([In] string AttributeName, bool MustExist);
+
+        IDelfAddress Clone();
     }
 
     [TUnitName("DelfAddressUnit")]
     public static class TDelfAddressFactory
     {
         /// <summary>
-        /// An address on BinPath, or null when the path is missing and MustExist is set.
+        /// An address on BinPath; when its package, form instance or node does not exist, null, or
+        /// an exception when MustExist is set.
         /// </summary>
         public static IDelfAddress New(TBinPathObj BinPath, bool MustExist)
         {
-            if (BinPath == null)
+            if (BinPath == null || !Exists(BinPath))
+                return Missing(MustExist, BinPath == null ? "(nil)" : BinPath.Package + " " + BinPath.Root + " " + BinPath.Form + " " + BinPath.Instance + " " + BinPath.Attribute);
+            return new TDelfAddress(BinPath);
+        }
+
+        /// <summary>
+        /// The address of a node of a form instance by its names: page (e.g. "sid1"), group,
+        /// endless section, row (-1: none), field (e.g. "f12") and attribute; empty names are left
+        /// out, so all empty gives the form instance itself.
+        /// </summary>
+        public static IDelfAddress New([In] string Package, int Root, [In] string Form, int Instance, [In] string Page, [In] string Group, [In] string Endless, int Row, [In] string Field, [In] string Attribute, bool MustExist)
+        {
+            List<string> Tokens = new List<string>();
+            foreach (string S in new[] { Page, Group, Endless })
+                if (!string.IsNullOrEmpty(S))
+                    Tokens.Add(S);
+            if (Row >= 0)
+                Tokens.Add(Row.ToString());
+            foreach (string S in new[] { Field, Attribute })
+                if (!string.IsNullOrEmpty(S))
+                    Tokens.Add(S);
+            return NewFromNames(Package, Root, Form, Instance, string.Join(" ", Tokens), MustExist);
+        }
+
+        /// <summary>The address of an attribute of the form instance (Page -1) or of a page ("sid" + Page), or of a field's attribute on that page (Field >= 0: "f" + Field).</summary>
+        public static IDelfAddress New([In] string Package, int Root, [In] string Form, int Instance, int Page, int Field, [In] string Attribute, bool MustExist)
+        {
+            return New(Package, Root, Form, Instance, Page >= 0 ? BArg.pagePrefix + Page : "", "", "", -1, Field >= 0 ? BArg.fieldPrefix + Field : "", Attribute, MustExist);
+        }
+
+        public static IDelfAddress New([In] string Package, int Root, [In] string Form, int Instance, int Page, [In] string Attribute, bool MustExist)
+        {
+            return New(Package, Root, Form, Instance, Page, -1, Attribute, MustExist);
+        }
+
+        static IDelfAddress NewFromNames(string Package, int Root, string Form, int Instance, string NodePath, bool MustExist)
+        {
+            string StrPath = Root + " " + Form + " " + Instance + (NodePath.Length > 0 ? " " + NodePath : "");
+            DomKnow Engine = EngineApi.GetEngine(Package);
+            if (Engine == null)
+                return Missing(MustExist, StrPath);
+            int FormNo = Engine.getFormIndex(Form);
+            if (FormNo < 0)
+                return Missing(MustExist, StrPath);
+            int Attr = -1, Row = -1;
+            if (NodePath.Length > 0)
+            {
+                Path P = new Path(Engine, StrPath);
+                Attr = P.Attr;
+                Row = P.Row;
+                if (Attr < 0)
+                    return Missing(MustExist, StrPath);
+            }
+            return New(new TBinPathObj(Package, Root, FormNo, Attr, Instance, Row), MustExist);
+        }
+
+        static IDelfAddress Missing(bool MustExist, string What)
+        {
+            if (MustExist)
+                throw new InvalidOperationException("Delf address not found: " + What);
+            return null;
+        }
+
+        internal static Form GetForm(TBinPathObj BinPath)
+        {
+            DomKnow Engine = EngineApi.GetEngine(BinPath.Package);
+            if (Engine == null || BinPath.Form < 0 || BinPath.Form >= Engine.subNode.Length)
                 return null;
-            return new TDelfAddress(BinPath, "");
+            return (Form)Engine.subNode[BinPath.Form];
+        }
+
+        static bool Exists(TBinPathObj BinPath)
+        {
+            Form F = GetForm(BinPath);
+            return F != null && F.hasInstance(BinPath.Root, BinPath.Instance) && BinPath.Attribute < F.node.Length;
         }
 
         internal class TDelfAddress : IDelfAddress
         {
             readonly TBinPathObj FBinPath;
-            readonly string FAttributeName;
 
-            public TDelfAddress(TBinPathObj BinPath, string AttributeName)
+            public TDelfAddress(TBinPathObj BinPath)
             {
                 FBinPath = BinPath;
-                FAttributeName = AttributeName;
             }
 
             public TBinPathObj BinPath { get { return FBinPath; } }
 
-            public string AttributeName { get { return FAttributeName; } }
+            public string AttributeName
+            {
+                get
+                {
+                    Form F = GetForm(FBinPath);
+                    return F != null && FBinPath.Attribute >= 0 && FBinPath.Attribute < F.node.Length ? F.node[FBinPath.Attribute].name : "";
+                }
+            }
+
+            public int Instance { get { return FBinPath.Instance; } }
 
             public IDelfAddress NewExtendWithAttribute(string AttributeName, bool MustExist)
             {
-                if (MustExist && !DelfAttributesUnit.TDelfAttributes.HasAttribute(new TDelfAddress(FBinPath, AttributeName)))
-                    return null;
-                return new TDelfAddress(FBinPath, AttributeName);
+                Form F = GetForm(FBinPath);
+                if (F != null)
+                    foreach (Section Node in F.node)
+                        if (Node.parent == FBinPath.Attribute && Node.name == AttributeName)
+                        {
+                            TBinPathObj P = FBinPath.Clone();
+                            P.Attribute = Node.nodeNo;
+                            return new TDelfAddress(P);
+                        }
+                return Missing(MustExist, FBinPath.Package + " " + FBinPath.Form + " " + FBinPath.Attribute + " " + AttributeName);
+            }
+
+            public IDelfAddress Clone()
+            {
+                return new TDelfAddress(FBinPath.Clone());
             }
         }
     }

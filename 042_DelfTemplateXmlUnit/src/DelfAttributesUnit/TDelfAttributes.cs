@@ -1,49 +1,134 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using Borland.Delphi;
+using Cyvevia.Engines.Delf.Api;
+using Cyvevia.Engines.Delf.Base;
 using DelfAddressUnit;
 
 namespace DelfAttributesUnit
 {
     /// <summary>
-    /// The attributes of form values, by value path, row and attribute name.
+    /// The values of form attributes in the engine, read and written through their addresses. A
+    /// value written here is locked (entered, not computed by the engine).
     /// </summary>
     [TUnitName("DelfAttributesUnit")]
     public static class TDelfAttributes
     {
-        static readonly Dictionary<Tuple<object, int, string>, object> FValues = new Dictionary<Tuple<object, int, string>, object>();
-
-        static Tuple<object, int, string> Key(IDelfAddress Address)
+        static Attr GetAttr(IDelfAddress Address, out DomKnow Engine)
         {
-            return Tuple.Create((object)Address.BinPath, Address.BinPath.Row, Address.AttributeName ?? "");
+            Engine = EngineApi.GetEngine(Address.BinPath.Package);
+            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
+            int Node = Address.BinPath.Attribute;
+            if (F == null || Node < 0 || Node >= F.node.Length || !(F.node[Node] is Attr))
+                throw new InvalidOperationException("Not a Delf attribute: " + Address.BinPath.Package + " " + Address.BinPath.Form + " " + Node);
+            return (Attr)F.node[Node];
         }
 
+        static BParam Get(IDelfAddress Address)
+        {
+            DomKnow Engine;
+            Attr A = GetAttr(Address, out Engine);
+            BArg Arg = new BArg(Engine, Section.CmdGetData, Address.BinPath.ToMeta());
+            A.cmDCBGetData2(Arg);
+            return Arg.params_Renamed[Arg.paramLength() - 1];
+        }
+
+        static void Set(IDelfAddress Address, Value Value, bool Locked)
+        {
+            DomKnow Engine;
+            Attr A = GetAttr(Address, out Engine);
+            A.setValue(Address.BinPath.ToMeta(), Value, Locked);
+            Engine.timestamp++;
+        }
+
+        static void SetText(IDelfAddress Address, string Text)
+        {
+            DomKnow Engine;
+            Set(Address, GetAttr(Address, out Engine).type.parseValue(Text), true);
+        }
+
+        /// <summary>Whether the attribute holds a value (Nothing included).</summary>
         public static bool HasAttribute(IDelfAddress Address)
         {
-            lock (FValues)
-                return FValues.ContainsKey(Key(Address));
+            return !Get(Address).value_Renamed.Undefined;
         }
 
-        /// <summary>
-        /// The attribute's value; 0 when it has none.
-        /// </summary>
+        public static bool IsLocked(IDelfAddress Address)
+        {
+            return Get(Address).locked != 0;
+        }
+
+        public static bool IsNothing(IDelfAddress Address)
+        {
+            return Get(Address).value_Renamed.Nothing;
+        }
+
+        /// <summary>The attribute's value; 0 when it has none.</summary>
         public static int GetIntAttribute(IDelfAddress Address)
         {
-            object V;
-            lock (FValues)
-                return FValues.TryGetValue(Key(Address), out V) ? Convert.ToInt32(V) : 0;
+            return Get(Address).value_Renamed.Int;
+        }
+
+        public static double GetFloatAttribute(IDelfAddress Address)
+        {
+            return Get(Address).value_Renamed.Double;
+        }
+
+        /// <summary>The value in the engine's encoded form (lists "[…]", dates and ssns "&lt;&lt;…&gt;&gt;", "Nothing", "Undefined").</summary>
+        public static string GetEncodedAttribute(IDelfAddress Address)
+        {
+            Value V = Get(Address).value_Renamed;
+            return V.Undefined ? "Undefined" : V.Encoded;
+        }
+
+        /// <summary>The encoded value, of any type; RemoveDateAndSsnSyntax gives dates and ssns without their brackets.</summary>
+        public static string GetAllTypesAttribute(IDelfAddress Address, bool RemoveDateAndSsnSyntax)
+        {
+            string Result = GetEncodedAttribute(Address);
+            return RemoveDateAndSsnSyntax ? EncodedParser.RemoveDateAndSsnSyntax(Result) : Result;
         }
 
         public static void SetIntAttribute(IDelfAddress Address, int Value)
         {
-            lock (FValues)
-                FValues[Key(Address)] = Value;
+            Set(Address, new ValueInt(Value), true);
         }
 
         public static void SetBoolAttribute(IDelfAddress Address, bool Value)
         {
-            lock (FValues)
-                FValues[Key(Address)] = Value;
+            Set(Address, new ValueInt(Value), true);
+        }
+
+        public static void SetFloatAttribute(IDelfAddress Address, double Value)
+        {
+            Set(Address, new ValueDouble(Value), true);
+        }
+
+        public static void SetStringAttribute(IDelfAddress Address, string Value)
+        {
+            Set(Address, new ValueString(Value), true);
+        }
+
+        /// <summary>Sets the value from its encoded text, read as the attribute's type.</summary>
+        public static void SetEncodedAttribute(IDelfAddress Address, string Value)
+        {
+            SetText(Address, Value);
+        }
+
+        /// <summary>Sets the value from text of any type (a list "[…]" included), read as the attribute's type.</summary>
+        public static void SetAllTypesAttribute(IDelfAddress Address, string Value)
+        {
+            SetText(Address, Value);
+        }
+
+        public static void SetNothing(IDelfAddress Address)
+        {
+            Set(Address, ValueNothing.valueNothing, true);
+        }
+
+        /// <summary>Locks or unlocks the value the attribute holds.</summary>
+        public static void SetLock(IDelfAddress Address, bool Locked)
+        {
+            Set(Address, Get(Address).value_Renamed, Locked);
         }
     }
 }

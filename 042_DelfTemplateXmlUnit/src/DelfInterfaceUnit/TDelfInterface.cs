@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using Cyvevia.Engines.Delf.Api;
+using Cyvevia.Engines.Delf.Base;
 using DelfAddressUnit;
 using DelfTypesUnit;
 
@@ -11,7 +13,10 @@ namespace DelfInterfaceUnit
     {
         imsNext,
         imsNextField,
-        imsStop
+        imsStop,
+        // The names the template manager uses: go into the node's children, or on to its next sibling.
+        imsDeeper = imsNext,
+        imsNextSibling = imsNextField
     }
 
     /// <summary>
@@ -30,7 +35,6 @@ namespace DelfInterfaceUnit
         public string PackageId;
         public int RootId;
         public IDelfAddress DelfAddress;
-        public readonly List<TMetaObj> Metadata = new List<TMetaObj>();
     }
 
     [TUnitName("DelfInterfaceUnit")]
@@ -48,14 +52,12 @@ namespace DelfInterfaceUnit
 
     /// <summary>
     /// The Delphi side's way to the forms the form engine has open: the form instances of a
-    /// package and the metadata of each.
+    /// package and the metadata (pages, endless sections, fields) of each.
     /// </summary>
     [TUnitName("DelfInterfaceUnit")]
     public class TDelfInterface
     {
         static TDelfInterface FInstance;
-
-        internal readonly List<TFormInstanceObject> FForms = new List<TFormInstanceObject>();
 
         public static TDelfInterface GetInstance()
         {
@@ -65,29 +67,79 @@ namespace DelfInterfaceUnit
         }
 
         /// <summary>
-        /// The open forms of the package under the root; the caller frees the list, not the forms.
+        /// The form instances of the package under the root, form by form; the caller frees the
+        /// list. A package that is not loaded has none.
         /// </summary>
         public TFormInstanceObjectList GetAllForms([In] string aPackageId, int ARootId, bool AIncludeHidden)
         {
             TFormInstanceObjectList Result = new TFormInstanceObjectList();
-            foreach (TFormInstanceObject F in FForms)
-                if (F.PackageId == aPackageId && F.RootId == ARootId)
+            DomKnow Engine = EngineApi.GetEngine(aPackageId);
+            if (Engine == null)
+                return Result;
+            for (int FormNo = 0; FormNo < Engine.subNode.Length; FormNo++)
+                foreach (int Inst in ((Form)Engine.subNode[FormNo]).instancesOf(ARootId))
+                {
+                    TFormInstanceObject F = new TFormInstanceObject();
+                    F.PackageId = aPackageId;
+                    F.RootId = ARootId;
+                    F.DelfAddress = TDelfAddressFactory.New(new TBinPathObj(aPackageId, ARootId, FormNo, -1, Inst, -1), true);
                     Result.Add(F);
+                }
             return Result;
         }
 
         /// <summary>
-        /// Calls Event for each metadata node of the form at FormAddress until it answers imsStop.
+        /// Calls Event for each page, endless section and field of the form at FormAddress, in the
+        /// form's order: imsDeeper goes on into the node's children, imsNextSibling past them,
+        /// imsStop ends the walk.
         /// </summary>
         public void IterateMetadata(TIterateMetadataEvent Event, IDelfAddress FormAddress, object Data)
         {
-            foreach (TFormInstanceObject F in FForms)
+            Form F = TDelfAddressFactory.GetForm(FormAddress.BinPath);
+            if (F != null)
+                Iterate(Event, F, FormAddress.BinPath, -1, false, false, Data);
+        }
+
+        bool Iterate(TIterateMetadataEvent Event, Form F, TBinPathObj FormPath, int Parent, bool InEndless, bool InField, object Data)
+        {
+            foreach (Section Node in F.node)
             {
-                if (F.DelfAddress != FormAddress)
+                if (Node.parent != Parent || Node.tag == Attr.TagAttr)
                     continue;
-                foreach (TMetaObj M in F.Metadata)
-                    if (Event(M, false, false, Data) == TIterateMetadataState.imsStop)
-                        return;
+                TIterateMetadataState State = TIterateMetadataState.imsDeeper;
+                TMetaTag Tag;
+                if (GetMetaTag(Node.tag, out Tag))
+                {
+                    TMetaObj Meta = new TMetaObj();
+                    Meta.MetaTag = Tag;
+                    Meta.BinPath = new TBinPathObj(FormPath.Package, FormPath.Root, FormPath.Form, Node.nodeNo, FormPath.Instance, -1);
+                    State = Event(Meta, InEndless, InField, Data);
+                }
+                if (State == TIterateMetadataState.imsStop)
+                    return false;
+                if (State == TIterateMetadataState.imsDeeper
+                    && !Iterate(Event, F, FormPath, Node.nodeNo, InEndless || Node.tag == Group.TagEndless, InField || Node.tag == Group.TagField, Data))
+                    return false;
+            }
+            return true;
+        }
+
+        static bool GetMetaTag(int NodeTag, out TMetaTag Tag)
+        {
+            switch (NodeTag)
+            {
+                case Group.TagPage:
+                    Tag = TMetaTag.MetaPage;
+                    return true;
+                case Group.TagEndless:
+                    Tag = TMetaTag.MetaEndless;
+                    return true;
+                case Group.TagField:
+                    Tag = TMetaTag.MetaField;
+                    return true;
+                default:
+                    Tag = TMetaTag.MetaPage;
+                    return false;
             }
         }
     }

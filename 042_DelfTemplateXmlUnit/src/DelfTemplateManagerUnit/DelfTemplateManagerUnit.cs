@@ -14,7 +14,6 @@ namespace DelfTemplateManagerUnit
     using CyveviaAddressInterfaceUnit;
     using CyveviaAddressManagerUnit;
     using Cyvevia.Engines.Delf.Base;
-    using Cyvevia.System;
     using NoSelectTemplateFileNameUnit;
     using SelectTemplateFileNameUnit;
     using System.ComponentModel;
@@ -456,7 +455,7 @@ namespace DelfTemplateManagerUnit
                         {
                             // Every form is saved with the same field attribute groups held by
                             // this manager.
-                            TDelfFormTemplateDataSaver.Execute(lTemplate.FormList.Add(), AFormAddress[lIndex], FFieldAttributes);
+                            TDelfFormTemplateDataSaver.Execute(TDelfFormTemplateDataSaver.dx.Instance, lTemplate.FormList.Add(), AFormAddress[lIndex], FFieldAttributes);
                         }
                         DelfTemplateXmlUnit.Units.DelfTemplateXmlUnit.SaveDelfTemplate(lTemplate, lStream);
                         lFile.AddFile("data.xml", lStream);

@@ -10,7 +10,11 @@ namespace DelfTypesUnit
     {
         tMetaPage,
         tMetaTable,
-        tMetaField
+        tMetaField,
+        // The names the template manager and the external functions use.
+        MetaPage = tMetaPage,
+        MetaEndless = tMetaTable,
+        MetaField = tMetaField
     }
 
     /// <summary>

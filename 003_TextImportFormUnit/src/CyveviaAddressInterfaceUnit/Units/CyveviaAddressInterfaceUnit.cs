@@ -1,0 +1,6 @@
+namespace CyveviaAddressInterfaceUnit.Units
+{
+    public sealed class CyveviaAddressInterfaceUnit
+    {
+    }
+}

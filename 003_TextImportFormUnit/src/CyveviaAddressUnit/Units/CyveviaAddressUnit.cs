@@ -1,0 +1,6 @@
+namespace CyveviaAddressUnit.Units
+{
+    public sealed class CyveviaAddressUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TemplateFileBaseUnit.Units
+{
+    public sealed class TemplateFileBaseUnit
+    {
+    }
+}

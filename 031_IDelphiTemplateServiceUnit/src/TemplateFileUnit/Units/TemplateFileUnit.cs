@@ -1,0 +1,6 @@
+namespace TemplateFileUnit.Units
+{
+    public sealed class TemplateFileUnit
+    {
+    }
+}

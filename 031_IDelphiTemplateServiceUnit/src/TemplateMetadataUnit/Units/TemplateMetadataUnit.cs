@@ -1,0 +1,6 @@
+namespace TemplateMetadataUnit.Units
+{
+    public sealed class TemplateMetadataUnit
+    {
+    }
+}

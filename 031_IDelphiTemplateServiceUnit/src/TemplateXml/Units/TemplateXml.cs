@@ -1,0 +1,6 @@
+namespace TemplateXml.Units
+{
+    public sealed class TemplateXml
+    {
+    }
+}

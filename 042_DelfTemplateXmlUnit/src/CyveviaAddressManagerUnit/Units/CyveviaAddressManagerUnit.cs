@@ -1,0 +1,6 @@
+namespace CyveviaAddressManagerUnit.Units
+{
+    public sealed class CyveviaAddressManagerUnit
+    {
+    }
+}

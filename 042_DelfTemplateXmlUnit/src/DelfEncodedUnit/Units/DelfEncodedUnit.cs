@@ -1,0 +1,6 @@
+namespace DelfEncodedUnit.Units
+{
+    public sealed class DelfEncodedUnit
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DelfFormsUnit.Units
+{
+    public sealed class DelfFormsUnit
+    {
+    }
+}

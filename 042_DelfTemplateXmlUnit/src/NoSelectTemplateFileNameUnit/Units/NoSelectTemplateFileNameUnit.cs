@@ -1,0 +1,6 @@
+namespace NoSelectTemplateFileNameUnit.Units
+{
+    public sealed class NoSelectTemplateFileNameUnit
+    {
+    }
+}

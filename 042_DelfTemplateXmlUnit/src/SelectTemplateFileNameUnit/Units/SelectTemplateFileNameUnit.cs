@@ -1,0 +1,6 @@
+namespace SelectTemplateFileNameUnit.Units
+{
+    public sealed class SelectTemplateFileNameUnit
+    {
+    }
+}
