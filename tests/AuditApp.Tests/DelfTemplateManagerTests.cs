@@ -162,5 +162,53 @@ namespace AuditApp.Tests
             Assert.False(TDelfForms.FormExists(Pkg, 7, "B1", 4));
             Assert.Equal(-1, TDelfForms.NextFreeInstance(Pkg, 7, "Bx"));
         }
+        static DelfDefaultFieldValueUnit.TDelfDefaultFieldValue DefaultValue(string Field, string Value)
+        {
+            DelfDefaultFieldValueUnit.TDelfDefaultFieldValue Result = new DelfDefaultFieldValueUnit.TDelfDefaultFieldValue("B1");
+            DcCyveviaAddressUnit.TDcCyveviaAddress Dc = (DcCyveviaAddressUnit.TDcCyveviaAddress)Result.Address.GetAsObject();
+            Dc.Page = 1;
+            Dc.Field = int.Parse(Field.Substring(1));
+            Dc.FieldAttribute = "value";
+            Result.Value = Value;
+            return Result;
+        }
+
+        [Fact]
+        public void Default_field_values_are_kept_in_xml_and_set_into_a_form()
+        {
+            DelfDefaultFieldValueUnit.TDelfDefaultFieldValueList List = new DelfDefaultFieldValueUnit.TDelfDefaultFieldValueList();
+            List.Add(DefaultValue("f1", "17"));
+            List.Add(DefaultValue("f2", "text"));
+            DelfDefaultFieldsXmlUnit.IXMLDefaultFields Doc = DelfDefaultFieldsXmlUnit.Units.DelfDefaultFieldsXmlUnit.NewDefaultFields();
+            Doc.DefaultFieldsList.SetFldList(List);
+            Borland.Vcl.TMemoryStream S = new Borland.Vcl.TMemoryStream();
+            DelfDefaultFieldsXmlUnit.Units.DelfDefaultFieldsXmlUnit.SaveDefaultFields(Doc, S);
+            S.Position = 0;
+            DelfDefaultFieldValueUnit.TDelfDefaultFieldValueList Back = new DelfDefaultFieldValueUnit.TDelfDefaultFieldValueList();
+            DelfDefaultFieldsXmlUnit.Units.DelfDefaultFieldsXmlUnit.LoadDefaultFields(S).DefaultFieldsList.GetFldList(Back);
+            Assert.Equal(2, Back.Count);
+
+            NewForm(8, 1);
+            TDelfAttributes.SetStringAttribute(Value(8, 1, "f2"), "typed");
+            Back[0].SetValue(Pkg, 8, 1, true);
+            Back[1].SetValue(Pkg, 8, 1, true);
+            Assert.Equal(17, TDelfAttributes.GetIntAttribute(Value(8, 1, "f1")));
+            // A locked (typed) value is kept when DontSetIfLocked is asked for, replaced when not.
+            Assert.Equal("typed", TDelfAttributes.GetEncodedAttribute(Value(8, 1, "f2")));
+            Back[1].SetValue(Pkg, 8, 1, false);
+            Assert.Equal("text", TDelfAttributes.GetEncodedAttribute(Value(8, 1, "f2")));
+
+            Exception E = Assert.ThrowsAny<Exception>(() => DefaultValue("f9", "1").SetValue(Pkg, 8, 1, false));
+            Assert.Contains("Field not found", E.Message);
+        }
+
+        [Fact]
+        public void An_address_of_an_unregistered_kind_cannot_be_read_back()
+        {
+            DelfTemplateXmlUnit.IXMLDelfTemplateType T = DelfTemplateXmlUnit.Units.DelfTemplateXmlUnit.NewDelfTemplate();
+            DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Field = T.FormList.Add().FieldList.Add();
+            Field.SetAttribute("factory", "NOPE");
+            Assert.Throws<InvalidOperationException>(() => CyveviaAddressManagerUnit.TCyveviaAddressManager.GetInstance().GetAddress(Field));
+        }
     }
 }

@@ -3,6 +3,7 @@ using Borland.Vcl;
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using TTClass = Borland.Delphi.TClass;
 
 
 namespace DelfDefaultFieldValueUnit

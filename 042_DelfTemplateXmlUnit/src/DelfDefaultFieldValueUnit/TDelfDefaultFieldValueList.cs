@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using TTClass = Borland.Delphi.TClass;
 
 
 namespace DelfDefaultFieldValueUnit

@@ -6,14 +6,13 @@ namespace DelfDefaultFieldsXmlUnit
 	using System.Runtime.InteropServices;
 	using Borland.Delphi;
 	using Borland.Vcl;
-	using DelfApi;
 	
 	/// <summary>
 	/// Document node for the default-fields section. It holds two child lists, "def-list" and
 	/// "opt-list". Their typed classes are registered in AfterConstruction.
 	/// </summary>
 	[Borland.Delphi.TUnitName("DelfDefaultFieldsXmlUnit")]
-	public class TXMLDefaultFields : TXMLNode, IXMLDefaultFields
+	public partial class TXMLDefaultFields : TXMLNode, IXMLDefaultFields
 	{
 		/// <summary>
 		/// The "def-list" tag must match the one registered in AfterConstruction. The cast to
@@ -263,9 +262,9 @@ namespace DelfDefaultFieldsXmlUnit
 		protected internal void  GetFldList(DelfDefaultFieldValueUnit.TDelfDefaultFieldValueList aList) {
 			// The bound is taken once. With Count 0 it is -1 and the loop does not run. With Count
 			// 3, i takes 0, 1 and 2.
-			int _loop_to1 = this.Count - 1;
+			int _loop_to1 = this.GetCount() - 1;
 			for (int i = 0; i <= _loop_to1; i++) {
-				aList.Add(new DelfDefaultFieldValueUnit.TDelfDefaultFieldValue((IXMLNode) (this.Get_DefaultField(i))));
+				aList.Add(new DelfDefaultFieldValueUnit.TDelfDefaultFieldValue((IXMLNode) (((IXMLDefaultFieldsListType)this)[i])));
 			}
 		}
 

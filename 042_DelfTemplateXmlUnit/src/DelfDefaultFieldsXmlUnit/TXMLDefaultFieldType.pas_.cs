@@ -11,7 +11,7 @@ namespace DelfDefaultFieldsXmlUnit
   /// value, encoded, in the "val" child.
   /// </summary>
   [TUnitName("DelfDefaultFieldsXmlUnit")]
-  public class TXMLDefaultFieldType : TXMLNode, IXMLDefaultFieldType, IXMLNode
+  public partial class TXMLDefaultFieldType : TXMLNode, IXMLDefaultFieldType, IXMLNode
   {
     /// <summary>
     /// Returns the child node itself, not its text, so callers read or change the address through

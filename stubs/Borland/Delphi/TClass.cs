@@ -14,6 +14,9 @@ namespace Borland.Delphi
 
         public TClass(RuntimeTypeHandle Handle) { FInstanceTypeHandle = Handle; }
 
+        /// <summary>The class reference of the type.</summary>
+        public static TClass From(RuntimeTypeHandle Handle) { return Borland.Delphi.Units.System.GetMetaFromHandle(Handle); }
+
         public Type InstanceType
         {
             get { return Type.GetTypeFromHandle(FInstanceTypeHandle); }

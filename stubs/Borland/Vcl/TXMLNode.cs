@@ -208,7 +208,16 @@ namespace Borland.Vcl
 
         public IXMLNode GetNode(int Index) { return Get(Index); }
 
-        public IXMLNode GetNode(object IndexOrName) { return IndexOrName is int ? Get((int)IndexOrName) : get_Nodes(TXMLNode.VarToStr(IndexOrName)); }
+        // An index may come as text (OleVariantHelper.op_Implicit gives a string); no XML name starts with a digit.
+        public IXMLNode GetNode(object IndexOrName)
+        {
+            int Index;
+            if (IndexOrName is int)
+                return Get((int)IndexOrName);
+            if (IndexOrName is string && int.TryParse((string)IndexOrName, out Index))
+                return Get(Index);
+            return get_Nodes(TXMLNode.VarToStr(IndexOrName));
+        }
 
         /// <summary>The named node; a missing one is made when the document auto-creates nodes.</summary>
         public IXMLNode get_Nodes(string Name)
@@ -223,7 +232,7 @@ namespace Borland.Vcl
             return N;
         }
 
-        public IXMLNode GetNode(string Name) { return get_Nodes(Name); }
+        public IXMLNode GetNode(string Name) { return GetNode((object)Name); }
 
         public IXMLNode First() { IList<XmlNode> L = Items(); return L.Count == 0 ? null : Child(L[0]); }
 
