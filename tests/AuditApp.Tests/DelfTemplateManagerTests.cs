@@ -21,7 +21,7 @@ namespace AuditApp.Tests
 
         public DelfTemplateManagerTests()
         {
-            // Form B1: page sid1 with fields f1 (int), f2 (string) and an endless table E1 with field f4;
+            // Form B1 (form id "1"): page sid1 with fields f1 (int), f2 (string) and an endless table E1 with field f4;
             // the page's ExcludedTemplateFields lists the fields left out of templates.
             DomKnow Engine = new DomKnow(Pkg);
             Form F = new Form("B1", 5);
@@ -49,13 +49,13 @@ namespace AuditApp.Tests
 
         static IDelfAddress Value(int Root, int Inst, string Field, int Row = -1, string Endless = "")
         {
-            return TDelfAddressFactory.New(Pkg, Root, "B1", Inst, "sid1", "", Endless, Row, Field, "value", true);
+            return TDelfAddressFactory.New(Pkg, Root, "1", Inst, "sid1", "", Endless, Row, Field, "value", true);
         }
 
         static IDelfAddress NewForm(int Root, int Inst)
         {
             IDelfAddress Addr = null;
-            Assert.True(TDelfForms.CreateForm(Pkg, Root, "B1", Inst, ref Addr));
+            Assert.True(TDelfForms.CreateForm(Pkg, Root, "1", Inst, ref Addr));
             return Addr;
         }
 
@@ -79,7 +79,7 @@ namespace AuditApp.Tests
 
             TDelfTemplateManager.GetInstance(TDelfTemplateManagerClass.Instance).LoadTemplate(File, 2, Pkg);
 
-            Assert.True(TDelfForms.FormExists(Pkg, 2, "B1", 0));
+            Assert.True(TDelfForms.FormExists(Pkg, 2, "1", 0));
             Assert.Equal(42, TDelfAttributes.GetIntAttribute(Value(2, 0, "f1")));
             Assert.True(TDelfAttributes.IsNothing(Value(2, 0, "f2")));
             Assert.Equal("first", TDelfAttributes.GetEncodedAttribute(Value(2, 0, "f4", 0, "E1")));
@@ -93,13 +93,13 @@ namespace AuditApp.Tests
             TDelfAttributes.SetIntAttribute(Value(3, 0, "f1"), 7);
             TDelfAttributes.SetStringAttribute(Value(3, 0, "f2"), "computed");
             TDelfAttributes.SetLock(Value(3, 0, "f2"), false);
-            TDelfAttributes.SetEncodedAttribute(TDelfAddressFactory.New(Pkg, 3, "B1", 0, 1, "ExcludedTemplateFields", true), "[1]");
+            TDelfAttributes.SetEncodedAttribute(TDelfAddressFactory.New(Pkg, 3, "1", 0, 1, "ExcludedTemplateFields", true), "[1]");
             string File = SaveTemplate(Form);
 
             TDelfTemplateManager.GetInstance(TDelfTemplateManagerClass.Instance).LoadTemplate(File, 4, Pkg);
 
             // Nothing was saved (f1 excluded, f2 not locked), so no form is made in root 4.
-            Assert.False(TDelfForms.FormExists(Pkg, 4, "B1", 0));
+            Assert.False(TDelfForms.FormExists(Pkg, 4, "1", 0));
         }
 
         [Fact]
@@ -117,7 +117,7 @@ namespace AuditApp.Tests
 
             Answer = TDelfTemplateManager.TLoadOption.loIgnore;
             Manager.LoadTemplate(File, 5, Pkg, Callback);
-            Assert.False(TDelfForms.FormExists(Pkg, 5, "B1", 2));
+            Assert.False(TDelfForms.FormExists(Pkg, 5, "1", 2));
 
             Answer = TDelfTemplateManager.TLoadOption.loReplace;
             TDelfAttributes.SetIntAttribute(Value(5, 0, "f1"), 1);
@@ -140,9 +140,9 @@ namespace AuditApp.Tests
         public void A_missing_address_is_null_or_an_error_when_it_must_exist()
         {
             NewForm(6, 0);
-            Assert.Null(TDelfAddressFactory.New(Pkg, 6, "B1", 0, "sid1", "", "", -1, "f9", "value", false));
-            Assert.Null(TDelfAddressFactory.New(Pkg, 6, "B1", 1, "", "", "", -1, "", "", false));
-            Assert.Throws<InvalidOperationException>(() => TDelfAddressFactory.New(Pkg, 6, "B1", 0, "sid1", "", "", -1, "f9", "value", true));
+            Assert.Null(TDelfAddressFactory.New(Pkg, 6, "1", 0, "sid1", "", "", -1, "f9", "value", false));
+            Assert.Null(TDelfAddressFactory.New(Pkg, 6, "1", 1, "", "", "", -1, "", "", false));
+            Assert.Throws<InvalidOperationException>(() => TDelfAddressFactory.New(Pkg, 6, "1", 0, "sid1", "", "", -1, "f9", "value", true));
             Assert.Null(Value(6, 0, "f1").NewExtendWithAttribute("nothere", false));
         }
 
@@ -151,20 +151,20 @@ namespace AuditApp.Tests
         {
             NewForm(7, 0);
             NewForm(7, 2);
-            Assert.Equal(1, TDelfForms.NextFreeInstance(Pkg, 7, "B1"));
-            Assert.False(TDelfForms.CreateForm(Pkg, 7, "B1", 2));
+            Assert.Equal(1, TDelfForms.NextFreeInstance(Pkg, 7, "1"));
+            Assert.False(TDelfForms.CreateForm(Pkg, 7, "1", 2));
             TDelfAttributes.SetIntAttribute(Value(7, 2, "f1"), 5);
-            Assert.True(TDelfForms.RenumberInstance(Pkg, 7, "B1", 2, 4));
+            Assert.True(TDelfForms.RenumberInstance(Pkg, 7, "1", 2, 4));
             Assert.Equal(5, TDelfAttributes.GetIntAttribute(Value(7, 4, "f1")));
-            Assert.Equal(0, TDelfForms.MinInstance(Pkg, 7, "B1"));
-            Assert.Equal(4, TDelfForms.MaxInstance(Pkg, 7, "B1"));
-            Assert.True(TDelfForms.DeleteForm(Pkg, 7, "B1", 4));
-            Assert.False(TDelfForms.FormExists(Pkg, 7, "B1", 4));
-            Assert.Equal(-1, TDelfForms.NextFreeInstance(Pkg, 7, "Bx"));
+            Assert.Equal(0, TDelfForms.MinInstance(Pkg, 7, "1"));
+            Assert.Equal(4, TDelfForms.MaxInstance(Pkg, 7, "1"));
+            Assert.True(TDelfForms.DeleteForm(Pkg, 7, "1", 4));
+            Assert.False(TDelfForms.FormExists(Pkg, 7, "1", 4));
+            Assert.Equal(-1, TDelfForms.NextFreeInstance(Pkg, 7, "x"));
         }
         static DelfDefaultFieldValueUnit.TDelfDefaultFieldValue DefaultValue(string Field, string Value)
         {
-            DelfDefaultFieldValueUnit.TDelfDefaultFieldValue Result = new DelfDefaultFieldValueUnit.TDelfDefaultFieldValue("B1");
+            DelfDefaultFieldValueUnit.TDelfDefaultFieldValue Result = new DelfDefaultFieldValueUnit.TDelfDefaultFieldValue("1");
             DcCyveviaAddressUnit.TDcCyveviaAddress Dc = (DcCyveviaAddressUnit.TDcCyveviaAddress)Result.Address.GetAsObject();
             Dc.Page = 1;
             Dc.Field = int.Parse(Field.Substring(1));

@@ -1,5 +1,4 @@
 using Borland.Delphi;
-using SimpleObjects;
 
 namespace DelfFormConnectionsUnit
 {

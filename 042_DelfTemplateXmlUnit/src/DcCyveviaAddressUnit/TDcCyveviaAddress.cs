@@ -52,7 +52,7 @@ namespace DcCyveviaAddressUnit
             if (ValueStatus == TDcValueStatus.dcvsAttribute)
                 return TDelfAddressFactory.New(PackageId, RootId, Form, Inst, Page >= 1 ? Page : -1, -1, Attribute, false);
             DomKnow Engine = EngineApi.GetEngine(PackageId);
-            int FormNo = Engine != null ? Engine.getFormIndex(Form) : -1;
+            int FormNo = Engine != null ? Engine.getFormIndex(TDelfForms.GetFormName(Form)) : -1;
             if (FormNo < 0)
                 return null;
             DelfForm F = (DelfForm)Engine.subNode[FormNo];

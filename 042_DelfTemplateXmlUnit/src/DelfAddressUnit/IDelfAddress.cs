@@ -46,7 +46,7 @@ namespace DelfAddressUnit
         }
 
         /// <summary>
-        /// The address of a node of a form instance by its names: page (e.g. "sid1"), group,
+        /// The address of a node of a form instance by its form id and names: page (e.g. "sid1"), group,
         /// endless section, row (-1: none), field (e.g. "f12") and attribute; empty names are left
         /// out, so all empty gives the form instance itself.
         /// </summary>
@@ -77,11 +77,11 @@ namespace DelfAddressUnit
 
         static IDelfAddress NewFromNames(string Package, int Root, string Form, int Instance, string NodePath, bool MustExist)
         {
-            string StrPath = Root + " " + Form + " " + Instance + (NodePath.Length > 0 ? " " + NodePath : "");
+            string StrPath = Root + " " + DelfFormsUnit.TDelfForms.GetFormName(Form) + " " + Instance + (NodePath.Length > 0 ? " " + NodePath : "");
             DomKnow Engine = EngineApi.GetEngine(Package);
             if (Engine == null)
                 return Missing(MustExist, StrPath);
-            int FormNo = Engine.getFormIndex(Form);
+            int FormNo = Engine.getFormIndex(DelfFormsUnit.TDelfForms.GetFormName(Form));
             if (FormNo < 0)
                 return Missing(MustExist, StrPath);
             int Attr = -1, Row = -1;

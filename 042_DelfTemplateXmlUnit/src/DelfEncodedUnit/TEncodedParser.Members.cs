@@ -54,6 +54,42 @@ namespace DelfEncodedUnit
             Strings.Add(MakeItem(Item.ToString(), RemoveQuotes, RemoveDateAndSsnSyntax));
         }
 
+        /// <summary>The list without its brackets ("[3,5]" -> "3,5"); a value that is no list comes back as it is.</summary>
+        public static string RemoveListSyntax(string Encoded)
+        {
+            string Text = (Encoded ?? "").Trim();
+            return Text.StartsWith("[") && Text.EndsWith("]") ? Text.Substring(1, Text.Length - 2) : Text;
+        }
+
+        /// <summary>
+        /// Adds the numbers of a comma separated enclosure list ("3,5") to List, after clearing it
+        /// when ClearList is set; items that are no number are passed over.
+        /// </summary>
+        public static void MakeEnclosureList(string Enclosures, DelfTypesUnit.TDelfInstanceList List, bool ClearList)
+        {
+            if (ClearList)
+                List.Clear();
+            foreach (string Item in (Enclosures ?? "").Split(','))
+            {
+                int No;
+                if (int.TryParse(Item.Trim(), out No))
+                    List.Add(No);
+            }
+        }
+
+        /// <summary>The numbers of the list, comma separated ("3,5,7").</summary>
+        public static string MakeListEnclosureStr(DelfTypesUnit.TDelfInstanceList List)
+        {
+            StringBuilder Result = new StringBuilder();
+            for (int I = 0; I < List.Count; I++)
+            {
+                if (I > 0)
+                    Result.Append(',');
+                Result.Append(List.get_Instance(I));
+            }
+            return Result.ToString();
+        }
+
         static string MakeItem(string Item, bool RemoveQuotes, bool RemoveDateAndSsnSyntax)
         {
             string Result = Item.Trim();

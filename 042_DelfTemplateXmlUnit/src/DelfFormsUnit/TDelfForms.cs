@@ -16,12 +16,27 @@ namespace DelfFormsUnit
     [TUnitName("DelfFormsUnit")]
     public static class TDelfForms
     {
+        /// <summary>The engine names a form "B" and its form id ("B10" is form 10).</summary>
+        public const string cFormPrefix = "B";
+
+        /// <summary>The engine's name of the form with that id.</summary>
+        public static string GetFormName([In] string FormId)
+        {
+            return cFormPrefix + FormId;
+        }
+
+        /// <summary>The form id of an engine form name ("B10" -> "10").</summary>
+        public static string GetFormIdFromName([In] string FormName)
+        {
+            return FormName != null && FormName.StartsWith(cFormPrefix, StringComparison.Ordinal) ? FormName.Substring(cFormPrefix.Length) : FormName ?? "";
+        }
+
         static DelfForm GetForm(string Package, string Form)
         {
             DomKnow Engine = EngineApi.GetEngine(Package);
             if (Engine == null)
                 return null;
-            int FormNo = Engine.getFormIndex(Form);
+            int FormNo = Engine.getFormIndex(GetFormName(Form));
             return FormNo < 0 ? null : (DelfForm)Engine.subNode[FormNo];
         }
 
@@ -30,11 +45,11 @@ namespace DelfFormsUnit
             EngineApi.GetEngine(Package).timestamp++;
         }
 
-        /// <summary>The form id of a string path ("root form instance …"); empty when the path has none.</summary>
+        /// <summary>The form id of a string path ("root Bform instance …"); empty when the path has none.</summary>
         public static string GetFormIdFromPath([In] string Path)
         {
             string[] Tokens = (Path ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            return Tokens.Length > 1 ? Tokens[1] : "";
+            return Tokens.Length > 1 ? GetFormIdFromName(Tokens[1]) : "";
         }
 
         public static bool FormExists([In] string Package, int Root, [In] string Form, int Instance)
@@ -47,7 +62,7 @@ namespace DelfFormsUnit
         public static bool CreateForm([In] string Package, int Root, [In] string Form, int Instance)
         {
             DomKnow Engine = EngineApi.GetEngine(Package);
-            return Engine != null && Engine.createForm(Root, Form, Instance) != BArg.FAIL;
+            return Engine != null && Engine.createForm(Root, GetFormName(Form), Instance) != BArg.FAIL;
         }
 
         /// <summary>Creates the instance and gives its address (null when it could not be created).</summary>
@@ -85,6 +100,16 @@ namespace DelfFormsUnit
                     if (!F.hasInstance(Root, Inst))
                         return Inst;
             return -1;
+        }
+
+        /// <summary>Fills List (cleared first) with the form's instance numbers in the root, lowest first.</summary>
+        public static void ListOfFormInstance([In] string Package, int Root, [In] string Form, DelfTypesUnit.TDelfInstanceList List)
+        {
+            List.Clear();
+            DelfForm F = GetForm(Package, Form);
+            if (F != null)
+                foreach (int Inst in F.instancesOf(Root))
+                    List.Add(Inst);
         }
 
         /// <summary>The lowest instance number in use; -1 when the form has none.</summary>

@@ -34,6 +34,7 @@ namespace DelfInterfaceUnit
     {
         public string PackageId;
         public int RootId;
+        public string FormId;
         public IDelfAddress DelfAddress;
     }
 
@@ -44,9 +45,14 @@ namespace DelfInterfaceUnit
         {
         }
 
+        public new TFormInstanceObject get_Items(int Index)
+        {
+            return (TFormInstanceObject)base.get_Items(Index);
+        }
+
         public new TFormInstanceObject this[int Index]
         {
-            get { return (TFormInstanceObject)get_Items(Index); }
+            get { return get_Items(Index); }
         }
     }
 
@@ -82,6 +88,7 @@ namespace DelfInterfaceUnit
                     TFormInstanceObject F = new TFormInstanceObject();
                     F.PackageId = aPackageId;
                     F.RootId = ARootId;
+                    F.FormId = DelfFormsUnit.TDelfForms.GetFormIdFromName(Engine.subNode[FormNo].name);
                     F.DelfAddress = TDelfAddressFactory.New(new TBinPathObj(aPackageId, ARootId, FormNo, -1, Inst, -1), true);
                     Result.Add(F);
                 }
@@ -98,6 +105,30 @@ namespace DelfInterfaceUnit
             Form F = TDelfAddressFactory.GetForm(FormAddress.BinPath);
             if (F != null)
                 Iterate(Event, F, FormAddress.BinPath, -1, false, false, Data);
+        }
+
+        /// <summary>
+        /// Lists in Msg.BinDataList the nodes right under the node at Msg.BinPath (the form's top
+        /// when its Attribute is -1): sections (pages, groups, endless sections) as mmtClassStart,
+        /// fields as mmtAttributeDef; the attributes of a node are not listed. False when the path
+        /// names no form instance.
+        /// </summary>
+        public bool GetMetaData(TBinMsgArgObj Msg)
+        {
+            Form F = Msg.BinPath != null ? TDelfAddressFactory.GetForm(Msg.BinPath) : null;
+            if (F == null || !F.hasInstance(Msg.BinPath.Root, Msg.BinPath.Instance))
+                return false;
+            foreach (Section Node in F.node)
+            {
+                if (Node.parent != Msg.BinPath.Attribute || Node.tag == Attr.TagAttr)
+                    continue;
+                TBinParamObj Param = new TBinParamObj();
+                Param.Meta = new TMetaObj();
+                Param.Meta.MetaTag = Node.tag == Group.TagField ? TMetaTag.mmtAttributeDef : TMetaTag.mmtClassStart;
+                Param.Meta.BinPath = new TBinPathObj(Msg.BinPath.Package, Msg.BinPath.Root, Msg.BinPath.Form, Node.nodeNo, Msg.BinPath.Instance, Msg.BinPath.Row);
+                Msg.BinDataList.Add(Param);
+            }
+            return true;
         }
 
         bool Iterate(TIterateMetadataEvent Event, Form F, TBinPathObj FormPath, int Parent, bool InEndless, bool InField, object Data)

@@ -2,21 +2,7 @@ namespace DelfTypesUnit
 {
     // The classes of the unit that hold nothing to release: Dispose (IDisposable in their class
     // heads) and Free.
-    public partial class TBinMsgArgObj
-    {
-        public void Dispose() { }
-
-        public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
-    }
-
     public partial class TStrToBinMsgArgObj
-    {
-        public void Dispose() { }
-
-        public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
-    }
-
-    public partial class TBinParamObj
     {
         public void Dispose() { }
 
@@ -30,10 +16,4 @@ namespace DelfTypesUnit
         public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
     }
 
-    public partial class TDelfInstanceList
-    {
-        public void Dispose() { }
-
-        public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
-    }
 }

@@ -1,6 +1,7 @@
 using System;
 using Cyvevia.Engines.Delf.Api;
 using Cyvevia.Engines.Delf.Base;
+using Form = Cyvevia.Engines.Delf.Base.Form;
 
 namespace DelfTypesUnit
 {
@@ -80,6 +81,23 @@ namespace DelfTypesUnit
         public string ToStringPath()
         {
             return GetEngine(Package).GetPathByMeta(ToMeta());
+        }
+
+        /// <summary>The path of the node's child named AttributeName (in Result); false when it has none.</summary>
+        public bool NewExtendWithAttribute(string AttributeName, out TBinPathObj Result)
+        {
+            Result = null;
+            DomKnow Engine = EngineApi.GetEngine(Package);
+            if (Engine == null || Form < 0 || Form >= Engine.subNode.Length)
+                return false;
+            foreach (Section Node in ((Form)Engine.subNode[Form]).node)
+                if (Node.parent == Attribute && Node.name == AttributeName)
+                {
+                    Result = Clone();
+                    Result.Attribute = Node.nodeNo;
+                    return true;
+                }
+            return false;
         }
 
         public TBinPathObj Clone()

@@ -14,7 +14,15 @@ namespace DelfTypesUnit
         // The names the template manager and the external functions use.
         MetaPage = tMetaPage,
         MetaEndless = tMetaTable,
-        MetaField = tMetaField
+        MetaField = tMetaField,
+        // The kinds of the nodes the engine lists under a node (TDelfInterface.GetMetaData): a
+        // section (page, group, endless section) starts, ends; an item starts, ends; a field
+        // (attribute definition).
+        mmtClassStart,
+        mmtClassEnd,
+        mmtItemStart,
+        mmtItemEnd,
+        mmtAttributeDef
     }
 
     /// <summary>

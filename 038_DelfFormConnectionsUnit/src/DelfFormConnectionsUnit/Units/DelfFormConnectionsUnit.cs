@@ -1,0 +1,6 @@
+namespace DelfFormConnectionsUnit.Units
+{
+    public sealed class DelfFormConnectionsUnit
+    {
+    }
+}
