@@ -210,5 +210,35 @@ namespace AuditApp.Tests
             Field.SetAttribute("factory", "NOPE");
             Assert.Throws<InvalidOperationException>(() => CyveviaAddressManagerUnit.TCyveviaAddressManager.GetInstance().GetAddress(Field));
         }
+        [Fact]
+        public void The_template_frame_lists_saved_templates_grouped_by_name()
+        {
+            IDelfAddress Form = NewForm(9, 0);
+            TDelfAttributes.SetIntAttribute(Value(9, 0, "f1"), 3);
+            TDelfTemplateManager Manager = TDelfTemplateManager.GetInstance(TDelfTemplateManagerClass.Instance);
+            Manager.SaveTemplate(FDir, "Beta", "5.2", Pkg, Form);
+            Manager.SaveTemplate(FDir, "Alpha", "5.2", Pkg, Form);
+
+            DelfTemplateFrameUnit.TDelfTemplateFrame Frame = new DelfTemplateFrameUnit.TDelfTemplateFrame(null);
+            Frame.CanEditTemplates = true;
+            Frame.TemplateFilePath = FDir;
+            Borland.Vcl.TCheckListBox Box = Frame.TemplatesCheckListBox;
+            // One header per template name (the sort puts equal descriptions by name), each followed by its template.
+            Assert.Equal(new[] { "Alpha", "", "Beta", "" }, new[] { Box.Items[0], Box.Items[1], Box.Items[2], Box.Items[3] });
+            Assert.True(Box.get_Header(0));
+            Assert.False(Box.get_Header(1));
+
+            string Second = Path.Combine(FDir, "Template2.dft");
+            Assert.Equal(1, Frame.Select(Second));
+            Assert.Equal(1, Frame.SelectedCount);
+            Assert.Equal("Alpha", Frame[0].Name);
+            Assert.Equal(-1, Frame.Find(Path.Combine(FDir, "none.dft")));
+            Frame.ClearSelection();
+            Assert.Equal(0, Frame.SelectedCount);
+
+            Assert.True(Frame.TemplateDeleteButton.Enabled);
+            Frame.Enabled = false;
+            Assert.False(Frame.TemplateDeleteButton.Enabled);
+        }
     }
 }

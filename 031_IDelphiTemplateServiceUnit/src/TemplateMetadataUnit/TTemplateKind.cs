@@ -8,6 +8,8 @@ namespace TemplateMetadataUnit
     {
         tkFile = 0,
         tkGroup = 1,
-        tkTemplate = 2
+        tkTemplate = 2,
+        // The name the form template frame lists delf templates by: single template files.
+        tgStandard = tkFile
     }
 }

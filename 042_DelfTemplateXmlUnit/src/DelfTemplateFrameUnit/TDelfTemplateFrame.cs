@@ -69,7 +69,7 @@ namespace DelfTemplateFrameUnit
     }
 
     [Borland.Delphi.MessageMethod(0xB00C)]
-    public virtual void CMEnabledChanged(ref Borland.Vcl.TMessage Message)
+    public override void CMEnabledChanged(ref Borland.Vcl.TMessage Message)
     {
       base.CMEnabledChanged(ref Message);
       TemplateDeleteButton.Enabled = ((Enabled) && (FCanEditTemplates));

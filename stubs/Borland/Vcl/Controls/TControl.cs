@@ -92,7 +92,21 @@ namespace Borland.Vcl
         }
 
         public virtual bool Visible { get { return FVisible; } set { FVisible = value; } }
-        public virtual bool Enabled { get { return FEnabled; } set { FEnabled = value; } }
+        public virtual bool Enabled
+        {
+            get { return FEnabled; }
+            set
+            {
+                if (FEnabled == value)
+                    return;
+                FEnabled = value;
+                TMessage Message = new TMessage();
+                CMEnabledChanged(ref Message);
+            }
+        }
+
+        /// <summary>CM_ENABLEDCHANGED: sent to the control when Enabled changes.</summary>
+        public virtual void CMEnabledChanged(ref TMessage Message) { }
 
         public virtual string Text { get { return FText; } set { FText = value ?? ""; Changed(); } }
         public string Caption { get { return Text; } set { Text = value; } }

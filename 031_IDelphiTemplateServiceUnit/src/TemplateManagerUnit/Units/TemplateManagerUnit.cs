@@ -1,0 +1,6 @@
+namespace TemplateManagerUnit.Units
+{
+    public sealed class TemplateManagerUnit
+    {
+    }
+}
