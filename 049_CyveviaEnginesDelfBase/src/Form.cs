@@ -94,6 +94,34 @@ namespace Cyvevia.Engines.Delf.Base
             return true;
         }
 
+        /// <summary>
+        /// Inserts an empty row at the given row of an endless node: the values of that row and the
+        /// rows after it move one row down, and the row count grows by one.
+        /// </summary>
+        public void insertRow(int root, int inst, int endlessNo, int row)
+        {
+            List<int> attrs = node.Where(n => n.nodeNo != endlessNo && endlessOf(n.nodeNo) == node[endlessNo]).Select(n => n.nodeNo).ToList();
+            foreach (int attr in attrs)
+            {
+                string prefix = root + " " + inst + " " + attr + " ";
+                List<int> rows = values.Keys.Where(k => k.StartsWith(prefix, StringComparison.Ordinal))
+                    .Select(k => int.Parse(k.Substring(prefix.Length))).Where(r => r >= row).OrderByDescending(r => r).ToList();
+                foreach (int r in rows)
+                {
+                    values[prefix + (r + 1)] = values[prefix + r];
+                    values.Remove(prefix + r);
+                }
+            }
+            Section rowCount = node.FirstOrDefault(n => n.parent == endlessNo && n.name == RowCountName);
+            if (rowCount != null)
+            {
+                Value count;
+                bool countLocked;
+                getValue(root, inst, rowCount.nodeNo, -1, out count, out countLocked);
+                values[root + " " + inst + " " + rowCount.nodeNo + " -1"] = Tuple.Create((Value)new ValueInt((count.Undefined || count.Nothing ? 0 : count.Int) + 1), true);
+            }
+        }
+
         internal void getValue(int root, int inst, int attr, int row, out Value value, out bool locked)
         {
             Tuple<Value, bool> cell;

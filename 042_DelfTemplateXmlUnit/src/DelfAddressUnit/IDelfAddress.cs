@@ -47,21 +47,16 @@ namespace DelfAddressUnit
 
         /// <summary>
         /// The address of a node of a form instance by its form id and names: page (e.g. "sid1"), group,
-        /// endless section, row (-1: none), field (e.g. "f12") and attribute; empty names are left
-        /// out, so all empty gives the form instance itself.
+        /// endless section, field (e.g. "f12") and attribute, and the endless row (-1: none); empty
+        /// names are left out, so all empty gives the form instance itself.
         /// </summary>
         public static IDelfAddress New([In] string Package, int Root, [In] string Form, int Instance, [In] string Page, [In] string Group, [In] string Endless, int Row, [In] string Field, [In] string Attribute, bool MustExist)
         {
-            List<string> Tokens = new List<string>();
-            foreach (string S in new[] { Page, Group, Endless })
+            List<string> Names = new List<string>();
+            foreach (string S in new[] { Page, Group, Endless, Field, Attribute })
                 if (!string.IsNullOrEmpty(S))
-                    Tokens.Add(S);
-            if (Row >= 0)
-                Tokens.Add(Row.ToString());
-            foreach (string S in new[] { Field, Attribute })
-                if (!string.IsNullOrEmpty(S))
-                    Tokens.Add(S);
-            return NewFromNames(Package, Root, Form, Instance, string.Join(" ", Tokens), MustExist);
+                    Names.Add(S);
+            return NewFromNames(Package, Root, Form, Instance, Names, Row, MustExist);
         }
 
         /// <summary>The address of an attribute of the form instance (Page -1) or of a page ("sid" + Page), or of a field's attribute on that page (Field >= 0: "f" + Field).</summary>
@@ -75,25 +70,45 @@ namespace DelfAddressUnit
             return New(Package, Root, Form, Instance, Page, -1, Attribute, MustExist);
         }
 
-        static IDelfAddress NewFromNames(string Package, int Root, string Form, int Instance, string NodePath, bool MustExist)
+        // Each name is looked for below the node the one before it found, at any depth (so a field is
+        // found on its page without naming the group or endless section it is in).
+        static IDelfAddress NewFromNames(string Package, int Root, string Form, int Instance, List<string> Names, int Row, bool MustExist)
         {
-            string StrPath = Root + " " + DelfFormsUnit.TDelfForms.GetFormName(Form) + " " + Instance + (NodePath.Length > 0 ? " " + NodePath : "");
+            string What = Root + " " + DelfFormsUnit.TDelfForms.GetFormName(Form) + " " + Instance + " " + string.Join(" ", Names) + (Row >= 0 ? " row " + Row : "");
             DomKnow Engine = EngineApi.GetEngine(Package);
             if (Engine == null)
-                return Missing(MustExist, StrPath);
+                return Missing(MustExist, What);
             int FormNo = Engine.getFormIndex(DelfFormsUnit.TDelfForms.GetFormName(Form));
             if (FormNo < 0)
-                return Missing(MustExist, StrPath);
-            int Attr = -1, Row = -1;
-            if (NodePath.Length > 0)
+                return Missing(MustExist, What);
+            Form F = (Form)Engine.subNode[FormNo];
+            int Node = -1;
+            foreach (string Name in Names)
             {
-                Path P = new Path(Engine, StrPath);
-                Attr = P.Attr;
-                Row = P.Row;
-                if (Attr < 0)
-                    return Missing(MustExist, StrPath);
+                Node = FindBelow(F, Node, Name);
+                if (Node < 0)
+                    return Missing(MustExist, What);
             }
-            return New(new TBinPathObj(Package, Root, FormNo, Attr, Instance, Row), MustExist);
+            return New(new TBinPathObj(Package, Root, FormNo, Node, Instance, Row), MustExist);
+        }
+
+        // The first node named Name (case ignored) below Ancestor (-1: the whole form), nearest first.
+        static int FindBelow(Form F, int Ancestor, string Name)
+        {
+            List<int> Level = new List<int> { Ancestor };
+            while (Level.Count > 0)
+            {
+                List<int> Next = new List<int>();
+                foreach (Section N in F.node)
+                    if (Level.Contains(N.parent))
+                    {
+                        if (string.Equals(N.name, Name, StringComparison.OrdinalIgnoreCase))
+                            return N.nodeNo;
+                        Next.Add(N.nodeNo);
+                    }
+                Level = Next;
+            }
+            return -1;
         }
 
         static IDelfAddress Missing(bool MustExist, string What)

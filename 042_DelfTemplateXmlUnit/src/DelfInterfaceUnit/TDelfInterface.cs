@@ -64,6 +64,43 @@ namespace DelfInterfaceUnit
     public class TDelfInterface
     {
         static TDelfInterface FInstance;
+        readonly Dictionary<string, TDelfInterfaceStateSet> FStates = new Dictionary<string, TDelfInterfaceStateSet>();
+        readonly TDelfStack FStack;
+
+        public TDelfInterface()
+        {
+            FStack = new TDelfStack(this);
+        }
+
+        /// <summary>Commands put aside while the engine evaluates; they run when it has done.</summary>
+        public TDelfStack Stack
+        {
+            get { return FStack; }
+        }
+
+        /// <summary>The states of the package's engine (empty for a package never set).</summary>
+        public TDelfInterfaceStateSet GetDelfStates([In] string PackageId)
+        {
+            TDelfInterfaceStateSet Result;
+            FStates.TryGetValue(PackageId ?? "", out Result);
+            return Result;
+        }
+
+        /// <summary>Sets the states of the package's engine; when no package evaluates any more, the commands put aside run.</summary>
+        public void SetDelfStates([In] string PackageId, TDelfInterfaceStateSet States)
+        {
+            FStates[PackageId ?? ""] = States;
+            if (!IsEvaluating())
+                FStack.Execute();
+        }
+
+        internal bool IsEvaluating()
+        {
+            foreach (TDelfInterfaceStateSet S in FStates.Values)
+                if ((S & TDelfInterfaceStateSet.disEvaluation) != 0)
+                    return true;
+            return false;
+        }
 
         public static TDelfInterface GetInstance()
         {

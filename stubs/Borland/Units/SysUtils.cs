@@ -130,6 +130,9 @@ namespace Borland.Vcl.Units
         }
 
         public static string Trim(string S) { return (S ?? "").Trim(' ', '\t', '\r', '\n', '\0'); }
+        public static string TrimLeft(string S) { return (S ?? "").TrimStart(' ', '\t', '\r', '\n', '\0'); }
+        public static string TrimRight(string S) { return (S ?? "").TrimEnd(' ', '\t', '\r', '\n', '\0'); }
+        public static string UpperCase(string S) { return (S ?? "").ToUpperInvariant(); }
         public static string LowerCase(string S) { return (S ?? "").ToLowerInvariant(); }
         public static string LowerCase(string S, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? (S ?? "").ToLower(CultureInfo.CurrentCulture) : LowerCase(S); }
         public static string AnsiLowerCase(string S) { return (S ?? "").ToLower(CultureInfo.CurrentCulture); }
