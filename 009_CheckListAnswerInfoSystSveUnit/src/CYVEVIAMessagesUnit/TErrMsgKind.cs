@@ -16,6 +16,7 @@ namespace CYVEVIAMessagesUnit
         ekError = emsgError,
         ekInformation = emsgInfo,
         mkError = emsgError,
-        ekWarning = emsgWarning
+        ekWarning = emsgWarning,
+        Error = emsgError
     }
 }
