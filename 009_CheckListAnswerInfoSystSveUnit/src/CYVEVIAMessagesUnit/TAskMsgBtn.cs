@@ -6,6 +6,8 @@ namespace CYVEVIAMessagesUnit
     [Borland.Delphi.TUnitName("CYVEVIAMessagesUnit")]
     public enum TAskMsgBtn
     {
-        ambBtnYesNo
+        ambBtnYesNo,
+        mbYesNo = ambBtnYesNo,
+        ambYesNo = ambBtnYesNo
     }
 }

@@ -7,6 +7,7 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgResult
     {
         amrYes,
-        amrNo
+        amrNo,
+        mrYes = amrYes
     }
 }

@@ -8,6 +8,9 @@ namespace CYVEVIAMessagesUnit
     {
         emsgInfo,
         emsgError,
-        emError = emsgError
+        emError = emsgError,
+        emsgWarning,
+        mkWarning = emsgWarning,
+        emkError = emsgError
     }
 }

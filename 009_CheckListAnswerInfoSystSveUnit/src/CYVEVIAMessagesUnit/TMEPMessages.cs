@@ -21,7 +21,7 @@ namespace CYVEVIAMessagesUnit
             FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
-        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action)
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }

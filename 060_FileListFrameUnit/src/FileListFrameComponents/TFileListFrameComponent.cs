@@ -114,13 +114,13 @@ namespace FileListFrameComponents
 		internal FileListFrameUnit.TOnCreateFileInfoEvent GetOnCreateFileInfo()
 		{
 			FileListFrameUnit.TOnCreateFileInfoEvent result = default;
-			result = this.FFrame.get_OnCreateFileInfo();
+			result = this.FFrame.OnCreateFileInfo;
 			return result;
 		}
 
 		internal void SetOnCreateFileInfo([In] FileListFrameUnit.TOnCreateFileInfoEvent Value)
 		{
-			this.FFrame.set_OnCreateFileInfo(Value);
+			this.FFrame.OnCreateFileInfo = Value;
 		}
 
 		internal TNotifyEvent GetOnDblClick()
@@ -302,7 +302,7 @@ namespace FileListFrameComponents
 					case StorageTypes.TArchiveStatus.asLocked:
 						{
 							fileInfo.InUse = true;
-							fileInfo.Description = StorageStrings.Units.StorageStrings.FileOpenDescriptionStr;
+							fileInfo.Description = StorageStrings.Units.StorageStrings.StorageStrings_FileOpenDescriptionStr;
 							fileInfo.OkToRead = false;
 							fileInfo.ImageState = FileListFrameUnit.TFileInfoImageState.fiisInUse;
 							fileInfo.MetaData = MetaData;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using Cyvevia.System;
 
 namespace FileListFrameUnit
 {
@@ -790,7 +789,7 @@ namespace FileListFrameUnit
 					// No warning is shown when the currently selected row itself matches the key.
 					if (!Is_Searched(this, SrchKey))
 					{
-						CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emWarning, 4201, Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchNotFoundStr, new object[]{SearchKey}), "", "");
+						CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgWarning, 4201, Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchNotFoundStr, new object[]{SearchKey}), "", "");
 						if (this.ListView.Items.Count > (int)0)
 						{
 							((TCustomListControl)this.ListView).ItemIndex = (int)0;

@@ -9,6 +9,7 @@ namespace Borland.Vcl.Units
         static Hashtable ControlHash = new Hashtable();
 
         public static bool NewStyleControls = true;
+        public const Borland.Vcl.TCursor crHourGlass = Borland.Vcl.TCursor.crHourGlass;
 
         public const int mrNone = 0;
         public const int mrOk = 1;

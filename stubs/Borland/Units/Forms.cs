@@ -19,6 +19,9 @@ namespace Borland.Vcl
         public TExceptionEvent OnException;
         public string Title = "";
 
+        /// <summary>The stand-in controls raise their events at once, so no message waits to be handled.</summary>
+        public void ProcessMessages() { }
+
         public void ShowException(Exception E)
         {
             if (OnException != null)

@@ -7,6 +7,7 @@ namespace Borland.Vcl.Units
         public const uint EM_SETRECTNP = 0xB4;
         public const int WM_DESTROY = 0x2;
         public const int WM_SIZE = 0x5;
+        public const int WM_SETFOCUS = 0x7;
         public const int CM_ENTER = 45082;
         public const int CM_EXIT = 45083;
         public const int WM_NCDESTROY = 0x82;

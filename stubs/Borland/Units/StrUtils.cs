@@ -3,7 +3,7 @@ using System;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class StrUtils
+    public sealed partial class StrUtils
     {
         /// <summary>All occurrences of AFromText in AText replaced, case-sensitively.</summary>
         public static string ReplaceStr(string AText, string AFromText, string AToText)

@@ -7,7 +7,7 @@ using Borland.Delphi;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class SysUtils
+    public sealed partial class SysUtils
     {
         public const string EmptyStr = "";
         public static char DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];

@@ -32,7 +32,7 @@ namespace Borland.Vcl
     public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
 
     [Flags]
-    public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64, csDoubleClicks = 128 }
+    public enum TControlStyle { csAcceptsControls = 1, csCaptureMouse = 2, csDesignInteractive = 4, csClickEvents = 8, csFramed = 16, csSetCaption = 32, csOpaque = 64, csDoubleClicks = 128, csParentBackground = 256 }
 
     [Flags]
     public enum TControlState { csLButtonDown = 1, csClicked = 2, csPalette = 4, csReadingState = 8, csAlignmentNeeded = 16, csFocusing = 32, csCreating = 64 }

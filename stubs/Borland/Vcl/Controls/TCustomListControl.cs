@@ -13,7 +13,7 @@ namespace Borland.Vcl
 
         public TStrings Items { get { return FItems; } }
 
-        public int ItemIndex
+        public virtual int ItemIndex
         {
             get { return FItemIndex < FItems.Count ? FItemIndex : -1; }
             set

@@ -6,6 +6,7 @@ namespace Borland.Vcl
         internal TCustomForm FActiveForm;
 
         public int PixelsPerInch = 96;
+        public TCursor Cursor = TCursor.crDefault;
 
         public TNotifyEvent OnActiveFormChange;
 

@@ -29,6 +29,7 @@ namespace Borland.Vcl
         public bool ParentCtl3D = true;
         public bool ParentBackground = true;
         public bool TabStop;
+        public bool DoubleBuffered;
         public TTabOrder TabOrder;
 
         public TNotifyEvent OnEnter;
@@ -102,6 +103,8 @@ namespace Borland.Vcl
 
         [MessageMethod(Borland.Vcl.Units.Messages.WM_SIZE)]
         public virtual void WMSize(ref TWMSize Message) { }
+        [MessageMethod(Borland.Vcl.Units.Messages.WM_SETFOCUS)]
+        public virtual void WMSetFocus(ref TWMSetFocus Message) { }
         [MessageMethod(Borland.Vcl.Units.Messages.CM_ENTER)]
         public virtual void CMEnter(ref TWMNoParams Message) { DoEnter(); }
         [MessageMethod(Borland.Vcl.Units.Messages.CM_EXIT)]
@@ -141,7 +144,9 @@ namespace Borland.Vcl
             if (Old != null)
                 Old.SendMessage(Borland.Vcl.Units.Messages.CM_EXIT, new TWMNoParams());
             FFocused = this;
-            SendMessage(Borland.Vcl.Units.Messages.CM_ENTER, new TWMNoParams());
+            SendMessage(Borland.Vcl.Units.Messages.WM_SETFOCUS, new TWMSetFocus());
+            if (FFocused == this)
+                SendMessage(Borland.Vcl.Units.Messages.CM_ENTER, new TWMNoParams());
         }
 
         protected internal virtual void DoEnter()

@@ -1,0 +1,19 @@
+// Stand-in for Borland.Vcl.Units.StrUtils' case-insensitive text tests.
+using System;
+using System.Globalization;
+
+namespace Borland.Vcl.Units
+{
+    public sealed partial class StrUtils
+    {
+        public static bool AnsiStartsText(string ASubText, string AText)
+        {
+            return (AText ?? "").StartsWith(ASubText ?? "", true, CultureInfo.CurrentCulture);
+        }
+
+        public static bool AnsiContainsText(string AText, string ASubText)
+        {
+            return CultureInfo.CurrentCulture.CompareInfo.IndexOf(AText ?? "", ASubText ?? "", CompareOptions.IgnoreCase) >= 0;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for Borland.Vcl's TCollection (Classes): an ordered list of items, each with its own ID.
+using System.Collections.Generic;
+
+namespace Borland.Vcl
+{
+    public class TCollection
+    {
+        internal readonly List<TCollectionItem> FItems = new List<TCollectionItem>();
+        internal int FNextID;
+
+        public int Count { get { return FItems.Count; } }
+
+        protected internal TCollectionItem AddItem(TCollectionItem Item)
+        {
+            Item.FCollection = this;
+            Item.FID = FNextID++;
+            FItems.Add(Item);
+            return Item;
+        }
+
+        public virtual void Clear()
+        {
+            FItems.Clear();
+        }
+    }
+}
