@@ -104,7 +104,7 @@ namespace AuditApp.Tests
                 Assert.Equal("Customer", Frame.ListView.Columns.get_Items(5).Caption);
                 TListItem Row = Frame.ListView.Items[0];
                 Assert.Equal("Alfa AB", Row.Caption);
-                Assert.Equal(new[] { "a.zip", F.Dir, Borland.Vcl.Units.SysUtils.DateToStr(File.GetLastWriteTime(Path.Combine(F.Dir, "a.zip")).Date), "FY 2025", "1001" },
+                Assert.Equal(new[] { "a.zip", F.Dir, File.GetLastWriteTime(Path.Combine(F.Dir, "a.zip")).ToString(Borland.Vcl.Units.SysUtils.ShortDateFormat.ToLowerInvariant().Replace('m', 'M')), "FY 2025", "1001" },
                     new[] { Row.SubItems.get_Strings(0), Row.SubItems.get_Strings(1), Row.SubItems.get_Strings(2), Row.SubItems.get_Strings(3), Row.SubItems.get_Strings(4) });
             }
         }
@@ -129,6 +129,15 @@ namespace AuditApp.Tests
                     Assert.Equal(StorageStrings.Units.StorageStrings.StorageStrings_FileOpenDescriptionStr, Info.Description);
                     Assert.False(Info.OkToRead);
                     Assert.Equal(TFileInfoImageState.fiisInUse, Info.ImageState);
+
+                    // Listed, the locked file shows the in-use image.
+                    TFileListFrame Frame = new TFileListFrame(null);
+                    Frame.ShowFileStatus = true;
+                    Frame.Path = F.Dir;
+                    Frame.Mask = "locked.zip";
+                    Frame.UpdateFileList();
+                    Assert.Equal(3, Frame.ListView.Items[0].StateIndex);
+                    Assert.Same(Frame.ImageList1, Frame.ListView.StateImages);
 
                     Info = List.CreateDefaultFileInfo(F.Dir, Search(Shared), out Status);
                     Assert.Equal(TArchiveStatus.asWriteDenied, Status);
@@ -207,6 +216,38 @@ namespace AuditApp.Tests
             }
         }
 
+        [Fact]
+        public void TheDateColumnSortsNewestFirstOnItsFirstClickWhateverTheDateFormat()
+        {
+            using (StorageFolder F = new StorageFolder())
+            {
+                File.SetLastWriteTime(F.Write("old.zip", StorageFolder.Index("", "Description", "A")), new DateTime(2023, 12, 1));
+                File.SetLastWriteTime(F.Write("new.zip", StorageFolder.Index("", "Description", "B")), new DateTime(2024, 2, 1));
+                File.SetLastWriteTime(F.Write("mid.zip", StorageFolder.Index("", "Description", "C")), new DateTime(2024, 1, 15));
+                string Format = Borland.Vcl.Units.SysUtils.ShortDateFormat;
+                try
+                {
+                    foreach (string ShortDate in new[] { "yyyy-MM-dd", "dd.MM.yyyy" })
+                    {
+                        Borland.Vcl.Units.SysUtils.ShortDateFormat = ShortDate;
+                        TFileListFrame Frame = new TFileListFrame(null);
+                        Frame.Path = F.Dir;
+                        Frame.Mask = "*.zip";
+                        Frame.UpdateFileList();
+
+                        Frame.ListView.ColumnClick(3);
+                        Assert.Equal(new[] { "new.zip", "mid.zip", "old.zip" }, Names(Frame));
+                        Frame.ListView.ColumnClick(3);
+                        Assert.Equal(new[] { "old.zip", "mid.zip", "new.zip" }, Names(Frame));
+                    }
+                }
+                finally
+                {
+                    Borland.Vcl.Units.SysUtils.ShortDateFormat = Format;
+                }
+            }
+        }
+
         static string[] Names(TFileListFrame Frame)
         {
             string[] R = new string[Frame.ListView.Items.Count];
@@ -230,6 +271,12 @@ namespace AuditApp.Tests
 
                 Frame.SearchList("invest");
                 Assert.Equal("Gamma Invest", Frame.GetSelectedFileInfo().Description);
+
+                // A row refreshed after its file info changed shows it once, not twice.
+                Frame.GetSelectedFileInfo().Description = "Gamma Invest 2";
+                Frame.SelectedFileInfoChanged();
+                Assert.Equal("Gamma Invest 2", Frame.ListView.Selected.Caption);
+                Assert.Equal(3, Frame.ListView.Selected.SubItems.Count);
 
                 Frame.DeleteSelectedFileInfo();
                 Assert.Equal(2, Frame.FileInfoCount);

@@ -86,15 +86,19 @@ namespace Borland.Vcl.Units
                 (FileDate >> 11) & 0x1F, (FileDate >> 5) & 0x3F, (FileDate & 0x1F) * 2);
         }
 
+        /// <summary>The date in ShortDateFormat (Delphi's format letters).</summary>
         public static string DateToStr(TDateTime Date_)
         {
-            return ((DateTime)Date_).ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern, CultureInfo.CurrentCulture);
+            return FormatDateTime(ShortDateFormat, Date_);
         }
 
+        /// <summary>A date written in ShortDateFormat (Delphi's d, m, y letters, any case), else in the culture's own way.</summary>
         public static bool TryStrToDate(string S, out TDateTime Value)
         {
             DateTime D;
-            bool Result = DateTime.TryParse(S, CultureInfo.CurrentCulture, DateTimeStyles.None, out D);
+            string Pattern = ShortDateFormat.ToLowerInvariant().Replace('m', 'M');
+            bool Result = DateTime.TryParseExact((S ?? "").Trim(), Pattern, CultureInfo.InvariantCulture, DateTimeStyles.None, out D)
+                || DateTime.TryParse(S, CultureInfo.CurrentCulture, DateTimeStyles.None, out D);
             Value = Result ? D.Date : default(DateTime);
             return Result;
         }
