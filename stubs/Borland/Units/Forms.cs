@@ -33,6 +33,9 @@ namespace Borland.Vcl
             return Buttons == Borland.Vcl.Units.Windows.MB_YESNO || Buttons == Borland.Vcl.Units.Windows.MB_YESNOCANCEL ? Borland.Vcl.Units.Windows.IDYES : Borland.Vcl.Units.Windows.IDOK;
         }
 
+        /// <summary>The stand-in controls raise their events at once, so no message waits to be handled.</summary>
+        public void ProcessMessages() { }
+
         public void ShowException(Exception E)
         {
             if (OnException != null)
