@@ -7,6 +7,8 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgBtn
     {
         ambBtnYesNo,
+        mbYesNo = ambBtnYesNo,
+        ambYesNo = ambBtnYesNo,
         // The Delphi message interface's names (051).
         abYesNo = ambBtnYesNo,
         MB_YESNO = ambBtnYesNo,

@@ -8,8 +8,8 @@ namespace CYVEVIAMessagesUnit
     {
         amrYes,
         amrNo,
-        // The Delphi message interface's names (051).
         mrYes = amrYes,
+        // The Delphi message interface's names (051).
         mrNo = amrNo,
         mrOK,
         mrCancel

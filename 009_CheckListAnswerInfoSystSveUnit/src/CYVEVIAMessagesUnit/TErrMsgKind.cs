@@ -9,10 +9,13 @@ namespace CYVEVIAMessagesUnit
         emsgInfo,
         emsgError,
         emError = emsgError,
-        // The Delphi message interface's names (051); a warning is its own kind.
+        emsgWarning,
+        mkWarning = emsgWarning,
+        emkError = emsgError,
+        // The Delphi message interface's names (051).
         ekError = emsgError,
         ekInformation = emsgInfo,
         mkError = emsgError,
-        ekWarning
+        ekWarning = emsgWarning
     }
 }

@@ -34,12 +34,14 @@ object FieldnotesPrintOptionsForm: TFieldnotesPrintOptionsForm
     Top = 116
     Width = 75
     Height = 25
+    ModalResult = 1
   end
   object CancelButton: TButton
     Left = 168
     Top = 116
     Width = 75
     Height = 25
+    ModalResult = 2
   end
   object HelpButton: TButton
     Left = 248

@@ -36,6 +36,7 @@ object MsgDlgForm: TMsgDlgForm
     Top = 136
     Width = 75
     Height = 25
+    ModalResult = 1
   end
   object BtnHelp: TButton
     Left = 244

@@ -24,6 +24,7 @@ object QuestionDlgForm: TQuestionDlgForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 6
   end
   object NoButton: TButton
     Left = 88
@@ -31,6 +32,7 @@ object QuestionDlgForm: TQuestionDlgForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 7
   end
   object OkButton: TButton
     Left = 168
@@ -38,6 +40,7 @@ object QuestionDlgForm: TQuestionDlgForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 1
   end
   object CancelButton: TButton
     Left = 248
@@ -45,6 +48,7 @@ object QuestionDlgForm: TQuestionDlgForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 2
   end
   object BtnHelp: TButton
     Left = 328
