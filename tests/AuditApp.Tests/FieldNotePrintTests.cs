@@ -119,7 +119,7 @@ namespace AuditApp.Tests
         public void PrintOptionsDialogChangesTheSettingOnlyWhenConfirmed()
         {
             TFieldNoteMainPrintSettings Settings = new TFieldNoteMainPrintSettings();
-            TModalResult Answer = TModalResult.mrOk;
+            bool Confirm = true;
             Borland.Vcl.Units.Forms.Screen.OnActiveFormChange = Sender =>
             {
                 TFieldnotesPrintOptionsForm F = Borland.Vcl.Units.Forms.Screen.ActiveForm as TFieldnotesPrintOptionsForm;
@@ -127,14 +127,14 @@ namespace AuditApp.Tests
                     return;
                 F.CompactRadioButton.Checked = true;
                 Assert.False(F.OnePerPageRadioButton.Checked);
-                F.ModalResult = Answer;
+                (Confirm ? F.OKButton : F.CancelButton).Click();
             };
             try
             {
-                Answer = TModalResult.mrCancel;
+                Confirm = false;
                 Assert.False(TFieldnotesPrintOptionsForm.ShowDlg(Settings));
                 Assert.False(Settings.CompactPrintOut);
-                Answer = TModalResult.mrOk;
+                Confirm = true;
                 Assert.True(TFieldnotesPrintOptionsForm.ShowDlg(Settings));
                 Assert.True(Settings.CompactPrintOut);
             }

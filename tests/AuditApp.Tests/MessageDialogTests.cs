@@ -46,7 +46,8 @@ namespace AuditApp.Tests
                 Assert.True(Shown.DontTellMeAgainCheckBox.Visible);
                 Assert.False(Shown.BtnHelp.Visible);
                 Shown.DontTellMeAgainCheckBox.Click();
-                Shown.ModalResult = TModalResult.mrOk;
+                Shown.BtnClose.Click();
+                Assert.Equal(1, (int)Shown.ModalResult);
             }, () => Messages.ErrMsg(TErrMsgKind.ekWarning, 1234, "The file is locked", "", "", true, ref DontTellAgain));
             Assert.NotNull(Shown);
             Assert.Equal(UiBaseMsgDlgUnit.TMsgKind.mkWarning, Shown.MsgKind);
@@ -70,12 +71,12 @@ namespace AuditApp.Tests
         public void AQuestionShowsOnlyItsButtonsWithItsDefaultAndAnswersAsTheUserClosesIt()
         {
             bool DontAskAgain = false;
-            int Answer = Borland.Vcl.Units.Windows.IDNO;
+            Func<TQuestionDlgForm, TButton> Answer = F => F.NoButton;
             TQuestionDlgForm Shown = null;
             Action<TCustomForm> Close = F =>
             {
                 Shown = (TQuestionDlgForm)F;
-                F.ModalResult = Answer;
+                Answer(Shown).Click();
             };
             TAskMsgResult Result = default(TAskMsgResult);
             WithDialog(Close, () => Result = Messages.AskMsg(0, "Save?", "", TAskMsgBtn.abYesNoCancel, "", TAskMsgDefaultBtn.db_No, false, ref DontAskAgain));
@@ -87,14 +88,13 @@ namespace AuditApp.Tests
             Assert.True(Shown.CancelButton.Cancel);
             Assert.Same(Shown.NoButton, Shown.ActiveControl);
 
-            Answer = Borland.Vcl.Units.Windows.IDOK;
+            Answer = F => F.OkButton;
             WithDialog(Close, () => Result = Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abOk, "", TAskMsgDefaultBtn.db_Ok, false, ref DontAskAgain));
             Assert.Equal(TAskMsgResult.mrOK, Result);
             Assert.True(Shown.OkButton.Cancel);
             Assert.False(Shown.YesButton.Visible);
 
             // Closed without an answer: the question counts as cancelled.
-            Answer = TModalResult.mrNone;
             Forms.Screen.OnActiveFormChange = null;
             Assert.Equal(TAskMsgResult.mrCancel, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abYesNo, "", TAskMsgDefaultBtn.db_Yes, false, ref DontAskAgain));
         }

@@ -10,6 +10,7 @@ namespace CYVEVIAMessagesUnit
         amrNo,
         // The Delphi message interface's names (051).
         mrYes = amrYes,
+        // The Delphi message interface's names (051).
         mrNo = amrNo,
         mrOK,
         mrCancel

@@ -60,6 +60,7 @@ object MsgDlgExForm: TMsgDlgExForm
     Top = 230
     Width = 75
     Height = 25
+    ModalResult = 1
   end
   object BtnHelp: TButton
     Left = 244

@@ -30,6 +30,7 @@ object QuestionDlgExForm: TQuestionDlgExForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 6
   end
   object NoButton: TButton
     Left = 88
@@ -37,6 +38,7 @@ object QuestionDlgExForm: TQuestionDlgExForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 7
   end
   object OkButton: TButton
     Left = 168
@@ -44,6 +46,7 @@ object QuestionDlgExForm: TQuestionDlgExForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 1
   end
   object CancelButton: TButton
     Left = 248
@@ -51,6 +54,7 @@ object QuestionDlgExForm: TQuestionDlgExForm
     Width = 75
     Height = 25
     Visible = False
+    ModalResult = 2
   end
   object BtnHelp: TButton
     Left = 328
