@@ -100,6 +100,14 @@ namespace MvModelUnit
             return FModels[Index];
         }
 
+        /// <summary>
+        /// The model's value as text; a model that holds no value gives "".
+        /// </summary>
+        public virtual string ValueAsString()
+        {
+            return "";
+        }
+
         public TMd FindModel([In] string Id)
         {
             foreach (TMd Md in FModels)
@@ -126,6 +134,14 @@ namespace MvModelUnit
         {
             TAddress A = new TAddress(Address);
             return A.PathIndexCount() == 0 ? this : GetModelFromAddressAndIndex(A, "", 0);
+        }
+
+        /// <summary>
+        /// The model at the address relative to this model (as the text form above).
+        /// </summary>
+        public TMd GetModelWithAddress(IAddress Address)
+        {
+            return Address.PathIndexCount() == 0 ? this : GetModelFromAddressAndIndex(Address, "", 0);
         }
 
         /// <summary>
@@ -179,11 +195,11 @@ namespace MvModelUnit
         }
 
         /// <summary>
-        /// The model an index such as "[2]" selects below this one: the child at that position.
+        /// The model an index such as "[2]" selects below this one: the child at that position, counted from 1.
         /// </summary>
         protected internal virtual TMd GetIndexedModel(int Index)
         {
-            return (Index >= 0 && Index < FModels.Count) ? FModels[Index] : null;
+            return (Index >= 1 && Index <= FModels.Count) ? FModels[Index - 1] : null;
         }
 
         /// <summary>
