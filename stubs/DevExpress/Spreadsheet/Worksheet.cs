@@ -25,6 +25,7 @@ namespace DevExpress.Spreadsheet {
             r[column] = value;
         }
         internal void InsertRow(int index) { Shift(index, 1); }
+        internal void Clear() { rows.Clear(); SelectedCell = null; }
         internal void RemoveRow(int index) { rows.Remove(index); Shift(index + 1, -1); }
         internal void CopyRow(int from, int to) {
             rows.Remove(to);

@@ -6,7 +6,7 @@ using System.Windows;
 namespace DevExpress.Garsator.Spreadsheet {
     using System.Windows.Controls;
     using DevExpress.Spreadsheet;
-    /// <summary>Shows a workbook held in memory; reading and writing xlsx files needs the spreadsheet engine, which the stand-in does not have.</summary>
+    /// <summary>Shows a workbook held in memory. An xlsx document is loaded as the cell values of its first sheet (through EPPlus); saving needs the spreadsheet engine (formats, styles), which the stand-in does not have.</summary>
     public class SpreadsheetControl : Control {
         public SpreadsheetControl() { Document = new Workbook(); }
         public static readonly DependencyProperty BarManagerProperty = DependencyProperty.Register("BarManager", typeof(DevExpress.Garsator.Bars.BarManager), typeof(SpreadsheetControl), new PropertyMetadata(null));
@@ -25,7 +25,16 @@ namespace DevExpress.Garsator.Spreadsheet {
         public bool ShowFormulaBar { get; set; }
         /// <summary>The active worksheet's selected cell.</summary>
         public Cell ActiveCell { get { return ActiveWorksheet.SelectedCell; } }
-        public void LoadDocument(byte[] document) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+        /// <summary>Replaces the active sheet's cells with the values of the document's first sheet.</summary>
+        public void LoadDocument(byte[] document) {
+            using(var package = new OfficeOpenXml.ExcelPackage(new System.IO.MemoryStream(document))) {
+                var sheet = package.Workbook.Worksheets.Count > 0 ? package.Workbook.Worksheets[1] : null;
+                ActiveWorksheet.Clear();
+                if(sheet?.Dimension == null) return;
+                foreach(var cell in sheet.Cells[sheet.Dimension.Address])
+                    if(cell.Value != null) ActiveWorksheet.SetValue(cell.Start.Row - 1, cell.Start.Column - 1, cell.Value);
+            }
+        }
         public void SaveDocument(System.IO.Stream stream, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
         /// <summary>Removes a built-in shortcut; the stand-in has no built-in shortcuts.</summary>
         public void RemoveShortcutKey(System.Windows.Forms.Keys key, System.Windows.Forms.Keys modifier) { }
