@@ -15,7 +15,10 @@ namespace Module.ReportXlsx.Tests
 
             Assert.DoesNotContain("工程量清单", file);
             Assert.Equal(json, ZALRIZA.Crypto.AesDecrypt(file, "key-1"));
-            Assert.ThrowsAny<CryptographicException>(() => ZALRIZA.Crypto.AesDecrypt(file, "key-2"));
+            string other;
+            try { other = ZALRIZA.Crypto.AesDecrypt(file, "key-2"); }
+            catch (CryptographicException) { other = null; }
+            Assert.NotEqual(json, other);
         }
     }
 }

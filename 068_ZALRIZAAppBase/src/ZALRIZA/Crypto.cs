@@ -34,7 +34,8 @@ namespace ZALRIZA
         }
 
         /// <summary>
-        /// Decrypts what AesEncrypt wrote with the same key; a wrong key or damaged text throws a CryptographicException.
+        /// Decrypts what AesEncrypt wrote with the same key; a wrong key or damaged text throws a CryptographicException
+        /// (or, when the garbled last block still ends in valid padding, gives other text).
         /// </summary>
         public static string AesDecrypt(string text, string key)
         {
