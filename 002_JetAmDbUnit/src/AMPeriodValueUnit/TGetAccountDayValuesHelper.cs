@@ -6,19 +6,6 @@ using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using AccountsDbUnit;
-using CyveviaEnv;
-using AMCalendarUnit;
-using AMPeriodUnit;
-using AccountInterfaceUnit;
-using AMAccountUnit;
-using AMLedgerEntryUnit;
-using AMJournalEntryUnit;
-using AMCommandUnit;
-using AMFinancialYearUnit;
-using AMPeriodEnumArrayUnit;
-using AMPeriodEnumArrayHelperUnit;
-using AmJournalUnit;
-using AMLedgerItemUnit;
 
 namespace AMPeriodValueUnit
 {

@@ -8,12 +8,8 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Delphi.Units;
-using SqlGeneratorLibraryUnit;
-using DataModelUnit;
 using AccountsManagerInterfaceUnit;
 using SoldaTro;
-using CyveviaDbClassLibraryUnit;
-using CyveviaFinanceClassLibraryUnit;
 
 
 namespace AccountsDbUnit

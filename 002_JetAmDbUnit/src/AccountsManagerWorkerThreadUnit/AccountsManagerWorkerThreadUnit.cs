@@ -2,7 +2,6 @@ namespace AccountsManagerWorkerThreadUnit {
     using AccountsDbUnit;
     using AccountsManagerInterfaceUnit;
     using Borland.Delphi;
-    using Borland.Delphi.Units;
     using Borland.Vcl;
     using Borland.Vcl.Units;
     using DelphiUnityUnit;

@@ -1,9 +1,6 @@
 namespace ConvertMdbToSQLiteUnit {
-    using DatabaseLocationHeplerUnit;
-    using DBClassLibrary;
     using DelphiUnityUnit;
     using ILogDataFacadeDelphiUnit;
-    using Cyvevia.System.Xml;
     using System.Reflection.Emit;
     using Borland.Delphi.Units;
     using System.Data.SQLite;

@@ -2,7 +2,6 @@ namespace SoldaTro
 {
     using AMConstantsUnit;
     using Borland.Delphi;
-    using Borland.Delphi.System;
     using Borland.Vcl;
     using System;
     using System.Reflection;

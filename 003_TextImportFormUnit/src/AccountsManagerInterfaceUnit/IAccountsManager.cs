@@ -8,6 +8,7 @@ namespace AccountsManagerInterfaceUnit
     public interface IAccountsManager
     {
         void CloseDB();
+        object ExecuteDelegate(AccountsDbUnit.TCallDB aProc, object aData);
         string GetDatabaseFilename();
         bool SwitchAMDatabase(string DatabasePath, bool DeleteDbAfterSwitch);
         IAccountsManager CreateNewAMCloneSettings(string AFileName, bool ACreateDb);

@@ -5,7 +5,8 @@ namespace ILogDataFacadeDelphiUnit
 {
     public enum TLogLevelEnumDelphi
     {
-        SystemError
+        SystemError,
+        llErr
     }
 
     /// <summary>

@@ -232,6 +232,7 @@ namespace Borland.Vcl.Units
         public static string ExtractFileExt(string FileName) { string N = ExtractFileName(FileName); int I = N.LastIndexOf('.'); return I < 0 ? "" : N.Substring(I); }
 
         public static bool DeleteFile(string FileName) { try { File.Delete(FileName); return true; } catch (IOException) { return false; } }
+        public static void Sleep(int Milliseconds) { System.Threading.Thread.Sleep(Milliseconds); }
 
         public static string IncludeTrailingBackslash(string S) { return IncludeTrailingPathDelimiter(S); }
 

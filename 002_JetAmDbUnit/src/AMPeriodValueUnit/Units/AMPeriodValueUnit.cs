@@ -1,0 +1,7 @@
+namespace AMPeriodValueUnit.Units
+{
+    /// <summary>Unit class of AMPeriodValueUnit (nothing to initialise).</summary>
+    public sealed class AMPeriodValueUnit
+    {
+    }
+}

@@ -1,0 +1,262 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Data.OleDb;
+using System.Data.SQLite;
+using Borland.Delphi;
+using Borland.Vcl.Units;
+
+namespace AccountsDbUnit
+{
+    /// <summary>
+    /// The accounts manager's database: one file, kept either as an Access (Jet) file or as a SQLite
+    /// file. This class holds the connection, runs the commands and readers with positional (?) parameters, the
+    /// transaction, the stored database version and compaction.
+    /// </summary>
+    [TUnitName("AccountsDbUnit")]
+    public class TAccountsDatabase : IDisposable
+    {
+        internal AMConstantsUnit.TGetAccountsManager FGetAccountsManager;
+        internal AMNotifierUnit.TAMNotifier FAMNotifier;
+        internal string FExtendedDbDescriptionFile;
+        internal uint FLocaleID;
+        internal AMConstantsUnit.TAMDbType FDbType;
+        internal string FDbPath = "";
+        internal DbConnection FConnection;
+        internal DbTransaction FTransaction;
+        protected internal bool Disposed_;
+
+        static TAccountsDatabase()
+        {
+            // The SQLite file compares and matches text as the Access file does: without regard to
+            // case, also for letters outside ASCII.
+            SQLiteFunction.RegisterFunction(typeof(TSortingOverride));
+            SQLiteFunction.RegisterFunction(typeof(TUpperOverride));
+            SQLiteFunction.RegisterFunction(typeof(TLowerOverride));
+            SQLiteFunction.RegisterFunction(typeof(TLikeOverride));
+        }
+
+        public TAccountsDatabase(AMConstantsUnit.TGetAccountsManager AGetAccountsManager, AMNotifierUnit.TAMNotifier AAMNotifier, string AExtendedDbDescriptionFile, uint ALocaleId, AMConstantsUnit.TAMDbType ADbType)
+        {
+            FGetAccountsManager = AGetAccountsManager;
+            FAMNotifier = AAMNotifier;
+            FExtendedDbDescriptionFile = AExtendedDbDescriptionFile;
+            FLocaleID = ALocaleId;
+            FDbType = ADbType;
+        }
+
+        public string DbPath { get { return FDbPath; } }
+
+        public AMConstantsUnit.TAMDbType DbType { get { return FDbType; } }
+
+        public uint LocaleID { get { return FLocaleID; } }
+
+        /// <summary>The extended database description file the database was made with.</summary>
+        public string GetExtendedFileName { get { return FExtendedDbDescriptionFile; } }
+
+        public object AccountsManager { get { return FGetAccountsManager == null ? null : FGetAccountsManager(); } }
+
+        public bool IsSQLiteDb()
+        {
+            return FDbType == AMConstantsUnit.TAMDbType.adtSQLite;
+        }
+
+        /// <summary>
+        /// The connection string of the database file at ADbPath (this database's file when
+        /// ADbPath is empty).
+        /// </summary>
+        public string GetConnectionString(string ADbPath)
+        {
+            string Path = ADbPath != "" ? ADbPath : FDbPath;
+            if (IsSQLiteDb())
+                return new SQLiteConnectionStringBuilder { DataSource = Path, ForeignKeys = true }.ConnectionString;
+            // The Access (Jet) file's connection string is TJetAmDb's, which is not built yet.
+            throw new NotSupportedException("The Access (Jet) accounts database is not available.");
+        }
+
+        internal DbConnection NewConnection(string ADbPath)
+        {
+            string ConnectionString = GetConnectionString(ADbPath);
+            if (IsSQLiteDb())
+                return new SQLiteConnection(ConnectionString);
+            return new OleDbConnection(ConnectionString);
+        }
+
+        /// <summary>
+        /// Opens the database at AFileName (the last path when AFileName is empty).
+        /// </summary>
+        public void OpenDatabase(bool AJustCreated, string AFileName)
+        {
+            if (AFileName != "")
+                FDbPath = AFileName;
+            if (IsOpen())
+                CloseDatabase();
+            if (!SysUtils.FileExists(FDbPath))
+                throw new System.IO.FileNotFoundException("The accounts database does not exist.", FDbPath);
+            Connect();
+        }
+
+        internal void Connect()
+        {
+            FConnection = NewConnection(FDbPath);
+            FConnection.Open();
+        }
+
+        public void CloseDatabase()
+        {
+            if (FConnection == null)
+                return;
+            if (FTransaction != null)
+            {
+                FTransaction.Dispose();
+                FTransaction = null;
+            }
+            FConnection.Close();
+            FConnection.Dispose();
+            FConnection = null;
+        }
+
+        public bool IsOpen()
+        {
+            return (FConnection != null) && (FConnection.State == ConnectionState.Open);
+        }
+
+        internal DbCommand NewCommand(string ASQL, object[] AParams)
+        {
+            if (!IsOpen())
+                throw new InvalidOperationException("The accounts database is not open.");
+            DbCommand Cmd = FConnection.CreateCommand();
+            Cmd.CommandText = ASQL;
+            Cmd.Transaction = FTransaction;
+            if (AParams != null)
+            {
+                foreach (object Value in AParams)
+                {
+                    DbParameter Param = Cmd.CreateParameter();
+                    Param.Value = ParamValue(Value);
+                    Cmd.Parameters.Add(Param);
+                }
+            }
+            return Cmd;
+        }
+
+        /// <summary>The Delphi value types as the data providers take them.</summary>
+        internal static object ParamValue(object AValue)
+        {
+            if (AValue == null)
+                return DBNull.Value;
+            if (AValue is Currency)
+                return (decimal)(Currency)AValue;
+            if (AValue is TDateTime)
+                return (DateTime)(TDateTime)AValue;
+            return AValue;
+        }
+
+        /// <summary>Runs a statement with positional parameters; returns the rows affected.</summary>
+        public int ExecuteNonQueryCommand(string ASQL, params object[] AParams)
+        {
+            using (DbCommand Cmd = NewCommand(ASQL, AParams))
+                return Cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>The first column of the first row as an integer (0 when there is no row).</summary>
+        public int ExecuteIntScalar(string ASQL, params object[] AParams)
+        {
+            using (DbCommand Cmd = NewCommand(ASQL, AParams))
+            {
+                object Value = Cmd.ExecuteScalar();
+                if (Value == null || Value == DBNull.Value)
+                    return 0;
+                return Convert.ToInt32(Value);
+            }
+        }
+
+        /// <summary>A reader on a query with positional parameters; the caller closes it.</summary>
+        public DbDataReader InitDataReader(string ASQL, params object[] AParams)
+        {
+            DbCommand Cmd = NewCommand(ASQL, AParams);
+            return Cmd.ExecuteReader();
+        }
+
+        public void BeginTrans()
+        {
+            if (!IsOpen())
+                throw new InvalidOperationException("The accounts database is not open.");
+            FTransaction = FConnection.BeginTransaction();
+        }
+
+        public void Commit()
+        {
+            DbTransaction Transaction = FTransaction;
+            FTransaction = null;
+            Transaction.Commit();
+            Transaction.Dispose();
+        }
+
+        public void RollbackTrans()
+        {
+            DbTransaction Transaction = FTransaction;
+            FTransaction = null;
+            Transaction.Rollback();
+            Transaction.Dispose();
+        }
+
+        public bool InTransaction()
+        {
+            return FTransaction != null;
+        }
+
+        /// <summary>The version of the database's schema, kept in the Miscellaneous table.</summary>
+        public string GetDataBaseVersion()
+        {
+            using (DbDataReader Reader = InitDataReader("SELECT DatabaseVersion FROM Miscellaneous;"))
+            {
+                if (!Reader.Read())
+                    return "";
+                return Reader.GetString(0);
+            }
+        }
+
+        public void SetDataBaseVersion(string AVersion)
+        {
+            if (ExecuteNonQueryCommand("UPDATE Miscellaneous SET DatabaseVersion = ?;", AVersion) == 0)
+                ExecuteNonQueryCommand("INSERT INTO Miscellaneous (DatabaseVersion) VALUES (?);", AVersion);
+        }
+
+        /// <summary>
+        /// Compacts the file (SQLite: vacuum). An open database is closed for it and opened again.
+        /// Returns whether the file was compacted.
+        /// </summary>
+        public bool CompactDatabase()
+        {
+            bool WasOpen = IsOpen();
+            if (WasOpen)
+                CloseDatabase();
+            try
+            {
+                if (!IsSQLiteDb())
+                    return false;
+                return new TCompactSqliteDataBase().Init(this, FDbPath).Execute();
+            }
+            finally
+            {
+                if (WasOpen)
+                    Connect();
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            if (!Disposed_)
+            {
+                CloseDatabase();
+                Disposed_ = true;
+            }
+        }
+
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+    }
+}
