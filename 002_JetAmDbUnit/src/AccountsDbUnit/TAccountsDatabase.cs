@@ -10,7 +10,8 @@ namespace AccountsDbUnit
 {
     /// <summary>
     /// The accounts manager's database: one file, kept either as an Access (Jet) file or as a SQLite
-    /// file. This class holds the connection, runs the commands and readers with positional (?) parameters, the
+    /// file. The engine's own tables and SQL come from AmDb (TSQLiteAmDb for SQLite); this class
+    /// holds the connection, runs the commands and readers with positional (?) parameters, the
     /// transaction, the stored database version and compaction.
     /// </summary>
     [TUnitName("AccountsDbUnit")]
@@ -22,6 +23,7 @@ namespace AccountsDbUnit
         internal uint FLocaleID;
         internal AMConstantsUnit.TAMDbType FDbType;
         internal string FDbPath = "";
+        internal SoldaTro.TCyveviaBaseAmDb FAmDb;
         internal DbConnection FConnection;
         internal DbTransaction FTransaction;
         protected internal bool Disposed_;
@@ -43,7 +45,14 @@ namespace AccountsDbUnit
             FExtendedDbDescriptionFile = AExtendedDbDescriptionFile;
             FLocaleID = ALocaleId;
             FDbType = ADbType;
+            if (ADbType == AMConstantsUnit.TAMDbType.adtSQLite)
+                FAmDb = new SQLiteAmDbUnit.TSQLiteAmDb(this);
+            else
+                // The Access (Jet) engine, TJetAmDb, is not built yet.
+                throw new NotSupportedException("The Access (Jet) accounts database is not available.");
         }
+
+        public SoldaTro.TCyveviaBaseAmDb AmDb { get { return FAmDb; } }
 
         public string DbPath { get { return FDbPath; } }
 
@@ -67,11 +76,7 @@ namespace AccountsDbUnit
         /// </summary>
         public string GetConnectionString(string ADbPath)
         {
-            string Path = ADbPath != "" ? ADbPath : FDbPath;
-            if (IsSQLiteDb())
-                return new SQLiteConnectionStringBuilder { DataSource = Path, ForeignKeys = true }.ConnectionString;
-            // The Access (Jet) file's connection string is TJetAmDb's, which is not built yet.
-            throw new NotSupportedException("The Access (Jet) accounts database is not available.");
+            return FAmDb.GetConnectionString(ADbPath);
         }
 
         internal DbConnection NewConnection(string ADbPath)
@@ -83,7 +88,34 @@ namespace AccountsDbUnit
         }
 
         /// <summary>
-        /// Opens the database at AFileName (the last path when AFileName is empty).
+        /// Makes a new, empty database file at AFileName with the engine's tables (a file already
+        /// there is replaced). The database is left closed.
+        /// </summary>
+        public void CreateDatabase(string AFileName)
+        {
+            if (IsOpen())
+                CloseDatabase();
+            FDbPath = AFileName;
+            if (SysUtils.FileExists(AFileName))
+                System.IO.File.Delete(AFileName);
+            if (IsSQLiteDb())
+                SQLiteConnection.CreateFile(AFileName);
+            FAmDb.PreCreateDatabase();
+            Connect();
+            try
+            {
+                if (!FAmDb.CreateDatabase())
+                    throw new Exception("The accounts database could not be created: " + AFileName);
+            }
+            finally
+            {
+                CloseDatabase();
+            }
+        }
+
+        /// <summary>
+        /// Opens the database at AFileName (the last path when AFileName is empty). A database that
+        /// was not just created is brought to the engine's current version first.
         /// </summary>
         public void OpenDatabase(bool AJustCreated, string AFileName)
         {
@@ -94,6 +126,8 @@ namespace AccountsDbUnit
             if (!SysUtils.FileExists(FDbPath))
                 throw new System.IO.FileNotFoundException("The accounts database does not exist.", FDbPath);
             Connect();
+            if (!AJustCreated)
+                FAmDb.ConvertDatabase();
         }
 
         internal void Connect()
@@ -224,6 +258,23 @@ namespace AccountsDbUnit
         }
 
         /// <summary>
+        /// The condition under which the balances b1 (this database) and b2 (another) of an account
+        /// differ in the first ANumberOfPeriods periods of a year: the opening balance or one of
+        /// the periods' debit, credit or unknown amounts.
+        /// </summary>
+        public string GetBalanceChangeQuery(int ANumberOfPeriods)
+        {
+            string Result = "(b1.OpeningBalance <> b2.OpeningBalance";
+            for (int I = 0; I < ANumberOfPeriods; I++)
+            {
+                string[] Fields = { AMConstantsUnit.Units.AMConstantsUnit.DebitFieldArray[I], AMConstantsUnit.Units.AMConstantsUnit.CreditFieldArray[I], AMConstantsUnit.Units.AMConstantsUnit.UnknownFieldArray[I] };
+                foreach (string Field in Fields)
+                    Result += " OR b1." + Field + " <> b2." + Field;
+            }
+            return Result + ")";
+        }
+
+        /// <summary>
         /// Compacts the file (SQLite: vacuum). An open database is closed for it and opened again.
         /// Returns whether the file was compacted.
         /// </summary>
@@ -250,6 +301,9 @@ namespace AccountsDbUnit
             if (!Disposed_)
             {
                 CloseDatabase();
+                if (FAmDb != null)
+                    FAmDb.Dispose();
+                FAmDb = null;
                 Disposed_ = true;
             }
         }
