@@ -190,6 +190,61 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void NewUniqueIdsFollowTheHighestUsedOne()
+        {
+            TAccountsDatabase Db = CreateWithYear("ids.db");
+            // The new database holds origin 0 (unknown origin).
+            Assert.Equal(1, Db.GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName.uinJournalEntryOrigin));
+            Assert.Equal(2, Db.GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName.uinJournalEntryOrigin));
+            AddBalance(Db, 7, 1, 1, 0m, 0m);
+            HighestUsedUniqueIdsUnit.THighestUsedUniqueIds.ConvertBalancesUniqueId(Db.AmDb);
+            Assert.Equal(8, Db.GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName.uinBalance));
+            Db.Dispose();
+        }
+
+        [Fact]
+        public void BalanceSqlRecomputesAPeriodAndCarriesOpeningBalances()
+        {
+            TAccountsDatabase Db = CreateWithYear("balances.db");
+            SoldaTro.TCyveviaBaseAmDb Sql = Db.AmDb;
+            AddBalance(Db, 1, 1, 1, 1000m, 999m);
+            AddEntry(Db, 100, 12, new DateTime(2023, 2, 3), 1, 200m);
+            AddEntry(Db, 101, 12, new DateTime(2023, 2, 4), 1, 50m);
+            AddEntry(Db, 102, 12, new DateTime(2023, 2, 5), 1, -30m);
+            // Period order number 1 is the second period: Debit2 and Credit2.
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry1());
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry2(), 1, 1);
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry3(2), 1);
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry4(2));
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry1());
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry5(), 1, 1);
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry6(2), 1);
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalanceForPeriod_Qry7(2));
+            using (DbDataReader R = Db.InitDataReader("SELECT Debit1, Debit2, Credit2 FROM Balances WHERE UniqueId = 1"))
+            {
+                Assert.True(R.Read());
+                Assert.Equal(999m, R.GetDecimal(0));
+                Assert.Equal(250m, R.GetDecimal(1));
+                Assert.Equal(-30m, R.GetDecimal(2));
+            }
+            // Unknown amounts are added to a period's column by balance unique id.
+            new AMBalanceUnit.TBalance(1, 2, 0m).AddUnknownLedgerEntries(Db, 12.5m);
+            new AMBalanceUnit.TBalance(1, 2, 12.5m).AddUnknownLedgerEntries(Db, 2.5m);
+            Assert.Equal(15, Db.ExecuteIntScalar("SELECT Unknown2 FROM Balances WHERE UniqueId = 1"));
+            // The next year opens balance accounts (type 0) at the year's closing balance.
+            Db.ExecuteNonQueryCommand("INSERT INTO FinancialYears VALUES (2, ?, ?)", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            AddBalance(Db, 2, 2, 1, 0m, 0m);
+            AddBalance(Db, 3, 1, 2, 40m, 5m);
+            AddBalance(Db, 4, 2, 2, 0m, 0m);
+            Db.ExecuteNonQueryCommand(Sql.SQL_UpdateOpeningBalances1(), 2, 1);
+            Assert.Equal(1000 + 999 + 250 - 30 + 15, Db.ExecuteIntScalar("SELECT OpeningBalance FROM Balances WHERE UniqueId = 2"));
+            Assert.Equal(0, Db.ExecuteIntScalar("SELECT OpeningBalance FROM Balances WHERE UniqueId = 4"));
+            Assert.Equal(2, Db.ExecuteIntScalar(Sql.SQL_FYBalances(), 2));
+            Assert.Equal(0, Db.ExecuteIntScalar(Sql.SQL_SelectUnknownFromBalances(), 2));
+            Db.Dispose();
+        }
+
+        [Fact]
         public void PeriodValuesSumTheLedgerEntriesOfEachPeriod()
         {
             TAccountsDatabase Db = CreateWithYear("values.db");

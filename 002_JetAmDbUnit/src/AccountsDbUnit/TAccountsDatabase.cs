@@ -10,7 +10,7 @@ namespace AccountsDbUnit
 {
     /// <summary>
     /// The accounts manager's database: one file, kept either as an Access (Jet) file or as a SQLite
-    /// file. The engine's own tables and SQL come from AmDb (TSQLiteAmDb for SQLite); this class
+    /// file. The engine's own tables and SQL come from AmDb (TSQLiteAmDb, TJetAmDb); this class
     /// holds the connection, runs the commands and readers with positional (?) parameters, the
     /// transaction, the stored database version and compaction.
     /// </summary>
@@ -26,6 +26,8 @@ namespace AccountsDbUnit
         internal SoldaTro.TCyveviaBaseAmDb FAmDb;
         internal DbConnection FConnection;
         internal DbTransaction FTransaction;
+        internal StoredProcedureCacheUnit.TStoredProcedureCache FSPCache = new StoredProcedureCacheUnit.TStoredProcedureCache();
+        internal AMExtendedTableInfoUnit.TAMExtendedTableList FExtendedTableList = new AMExtendedTableInfoUnit.TAMExtendedTableList();
         protected internal bool Disposed_;
 
         static TAccountsDatabase()
@@ -48,8 +50,7 @@ namespace AccountsDbUnit
             if (ADbType == AMConstantsUnit.TAMDbType.adtSQLite)
                 FAmDb = new SQLiteAmDbUnit.TSQLiteAmDb(this);
             else
-                // The Access (Jet) engine, TJetAmDb, is not built yet.
-                throw new NotSupportedException("The Access (Jet) accounts database is not available.");
+                FAmDb = new JetAmDbUnit.TJetAmDb(this);
         }
 
         public SoldaTro.TCyveviaBaseAmDb AmDb { get { return FAmDb; } }
@@ -63,7 +64,13 @@ namespace AccountsDbUnit
         /// <summary>The extended database description file the database was made with.</summary>
         public string GetExtendedFileName { get { return FExtendedDbDescriptionFile; } }
 
-        public object AccountsManager { get { return FGetAccountsManager == null ? null : FGetAccountsManager(); } }
+        public AccountsManagerInterfaceUnit.IAccountsManager AccountsManager { get { return FGetAccountsManager == null ? null : (AccountsManagerInterfaceUnit.IAccountsManager)FGetAccountsManager(); } }
+
+        /// <summary>The parameter types of the database's stored procedures.</summary>
+        public StoredProcedureCacheUnit.TStoredProcedureCache SPCache { get { return FSPCache; } }
+
+        /// <summary>The extended columns and indexes of the database's extended description.</summary>
+        public AMExtendedTableInfoUnit.TAMExtendedTableList ExtendedTableList { get { return FExtendedTableList; } }
 
         public bool IsSQLiteDb()
         {
@@ -212,6 +219,76 @@ namespace AccountsDbUnit
             return Cmd.ExecuteReader();
         }
 
+        /// <summary>A data adapter on a query of this database, with the commands to write its rows back.</summary>
+        public DbDataAdapter GetDataAdapter(string ASQL)
+        {
+            DbCommand Cmd = NewCommand(ASQL, null);
+            if (IsSQLiteDb())
+            {
+                SQLiteDataAdapter SQLiteAdapter = new SQLiteDataAdapter((SQLiteCommand)Cmd);
+                new SQLiteCommandBuilder(SQLiteAdapter);
+                return SQLiteAdapter;
+            }
+            OleDbDataAdapter Adapter = new OleDbDataAdapter((OleDbCommand)Cmd);
+            new OleDbCommandBuilder(Adapter);
+            return Adapter;
+        }
+
+        /// <summary>
+        /// A CREATE TABLE statement from its text up to its last own column (ASQL, without the
+        /// closing parenthesis), with the table's extended columns added.
+        /// </summary>
+        public string GetCreateTableSQL(string ASQL, string ATableName)
+        {
+            return ASQL + FExtendedTableList.GetExtendedColumnsSQL(ATableName) + ");";
+        }
+
+        public void CreateIndex(string ASQL)
+        {
+            ExecuteNonQueryCommand(ASQL);
+        }
+
+        /// <summary>Creates a stored procedure: AFormat filled with AArgs (the first is the procedure's name).</summary>
+        public void CreateSP(string AFormat, params object[] AArgs)
+        {
+            ExecuteNonQueryCommand(SysUtils.Format(AFormat, AArgs));
+        }
+
+        public void DropSP(string AName)
+        {
+            ExecuteNonQueryCommand("DROP PROCEDURE " + AName + ";");
+        }
+
+        public void DropTable(string AName)
+        {
+            ExecuteNonQueryCommand("DROP TABLE " + AName + ";");
+        }
+
+        public bool TableExists(string AName)
+        {
+            if (!IsOpen())
+                throw new InvalidOperationException("The accounts database is not open.");
+            foreach (DataRow Row in FConnection.GetSchema("Tables").Rows)
+            {
+                if (string.Equals(Convert.ToString(Row["TABLE_NAME"]), AName, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Keeps the extended description file (when there is one) in the database.</summary>
+        public void StoreExtendedDbDescriptionFile()
+        {
+            if (FExtendedDbDescriptionFile == "" || !SysUtils.FileExists(FExtendedDbDescriptionFile))
+                return;
+            ExecuteNonQueryCommand("UPDATE Miscellaneous SET ExtendedDbDescriptionBlob = ?;", System.IO.File.ReadAllBytes(FExtendedDbDescriptionFile));
+        }
+
+        public int GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName AName)
+        {
+            return HighestUsedUniqueIdsUnit.THighestUsedUniqueIds.GetNewUniqueId(this, AName);
+        }
+
         public void BeginTrans()
         {
             if (!IsOpen())
@@ -285,6 +362,7 @@ namespace AccountsDbUnit
                 CloseDatabase();
             try
             {
+                // Only the SQLite file's compaction stands in the tree.
                 if (!IsSQLiteDb())
                     return false;
                 return new TCompactSqliteDataBase().Init(this, FDbPath).Execute();

@@ -8,7 +8,6 @@ using Borland.Delphi.Units;
 using AccountsDbUnit;
 using AccountsManagerInterfaceUnit;
 using SoldaTro;
-using CyveviaDbClassLibraryUnit;
 using AccountsManagerStringsUnit.Units;
 
 namespace JetAmDbUnit
@@ -203,7 +202,7 @@ static bool CheckIfTableExists([In]ref object AccountsDb, string Tablename)
     {
        // Any ']' in the name is doubled so that the name stays inside the bracket quoting.
        String Qtable = "Select * from [" + Tablename.Replace("]", "]]") + "]";
-       ((TAccountsDatabase)AccountsDb).LocalDb.ExecuteNonQueryCommand(Qtable);
+       ((TAccountsDatabase)AccountsDb).ExecuteNonQueryCommand(Qtable);
     }
     catch (Exception)
     {
@@ -253,7 +252,7 @@ static void CreateDatabaseMiscellaneous([In]TJetAmDb Self)
     /// An account that lacks balances for some periods of one financial year; the missing periods
     /// are kept as bits.
     /// </summary>
-    class TWrongAccount
+    partial class TWrongAccount
     {
         /// caching IPeriodList objects to reduce database queries regarding periods
         internal static IInterfaceList FPeriodLists;

@@ -1,27 +1,6 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Delphi.Units;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Controls;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Windows;
-using Borland.Vcl.Menus;
-using Borland.Vcl.Messages;
-using Borland.Vcl.Db;
-using Borland.Vcl.AdoDb;
-using Borland.Vcl.DataReader;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.TabNotBk;
-using Borland.Vcl.MaskUtils;
-using Borland.Vcl.VarCmplx;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Grids;
-using Borland.Vcl.DBGrids;
-using cyvevia;
 
 namespace JetAmDbUnit {
     public partial class TJetAmDb : SoldaTro.TCyveviaBaseAmDb {

@@ -3,35 +3,8 @@ using Borland.Vcl;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.Runtime.InteropServices;
-using AdoDbUnit;
-using BaseUnit;
-using CollClasses;
-using CollectionsUnit;
-using CommandProcessorUnit;
-using ComObj;
-using DataModule;
-using DBLinkUnit;
-using DelimitedTextUnit;
-using FIFODatabaseDefinitionUnit;
-using FinanceCollections;
-using FIFODatabaseUnit;
-using GlobalsUnit;
-using JetDbUnit;
-using JetPwDbLib_TLB;
 using SoldaTro;
-using MessagesUnit;
-using StoredProcedureCacheUnit;
-using Window;
-using AmMatchManagerUnit;
-using DataManipulationUtilities;
 using AccountsDbUnit;
-using AmBaseDbUnit;
-using ARLedgerDatabaseUnit;
-using AccountsManagerUnit;
-using JetAccountsDbUnit;
-using CyveviaHelperUnit;
-using DCDTMiscUnit;
-using TestDesignUtilities;
     
     public partial class TJetAmDb : SoldaTro.TCyveviaBaseAmDb {
         

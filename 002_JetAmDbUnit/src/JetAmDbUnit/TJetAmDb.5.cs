@@ -1,19 +1,10 @@
 using System;
 using AccountsDbUnit;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Data.Adodb;
-using Borland.Delphi.Data.Ado;
-using Borland.Delphi.Data.DB;
-using Borland.Delphi.Data.Db;
-using Borland.Delphi.Data;
-using Borland.Delphi.Rtl;
-using Borland.Delphi.System;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using Borland.Vcl;
 using HighestUsedUniqueIdsUnit;
-using CyveviaAmDbUnit;
 using SoldaTro;
 
 namespace JetAmDbUnit
@@ -39,7 +30,7 @@ namespace JetAmDbUnit
 				// Create the table for miscellaneous data.
 				_AccDb.ExecuteNonQueryCommand(_AccDb.GetCreateTableSQL("CREATE TABLE Miscellaneous (UniqueId AUTOINCREMENT CONSTRAINT PK_Miscellaneous PRIMARY KEY, DatabaseVersion TEXT(50) WITH COMP NOT NULL, ExtendedDbDescriptionBlob LONGBINARY, MiscellaneousBlob LONGBINARY", "Miscellaneous"));
 				// Store the relevant data.
-				StoreDbVersion();
+				CreateDatabaseMiscellaneous(this);
 				// This runs after the Miscellaneous table has been created, so nothing that
 				// follows needs to create it.
 				_AccDb.StoreExtendedDbDescriptionFile();
@@ -175,7 +166,7 @@ namespace JetAmDbUnit
 				_AccDb.CreateSP("CREATE PROCEDURE %s (AUniqueId INTEGER, AApplicationId TEXT, ADescription TEXT)  AS UPDATE JournalEntryOrigins SET ApplicationId = AApplicationId, Description = ADescription WHERE UniqueId = AUniqueId;", "UpdateJournalEntryOrigins");
 
 				// Create some SelectXXX-stored procedures.
-				StoreJournalEntryOriginTypes(); // We use it in stead of FillJournalEntryOriginTypes here.
+				CreateDatabaseJournalEntryOrigins(this); // We use it in stead of FillJournalEntryOriginTypes here.
 				// Both ends of the range are inclusive. A date that falls inside two overlapping
 				// periods returns both UniqueIds, and a date outside every period returns none.
 				_AccDb.CreateSP("CREATE PROCEDURE %s (ADate DATETIME) AS SELECT UniqueId FROM Periods WHERE BeginDate <= ADate AND EndDate >= ADate;", "SelectUniqueIdFromPeriodsByDate");

@@ -1,41 +1,14 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using System.Data;
 using System.Data.Common;
 using AccountsDbUnit;
 using AccountsManagerInterfaceUnit;
-using AMAccountUnit;
-using AMBalanceUnit;
-using AMForexTransactionUnit;
-using AMHmrcPayrollUnit;
-using DataModelUnit;
-using DBSettingsUnit;
-using CyveviaAmDbUnit;
-using CyveviaAssembly;
 using SoldaTro;
-using CyveviaBaseServerUnit;
-using CyveviaBooleanUnit;
-using CyveviaConstDefUnit;
-using CyveviaCounterAboutUnit;
-using CyveviaDateAmDbUnit;
-using CyveviaDbClassInterfaceUnit;
-using CyveviaDBSettingsUnit;
-using StorageAssembly;
-using CyveviaInt32Unit;
-using CyveviaInt64Unit;
-using CyveviaServerUnit;
-using CyveviaStandardAboutUnit;
 using SortedObjectListUnit;
-using StdCtrls;
 using StoredProcedureCacheUnit;
-using StorageSQLiteUnit;
-using StringUnit;
-using SysUtilsUnit;
-using RTLConsts;
-using SqlTimSt;
 
 namespace JetAmDbUnit {
     [Borland.Delphi.TUnitNameAttribute("JetAmDbUnit")]

@@ -53,56 +53,49 @@ namespace SQLiteAmDbUnit
             TAccountsDatabase Db = AccountsDb;
             try
             {
-                Db.ExecuteNonQueryCommand("CREATE TABLE Miscellaneous (UniqueId INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT, DatabaseVersion varchar(500) NOT NULL, ExtendedDbDescriptionBlob blob, MiscellaneousBlob blob)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE Miscellaneous (UniqueId INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT, DatabaseVersion varchar(500) NOT NULL, ExtendedDbDescriptionBlob blob, MiscellaneousBlob blob", "Miscellaneous"));
                 Db.ExecuteNonQueryCommand("INSERT INTO Miscellaneous (DatabaseVersion) VALUES (?)", CurrentDatabaseVersion);
-                Db.ExecuteNonQueryCommand("CREATE TABLE FinancialYears (UniqueId INTEGER NOT NULL PRIMARY KEY, BeginDate date NOT NULL, EndDate date NOT NULL)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE Periods (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL, OrderNumberWithinFinancialYear int NOT NULL, BeginDate date NOT NULL, EndDate date NOT NULL, " +
-                    "CONSTRAINT FK_Periods_FinancialYearUniqueId FOREIGN KEY (FinancialYearUniqueId) REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
-                Db.ExecuteNonQueryCommand("CREATE INDEX idxUniqueIdPlusOrderNumberWithinFinancialYear ON Periods (UniqueId, OrderNumberWithinFinancialYear)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE Accounts (UniqueId INTEGER NOT NULL PRIMARY KEY, AccountId varchar(500) NOT NULL, AccountName varchar(500) NOT NULL, AccountType int NOT NULL, Internal bit NOT NULL)");
-                Db.ExecuteNonQueryCommand("CREATE UNIQUE INDEX idxAccountId ON Accounts (AccountId)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE Journals (UniqueId INTEGER NOT NULL PRIMARY KEY, JournalId varchar(500) NOT NULL)");
-                Db.ExecuteNonQueryCommand("CREATE UNIQUE INDEX idxJournalId ON Journals (JournalId)");
+                Db.StoreExtendedDbDescriptionFile();
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE FinancialYears (UniqueId INTEGER NOT NULL PRIMARY KEY, BeginDate date NOT NULL, EndDate date NOT NULL", "FinancialYears"));
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE Periods (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL CONSTRAINT FK_Periods_FinancialYearUniqueId REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, OrderNumberWithinFinancialYear int NOT NULL, BeginDate date NOT NULL, EndDate date NOT NULL", "Periods"));
+                Db.CreateIndex("CREATE INDEX idxUniqueIdPlusOrderNumberWithinFinancialYear ON Periods (UniqueId, OrderNumberWithinFinancialYear)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE Accounts (UniqueId INTEGER NOT NULL PRIMARY KEY, AccountId varchar(500) NOT NULL, AccountName varchar(500) NOT NULL, AccountType int NOT NULL, Internal bit NOT NULL", "Accounts"));
+                Db.CreateIndex("CREATE UNIQUE INDEX idxAccountId ON Accounts (AccountId)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE Journals (UniqueId INTEGER NOT NULL PRIMARY KEY, JournalId varchar(500) NOT NULL", "Journals"));
+                Db.CreateIndex("CREATE UNIQUE INDEX idxJournalId ON Journals (JournalId)");
                 Db.ExecuteNonQueryCommand("CREATE TABLE JournalEntryOrigins (UniqueId INTEGER NOT NULL PRIMARY KEY, ApplicationId varchar(500) NOT NULL, Description varchar(500) NOT NULL)");
-                Db.ExecuteNonQueryCommand("CREATE UNIQUE INDEX idxApplicationId ON JournalEntryOrigins (ApplicationId)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE JournalEntries (UniqueId INTEGER NOT NULL PRIMARY KEY, PeriodUniqueId int NOT NULL, JournalUniqueId int NOT NULL, JournalEntryOriginUniqueId int NOT NULL, JournalEntryId varchar(500) NOT NULL, JournalEntryOriginalId varchar(500) NOT NULL, JournalEntryText varchar(500) NOT NULL, JournalEntryDate date NOT NULL, JournalEntryRegisteredDate date NOT NULL, JournalEntrySignature varchar(500) NOT NULL, Cancelled bit NOT NULL, " +
-                    "CONSTRAINT FK_JournalEntries_PeriodUniqueId FOREIGN KEY (PeriodUniqueId) REFERENCES Periods (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_JournalEntries_JournalUniqueId FOREIGN KEY (JournalUniqueId) REFERENCES Journals (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_JE_JournalEntryOriginUniqueId FOREIGN KEY (JournalEntryOriginUniqueId) REFERENCES JournalEntryOrigins (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
-                Db.ExecuteNonQueryCommand("CREATE INDEX idxJournalEntryDate ON JournalEntries (JournalEntryDate)");
-                Db.ExecuteNonQueryCommand("CREATE INDEX idxJournalEntryId ON JournalEntries (JournalEntryId)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE LedgerEntries (UniqueId INTEGER NOT NULL PRIMARY KEY, OrderNumberWithinJournalEntry int NOT NULL, JournalEntryUniqueId int NOT NULL, AccountUniqueId int NOT NULL, LedgerEntryText varchar(500) NOT NULL, LedgerEntryDate date NOT NULL, Amount decimal NOT NULL, LedgerEntrySignature varchar(500) NOT NULL, LedgerEntryStatus int NOT NULL, Quantity decimal NOT NULL, " +
-                    "CONSTRAINT FK_LedgerEntries_JournalEntryUniqueId FOREIGN KEY (JournalEntryUniqueId) REFERENCES JournalEntries (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_LedgerEntries_AccountUniqueId FOREIGN KEY (AccountUniqueId) REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
-                Db.ExecuteNonQueryCommand("CREATE INDEX idxUniqueIdPlusOrderNumberWithinJournalEntry ON LedgerEntries (UniqueId, OrderNumberWithinJournalEntry)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE AccountingObjectTypes (UniqueId INTEGER NOT NULL PRIMARY KEY, ParentObjectTypeUniqueId int, ObjectTypeId varchar(500) NOT NULL, ObjectTypeName varchar(500) NOT NULL)");
-                Db.ExecuteNonQueryCommand("CREATE INDEX idxParentObjectTypeUniqueId ON AccountingObjectTypes (ParentObjectTypeUniqueId)");
-                Db.ExecuteNonQueryCommand("CREATE UNIQUE INDEX idxObjectTypeId ON AccountingObjectTypes (ObjectTypeId)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE AccountingObjects (UniqueId INTEGER NOT NULL PRIMARY KEY, AccountingObjectTypeUniqueId int NOT NULL, ObjectId varchar(500) NOT NULL, ObjectName varchar(500) NOT NULL, " +
-                    "CONSTRAINT FK_AccountingObjects_AccountingObjectTypeUniqueId FOREIGN KEY (AccountingObjectTypeUniqueId) REFERENCES AccountingObjectTypes (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
-                Db.ExecuteNonQueryCommand("CREATE UNIQUE INDEX idxObjectId ON AccountingObjects (ObjectId, AccountingObjectTypeUniqueId)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE LedgerEntryObjectAssociations (LedgerEntryUniqueId int NOT NULL, AccountingObjectUniqueId int NOT NULL, " +
-                    "CONSTRAINT PK_LedgerEntryObjectAssociations PRIMARY KEY (LedgerEntryUniqueId, AccountingObjectUniqueId), " +
-                    "CONSTRAINT FK_LEOA_LedgerEntryUniqueId FOREIGN KEY (LedgerEntryUniqueId) REFERENCES LedgerEntries (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_LEOA_AccountingObjectUniqueId FOREIGN KEY (AccountingObjectUniqueId) REFERENCES AccountingObjects (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
+                Db.CreateIndex("CREATE UNIQUE INDEX idxApplicationId ON JournalEntryOrigins (ApplicationId)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE JournalEntries (UniqueId INTEGER NOT NULL PRIMARY KEY, PeriodUniqueId int NOT NULL CONSTRAINT FK_JournalEntries_PeriodUniqueId REFERENCES Periods (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, JournalUniqueId int NOT NULL CONSTRAINT FK_JournalEntries_JournalUniqueId REFERENCES Journals (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, JournalEntryOriginUniqueId int NOT NULL CONSTRAINT FK_JE_JournalEntryOriginUniqueId REFERENCES JournalEntryOrigins (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, JournalEntryId varchar(500) NOT NULL, JournalEntryOriginalId varchar(500) NOT NULL, JournalEntryText varchar(500) NOT NULL, JournalEntryDate date NOT NULL, JournalEntryRegisteredDate date NOT NULL, JournalEntrySignature varchar(500) NOT NULL, Cancelled bit NOT NULL", "JournalEntries"));
+                Db.CreateIndex("CREATE INDEX idxJournalEntryDate ON JournalEntries (JournalEntryDate)");
+                Db.CreateIndex("CREATE INDEX idxJournalEntryId ON JournalEntries (JournalEntryId)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE LedgerEntries (UniqueId INTEGER NOT NULL PRIMARY KEY, OrderNumberWithinJournalEntry int NOT NULL, JournalEntryUniqueId int NOT NULL CONSTRAINT FK_LedgerEntries_JournalEntryUniqueId REFERENCES JournalEntries (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, AccountUniqueId int NOT NULL CONSTRAINT FK_LedgerEntries_AccountUniqueId REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, LedgerEntryText varchar(500) NOT NULL, LedgerEntryDate date NOT NULL, Amount decimal NOT NULL, LedgerEntrySignature varchar(500) NOT NULL, LedgerEntryStatus int NOT NULL, Quantity decimal NOT NULL", "LedgerEntries"));
+                Db.CreateIndex("CREATE INDEX idxUniqueIdPlusOrderNumberWithinJournalEntry ON LedgerEntries (UniqueId, OrderNumberWithinJournalEntry)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE AccountingObjectTypes (UniqueId INTEGER NOT NULL PRIMARY KEY, ParentObjectTypeUniqueId int, ObjectTypeId varchar(500) NOT NULL, ObjectTypeName varchar(500) NOT NULL", "AccountingObjectTypes"));
+                Db.CreateIndex("CREATE INDEX idxParentObjectTypeUniqueId ON AccountingObjectTypes (ParentObjectTypeUniqueId)");
+                Db.CreateIndex("CREATE UNIQUE INDEX idxObjectTypeId ON AccountingObjectTypes (ObjectTypeId)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE AccountingObjects (UniqueId INTEGER NOT NULL PRIMARY KEY, AccountingObjectTypeUniqueId int NOT NULL CONSTRAINT FK_AccountingObjects_AccountingObjectTypeUniqueId REFERENCES AccountingObjectTypes (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, ObjectId varchar(500) NOT NULL, ObjectName varchar(500) NOT NULL", "AccountingObjects"));
+                Db.CreateIndex("CREATE UNIQUE INDEX idxObjectId ON AccountingObjects (ObjectId, AccountingObjectTypeUniqueId)");
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE LedgerEntryObjectAssociations (LedgerEntryUniqueId int NOT NULL CONSTRAINT FK_LEOA_LedgerEntryUniqueId REFERENCES LedgerEntries (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, AccountingObjectUniqueId int NOT NULL CONSTRAINT FK_LEOA_AccountingObjectUniqueId REFERENCES AccountingObjects (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE", "LedgerEntryObjectAssociations"));
+                // The pair is the table's key (the Access file's PRIMARY index).
+                Db.CreateIndex("CREATE UNIQUE INDEX PK_LedgerEntryObjectAssociations ON LedgerEntryObjectAssociations (LedgerEntryUniqueId, AccountingObjectUniqueId)");
                 string PeriodColumns = "";
                 for (int I = 0; I < 18; I++)
-                    PeriodColumns += Fields.CreditFieldArray[I] + " decimal NOT NULL DEFAULT 0, ";
+                    PeriodColumns += ", " + Fields.CreditFieldArray[I] + " decimal NOT NULL DEFAULT 0";
                 for (int I = 0; I < 18; I++)
-                    PeriodColumns += Fields.DebitFieldArray[I] + " decimal NOT NULL DEFAULT 0, ";
+                    PeriodColumns += ", " + Fields.DebitFieldArray[I] + " decimal NOT NULL DEFAULT 0";
                 for (int I = 0; I < 18; I++)
-                    PeriodColumns += Fields.UnknownFieldArray[I] + " decimal NOT NULL DEFAULT 0, ";
-                Db.ExecuteNonQueryCommand("CREATE TABLE Balances (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL, AccountUniqueId int NOT NULL, OpeningBalance decimal NOT NULL, NumberOfPeriods int NOT NULL, " + PeriodColumns +
-                    "OpeningQuantity decimal NOT NULL DEFAULT 0, ClosingQuantity decimal NOT NULL DEFAULT 0, " +
-                    "CONSTRAINT FK_Balances_FinancialYearUniqueId FOREIGN KEY (FinancialYearUniqueId) REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_Balances_AccountUniqueId FOREIGN KEY (AccountUniqueId) REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
-                Db.ExecuteNonQueryCommand("CREATE TABLE AccountingObjectBalances (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL, AccountUniqueId int NOT NULL, AccountingObjectUniqueId int NOT NULL, OpeningBalance decimal NOT NULL, " +
-                    "CONSTRAINT FK_AccountingObjectBalances_FinancialYearUniqueId FOREIGN KEY (FinancialYearUniqueId) REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_AccountingObjectBalances_AccountUniqueId FOREIGN KEY (AccountUniqueId) REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, " +
-                    "CONSTRAINT FK_AccountingObjectUniqueId_UniqueId FOREIGN KEY (AccountingObjectUniqueId) REFERENCES AccountingObjects (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE)");
+                    PeriodColumns += ", " + Fields.UnknownFieldArray[I] + " decimal NOT NULL DEFAULT 0";
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE Balances (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL CONSTRAINT FK_Balances_FinancialYearUniqueId REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, AccountUniqueId int NOT NULL CONSTRAINT FK_Balances_AccountUniqueId REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, OpeningBalance decimal NOT NULL, NumberOfPeriods int NOT NULL" + PeriodColumns + ", OpeningQuantity decimal NOT NULL DEFAULT 0, ClosingQuantity decimal NOT NULL DEFAULT 0", "Balances"));
+                Db.ExecuteNonQueryCommand(Db.GetCreateTableSQL("CREATE TABLE AccountingObjectBalances (UniqueId INTEGER NOT NULL PRIMARY KEY, FinancialYearUniqueId int NOT NULL CONSTRAINT FK_AccountingObjectBalances_FinancialYearUniqueId REFERENCES FinancialYears (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, AccountUniqueId int NOT NULL CONSTRAINT FK_AccountingObjectBalances_AccountUniqueId REFERENCES Accounts (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, AccountingObjectUniqueId int NOT NULL CONSTRAINT FK_AccountingObjectUniqueId_UniqueId REFERENCES AccountingObjects (UniqueId) ON DELETE CASCADE ON UPDATE CASCADE, OpeningBalance decimal NOT NULL", "AccountingObjectBalances"));
+                for (int I = 0; I < Db.ExtendedTableList.IndexListSQL.Count; I++)
+                {
+                    if (Db.ExtendedTableList.IndexListSQL[I] != "")
+                        Db.CreateIndex(Db.ExtendedTableList.IndexListSQL[I]);
+                }
                 // The origin of entries whose origin is not known (UniqueId 0), as in the Access file.
                 Db.ExecuteNonQueryCommand("INSERT INTO JournalEntryOrigins (UniqueId, ApplicationId, Description) VALUES (?, ?, ?)",
                     0, "Unknown", AccountsManagerStringsUnit.Units.AccountsManagerStringsUnit.DescriptionForUnknownJournalEntryOrigin);
+                HighestUsedUniqueIdsUnit.THighestUsedUniqueIds.CreateTable(FDB);
                 return true;
             }
             catch (Exception)

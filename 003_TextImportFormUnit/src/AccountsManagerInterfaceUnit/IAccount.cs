@@ -8,5 +8,8 @@ namespace AccountsManagerInterfaceUnit
         int GetUniqueId();
         string AccountId { get; set; }
         void SetAccountName(string Value);
+        int UniqueId { get; }
+        IBalance this[int FinancialYearUniqueId] { get; }
+        IBalance GetPeriodBalance(int PeriodUniqueId);
     }
 }

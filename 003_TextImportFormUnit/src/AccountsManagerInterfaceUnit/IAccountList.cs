@@ -6,5 +6,7 @@ namespace AccountsManagerInterfaceUnit
     public interface IAccountList
     {
         IAccount GetAccount(int Index);
+        int Count { get; }
+        IAccount this[int Index] { get; }
     }
 }

@@ -6,5 +6,7 @@ namespace AccountsManagerInterfaceUnit
     public interface IAccountQuery
     {
         void SetAccountUniqueId(int Value);
+        IFinancialYearList FinancialYearList { get; set; }
+        IPeriodList PeriodList { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IBalance
     {
+        Borland.Delphi.Currency UnknownLedgerEntries { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IBalanceList
     {
+        int Count { get; }
+        IBalance this[int Index] { get; }
     }
 }

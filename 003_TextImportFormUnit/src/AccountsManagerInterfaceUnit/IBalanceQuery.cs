@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IBalanceQuery
     {
+        int AccountUniqueId { get; set; }
+        IPeriodList PeriodList { get; set; }
     }
 }

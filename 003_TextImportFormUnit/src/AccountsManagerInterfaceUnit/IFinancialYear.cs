@@ -10,5 +10,6 @@ namespace AccountsManagerInterfaceUnit
         int GetUniqueId();
         TDateTime GetBeginDate();
         TDateTime GetEndDate();
+        int UniqueId { get; }
     }
 }

@@ -7,5 +7,7 @@ namespace AccountsManagerInterfaceUnit
     {
         int GetCount();
         IFinancialYear GetFinancialYear(int Index);
+        int Count { get; }
+        IFinancialYear this[int Index] { get; }
     }
 }

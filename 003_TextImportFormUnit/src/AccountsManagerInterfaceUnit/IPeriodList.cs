@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IPeriodList
     {
+        int Count { get; }
+        IPeriod this[int Index] { get; }
     }
 }

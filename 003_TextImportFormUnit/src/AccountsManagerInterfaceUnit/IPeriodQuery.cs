@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IPeriodQuery
     {
+        int FinancialYearUniqueId { get; set; }
+        TPeriodSortOrder SortOrder { get; set; }
     }
 }

@@ -20,5 +20,25 @@ namespace Borland.Vcl.Units
                 return 0;
             return S.IndexOf(SubStr, Offset - 1, StringComparison.Ordinal) + 1;
         }
+
+        /// <summary>Whether AText holds ASubText (case-sensitive).</summary>
+        public static bool AnsiContainsStr(string AText, string ASubText)
+        {
+            return (AText ?? "").IndexOf(ASubText ?? "", StringComparison.Ordinal) >= 0;
+        }
+
+        public static string IfThen(bool AValue, string ATrue, string AFalse)
+        {
+            return AValue ? ATrue : AFalse;
+        }
+
+        /// <summary>The first ACount characters of AText (all of it when shorter, "" when ACount is 0 or less).</summary>
+        public static string LeftStr(string AText, int ACount)
+        {
+            AText = AText ?? "";
+            if (ACount <= 0)
+                return "";
+            return ACount >= AText.Length ? AText : AText.Substring(0, ACount);
+        }
     }
 }

@@ -99,6 +99,10 @@ namespace Borland.Vcl.Units
                 if (C != '%') { B.Append(C); continue; }
                 int J = I + 1;
                 if (J < Fmt.Length && Fmt[J] == '%') { B.Append('%'); I = J; continue; }
+                // An index specifier ("%1:s") picks the argument; the next plain one takes the argument after it.
+                int X = J, Index = 0;
+                while (X < Fmt.Length && char.IsDigit(Fmt[X])) Index = Index * 10 + (Fmt[X++] - '0');
+                if (X > J && X < Fmt.Length && Fmt[X] == ':') { A = Index; J = X + 1; }
                 bool Left = false;
                 if (J < Fmt.Length && Fmt[J] == '-') { Left = true; J++; }
                 int Width = 0;
@@ -134,6 +138,8 @@ namespace Borland.Vcl.Units
         public static string LowerCase(string S, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? (S ?? "").ToLower(CultureInfo.CurrentCulture) : LowerCase(S); }
         public static string AnsiLowerCase(string S) { return (S ?? "").ToLower(CultureInfo.CurrentCulture); }
         public static int CompareStr(string A, string B) { return string.CompareOrdinal(A ?? "", B ?? ""); }
+        public static int AnsiCompareStr(string A, string B) { return string.Compare(A ?? "", B ?? "", StringComparison.CurrentCulture); }
+        public static string CurrToStr(Currency Value) { return ((decimal)Value).ToString(CultureInfo.CurrentCulture); }
         public static int CompareText(string A, string B) { return string.CompareOrdinal((A ?? "").ToUpperInvariant(), (B ?? "").ToUpperInvariant()); }
         public static bool SameText(string A, string B) { return CompareText(A, B) == 0; }
         public static bool SameText(string A, string B, TLocaleOptions LocaleOptions) { return LocaleOptions == TLocaleOptions.loUserLocale ? AnsiSameText(A, B) : SameText(A, B); }

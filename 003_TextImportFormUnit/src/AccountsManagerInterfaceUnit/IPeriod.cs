@@ -1,0 +1,10 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>A period of a financial year.</summary>
+    public interface IPeriod
+    {
+        int UniqueId { get; }
+        int FinancialYearUniqueId { get; }
+        int PeriodNumber { get; }
+    }
+}
