@@ -7,7 +7,7 @@ using AccountsManagerInterfaceUnit;
 namespace AMUtilities_sveUnit
 {
     [TUnitName("AMUtilities_sveUnit")]
-    public class TAMUtilities_sve 
+    public partial class TAMUtilities_sve 
     {
       /// Instance Type Reference
       [ComVisible(false)]
