@@ -245,6 +245,51 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void EngineSqlRunsOnTheSQLiteTables()
+        {
+            TAccountsDatabase Db = CreateWithYear("sql.db");
+            SoldaTro.TCyveviaBaseAmDb Sql = Db.AmDb;
+            AddBalance(Db, 1, 1, 1, 100m, 5m);
+            AddEntry(Db, 100, 11, new DateTime(2023, 1, 10), 1, 200m);
+            Db.ExecuteNonQueryCommand("INSERT INTO AccountingObjectTypes VALUES (1, NULL, 'P', 'Projekt')");
+            Db.ExecuteNonQueryCommand("INSERT INTO AccountingObjects VALUES (1, 1, '10', 'Bygget')");
+            Db.ExecuteNonQueryCommand("INSERT INTO LedgerEntryObjectAssociations VALUES (100, 1)");
+            Db.ExecuteNonQueryCommand("INSERT INTO AccountingObjectBalances VALUES (1, 1, 1, 1, 3)");
+            Assert.Equal(100, Db.ExecuteIntScalar(Sql.SQL_AnyJournalEntriesExist1_()));
+            Assert.Equal(1, Db.ExecuteIntScalar(Sql.SQL_AnyJournalEntriesExist2_(), 1));
+            Assert.Equal(1, Db.ExecuteIntScalar(Sql.SQL_AnyAccountingObjectsExist_()));
+            Assert.Equal(100, Db.ExecuteIntScalar(Sql.SQL_SelectFromLedgers()));
+            Assert.Equal(0, Db.ExecuteIntScalar(Sql.SQL_SelectFromLedgers_FY_Cond(), 2));
+            Assert.Equal(1, Db.ExecuteIntScalar(Sql.SQL_OpeningBalance_FY_Cond(), 1));
+            Assert.Equal(1, Db.ExecuteIntScalar(Sql.SQL_AccountingObjectBalances_FY_Cond(), 1));
+            Assert.Equal(100, Db.ExecuteIntScalar(Sql.SQL_GetLedgerEntriesUniqueIdsThatAreOkWithObjects(), 1));
+            Assert.Equal(0, Db.ExecuteIntScalar(Sql.SQL_UnknownLedgersFromBalances_FY_Cond(1), 1));
+            // The parameters are taken in the order of the Access text's PARAMETERS.
+            Db.ExecuteNonQueryCommand(Borland.Vcl.Units.SysUtils.Format(Sql.SQL_UpdateBalance(), new object[] { "3", "3", "3" }), 2, 7m, -4m, 1m, 1);
+            Db.ExecuteNonQueryCommand(Borland.Vcl.Units.SysUtils.Format(Sql.SQL_ModifyPeridoBalance(false), new object[] { "2", "2", "2" }), 999m, 8m, -6m, 2m, 1);
+            using (DbDataReader R = Db.InitDataReader("SELECT OpeningBalance, Debit3, Credit3, Unknown3, Debit2, Credit2, Unknown2 FROM Balances WHERE UniqueId = 1"))
+            {
+                Assert.True(R.Read());
+                Assert.Equal(new decimal[] { 100m, 7m, -4m, 1m, 8m, -6m, 2m }, new[] { R.GetDecimal(0), R.GetDecimal(1), R.GetDecimal(2), R.GetDecimal(3), R.GetDecimal(4), R.GetDecimal(5), R.GetDecimal(6) });
+            }
+            Assert.Equal(1, Db.ExecuteIntScalar(Sql.SQL_UnknownLedgersFromBalances(3)));
+            // Periods 2..3 of the year folded into period 2, then the later columns cleared.
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalancesForEndPeriodChanges1(2, 3), 2, 1);
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalancesForEndPeriodChanges2(2, 3), 1);
+            Assert.Equal(3, Db.ExecuteIntScalar("SELECT Unknown2 + Unknown3 + Debit3 + Credit3 + NumberOfPeriods - 2 FROM Balances WHERE UniqueId = 1"));
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalancesForEndPeriodChanges3(), 4, 1);
+            Assert.Equal(4, Db.ExecuteIntScalar("SELECT NumberOfPeriods FROM Balances WHERE UniqueId = 1"));
+            // One period added in front: columns move one period on, period 1 starts empty.
+            Db.ExecuteNonQueryCommand(Sql.SQL_AdjustBalancesForFirstPeriodChanges3(1, 4), 4, 1);
+            using (DbDataReader R = Db.InitDataReader("SELECT Debit1, Debit2, Debit3 FROM Balances WHERE UniqueId = 1"))
+            {
+                Assert.True(R.Read());
+                Assert.Equal(new decimal[] { 0m, 5m, 8m }, new[] { R.GetDecimal(0), R.GetDecimal(1), R.GetDecimal(2) });
+            }
+            Db.Dispose();
+        }
+
+        [Fact]
         public void PeriodValuesSumTheLedgerEntriesOfEachPeriod()
         {
             TAccountsDatabase Db = CreateWithYear("values.db");
