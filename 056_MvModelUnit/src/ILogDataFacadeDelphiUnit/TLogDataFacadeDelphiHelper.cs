@@ -6,6 +6,7 @@ namespace ILogDataFacadeDelphiUnit
     public enum TLogLevelEnumDelphi
     {
         SystemError,
+        InformationLevel,
         llErr
     }
 
@@ -17,6 +18,11 @@ namespace ILogDataFacadeDelphiUnit
         public static void SaveLogMessage(TLogLevelEnumDelphi Level, string Message, Exception E)
         {
             Trace.TraceError("{0}: {1}{2}", Level, Message, E == null ? "" : Environment.NewLine + E);
+        }
+
+        public static void SaveLogMessage(TLogLevelEnumDelphi Level, string Message)
+        {
+            SaveLogMessage(Level, Message, null);
         }
     }
 }

@@ -24,6 +24,9 @@ namespace Borland.Vcl
         public string LineBreak = "\r\n";
         int FUpdateCount;
         public char Delimiter = ',';
+
+        /// <summary>Only the Delimiter parts DelimitedText/CommaText (spaces stay inside an item).</summary>
+        public bool StrictDelimiter;
         public char QuoteChar = '"';
 
         public string this[int Index]
@@ -81,6 +84,15 @@ namespace Borland.Vcl
             return P >= 0 ? S.Substring(P + 1) : "";
         }
 
+        /// <summary>Sets the value of the name=value item at Index; an empty value deletes the item.</summary>
+        public void set_ValueFromIndex(int Index, string Value)
+        {
+            if (string.IsNullOrEmpty(Value))
+                Delete(Index);
+            else
+                set_Strings(Index, get_Names(Index) + NameValueSeparator + Value);
+        }
+
         public string get_Values(string Name)
         {
             int I = IndexOfName(Name);
@@ -134,7 +146,8 @@ namespace Borland.Vcl
                     if (I > 0)
                         B.Append(Delimiter);
                     string S = get_Strings(I);
-                    if (S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
+                    if (StrictDelimiter ? S.IndexOfAny(new[] { Delimiter, QuoteChar }) >= 0
+                        : S.Length == 0 || S.IndexOfAny(new[] { Delimiter, ' ', QuoteChar, '\r', '\n' }) >= 0)
                         S = QuoteChar + S.Replace(QuoteChar.ToString(), new string(QuoteChar, 2)) + QuoteChar;
                     B.Append(S);
                 }
@@ -147,7 +160,7 @@ namespace Borland.Vcl
                 int P = 0;
                 while (P < V.Length)
                 {
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P >= V.Length)
                         break;
@@ -167,10 +180,10 @@ namespace Borland.Vcl
                         }
                     }
                     else
-                        while (P < V.Length && V[P] > ' ' && V[P] != Delimiter)
+                        while (P < V.Length && (StrictDelimiter || V[P] > ' ') && V[P] != Delimiter)
                             B.Append(V[P++]);
                     Add(B.ToString());
-                    while (P < V.Length && V[P] > '\0' && V[P] <= ' ')
+                    while (!StrictDelimiter && P < V.Length && V[P] > '\0' && V[P] <= ' ')
                         P++;
                     if (P < V.Length && V[P] == Delimiter)
                         P++;
