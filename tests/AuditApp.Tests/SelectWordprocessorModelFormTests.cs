@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Borland.Vcl;
 using CYVEVIAMessagesUnit;
 using CYVEVIAMessagesUnit.Interface;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
 using PelviZo;
 using SelectWordprocessorModelFormUnit;
 using WordProcessorModelManagerUnit;

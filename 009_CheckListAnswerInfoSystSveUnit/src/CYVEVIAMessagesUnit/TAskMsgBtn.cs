@@ -8,6 +8,14 @@ namespace CYVEVIAMessagesUnit
     {
         ambBtnYesNo,
         mbYesNo = ambBtnYesNo,
-        ambYesNo = ambBtnYesNo
+        ambYesNo = ambBtnYesNo,
+        // The Delphi message interface's names (051).
+        abYesNo = ambBtnYesNo,
+        MB_YESNO = ambBtnYesNo,
+        abOk,
+        abOkCancel,
+        abYesNoCancel,
+        MB_OKCANCEL = abOkCancel,
+        MB_YESNOCANCEL = abYesNoCancel
     }
 }

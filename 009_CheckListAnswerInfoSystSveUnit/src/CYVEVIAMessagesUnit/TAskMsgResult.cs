@@ -8,6 +8,11 @@ namespace CYVEVIAMessagesUnit
     {
         amrYes,
         amrNo,
-        mrYes = amrYes
+        // The Delphi message interface's names (051).
+        mrYes = amrYes,
+        // The Delphi message interface's names (051).
+        mrNo = amrNo,
+        mrOK,
+        mrCancel
     }
 }

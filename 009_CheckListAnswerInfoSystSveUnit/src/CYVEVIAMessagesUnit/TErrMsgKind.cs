@@ -11,6 +11,12 @@ namespace CYVEVIAMessagesUnit
         emError = emsgError,
         emsgWarning,
         mkWarning = emsgWarning,
-        emkError = emsgError
+        emkError = emsgError,
+        // The Delphi message interface's names (051); a warning is its own kind.
+        ekError = emsgError,
+        ekInformation = emsgInfo,
+        mkError = emsgError,
+        ekWarning = emsgWarning,
+        Error = emsgError
     }
 }

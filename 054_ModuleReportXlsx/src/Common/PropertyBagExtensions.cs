@@ -1,24 +1,14 @@
-using DevExpress.Utils.Filtering;
 using DevExpress.Garsator.Editors;
-using Module.ReportXlsx.Models;
-using PriviRia.ReportXlsx.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
-using ZALRIZA.AppBase.Common.EmitMapper;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using DevExpress.Garsator.PropertyGrid;
-using Microsoft.Practices.Unity;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.Component;
-using ZALRIZA.AppBase.Component.Data.Fields;
 using System.Xml.Serialization;
-using ZALRIZA.AppBase.Component.Data;
-using ZALRIZA.AppBase.Component.Data.Source;
-using ObjectPool;
-using ZALRIZA.AppBase.Component.Data.Resource;
 
 namespace Module.ReportXlsx.Common
 {
@@ -31,7 +21,7 @@ namespace Module.ReportXlsx.Common
         /// Adds the data source dropdown, hidden by default. Options come from SourceItem, with
         /// Code as the stored value and Name as the shown text.
         /// </summary>
-        public static PropertyBag AttachDataSourceName(this PropertyBag Properties, SourceItem DataSourceName)
+        public static PropertyBag AttachDataSourceName(this PropertyBag Properties, SourceItem DataSourceName = SourceItem.None)
         {
             var m = new PropertyMetaDrowDown()
             {
@@ -57,7 +47,7 @@ namespace Module.ReportXlsx.Common
             Properties.AddVirtualProperty("DuplicateHeaderFoote", new PropertyValue(true), PropertFlag.None, "打印", "重复表头表尾", "当报表有多页时，每一页都会包含表头表尾", false, true);
             return Properties;
         }
-        public static PropertyBag AttachProjectX(this PropertyBag Properties, ReportTypeEnum ProjectX)
+        public static PropertyBag AttachProjectX(this PropertyBag Properties, ReportTypeEnum ProjectX = ReportTypeEnum.None)
         {
             var px = new PropertyMetaDrowDown()
             {

@@ -4,11 +4,6 @@ using DevExpress.Garsator.Grid;
 using DevExpress.Garsator.LayoutControl;
 using DevExpress.Garsator.Spreadsheet;
 using DevExpress.Garsator.Spreadsheet.UI;
-using GuiLabs.Undo;
-using Module.ReportXlsx.Dlgs;
-using Module.ReportXlsx.FilterSynthesis;
-using Module.ReportXlsx.Models;
-using Module.ReportXlsx.Utils;
 using Newtonsoft.Json;
 using Prism.Mvvm;
 using Prism.Regions;
@@ -16,7 +11,6 @@ using Unity;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.XamlHelper;
 using AlriVik.Infrastucture.Common;
 using System;
 using System.Collections.Generic;
@@ -294,7 +288,7 @@ namespace Module.ReportXlsx.Common
         /// <summary>
         /// 弹出设置窗体
         /// </summary>
-        public static FrameworkElement ShowItemSettingWindow2(IUnityContainer Container, PropertyBag PropBag, Type model, PropertyMetaBase data, EReport IEReport, Action<PropertyMetaBase> callBack)
+        public static FrameworkElement ShowItemSettingWindow2(IUnityContainer Container, PropertyBag PropBag, Type model, PropertyMetaBase data, EReport IEReport, Action<PropertyMetaBase> callBack = null)
         {
             // Only format-type values get a page; any other value returns null, and callers must
             // handle that.
@@ -311,7 +305,7 @@ namespace Module.ReportXlsx.Common
 
             //对接各种编辑器
 
-            var cs = AlriVik.Infrastucture.Common.VisualHelperTreeExtension.GetElementsForType<EditLayoutItem>(content).Select(m => new { filed = m, edit = m.Content as BaseEdit }).Where(m => m.edit!=null&&m.edit.Tag == null).ToList();
+            var cs = AlriVik.Infrastucture.Common.VisualTreeExtensions.GetElementsForType<EditLayoutItem>(content).Select(m => new { filed = m, edit = m.Content as BaseEdit }).Where(m => m.edit!=null&&m.edit.Tag == null).ToList();
 
             foreach (var be in cs)
             {

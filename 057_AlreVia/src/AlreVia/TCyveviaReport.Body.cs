@@ -92,23 +92,10 @@ namespace AlreVia
             get { return FFontList; }
         }
 
-        /// <summary>The margins of the pages that have none of their own.</summary>
-        public TPageMarginsMM DefaultMargins
-        {
-            get { return FPageMarginsList.DefaultMargins; }
-            set { FPageMarginsList.DefaultMargins = value; }
-        }
-
         /// <summary>The pages of the report as last laid out (TPage: its header, body and footer rows), which the export methods read.</summary>
         public TObjectList PageColl
         {
             get { return FPageColl; }
-        }
-
-        /// <summary>The page number being printed (1 for the first page).</summary>
-        public int PageNo
-        {
-            get { return FPages == null ? 0 : FPages.Count; }
         }
 
         #region Printing
@@ -332,20 +319,23 @@ namespace AlreVia
             }
         }
 
-        double PaperWidthMM()
+        /// <summary>The page's width (or height) in millimetres: the printer device's paper (A4 without a manager), turned as the report's pages are.</summary>
+        double PaperSideMM(bool Width)
         {
             ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
             double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
             double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
-            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? W : H;
+            return Width == (FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait) ? W : H;
+        }
+
+        double PaperWidthMM()
+        {
+            return PaperSideMM(true);
         }
 
         double PaperHeightMM()
         {
-            ReportGeneratorManagerUnit.TReportGeneratorManager Manager = FReportGeneratorManager as ReportGeneratorManagerUnit.TReportGeneratorManager;
-            double W = Manager != null ? Manager.PrinterDevice.PaperWidthMM : 210;
-            double H = Manager != null ? Manager.PrinterDevice.PaperHeightMM : 297;
-            return FPageOrientationList.DefaultOrientation == TPrinterOrientation.poPortrait ? H : W;
+            return PaperSideMM(false);
         }
 
         static double SpacingFactor(TRowSpacing Spacing)
@@ -381,7 +371,7 @@ namespace AlreVia
         }
 
         /// <summary>The width of the text in the font, in millimetres.</summary>
-        public double TextWidthMM(string aText, string aFont)
+        internal double TextWidthMM(string aText, string aFont)
         {
             if (string.IsNullOrEmpty(aText))
                 return 0;

@@ -1,4 +1,3 @@
-using Module.ReportXlsx.Components.ReportExcelLink.Sheet;
 using OfficeOpenXml;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,6 +6,9 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
+using InvDetail = ZALRIZA.AppBase.Model.Report.InvDetail;
+using Fee = ZALRIZA.AppBase.Model.WandH.Fee;
+using FeeItem = ZALRIZA.AppBase.Model.WandH.FeeItem;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

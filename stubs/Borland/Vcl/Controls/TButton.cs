@@ -6,6 +6,8 @@ namespace Borland.Vcl
     public class TButton : TWinControl
     {
         public TModalResult ModalResult;
+        /// <summary>The button Enter presses (Default) and the one Esc presses (Cancel).</summary>
+        public bool Default, Cancel;
 
         public TButton(Component AOwner) : base(AOwner) { }
 
