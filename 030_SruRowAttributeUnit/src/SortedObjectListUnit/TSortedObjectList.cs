@@ -13,7 +13,7 @@ namespace SortedObjectListUnit
 	/// same compare (binary while sorted, from the start otherwise).
 	/// </summary>
 	[TUnitName("SortedObjectListUnit")]
-	public class TSortedObjectList : TObjectList
+	public partial class TSortedObjectList : TObjectList
 	{
 		internal TCompareEvent FCompareEvent;
 		internal bool FSorted = true;

@@ -120,7 +120,7 @@ namespace SieModelPart2Unit {
 				Borland.Delphi.Currency AQuantity, 
 				[System.Runtime.InteropServices.In]
 				 string AUnitOfMeasure) {
-			var OpeningBalance = new TOpeningBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewOpeningBalanceUniqueId2(), SieModelPart2Unit.TOpeningBalance.cp.my);
+			var OpeningBalance = new TOpeningBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewOpeningBalanceUniqueId2(), SieModelPart2Unit.TOpeningBalance.TUniqueIdMarker.Default);
 			OpeningBalance.AccountId = AAccountId;
 			OpeningBalance.Amount = AAmount;
 			OpeningBalance.Quantity = AQuantity;
@@ -138,7 +138,7 @@ namespace SieModelPart2Unit {
 				Borland.Delphi.Currency AQuantity, 
 				[System.Runtime.InteropServices.In]
 				 string AUnitOfMeasure) {
-			var ClosingBalance = new TClosingBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewClosingBalanceUniqueId2(), SieModelPart2Unit.TClosingBalance.cq.my);
+			var ClosingBalance = new TClosingBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewClosingBalanceUniqueId2(), SieModelPart2Unit.TClosingBalance.TUniqueIdMarker.Default);
 			ClosingBalance.AccountId = AAccountId;
 			ClosingBalance.Amount = AAmount;
 			ClosingBalance.Quantity = AQuantity;
@@ -156,7 +156,7 @@ namespace SieModelPart2Unit {
 				Borland.Delphi.Currency AQuantity, 
 				[System.Runtime.InteropServices.In]
 				 string APeriod) {
-			var Result = new TBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewBalanceUniqueId2(), SieModelPart2Unit.TBalance.cr.my);
+			var Result = new TBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewBalanceUniqueId2(), SieModelPart2Unit.TBalance.CreateWithUniqueIdTag.Default);
 			Result.AccountId = AAccountId;
 			Result.Amount = AAmount;
 			Result.Quantity = AQuantity;
@@ -176,7 +176,7 @@ namespace SieModelPart2Unit {
 				Borland.Delphi.Currency AQuantity, 
 				[System.Runtime.InteropServices.In]
 				 string AUnitOfMeasure) {
-			var Result = new TObjectOpeningBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewObjectOpeningBalanceUniqueId2(), SieModelPart2Unit.TObjectOpeningBalance.ct.my);
+			var Result = new TObjectOpeningBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewObjectOpeningBalanceUniqueId2(), SieModelPart2Unit.TObjectOpeningBalance.CreateWithUniqueIdTag.Default);
 			Result.AccountId = AAccountId;
 			Result.Amount = AAmount;
 			Result.Quantity = AQuantity;
@@ -195,7 +195,7 @@ namespace SieModelPart2Unit {
 				Borland.Delphi.Currency AQuantity, 
 				[System.Runtime.InteropServices.In]
 				 string AUnitOfMeasure) {
-			var Result = new TObjectClosingBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewObjectClosingBalanceUniqueId2(), SieModelPart2Unit.TObjectClosingBalance.cs.my);
+			var Result = new TObjectClosingBalance((SieModelItBelongsTo as SieModelUnit.TSieModel).GetNewObjectClosingBalanceUniqueId2(), SieModelPart2Unit.TObjectClosingBalance.CreateWithUniqueIdTag.Default);
 			Result.AccountId = AAccountId;
 			Result.Amount = AAmount;
 			Result.Quantity = AQuantity;

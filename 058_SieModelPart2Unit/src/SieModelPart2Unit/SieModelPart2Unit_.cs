@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using _TClass = Borland.Delphi.TClass;
 
 namespace SieModelPart2Unit
 {

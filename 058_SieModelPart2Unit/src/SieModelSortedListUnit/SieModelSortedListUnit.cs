@@ -121,7 +121,7 @@ namespace SieModelPart2Unit
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class s : TClass
+		public partial class s : __na21253d601aa31a4612b438b
 		{
 			public s()
 			{
@@ -142,7 +142,7 @@ namespace SieModelPart2Unit
 			/// This overload also sets the identifier and state, and the state defaults to fysOpen
 			/// when it is omitted.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(cu.fysOpen)]cu AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(cu.my)]cu AState)
 			{
 				Object result = new TFinancialYear(AOwner, AUniqueId2, AState);
 				return result;
@@ -194,7 +194,7 @@ namespace SieModelPart2Unit
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class u : TClass
+		public partial class u : __na21253d601aa31a4612b438b
 		{
 			public u()
 			{
@@ -214,7 +214,7 @@ namespace SieModelPart2Unit
 			/// <summary>
 			/// The state defaults to sta_Missing when it is omitted.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(TFinancialYear AOwner, int AUniqueId2, [In][DefaultParameterValue(co.sta_Missing)]co AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(TFinancialYear AOwner, int AUniqueId2, [In][DefaultParameterValue(co.ms)]co AState)
 			{
 				Object result = new TJournal(AOwner, AUniqueId2, AState);
 				return result;
@@ -312,7 +312,7 @@ namespace SieModelJournalEntryUnit
 			/// The state defaults to sta0_Missing; AUniqueId2 is passed through unchanged with no
 			/// range check.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(cn.sta0_Missing)]cn AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(TUniqueIdMarker.Default)]TUniqueIdMarker AState)
 			{
 				Object result = new TJournalEntry(AOwner, AUniqueId2, AState);
 				return result;
@@ -410,7 +410,7 @@ namespace SieModelLedgerEntryUnit
 			/// The state defaults to sta0_Missing; AOwner is an untyped Object, so the factory
 			/// itself does not enforce the owner's type.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(cm.sta0_Missing)]cm AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(Object AOwner, int AUniqueId2, [In][DefaultParameterValue(TUniqueIdMarker.Default)]TUniqueIdMarker AState)
 			{
 				Object result = new TLedgerEntry(AOwner, AUniqueId2, AState);
 				return result;
@@ -473,7 +473,7 @@ namespace SieModelPart2Unit
 			/// Balances take no owner, unlike journals and entries; only the identifier and state,
 			/// defaulting to sta_Missing, are set.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(int AUniqueId2, [In][DefaultParameterValue(cp.sta_Missing)]cp AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(int AUniqueId2, [In][DefaultParameterValue(TUniqueIdMarker.Default)]TUniqueIdMarker AState)
 			{
 				Object result = new TOpeningBalance(AUniqueId2, AState);
 				return result;
@@ -542,7 +542,7 @@ namespace SieModelPart2Unit
 			/// As with opening balances, there is no owner parameter, and the state defaults to
 			/// sta_Missing when it is omitted.
 			/// </summary>
-			public virtual Object __n4fd3c52c490aa2c3b917b198(int AUniqueId2, [In][DefaultParameterValue(cq.sta_Missing)]cq AState)
+			public virtual Object __n4fd3c52c490aa2c3b917b198(int AUniqueId2, [In][DefaultParameterValue(TUniqueIdMarker.Default)]TUniqueIdMarker AState)
 			{
 				Object result = new TClosingBalance(AUniqueId2, AState);
 				return result;

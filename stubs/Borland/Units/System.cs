@@ -222,5 +222,11 @@ namespace Borland.Delphi.Units
                 Result[I] = (byte)S[I];
             return Result;
         }
+
+        /// <summary>Delphi's assertion failure (Assert(False, Message) as compiled): raises EAssertionFailed with the unit file and line.</summary>
+        public static void __na9e2653a6652c9751c5e0669(string Message, string FileName, int LineNumber)
+        {
+            throw new Borland.Vcl.EAssertionFailed(Message + " (" + FileName + ", line " + LineNumber.ToString() + ")");
+        }
     }
 }

@@ -1,0 +1,119 @@
+using System.ComponentModel;
+using Borland.Delphi;
+using SieModelPart2Unit;
+
+namespace SieModelUnit
+{
+	/// <summary>
+	/// The contents of one SIE file: the file's and the company's data, the chart of accounts and
+	/// the financial years (each with its balances and journals). It hands out the model-wide
+	/// UniqueId2 of every item kind, counting from 1.
+	/// </summary>
+	[TUnitName("SieModelUnit")]
+	public class TSieModel : Component
+	{
+		internal string FSourceFileName;
+		internal SieWriterTypesUnit.TSieType FSieType;
+		internal TSieFileInfo FFileInfo;
+		internal TSieCompany FCompany;
+		internal TAccountCollection FAccountCollection;
+		internal TFinancialYearCollection FFinancialYearCollection;
+		internal int FLastFinancialYearUniqueId2;
+		internal int FLastJournalUniqueId2;
+		internal int FLastJournalEntryUniqueId2;
+		internal int FLastLedgerEntryUniqueId2;
+		internal int FLastOpeningBalanceUniqueId2;
+		internal int FLastClosingBalanceUniqueId2;
+		internal int FLastBalanceUniqueId2;
+		internal int FLastObjectOpeningBalanceUniqueId2;
+		internal int FLastObjectClosingBalanceUniqueId2;
+
+		public TSieModel(Component AOwner) : base()
+		{
+			FFileInfo = new TSieFileInfo();
+			FCompany = new TSieCompany();
+			FAccountCollection = new TAccountCollection(null);
+			FFinancialYearCollection = new TFinancialYearCollection(null);
+		}
+
+		protected override void Dispose(bool Disposing)
+		{
+			if (Disposing)
+			{
+				FFinancialYearCollection.Free();
+				FAccountCollection.Free();
+			}
+			base.Dispose(Disposing);
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		public int GetNewFinancialYearUniqueId2() { return ++FLastFinancialYearUniqueId2; }
+		public int GetNewJournalUniqueId2() { return ++FLastJournalUniqueId2; }
+		public int GetNewJournalEntryUniqueId2() { return ++FLastJournalEntryUniqueId2; }
+		public int GetNewLedgerEntryUniqueId2() { return ++FLastLedgerEntryUniqueId2; }
+		public int GetNewOpeningBalanceUniqueId2() { return ++FLastOpeningBalanceUniqueId2; }
+		public int GetNewClosingBalanceUniqueId2() { return ++FLastClosingBalanceUniqueId2; }
+		public int GetNewBalanceUniqueId2() { return ++FLastBalanceUniqueId2; }
+		public int GetNewObjectOpeningBalanceUniqueId2() { return ++FLastObjectOpeningBalanceUniqueId2; }
+		public int GetNewObjectClosingBalanceUniqueId2() { return ++FLastObjectClosingBalanceUniqueId2; }
+
+		/// <summary>Adds the financial year of SIE year number AYearAlias (#RAR) with its dates.</summary>
+		public TFinancialYear AddFinancialYear(int AYearAlias, TDateTime ABeginningDate, TDateTime AEndDate)
+		{
+			TFinancialYear Result = new TFinancialYear(this, GetNewFinancialYearUniqueId2(), TFinancialYear.cu.my);
+			Result.YearAlias = AYearAlias;
+			Result.BeginningDate = ABeginningDate;
+			Result.EndDate = AEndDate;
+			FFinancialYearCollection.Add(Result);
+			return Result;
+		}
+
+		/// <summary>The account with this id; a new one (named AAccountName) when the chart has none.</summary>
+		public TAccount AddAccountIfNotExists(string AAccountId, string AAccountName)
+		{
+			TAccount Result = FAccountCollection.FindAccountById(AAccountId);
+			if (Result == null)
+			{
+				Result = new TAccount();
+				Result.AccountId = AAccountId;
+				Result.AccountName = AAccountName;
+				FAccountCollection.Add(Result);
+			}
+			return Result;
+		}
+
+		/// <summary>The file the model was read from.</summary>
+		public string SourceFileName
+		{
+			get { return FSourceFileName; }
+			set { FSourceFileName = value; }
+		}
+
+		/// <summary>The file's type (#SIETYP).</summary>
+		public SieWriterTypesUnit.TSieType SieType
+		{
+			get { return FSieType; }
+			set { FSieType = value; }
+		}
+
+		public TSieFileInfo FileInfo { get { return FFileInfo; } }
+
+		public TSieCompany Company { get { return FCompany; } }
+
+		public TAccountCollection AccountCollection { get { return FAccountCollection; } }
+
+		public TFinancialYearCollection FinancialYearCollection { get { return FFinancialYearCollection; } }
+	}
+}
+
+namespace SieModelUnit.Units
+{
+	[TUnitName("SieModelUnit")]
+	public sealed class SieModelUnit
+	{
+	}
+}
