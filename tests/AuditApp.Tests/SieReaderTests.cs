@@ -53,7 +53,7 @@ namespace AuditApp.Tests
                 "#FLAGGA 0\r\n#PROGRAM \"Bokföring X\" 2.1\r\n#FORMAT PC8\r\n#GEN 20240115 Anna\r\n#SIETYP 4\r\n" +
                 "#FNAMN \"Exempel AB\"\r\n#ORGNR 556677-8899\r\n#ADRESS \"Anna A\" \"Gatan 1\" \"123 45 Staden\" 08-123\r\n#BKOD 62010\r\n" +
                 "#RAR 0 20230101 20231231\r\n#RAR -1 20220101 20221231\r\n" +
-                "#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#SRU 1910 7281\r\n#KONTO 3010 \"Försäljning\"\r\n#KTYP 3010 I\r\n" +
+                "#DIM 1 \"Kostnadsställe\"\r\n#OBJEKT 1 100 \"Lager\"\r\n#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#SRU 1910 7281\r\n#KONTO 3010 \"Försäljning\"\r\n#KTYP 3010 I\r\n" +
                 "#IB 0 1910 1500.50\r\n#UB -1 1910 1500.50\r\n#UB 0 1910 2500.50\r\n#RES 0 3010 -1000.00\r\n" +
                 "#PSALDO 0 202301 3010 {} -1000.00\r\n#PSALDO 0 202301 3010 {1 \"100\"} -400.00\r\n" +
                 "#VER A 1 20230105 \"Kontant försäljning\" 20230106\r\n{\r\n#TRANS 1910 {} 1000.00\r\n#TRANS 3010 {} -1000.00 20230105 \"Sålt \\\"X\\\"\"\r\n}\r\n" +
@@ -79,8 +79,12 @@ namespace AuditApp.Tests
             Assert.Equal(1500.50m, (decimal)Year.OpeningBalanceCollection[0].Amount);
             Assert.Equal(2500.50m, (decimal)Year.ClosingBalanceCollection.FindClosingBalance("1910").Amount);
             Assert.Equal(-1000m, (decimal)Year.ResultAccountCollection[0].Amount);
-            Assert.Equal(1, Year.BalanceCollection.Count);
+            Assert.Equal(2, Year.BalanceCollection.Count);
             Assert.Equal("202301", Year.BalanceCollection[0].Period);
+            TBalanceObjectAssociation PeriodObject = (TBalanceObjectAssociation)Model.BalanceObjectAssociationList[0];
+            Assert.Equal(Year.BalanceCollection[1].UniqueId2, PeriodObject.BalanceUniqueId2);
+            Assert.Equal("Lager", Model.SieObjectCollection.FindSieObject("1", "100").ObjectName);
+            Assert.Equal(Model.SieObjectCollection.FindSieObject("1", "100").UniqueId2, PeriodObject.SieObjectUniqueId2);
             Assert.Equal(1500.50m, (decimal)Model.FinancialYearCollection.GetPreviousFinancialYear(Year).ClosingBalanceCollection[0].Amount);
 
             TJournal Journal = Year.JournalCollection.FindJournalById("A");
@@ -93,6 +97,33 @@ namespace AuditApp.Tests
             Assert.Equal("Sålt \"X\"", Entry.LedgerEntryCollection[1].Text);
             Assert.Equal(1000m, (decimal)Journal.GetSumDebit());
             Model.Free();
+        }
+
+        [Fact]
+        public void Object_balances_and_row_objects_are_linked_to_their_objects_and_an_undeclared_object_is_added()
+        {
+            TSieReaderMessages Messages;
+            TSieModel Model = Read(Head + "#DIM 6 \"Projekt\"\r\n#UNDERDIM 21 \"Delprojekt\" 6\r\n#OBJEKT 6 \"P 1\" \"Bygget\"\r\n" +
+                "#OIB 0 1910 {6 \"P 1\"} 50.00\r\n#OUB 0 1910 {6 \"P 1\"} 70.00\r\n" +
+                "#VER A 1 20230105 \"\"\r\n{\r\n#TRANS 1910 {6 \"P 1\" 1 200} 20.00\r\n#TRANS 3010 {} -20.00\r\n}\r\n" +
+                "#OIB 0 1910 {6} 5.00\r\n", out Messages);
+            Assert.Equal("6", Model.SieObjectTypeCollection.FindSieObjectType("21").ParentObjectTypeId);
+            TSieObject Project = Model.SieObjectCollection.FindSieObject("6", "P 1");
+            TFinancialYear Year = Model.FinancialYearCollection.FindFinancialYearByYearAlias(0);
+            TObjectOpeningBalanceObjectAssociation Opening = (TObjectOpeningBalanceObjectAssociation)Model.ObjectOpeningBalanceObjectAssociationList[0];
+            Assert.Equal(Project.UniqueId2, Opening.SieObjectUniqueId2);
+            Assert.True(Year.ExistObjectOpeningBalanceByUniqueId(Opening.ObjectOpeningBalanceUniqueId2));
+            TObjectClosingBalanceObjectAssociation Closing = (TObjectClosingBalanceObjectAssociation)Model.ObjectClosingBalanceObjectAssociationList[0];
+            Assert.True(Year.ExistObjectClosingBalanceByUniqueId(Closing.ObjectClosingBalanceUniqueId2));
+            Assert.Equal(70m, (decimal)Year.ObjectClosingBalanceCollection[0].Amount);
+
+            Assert.Equal(2, Model.LedgerEntryObjectAssociationList.Count);
+            TLedgerEntryObjectAssociation RowObject = (TLedgerEntryObjectAssociation)Model.LedgerEntryObjectAssociationList[1];
+            Assert.Equal(Model.SieObjectCollection.FindSieObject("1", "200").UniqueId2, RowObject.SieObjectUniqueId2);
+            Assert.True(Year.ExistLedgerEntryByUniqueId(RowObject.LedgerEntryUniqueId2));
+            Assert.Single(MessagesOf(Messages, TSieMessageType.smtWarning));
+            Assert.Contains("Objektlistan {6}", MessagesOf(Messages, TSieMessageType.smtCriticalError)[0]);
+            Assert.Equal(1, Year.ObjectOpeningBalanceCollection.Count);
         }
 
         [Fact]

@@ -12,7 +12,9 @@ namespace SieModelPart2Unit
 	{
 		public TJournalCollection(Component AOwner) : base(AOwner) { }
 
-		public new TJournal this[int Index] { get { return (TJournal)get_Items(Index); } }
+		public new TJournal this[int Index] { get { return (TJournal)base.get_Items(Index); } }
+
+		public new TJournal get_Items(int Index) { return this[Index]; }
 
 		public override int Compare(object Item1, object Item2)
 		{
@@ -40,6 +42,15 @@ namespace SieModelPart2Unit
 		public override int Compare(object Item1, object Item2)
 		{
 			return CompareUniqueId2(((TOpeningBalance)Item1).UniqueId2, ((TOpeningBalance)Item2).UniqueId2);
+		}
+
+		/// <summary>The opening balance of this account, or null.</summary>
+		public TOpeningBalance FindOpeningBalance(string AAccountId)
+		{
+			for (int I = 0; I < Count; I++)
+				if (this[I].AccountId == AAccountId)
+					return this[I];
+			return null;
 		}
 	}
 
@@ -131,6 +142,43 @@ namespace SieModelPart2Unit
 			if (Result == 0)
 				Result = SysUtils.CompareStr(A.ObjectId, B.ObjectId);
 			return Result;
+		}
+
+		public new TSieObject this[int Index] { get { return (TSieObject)get_Items(Index); } }
+
+		/// <summary>The object of this dimension and id, or null.</summary>
+		public TSieObject FindSieObject(string AObjectTypeId, string AObjectId)
+		{
+			TSieObject Probe = new TSieObject(AObjectId, AObjectTypeId);
+			int Index = 0;
+			if (Search(Probe, ref Index))
+				return this[Index];
+			return null;
+		}
+	}
+
+	/// <summary>The dimensions (object types), by id.</summary>
+	[Borland.Delphi.TUnitName("SieModelPart2Unit")]
+	public class TSieObjectTypeCollection : TSieModelSortedList
+	{
+		public TSieObjectTypeCollection(Component AOwner) : base(AOwner) { }
+
+		public new TSieObjectType this[int Index] { get { return (TSieObjectType)get_Items(Index); } }
+
+		public override int Compare(object Item1, object Item2)
+		{
+			return SysUtils.CompareStr(((TSieObjectType)Item1).ObjectTypeId, ((TSieObjectType)Item2).ObjectTypeId);
+		}
+
+		/// <summary>The dimension with this id, or null.</summary>
+		public TSieObjectType FindSieObjectType(string AObjectTypeId)
+		{
+			TSieObjectType Probe = new TSieObjectType();
+			Probe.ObjectTypeId = AObjectTypeId;
+			int Index = 0;
+			if (Search(Probe, ref Index))
+				return this[Index];
+			return null;
 		}
 	}
 
@@ -267,7 +315,9 @@ namespace SieModelJournalEntryUnit
 	{
 		public TJournalEntryCollection(Component AOwner) : base(AOwner) { }
 
-		public new TJournalEntry this[int Index] { get { return (TJournalEntry)get_Items(Index); } }
+		public new TJournalEntry this[int Index] { get { return (TJournalEntry)base.get_Items(Index); } }
+
+		public new TJournalEntry get_Items(int Index) { return this[Index]; }
 
 		public override int Compare(object Item1, object Item2)
 		{
@@ -296,7 +346,9 @@ namespace SieModelLedgerEntryUnit
 	{
 		public TLedgerEntryCollection(Component AOwner) : base(AOwner) { }
 
-		public new TLedgerEntry this[int Index] { get { return (TLedgerEntry)get_Items(Index); } }
+		public new TLedgerEntry this[int Index] { get { return (TLedgerEntry)base.get_Items(Index); } }
+
+		public new TLedgerEntry get_Items(int Index) { return this[Index]; }
 
 		public override int Compare(object Item1, object Item2)
 		{

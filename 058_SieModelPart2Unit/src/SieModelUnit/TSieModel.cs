@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Borland.Delphi;
+using Borland.Vcl;
 using SieModelPart2Unit;
 
 namespace SieModelUnit
@@ -18,6 +19,13 @@ namespace SieModelUnit
 		internal TSieCompany FCompany;
 		internal TAccountCollection FAccountCollection;
 		internal TFinancialYearCollection FFinancialYearCollection;
+		internal TSieObjectTypeCollection FSieObjectTypeCollection;
+		internal TSieObjectCollection FSieObjectCollection;
+		internal TObjectList FLedgerEntryObjectAssociationList;
+		internal TObjectList FBalanceObjectAssociationList;
+		internal TObjectList FObjectOpeningBalanceObjectAssociationList;
+		internal TObjectList FObjectClosingBalanceObjectAssociationList;
+		internal int FLastSieObjectUniqueId2;
 		internal int FLastFinancialYearUniqueId2;
 		internal int FLastJournalUniqueId2;
 		internal int FLastJournalEntryUniqueId2;
@@ -34,6 +42,12 @@ namespace SieModelUnit
 			FCompany = new TSieCompany();
 			FAccountCollection = new TAccountCollection(null);
 			FFinancialYearCollection = new TFinancialYearCollection(null);
+			FSieObjectTypeCollection = new TSieObjectTypeCollection(null);
+			FSieObjectCollection = new TSieObjectCollection(null);
+			FLedgerEntryObjectAssociationList = new TObjectList();
+			FBalanceObjectAssociationList = new TObjectList();
+			FObjectOpeningBalanceObjectAssociationList = new TObjectList();
+			FObjectClosingBalanceObjectAssociationList = new TObjectList();
 		}
 
 		protected override void Dispose(bool Disposing)
@@ -42,6 +56,12 @@ namespace SieModelUnit
 			{
 				FFinancialYearCollection.Free();
 				FAccountCollection.Free();
+				FSieObjectTypeCollection.Free();
+				FSieObjectCollection.Free();
+				FLedgerEntryObjectAssociationList.Free();
+				FBalanceObjectAssociationList.Free();
+				FObjectOpeningBalanceObjectAssociationList.Free();
+				FObjectClosingBalanceObjectAssociationList.Free();
 			}
 			base.Dispose(Disposing);
 		}
@@ -60,6 +80,7 @@ namespace SieModelUnit
 		public int GetNewBalanceUniqueId2() { return ++FLastBalanceUniqueId2; }
 		public int GetNewObjectOpeningBalanceUniqueId2() { return ++FLastObjectOpeningBalanceUniqueId2; }
 		public int GetNewObjectClosingBalanceUniqueId2() { return ++FLastObjectClosingBalanceUniqueId2; }
+		public int GetNewSieObjectUniqueId2() { return ++FLastSieObjectUniqueId2; }
 
 		/// <summary>Adds the financial year of SIE year number AYearAlias (#RAR) with its dates.</summary>
 		public TFinancialYear AddFinancialYear(int AYearAlias, TDateTime ABeginningDate, TDateTime AEndDate)
@@ -86,6 +107,21 @@ namespace SieModelUnit
 			return Result;
 		}
 
+		/// <summary>The object (#OBJEKT) of this dimension and id; a new one (named AObjectName) when there is none.</summary>
+		public TSieObject AddSieObjectIfNotExists(string AObjectTypeId, string AObjectId, string AObjectName)
+		{
+			TSieObject Result = FSieObjectCollection.FindSieObject(AObjectTypeId, AObjectId);
+			if (Result == null)
+			{
+				Result = new TSieObject(GetNewSieObjectUniqueId2());
+				Result.ObjectTypeId = AObjectTypeId;
+				Result.ObjectId = AObjectId;
+				Result.ObjectName = AObjectName;
+				FSieObjectCollection.Add(Result);
+			}
+			return Result;
+		}
+
 		/// <summary>The file the model was read from.</summary>
 		public string SourceFileName
 		{
@@ -107,6 +143,24 @@ namespace SieModelUnit
 		public TAccountCollection AccountCollection { get { return FAccountCollection; } }
 
 		public TFinancialYearCollection FinancialYearCollection { get { return FFinancialYearCollection; } }
+
+		/// <summary>The dimensions (#DIM, #UNDERDIM).</summary>
+		public TSieObjectTypeCollection SieObjectTypeCollection { get { return FSieObjectTypeCollection; } }
+
+		/// <summary>The objects (#OBJEKT) of the dimensions.</summary>
+		public TSieObjectCollection SieObjectCollection { get { return FSieObjectCollection; } }
+
+		/// <summary>The objects of ledger entries (TLedgerEntryObjectAssociation).</summary>
+		public TObjectList LedgerEntryObjectAssociationList { get { return FLedgerEntryObjectAssociationList; } }
+
+		/// <summary>The objects of period balances (TBalanceObjectAssociation).</summary>
+		public TObjectList BalanceObjectAssociationList { get { return FBalanceObjectAssociationList; } }
+
+		/// <summary>The objects of object opening balances (TObjectOpeningBalanceObjectAssociation).</summary>
+		public TObjectList ObjectOpeningBalanceObjectAssociationList { get { return FObjectOpeningBalanceObjectAssociationList; } }
+
+		/// <summary>The objects of object closing balances (TObjectClosingBalanceObjectAssociation).</summary>
+		public TObjectList ObjectClosingBalanceObjectAssociationList { get { return FObjectClosingBalanceObjectAssociationList; } }
 	}
 }
 

@@ -18,8 +18,9 @@ namespace SieReaderUnit
 {
 	/// <summary>
 	/// Reads an SIE file (types 1-4) into a TSieModel: the file's and company's data, the chart of
-	/// accounts, the financial years (#RAR) with their opening/closing balances, results and period
-	/// balances, and the vouchers (#VER with #TRANS/#RTRANS rows). Every problem is reported in the
+	/// accounts, the dimensions and objects, the financial years (#RAR) with their opening/closing
+	/// balances (also per object), results and period balances, and the vouchers (#VER with
+	/// #TRANS/#RTRANS rows and their objects). Every problem is reported in the
 	/// messages; a critical error means the model must not be imported.
 	/// </summary>
 	[TUnitName("SieReaderUnit")]
@@ -168,12 +169,19 @@ namespace SieReaderUnit
 				case "#TAXAR":
 				case "#OMFATTN":
 				case "#KPTYP":
+				case "#PBUDGET":
+					break;
 				case "#DIM":
 				case "#UNDERDIM":
+					ReadObjectType(Tag, Fields);
+					break;
 				case "#OBJEKT":
+					if (HasFields(Fields, 4))
+						FModel.AddSieObjectIfNotExists(Fields[1], Fields[2], Fields[3]).ObjectName = Fields[3];
+					break;
 				case "#OIB":
 				case "#OUB":
-				case "#PBUDGET":
+					ReadObjectBalance(Tag, Fields);
 					break;
 				case "#PROGRAM":
 					FModel.FileInfo.SoftwareProduct = Field(Fields, 1);
@@ -499,18 +507,105 @@ namespace SieReaderUnit
 				Year.AddResultAccount(Account.AccountId, Amount, Quantity, Account.UnitOfMeasure);
 		}
 
-		/// <summary>#PSALDO: year number, period (YYYYMM), account, {objects}, amount [, quantity]; only the account's own balance (no objects) is read.</summary>
+		/// <summary>#PSALDO: year number, period (YYYYMM), account, {objects}, amount [, quantity]; the balance is the account's own or, with objects, that of the objects.</summary>
 		internal void ReadPeriodBalance(List<string> AFields)
 		{
 			Currency Amount, Quantity;
-			if (!HasFields(AFields, 6) || !ReadAmount(AFields, 5, true, out Amount) || !ReadAmount(AFields, 6, false, out Quantity))
-				return;
-			if (AFields[4].Trim('{', '}', ' ').Length > 0)
+			List<TSieObject> Objects;
+			if (!HasFields(AFields, 6) || !ReadAmount(AFields, 5, true, out Amount) || !ReadAmount(AFields, 6, false, out Quantity)
+				|| !ReadObjectList(AFields, 4, out Objects))
 				return;
 			TFinancialYear Year = GetFinancialYear(AFields);
 			if (Year == null)
 				return;
-			Year.AddBalance(GetAccount(AFields[3]).AccountId, Amount, Quantity, AFields[2]);
+			TBalance Balance = Year.AddBalance(GetAccount(AFields[3]).AccountId, Amount, Quantity, AFields[2]);
+			foreach (TSieObject SieObject in Objects)
+			{
+				TBalanceObjectAssociation Association = new TBalanceObjectAssociation();
+				Association.SieObjectUniqueId2 = SieObject.UniqueId2;
+				Association.BalanceUniqueId2 = Balance.UniqueId2;
+				FModel.BalanceObjectAssociationList.Add(Association);
+			}
+		}
+
+		/// <summary>#DIM: dimension, name; #UNDERDIM: dimension, name, parent dimension.</summary>
+		internal void ReadObjectType(string ATag, List<string> AFields)
+		{
+			if (!HasFields(AFields, ATag == "#DIM" ? 3 : 4))
+				return;
+			TSieObjectType ObjectType = FModel.SieObjectTypeCollection.FindSieObjectType(AFields[1]);
+			if (ObjectType == null)
+			{
+				ObjectType = new TSieObjectType();
+				ObjectType.ObjectTypeId = AFields[1];
+				FModel.SieObjectTypeCollection.Add(ObjectType);
+			}
+			ObjectType.ObjectTypeName = AFields[2];
+			if (ATag == "#UNDERDIM")
+				ObjectType.ParentObjectTypeId = AFields[3];
+		}
+
+		/// <summary>
+		/// An object list {dimension object ...}: the objects it names, in its order. An object the
+		/// file has not declared (#OBJEKT) is added with a warning.
+		/// </summary>
+		internal bool ReadObjectList(List<string> AFields, int AIndex, out List<TSieObject> AObjects)
+		{
+			AObjects = new List<TSieObject>();
+			string Text = Field(AFields, AIndex);
+			List<string> Parts = new List<string>();
+			if (!Text.StartsWith("{") || !Text.EndsWith("}") || !SplitFields(Text.Substring(1, Text.Length - 2), Parts) || Parts.Count % 2 != 0)
+			{
+				Add(TSieMessageType.smtCriticalError, "Objektlistan " + Text + " i posten " + AFields[0] + " kan inte läsas.");
+				return false;
+			}
+			for (int I = 0; I < Parts.Count; I += 2)
+			{
+				TSieObject SieObject = FModel.SieObjectCollection.FindSieObject(Parts[I], Parts[I + 1]);
+				if (SieObject == null)
+				{
+					SieObject = FModel.AddSieObjectIfNotExists(Parts[I], Parts[I + 1], "");
+					Add(TSieMessageType.smtWarning, "Objekt " + Parts[I + 1] + " i dimension " + Parts[I] + " saknas (#OBJEKT) och läggs till.");
+				}
+				AObjects.Add(SieObject);
+			}
+			return true;
+		}
+
+		/// <summary>#OIB and #OUB: year number, account, {objects}, amount [, quantity].</summary>
+		internal void ReadObjectBalance(string ATag, List<string> AFields)
+		{
+			Currency Amount, Quantity;
+			List<TSieObject> Objects;
+			if (!HasFields(AFields, 5) || !ReadAmount(AFields, 4, true, out Amount) || !ReadAmount(AFields, 5, false, out Quantity)
+				|| !ReadObjectList(AFields, 3, out Objects))
+				return;
+			TFinancialYear Year = GetFinancialYear(AFields);
+			if (Year == null)
+				return;
+			TAccount Account = GetAccount(AFields[2]);
+			if (ATag == "#OIB")
+			{
+				TObjectOpeningBalance Balance = Year.AddObjectOpeningBalance(Account.AccountId, Amount, Quantity, Account.UnitOfMeasure);
+				foreach (TSieObject SieObject in Objects)
+				{
+					TObjectOpeningBalanceObjectAssociation Association = new TObjectOpeningBalanceObjectAssociation();
+					Association.SieObjectUniqueId2 = SieObject.UniqueId2;
+					Association.ObjectOpeningBalanceUniqueId2 = Balance.UniqueId2;
+					FModel.ObjectOpeningBalanceObjectAssociationList.Add(Association);
+				}
+			}
+			else
+			{
+				TObjectClosingBalance Balance = Year.AddObjectClosingBalance(Account.AccountId, Amount, Quantity, Account.UnitOfMeasure);
+				foreach (TSieObject SieObject in Objects)
+				{
+					TObjectClosingBalanceObjectAssociation Association = new TObjectClosingBalanceObjectAssociation();
+					Association.SieObjectUniqueId2 = SieObject.UniqueId2;
+					Association.ObjectClosingBalanceUniqueId2 = Balance.UniqueId2;
+					FModel.ObjectClosingBalanceObjectAssociationList.Add(Association);
+				}
+			}
 		}
 
 		/// <summary>#VER: series, number, date [, text, registration date, signature]; the voucher goes to the year holding its date.</summary>
@@ -564,10 +659,11 @@ namespace SieReaderUnit
 			FLastRTransFields = ATag == "#RTRANS" ? RowFields : null;
 			Currency Amount, Quantity;
 			TDateTime Date;
+			List<TSieObject> Objects;
 			if (!HasFields(AFields, 4) || !ReadAmount(AFields, 3, true, out Amount)
 				|| !ReadDate(AFields, 4, false, out Date) || !ReadAmount(AFields, 6, false, out Quantity))
 				return;
-			if (FSkipVoucher || ATag == "#BTRANS")
+			if (FSkipVoucher || ATag == "#BTRANS" || !ReadObjectList(AFields, 2, out Objects))
 				return;
 			TLedgerEntry Row = new TLedgerEntry(FJournalEntry, FModel.GetNewLedgerEntryUniqueId2());
 			Row.AccountId = GetAccount(AFields[1]).AccountId;
@@ -579,6 +675,13 @@ namespace SieReaderUnit
 			if (ATag == "#RTRANS")
 				Row.Status = TLedgerEntryStatus.lesAdded;
 			FJournalEntry.LedgerEntryCollection.Add(Row);
+			foreach (TSieObject SieObject in Objects)
+			{
+				TLedgerEntryObjectAssociation Association = new TLedgerEntryObjectAssociation();
+				Association.SieObjectUniqueId2 = SieObject.UniqueId2;
+				Association.LedgerEntryUniqueId2 = Row.UniqueId2;
+				FModel.LedgerEntryObjectAssociationList.Add(Association);
+			}
 		}
 
 		/// <summary>The closing brace of a voucher: its rows must balance (debit = credit).</summary>
