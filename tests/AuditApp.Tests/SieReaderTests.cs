@@ -127,6 +127,26 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void A_PC8_file_without_byte_order_mark_is_read_in_code_page_437()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "sie" + Guid.NewGuid().ToString("N") + ".se");
+            File.WriteAllBytes(FileName, Encoding.GetEncoding(437).GetBytes("#FLAGGA 0\r\n#FORMAT PC8\r\n#FNAMN \"Åkeri & Söner\"\r\n"));
+            try
+            {
+                TSieReader Reader = new TSieReader();
+                Reader.SieFileName = FileName;
+                TSieModel Model = null;
+                TSieReaderMessages Messages;
+                Reader.Read(ref Model, out Messages);
+                Assert.Equal("Åkeri & Söner", Model.Company.Name);
+            }
+            finally
+            {
+                File.Delete(FileName);
+            }
+        }
+
+        [Fact]
         public void An_unknown_tag_is_a_warning_and_the_rest_of_the_file_is_read()
         {
             TSieReaderMessages Messages;

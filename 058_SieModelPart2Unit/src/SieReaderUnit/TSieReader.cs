@@ -87,6 +87,11 @@ namespace SieReaderUnit
 				try
 				{
 					Lines.LoadFromStream(Stream, null);
+					if (IsPc8(Lines) && !HasByteOrderMark(Stream))
+					{
+						Stream.Position = 0;
+						Lines.LoadFromStream(Stream, Encoding.GetEncoding(437));
+					}
 				}
 				finally
 				{
@@ -106,6 +111,31 @@ namespace SieReaderUnit
 				FModel = null;
 				FMessages = null;
 			}
+		}
+
+		/// <summary>True when the file's head says #FORMAT PC8: its text is in IBM PC 8-bit (code page 437).</summary>
+		internal static bool IsPc8(TSieReaderStringList ALines)
+		{
+			for (int I = 0; I < ALines.Count; I++)
+			{
+				string Line = SysUtils.Trim(ALines[I]);
+				List<string> Fields = new List<string>();
+				if (Line.StartsWith("#VER", StringComparison.OrdinalIgnoreCase))
+					break;
+				if (Line.StartsWith("#FORMAT", StringComparison.OrdinalIgnoreCase) && SplitFields(Line, Fields))
+					return SysUtils.UpperCase(Field(Fields, 1)) == "PC8";
+			}
+			return false;
+		}
+
+		/// <summary>True when the stream starts with a UTF-8 or UTF-16 byte-order mark, which then gives the text's encoding.</summary>
+		internal static bool HasByteOrderMark(TStream AStream)
+		{
+			byte[] Start = new byte[3];
+			AStream.Position = 0;
+			int Count = AStream.Read(ref Start, 3);
+			return (Count >= 3 && Start[0] == 0xEF && Start[1] == 0xBB && Start[2] == 0xBF)
+				|| (Count >= 2 && ((Start[0] == 0xFF && Start[1] == 0xFE) || (Start[0] == 0xFE && Start[1] == 0xFF)));
 		}
 
 		internal void Add(TSieMessageType AMessageType, string AText)
