@@ -40,8 +40,8 @@ namespace AuditApp.Tests
             Assert.Equal("202301", Year.BalanceCollection[0].Period);
             Assert.True(Year.ExistBalanceByUniqueId(Period.UniqueId2));
             Assert.False(Year.ExistBalanceByUniqueId(Period.UniqueId2 + 1));
-            Assert.Equal(1, Journal.UniqueId2);
-            Assert.Equal(2, Other.UniqueId2);
+            Assert.Equal(0, Journal.UniqueId2);
+            Assert.Equal(1, Other.UniqueId2);
             Assert.Same(Journal, Year.JournalCollection.FindJournalById("A"));
 
             AddEntry(Model, Journal, "1", 100m, -100m);
@@ -99,6 +99,9 @@ namespace AuditApp.Tests
             Assert.Same(Previous, Model.FinancialYearCollection.GetPreviousFinancialYear(Current));
             Assert.Null(Model.FinancialYearCollection.GetPreviousFinancialYear(Previous));
             Assert.Same(Previous, Model.FinancialYearCollection.FindFinancialYearByDate(new TDateTime(45000)));
+            Assert.Same(Current, Model.FinancialYearCollection.FindFinancialYearByUniqueId(0, false));
+            Assert.Null(Model.FinancialYearCollection.FindFinancialYearByUniqueId(2, false));
+            Assert.Throws<System.Exception>(() => Model.FinancialYearCollection.FindFinancialYearByUniqueId(2, true));
 
             Model.AddAccountIfNotExists("3010", "Försäljning");
             Model.AddAccountIfNotExists("1910", "Kassa");

@@ -232,6 +232,17 @@ namespace SieModelPart2Unit
 			return null;
 		}
 
+		/// <summary>The year with this UniqueId2; null when there is none, unless AMustExist.</summary>
+		public TFinancialYear FindFinancialYearByUniqueId(int AUniqueId2, bool AMustExist)
+		{
+			for (int I = 0; I < Count; I++)
+				if (this[I].UniqueId2 == AUniqueId2)
+					return this[I];
+			if (AMustExist)
+				throw new System.Exception("TFinancialYearCollection.FindFinancialYearByUniqueId: no financial year " + AUniqueId2.ToString());
+			return null;
+		}
+
 		/// <summary>The year whose dates hold ADate, or null.</summary>
 		public TFinancialYear FindFinancialYearByDate(Borland.Delphi.TDateTime ADate)
 		{

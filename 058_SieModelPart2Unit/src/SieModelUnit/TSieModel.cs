@@ -8,7 +8,7 @@ namespace SieModelUnit
 	/// <summary>
 	/// The contents of one SIE file: the file's and the company's data, the chart of accounts and
 	/// the financial years (each with its balances and journals). It hands out the model-wide
-	/// UniqueId2 of every item kind, counting from 1.
+	/// UniqueId2 of every item kind, counting from 0 (the first year read, SIE year 0, has 0).
 	/// </summary>
 	[TUnitName("SieModelUnit")]
 	public class TSieModel : Component
@@ -71,16 +71,16 @@ namespace SieModelUnit
 			TObjectHelper.Free(this);
 		}
 
-		public int GetNewFinancialYearUniqueId2() { return ++FLastFinancialYearUniqueId2; }
-		public int GetNewJournalUniqueId2() { return ++FLastJournalUniqueId2; }
-		public int GetNewJournalEntryUniqueId2() { return ++FLastJournalEntryUniqueId2; }
-		public int GetNewLedgerEntryUniqueId2() { return ++FLastLedgerEntryUniqueId2; }
-		public int GetNewOpeningBalanceUniqueId2() { return ++FLastOpeningBalanceUniqueId2; }
-		public int GetNewClosingBalanceUniqueId2() { return ++FLastClosingBalanceUniqueId2; }
-		public int GetNewBalanceUniqueId2() { return ++FLastBalanceUniqueId2; }
-		public int GetNewObjectOpeningBalanceUniqueId2() { return ++FLastObjectOpeningBalanceUniqueId2; }
-		public int GetNewObjectClosingBalanceUniqueId2() { return ++FLastObjectClosingBalanceUniqueId2; }
-		public int GetNewSieObjectUniqueId2() { return ++FLastSieObjectUniqueId2; }
+		public int GetNewFinancialYearUniqueId2() { return FLastFinancialYearUniqueId2++; }
+		public int GetNewJournalUniqueId2() { return FLastJournalUniqueId2++; }
+		public int GetNewJournalEntryUniqueId2() { return FLastJournalEntryUniqueId2++; }
+		public int GetNewLedgerEntryUniqueId2() { return FLastLedgerEntryUniqueId2++; }
+		public int GetNewOpeningBalanceUniqueId2() { return FLastOpeningBalanceUniqueId2++; }
+		public int GetNewClosingBalanceUniqueId2() { return FLastClosingBalanceUniqueId2++; }
+		public int GetNewBalanceUniqueId2() { return FLastBalanceUniqueId2++; }
+		public int GetNewObjectOpeningBalanceUniqueId2() { return FLastObjectOpeningBalanceUniqueId2++; }
+		public int GetNewObjectClosingBalanceUniqueId2() { return FLastObjectClosingBalanceUniqueId2++; }
+		public int GetNewSieObjectUniqueId2() { return FLastSieObjectUniqueId2++; }
 
 		/// <summary>Adds the financial year of SIE year number AYearAlias (#RAR) with its dates.</summary>
 		public TFinancialYear AddFinancialYear(int AYearAlias, TDateTime ABeginningDate, TDateTime AEndDate)
