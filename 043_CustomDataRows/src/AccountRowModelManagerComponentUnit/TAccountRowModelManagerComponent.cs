@@ -703,7 +703,7 @@ namespace AccountRowModelManagerComponentUnit
     
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class ic : Borland.Delphi.__na21253d601aa31a4612b438b
+    public partial class ic : Borland.Delphi.__na21253d601aa31a4612b438b
     {
       public ic() : base()
       {
