@@ -1,7 +1,7 @@
 // Stand-in for the Borland.Vcl.Units unit classes that unit initialisers name only to run their class constructors.
 namespace Borland.Vcl.Units
 {
-    public sealed class Classes { }
+    public sealed partial class Classes { }
     public sealed class Contnrs { }
     public sealed class IniFiles { }
     public sealed class XmlIntf { }

@@ -13,7 +13,7 @@ namespace KeyRatioModelManagerComponentUnit.Units
         {
             string page = "CYVEVIA";
             // Registers only one class, taken from TKeyRatioModelManagerComponent.
-            Borland.Delphi.__na21253d601aa31a4612b438b[] componentClasses = new Borland.Delphi.__na21253d601aa31a4612b438b[] { TKeyRatioModelManagerComponent.bs.gq };
+            Borland.Delphi.__na21253d601aa31a4612b438b[] componentClasses = new Borland.Delphi.__na21253d601aa31a4612b438b[] { TKeyRatioModelManagerComponent.MetaClass.Instance };
             // Places every class in the array on the "CYVEVIA" palette page.
             Classes.RegisterComponents(page, componentClasses);
         }

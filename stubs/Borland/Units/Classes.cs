@@ -1,0 +1,13 @@
+// Stand-in for Borland.Vcl's Classes unit functions: RegisterComponents (the IDE's component palette; there is no IDE here).
+namespace Borland.Vcl.Units
+{
+    public sealed partial class Classes
+    {
+        /// <summary>
+        /// Puts component classes on a page of the IDE's palette. Only a design-time package calls it; nothing is kept.
+        /// </summary>
+        public static void RegisterComponents(string Page, Borland.Delphi.__na21253d601aa31a4612b438b[] ComponentClasses)
+        {
+        }
+    }
+}
