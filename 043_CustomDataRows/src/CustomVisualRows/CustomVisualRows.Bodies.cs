@@ -18,6 +18,11 @@ namespace CustomVisualRows
 
         public CustomDataRows.TCustomDataRow DataRow { get { return FDataRow; } }
 
+        /// <summary>
+        /// The attributes of the data row shown.
+        /// </summary>
+        public override RowAttributeUnit.TRowAttributeList RowAttributes { get { return FDataRow == null ? null : FDataRow.RowAttributes; } }
+
         public bool Visible { get { return FVisible; } }
     }
 

@@ -12,6 +12,8 @@ namespace CustomVisualRows
     [TUnitName("CustomVisualRows")]
     public partial class TCustomVisualRow : RowUnit.TRow
     {
+        internal string FCaption = "";
+        internal readonly TARMValues FVisualValues = new TARMValues();
         internal readonly TARMValues FPeriodValues = new TARMValues();
         internal readonly TARMValues FPeriodVisualValues = new TARMValues();
         internal readonly TARMValues FMonthValues = new TARMValues();
@@ -24,6 +26,18 @@ namespace CustomVisualRows
         }
 
         public TCustomVisualRowManager RowManager { get { return (TCustomVisualRowManager)FRowManager; } }
+
+        /// <summary>
+        /// The row's attributes; a row that has none (a sum row) gives null.
+        /// </summary>
+        public virtual RowAttributeUnit.TRowAttributeList RowAttributes { get { return null; } }
+
+        public string Caption { get { return FCaption; } set { FCaption = value; } }
+
+        /// <summary>
+        /// The values the row shows by year column: 0 the closing, 1 the opening value.
+        /// </summary>
+        public TARMValues VisualValues { get { return FVisualValues; } }
         public TARMValues PeriodValues { get { return FPeriodValues; } }
         public TARMValues PeriodVisualValues { get { return FPeriodVisualValues; } }
         public TARMValues MonthValues { get { return FMonthValues; } }

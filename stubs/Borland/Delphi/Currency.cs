@@ -7,5 +7,8 @@ namespace Borland.Delphi
 
         public static implicit operator Currency(decimal Value) { return new Currency { FValue = Value }; }
         public static implicit operator decimal(Currency Value) { return Value.FValue; }
+        /// <summary>A float as Currency keeps four decimal places, as Delphi's does.</summary>
+        public static explicit operator Currency(double Value) { return new Currency { FValue = decimal.Round((decimal)Value, 4) }; }
+        public static explicit operator double(Currency Value) { return (double)Value.FValue; }
     }
 }

@@ -5,7 +5,7 @@ namespace Borland.Delphi.Units
 {
     public delegate void _FinalizeHandler();
 
-    public sealed class System
+    public sealed partial class System
     {
         /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
         public static object __n27183e02080b4dd4d85181a9;

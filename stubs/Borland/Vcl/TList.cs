@@ -49,12 +49,19 @@ namespace Borland.Vcl
         public virtual int Add(object Item)
         {
             FList.Add(Item);
+            Notify(Item, TListNotification.lnAdded);
             return FList.Count - 1;
         }
 
         public virtual void Insert(int Index, object Item)
         {
             FList.Insert(Index, Item);
+            Notify(Item, TListNotification.lnAdded);
+        }
+
+        /// <summary>Called after an item was added, or taken out of the list (deleted or extracted).</summary>
+        protected virtual void Notify(object Ptr, TListNotification Action)
+        {
         }
 
         public int IndexOf(object Item)
@@ -74,7 +81,9 @@ namespace Borland.Vcl
         {
             if (Index < 0 || Index >= FList.Count)
                 throw new EListError("List index out of bounds (" + Index + ")");
+            object Item = FList[Index];
             FList.RemoveAt(Index);
+            Notify(Item, TListNotification.lnDeleted);
         }
 
         public object Extract(object Item)
@@ -83,12 +92,18 @@ namespace Borland.Vcl
             if (I < 0)
                 return null;
             FList.RemoveAt(I);
+            Notify(Item, TListNotification.lnExtracted);
             return Item;
         }
 
         public virtual void Clear()
         {
-            FList.Clear();
+            for (int I = FList.Count - 1; I >= 0; I--)
+            {
+                object Item = FList[I];
+                FList.RemoveAt(I);
+                Notify(Item, TListNotification.lnDeleted);
+            }
         }
 
         public void Exchange(int Index1, int Index2)

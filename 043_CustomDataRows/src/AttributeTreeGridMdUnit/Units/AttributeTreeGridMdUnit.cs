@@ -1,6 +1,5 @@
 using System.Drawing;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using RowUnit.Units;
 using MvModelUnit.Units;
