@@ -16,7 +16,7 @@ namespace AuditApp.Tests
             Component.OnRowManagerCreated += Created;
             Component.OnGetTemplatePaths += Paths;
             TAccountRowModelManager Manager = new TAccountRowModelManager();
-            Manager.set_OnGetSummationObj(delegate (object S, object R, out object O) { O = null; });
+            Manager.set_OnGetSummationObj(delegate (object S, CustomVisualRows.TCustomVisualRowManager R, out CustomVisualRows.TAbstractCalculateSum O) { O = null; });
 
             Component.InitModelManager(Manager);
 

@@ -6,13 +6,13 @@ namespace AccountRowModelManagerUnit
     // so their parameters are read from their names only.
 
     /// <summary>Asks the host for the object that sums a visual row manager's rows.</summary>
-    public delegate void TOnGetSummationObj(object Sender, object RowManager, out object SummationObj);
+    public delegate void TOnGetSummationObj(object Sender, CustomVisualRows.TCustomVisualRowManager RowManager, out CustomVisualRows.TAbstractCalculateSum SummationObj);
 
     /// <summary>Tells the host a data row manager was made.</summary>
     public delegate void TOnRowManagerCreated(object Sender, CustomDataRows.TCustomDataRowManager RowManager);
 
     /// <summary>Tells the host a visual row manager was made.</summary>
-    public delegate void TOnVisualRowManagerCreated(object Sender, object VisualRowManager);
+    public delegate void TOnVisualRowManagerCreated(object Sender, CustomVisualRows.TCustomVisualRowManager VisualRowManager);
 
     /// <summary>Asks the host for the folders that hold row manager templates.</summary>
     public delegate void TGetTemplatePathsEvent(object Sender, TStrings Paths);
