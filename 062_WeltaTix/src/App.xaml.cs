@@ -7,70 +7,41 @@ using System.Threading;
 using System.Resources;
 using System.Reflection;
 using System.Globalization;
-using CyveviaHelpers.Implementation;
 using PatchVCL_NetUnit;
 using WeltaTix.Classes;
-using AccountsManagerWorkerThreadUnit;
-using AptaQueryManagerAssembly;
+// Lines commented out with "//" wait for units not built yet (listed in the notes of issue33).
+//using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
-using AuditPrint_FormToReport;
-using AuditWpRoutinesUnit;
-using AuditWpTemplateFunctionsUnit;
+//using AuditPrint_FormToReport;
+//using AuditWpRoutinesUnit;
+//using AuditWpTemplateFunctionsUnit;
 using BVCommunicationUnit;
-using ConvertMdbToSQLiteUnit;
+//using ConvertMdbToSQLiteUnit;
 using DataModelTypes;
-using DelphiDocumentUnit;
-using DelphiInvokeUIUnit;
+using IDelphiInvokeUIUnit;
 using DelphiMruListUnit;
 using DelphiUnityUnit;
-using DTYearEndRoutinesUnit;
-using EasyWordReviewRoutinesUnit;
-using EasyWordVbaScriptRoutinesUnit;
 using ExecuteExternalUnit;
-using ExportToExcelUnit;
-using FinancialYearContainerUnit;
+//using ExportToExcelUnit;
 using HelpSystemUnit;
-using ImportToSie4Unit;
 using IDelphiFormServiceUnit;
-using IDocumentTextViewUnit;
-using IFinanceYearUnit;
-using IFormConstantsUnit;
-using IImageBuilderUnit;
-using ImportAccountsSummaryUnit;
-using IMvAppUnit;
-using IPdfRoutinesUnit;
-using IStorageTransactionsUnit;
-using IStringListDlgUnit;
-using ISaftImportControlServiceUnit;
-using ISieImportControlServiceUnit;
-using IStatisticsUnit;
-using IVatModuleConverterUnit;
-using IWpDocumentFactoryUnit;
-using IWpFactoryUnit;
-using LogFunctionCountUnit;
-using LogFunctionsUnit;
+//using IImageBuilderUnit;
+//using IPdfRoutinesUnit;
+//using ISaftImportControlServiceUnit;
+//using ISieImportControlServiceUnit;
 using CYVEVIAMessagesUnit;
 using CyveviaHelpers;
 using CyveviaSystemTypes;
-using MvControls1_0_R_Helpers;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvTreeViewAppUnit;
 using NewYearDocumentationPdfUnit;
-using Cyvevia.Kernel.VclFormsWpfIntegration;
-using OpenPortalReportMainUnit;
-using RankMigrateAccountsExport;
-using RankingUnit;
-using ReportGeneratorManagerUnit;
+//using ReportGeneratorManagerUnit;
 using ServiceProviderUnit;
-using SruRowAttributeUnit;
-using SQLiteFeatureUnit;
-using StringUtilitiesUnit;
-using SvLicenseAppUnit;
+//using SruRowAttributeUnit;
+//using SQLiteFeatureUnit;
 using System.Diagnostics;
 using System.IO;
 using DataModelTypes.Globals;
-using DocumentGeneratorCommunication;
 using Cyvevia.Storage.Mru;
 using Cyvevia.DataModel;
 using Borland.Vcl.Units;
@@ -135,12 +106,12 @@ namespace WeltaTix
             TServiceProvider.GetInstance().RegisterServices<ITaServices>(taService);
 
 
-            ISieImportControlServiceUnit.ISieImportControlService sieImportControlService = new WeltaTix.Modules.Imports.Sie.SieImportControl() ;
-            TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(sieImportControlService);
+            //ISieImportControlServiceUnit.ISieImportControlService sieImportControlService = new WeltaTix.Modules.Imports.Sie.SieImportControl() ;
+            //TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(sieImportControlService);
 
 
-            ISaftImportControlServiceUnit.ISaftImportControlService saftImportControlService = new WeltaTix.Modules.Imports.Saft.SaftImportControl();
-            TServiceProvider.GetInstance().RegisterServices<ISaftImportControlServiceUnit.ISaftImportControlService>(saftImportControlService);
+            //ISaftImportControlServiceUnit.ISaftImportControlService saftImportControlService = new WeltaTix.Modules.Imports.Saft.SaftImportControl();
+            //TServiceProvider.GetInstance().RegisterServices<ISaftImportControlServiceUnit.ISaftImportControlService>(saftImportControlService);
 
             TBVCommunication.BvCommunication = new BvCommunication();
 
@@ -173,8 +144,8 @@ namespace WeltaTix
             {
                 // The autotest hook is installed before init so it is active while the main
                 // application is created.
-                if (AppArgs.Contains("/AutoTest"))
-                    AutoTest.Services.AutoTestService.Instance.Hook();
+                //if (AppArgs.Contains("/AutoTest"))
+                    //AutoTest.Services.AutoTestService.Instance.Hook();
 
                 // initOk is read again in OnExit; if init throws, it stays false, the message box
                 // shows the exception and startup falls through to Shutdown below.
@@ -197,21 +168,21 @@ namespace WeltaTix
         private void SetupUnityContainer()
         {
             TDelphiUnity.GetInstance().RegisterType(typeof(IMergeExternalPdf), typeof(MergeExternalPdfImplementation));
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
-            TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
-            TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
-            TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
+            //TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
+            //TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
+            //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IMEPGlobal), new TCyveviaGlobalSingelton());
             TDelphiUnity.GetInstance().RegisterType(typeof(IDelphiInvokeUI), typeof(DelphiInvokeUIImplementation));
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
-            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
+            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
-            TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
-            TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
-            TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
+            //TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
+            //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
+            //TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));
 
             TDelphiFormServiceMock.RegisterInUnity();
@@ -299,10 +270,10 @@ namespace WeltaTix
 
             // Updates are offered and AppDone runs only when init finished; after a failed start
             // only the teardown below runs.
-            if (initOk && ApplicationUpdate.UpdatedVersionExists())
-            {
-                ApplicationUpdate.ShowApplicationUpdates();
-            }
+            //if (initOk && ApplicationUpdate.UpdatedVersionExists())
+            //{
+                //ApplicationUpdate.ShowApplicationUpdates();
+            //}
 
             if (initOk)
                 appDone();
@@ -345,8 +316,8 @@ namespace WeltaTix
 
             auditApp.AppConnectionServerConnector = new Cyvevia.Utils.ApplicationConnection.AppConnectionServerConnector();
             TModelManager.ReadMdFilter = new ReadMvClassFilter();
-            TWpTemplateFunctions.Init(new TemplateFunctions());
-            TWpDlg.Init(new Dialogs.WpDialogs.AuditWpDlg());
+            //TWpTemplateFunctions.Init(new TemplateFunctions());
+            //TWpDlg.Init(new Dialogs.WpDialogs.AuditWpDlg());
 
             TMruListHandler.Init(new Cyvevia.Storage.Mru.DelphiMruList());
 
@@ -363,9 +334,9 @@ namespace WeltaTix
 
                     // Both help files are expected in the program directory; the paths are built
                     // by plain concatenation, so ProgramPath must end with a separator.
-                    THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
+                    //THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
 
-                    WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
+                    //WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
 
                     MruList.Init();
 

@@ -8,6 +8,7 @@ namespace CYVEVIAMessagesUnit
     {
         emsgInfo,
         emsgError,
-        emError = emsgError
+        emError = emsgError,
+        ErrImportant = emsgError
     }
 }

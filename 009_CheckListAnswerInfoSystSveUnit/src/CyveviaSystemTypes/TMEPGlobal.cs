@@ -20,5 +20,13 @@ namespace CyveviaSystemTypes
 			string Dir = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Cyvevia"), CultureInfo.CurrentUICulture.Name);
 			return Dir + Path.DirectorySeparatorChar;
 		}
+
+		/// <summary>
+		/// The program's folder (where the executable and its files stand), with a trailing separator.
+		/// </summary>
+		public static string ProgramPath
+		{
+			get { return AppDomain.CurrentDomain.BaseDirectory; }
+		}
 	}
 }

@@ -9,6 +9,27 @@ namespace MvMainFormUnit
     public class TMvMainForm
     {
         /// <summary>
+        /// The view manager that shows models in the main form; the view that holds the main form sets it.
+        /// </summary>
+        public DataModelTypes.IViewManager ViewManager { get; set; }
+
+        /// <summary>The main view's size, as the view that shows the main form last set it.</summary>
+        public int Width { get; set; }
+        public int Height { get; set; }
+
+        /// <summary>
+        /// Keeps the main view's size in the settings for the next start; not when the program runs as
+        /// an out-of-process server, whose window size is not the user's.
+        /// </summary>
+        public void SetMainViewSize(bool OutOfProcServer)
+        {
+            if (OutOfProcServer || Width <= 0 || Height <= 0)
+                return;
+            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteInteger("MainView", "Width", Width, false);
+            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteInteger("MainView", "Height", Height, false);
+        }
+
+        /// <summary>
         /// Sends one analytics event with its texts; there is no analytics service here, so it is traced.
         /// </summary>
         public void AnalyticSendSingleEvent(string AEventName, string AText1, string AText2, string AText3, string AText4, string AText5)

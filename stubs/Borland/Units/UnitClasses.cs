@@ -8,7 +8,7 @@ namespace Borland.Vcl.Units
     public sealed partial class XmlDoc { }
     public sealed class Variants { }
     public sealed class ComCtrls { }
-    public sealed class Graphics { }
+    public sealed partial class Graphics { }
     public sealed class Dialogs { }
     public sealed class StdCtrls { }
     public sealed class XmlDom { }

@@ -6,6 +6,8 @@ using System.Windows;
 namespace DevExpress.Garsator.Core {
     /// <summary>The theme of the whole application; windows take it from ThemeManager.</summary>
     public static class ApplicationThemeHelper {
+        /// <summary>Whether windows without a theme of their own keep the legacy default theme.</summary>
+        public static bool UseLegacyDefaultTheme { get; set; }
         static string applicationThemeName;
         public static string ApplicationThemeName {
             get { return applicationThemeName; }

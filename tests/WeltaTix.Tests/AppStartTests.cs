@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using AuditAppUnit;
+using WeltaTix.Classes;
+using Xunit;
+
+// The start tests write to the trace that StartJobsTests listens to: run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WeltaTix.Tests
+{
+    public class AppStartTests
+    {
+        [Fact]
+        public void TheStartAdmitsOneInstanceOfTheProgramAndInitMakesTheMainForm()
+        {
+            string ProgramId = "{" + Guid.NewGuid() + "}";
+            AuditApp First = new AuditApp();
+            AuditApp Second = new AuditApp();
+            try
+            {
+                // as App.init(): CheckPrevInstance, then Init
+                Assert.True(First.CheckPrevInstance(ProgramId));
+                Assert.True(First.Init());
+                Assert.NotNull(First.MainForm);
+                Assert.Same(AuditAppUnit.Units.AuditAppUnit.NewMainForm, First.MainForm);
+                Assert.Equal((TAppStatusSet)0, First.AppStatusSet);
+
+                Assert.False(Second.CheckPrevInstance(ProgramId));
+
+                // as App.OnExit: AppDone gives the program id back
+                First.AppDone();
+                Assert.True(Second.CheckPrevInstance(ProgramId));
+            }
+            finally
+            {
+                First.Free();
+                Second.Free();
+                AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
+            }
+        }
+
+        [Fact]
+        public void FunctionUseCountsAreKeptAcrossStarts()
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string Old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            try
+            {
+                LogFunctionCount.Load();
+                LogFunctionCount.Add("{A}");
+                LogFunctionCount.Add("{A}");
+                LogFunctionCount.Add("{B}");
+
+                // the next start loads the counts and goes on from them
+                LogFunctionCount.Load();
+                LogFunctionCount.Add("{A}");
+                string[] Lines = File.ReadAllLines(LogFunctionCount.FileName);
+                Assert.StartsWith(Dir, LogFunctionCount.FileName);
+                Assert.Equal(new[] { "{A}=3", "{B}=1" }, Lines.OrderBy(l => l).ToArray());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Old);
+                if (Directory.Exists(Dir))
+                    Directory.Delete(Dir, true);
+            }
+        }
+    }
+}
