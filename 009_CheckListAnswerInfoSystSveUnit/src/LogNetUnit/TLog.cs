@@ -7,7 +7,10 @@ namespace LogNetUnit
     {
         llNormal,
         llInfo,
-        llVerbose
+        llVerbose,
+        // the names the 062 commands use
+        Level0 = llNormal,
+        LogInformation = llInfo
     }
 
     [Borland.Delphi.TUnitName("LogNetUnit")]
@@ -18,7 +21,10 @@ namespace LogNetUnit
         ltLocalLog,
         ltBothLogs,
         ltDeveloper,
-        ltCodeTracking
+        ltCodeTracking,
+        // the names the 062 commands use
+        Normal = ltInfo,
+        LogVerbose = ltCodeTracking
     }
 
     public partial class TLog

@@ -2,11 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows;
 using ExecuteExternalUnit;
-using NJServerConnectionUnit;
-using ComponentTestUnit;
 using LogNetUnit;
-using ProcessUnit;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

@@ -1,9 +1,6 @@
 using ExecuteExternalUnit;
 using LogNetUnit;
-using ProcessUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
-using WeltaTix.Properties;
 
 namespace WeltaTix.Commands
 {

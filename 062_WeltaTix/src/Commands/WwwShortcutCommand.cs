@@ -1,8 +1,6 @@
 using ExecuteExternalUnit;
 using LogNetUnit;
-using ProcessUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

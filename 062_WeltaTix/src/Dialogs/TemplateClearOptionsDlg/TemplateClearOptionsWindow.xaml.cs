@@ -3,9 +3,6 @@ using Cyvevia.Utils;
 using System.Windows;
 using System.Windows.Controls;
 using DocumentGeneratorModelUnit;
-using DataObjectUnit;
-using DocumentGeneratorModelManagerUnit;
-using WkUtils;
 
 namespace WeltaTix.Dialogs.TemplateClearOptionsDlg
 {
