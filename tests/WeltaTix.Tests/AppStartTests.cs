@@ -13,7 +13,7 @@ namespace WeltaTix.Tests
     public class AppStartTests
     {
         [Fact]
-        public void TheStartAdmitsOneInstanceOfTheProgramAndInitMakesTheMainForm()
+        public void TheStartAdmitsOneInstanceOfTheProgramAndInitMakesTheMainFormOnTheStartPage()
         {
             string ProgramId = "{" + Guid.NewGuid() + "}";
             AuditApp First = new AuditApp();
@@ -26,6 +26,11 @@ namespace WeltaTix.Tests
                 Assert.NotNull(First.MainForm);
                 Assert.Same(AuditAppUnit.Units.AuditAppUnit.NewMainForm, First.MainForm);
                 Assert.Equal((TAppStatusSet)0, First.AppStatusSet);
+                // the start page shows until a document is opened; the document is made on demand and kept
+                Assert.True(First.ShowStartPage);
+                Assert.Null(First.ActiveStorageUnit);
+                Assert.Same(First.ForceActiveStorageUnit, First.ActiveStorageUnit);
+                Assert.Same(First.ActiveStorageUnit, First.ForceActiveStorageUnit);
 
                 Assert.False(Second.CheckPrevInstance(ProgramId));
 

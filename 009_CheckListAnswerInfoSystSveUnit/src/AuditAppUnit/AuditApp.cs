@@ -62,7 +62,7 @@ namespace AuditAppUnit
 
         /// <summary>
         /// Starts the application: makes the main form the units reach through
-        /// AuditAppUnit.NewMainForm.
+        /// AuditAppUnit.NewMainForm, showing the start page.
         /// </summary>
         public bool Init()
         {
@@ -71,6 +71,8 @@ namespace AuditAppUnit
             {
                 if (Units.AuditAppUnit.NewMainForm == null)
                     Units.AuditAppUnit.NewMainForm = new TMvMainForm();
+                // no document is open yet: the main form starts on the start page
+                ShowStartPage = true;
                 TLog.Msg("{3C9E3E58-1D5A-4D0B-8B7A-0C6E2B9F4A20}", TLogLevel.llInfo, TLogType.ltBothLogs, "AuditApp.Init, program path " + TMEPGlobal.ProgramPath);
             }
             finally

@@ -4,10 +4,41 @@ namespace AuditAppUnit
 {
     /// <summary>
     /// The application object's state as the units and the start read it: the set of application
-    /// states, and whether the program runs as an out-of-process server.
+    /// states, whether the program runs as an out-of-process server, the open document (storage
+    /// unit) and whether the start page is shown instead of it.
     /// </summary>
     public abstract partial class TAuditApp : IDisposable
     {
+        private AuditStorageUnit.TAuditStorageUnit FActiveStorageUnit;
+
+        /// <summary>The open document; nil while none is open.</summary>
+        public AuditStorageUnit.TAuditStorageUnit ActiveStorageUnit
+        {
+            get { return FActiveStorageUnit; }
+        }
+
+        /// <summary>The open document; a new, empty one is made and opened when none is.</summary>
+        public AuditStorageUnit.TAuditStorageUnit ForceActiveStorageUnit
+        {
+            get
+            {
+                if (FActiveStorageUnit == null)
+                    FActiveStorageUnit = new AuditStorageUnit.TAuditStorageUnit();
+                return FActiveStorageUnit;
+            }
+        }
+
+        /// <summary>Whether the main form shows the start page (kept by the main form).</summary>
+        public bool ShowStartPage
+        {
+            get { return Units.AuditAppUnit.NewMainForm != null && Units.AuditAppUnit.NewMainForm.ShowStartPage; }
+            set
+            {
+                if (Units.AuditAppUnit.NewMainForm != null)
+                    Units.AuditAppUnit.NewMainForm.ShowStartPage = value;
+            }
+        }
+
         public TAppStatusSet AppStatusSet { get; set; }
 
         public bool OutOfProcServer { get; set; }

@@ -1,8 +1,6 @@
 using AuditStorageUnit;
-using DataModelManagerUnit;
 using DataModelTypes;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

@@ -4,7 +4,7 @@ using System.Windows.Input;
 
 namespace WeltaTix.Commands
 {
-  public abstract class BaseCommand : ICommand
+  public abstract partial class BaseCommand : ICommand
   {
     public string CommandDesecription { get; set; }
 

@@ -1,7 +1,6 @@
 using DataModelTypes;
 using MvNavigationTreeUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {
