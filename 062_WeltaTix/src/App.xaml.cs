@@ -334,7 +334,7 @@ namespace WeltaTix
 
                     // Both help files are expected in the program directory; the paths are built
                     // by plain concatenation, so ProgramPath must end with a separator.
-                    //THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
+                    THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
 
                     //WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
 
