@@ -9,6 +9,8 @@ namespace CYVEVIAMessagesUnit
         emsgInfo,
         emsgError,
         emError = emsgError,
-        ErrImportant = emsgError
+        ErrImportant = emsgError,
+        emsgWarning,
+        mkWarning = emsgWarning
     }
 }
