@@ -10,13 +10,13 @@ using System.Globalization;
 using PatchVCL_NetUnit;
 using WeltaTix.Classes;
 // Lines commented out with "//" wait for units not built yet (listed in the notes of issue33).
-//using AccountsManagerWorkerThreadUnit;
+using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
 //using AuditPrint_FormToReport;
 //using AuditWpRoutinesUnit;
 //using AuditWpTemplateFunctionsUnit;
 using BVCommunicationUnit;
-//using ConvertMdbToSQLiteUnit;
+using ConvertMdbToSQLiteUnit;
 using DataModelTypes;
 using IDelphiInvokeUIUnit;
 using DelphiMruListUnit;
@@ -35,10 +35,10 @@ using CyveviaSystemTypes;
 using MvModelUnit;
 using MvNavigationTreeUnit;
 using NewYearDocumentationPdfUnit;
-//using ReportGeneratorManagerUnit;
+using ReportGeneratorManagerUnit;
 using ServiceProviderUnit;
 //using SruRowAttributeUnit;
-//using SQLiteFeatureUnit;
+using SQLiteFeatureUnit;
 using System.Diagnostics;
 using System.IO;
 using DataModelTypes.Globals;
@@ -172,12 +172,12 @@ namespace WeltaTix
             //TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
             //TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
             //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IMEPGlobal), new TCyveviaGlobalSingelton());
             TDelphiUnity.GetInstance().RegisterType(typeof(IDelphiInvokeUI), typeof(DelphiInvokeUIImplementation));
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
             //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
             //TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
@@ -336,7 +336,7 @@ namespace WeltaTix
                     // by plain concatenation, so ProgramPath must end with a separator.
                     THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
 
-                    //WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
+                    WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
 
                     MruList.Init();
 
