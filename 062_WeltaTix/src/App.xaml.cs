@@ -12,8 +12,8 @@ using WeltaTix.Classes;
 // Lines commented out with "//" wait for units not built yet (listed in the notes of issue33).
 using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
-//using AuditPrint_FormToReport;
-//using AuditWpRoutinesUnit;
+using AuditPrint_FormToReport;
+using AuditWpRoutinesUnit;
 //using AuditWpTemplateFunctionsUnit;
 using BVCommunicationUnit;
 using ConvertMdbToSQLiteUnit;
@@ -317,7 +317,7 @@ namespace WeltaTix
             auditApp.AppConnectionServerConnector = new Cyvevia.Utils.ApplicationConnection.AppConnectionServerConnector();
             TModelManager.ReadMdFilter = new ReadMvClassFilter();
             //TWpTemplateFunctions.Init(new TemplateFunctions());
-            //TWpDlg.Init(new Dialogs.WpDialogs.AuditWpDlg());
+            TWpDlg.Init(new Dialogs.WpDialogs.AuditWpDlg());
 
             TMruListHandler.Init(new Cyvevia.Storage.Mru.DelphiMruList());
 

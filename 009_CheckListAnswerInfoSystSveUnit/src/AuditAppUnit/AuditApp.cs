@@ -28,6 +28,12 @@ namespace AuditAppUnit
 
         public Cyvevia.Utils.ApplicationConnection.AppConnectionServerConnector AppConnectionServerConnector { get; set; }
 
+        /// <summary>The program's print-outs, as registered in the Delphi unity container at start.</summary>
+        public AuditPrint_FormToReport.IReports Reports
+        {
+            get { return (AuditPrint_FormToReport.IReports)DelphiUnityUnit.TDelphiUnity.GetInstance().Resolve(typeof(AuditPrint_FormToReport.IReports)); }
+        }
+
         public TMvMainForm MainForm
         {
             get { return Units.AuditAppUnit.NewMainForm; }

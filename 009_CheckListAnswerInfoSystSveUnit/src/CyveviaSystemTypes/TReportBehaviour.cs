@@ -8,6 +8,7 @@ namespace CyveviaSystemTypes
     {
         rbDefault,
         rbPreview,
-        rbPrint
+        rbPrint,
+        Print = rbPrint
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using BaseAppStorageUnit;
-using AppStateTypes;
 using WordProcessorModelUnit;
 using AuditWpRoutinesUnit;
 using WordProcessorViewOptionsUnit;

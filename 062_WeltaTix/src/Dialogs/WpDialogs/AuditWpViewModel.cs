@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Cyvevia.DataModel;
-using AppStateTypes;
 using Cyvevia.Storage;
 using DataModelTypes;
 

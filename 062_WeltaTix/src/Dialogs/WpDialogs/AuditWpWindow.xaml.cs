@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Cyvevia.DataModel;
 using Cyvevia.Storage;
 using DataModelTypes;
-using ControlsDisplayUnit;
 using WordProcessorViewOptionsUnit;
 
 namespace WeltaTix.Dialogs.WpDialogs
