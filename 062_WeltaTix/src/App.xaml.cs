@@ -37,7 +37,7 @@ using MvNavigationTreeUnit;
 using NewYearDocumentationPdfUnit;
 using ReportGeneratorManagerUnit;
 using ServiceProviderUnit;
-//using SruRowAttributeUnit;
+using SruRowAttributeUnit;
 using SQLiteFeatureUnit;
 using System.Diagnostics;
 using System.IO;
@@ -178,7 +178,7 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterType(typeof(IDelphiInvokeUI), typeof(DelphiInvokeUIImplementation));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
             //TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
             //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));

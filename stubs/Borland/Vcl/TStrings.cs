@@ -84,6 +84,15 @@ namespace Borland.Vcl
             return P >= 0 ? S.Substring(P + 1) : "";
         }
 
+        /// <summary>Sets the value of the name=value item at Index; an empty value deletes the item.</summary>
+        public void set_ValueFromIndex(int Index, string Value)
+        {
+            if (string.IsNullOrEmpty(Value))
+                Delete(Index);
+            else
+                set_Strings(Index, get_Names(Index) + NameValueSeparator + Value);
+        }
+
         public string get_Values(string Name)
         {
             int I = IndexOfName(Name);
