@@ -11,6 +11,7 @@ namespace CYVEVIAMessagesUnit
         emError = emsgError,
         ErrImportant = emsgError,
         emsgWarning,
-        mkWarning = emsgWarning
+        mkWarning = emsgWarning,
+        err_DefUseCaseNotRaised = emsgError
     }
 }

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows;
 using WeltaTix.Classes;
-using WeltaTix.Properties;
 
 namespace WeltaTix.Commands
 {
