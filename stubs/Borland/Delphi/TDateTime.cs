@@ -3,7 +3,7 @@ using System;
 
 namespace Borland.Delphi
 {
-    public struct TDateTime : IComparable
+    public partial struct TDateTime : IComparable
     {
         public double Value;
 
