@@ -28,6 +28,14 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// The number of rows (cells) of the column.
+        /// </summary>
+        public int RowCount()
+        {
+            return FModels.Count;
+        }
+
+        /// <summary>
         /// The cell of row Row.
         /// </summary>
         public TMd get_Value(int Row)
