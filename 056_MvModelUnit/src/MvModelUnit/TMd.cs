@@ -90,6 +90,15 @@ namespace MvModelUnit
             FOnChanged = Value;
         }
 
+        /// <summary>
+        /// OnChanged as the WPF view models subscribe to it (+=, -=).
+        /// </summary>
+        public event TModelChangeEvent OnChanged
+        {
+            add { FOnChanged += value; }
+            remove { FOnChanged -= value; }
+        }
+
         public int ModelCount()
         {
             return FModels.Count;

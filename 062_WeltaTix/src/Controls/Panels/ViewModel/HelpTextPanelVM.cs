@@ -1,5 +1,4 @@
 using MvModelUnit;
-using Cyvevia.CyveviaInsight.ModuleHelper;
 
 
 namespace WeltaTix.Controls.Panels.ViewModel
