@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Borland.Vcl;
 using CYVEVIAMessagesUnit;
 using CYVEVIAMessagesUnit.Interface;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
 using MvEndlessControlUnit;
 using MvMemoEditFormUnit;
 using MvModelUnit;
@@ -297,7 +298,7 @@ namespace AuditApp.Tests
                 Assert.Equal(TCheckBoxState.cbChecked, Parent.State);
                 Sru.Text = "7300";
                 Grid.Row = 1;
-                Assert.Equal("7300", ((TStrMd)M.GetModelWithAddress("/root/grid/sru[1]")).Value);
+                Assert.Equal("7300", ((TStrMd)M.GetModelWithAddress("/root/grid/sru[2]")).Value);
 
                 Grid.AddRow();
                 Assert.Equal(3, Grid.RowCount);

@@ -7,6 +7,15 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgBtn
     {
         ambBtnYesNo,
-        mbYesNo = ambBtnYesNo
+        mbYesNo = ambBtnYesNo,
+        ambYesNo = ambBtnYesNo,
+        // The Delphi message interface's names (051).
+        abYesNo = ambBtnYesNo,
+        MB_YESNO = ambBtnYesNo,
+        abOk,
+        abOkCancel,
+        abYesNoCancel,
+        MB_OKCANCEL = abOkCancel,
+        MB_YESNOCANCEL = abYesNoCancel
     }
 }

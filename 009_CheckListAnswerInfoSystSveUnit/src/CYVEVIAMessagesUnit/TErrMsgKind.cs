@@ -12,6 +12,13 @@ namespace CYVEVIAMessagesUnit
         ErrImportant = emsgError,
         emsgWarning,
         mkWarning = emsgWarning,
-        err_DefUseCaseNotRaised = emsgError
+        err_DefUseCaseNotRaised = emsgError,
+        emkError = emsgError,
+        // The Delphi message interface's names (051); a warning is its own kind.
+        ekError = emsgError,
+        ekInformation = emsgInfo,
+        mkError = emsgError,
+        ekWarning = emsgWarning,
+        Error = emsgError
     }
 }

@@ -5,11 +5,7 @@ using Module.ReportXlsx.Components.Configuration;
 using Prism.Commands;
 using System;
 using System.Windows.Forms;
-using ZALRIZA.AppBase.FrameCore.IContract.Report;
 using ZALRIZA.AppBase.Model.Report;
-using ZALRIZA.Excel.Object;
-using AlriVik.Common.Controls.ViewModel.Report;
-using AlriVik.Common.MessageHelper;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.ReportXlsx.Components.ReportThumbnail
@@ -28,8 +24,8 @@ namespace Module.ReportXlsx.Components.ReportThumbnail
 
         string _SelectTemplate;
         public Prism.Commands.DelegateCommand<string> SelectTemplateChanged { get; set; }
-        [ToolBar(Title = "分类")]
-        [AlriVik.Common.Attribute.MetaField(typeof(FReportTemplate), MetaKey = "Name")]
+        [ToolBar(DisplayName = "分类")]
+        [AlriVik.Common.Attribute.MetaField(typeof(FReportTemplate), DisplayMember = "Name")]
         public string SelectTemplate
         {
             get => _SelectTemplate;
