@@ -25,7 +25,7 @@ using ExecuteExternalUnit;
 //using ExportToExcelUnit;
 using HelpSystemUnit;
 using IDelphiFormServiceUnit;
-//using IImageBuilderUnit;
+using IImageBuilderUnit;
 //using IPdfRoutinesUnit;
 //using ISaftImportControlServiceUnit;
 //using ISieImportControlServiceUnit;
@@ -170,7 +170,7 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterType(typeof(IMergeExternalPdf), typeof(MergeExternalPdfImplementation));
             //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
             //TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
+            TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
             //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));

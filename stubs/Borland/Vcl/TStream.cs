@@ -16,8 +16,8 @@ namespace Borland.Vcl
 
         public Stream Handle { get { return FHandle; } }
 
-        /// <summary>The .NET stream under the Delphi stream (Delphi.NET code casts one to the other).</summary>
-        public static explicit operator Stream(TStream AStream) { return AStream == null ? null : AStream.FHandle; }
+        /// <summary>The .NET stream under the Delphi stream (Delphi.NET code casts one to the other, or hands one on where the other is wanted).</summary>
+        public static implicit operator Stream(TStream AStream) { return AStream == null ? null : AStream.FHandle; }
 
         public long Position
         {

@@ -18,6 +18,13 @@ namespace Borland.Vcl
                 }
         }
 
+        /// <summary>Reads the bitmap from the stream (BMP, PNG ...), from its current position.</summary>
+        public void LoadFromStream(TStream Stream)
+        {
+            using (Image Loaded = Image.FromStream(Stream.Handle))
+                Image = new Bitmap(Loaded);
+        }
+
         /// <summary>Writes the bitmap to the stream in BMP format.</summary>
         public void SaveToStream(TStream Stream)
         {
