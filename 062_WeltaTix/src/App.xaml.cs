@@ -22,7 +22,7 @@ using IDelphiInvokeUIUnit;
 using DelphiMruListUnit;
 using DelphiUnityUnit;
 using ExecuteExternalUnit;
-//using ExportToExcelUnit;
+using ExportToExcelUnit;
 using HelpSystemUnit;
 using IDelphiFormServiceUnit;
 using IImageBuilderUnit;

@@ -1,7 +1,5 @@
 using ExportToExcelUnit;
-using ProcessUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {
