@@ -9,8 +9,10 @@ namespace CYVEVIAMessagesUnit
         emsgInfo,
         emsgError,
         emError = emsgError,
+        ErrImportant = emsgError,
         emsgWarning,
         mkWarning = emsgWarning,
+        err_DefUseCaseNotRaised = emsgError,
         emkError = emsgError,
         // The Delphi message interface's names (051); a warning is its own kind.
         ekError = emsgError,
