@@ -93,7 +93,7 @@ namespace DocumentGeneratorTypes
     {
       if (!Disposed_)
       {
-        global::XbrlPackageTypes.TXbrlBaseObject valueDefs = FXbrlValueDefs;
+        global::XbrlValueBaseUnit.TXbrlValueBaseList valueDefs = FXbrlValueDefs;
         if (valueDefs != null)
           valueDefs.Free();
         if (FiXbrlData != null)
@@ -223,7 +223,7 @@ namespace DocumentGeneratorTypes
       if (!Disposed_)
       {
         // Typed as the common base so one local can hold both definition lists in turn.
-        global::XbrlPackageTypes.TXbrlBaseObject valueDefs = FXbrlValueDefs;
+        global::XbrlValueBaseUnit.TXbrlValueBaseList valueDefs = FXbrlValueDefs;
         if (valueDefs != null)
           valueDefs.Free();
         valueDefs = FXbrlTupleValueDefs;

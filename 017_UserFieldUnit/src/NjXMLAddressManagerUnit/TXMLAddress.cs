@@ -7,7 +7,7 @@ namespace NjXMLAddressManagerUnit
     /// description as ToString gives it.
     /// </summary>
     [Borland.Delphi.TUnitName("NjXMLAddressManagerUnit")]
-    public class TXMLAddress
+    public partial class TXMLAddress
     {
         internal string FDescription;
 

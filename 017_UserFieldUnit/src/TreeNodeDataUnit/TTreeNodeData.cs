@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Borland.Delphi;
+using Borland.Vcl;
+using DocumentGeneratorTypes;
 
 namespace TreeNodeDataUnit
 {
@@ -15,6 +17,10 @@ namespace TreeNodeDataUnit
         internal string FId;
         internal string FVersion = "";
         internal readonly List<TTreeNodeData> FChildren = new List<TTreeNodeData>();
+        internal TTreeNodeData FParent;
+        internal TXMLPageBounds? FPageBounds;
+        internal bool FModified;
+        internal readonly List<TNotifyEvent> FObservers = new List<TNotifyEvent>();
 
         public TTreeNodeData(string aId)
         {
@@ -38,6 +44,7 @@ namespace TreeNodeDataUnit
 
         public TTreeNodeData AddChild(TTreeNodeData aChild)
         {
+            aChild.FParent = this;
             FChildren.Add(aChild);
             return aChild;
         }
@@ -60,12 +67,59 @@ namespace TreeNodeDataUnit
         }
 
         /// <summary>
+        /// The page this node starts (a page settings node); the nodes below it lie on it.
+        /// </summary>
+        public void SetPageBounds(TXMLPageBounds aBounds)
+        {
+            FPageBounds = aBounds;
+        }
+
+        /// <summary>
+        /// The page the node lies on: its own, else that of the nearest node above it that sets one (all zero when none does).
+        /// </summary>
+        public TXMLPageBounds GetCurrentBounds()
+        {
+            for (TTreeNodeData node = this; node != null; node = node.FParent)
+                if (node.FPageBounds.HasValue)
+                    return node.FPageBounds.Value;
+            return new TXMLPageBounds();
+        }
+
+        /// <summary>
+        /// True once the node's content was changed by an editor (NotifyNodeModified).
+        /// </summary>
+        public bool Modified
+        {
+            get { return FModified; }
+        }
+
+        public void NotifyNodeModified()
+        {
+            FModified = true;
+        }
+
+        public void AddObserver(TNotifyEvent aObserver)
+        {
+            FObservers.Add(aObserver);
+        }
+
+        /// <summary>
+        /// Tells the node's observers (the views that show it) that it changed.
+        /// </summary>
+        public void UpdateObservers()
+        {
+            foreach (TNotifyEvent observer in FObservers.ToArray())
+                observer(this);
+        }
+
+        /// <summary>
         /// A copy of this node and the nodes below it (ids and versions).
         /// </summary>
         public virtual TTreeNodeData CreateCopy()
         {
             TTreeNodeData copy = new TTreeNodeData(FId);
             copy.FVersion = FVersion;
+            copy.FPageBounds = FPageBounds;
             foreach (TTreeNodeData child in FChildren)
                 copy.AddChild(child.CreateCopy());
             return copy;

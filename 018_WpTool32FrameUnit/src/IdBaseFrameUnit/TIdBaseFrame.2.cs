@@ -6,7 +6,7 @@ using Borland.Delphi;
 namespace IdBaseFrameUnit
 {
 	[TUnitNameAttribute("IdBaseFrameUnit")]
-	public abstract class TIdBaseFrame : TFrame, IDgdNodeFrame
+	public abstract partial class TIdBaseFrame : TFrame, IDgdNodeFrame
 	{
 		/// <summary>
 		/// The class is abstract, so only subclasses are created; the constructor just forwards the

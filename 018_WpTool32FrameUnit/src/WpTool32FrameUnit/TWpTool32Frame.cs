@@ -15,6 +15,7 @@ using NjXMLPictureManagerUnit;
 using DGDStreamUnit;
 using DelphiUnityUnit;
 using HelpSystemUnit;
+using TStreamHelper = CyveviaSystemUtils.TStreamHelper;
 
 namespace WpTool32FrameUnit
 {
@@ -121,7 +122,7 @@ namespace WpTool32FrameUnit
             };
         }
 
-        public override void CreateWnd()
+        protected internal override void CreateWnd()
         {
             base.CreateWnd();
             // The window handle exists only after base.CreateWnd. It is sent as a decimal string
@@ -285,6 +286,7 @@ namespace WpTool32FrameUnit
             ((TStream)(StyleStream)).Free();
             ((TStream)(FormatStream)).Free();
             ((TStream)(PictureStream)).Free();
+            this.FStyleManager.AddObserver(new TNjXMLStyleManager.TDGDStyleEvent(DGDStyleEvent));
         }
 
         public void SetFocusHere()

@@ -32,5 +32,15 @@ namespace XbrlValueDefinitionUnit
         {
             return new TXbrlValueDefinition(aNode, TXbrlValueBase.TCopyMode.evDeepCopy);
         }
+
+        /// <summary>
+        /// The copy owns copies of the definitions (as TXbrlTupleValueDefinitionList.CreateCopy).
+        /// </summary>
+        public TXbrlValueDefinitionList CreateCopy()
+        {
+            TXbrlValueDefinitionList Result = new TXbrlValueDefinitionList(true);
+            Result.Assign(this);
+            return Result;
+        }
     }
 }

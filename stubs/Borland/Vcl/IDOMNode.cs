@@ -16,5 +16,7 @@ namespace Borland.Vcl
         public XmlDocument OwnerDocument { get { return FNode.OwnerDocument; } }
 
         public XmlNode AppendChild(XmlNode NewChild) { return FNode.AppendChild(NewChild); }
+
+        public IDOMNode appendChild(IDOMNode NewChild) { return FNode.AppendChild(NewChild); }
     }
 }

@@ -9,6 +9,9 @@ namespace Borland.Vcl
 
         public void Clear() { FHandle.SetLength(0); }
 
+        /// <summary>The stream's bytes (a copy).</summary>
+        public byte[] Memory { get { return ((MemoryStream)FHandle).ToArray(); } }
+
         /// <summary>Replaces the contents with the file's bytes and rewinds to the start.</summary>
         public void LoadFromFile(string FileName)
         {

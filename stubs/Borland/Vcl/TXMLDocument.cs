@@ -27,6 +27,8 @@ namespace Borland.Vcl
         public void SetOptions(TXMLDocOptions Value) { FOptions = Value; }
         public TXMLDocOptions GetOptions() { return FOptions; }
         public void SetParseOptions(TParseOptions Value) { FDoc.PreserveWhitespace = (Value & TParseOptions.poPreserveWhiteSpace) != 0; }
+        public TParseOptions GetParseOptions() { return FDoc.PreserveWhitespace ? TParseOptions.poPreserveWhiteSpace : 0; }
+        public IDOMDocument GetDOMDocument() { return new IDOMDocument(FDoc); }
 
         public void SetActive(bool Value)
         {

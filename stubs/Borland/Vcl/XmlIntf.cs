@@ -89,6 +89,8 @@ namespace Borland.Vcl
         void SetOptions(TXMLDocOptions Value);
         TXMLDocOptions GetOptions();
         void SetParseOptions(TParseOptions Value);
+        TParseOptions GetParseOptions();
+        IDOMDocument GetDOMDocument();
         void SetActive(bool Value);
         bool GetActive();
         void SetEncoding(string Value);

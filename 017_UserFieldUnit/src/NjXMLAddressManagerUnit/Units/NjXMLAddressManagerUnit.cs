@@ -3,7 +3,7 @@ namespace NjXMLAddressManagerUnit.Units
     /// <summary>
     /// The NjXMLAddressManagerUnit unit; its initialization has nothing to set up.
     /// </summary>
-    public sealed class NjXMLAddressManagerUnit
+    public sealed partial class NjXMLAddressManagerUnit
     {
     }
 }

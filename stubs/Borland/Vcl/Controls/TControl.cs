@@ -73,6 +73,8 @@ namespace Borland.Vcl
         public int Top { get { return FTop; } set { SetBounds(FLeft, value, FWidth, FHeight); } }
         public int Width { get { return FWidth; } set { SetBounds(FLeft, FTop, value, FHeight); } }
         public int Height { get { return FHeight; } set { SetBounds(FLeft, FTop, FWidth, value); } }
+        /// <summary>Scales position and size by M/D (what ScaleBy does to each control).</summary>
+        protected internal virtual void ChangeScale(int M, int D) { if (D != 0) SetBounds(FLeft * M / D, FTop * M / D, FWidth * M / D, FHeight * M / D); }
 
         public virtual int ClientWidth { get { return FWidth; } set { Width = value; } }
         public virtual int ClientHeight { get { return FHeight; } set { Height = value; } }

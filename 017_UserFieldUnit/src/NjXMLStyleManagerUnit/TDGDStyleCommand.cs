@@ -1,0 +1,12 @@
+namespace NjXMLStyleManagerUnit
+{
+    /// <summary>
+    /// What a style manager tells its observers of a change of its styles.
+    /// </summary>
+    [Borland.Delphi.TUnitName("NjXMLStyleManagerUnit")]
+    public enum TDGDStyleCommand : byte
+    {
+        dscBeforeChange,
+        dscChanged
+    }
+}
