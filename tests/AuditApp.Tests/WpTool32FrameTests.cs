@@ -125,7 +125,8 @@ namespace AuditApp.Tests
             TWpTool32Frame frame = MakeFrame();
             Assert.Equal("RunWp", Helper.Parameter);
             Assert.Same(frame, Helper.Frame);
-            Assert.Contains("<root><text>original</text></root>", Helper.SentNode);
+            Assert.Contains("<text>original</text></root>", Helper.SentNode);
+            Assert.Contains("xmlns:text=\"http://openoffice.org/2000/text\"", Helper.SentNode);
             Assert.Contains("<styles", Helper.SentStyles);
             Assert.Equal("Report,Letter", Helper.DocumentKinds);
             Assert.True(Helper.SystemTemplate);

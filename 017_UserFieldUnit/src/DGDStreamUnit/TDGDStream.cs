@@ -39,11 +39,20 @@ namespace DGDStreamUnit
         }
 
         /// <summary>
-        /// Declares the template's namespaces on a document's root before template nodes are put under it. The
-        /// template's nodes use no prefixed names in the tree, so none is declared.
+        /// Declares the namespaces of the template's XML (OpenOffice's, which the report compiler reads) on a document's
+        /// root, before template nodes or styles are put under it.
         /// </summary>
         public static void SetNameSpaces(IXMLDocument aDoc)
         {
+            IXMLNode root = aDoc.GetDocumentElement();
+            root.DeclareNamespace("office", "http://openoffice.org/2000/office");
+            root.DeclareNamespace("style", "http://openoffice.org/2000/style");
+            root.DeclareNamespace("text", "http://openoffice.org/2000/text");
+            root.DeclareNamespace("table", "http://openoffice.org/2000/table");
+            root.DeclareNamespace("draw", "http://openoffice.org/2000/drawing");
+            root.DeclareNamespace("fo", "http://www.w3.org/1999/XSL/Format");
+            root.DeclareNamespace("xlink", "http://www.w3.org/1999/xlink");
+            root.DeclareNamespace("svg", "http://www.w3.org/2000/svg");
         }
 
         /// <summary>

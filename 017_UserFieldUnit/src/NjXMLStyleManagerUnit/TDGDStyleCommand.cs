@@ -7,6 +7,9 @@ namespace NjXMLStyleManagerUnit
     public enum TDGDStyleCommand : byte
     {
         dscBeforeChange,
-        dscChanged
+        dscChanged,
+        // The table frame's names for the same two (another decompilation).
+        sc_contentchange = dscBeforeChange,
+        sc_stylechange = dscChanged
     }
 }

@@ -12,6 +12,12 @@ namespace NjXMLStyleManagerUnit
     [TUnitName("NjXMLStyleManagerUnit")]
     public class TNjXMLStyleManager
     {
+        /// <summary>
+        /// The OpenOffice namespaces the styles are written in (the report compiler reads them under these URIs).
+        /// </summary>
+        public const string StyleNamespaceURI = "http://openoffice.org/2000/style";
+        public const string FoNamespaceURI = "http://www.w3.org/1999/XSL/Format";
+
         public delegate void TDGDStyleEvent(TNjXMLStyleManager Sender, TDGDStyleCommand Command, object Data);
 
         internal readonly List<TDGDStyleEvent> FObservers = new List<TDGDStyleEvent>();
@@ -47,6 +53,32 @@ namespace NjXMLStyleManagerUnit
         public void WriteXMLToStream(TStream aStream)
         {
             FStyles.SaveToStream(aStream);
+        }
+
+        /// <summary>
+        /// Declares the namespaces styles are written in on the document's root.
+        /// </summary>
+        public static void SetUsedNameSpaces(IXMLDocument aDoc)
+        {
+            aDoc.GetDocumentElement().DeclareNamespace("style", StyleNamespaceURI);
+            aDoc.GetDocumentElement().DeclareNamespace("fo", FoNamespaceURI);
+        }
+
+        /// <summary>
+        /// A new style of the family of a style:style element (a cell style for "table-cell", else a paragraph style),
+        /// read from it; aName gives its name.
+        /// </summary>
+        public static TXMLStyle CreateXMLStyle(IXMLNode aNode, ref string aName, TNjXMLStyleManager aStyleManager)
+        {
+            System.Xml.XmlElement element = (System.Xml.XmlElement)(System.Xml.XmlNode)aNode.GetDOMNode();
+            TXMLStyle Result;
+            if (element.GetAttribute("family", StyleNamespaceURI) == "table-cell")
+                Result = new TXMLCellStyle();
+            else
+                Result = new TXMLParagraphStyle();
+            Result.ReadXML(aNode);
+            aName = Result.Name;
+            return Result;
         }
 
         internal void DoStyleEvent(TDGDStyleCommand aCommand, object aData)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Borland.Delphi;
 using Borland.Vcl;
 using DocumentGeneratorTypes;
+using NjXMLPictureManagerUnit;
 
 namespace TreeNodeDataUnit
 {
@@ -20,6 +21,7 @@ namespace TreeNodeDataUnit
         internal TTreeNodeData FParent;
         internal TXMLPageBounds? FPageBounds;
         internal bool FModified;
+        internal IXMLNode FNodeElement;
         internal readonly List<TNotifyEvent> FObservers = new List<TNotifyEvent>();
 
         public TTreeNodeData(string aId)
@@ -64,6 +66,23 @@ namespace TreeNodeDataUnit
                     return found;
             }
             return null;
+        }
+
+        /// <summary>
+        /// The node's content as an XML element (a text's or a table's), which the node frames hand to their views.
+        /// </summary>
+        public IXMLNode NodeElement
+        {
+            get { return FNodeElement; }
+            set { FNodeElement = value; }
+        }
+
+        /// <summary>
+        /// A new manager with the node's pictures; the caller frees it. No code in the tree adds a picture to a node.
+        /// </summary>
+        public TNjXMLPictureManager GetPictureManager()
+        {
+            return new TNjXMLPictureManager();
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using Borland.Vcl;
 using DGDStreamUnit;
 using DocumentGeneratorTypes;
+using DocumentGeneratorUITypes;
 using NjXMLFieldFormatManagerUnit;
 using NjXMLStyleManagerUnit;
 
@@ -8,7 +9,7 @@ namespace DgdFrameFactoryUnit
 {
     /// <summary>
     /// What a node frame is made with (the node kinds' GetFrame): the template's document kinds, styles, field formats
-    /// and stream, and the text frame's paragraph bookmark.
+    /// and stream, the text frame's paragraph bookmark, the table frame's usages and page break option.
     /// </summary>
     [Borland.Delphi.TUnitName("DgdFrameFactoryUnit")]
     public class TFrameParameters
@@ -19,5 +20,7 @@ namespace DgdFrameFactoryUnit
         public TDGDStream DGDStream;
         public string BookmarkId = "";
         public TDgdParagraphOption DgdParagraphOption;
+        public TXmlTableUsages TableUsages;
+        public TShowNoPageBreak ShowNoPageBreak;
     }
 }

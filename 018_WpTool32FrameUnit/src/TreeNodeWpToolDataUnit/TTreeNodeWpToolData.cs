@@ -1,6 +1,4 @@
 using Borland.Delphi;
-using Borland.Vcl;
-using NjXMLPictureManagerUnit;
 using TreeNodeDataUnit;
 
 namespace TreeNodeWpToolDataUnit
@@ -12,24 +10,8 @@ namespace TreeNodeWpToolDataUnit
     [TUnitName("TreeNodeWpToolDataUnit")]
     public class TTreeNodeWpToolData : TTreeNodeData
     {
-        internal IXMLNode FNodeElement;
-
         public TTreeNodeWpToolData(string aId) : base(aId)
         {
-        }
-
-        public IXMLNode NodeElement
-        {
-            get { return FNodeElement; }
-            set { FNodeElement = value; }
-        }
-
-        /// <summary>
-        /// A new manager with the node's pictures; the caller frees it.
-        /// </summary>
-        public TNjXMLPictureManager GetPictureManager()
-        {
-            return new TNjXMLPictureManager();
         }
     }
 }

@@ -1,8 +1,5 @@
 using System;
 using Borland.Vcl;
-using CyveviaControls;
-using CyveviaGeneral;
-using CyveviaReplacementsUnit;
 using CyveviaSystemUtils;
 using NjXMLStyleManagerUnit;
 using XbrlValueDefinitionUnit;
@@ -16,8 +13,6 @@ using System.ComponentModel;
 using Borland.Delphi;
 using DgdFrameFactoryUnit;
 using DelphiUnityUnit;
-using XmlTable32FrameHelperUnit;
-using XmlTable32FrameHelperUnit.Units;
 using NjXMLAddressManagerUnit;
 using NjXMLAddressManagerUnit.Units;
 using NjXMLFieldFormatManagerUnit;
@@ -26,6 +21,7 @@ using DocumentGeneratorUiUtilsUnit;
 using NjXMLPictureManagerUnit;
 using BookmarkManagerBaseUnit;
 using BookmarkManagerUnit;
+using TStreamHelper = CyveviaSystemUtils.TStreamHelper;
 
 namespace XmlTable32FrameUnit
 {
@@ -181,7 +177,7 @@ namespace XmlTable32FrameUnit
 		/// The handle exists only once the window is created, so it is sent here as a decimal
 		/// string. The size is sent along with it so the editor matches the frame from the start.
 		/// </summary>
-		public override void CreateWnd()
+		protected internal override void CreateWnd()
 		{
 			base.CreateWnd();
 			FHelper.SendParentHandle(Handle.ToString());

@@ -19,6 +19,15 @@ namespace BookmarkManagerUnit
 		}
 
 		/// <summary>
+		/// The bookmark a bookmark element stands for, by its "id" attribute (as Write writes it); its actions are read
+		/// with ReadActions.
+		/// </summary>
+		public TBookmark([In] Borland.Vcl.IXMLNode aBookmarkElement)
+			: this(System.Convert.ToString(aBookmarkElement.GetAttribute("id")), "", null)
+		{
+		}
+
+		/// <summary>
 		/// The stream of the document generator the bookmark's node lives in; the same stream is the same edit section.
 		/// </summary>
 		public object DgdStream

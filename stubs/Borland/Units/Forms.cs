@@ -18,6 +18,8 @@ namespace Borland.Vcl
     {
         public TExceptionEvent OnException;
         public string Title = "";
+        /// <summary>The application's window handle; no window is made here.</summary>
+        public IntPtr Handle { get { return IntPtr.Zero; } }
 
         public void ShowException(Exception E)
         {

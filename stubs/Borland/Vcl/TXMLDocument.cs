@@ -97,6 +97,9 @@ namespace Borland.Vcl
             return GetDocumentElement();
         }
 
+        /// <summary>The document has one element, its root: the index has no other place to give.</summary>
+        public IXMLNode AddChild(string TagName, int Index) { return AddChild(TagName); }
+
         public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FDoc, this); }
 
         public void LoadFromFile(string FileName)

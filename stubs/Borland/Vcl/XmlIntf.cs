@@ -101,6 +101,7 @@ namespace Borland.Vcl
         IXMLNode CreateElement(string TagOrData, string NamespaceURI);
         IXMLNode CreateNode(string NameOrData, TNodeType NodeType, string AddlData);
         IXMLNode AddChild(string TagName);
+        IXMLNode AddChild(string TagName, int Index);
         IXMLNodeList GetChildNodes();
         IXMLNode GetDocBinding(string TagName, Borland.Delphi.TClass DocNodeClass, string NamespaceURI);
         void LoadFromFile(string FileName);

@@ -23,6 +23,11 @@ namespace DocumentGeneratorTypes.Units
                 aBounds.BottomMarginAsCM.ToString(CultureInfo.InvariantCulture) });
         }
 
+        public static int TableUsagesToInt(global::DocumentGeneratorUITypes.TXmlTableUsages aValue)
+        {
+            return (int)aValue;
+        }
+
         public static int ShowNoPageBreakToInt(global::DocumentGeneratorTypes.TShowNoPageBreak aValue)
         {
             return (int)aValue;
