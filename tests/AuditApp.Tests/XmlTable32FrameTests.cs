@@ -14,6 +14,7 @@ using DocumentGeneratorUiUtilsUnit;
 using iXbrlDataUnit;
 using NjXMLFieldFormatManagerUnit;
 using NjXMLStyleManagerUnit;
+using TableFramePoolUnit;
 using TreeNodeXMLTableDataUnit;
 using XmlTable32FrameUnit;
 using Xunit;
@@ -38,7 +39,8 @@ namespace AuditApp.Tests
             public bool Modified;
 
             public void InitCommunication(string aParameter, TXmlTable32Frame aFrame) { Parameter = aParameter; Frame = aFrame; }
-            public bool IsConnectionOk() { return true; }
+            public bool ConnectionOk = true;
+            public bool IsConnectionOk() { return ConnectionOk; }
             public void Init(byte[] DataByteArr, int DataMemSize, string DocumentKinds, byte[] StyleManagerByteArr, int StyleManagerMemSize, byte[] FieldFormatManagerByteArr, int FieldFormatManagerMemSize, byte[] PictureManagerByteArr, int PictureManagerMemSize, int aTableUsages, bool aSystemTemplate, bool aExtendedEdit, bool aShowAddFieldButton, int aShowNoPageBreak, string GetCurrentBounds)
             {
                 SentNode = Encoding.UTF8.GetString(DataByteArr, 0, DataMemSize);
@@ -163,6 +165,30 @@ namespace AuditApp.Tests
             TXMLStyle cellStyle = TNjXMLStyleManager.CreateXMLStyle(root.GetChildNodes().First(), ref name, Styles);
             frame.SetCellStyle(0, 0, (TXMLCellStyle)cellStyle);
             Assert.Contains("style:family=\"table-cell\"", Helper.Styles[0]);
+        }
+
+        [Fact]
+        public void PoolHandsOutFreeFramesWithAWorkingConnectionAndDropsTheOthers()
+        {
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IXMLTable32FrameHelper), Helper);
+            TTableFramePool.Clear();
+            TTableFramePool pool = TTableFramePool.GetInstance();
+            TXmlTable32Frame first = pool.GetFrame();
+            Assert.Equal("RunXMLTable", Helper.Parameter);
+            TXmlTable32Frame second = pool.GetFrame();
+            Assert.NotSame(first, second);
+            pool.ReleaseFrame(first);
+            Assert.Same(first, pool.GetFrame());
+            // A free frame whose editor no longer answers is not handed out again.
+            pool.ReleaseFrame(second);
+            Helper.ConnectionOk = false;
+            TXmlTable32Frame third = pool.GetFrame();
+            Assert.NotSame(second, third);
+            Helper.ConnectionOk = true;
+            Assert.NotSame(second, pool.GetFrame());
+            // Frames in use keep the pool alive.
+            TTableFramePool.Clear();
+            Assert.Same(pool, TTableFramePool.GetInstance());
         }
 
         [Fact]

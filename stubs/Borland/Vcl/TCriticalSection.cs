@@ -12,6 +12,12 @@ namespace Borland.Vcl
 
         public void Release() { Monitor.Exit(FLock); }
 
+        public void Enter() { Acquire(); }
+
+        public void Leave() { Release(); }
+
+        public void Free() { Dispose(); }
+
         public virtual void Dispose() { }
     }
 }
