@@ -5,10 +5,10 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
 using System.Reflection;
-using ZALRIZA.AppBase.NumberToCnDigital;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.OuterF;
 using System.Data;
+using Fee = ZALRIZA.AppBase.Model.WandH.Fee;
+using FeeItem = ZALRIZA.AppBase.Model.WandH.FeeItem;
 
 namespace Module.ReportXlsx.Common.Data
 {

@@ -1,9 +1,7 @@
 using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core.Commands;
 using MahApps.Metro.IconPacks;
 using Unity;
 using Prism.Commands;
-using AlriVik.Common.Controls.ViewModel.DataGrid;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.ReportXlsx.Components.Configuration
@@ -11,7 +9,7 @@ namespace Module.ReportXlsx.Components.Configuration
     /// <summary>
     /// 上方穿梭菜单
     /// </summary>
-    [ToolBar(WorkamentKey = Operations.Read)]
+    [ToolBar(Operations.Read)]
     public class ReportFieldTreeToolBar : ViewModelToolBar
     {
         /// <summary>
