@@ -12,6 +12,20 @@ namespace DocumentGeneratorModelManagerUnit
     [TUnitName("DocumentGeneratorModelManagerUnit")]
     public class TDocumentGeneratorModelManager : TMEPModelManager
     {
+        /// <summary>
+        /// Class reference of TDocumentGeneratorModelManager (a storage unit makes and finds its managers by class).
+        /// </summary>
+        [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
+        public class __n253e86de2bdadff4a7c00fe0 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static readonly __n253e86de2bdadff4a7c00fe0 __nb235c1e93c71e7796b98d39c = new __n253e86de2bdadff4a7c00fe0();
+
+            public __n253e86de2bdadff4a7c00fe0()
+            {
+                FInstanceTypeHandle = typeof(TDocumentGeneratorModelManager).TypeHandle;
+            }
+        }
+
         internal readonly TDocumentGeneratorModelManagerSettings FSettings = new TDocumentGeneratorModelManagerSettings();
 
         public TDocumentGeneratorModelManagerSettings Settings
@@ -57,6 +71,16 @@ namespace DocumentGeneratorModelManagerUnit
                 FModels.Remove(model);
                 model.Free();
             }
+        }
+
+        /// <summary>
+        /// After the shared settings changed (UseSumFieldAddress, as a file of the older word processor is read): every
+        /// template's views reload what they show of it.
+        /// </summary>
+        public void UpdateModelsMetadata()
+        {
+            foreach (TDocumentGeneratorModel model in FModels.ToArray())
+                model.NotifyViews((int)CYVEVIAModelUnit.TMEPModel.TMEPReloadViews.ReloadAllViews, null);
         }
 
         public void DeleteAllModels()

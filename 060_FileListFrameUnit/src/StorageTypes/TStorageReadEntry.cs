@@ -7,7 +7,7 @@ namespace StorageTypes
     /// types a reader asks for; it carries its index node and the metadata of the file it is in.
     /// </summary>
     [Borland.Delphi.TUnitName("StorageTypes")]
-    public class TStorageReadEntry
+    public partial class TStorageReadEntry
     {
         internal IXMLEntryType FIndexNode;
         internal TStorageMetaData FMetaData;

@@ -12,7 +12,7 @@ namespace WordProcessorModelManagerUnit
 	/// The word-processor documents of a storage unit, each under its identifier, with the settings they share.
 	/// </summary>
 	[TUnitName("WordProcessorModelManagerUnit")]
-	public class TWordProcessorModelManager : TMEPModelManager
+	public partial class TWordProcessorModelManager : TMEPModelManager
 	{
 		internal readonly TWordProcessorModelManagerSettings FSettings = new TWordProcessorModelManagerSettings();
 

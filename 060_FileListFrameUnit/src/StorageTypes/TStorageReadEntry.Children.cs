@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using StorageEntryFactoryUnit;
+using StorageXmlIndexUnit;
+
+namespace StorageTypes
+{
+    public partial class TStorageReadEntry
+    {
+        /// <summary>
+        /// The class reference of a read entry kind (class of TStorageReadEntry): the entry factory keeps one per entry
+        /// type and makes the entries of that type through its virtual creating method.
+        /// </summary>
+        [ComVisible(false), CLSCompliant(false)]
+        public class __n7c7a6a82ae39d148cbf8c363 : Borland.Delphi.__na21253d601aa31a4612b438b
+        {
+            public static readonly __n7c7a6a82ae39d148cbf8c363 __nb235c1e93c71e7796b98d39c = new __n7c7a6a82ae39d148cbf8c363();
+
+            public __n7c7a6a82ae39d148cbf8c363()
+            {
+                FInstanceTypeHandle = typeof(TStorageReadEntry).TypeHandle;
+            }
+
+            public virtual object __n44d8890f883820620ec58307(IXMLEntryType aIndexNode, TStorageMetaData MetaData, int? aCloudAssignmentId)
+            {
+                return Activator.CreateInstance(InstanceType, aIndexNode, MetaData, aCloudAssignmentId);
+            }
+        }
+
+        internal List<TStorageReadEntry> FChildEntries;
+
+        /// <summary>
+        /// The entries nested in this entry's index node, each made by the kind registered for its type
+        /// (TStorageEntryFactory); nested entries of a type no kind is registered for are left out.
+        /// </summary>
+        public List<TStorageReadEntry> ChildEntries
+        {
+            get
+            {
+                if (FChildEntries == null)
+                {
+                    FChildEntries = new List<TStorageReadEntry>();
+                    if (FIndexNode != null)
+                        foreach (System.Xml.XmlNode N in ((System.Xml.XmlNode)FIndexNode.GetDOMNode()).ChildNodes)
+                        {
+                            if (N.NodeType != System.Xml.XmlNodeType.Element || N.Name != TXMLFileType.EntryTag)
+                                continue;
+                            TStorageReadEntry entry = TStorageEntryFactory.CreateEntry(new TXMLEntryType(N, FIndexNode as Borland.Vcl.TXMLNode, null), FMetaData, FCloudAssignmentId);
+                            if (entry != null)
+                                FChildEntries.Add(entry);
+                        }
+                }
+                return FChildEntries;
+            }
+        }
+
+        public int ChildCount
+        {
+            get { return ChildEntries.Count; }
+        }
+
+        public TStorageReadEntry get_ChildEntries(int Index)
+        {
+            return ChildEntries[Index];
+        }
+    }
+}
