@@ -4,6 +4,8 @@ namespace JavaInterfaceTypesUnit {
     /// they are stored or exchanged.
     /// </summary>
     public enum TCompileTarget : byte {
-        ctRTF = 1, ctHTML = 2
+        ctRTF = 1, ctHTML = 2,
+        // 009's XBRL export compiles for this target (BvExportXbrlUnit).
+        ctApplet = 3
     }
 } // namespace JavaInterfaceTypesUnit
