@@ -27,6 +27,8 @@ namespace Borland.Vcl
         public void SetOptions(TXMLDocOptions Value) { FOptions = Value; }
         public TXMLDocOptions GetOptions() { return FOptions; }
         public void SetParseOptions(TParseOptions Value) { FDoc.PreserveWhitespace = (Value & TParseOptions.poPreserveWhiteSpace) != 0; }
+        public TParseOptions GetParseOptions() { return FDoc.PreserveWhitespace ? TParseOptions.poPreserveWhiteSpace : 0; }
+        public IDOMDocument GetDOMDocument() { return new IDOMDocument(FDoc); }
 
         public void SetActive(bool Value)
         {
@@ -94,6 +96,9 @@ namespace Borland.Vcl
             SetDocumentElement(N);
             return GetDocumentElement();
         }
+
+        /// <summary>The document has one element, its root: the index has no other place to give.</summary>
+        public IXMLNode AddChild(string TagName, int Index) { return AddChild(TagName); }
 
         public IXMLNodeList GetChildNodes() { return new TXMLNodeList(FDoc, this); }
 

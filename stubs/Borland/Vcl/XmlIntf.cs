@@ -89,6 +89,8 @@ namespace Borland.Vcl
         void SetOptions(TXMLDocOptions Value);
         TXMLDocOptions GetOptions();
         void SetParseOptions(TParseOptions Value);
+        TParseOptions GetParseOptions();
+        IDOMDocument GetDOMDocument();
         void SetActive(bool Value);
         bool GetActive();
         void SetEncoding(string Value);
@@ -99,6 +101,7 @@ namespace Borland.Vcl
         IXMLNode CreateElement(string TagOrData, string NamespaceURI);
         IXMLNode CreateNode(string NameOrData, TNodeType NodeType, string AddlData);
         IXMLNode AddChild(string TagName);
+        IXMLNode AddChild(string TagName, int Index);
         IXMLNodeList GetChildNodes();
         IXMLNode GetDocBinding(string TagName, Borland.Delphi.TClass DocNodeClass, string NamespaceURI);
         void LoadFromFile(string FileName);
