@@ -12,6 +12,18 @@ namespace CyveviaSystemTypes
 	public class TMEPGlobal
 	{
 		/// <summary>
+		/// The program's folder (where its data files stand beside it), with a trailing separator.
+		/// </summary>
+		public static string ProgramPath
+		{
+			get
+			{
+				string Dir = AppDomain.CurrentDomain.BaseDirectory;
+				return Dir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? Dir : Dir + Path.DirectorySeparatorChar;
+			}
+		}
+
+		/// <summary>
 		/// The folder of the program's shared data for the user's language, with a trailing
 		/// separator: the common application data folder, then Cyvevia, then the culture name.
 		/// </summary>

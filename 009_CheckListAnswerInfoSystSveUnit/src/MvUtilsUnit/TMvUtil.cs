@@ -6,7 +6,7 @@ namespace MvUtilsUnit
     /// Helpers that read the models of a storage unit.
     /// </summary>
     [Borland.Delphi.TUnitName("MvUtilsUnit")]
-    public class TMvUtil
+    public partial class TMvUtil
     {
         /// <summary>
         /// The model at a full address ("/root/years[1]/...") in the storage unit's model tree; nil when there is none.

@@ -35,6 +35,17 @@ namespace MvModelUnit
             return FModels[Row];
         }
 
+        /// <summary>
+        /// No cell of the column holds a value (each cell's text is empty).
+        /// </summary>
+        public bool IsEmptyColumn()
+        {
+            foreach (TMd Cell in FModels)
+                if (Cell.ValueAsString() != "")
+                    return false;
+            return true;
+        }
+
         protected internal override string AddressName(TMd Child)
         {
             return "[" + (FModels.IndexOf(Child) + 1) + "]";

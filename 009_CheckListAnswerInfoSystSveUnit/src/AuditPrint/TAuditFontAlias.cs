@@ -1,0 +1,28 @@
+using Borland.Delphi;
+
+namespace AuditPrint
+{
+    /// <summary>
+    /// The fonts the audit printouts print with (CnvFontAlias gives the report font of each). The print units name
+    /// the same values in several ways; the later names repeat the first ones.
+    /// </summary>
+    [TUnitName("AuditPrint")]
+    public enum TAuditFontAlias : byte
+    {
+        afNormal,
+        afBold,
+        afHeadline,
+        afHeader,
+        afSubHeader,
+        afSmall,
+        afSmallBold,
+        afTableHeader,
+        afSumBold,
+        faNormal = afNormal,
+        faBold = afBold,
+        Normal = afNormal,
+        Bold = afBold,
+        fontNormalText = afNormal,
+        fontBoldText = afBold
+    }
+}

@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AlreVia;
+using AuditPrint;
+using AuditStorageUnit;
+using CyveviaSystemTypes;
+using DelphiUnityUnit;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+using MvUtilsUnit;
+using PrintDocumentationGuideUnit;
+using ReportGeneratorManagerUnit;
+using Xunit;
+
+namespace AuditApp.Tests
+{
+    [Collection("PrintTexts")]
+    public class AuditPrintTests
+    {
+        const string FormAddress = "/root/years[1]/documentation-guide";
+
+        static TReportGeneratorManager GetManager()
+        {
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
+            TReportGeneratorManager Result = TReportGeneratorManager.GetInstance(null);
+            Result.PrinterDevice.SetPaperOrientation(Borland.Vcl.TPrinterOrientation.poPortrait);
+            return Result;
+        }
+
+        // The texts of each body row, left to right, joined by '|'.
+        static List<string> BodyRows(TCyveviaReport Report)
+        {
+            List<string> Rows = new List<string>();
+            foreach (TPage Page in Report.PageColl)
+                foreach (TRowObj Row in Page.Body)
+                    Rows.Add(string.Join("|", Row.ColumnColl.Cast<TPrnTextObj>().Select(T => T.Text)));
+            return Rows;
+        }
+
+        static TPrnTextObj Find(TCyveviaReport Report, string Text)
+        {
+            foreach (TPage Page in Report.PageColl)
+                foreach (TRowObj Row in Page.Body)
+                    foreach (TPrnTextObj T in Row.ColumnColl)
+                        if (T.Text == Text)
+                            return T;
+            return null;
+        }
+
+        // A file with the documentation guide form (checklist of questions and answers, note, amount of documentation) in its tree.
+        static TAuditStorageUnit NewUnit(out TMvFormItemMd Item, string Note, string Amount, params string[] QuestionsAndAnswers)
+        {
+            TAuditStorageUnit Unit = new TAuditStorageUnit();
+            Unit.ModelManager.Model = new TMd("root");
+            TMd Years = Unit.ModelManager.Model.AddModel(new TMd("years"), false);
+            TMd Year = Years.AddModel(new TMd("current"), false);
+            TMd Form = Year.AddModel(new TMd("documentation-guide"), false);
+            TGridMd Grid = (TGridMd)Form.AddModel(new TGridMd("checklist"), false);
+            Grid.AddModel(new TColMd("question", new TStrMd("", "")), false);
+            Grid.AddModel(new TColMd("answer", new TStrMd("", "")), false);
+            for (int I = 0; I < QuestionsAndAnswers.Length; I += 2)
+            {
+                int Row = Grid.AddRow();
+                ((TStrMd)Grid.GetCell(0, Row)).Value = QuestionsAndAnswers[I];
+                ((TStrMd)Grid.GetCell(1, Row)).Value = QuestionsAndAnswers[I + 1];
+            }
+            Form.AddModel(new TStrMd("note", Note), false);
+            Form.AddModel(new TStrMd("amount-of-doc", Amount), false);
+            Item = (TMvFormItemMd)Unit.GetTreeModel(true).AddModel(new TMvFormItemMd("TMvDocumentationGuideModel", "documentation-guide", "Dokumentationsguide", 0, "{D0C}", false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways), false);
+            return Unit;
+        }
+
+        // The printout's texts, one a line, in the file the printout reads beside the program (removed after the test).
+        sealed class TTextFile : System.IDisposable
+        {
+            readonly string FPath;
+            public TTextFile(string Name, params string[] Lines)
+            {
+                FPath = Path.Combine(TMEPGlobal.ProgramPath, Name);
+                File.WriteAllLines(FPath, Lines);
+            }
+            public void Dispose() { File.Delete(FPath); }
+        }
+
+        [Fact]
+        public void DocumentationGuidePrintoutPrintsItsChecklistNoteAndAttachmentsThroughTheReportEngine()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            TAuditStorageUnit Unit = NewUnit(out TMvFormItemMd Item, "Noted", "full", "Q1", "yes", "Q2", "no", "Q3", "");
+            TMvUtil.GetAttachedFilesExtender(Item).AddFileReference("/tmp/letter.pdf", "Letter", 0);
+            using (new TTextFile("DocumentationsGuide.txt", "Note caption", "Amount caption", "Full documentation", "Reduced documentation"))
+            {
+                TPrintDocumentationGuide Report = new TPrintDocumentationGuide("Dokumentationsguide", Unit, Item, FormAddress);
+                Manager.Print(Report);
+
+                Assert.Single(Borland.Vcl.Units.Printers.Printer().Pages);
+                Assert.Equal(new[] { "Dokumentationsguide", "Q1|X", "Q2|X", "Q3", "", "Note caption", "Noted", "Amount caption", "Full documentation", "", "Letter" }, BodyRows(Report).ToArray());
+                // yes and no are marked in their own columns, at the right of the question.
+                TPrnTextObj Yes = (TPrnTextObj)Report.PageColl.Cast<TPage>().First().Body.Cast<TRowObj>().ElementAt(1).ColumnColl.Cast<TPrnTextObj>().Last();
+                TPrnTextObj No = (TPrnTextObj)Report.PageColl.Cast<TPage>().First().Body.Cast<TRowObj>().ElementAt(2).ColumnColl.Cast<TPrnTextObj>().Last();
+                Assert.True(Yes.XPos < No.XPos);
+                Assert.True(Find(Report, "Q1").XPos < Yes.XPos);
+            }
+        }
+
+        [Fact]
+        public void DocumentationGuideLeavesOutWhatIsNotThere()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            // No answers: no checklist; a reduced amount of documentation prints its own text; an empty note no memo.
+            TAuditStorageUnit Unit = NewUnit(out TMvFormItemMd Item, "", "reduced", "Q1", "", "Q2", "");
+            using (new TTextFile("DocumentationsGuide.txt", "Note caption", "Amount caption", "Full documentation", "Reduced documentation"))
+            {
+                TPrintDocumentationGuide Report = new TPrintDocumentationGuide("Guide", Unit, Item, FormAddress);
+                Manager.Print(Report);
+                Assert.Equal(new[] { "Guide", "Amount caption", "Reduced documentation" }, BodyRows(Report).Take(3).ToArray());
+                Assert.Null(Find(Report, "Q1"));
+                Assert.Null(Find(Report, "Note caption"));
+            }
+            // Without the texts file: neither the note nor the amount block, the rest still prints.
+            Unit = NewUnit(out Item, "Noted", "full", "Q1", "yes");
+            TPrintDocumentationGuide Bare = new TPrintDocumentationGuide("Guide", Unit, Item, FormAddress);
+            Manager.Print(Bare);
+            Assert.Equal(new[] { "Guide", "Q1|X" }, BodyRows(Bare).Take(2).ToArray());
+            Assert.Null(Find(Bare, "Noted"));
+        }
+
+        [Fact]
+        public void AFormPrintedIntoAnotherPrintoutAddsOnlyItsContent()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            TAuditStorageUnit Unit = NewUnit(out TMvFormItemMd Item, "", "", "Q1", "no");
+            TPrintDocumentationGuide Part = new TPrintDocumentationGuide("Guide", Unit, Item, FormAddress);
+            TOuterReport Outer = new TOuterReport(Unit, Part, Item);
+            Manager.Print(Outer);
+            Assert.Equal(new[] { "Outer", "Q1|X" }, BodyRows(Outer).Take(2).ToArray());
+        }
+
+        class TOuterReport : TAuditMvPrintout
+        {
+            readonly TAuditMvPrintout FPart;
+            readonly TMvFormItemMd FItem;
+            public TOuterReport(TAuditStorageUnit Unit, TAuditMvPrintout Part, TMvFormItemMd Item) : base("Outer", Unit, null, "")
+            {
+                FPart = Part;
+                FItem = Item;
+            }
+            public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
+            {
+                FPart.PrintNoPageBreakReportPart(FItem, Report);
+            }
+        }
+    }
+}
