@@ -151,5 +151,69 @@ namespace AuditApp.Tests
                 FPart.PrintNoPageBreakReportPart(FItem, Report);
             }
         }
+
+        // A table printed as the print units print theirs: each cell's text split to the cell's width (LongTextSplit),
+        // a row per line, the frame of the cell's first row closed above, of the rows after it open, of its last row
+        // closed below.
+        class TTableReport : TAuditPrintout
+        {
+            public TTableReport(TAuditStorageUnit Unit) : base("Table", Unit) { }
+
+            public override void Body()
+            {
+                CyveviaRowFrameUnit.TCyveviaRowFrame Frame = null;
+                InitRowFrame(Meta.Instance, ref Frame, 2);
+                Frame.get_Cells(0).EndPosition = 40;
+                Frame.get_Cells(1).EndPosition = GlueToRightMargin();
+                MemoTextSplitUnit.TMemoLines Lines = LongTextSplit("one two three four five six seven eight nine ten eleven twelve thirteen fourteen", 2, 38, "NM");
+                for (int I = 0; I < Lines.Count; I++)
+                {
+                    TextPrint(Lines.get_Items(I).JustGetText(), 2, "NM", ReportTypesUnit.TTabAlignment.taLeft);
+                    if (I == 0)
+                        TextPrint("X", 42, "NM", ReportTypesUnit.TTabAlignment.taLeft);
+                    if (I == Lines.Count - 1)
+                        LastRowNoTopLineRowFrame(Meta.Instance, ref Frame, 2);
+                    else if (I > 0)
+                        SecondRowOfCellRowFrame(Meta.Instance, ref Frame, 2);
+                    NewRow(ReportTypesUnit.TRowSpacing.rsNormal, Frame);
+                    if (I == 0)
+                        SecondRowOfCellRowFrame(Meta.Instance, ref Frame, 2);
+                }
+            }
+        }
+
+        [Fact]
+        public void ATableCellOfSeveralLinesIsPrintedInOneBox()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            TTableReport Report = new TTableReport(new TAuditStorageUnit());
+            Manager.Print(Report);
+            List<TRowObj> Rows = Report.PageColl.Cast<TPage>().First().Body.Cast<TRowObj>().ToList();
+            Assert.True(Rows.Count > 2);
+            Borland.Vcl.TCanvas Page = Borland.Vcl.Units.Printers.Printer().Pages[0];
+            System.Func<double, int> Px = MM => (int)System.Math.Round(MM * Borland.Vcl.TPrinter.Dpi / 25.4);
+            // ink at the point or a pixel beside it
+            System.Func<double, double, bool> Ink = (X, Y) =>
+            {
+                for (int DX = -1; DX <= 1; DX++)
+                    for (int DY = -1; DY <= 1; DY++)
+                        if (Page.get_Pixels(Px(X) + DX, Px(Y) + DY) != Borland.Vcl.TColor.clWhite)
+                            return true;
+                return false;
+            };
+            double Left = 25, Middle = 25 + 40;
+            TRowObj First = Rows[0], Last = Rows[Rows.Count - 1];
+            // the sides and the cells' dividing line run down every row
+            foreach (TRowObj Row in Rows)
+            {
+                Assert.True(Ink(Left, Row.Top + Row.Height / 2));
+                Assert.True(Ink(Middle, Row.Top + Row.Height / 2));
+            }
+            // a line above the first row and below the last, none between the lines of the cell
+            Assert.True(Ink(Middle + 40, First.Top));
+            Assert.True(Ink(Middle + 40, Last.Top + Last.Height));
+            Assert.False(Ink(Middle + 40, Rows[1].Top));
+            Assert.False(Ink(Middle + 40, Last.Top));
+        }
     }
 }

@@ -160,6 +160,7 @@ namespace AlreVia
                 Height = FontHeightMM(TFontList.cDefaultFont);
             TRowObj Row = new TRowObj();
             Row.Height = Height * SpacingFactor(aRowSpacing);
+            Row.RowFrame = TakeRowFrame();
             foreach (TPrnObj Obj in FRowObjects)
                 Row.ColumnColl.Add(Obj);
             FRowObjects.Clear();
@@ -472,6 +473,7 @@ namespace AlreVia
                     FRenderRowTop = Row.Top;
                     foreach (TPrnObj Obj in Row.ColumnColl)
                         Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
+                    DrawRowFrame(Canvas, Row);
                 }
         }
 

@@ -4,7 +4,7 @@ namespace AlreVia
 {
     /// <summary>A laid-out row of a report page: where it stands (millimetres from the paper's top), its height and its print objects from left to right.</summary>
     [TUnitName("AlreVia")]
-    public class TRowObj : System.IDisposable
+    public partial class TRowObj : System.IDisposable
     {
         public double Top;
         public double Height;

@@ -1,0 +1,16 @@
+using System;
+using Borland.Delphi;
+
+namespace FrameTypesUnit
+{
+    /// <summary>The lines drawn around a cell of a row frame (a Delphi set: left 1, top 2, right 4, bottom 8 — the values the callers cast).</summary>
+    [TUnitName("FrameTypesUnit")]
+    [Flags]
+    public enum TBorderSet : byte
+    {
+        bsLeft = 1,
+        bsTop = 2,
+        bsRight = 4,
+        bsBottom = 8
+    }
+}

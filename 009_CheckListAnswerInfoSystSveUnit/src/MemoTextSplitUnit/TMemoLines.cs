@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using Borland.Delphi;
+
+namespace MemoTextSplitUnit
+{
+    /// <summary>A memo text split into lines that each fit a width (TAuditPrintout.LongTextSplit makes it).</summary>
+    [TUnitName("MemoTextSplitUnit")]
+    public class TMemoLines : System.IDisposable
+    {
+        readonly List<TMemoLine> FLines = new List<TMemoLine>();
+
+        public TMemoLines(IEnumerable<string> Lines)
+        {
+            foreach (string Line in Lines)
+                FLines.Add(new TMemoLine(Line));
+        }
+
+        public int Count
+        {
+            get { return FLines.Count; }
+        }
+
+        public TMemoLine get_Items(int Index)
+        {
+            return FLines[Index];
+        }
+
+        public void Free()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
