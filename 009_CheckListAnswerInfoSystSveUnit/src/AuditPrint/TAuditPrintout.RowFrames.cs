@@ -49,6 +49,21 @@ namespace AuditPrint
         }
 
         /// <summary>
+        /// LongTextPrint with the spacing of the rows its lines end. The callers pass a number after the spacing (0, 12)
+        /// whose meaning is shown nowhere; it changes nothing here.
+        /// </summary>
+        public void LongTextPrint(string aText, double aXPos, double aXEnd, string aFont, ReportTypesUnit.TRowSpacing aRowSpacing, int aValue)
+        {
+            TMemoLines Lines = LongTextSplit(aText, aXPos, aXEnd, aFont);
+            for (int I = 0; I < Lines.Count; I++)
+            {
+                if (I > 0)
+                    NewRow(aRowSpacing);
+                TextPrint(Lines.get_Items(I).JustGetText(), aXPos, aFont, ReportTypesUnit.TTabAlignment.taLeft);
+            }
+        }
+
+        /// <summary>
         /// The text split into the lines that fit between aXPos and aXEnd in the font (at its line breaks and between
         /// words), to be printed a line a row. The last parameter is false in every caller; what true would change is
         /// shown nowhere.

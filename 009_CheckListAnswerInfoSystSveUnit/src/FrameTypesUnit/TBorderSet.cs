@@ -3,11 +3,12 @@ using Borland.Delphi;
 
 namespace FrameTypesUnit
 {
-    /// <summary>The lines drawn around a cell of a row frame (a Delphi set: left 1, top 2, right 4, bottom 8 — the values the callers cast).</summary>
+    /// <summary>The lines drawn around a cell of a row frame (a Delphi set: left 1, top 2, right 4, bottom 8 — the values the callers cast; bsMiddle, a table row between its first and last, has neither top nor bottom).</summary>
     [TUnitName("FrameTypesUnit")]
     [Flags]
     public enum TBorderSet : byte
     {
+        bsMiddle = 0,
         bsLeft = 1,
         bsTop = 2,
         bsRight = 4,

@@ -353,7 +353,7 @@ namespace PrintFundamentalDataUnit
                     Telephone = ((MvModelUnit.TStrMd)Context.Report.MM.GetModelWithAddress($"{BasicAddress}/" + "Telephone-edit")).Value;
                     // The establishment list comes from the first year of the fundamental data
                     // model. It may be missing, in which case it is null.
-                    GridModel = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("establishlist-endless") as MvModelUnit.TGridMd;
+                    GridModel = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("establishlist-endless") as MvModelUnit.TGridMd;
                     // The heading prints only if at least one of the four parts below will print,
                     // so an empty block leaves no orphan heading.
                     if ((System.String.Compare(BookkeepingAgency, "", StringComparison.Ordinal) != 0) || (System.String.Compare(Consultant, "", StringComparison.Ordinal) != 0) || (System.String.Compare(Telephone, "", StringComparison.Ordinal) != 0) || ((GridModel != null) && AnyRowChecked(GridModel)))
@@ -527,7 +527,7 @@ namespace PrintFundamentalDataUnit
             MemoTextSplitUnit.TMemoLines Col1StringList = default;
             MemoTextSplitUnit.TMemoLines Col2StringList = default;
 
-            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("authorizedsignatory") as MvModelUnit.TGridMd;
+            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("authorizedsignatory") as MvModelUnit.TGridMd;
             CyveviaRowFrameUnit.TCyveviaRowFrame RowFrame = default;
             // Nothing prints for a missing grid or a grid with no rows.
             if ((t != null) && (t.RowCount() > 0))
@@ -607,7 +607,7 @@ namespace PrintFundamentalDataUnit
             MemoTextSplitUnit.TMemoLines Col5StringList = default;
             String TypeSpec;
             double dd;
-            GridModel = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("investments") as MvModelUnit.TGridMd;
+            GridModel = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("investments") as MvModelUnit.TGridMd;
             // Nothing prints unless the investments grid exists and has rows. The table is then
             // kept together on one page.
             if ((GridModel != null) && (GridModel.RowCount() > 0))
@@ -712,7 +712,7 @@ namespace PrintFundamentalDataUnit
         private static void PrintShareholders([System.Runtime.InteropServices.In] ref TPrintContext Context)
         {
             int i;
-            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("stock-and-shareholders") as MvModelUnit.TGridMd;
+            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("stock-and-shareholders") as MvModelUnit.TGridMd;
             int TotalShares;
             int TotalVotes;
             MemoTextSplitUnit.TMemoLines Col1StringList = default;
@@ -836,7 +836,7 @@ namespace PrintFundamentalDataUnit
         //Part RealOwnersReport
         private static void PrintRealOwners([System.Runtime.InteropServices.In] ref TPrintContext Context)
         {
-            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("realowners") as MvModelUnit.TGridMd;
+            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("realowners") as MvModelUnit.TGridMd;
             int i;
             bool FirstPage;
             CyveviaRowFrameUnit.TCyveviaRowFrame RowFrame = default;
@@ -996,7 +996,7 @@ namespace PrintFundamentalDataUnit
         private static void PrintOwners([System.Runtime.InteropServices.In] ref TPrintContext Context)
         {
             int i;
-            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.TModelKind.mkFundamental, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("owners") as MvModelUnit.TGridMd;
+            MvModelUnit.TGridMd t = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, Context.Report.AppStorageUnit, "/root/years[1]/").GetModelWithAddress("owners") as MvModelUnit.TGridMd;
             MemoTextSplitUnit.TMemoLines Col1StringList = default;
             MemoTextSplitUnit.TMemoLines Col2StringList = default;
             CyveviaRowFrameUnit.TCyveviaRowFrame RowFrame = default;

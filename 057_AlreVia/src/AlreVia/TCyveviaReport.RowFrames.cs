@@ -28,6 +28,12 @@ namespace AlreVia
             PlaceRow(Gap);
         }
 
+        /// <summary>Ends the row, then leaves a gap of aDistance points below it.</summary>
+        public void NewRow(TRowSpacing aRowSpacing, int aDistance)
+        {
+            NewRow(aRowSpacing, aDistance, null);
+        }
+
         CyveviaRowFrameUnit.TCyveviaRowFrame TakeRowFrame()
         {
             CyveviaRowFrameUnit.TCyveviaRowFrame Result = FNextRowFrame;

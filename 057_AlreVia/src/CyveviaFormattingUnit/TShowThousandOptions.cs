@@ -7,6 +7,7 @@ namespace CyveviaFormattingUnit
     public enum TShowThousandOptions : byte
     {
         NO,
-        SP
+        SP,
+        stoShowThousands = SP
     }
 }

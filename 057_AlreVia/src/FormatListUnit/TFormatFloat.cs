@@ -11,7 +11,7 @@ namespace FormatListUnit
     /// MinDec dropped), the thousands grouped as ShowThousandOptions says.
     /// </summary>
     [TUnitName("FormatListUnit")]
-    public class TFormatFloat : TFormatFieldData
+    public partial class TFormatFloat : TFormatFieldData
     {
         public short MaxDec;
         public short MinDec;

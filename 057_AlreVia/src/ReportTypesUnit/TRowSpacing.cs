@@ -4,7 +4,7 @@ namespace ReportTypesUnit
 {
     /// <summary>
     /// How far NewRow moves down, in rows of the current row's height: compressed half a row, normal one,
-    /// one and a half, double two. The callers name the same values in several ways; the later names repeat the first ones.
+    /// one and a half, double two; custom one, with the gap the caller gives (NewRow(spacing, distance)). The callers name the same values in several ways; the later names repeat the first ones.
     /// </summary>
     [TUnitName("ReportTypesUnit")]
     public enum TRowSpacing : byte
@@ -17,6 +17,7 @@ namespace ReportTypesUnit
         Compressed = rsCompressed,
         rsSingle = rsNormal,
         rsSingleSpace = rsNormal,
-        rsOneAndHalfSpace = rsOneAndHalf
+        rsOneAndHalfSpace = rsOneAndHalf,
+        rsCustom
     }
 }

@@ -1,0 +1,11 @@
+using Borland.Delphi;
+
+namespace CyveviaFormattingUnit
+{
+    /// <summary>The decimal separator a number format prints with (dsDefault: the program's, SysUtils.DecimalSeparator).</summary>
+    [TUnitName("CyveviaFormattingUnit")]
+    public enum TDecimalSeparator : byte
+    {
+        dsDefault
+    }
+}
