@@ -74,6 +74,8 @@ namespace AuditApp.Tests
                 Assert.Equal(new[] { "Grunddata", "L0", "L1|Firm AB", "L2|556677-8899" }, Rows.Take(4).ToArray());
                 // the telephone number's fields joined
                 Assert.Contains("L13|+46 08 123 45", Rows);
+                // a field not filled in leaves out its caption too (the mobile and fax numbers)
+                Assert.DoesNotContain(Rows, R => R.StartsWith("L14|") || R.StartsWith("L15|"));
                 // the investments: each kind with its shares, votes and capital (thousands grouped), then the totals
                 Assert.Contains("A-andele|1 500|1 500|0" + Sep + "00|150 000" + Sep + "00", Rows);
                 Assert.Contains("B-andele|500|0|0" + Sep + "00|5 000" + Sep + "50", Rows);
