@@ -6,7 +6,8 @@ namespace ILogDataFacadeDelphiUnit
     public enum TLogLevelEnumDelphi
     {
         SystemError,
-        InformationLevel
+        InformationLevel,
+        llErr
     }
 
     /// <summary>
