@@ -11,5 +11,8 @@ namespace AccountsManagerInterfaceUnit
         int UniqueId { get; }
         IBalance this[int FinancialYearUniqueId] { get; }
         IBalance GetPeriodBalance(int PeriodUniqueId);
+        string GetAccountName();
+        TAccountType GetAccountType();
+        void SetAccountType(TAccountType Value);
     }
 }

@@ -8,5 +8,6 @@ namespace AccountsManagerInterfaceUnit
         IAccount GetAccount(int Index);
         int Count { get; }
         IAccount this[int Index] { get; }
+        int GetCount();
     }
 }

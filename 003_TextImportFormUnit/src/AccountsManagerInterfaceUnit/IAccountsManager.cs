@@ -60,5 +60,10 @@ namespace AccountsManagerInterfaceUnit
         void AddOrModifyBalance(IBalance Balance);
         IBalanceList GetBalanceList(IBalanceQuery Query);
         IBalance GetFinancialYearBalance(int AAccountUniqueId, int AFinancialYearUniqueId);
+
+        // 003's text import
+        bool AnyBalancesExist(int AFinancialYearUniqueId, bool IncludeOpeningBalance = true);
+        bool AccountIdHasValidLength(string AAccountId);
+        void AddOrModifyFinancialYear(IFinancialYear AFinancialYear);
     }
 }

@@ -6,5 +6,10 @@ namespace AccountsManagerInterfaceUnit
     public interface IBalance
     {
         Borland.Delphi.Currency UnknownLedgerEntries { get; }
+        Borland.Delphi.Currency GetClosing();
+        void SetClosing(Borland.Delphi.Currency Value);
+        Borland.Delphi.Currency GetLedgerEntriesDebit();
+        Borland.Delphi.Currency GetLedgerEntriesCredit();
+        IPeriodBalance GetPeriod(int Index);
     }
 }

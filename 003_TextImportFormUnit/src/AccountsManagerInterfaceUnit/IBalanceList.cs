@@ -7,5 +7,6 @@ namespace AccountsManagerInterfaceUnit
     {
         int Count { get; }
         IBalance this[int Index] { get; }
+        IBalance GetFinancialYearBalance(int AAccountUniqueId, int AFinancialYearUniqueId);
     }
 }

@@ -7,5 +7,7 @@ namespace AccountsManagerInterfaceUnit
     {
         int AccountUniqueId { get; set; }
         IPeriodList PeriodList { get; set; }
+        int GetFinancialYearUniqueId();
+        void SetFinancialYearUniqueId(int Value);
     }
 }

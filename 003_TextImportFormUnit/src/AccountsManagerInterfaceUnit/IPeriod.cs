@@ -6,5 +6,6 @@ namespace AccountsManagerInterfaceUnit
         int UniqueId { get; }
         int FinancialYearUniqueId { get; }
         int PeriodNumber { get; }
+        int GetPeriodNumber();
     }
 }

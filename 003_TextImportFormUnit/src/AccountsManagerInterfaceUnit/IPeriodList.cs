@@ -7,5 +7,6 @@ namespace AccountsManagerInterfaceUnit
     {
         int Count { get; }
         IPeriod this[int Index] { get; }
+        IPeriod GetPeriodByDate(Borland.Delphi.TDateTime ADate);
     }
 }

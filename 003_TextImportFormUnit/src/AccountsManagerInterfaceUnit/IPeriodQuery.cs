@@ -7,5 +7,9 @@ namespace AccountsManagerInterfaceUnit
     {
         int FinancialYearUniqueId { get; set; }
         TPeriodSortOrder SortOrder { get; set; }
+        void SetBeginDateUpTo(Borland.Delphi.TDateTime Value);
+        void SetEndDateAsFrom(Borland.Delphi.TDateTime Value);
+        void SetSortOrder(TPeriodSortOrder Value);
+        void SetSortDirection(TSortDirection Value);
     }
 }

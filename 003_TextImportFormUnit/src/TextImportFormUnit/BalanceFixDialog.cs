@@ -8,7 +8,7 @@ using System.ComponentModel;
 
 namespace TextImportFormUnit
 {
-	internal class TImportProcess : TProcess
+	internal partial class TImportProcess : TProcess
 	{
 		internal TImportColumnKind FKind;
 		internal int FYearIndex;
@@ -38,7 +38,7 @@ namespace TextImportFormUnit
 	/// GetBalancesToRestore must run first, because it sets FAccountsManager and FBalItemList,
 	/// which RestoreSomeBalancesFix reads.
 	/// </summary>
-	internal class TBalanceFixProcess : TProcess
+	internal partial class TBalanceFixProcess : TProcess
 	{
 		[Browsable(false)]
 		public int YearUniqueId

@@ -1,7 +1,6 @@
 using Borland.Delphi;
 using Borland.Vcl;
 using TextImportFormUnit.Units;
-using AccountsManagerAssembly;
 
 namespace TextImportFormUnit
 {

@@ -171,7 +171,7 @@ namespace TextImportFormUnit
 					}
 					YearsToNullify.Add (Borland.Vcl.Units.SysUtils.IntToStr (YearIndex));
 				}
-				Kind += -1;
+				Kind -= 1;
 			}
 			while (! (Kind == TImportColumnKind.icAccountName));
 			try
@@ -246,7 +246,7 @@ namespace TextImportFormUnit
 						((TImportProcess) Process).Kind = Kind;
 						((TImportProcess) Process).YearIndex = YearIndex;
 					}
-					Kind += -1;
+					Kind -= 1;
 				}
 				while (! (Kind == TImportColumnKind.icAccountName));
 			}
@@ -283,7 +283,7 @@ namespace TextImportFormUnit
 						((TBalanceFixProcess) Process).YearUniqueId = FFinancialYears.GetFinancialYear (YearIndex).GetUniqueId ();
 					}
 				}
-				Kind += -1;
+				Kind -= 1;
 			}
 			while (! (Kind == TImportColumnKind.icAccountName));
 			// Observers are stopped for the whole run and restarted in the finally, even on

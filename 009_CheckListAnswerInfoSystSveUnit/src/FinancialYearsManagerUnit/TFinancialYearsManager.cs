@@ -8,7 +8,7 @@ namespace FinancialYearsManagerUnit
     /// year ("/root/years[1]"), each next index the year before it, as the callers walk them.
     /// </summary>
     [Borland.Delphi.TUnitName("FinancialYearsManagerUnit")]
-    public class TFinancialYearsManager
+    public partial class TFinancialYearsManager : TorvaVio.TMEPModelManager
     {
         private readonly List<TFinancialYear> FFinancialYears = new List<TFinancialYear>();
 

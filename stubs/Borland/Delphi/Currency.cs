@@ -7,5 +7,8 @@ namespace Borland.Delphi
 
         public static implicit operator Currency(decimal Value) { return new Currency { FValue = Value }; }
         public static implicit operator decimal(Currency Value) { return Value.FValue; }
+        public static implicit operator Currency(int Value) { return new Currency { FValue = Value }; }
+        public static explicit operator Currency(double Value) { return new Currency { FValue = (decimal)Value }; }
+        public static explicit operator double(Currency Value) { return (double)Value.FValue; }
     }
 }

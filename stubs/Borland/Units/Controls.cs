@@ -21,5 +21,8 @@ namespace Borland.Vcl.Units
         public const int mrNo = 7;
 
         internal static void AddControlHandle(global::System.IntPtr Handle, object Control) { ControlHash[Handle] = Control; }
+
+        /// <summary>The control whose window has the handle; null for none.</summary>
+        public static TWinControl FindControl(global::System.IntPtr Handle) { return ControlHash[Handle] as TWinControl; }
     }
 }

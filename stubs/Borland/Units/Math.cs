@@ -5,6 +5,7 @@ namespace Borland.Vcl.Units
     {
         public static double Max(double A, double B) { return A > B ? A : B; }
         public static int Max(int A, int B) { return A > B ? A : B; }
+        public static int Min(int A, int B) { return A < B ? A : B; }
         public static int IfThen(bool AValue, int ATrue, int AFalse) { return AValue ? ATrue : AFalse; }
 
         /// <summary>-1, 0 or 1 as A is less than, equal to or greater than B.</summary>

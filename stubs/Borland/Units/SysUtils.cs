@@ -115,6 +115,9 @@ namespace Borland.Vcl.Units
                 if (A >= Args.Length)
                     throw new EConvertError("Format '" + Fmt + "' invalid or incompatible with argument");
                 object V = Args[A++];
+                // A Currency argument (Delphi's money type) is a number for the float specifiers.
+                if (V is Borland.Delphi.Currency)
+                    V = (decimal)(Borland.Delphi.Currency)V;
                 string S;
                 switch (K)
                 {

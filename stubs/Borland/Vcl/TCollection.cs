@@ -7,6 +7,7 @@ namespace Borland.Vcl
     {
         internal readonly List<TCollectionItem> FItems = new List<TCollectionItem>();
         internal int FNextID;
+        int FUpdateCount;
 
         public int Count { get { return FItems.Count; } }
 
@@ -17,6 +18,12 @@ namespace Borland.Vcl
             FItems.Add(Item);
             return Item;
         }
+
+        public virtual void BeginUpdate() { FUpdateCount++; }
+
+        public virtual void EndUpdate() { FUpdateCount--; }
+
+        public int UpdateCount { get { return FUpdateCount; } }
 
         public virtual void Clear()
         {

@@ -6,6 +6,15 @@ namespace Borland.Vcl
         internal TCollection FCollection;
         internal int FID;
 
+        public TCollectionItem() { }
+
+        /// <summary>An item made for a collection joins it at the end, as in the VCL.</summary>
+        public TCollectionItem(TCollection Collection)
+        {
+            if (Collection != null)
+                Collection.AddItem(this);
+        }
+
         public TCollection Collection { get { return FCollection; } }
 
         public int ID { get { return FID; } }

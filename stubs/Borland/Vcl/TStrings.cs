@@ -36,6 +36,7 @@ namespace Borland.Vcl
         }
 
         public virtual int Add(string S) { return AddObject(S, null); }
+        public void Append(string S) { Add(S); }
 
         public void BeginUpdate() { FUpdateCount++; }
 

@@ -1,18 +1,11 @@
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUIInterfaceUnit;
-using IntervalCtrl;
-using MenuHelpersVclUnit;
 using CyveviaAddressInterfaceUnit;
 using CYVEVIADateUnit;
 using CYVEVIAMessagesUnit;
 using PelviZo;
-using MvCommandSql;
-using MvControls;
-using MvDriverFactoryUnit;
-using MvDriverTypes;
 using ProgressDialog;
 using HelpSystemUnit;
 using ScreenCursorStackUnit;

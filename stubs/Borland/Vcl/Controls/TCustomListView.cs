@@ -13,10 +13,27 @@ namespace Borland.Vcl
         public TImageList StateImages;
         public TLVColumnClickEvent OnColumnClick;
         public TNotifyEvent OnResize;
+        /// <summary>A virtual list (OwnerData): the rows are only counted, OnData fills a row each time it is read.</summary>
+        public bool OwnerData;
+        public TLVOwnerDataEvent OnData;
+        public TLVSelectItemEvent OnSelectItem;
+        TCanvas FCanvas;
 
         public TCustomListView(Component AOwner) : base(AOwner)
         {
             FListItems = new TListItems(this);
+            FColumns.FOwner = this;
+        }
+
+        /// <summary>The canvas text is measured on (the control's font).</summary>
+        public TCanvas Canvas
+        {
+            get
+            {
+                if (FCanvas == null)
+                    FCanvas = new TCanvas();
+                return FCanvas;
+            }
         }
 
         public new TListItems Items { get { return FListItems; } }
@@ -34,6 +51,14 @@ namespace Borland.Vcl
         {
             get { return FSelected == null ? -1 : FSelected.Index; }
             set { FSelected = value < 0 || value >= FListItems.Count ? null : FListItems[value]; }
+        }
+
+        /// <summary>Selects the row at Index as a click on it does, raising OnSelectItem.</summary>
+        public void SelectItem(int Index)
+        {
+            FSelected = FListItems[Index];
+            if (OnSelectItem != null)
+                OnSelectItem(this, FSelected, true);
         }
 
         /// <summary>Orders the rows by SortProc (a stable sort), which gets Data with each pair.</summary>

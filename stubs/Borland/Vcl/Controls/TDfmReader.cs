@@ -226,6 +226,9 @@ namespace Borland.Vcl
             }
             if (T.IsPrimitive)
                 return System.Convert.ChangeType(double.Parse(Value, CultureInfo.InvariantCulture), T, CultureInfo.InvariantCulture);
+            MethodInfo FromInt = T.IsValueType ? T.GetMethod("op_Implicit", new Type[] { typeof(int) }) : null;
+            if (FromInt != null)
+                return FromInt.Invoke(null, new object[] { int.Parse(Value, CultureInfo.InvariantCulture) });
             return TComponentHelper.FindComponent(Form, Value);
         }
 

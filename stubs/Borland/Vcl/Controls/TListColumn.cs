@@ -4,6 +4,11 @@ namespace Borland.Vcl
     public class TListColumn : TCollectionItem
     {
         public string Caption = "";
-        public TWidth Width = (TWidth)50;
+        public TWidth Width = 50;
+        public TAlignment Alignment = TAlignment.taLeftJustify;
+
+        public TListColumn() { }
+
+        public TListColumn(TCollection Collection) : base(Collection) { }
     }
 }

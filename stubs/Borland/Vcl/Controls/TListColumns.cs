@@ -3,6 +3,8 @@ namespace Borland.Vcl
 {
     public class TListColumns : TCollection
     {
+        internal TCustomListView FOwner;
+
         public TListColumn Add()
         {
             return (TListColumn)AddItem(new TListColumn());
@@ -12,5 +14,8 @@ namespace Borland.Vcl
         {
             return (TListColumn)FItems[Index];
         }
+
+        /// <summary>The list view the columns belong to.</summary>
+        public TCustomListView Owner() { return FOwner; }
     }
 }

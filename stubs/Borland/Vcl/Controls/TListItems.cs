@@ -11,9 +11,34 @@ namespace Borland.Vcl
 
         public TListItems(TCustomListView AOwner) { FOwner = AOwner; }
 
-        public int Count { get { return FItems.Count; } }
+        /// <summary>Setting the count (of a virtual list) makes that many rows, empty until read.</summary>
+        public int Count
+        {
+            get { return FItems.Count; }
+            set
+            {
+                while (FItems.Count > value)
+                    Delete(FItems.Count - 1);
+                while (FItems.Count < value)
+                    Add();
+            }
+        }
 
-        public TListItem this[int Index] { get { return FItems[Index]; } }
+        /// <summary>A row of a virtual list is filled by the list view's OnData each time it is read.</summary>
+        public TListItem this[int Index]
+        {
+            get
+            {
+                TListItem Item = FItems[Index];
+                if (FOwner.OwnerData && FOwner.OnData != null)
+                {
+                    Item.Caption = "";
+                    Item.SubItems.Clear();
+                    FOwner.OnData(FOwner, Item);
+                }
+                return Item;
+            }
+        }
 
         public TListItem Add()
         {

@@ -13,5 +13,8 @@ namespace Borland.Vcl
         public TOpenDialog(Component AOwner) { }
 
         public virtual bool Execute() { return false; }
+
+        /// <summary>Execute with the window that owns the dialog.</summary>
+        public virtual bool Execute(System.IntPtr ParentWnd) { return Execute(); }
     }
 }

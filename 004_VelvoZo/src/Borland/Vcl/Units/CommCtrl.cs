@@ -7,7 +7,7 @@ namespace Borland.Vcl.Units
     /// Running the static constructors of the units this one uses, listed below, makes their
     /// initialisation happen before this unit's own.
     /// </summary>
-    internal sealed class CommCtrl
+    internal sealed partial class CommCtrl
     {
         internal static void __InitStaticRecords()
         {
