@@ -8,8 +8,8 @@ namespace AuditApp.Tests
 {
     /// <summary>
     /// A test accounts manager held in memory (the program's TAccountsManager waits for the accounts object layer): accounts,
-    /// financial years and one balance per account and year, as the text import reads and writes them. Other members are not
-    /// used by the tests and refuse.
+    /// financial years and one balance per account and year, as the text import and the account graph read and write them;
+    /// database calls (ExecuteDelegate) run on Db. Other members are not used by the tests and refuse.
     /// </summary>
     public class InMemoryAccountsManager : TMEPModelManager, IAccountsManager
     {
@@ -22,12 +22,46 @@ namespace AuditApp.Tests
             public int UniqueId { get { return Id; } }
         }
 
+        public class Period : IPeriod
+        {
+            public int Id, YearId, Number; public TDateTime Begin, End;
+            public int UniqueId { get { return Id; } }
+            public int FinancialYearUniqueId { get { return YearId; } }
+            public int PeriodNumber { get { return Number; } }
+            public int GetPeriodNumber() { return Number; }
+            public TDateTime GetBeginDate() { return Begin; }
+            public TDateTime GetEndDate() { return End; }
+        }
+
+        class PeriodQuery : IPeriodQuery
+        {
+            public int Id = -1;
+            public int FinancialYearUniqueId { get; set; }
+            public TPeriodSortOrder SortOrder { get; set; }
+            public void SetBeginDateUpTo(TDateTime Value) { throw new NotSupportedException(); }
+            public void SetEndDateAsFrom(TDateTime Value) { throw new NotSupportedException(); }
+            public void SetSortOrder(TPeriodSortOrder Value) { SortOrder = Value; }
+            public void SetSortDirection(TSortDirection Value) { }
+            public void SetPeriodUniqueId(int Value) { Id = Value; }
+        }
+
+        class PeriodList : IPeriodList
+        {
+            public readonly List<IPeriod> Items = new List<IPeriod>();
+            public int Count { get { return Items.Count; } }
+            public IPeriod this[int Index] { get { return Items[Index]; } }
+            public IPeriod GetPeriodByDate(TDateTime ADate) { throw new NotSupportedException(); }
+            public int GetCount() { return Items.Count; }
+            public IPeriod GetPeriod(int Index) { return Items[Index]; }
+        }
+
         public class Balance : IBalance
         {
             public int AccountId, YearId;
-            public Currency Closing, Debit, Credit;
+            public Currency Opening, Closing, Debit, Credit;
             public Currency UnknownLedgerEntries { get { return 0; } }
             public Currency GetClosing() { return Closing; }
+            public Currency GetOpening() { return Opening; }
             public void SetClosing(Currency Value) { Closing = Value; }
             public Currency GetLedgerEntriesDebit() { return Debit; }
             public Currency GetLedgerEntriesCredit() { return Credit; }
@@ -61,7 +95,9 @@ namespace AuditApp.Tests
 
         class AccountQuery : IAccountQuery
         {
-            public void SetAccountUniqueId(int Value) { }
+            public int UniqueId = -1; public string Id;
+            public void SetAccountUniqueId(int Value) { UniqueId = Value; }
+            public void SetAccountId(string Value) { Id = Value; }
             public IFinancialYearList FinancialYearList { get; set; }
             public IPeriodList PeriodList { get; set; }
         }
@@ -75,9 +111,18 @@ namespace AuditApp.Tests
             public IFinancialYear this[int Index] { get { return Items[Index]; } }
         }
 
+        class YearQuery : IFinancialYearQuery
+        {
+            public int Id = -1;
+            public void SetFinancialYearUniqueId(int Value) { Id = Value; }
+        }
+
         class BalanceQuery : IBalanceQuery
         {
             int FYear;
+            public int Account = -1;
+            public void SetAccountUniqueId(int Value) { Account = Value; }
+            public void SetPeriodUniqueId(int Value) { throw new NotSupportedException(); }
             public int AccountUniqueId { get; set; }
             public IPeriodList PeriodList { get; set; }
             public int GetFinancialYearUniqueId() { return FYear; }
@@ -89,6 +134,8 @@ namespace AuditApp.Tests
             public readonly List<Balance> Items = new List<Balance>();
             public int Count { get { return Items.Count; } }
             public IBalance this[int Index] { get { return Items[Index]; } }
+            public int GetCount() { return Items.Count; }
+            public IBalance GetBalance(int Index) { return Items[Index]; }
             public IBalance GetFinancialYearBalance(int AAccountUniqueId, int AFinancialYearUniqueId)
             {
                 return Items.Find(B => B.AccountId == AAccountUniqueId && B.YearId == AFinancialYearUniqueId);
@@ -98,7 +145,9 @@ namespace AuditApp.Tests
         public readonly List<Account> Accounts = new List<Account>();
         public readonly List<Year> Years = new List<Year>();
         public readonly List<Balance> Balances = new List<Balance>();
+        public readonly List<Period> Periods = new List<Period>();
         public int ObserversStopped;
+        public AccountsDbUnit.TAccountsDatabase Db;
         int NextId = 1;
 
         public Account FindAccount(string AccountId) { return Accounts.Find(A => A.AccountId == AccountId); }
@@ -149,8 +198,10 @@ namespace AuditApp.Tests
         public IAccountList GetAccountList(IAccountQuery AAccountQuery)
         {
             AccountList L = new AccountList();
+            AccountQuery Q = (AccountQuery)AAccountQuery;
             foreach (Account A in Accounts)
-                L.Items.Add(A.Copy());
+                if ((Q.UniqueId < 0 || A.Id == Q.UniqueId) && (Q.Id == null || A.AccountId == Q.Id))
+                    L.Items.Add(A.Copy());
             return L;
         }
         public bool AccountIdIsValid(string AAccountId) { return !string.IsNullOrEmpty(AAccountId) && AAccountId.Trim().Length > 0 && char.IsDigit(AAccountId.Trim()[0]); }
@@ -161,7 +212,7 @@ namespace AuditApp.Tests
         {
             BalanceList L = new BalanceList();
             foreach (Balance B in Balances)
-                if (B.YearId == Query.GetFinancialYearUniqueId())
+                if (B.YearId == Query.GetFinancialYearUniqueId() && (((BalanceQuery)Query).Account < 0 || B.AccountId == ((BalanceQuery)Query).Account))
                     L.Items.Add(B.Copy());
             return L;
         }
@@ -173,7 +224,7 @@ namespace AuditApp.Tests
 
         // Not used by the tests
         public void CloseDB() { throw new NotSupportedException(); }
-        public object ExecuteDelegate(AccountsDbUnit.TCallDB aProc, object aData) { throw new NotSupportedException(); }
+        public object ExecuteDelegate(AccountsDbUnit.TCallDB aProc, object aData) { return aProc(Db, aData); }
         public string GetDatabaseFilename() { throw new NotSupportedException(); }
         public bool SwitchAMDatabase(string DatabasePath, bool DeleteDbAfterSwitch) { throw new NotSupportedException(); }
         public IAccountsManager CreateNewAMCloneSettings(string AFileName, bool ACreateDb) { throw new NotSupportedException(); }
@@ -183,10 +234,24 @@ namespace AuditApp.Tests
         public bool PreviousYearBalancesChanged(string PreviousYearDb, TDateTime ABeginDate, TDateTime AEndDate) { throw new NotSupportedException(); }
         public bool FinancialYearContainsAccountsInfo(TDateTime ABeginDate, TDateTime AEndDate) { throw new NotSupportedException(); }
         public void DeleteFinancialYear(IFinancialYear AFinancialYear) { throw new NotSupportedException(); }
-        public IFinancialYearQuery NewFinancialYearQuery() { throw new NotSupportedException(); }
-        public IFinancialYearList GetFinancialYearList(IFinancialYearQuery Query) { throw new NotSupportedException(); }
-        public IPeriodQuery NewPeriodQuery() { throw new NotSupportedException(); }
-        public IPeriodList GetPeriodList(IPeriodQuery APeriodQuery) { throw new NotSupportedException(); }
+        public IFinancialYearQuery NewFinancialYearQuery() { return new YearQuery(); }
+        public IFinancialYearList GetFinancialYearList(IFinancialYearQuery Query)
+        {
+            YearList L = new YearList();
+            foreach (Year Y in Years)
+                if (((YearQuery)Query).Id < 0 || Y.Id == ((YearQuery)Query).Id)
+                    L.Items.Add(Y);
+            return L;
+        }
+        public IPeriodQuery NewPeriodQuery() { return new PeriodQuery(); }
+        public IPeriodList GetPeriodList(IPeriodQuery APeriodQuery)
+        {
+            PeriodList L = new PeriodList();
+            foreach (Period P in Periods)
+                if (((PeriodQuery)APeriodQuery).Id < 0 || P.Id == ((PeriodQuery)APeriodQuery).Id)
+                    L.Items.Add(P);
+            return L;
+        }
         public IJournal NewJournal(string AJournalId) { throw new NotSupportedException(); }
         public void AddOrModifyJournal(IJournal AJournal) { throw new NotSupportedException(); }
         public IJournalQuery NewJournalQuery() { throw new NotSupportedException(); }

@@ -6,14 +6,17 @@ namespace AMBalanceUnit
 {
     /// <summary>
     /// The values a balance carries between its reading and AddOrModifyBalance (003's text import reads and sets them):
-    /// the closing amount, the year's ledger-entry debit and credit, and the balances of its periods.
+    /// the opening and closing amounts, the year's ledger-entry debit and credit, and the balances of its periods.
     /// </summary>
     public partial class TBalance
     {
+        internal Currency FOpening;
         internal Currency FClosing;
         internal Currency FLedgerEntriesDebit;
         internal Currency FLedgerEntriesCredit;
         internal readonly List<IPeriodBalance> FPeriods = new List<IPeriodBalance>();
+
+        public Currency GetOpening() { return FOpening; }
 
         public Currency GetClosing() { return FClosing; }
 

@@ -158,7 +158,7 @@ namespace AccountGraphViewUnit
             tempFinancialYear = GetFinancialYear(FFinancialYearUniqueId);
             TempAccountList = new Borland.Vcl.TStringList();
             TempAccountList.Add(FAccountId);
-            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.SumPeriodValuesForEachAccount(FAccountsManager, TempAccountList, Borland.Delphi.TDateTime.op_Implicit(tempFinancialYear.GetBeginDate()), Borland.Delphi.TDateTime.op_Implicit(tempFinancialYear.GetEndDate()));
+            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.SumPeriodValuesForEachAccount(FAccountsManager, TempAccountList, (Borland.Delphi.TDateTime)(tempFinancialYear.GetBeginDate()), (Borland.Delphi.TDateTime)(tempFinancialYear.GetEndDate()));
             tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccumulatedValues(tempPeriodValueList);
             // Adding the opening balance to every accumulated item turns the running total into a
             // running balance.
@@ -186,7 +186,7 @@ namespace AccountGraphViewUnit
           else
           {
             tempPeriod = GetPeriod(FPeriodUniqueId);
-            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccountDayValues(AccountsManager, AccountId, Borland.Delphi.TDateTime.op_Implicit(tempPeriod.GetBeginDate()), Borland.Delphi.TDateTime.op_Implicit(tempPeriod.GetEndDate()));
+            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccountDayValues(AccountsManager, AccountId, (Borland.Delphi.TDateTime)(tempPeriod.GetBeginDate()), (Borland.Delphi.TDateTime)(tempPeriod.GetEndDate()));
             tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccumulatedValues(tempPeriodValueList);
             if (FAccumulatedValueFromIB)
             {
@@ -208,7 +208,7 @@ namespace AccountGraphViewUnit
       GraphDGraphData.BarChartSpacing = 70;
       // The old carrier is freed before the new one is assigned, so the frame never holds a freed
       // carrier, and each carrier belongs to exactly one frame.
-      FAccountGraphFrame.DataCarrier.Free();
+      FAccountGraphFrame.DataCarrier?.Free();
       FAccountGraphFrame.DataCarrier = GraphDGraphData;
       // Invalidate schedules a repaint, so the chart redraws on the next paint cycle rather than
       // immediately.
@@ -412,8 +412,8 @@ namespace AccountGraphViewUnit
       int tempInt32;
       int TempValue;
       string[] tempValueList2;
-      int tempInteger = Borland.Vcl.Units.DateUtils.DayOf(Borland.Delphi.TDateTime.op_Implicit(Period.GetBeginDate()));
-      string tempString = TwoDigits(Borland.Vcl.Units.DateUtils.MonthOf(Borland.Delphi.TDateTime.op_Implicit(Period.GetBeginDate())));
+      int tempInteger = Borland.Vcl.Units.DateUtils.DayOf((Borland.Delphi.TDateTime)(Period.GetBeginDate()));
+      string tempString = TwoDigits(Borland.Vcl.Units.DateUtils.MonthOf((Borland.Delphi.TDateTime)(Period.GetBeginDate())));
       tempValueList2 = null;
       TempValue = DayValueList.GetCount();
       // Sized from the value count, so the labels always match the day series one to one. An empty
@@ -544,7 +544,7 @@ namespace AccountGraphViewUnit
       // Guards against a second Destroy freeing the carrier twice.
       if (!Disposed_)
       {
-        FAccountGraphFrame.DataCarrier.Free();
+        FAccountGraphFrame.DataCarrier?.Free();
         FAccountGraphFrame.DataCarrier = null;
         base.Destroy();
         Disposed_ = true;

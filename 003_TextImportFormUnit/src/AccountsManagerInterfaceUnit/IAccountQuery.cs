@@ -8,5 +8,6 @@ namespace AccountsManagerInterfaceUnit
         void SetAccountUniqueId(int Value);
         IFinancialYearList FinancialYearList { get; set; }
         IPeriodList PeriodList { get; set; }
+        void SetAccountId(string Value);
     }
 }

@@ -11,5 +11,6 @@ namespace AccountsManagerInterfaceUnit
         Borland.Delphi.Currency GetLedgerEntriesDebit();
         Borland.Delphi.Currency GetLedgerEntriesCredit();
         IPeriodBalance GetPeriod(int Index);
+        Borland.Delphi.Currency GetOpening();
     }
 }

@@ -8,5 +8,7 @@ namespace AccountsManagerInterfaceUnit
         int Count { get; }
         IBalance this[int Index] { get; }
         IBalance GetFinancialYearBalance(int AAccountUniqueId, int AFinancialYearUniqueId);
+        int GetCount();
+        IBalance GetBalance(int Index);
     }
 }

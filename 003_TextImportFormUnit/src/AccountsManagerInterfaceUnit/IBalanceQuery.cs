@@ -9,5 +9,7 @@ namespace AccountsManagerInterfaceUnit
         IPeriodList PeriodList { get; set; }
         int GetFinancialYearUniqueId();
         void SetFinancialYearUniqueId(int Value);
+        void SetAccountUniqueId(int Value);
+        void SetPeriodUniqueId(int Value);
     }
 }

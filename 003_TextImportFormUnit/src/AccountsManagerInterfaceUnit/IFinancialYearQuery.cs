@@ -5,5 +5,6 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IFinancialYearQuery
     {
+        void SetFinancialYearUniqueId(int Value);
     }
 }

@@ -7,5 +7,7 @@ namespace AccountsManagerInterfaceUnit
         int FinancialYearUniqueId { get; }
         int PeriodNumber { get; }
         int GetPeriodNumber();
+        Borland.Delphi.TDateTime GetBeginDate();
+        Borland.Delphi.TDateTime GetEndDate();
     }
 }

@@ -8,5 +8,7 @@ namespace AccountsManagerInterfaceUnit
         int Count { get; }
         IPeriod this[int Index] { get; }
         IPeriod GetPeriodByDate(Borland.Delphi.TDateTime ADate);
+        int GetCount();
+        IPeriod GetPeriod(int Index);
     }
 }

@@ -11,5 +11,6 @@ namespace AccountsManagerInterfaceUnit
         void SetEndDateAsFrom(Borland.Delphi.TDateTime Value);
         void SetSortOrder(TPeriodSortOrder Value);
         void SetSortDirection(TSortDirection Value);
+        void SetPeriodUniqueId(int Value);
     }
 }

@@ -15,6 +15,14 @@ namespace GraphDataCarrierBaseUnit
 		protected int FNoOfXValues;
 		protected int FNoOfValuesInGraph;
 		private List<TSerie> FSeriesList = new List<TSerie>();
+
+		/// <summary>
+		/// Delphi's TObject.Free, which the audit units call on a carrier they replace.
+		/// </summary>
+		public void Free()
+		{
+			Borland.Delphi.TObjectHelper.Free(this);
+		}
 		private Font FGraphTitleFont;
 
 		public List<TSerie> SeriesList

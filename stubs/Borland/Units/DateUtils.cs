@@ -6,6 +6,12 @@ namespace Borland.Vcl.Units
 {
     public sealed class DateUtils
     {
+        public static ushort YearOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Year; }
+
+        public static ushort MonthOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Month; }
+
+        public static ushort DayOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Day; }
+
         /// <summary>Compares the date parts only (the time of day is ignored): -1, 0 or 1.</summary>
         public static int CompareDate(TDateTime A, TDateTime B)
         {

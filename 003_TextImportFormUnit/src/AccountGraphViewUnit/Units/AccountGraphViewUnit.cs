@@ -1,15 +1,9 @@
 using Borland.Delphi;
 using Borland.Vcl;
 using AMPeriodValueUnit;
-using AMSeriesInformationUnit;
-using ExtNumEdits;
 using FinancialYearsManagerUnit;
-using GraphFormulaFunctionsUnit;
-using GraphUnitTypes;
 using GraphUtilityTypesUnit;
 using GraphDataCarrierBaseUnit;
-using DrawingSeriesTypesUnit;
-using VCLGUIHelperFunctionsAlt;
 
 namespace AccountGraphViewUnit.Units {
   /// <summary>

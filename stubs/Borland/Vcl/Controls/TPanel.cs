@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-    public class TPanel : TCustomControl
+    public class TPanel : TCustomPanel
     {
         public TPanel(Component AOwner) : base(AOwner) { }
     }
