@@ -7,5 +7,8 @@ namespace AccountsManagerUIInterfaceUnit
     {
         /// <summary>The plan's entry for AccountId; null when the plan has none.</summary>
         TAccountInfoObject GetAccountInfo(string AccountId, bool Exact);
+
+        /// <summary>Shows the plan's accounts, from AccountId on.</summary>
+        void ShowList(string AccountId);
     }
 }

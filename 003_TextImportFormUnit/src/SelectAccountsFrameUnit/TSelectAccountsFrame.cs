@@ -5,13 +5,8 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using CYVEVIAMessagesUnit;
-using GlobalFunctionsUnit;
-using GlobalRoutinesUnit;
-using MvcUIMessagesUnit;
-using AccountsListFrameUnit;
 using AccountsManagerUIInterfaceUnit;
 using AccountsDbUnit;
-using MvcDialogsUnit;
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUIComponents;
 

@@ -17,6 +17,9 @@ namespace CYVEVIAMessagesUnit
         ekInformation = emsgInfo,
         mkError = emsgError,
         ekWarning = emsgWarning,
-        Error = emsgError
+        Error = emsgError,
+        // 003's names.
+        kWarning = emsgWarning,
+        kInformation = emsgInfo
     }
 }

@@ -21,6 +21,12 @@ namespace CYVEVIAMessagesUnit
             FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
+        /// <summary>ErrMsg as 003's account selection calls it, with a flag after the text; the flag is handed on by nothing here (what it switches stands nowhere).</summary>
+        public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, bool Flag, string Caption, string Details)
+        {
+            ErrMsg(Kind, HelpId, Text, Caption, Details);
+        }
+
         public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);

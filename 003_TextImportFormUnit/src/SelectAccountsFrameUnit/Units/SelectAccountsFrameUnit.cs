@@ -3,10 +3,8 @@ using Borland.Vcl;
 
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUIInterfaceUnit;
-using AccountsListFrameUnit;
 using CYVEVIAMessagesUnit;
 
-using SelectAccountsFrameUnitTypes;
 
 namespace SelectAccountsFrameUnit.Units {
   /// <summary>

@@ -11,8 +11,6 @@ namespace Borland.Vcl
         public TBevelWidth BevelWidth = (TBevelWidth)1;
         public TBevelEdges BevelEdges = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
         public TBorderStyle BorderStyle = TBorderStyle.bsNone;
-        public bool AlignWithMargins;
-        public TMargins Margins = new TMargins();
 
         public TCustomPanel(Component AOwner) : base(AOwner) { }
     }
