@@ -27,6 +27,7 @@ namespace AuditApp.Tests
         readonly TMEPStorageUnit StorageUnit = new TMEPStorageUnit();
         readonly TFinancialYearsManager Years;
         readonly InMemoryAccountsManager AM;
+        bool AddYear = true;
         readonly string Dir = Path.Combine(Path.GetTempPath(), "textimport" + Guid.NewGuid().ToString("N"));
 
         public TextImportFormTests()
@@ -58,7 +59,7 @@ namespace AuditApp.Tests
                     User(ImportForm);
                 }
                 else if (Form is TUpdateFinancialYearForm)
-                    ((TUpdateFinancialYearForm)Form).OkButton.Click();
+                    (AddYear ? ((TUpdateFinancialYearForm)Form).OkButton : ((TUpdateFinancialYearForm)Form).CancelButton).Click();
             };
             Borland.Vcl.Units.Forms.Screen.OnActiveFormChange += Handler;
             try
@@ -170,6 +171,48 @@ namespace AuditApp.Tests
             Assert.Equal(2, AM.Years.Count);
             Assert.Equal(100m, (decimal)AM.ClosingOf("1920", 0));
             Assert.Equal(80m, (decimal)AM.ClosingOf("1920", 1));
+        }
+    
+        [Fact]
+        public void ExistingClosingsOfTheYearAreResetAndLedgerEntriesAddToTheFileAmount()
+        {
+            AM.AddOrModifyFinancialYear(AM.NewFinancialYear(new DateTime(2025, 1, 1), new DateTime(2025, 12, 31)));
+            foreach (string Id in new[] { "1910", "1930" })
+            {
+                InMemoryAccountsManager.Account Account = (InMemoryAccountsManager.Account)AM.NewAccount();
+                Account.AccountId = Id;
+                Account.Name = "Konto " + Id;
+                AM.AddOrModifyAccount(Account);
+            }
+            AM.Balances.Find(B => B.AccountId == AM.FindAccount("1930").Id).Closing = 300m;
+            InMemoryAccountsManager.Balance Bank = AM.Balances.Find(B => B.AccountId == AM.FindAccount("1910").Id);
+            Bank.Closing = 80m;
+            Bank.Debit = 50m;
+            Bank.Credit = -20m;
+
+            Run("1910;Bank;1000,00\r\n", Form => Form.ImportButton.Click());
+
+            // 1930 is not in the file: its closing is reset. 1910's closing is the file's amount plus its ledger entries.
+            Assert.Equal(0m, (decimal)AM.ClosingOf("1930", 0));
+            Assert.Equal(1030m, (decimal)AM.ClosingOf("1910", 0));
+            Assert.Equal("Bank", AM.FindAccount("1910").Name);
+            Assert.Single(AM.Years);
+        }
+
+        [Fact]
+        public void ImportStopsWhenTheMissingYearIsNotAdded()
+        {
+            AddYear = false;
+            bool Ok = Run("1920;Bank;100,00;80,00\r\n", Form =>
+            {
+                Form.ListView.ColumnClick(3);
+                Form.ImportColumnMenu.Items[4].Click();
+                Form.ImportButton.Click();
+            });
+
+            Assert.False(Ok);
+            Assert.Equal(1, Years.Count);
+            Assert.Empty(AM.Accounts);
         }
     }
 }
