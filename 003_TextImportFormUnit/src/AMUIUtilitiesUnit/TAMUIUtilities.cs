@@ -17,7 +17,7 @@ namespace AMUIUtilitiesUnit
         /// <summary>The storage unit's accounts manager (the model manager it holds that is one); null when it holds none.</summary>
         public static IAccountsManager GetAccountsManager(MetaClass Self, TMEPStorageUnit StorageUnit)
         {
-            return StorageUnit.FindModelManager(typeof(IAccountsManager)) as IAccountsManager;
+            return StorageUnit.FindModelManagerOfKind(typeof(IAccountsManager)) as IAccountsManager;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace PelviZo {
 		}
 
 		/// <summary>The first model manager held that is a aKind; null when none is.</summary>
-		public TMEPModelManager FindModelManager(Type aKind) {
+		public TMEPModelManager FindModelManagerOfKind(Type aKind) {
 			foreach (TMEPModelManager Manager in FModelManagers)
 				if (aKind.IsInstanceOfType(Manager))
 					return Manager;

@@ -6,9 +6,10 @@ namespace Borland.Delphi
         private decimal FValue;
 
         public static implicit operator Currency(decimal Value) { return new Currency { FValue = Value }; }
+        public static implicit operator Currency(long Value) { return new Currency { FValue = Value }; }
         public static implicit operator decimal(Currency Value) { return Value.FValue; }
-        public static implicit operator Currency(int Value) { return new Currency { FValue = Value }; }
-        public static explicit operator Currency(double Value) { return new Currency { FValue = (decimal)Value }; }
+        /// <summary>A float as Currency keeps four decimal places, as Delphi's does.</summary>
+        public static explicit operator Currency(double Value) { return new Currency { FValue = decimal.Round((decimal)Value, 4) }; }
         public static explicit operator double(Currency Value) { return (double)Value.FValue; }
     }
 }

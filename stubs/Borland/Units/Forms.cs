@@ -19,9 +19,6 @@ namespace Borland.Vcl
         public TExceptionEvent OnException;
         public string Title = "";
 
-        /// <summary>The main form's window handle; none here (no main window), so dialogs have no owner window.</summary>
-        public IntPtr MainFormHandle { get { return IntPtr.Zero; } }
-
         /// <summary>True once the program is ending (the message loop has stopped).</summary>
         public bool Terminated;
 
@@ -46,5 +43,8 @@ namespace Borland.Vcl
             else
                 Console.Error.WriteLine(E.Message);
         }
+
+        /// <summary>The main form's window handle; none here (no main window), so dialogs have no owner window.</summary>
+        public IntPtr MainFormHandle { get { return IntPtr.Zero; } }
     }
 }
