@@ -7,5 +7,8 @@ namespace AccountsManagerInterfaceUnit
     {
         int Count { get; }
         IPeriod this[int Index] { get; }
+        IPeriod GetPeriodByDate(Borland.Delphi.TDateTime ADate);
+        int GetCount();
+        IPeriod GetPeriod(int Index);
     }
 }

@@ -19,6 +19,9 @@ namespace CYVEVIAMessagesUnit
         ekInformation = emsgInfo,
         mkError = emsgError,
         ekWarning = emsgWarning,
-        Error = emsgError
+        Error = emsgError,
+        // 003's names.
+        kWarning = emsgWarning,
+        kInformation = emsgInfo
     }
 }

@@ -45,5 +45,8 @@ namespace Borland.Vcl
             else
                 Console.Error.WriteLine(E.Message);
         }
+
+        /// <summary>The main form's window handle; none here (no main window), so dialogs have no owner window.</summary>
+        public IntPtr MainFormHandle { get { return IntPtr.Zero; } }
     }
 }
