@@ -22,5 +22,13 @@ namespace WeltaTix.Tests
             Items.Sort();
             Assert.Equal("Bokslut", Items[0].Description);
         }
+
+        [Fact]
+        public void AChangeWithoutAPropertyNameIsRefused()
+        {
+            AttachedFile Item = new AttachedFile(new TAttachedFile("a.pdf", "Avtal", false, false));
+            Assert.Throws<System.ArgumentNullException>(() => Item.NotifyChanged(""));
+            Assert.Throws<System.ArgumentNullException>(() => Item.NotifyChanged(null));
+        }
     }
 }
