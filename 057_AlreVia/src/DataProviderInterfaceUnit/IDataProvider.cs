@@ -1,4 +1,5 @@
 using Borland.Delphi;
+using CyveviaAddressInterfaceUnit;
 
 namespace DataProviderInterfaceUnit
 {
@@ -6,5 +7,10 @@ namespace DataProviderInterfaceUnit
     [TUnitName("DataProviderInterfaceUnit")]
     public interface IDataProvider
     {
+        /// <summary>The value held at the address (a number, yes/no, date or text), nil where there is none.</summary>
+        object GetValue(ICyveviaAddress Address);
+
+        /// <summary>The value at the address as text (empty where there is none).</summary>
+        string ValueAsString(ICyveviaAddress Address);
     }
 }
