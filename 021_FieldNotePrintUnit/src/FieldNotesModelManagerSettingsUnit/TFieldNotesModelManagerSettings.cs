@@ -1,32 +1,9 @@
 using System;
 #region Resources
-using Borland.Vcl.Classes;
-using Borland.Vcl.SysUtils;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.System;
-using Borland.Delphi.Windows;
-using Borland.Delphi.ActiveX;
-using Borland.Vcl.Units.Generic;
-using Borland.Vcl.Windows.SysConst;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Grids;
-using Borland.Vcl.OleAuto;
 using System.Runtime.InteropServices;
-using Borland.Vcl.OleCtrls;
 using System.Security;
-using VCLX;
 using Borland.Vcl;
-using Borland.Vcl.Messages;
-using Dialogs;
-using Borland.Vcl.Types;
-using Borland.Vcl.Windows;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Menus;
-using Borland.Vcl.ExtCtrls;
 
 using LabeledLine;
 #endregion

@@ -1,23 +1,9 @@
 using System;
 #region Resources
-using Borland.Vcl.Classes;
-using Borland.Vcl.SysUtils;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.System;
-using Borland.Vcl.Units.Generic;
-using VCLX;
 using Borland.Vcl;
-using Borland.Vcl.Messages;
-using Dialogs;
 using System.Runtime.InteropServices;
 
-using Borland.Vcl.Types;
-using Borland.Vcl.Windows;
-using Borland.Vcl.Windows.SysConst;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Controls;
 #endregion
 
 using LabeledLine;

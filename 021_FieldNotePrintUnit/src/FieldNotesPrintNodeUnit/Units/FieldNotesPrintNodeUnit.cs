@@ -1,21 +1,6 @@
 #region Resources
-using Borland.Vcl.Classes;
-using Borland.Vcl.SysUtils;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.System;
-using Borland.Vcl.Units.Generic;
-using VCLX;
 using Borland.Vcl;
-using Borland.Vcl.Messages;
-using Dialogs;
-using Borland.Vcl.Types;
-using Borland.Vcl.Windows;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Menus;
 #endregion
 
 using PrintTreeUnit;
@@ -24,7 +9,6 @@ using FieldNoteListListUnit;
 using FieldNoteListUnit;
 using FieldNoteUnit;
 using FieldNotesPrintOptionsDlgUnit;
-using PrintTreeClassUnit;
 using FieldNotePrintUnit;
 using FieldNoteShowOptionsUnit;
 using FieldNotesStrings;
