@@ -9,7 +9,7 @@ namespace CYVEVIAViewUnit
     /// What every view does alike: tell its observers, and move from one model to another.
     /// </summary>
     [TUnitName("CYVEVIAViewUnit")]
-    public static class TMEPView
+    public static partial class TMEPView
     {
         /// <summary>
         /// Tells each observer in the list (IMEPViewObserver) of the command.

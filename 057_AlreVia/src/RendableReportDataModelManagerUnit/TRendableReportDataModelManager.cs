@@ -5,15 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Dbi;
-using Borland.Delphi.Exceptions;
-using Borland.Delphi.Retired;
-using Borland.Delphi.SysUtils;
-using Borland.Delphi.Windows;
 using Borland.Vcl;
-using Borland.Vcl.Db;
-using Borland.Vcl.Graphics;
+using _TClass = Borland.Delphi.TClass;
 
 namespace RendableReportDataModelManagerUnit
 {
@@ -22,7 +15,7 @@ namespace RendableReportDataModelManagerUnit
     {
           internal TGetViewManagerEvent FOnGetViewManager;
 
-        protected override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
+        protected internal override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
         {
             // A new view is created on every call; Model, Options and CurrentView are not used
             // here.
@@ -30,7 +23,7 @@ namespace RendableReportDataModelManagerUnit
             return result;
         }
 
-        protected override void Init(DataModelTypes.IMEPModelManagerInitializator ModelManagerInitializator)
+        protected internal override void Init(DataModelTypes.IMEPModelManagerInitializator ModelManagerInitializator)
         {
             base.Init(ModelManagerInitializator);
             ModelManagerInitializator.InitModelManager(this);

@@ -2,12 +2,8 @@ namespace RendableReportDataModelUnit {
     using Borland.Delphi;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using Borland.VclRtl;
-    using Borland.VclXmlRtl;
     using DataModelTypes;
-    using FileArchiveInterface;
     using CYVEVIAModelUnit;
-    using MEPOSArchive.Units;
     using RendableReportDataModelUnit;
     
     /// <summary>

@@ -304,7 +304,7 @@ namespace RendableReportDataViewUnit
 		/// <summary>
 		/// Hands back the frame itself as the reference to free.
 		/// </summary>
-		internal void FreeInterface(out /* Borland.Vcl.TWinControl */ object ObjectReference)
+		public void FreeInterface(out /* Borland.Vcl.TWinControl */ object ObjectReference)
 		{
 			ObjectReference = this;
 		} // TRendableReportDataView.FreeInterface

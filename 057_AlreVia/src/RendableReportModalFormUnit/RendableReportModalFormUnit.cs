@@ -17,7 +17,7 @@ using HelpSystemUnit;
 using CyveviaSettingsGroupUnit;
 
 	[TUnitNameAttribute("RendableReportModalFormUnit")]
-	public class TRendableReportModalForm : TForm {
+	public partial class TRendableReportModalForm : TForm {
 		public ValsaRen.TMEPViewManager CYVEVIAViewManager;
 		
 		public Borland.Vcl.TPanel StatusPanel;

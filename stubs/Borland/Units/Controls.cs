@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace Borland.Vcl.Units
 {
-    public sealed class Controls
+    public sealed partial class Controls
     {
         /// <summary>Window handle to control; Core.TPageControlMemoryFix finds it by name.</summary>
         static Hashtable ControlHash = new Hashtable();

@@ -76,6 +76,18 @@ namespace Borland.Delphi.Units
             return Obj == null ? null : GetMetaFromHandle(Obj.GetType().TypeHandle);
         }
 
+        /// <summary>Another name of __na72c6c8fc57917a5275fac75 (a unit's finalization, run when the program ends).</summary>
+        public static void _AddFinalization(_FinalizeHandler Handler)
+        {
+            __na72c6c8fc57917a5275fac75(Handler);
+        }
+
+        /// <summary>Another name of LoadResString.</summary>
+        public static string GetString(global::System.Type UnitType, string Ident)
+        {
+            return LoadResString(UnitType, Ident);
+        }
+
         /// <summary>Looks up a resource string "Unit:Name" in the unit class's static fields; the name itself when absent.</summary>
         public static string LoadResString(global::System.Type UnitType, string Ident)
         {

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
+using Borland.Delphi.Units;
 using CYVEVIAModelManagerFactoryUnit;
 
 namespace RendableReportDataModelManagerUnit.Units

@@ -9,6 +9,7 @@ namespace Borland.Vcl
 
         public int MaxLength;
         public bool ReadOnly;
+        public TBorderStyle BorderStyle = TBorderStyle.bsSingle;
         public bool AutoSelect = true;
         public bool AutoSize = true;
         public TNotifyEvent OnChange;

@@ -5,5 +5,8 @@ namespace Borland.Vcl
 {
     public class TPopupMenu : Component
     {
+        public void Popup(int X, int Y)
+        {
+        }
     }
 }

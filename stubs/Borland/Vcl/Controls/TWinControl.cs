@@ -6,7 +6,7 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-    public class TWinControl : TControl
+    public partial class TWinControl : TControl
     {
         /// <summary>Class reference of TWinControl.</summary>
         [CLSCompliant(false)]
