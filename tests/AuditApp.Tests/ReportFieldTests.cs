@@ -50,6 +50,8 @@ namespace AuditApp.Tests
                 NumberFieldPrint(Addr("/missing"), 0, "NM", TTabAlignment.taLeft, Amount, false, null);
                 DateTimeFieldPrint(Addr("/closedAt"), 100, "NM", TTabAlignment.taLeft, Date, false, null);
                 NewRow();
+                TextFieldPrint(Addr("/name"), 0, "NM", TTabAlignment.taLeft, false);
+                NewRow();
             }
         }
 
@@ -69,9 +71,10 @@ namespace AuditApp.Tests
             Provider.Values["/audited"] = true;
             Provider.Values["/closed"] = new DateTime(2024, 3, 7);
             Provider.Values["/closedAt"] = (TDateTime)new DateTime(2023, 12, 31, 18, 30, 0);
+            Provider.Values["/name"] = "Acme AB";
             TFieldReport Report = new TFieldReport(Manager, Provider);
             Manager.Preview(Report);
-            Assert.Equal(new[] { "1 234 567.46|Yes|2024-03-07", "|2023-12-31" }, Rows(Report).Select(R => R.Replace('\u00a0', ' ')).ToArray());
+            Assert.Equal(new[] { "1 234 567.46|Yes|2024-03-07", "|2023-12-31", "Acme AB" }, Rows(Report).Select(R => R.Replace('\u00a0', ' ')).ToArray());
             Assert.Single(Manager.PreviewPages);
         }
 
@@ -82,7 +85,7 @@ namespace AuditApp.Tests
             TReportGeneratorManager Manager = TReportGeneratorManager.GetInstance(null);
             TFieldReport Report = new TFieldReport(Manager, new DataProviderUnit.TDataProvider());
             Manager.Preview(Report);
-            Assert.Equal(new[] { "||", "|" }, Rows(Report).ToArray());
+            Assert.Equal(new[] { "||", "|", "" }, Rows(Report).ToArray());
         }
     }
 }

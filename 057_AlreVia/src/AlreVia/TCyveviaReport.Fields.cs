@@ -10,6 +10,12 @@ namespace AlreVia
     /// <summary>The report's field printing: values its data provider holds at Cyvevia addresses.</summary>
     public partial class TCyveviaReport
     {
+        public void TextFieldPrint(ICyveviaAddress aAddress, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment,
+            bool aTreatAsLabel, [Extended] double aTextWidth = -1, TCyveviaFrame aFrame = null)
+        {
+            AddObject(new TPrnTextField(this, aAddress, aXPos, aFont, aTabAlignment, aTreatAsLabel, aTextWidth, aFrame));
+        }
+
         public void NumberFieldPrint(ICyveviaAddress aAddress, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment,
             TFormatFloat aFormatData, bool aTreatAsLabel, TCyveviaFrame aFrame)
         {
