@@ -5,7 +5,7 @@ namespace Borland.Delphi.Units
 {
     public delegate void _FinalizeHandler();
 
-    public sealed class System
+    public sealed partial class System
     {
         /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
         public static object __n27183e02080b4dd4d85181a9;
@@ -74,18 +74,6 @@ namespace Borland.Delphi.Units
         public static TClass GetMetaFromObject(object Obj)
         {
             return Obj == null ? null : GetMetaFromHandle(Obj.GetType().TypeHandle);
-        }
-
-        /// <summary>Another name of __na72c6c8fc57917a5275fac75 (a unit's finalization, run when the program ends).</summary>
-        public static void _AddFinalization(_FinalizeHandler Handler)
-        {
-            __na72c6c8fc57917a5275fac75(Handler);
-        }
-
-        /// <summary>Another name of LoadResString.</summary>
-        public static string GetString(global::System.Type UnitType, string Ident)
-        {
-            return LoadResString(UnitType, Ident);
         }
 
         /// <summary>Looks up a resource string "Unit:Name" in the unit class's static fields; the name itself when absent.</summary>

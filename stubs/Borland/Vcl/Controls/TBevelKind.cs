@@ -1,7 +1,5 @@
-// Stand-in for Borland.Vcl's TBevelKind and TBorderStyle.
+// Stand-in for Borland.Vcl's TBevelKind.
 namespace Borland.Vcl
 {
     public enum TBevelKind { bkNone, bkTile, bkSoft, bkFlat }
-
-    public enum TBorderStyle { bsNone, bsSingle }
 }
