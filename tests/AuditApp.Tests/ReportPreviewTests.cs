@@ -100,10 +100,11 @@ namespace AuditApp.Tests
                 Key = 0x22;
                 F.FormKeyDown(F, ref Key, default(TShiftState));
                 Assert.Equal(1, Preview.PageIndex);
-                F.PrintButton.Click();
-                Assert.Equal(2, Printers.Printer().Pages.Count);
-                F.Currentpage1Click(null);
+                // Print menu: the page shown, then all pages, each as one print job.
+                F.Currentpage1.Click();
                 Assert.Single(Printers.Printer().Pages);
+                F.All1.Click();
+                Assert.Equal(2, Printers.Printer().Pages.Count);
                 F.ExportButton.Click();
                 Assert.Equal(new[] { "Rows:PDF" }, Exported.ToArray());
             });

@@ -58,4 +58,12 @@ object RendableReportModalForm: TRendableReportModalForm
   end
   object CYVEVIAViewManager: TMEPViewManager
   end
+  object PrintPopupMenu: TPopupMenu
+    object All1: TMenuItem
+      OnClick = PrintButtonClick
+    end
+    object Currentpage1: TMenuItem
+      OnClick = Currentpage1Click
+    end
+  end
 end

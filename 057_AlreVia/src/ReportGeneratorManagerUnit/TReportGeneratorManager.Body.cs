@@ -85,16 +85,7 @@ namespace ReportGeneratorManagerUnit
                 FPreviewPages.Clear();
                 int Count = Report.GetPageCount(PageSequenceId);
                 for (int I = 0; I < Count; I++)
-                {
-                    bool Portrait = Report.GetPageOrientation(PageSequenceId, I) == TPrinterOrientation.poPortrait;
-                    int Width = (int)Math.Round((Portrait ? FPrinterDevice.PaperWidthMM : FPrinterDevice.PaperHeightMM) * 96 / 25.4);
-                    int Height = (int)Math.Round((Portrait ? FPrinterDevice.PaperHeightMM : FPrinterDevice.PaperWidthMM) * 96 / 25.4);
-                    TCanvas Canvas = new TCanvas(Width, Height);
-                    Canvas.Brush.Color = TColor.clWhite;
-                    Canvas.FillRect(new TRect(0, 0, Width, Height));
-                    Report.RenderPage(PageSequenceId, I, Canvas, 100);
-                    FPreviewPages.Add(Canvas);
-                }
+                    FPreviewPages.Add(RenderPreviewPage(Report, PageSequenceId, I));
             }
             finally
             {
