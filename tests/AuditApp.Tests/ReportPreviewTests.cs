@@ -137,5 +137,34 @@ namespace AuditApp.Tests
             Assert.Equal(Wide, Width);
             Assert.Equal(480, Height);
         }
+            [Fact]
+        public void AReportIsShownInTheViewManagerTheProgramHandsIn()
+        {
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
+            PelviZo.TMEPStorageUnit StorageUnit = new PelviZo.TMEPStorageUnit();
+            TReportGeneratorManager Manager = TReportGeneratorManager.GetInstance(StorageUnit);
+            TRendableReportDataModelManager ModelManager = TRendableReportDataModelManager.GetInstance(StorageUnit, true);
+            TRendableReportDataView.TOptions Options = new TRendableReportDataView.TOptions(Manager);
+            Options.Report = new TRowsReport(Manager, 3);
+            Assert.Throws<System.Exception>(() => ModelManager.ShowReport(Options));
+
+            TForm MainForm = new TForm(null, 0, TFormBorderStyle.bsSizeable);
+            ValsaRen.TMEPViewManager ViewManager = new ValsaRen.TMEPViewManager(MainForm);
+            ModelManager.OnGetViewManager += (Sender, aOptions) => ViewManager;
+            ModelManager.ShowReport(Options);
+            TRendableReportDataView View = (TRendableReportDataView)ViewManager.View.GetInstance();
+            Assert.Same(MainForm, View.Parent);
+            Assert.Same(ModelManager.FindModel(), ((DataModelTypes.IMEPView)View).GetModel());
+            Assert.Equal(1, PreviewOf(View).PageCount);
+            // A second report takes the place of the first: one model, a new view.
+            TRendableReportDataView.TOptions Second = new TRendableReportDataView.TOptions(Manager);
+            Second.Report = new TRowsReport(Manager, 200);
+            ModelManager.ShowReport(Second);
+            TRendableReportDataView View2 = (TRendableReportDataView)ViewManager.View.GetInstance();
+            Assert.NotSame(View, View2);
+            Assert.Null(View.Parent);
+            Assert.Equal(4, PreviewOf(View2).PageCount);
+            Assert.Equal(1, ModelManager.ModelsCount);
+        }
     }
 }
