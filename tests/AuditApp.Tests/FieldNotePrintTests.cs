@@ -14,7 +14,7 @@ namespace AuditApp.Tests
 {
     public class FieldNotePrintTests
     {
-        class TNote : TFieldNote
+        internal class TNote : TFieldNote
         {
             public TNote(string Geo, string Title, string Comment, params TFieldNoteItem[] Items)
             {
@@ -33,7 +33,7 @@ namespace AuditApp.Tests
             }
         }
 
-        class TNoteList : FieldNoteListUnit.TFieldNoteList
+        internal class TNoteList : FieldNoteListUnit.TFieldNoteList
         {
             public override void Save() { }
 

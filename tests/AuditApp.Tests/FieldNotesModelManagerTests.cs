@@ -11,33 +11,6 @@ namespace AuditApp.Tests
 {
     public class FieldNotesModelManagerTests
     {
-        class TNote : TFieldNote
-        {
-            public TNote(string Geo, string Title)
-            {
-                GeographicTitle = Geo;
-                this.Title = Title;
-                AddItem(new TFieldNoteItem("Till", 10));
-            }
-
-            public override IFieldNote Clone()
-            {
-                TNote Result = new TNote("", "");
-                Result.Assign(this);
-                return Result;
-            }
-        }
-
-        class TNoteList : FieldNoteListUnit.TFieldNoteList
-        {
-            public override void Save() { }
-
-            public override FieldNoteShowOptionsUnit.TFieldNoteShowOptions CreateShowOptions(IFieldNote FieldNote, TPrintFieldNote PrintFieldNote, FieldNotesTypes.TPrintFieldNoteHeader OnPrintFieldNoteHeader)
-            {
-                return null;
-            }
-        }
-
         const string S = "FieldNotesStrings:"; // the strings' texts are not in the tree: each reads as its key
 
         [Fact]
@@ -49,9 +22,9 @@ namespace AuditApp.Tests
             TFieldNotesModelManager NotesManager = (TFieldNotesModelManager)StorageUnit.InsertModelManager(TFieldNotesModelManager.TFieldNotesModelManagerClass.Instance);
             List<string> Headers = new List<string>();
             NotesManager.Settings.OnPrintFieldNoteHeader = (Sender, Page) => Headers.Add(((AlreVia.TCyveviaReport)Sender).GetReportName());
-            TNoteList Extra = new TNoteList();
-            Extra.Add(new TNote("Balance sheet", "Cash"));
-            Extra.Add(new TNote("Income", "Sales"));
+            FieldNotePrintTests.TNoteList Extra = new FieldNotePrintTests.TNoteList();
+            Extra.Add(new FieldNotePrintTests.TNote("Balance sheet", "Cash", "", new TFieldNoteItem("Till", 10)));
+            Extra.Add(new FieldNotePrintTests.TNote("Income", "Sales", "", new TFieldNoteItem("Till", 10)));
 
             TPrintNode Root = FieldNotesPrintNodeUnit.Units.FieldNotesPrintNodeUnit.GetFieldNotesPrintTreeNode(StorageUnit, Extra);
 

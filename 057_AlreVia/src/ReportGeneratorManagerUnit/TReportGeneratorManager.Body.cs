@@ -40,25 +40,7 @@ namespace ReportGeneratorManagerUnit
             try
             {
                 Report.InitPageSequence(ref PageSequenceId, "", false);
-                TPrinter Printer = FPrinterDevice.Printer;
-                Printer.Title = Report.GetReportName();
-                int Count = Report.GetPageCount(PageSequenceId);
-                Printer.BeginDoc();
-                try
-                {
-                    for (int I = 0; I < Count; I++)
-                    {
-                        if (I > 0)
-                            Printer.NewPage();
-                        Report.RenderPage(PageSequenceId, I, Printer.Canvas, 100);
-                    }
-                    Printer.EndDoc();
-                }
-                catch
-                {
-                    Printer.Abort();
-                    throw;
-                }
+                PrintPages(Report, PageSequenceId, 0, Report.GetPageCount(PageSequenceId) - 1);
             }
             finally
             {

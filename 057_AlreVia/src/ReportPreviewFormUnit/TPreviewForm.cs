@@ -35,7 +35,6 @@ namespace ReportPreviewFormUnit
             FPageSequenceId = PageSequenceId;
             FPreviewInfo = PreviewInfo;
             FManager = Manager;
-            PrinterEdit.Text = Manager.PrinterDevice.Printer.Title;
             ShowPage(0);
         }
 
