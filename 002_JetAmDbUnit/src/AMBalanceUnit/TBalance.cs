@@ -9,7 +9,7 @@ namespace AMBalanceUnit
     /// the period's 1-based column number in it.
     /// </summary>
     [TUnitName("AMBalanceUnit")]
-    public class TBalance : IBalance
+    public partial class TBalance : IBalance
     {
         internal int FUniqueId;
         internal int FPeriodNumber;

@@ -15,7 +15,7 @@ namespace AccountsDbUnit
     /// transaction, the stored database version and compaction.
     /// </summary>
     [TUnitName("AccountsDbUnit")]
-    public class TAccountsDatabase : IDisposable
+    public partial class TAccountsDatabase : IDisposable
     {
         internal AMConstantsUnit.TGetAccountsManager FGetAccountsManager;
         internal AMNotifierUnit.TAMNotifier FAMNotifier;

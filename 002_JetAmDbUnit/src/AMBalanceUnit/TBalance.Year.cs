@@ -1,0 +1,55 @@
+using System.Data.Common;
+using Borland.Delphi;
+using AccountsDbUnit;
+using AccountsManagerInterfaceUnit;
+
+namespace AMBalanceUnit
+{
+    /// <summary>
+    /// An account's balance in a financial year, read from its Balances row: the opening balance, the year's ledger-entry
+    /// debit and credit, the closing balance and one balance per period.
+    /// </summary>
+    public partial class TBalance
+    {
+        internal int FFinancialYearUniqueId = -1;
+        internal int FAccountUniqueId = -1;
+
+        /// <summary>The column ordinals an account reader holds; with bkNone it holds no balance columns.</summary>
+        public class TFieldHelper
+        {
+            public TFieldHelper(DbDataReader AReader) { }
+
+            public void Free() { }
+        }
+
+        public TBalance(DbDataReader AReader) : this(TAccountsDatabase.ReadInt(AReader, "UniqueId"), 0, 0m)
+        {
+            FFinancialYearUniqueId = TAccountsDatabase.ReadInt(AReader, "FinancialYearUniqueId");
+            FAccountUniqueId = TAccountsDatabase.ReadInt(AReader, "AccountUniqueId");
+            FOpening = TAccountsDatabase.ReadCurrency(AReader, "OpeningBalance");
+            int NumberOfPeriods = TAccountsDatabase.ReadInt(AReader, "NumberOfPeriods");
+            decimal Closing = FOpening, Debit = 0m, Credit = 0m, Unknown = 0m;
+            for (int I = 1; I <= NumberOfPeriods; I++)
+            {
+                decimal PeriodDebit = TAccountsDatabase.ReadCurrency(AReader, "Debit" + I);
+                decimal PeriodCredit = TAccountsDatabase.ReadCurrency(AReader, "Credit" + I);
+                decimal PeriodUnknown = TAccountsDatabase.ReadCurrency(AReader, "Unknown" + I);
+                Debit += PeriodDebit;
+                Credit += PeriodCredit;
+                Unknown += PeriodUnknown;
+                Closing += PeriodDebit + PeriodCredit + PeriodUnknown;
+                FPeriods.Add(new AMPeriodBalanceUnit.TPeriodBalance(Closing, PeriodDebit, PeriodCredit));
+            }
+            FLedgerEntriesDebit = Debit;
+            FLedgerEntriesCredit = Credit;
+            FUnknownLedgerEntries = Unknown;
+            FClosing = Closing;
+        }
+
+        public int UniqueId { get { return FUniqueId; } }
+        public int FinancialYearUniqueId { get { return FFinancialYearUniqueId; } }
+        public int AccountUniqueId { get { return FAccountUniqueId; } }
+        public Currency OpeningBalance { get { return FOpening; } }
+        public int PeriodCount { get { return FPeriods.Count; } }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Borland.Delphi;
+using AccountsManagerInterfaceUnit;
+
+namespace AMFinancialYearUnit
+{
+    /// <summary>
+    /// Which financial years a list holds: those within the dates set, or the last XFinancialYears years up to the one
+    /// beginning (or ending) on the date set, latest first. Unset dates (0) don't limit.
+    /// </summary>
+    [TUnitName("AMFinancialYearUnit")]
+    public class TFinancialYearQuery : IFinancialYearQuery
+    {
+        public TFinancialYearQuery(AMConstantsUnit.TAMDbType ADbType) { }
+
+        public int FinancialYearUniqueId { get; set; } = -1;
+        public TDateTime BeginDateAsFrom { get; set; }
+        public TDateTime EndDateUpTo { get; set; }
+        public int XFinancialYears { get; set; }
+        public TDateTime XFYLastYearBeginDate { get; set; }
+        public TDateTime XFYLastYearEndDate { get; set; }
+
+        public void SetFinancialYearUniqueId(int Value) { FinancialYearUniqueId = Value; }
+
+        /// <summary>The query's SQL and its parameters.</summary>
+        public string GetSQL(List<object> AParams)
+        {
+            string Where = "";
+            if (FinancialYearUniqueId != -1) { Where += " AND UniqueId = ?"; AParams.Add(FinancialYearUniqueId); }
+            if ((double)BeginDateAsFrom != 0) { Where += " AND BeginDate >= ?"; AParams.Add(BeginDateAsFrom); }
+            if ((double)EndDateUpTo != 0) { Where += " AND EndDate <= ?"; AParams.Add(EndDateUpTo); }
+            if (XFinancialYears != 0)
+            {
+                if ((double)XFYLastYearBeginDate != 0) { Where += " AND BeginDate <= ?"; AParams.Add(XFYLastYearBeginDate); }
+                if ((double)XFYLastYearEndDate != 0) { Where += " AND EndDate <= ?"; AParams.Add(XFYLastYearEndDate); }
+            }
+            return "SELECT * FROM FinancialYears" + (Where == "" ? "" : " WHERE" + Where.Substring(4)) + " ORDER BY BeginDate" + (XFinancialYears != 0 ? " DESC" : "");
+        }
+    }
+}

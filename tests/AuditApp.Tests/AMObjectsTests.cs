@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using AccountsDbUnit;
+using AccountsManagerInterfaceUnit;
+using AMAccountUnit;
+using AMBalanceUnit;
+using AMConstantsUnit;
+using AMFinancialYearUnit;
+using AMJournalEntryUnit;
+using AMJournalUnit;
+using AMLedgerEntryUnit;
+using AMPeriodUnit;
+using Borland.Delphi;
+using Xunit;
+
+namespace AuditApp.Tests
+{
+    public class AMObjectsTests : IDisposable
+    {
+        readonly string FDir = Path.Combine(Path.GetTempPath(), "amobj_" + Guid.NewGuid().ToString("N"));
+        readonly TAccountsDatabase FDb;
+
+        public AMObjectsTests()
+        {
+            Directory.CreateDirectory(FDir);
+            FDb = new TAccountsDatabase(null, new AMNotifierUnit.TAMNotifier(), "", 1053, TAMDbType.adtSQLite);
+            FDb.CreateDatabase(Path.Combine(FDir, "am.db"));
+            FDb.OpenDatabase(true, "");
+        }
+
+        public void Dispose()
+        {
+            FDb.CloseDatabase();
+            try { Directory.Delete(FDir, true); } catch (IOException) { }
+        }
+
+        TFinancialYear AddYear(DateTime Begin, DateTime End)
+        {
+            TFinancialYear Year = new TFinancialYear(FDb, null);
+            Year.BeginDate = Begin;
+            Year.EndDate = End;
+            TFinancialYear.AddOrModify(Year, FDb);
+            return Year;
+        }
+
+        TAccount AddAccount(string Id, string Name)
+        {
+            TAccount Account = new TAccount(FDb, TBalanceKind.bkNone, null, null);
+            Account.AccountId = Id;
+            Account.SetAccountName(Name);
+            TAccount.AddOrModify(Account, FDb);
+            return Account;
+        }
+
+        TJournalEntry AddEntry(int JournalId, string Id, DateTime Date)
+        {
+            TJournalEntry Entry = new TJournalEntry(FDb, null);
+            Entry.SetJournalUniqueId(JournalId);
+            Entry.SetJournalEntryId(Id);
+            Entry.SetJournalEntryDate(Date);
+            TJournalEntry.AddOrModify(Entry, FDb);
+            return Entry;
+        }
+
+        TLedgerEntry AddLine(TJournalEntry Entry, TAccount Account, decimal Amount)
+        {
+            TLedgerEntry Line = new TLedgerEntry(FDb, null, null);
+            Line.JournalEntryUniqueId = Entry.UniqueId;
+            Line.SetAccountUniqueId(Account.UniqueId);
+            Line.SetAmount(Amount);
+            TLedgerEntry.AddOrModify(Line, FDb, -1);
+            return Line;
+        }
+
+        static decimal Closing(IAccount Account, int YearId)
+        {
+            IBalance Balance = Account[YearId];
+            return Balance == null ? 0m : (decimal)((TBalance)Balance).GetClosing();
+        }
+
+        [Fact]
+        public void JournalEntryWithLedgerEntriesIsBookedOnTheAccountsBalances()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            TAccount Sales = AddAccount("3010", "Försäljning");
+            int Journal = TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb);
+            TJournalEntry Entry = AddEntry(Journal, "1", new DateTime(2023, 3, 15));
+            AddLine(Entry, Cash, 125m);
+            AddLine(Entry, Sales, -125m);
+
+            TBalance CashBalance = (TBalance)Cash[Year.UniqueId];
+            Assert.Equal(125m, (decimal)CashBalance.GetClosing());
+            Assert.Equal(125m, (decimal)CashBalance.GetLedgerEntriesDebit());
+            Assert.Equal(0m, (decimal)CashBalance.GetPeriod(1).GetClosing());
+            Assert.Equal(125m, (decimal)CashBalance.GetPeriod(2).GetLedgerEntriesDebit());
+            Assert.Equal(-125m, (decimal)((TBalance)Sales[Year.UniqueId]).GetLedgerEntriesCredit());
+
+            TLedgerEntryQuery Query = new TLedgerEntryQuery(TAMDbType.adtSQLite);
+            Query.SetJournalEntryUniqueId(Entry.UniqueId);
+            Assert.Equal(2, new TLedgerEntryList(null, Query, FDb).Count);
+            Assert.Equal("1", TJournalEntry.GetJournalEntry("A", "1", Year.UniqueId, FDb).GetJournalEntryId());
+        }
+
+        [Fact]
+        public void ChangingMovingAndDeletingEntriesKeepsTheBalancesInStep()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            TAccount Bank = AddAccount("1930", "Bank");
+            int Journal = TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb);
+            TJournalEntry First = AddEntry(Journal, "1", new DateTime(2023, 1, 10));
+            TLedgerEntry Line = AddLine(First, Cash, 100m);
+            AddLine(First, Bank, -100m);
+
+            // a changed amount on another account: the old account loses it, the new one has the new amount
+            Line.SetAccountUniqueId(Bank.UniqueId);
+            Line.SetAmount(40m);
+            TLedgerEntry.AddOrModify(Line, FDb, -1);
+            Assert.Equal(0m, Closing(Cash, Year.UniqueId));
+            Assert.Equal(-60m, Closing(Bank, Year.UniqueId));
+
+            // the journal entry moved to June: its amounts leave January's columns
+            First.SetJournalEntryDate(new DateTime(2023, 6, 1));
+            TJournalEntry.AddOrModify(First, FDb);
+            TBalance Moved = (TBalance)Bank[Year.UniqueId];
+            Assert.Equal(0m, (decimal)Moved.GetPeriod(0).GetLedgerEntriesDebit());
+            Assert.Equal(40m, (decimal)Moved.GetPeriod(5).GetLedgerEntriesDebit());
+            Assert.Equal(-100m, (decimal)Moved.GetPeriod(5).GetLedgerEntriesCredit());
+
+            TJournalEntry Second = AddEntry(Journal, "2", new DateTime(2023, 2, 1));
+            AddLine(Second, Cash, 30m);
+            TJournalEntry.Delete(First, FDb);
+            Assert.Equal(0m, Closing(Bank, Year.UniqueId));
+            Assert.Equal(30m, Closing(Cash, Year.UniqueId));
+
+            TJournal.Delete("A", FDb);
+            Assert.Equal(0m, Closing(Cash, Year.UniqueId));
+            Assert.Equal(0, FDb.ExecuteIntScalar("SELECT COUNT(*) FROM LedgerEntries"));
+        }
+
+        [Fact]
+        public void AYearGetsOnePeriodPerMonthAndDatesOutsideItAreRefused()
+        {
+            TFinancialYear Broken = AddYear(new DateTime(2022, 7, 15), new DateTime(2023, 12, 31));
+            TPeriodQuery Query = new TPeriodQuery(TAMDbType.adtSQLite);
+            Query.FinancialYearUniqueId = Broken.UniqueId;
+            TPeriodList Periods = new TPeriodList(Query, FDb);
+            Assert.Equal(18, Periods.Count);
+            Assert.Equal(0, Periods[0].PeriodNumber);
+            Assert.Equal(new DateTime(2022, 7, 15), (DateTime)((TPeriod)Periods[0]).BeginDate);
+            Assert.Equal(new DateTime(2022, 7, 31), (DateTime)((TPeriod)Periods[0]).EndDate);
+            Assert.Equal(new DateTime(2023, 2, 28), (DateTime)((TPeriod)Periods[7]).EndDate);
+            Assert.Equal(7, Periods.GetPeriodByDate(new DateTime(2023, 2, 28)).PeriodNumber);
+
+            Assert.ThrowsAny<Exception>(() => AddYear(new DateTime(2024, 1, 1), new DateTime(2025, 7, 1)));
+            Assert.Equal(1, FDb.ExecuteIntScalar("SELECT COUNT(*) FROM FinancialYears"));
+
+            int Journal = TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb);
+            Assert.Equal(Journal, TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb));
+            Assert.ThrowsAny<Exception>(() => AddEntry(Journal, "1", new DateTime(2024, 1, 1)));
+        }
+
+        [Fact]
+        public void LastYearsComeLatestFirstUpToTheGivenYear()
+        {
+            AddYear(new DateTime(2021, 1, 1), new DateTime(2021, 12, 31));
+            AddYear(new DateTime(2022, 1, 1), new DateTime(2022, 12, 31));
+            AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TFinancialYearQuery Query = new TFinancialYearQuery(TAMDbType.adtSQLite);
+            Query.XFinancialYears = 2;
+            Query.XFYLastYearEndDate = new DateTime(2022, 12, 31);
+            TFinancialYearList Years = new TFinancialYearList(Query, FDb);
+            Assert.Equal(2, Years.Count);
+            Assert.Equal(2022, ((DateTime)Years[0].GetBeginDate()).Year);
+            Assert.Equal(2021, ((DateTime)Years[1].GetBeginDate()).Year);
+
+            TFinancialYearQuery Within = new TFinancialYearQuery(TAMDbType.adtSQLite);
+            Within.BeginDateAsFrom = new DateTime(2022, 1, 1);
+            TFinancialYearList Later = new TFinancialYearList(Within, FDb);
+            Assert.Equal(2, Later.Count);
+            Assert.Equal(2022, ((DateTime)Later[0].GetBeginDate()).Year);
+        }
+
+        [Fact]
+        public void AccountIdsAreCheckedAndKeptUnique()
+        {
+            Assert.True(TAccount.AccountIdIsValid("1910", false));
+            Assert.False(TAccount.AccountIdIsValid("19A0", false));
+            Assert.True(TAccount.AccountIdIsValid("19A0", true));
+            Assert.False(TAccount.AccountIdIsValid("", true));
+            Assert.True(TAccount.AccountIdHasValidLength(new string('1', 15)));
+            Assert.False(TAccount.AccountIdHasValidLength(new string('1', 16)));
+
+            TAccount Cash = AddAccount("1910", "Kassa");
+            Assert.ThrowsAny<Exception>(() => AddAccount("1910", "Kassa 2"));
+            Cash.SetAccountName("Kassan");
+            TAccount.AddOrModify(Cash, FDb);
+            TAccountQuery Query = new TAccountQuery(TAMDbType.adtSQLite);
+            Query.SetAccountId("1910");
+            TAccountList Accounts = new TAccountList(null, Query, FDb);
+            Assert.Equal(1, Accounts.Count);
+            Assert.Equal("Kassan", ((TAccount)Accounts[0]).GetAccountName());
+        }
+    }
+}
