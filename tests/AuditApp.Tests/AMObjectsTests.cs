@@ -7,6 +7,7 @@ using AMBalanceUnit;
 using AMConstantsUnit;
 using AMFinancialYearUnit;
 using AMJournalEntryUnit;
+using AMJournalEntryOriginUnit;
 using AMJournalUnit;
 using AMLedgerEntryUnit;
 using AMPeriodUnit;
@@ -201,6 +202,82 @@ namespace AuditApp.Tests
             TAccountList Accounts = new TAccountList(null, Query, FDb);
             Assert.Equal(1, Accounts.Count);
             Assert.Equal("Kassan", ((TAccount)Accounts[0]).GetAccountName());
+        }
+
+        [Fact]
+        public void JournalEntriesAreListedAndCountedByTheQuerysConditions()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TFinancialYear Next = AddYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            int A = TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb);
+            int B = TJournal.AddJournalIfNotExistsGetUniqueId("B", FDb);
+            FDb.ExecuteNonQueryCommand("INSERT INTO JournalEntryOrigins (UniqueId, ApplicationId, Description) VALUES (5, 'SIE', 'import')");
+            AddLine(AddEntry(A, "1", new DateTime(2023, 1, 5)), Cash, 10m);
+            TJournalEntry Imported = new TJournalEntry(FDb, null);
+            Imported.SetJournalUniqueId(B);
+            Imported.SetJournalEntryId("1");
+            Imported.SetJournalEntryDate(new DateTime(2023, 2, 5));
+            Imported.SetJournalEntryOriginUniqueId(5);
+            TJournalEntry.AddOrModify(Imported, FDb);
+            AddLine(Imported, Cash, 20m);
+            AddLine(Imported, Cash, -20m);
+            AddEntry(A, "2", new DateTime(2024, 3, 1));
+
+            TJournalEntryQuery Query = new TJournalEntryQuery(TAMDbType.adtSQLite);
+            Query.SetFinancialYearUniqueId(Year.UniqueId);
+            Assert.Equal(2, new TJournalEntryList(null, Query, FDb).GetCount());
+            Query.SetArrayOfJournalEntryOriginUniqueId(new int[] { 5 });
+            TJournalEntryList FromSie = new TJournalEntryList(null, Query, FDb);
+            Assert.Equal(1, FromSie.GetCount());
+            Assert.Equal(B, ((TJournalEntry)FromSie.GetJournalEntry(0)).JournalUniqueId);
+            TJournalEntryQuery InA = new TJournalEntryQuery(TAMDbType.adtSQLite);
+            InA.SetJournalUniqueId(A);
+            InA.SetCancelled(TExtendedBoolean.TExtended_False);
+            Assert.Equal(2, new TJournalEntryList(null, InA, FDb).GetCount());
+            Assert.Equal(2, new TJournalList(null, new TJournalQuery(), FDb).GetCount());
+
+            int Entries, Lines;
+            TJournalEntry.GetJournalEntryCountAndLedgerEntryCount(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31), "B", "", true, false, "", "", null, FDb, out Entries, out Lines);
+            Assert.Equal(1, Entries);
+            Assert.Equal(2, Lines);
+            TJournalEntry.GetJournalEntryCountAndLedgerEntryCount(0, 0, "", "", false, false, "", "", new int[] { 0 }, FDb, out Entries, out Lines);
+            Assert.Equal(2, Entries);
+            Assert.Equal(1, Lines);
+
+            TJournalEntryOriginQuery Origins = new TJournalEntryOriginQuery();
+            Origins.ApplicationId = "SIE";
+            TJournalEntryOriginList Found = new TJournalEntryOriginList(null, Origins, FDb);
+            Assert.Equal(1, Found.Count);
+            Assert.Equal(5, Found[0].UniqueId);
+            Assert.Equal(2, new TJournalEntryOriginList(null, new TJournalEntryOriginQuery(), FDb).Count);
+            Assert.NotEqual(Year.UniqueId, Next.UniqueId);
+        }
+
+        [Fact]
+        public void TheCacheHoldsTheOpenedYearsUntilItIsClosed()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 3, 31));
+            TFinancialYear Other = AddYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            AddLine(AddEntry(TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb), "1", new DateTime(2023, 2, 1)), Cash, 50m);
+            AddLine(AddEntry(TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb), "2", new DateTime(2024, 2, 1)), Cash, 70m);
+            TFinancialYearQuery Query = new TFinancialYearQuery(TAMDbType.adtSQLite);
+            Query.FinancialYearUniqueId = Year.UniqueId;
+
+            FDb.Cache.OpenCache(new TFinancialYearList(Query, FDb));
+            Assert.True(FDb.Cache.Active);
+            Assert.True(FDb.Cache.FinancialYearCached(Year.UniqueId));
+            Assert.False(FDb.Cache.FinancialYearCached(Other.UniqueId));
+            Assert.Equal(3, FDb.Cache.Periods.Count);
+            Assert.Equal(1, FDb.Cache.Balances.Count);
+            Assert.Equal(50m, (decimal)((TBalance)FDb.Cache.Balances.GetFinancialYearBalance(Cash.UniqueId, Year.UniqueId)).GetClosing());
+            Assert.Null(FDb.Cache.Balances.GetFinancialYearBalance(Cash.UniqueId, Other.UniqueId));
+            Assert.Equal(Cash.UniqueId, FDb.Cache.Accounts.GetAccountById("1910").UniqueId);
+
+            FDb.Cache.CloseCache();
+            Assert.False(FDb.Cache.Active);
+            Assert.False(FDb.Cache.FinancialYearCached(Year.UniqueId));
         }
     }
 }

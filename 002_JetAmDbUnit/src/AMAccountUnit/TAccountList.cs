@@ -32,5 +32,14 @@ namespace AMAccountUnit
         public IAccount this[int Index] { get { return FItems[Index]; } }
         public IAccount GetAccount(int Index) { return FItems[Index]; }
         public int GetCount() { return FItems.Count; }
+
+        /// <summary>The account with the account id, or null.</summary>
+        public IAccount GetAccountById(string AAccountId)
+        {
+            foreach (IAccount Account in FItems)
+                if (Account.AccountId == AAccountId)
+                    return Account;
+            return null;
+        }
     }
 }

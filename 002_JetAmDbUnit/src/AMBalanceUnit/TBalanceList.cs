@@ -12,6 +12,9 @@ namespace AMBalanceUnit
     {
         internal readonly List<TBalance> FItems = new List<TBalance>();
 
+        /// <summary>An empty list (the cache fills it).</summary>
+        internal TBalanceList() { }
+
         public TBalanceList(IBalanceQuery AQuery, TAccountsDatabase DB)
         {
             List<object> Params = new List<object>();

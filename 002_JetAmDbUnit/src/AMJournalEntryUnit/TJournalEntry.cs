@@ -10,7 +10,7 @@ namespace AMJournalEntryUnit
     /// A journal entry (a row of JournalEntries) in a journal and a period: the one holding its date. Its origin is the unknown one (0) unless set. A new entry has UniqueId -1.
     /// </summary>
     [TUnitName("AMJournalEntryUnit")]
-    public class TJournalEntry : IJournalEntry
+    public partial class TJournalEntry : IJournalEntry
     {
         internal int FUniqueId = -1;
         internal int FPeriodUniqueId = -1;

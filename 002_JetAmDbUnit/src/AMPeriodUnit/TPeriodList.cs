@@ -12,6 +12,9 @@ namespace AMPeriodUnit
     {
         internal readonly List<TPeriod> FItems = new List<TPeriod>();
 
+        /// <summary>An empty list (the cache fills it).</summary>
+        internal TPeriodList() { }
+
         public TPeriodList(IPeriodQuery AQuery, TAccountsDatabase DB)
         {
             List<object> Params = new List<object>();

@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IJournalEntryOriginList
     {
+        int Count { get; }
+        IJournalEntryOrigin this[int Index] { get; }
     }
 }

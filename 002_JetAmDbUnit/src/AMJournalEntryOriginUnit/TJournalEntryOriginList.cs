@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using Borland.Delphi;
+using AccountsDbUnit;
+using AccountsManagerInterfaceUnit;
+
+namespace AMJournalEntryOriginUnit
+{
+    /// <summary>The journal entry origins a query selects, by UniqueId.</summary>
+    [TUnitName("AMJournalEntryOriginUnit")]
+    public class TJournalEntryOriginList : IJournalEntryOriginList
+    {
+        internal readonly List<IJournalEntryOrigin> FItems = new List<IJournalEntryOrigin>();
+
+        public TJournalEntryOriginList(IAccountsManager AAccountsManager, IJournalEntryOriginQuery AQuery, TAccountsDatabase DB)
+        {
+            string ApplicationId = AQuery.ApplicationId ?? "";
+            DbDataReader Reader = ApplicationId == ""
+                ? DB.InitDataReader("SELECT * FROM JournalEntryOrigins ORDER BY UniqueId")
+                : DB.InitDataReader("SELECT * FROM JournalEntryOrigins WHERE ApplicationId = ? ORDER BY UniqueId", ApplicationId);
+            try
+            {
+                while (Reader.Read())
+                    FItems.Add(new TJournalEntryOrigin(Reader));
+            }
+            finally
+            {
+                Reader.Close();
+                Reader.Dispose();
+            }
+        }
+
+        public int Count { get { return FItems.Count; } }
+        public IJournalEntryOrigin this[int Index] { get { return FItems[Index]; } }
+    }
+}

@@ -1,0 +1,12 @@
+using Borland.Delphi;
+using AccountsManagerInterfaceUnit;
+
+namespace AMJournalUnit
+{
+    /// <summary>Which journals a list holds: the one of a journal id, or all (""), by journal id.</summary>
+    [TUnitName("AmJournalUnit")]
+    public class TJournalQuery : IJournalQuery
+    {
+        public string JournalId { get; set; } = "";
+    }
+}

@@ -1,0 +1,7 @@
+namespace AccountsManagerInterfaceUnit.Units
+{
+    /// <summary>Unit class of AccountsManagerInterfaceUnit (nothing to initialise).</summary>
+    public sealed class AccountsManagerInterfaceUnit
+    {
+    }
+}
