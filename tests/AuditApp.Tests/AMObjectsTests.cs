@@ -279,5 +279,21 @@ namespace AuditApp.Tests
             Assert.False(FDb.Cache.Active);
             Assert.False(FDb.Cache.FinancialYearCached(Year.UniqueId));
         }
+
+        [Fact]
+        public void EveryAccountHasABalanceInEveryYear()
+        {
+            TFinancialYear First = AddYear(new DateTime(2022, 1, 1), new DateTime(2022, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            TFinancialYear Second = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 6, 30));
+            TAccount Bank = AddAccount("1930", "Bank");
+            foreach (TAccount Account in new[] { Cash, Bank })
+            {
+                Assert.Equal(12, ((TBalance)Account[First.UniqueId]).PeriodCount);
+                Assert.Equal(6, ((TBalance)Account[Second.UniqueId]).PeriodCount);
+                Assert.Equal(0m, Closing(Account, Second.UniqueId));
+            }
+            Assert.Equal(4, FDb.ExecuteIntScalar("SELECT COUNT(DISTINCT UniqueId) FROM Balances"));
+        }
     }
 }

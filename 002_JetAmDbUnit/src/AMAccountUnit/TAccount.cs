@@ -90,7 +90,10 @@ namespace AMAccountUnit
             return !string.IsNullOrEmpty(AAccountId) && AccountIdContainsValidCharacters(AAccountId, AAllowNonNumeric);
         }
 
-        /// <summary>Stores a new account or a stored one's id, name and type; an invalid id or one another account has is refused.</summary>
+        /// <summary>
+        /// Stores a new account (with its balance in every year) or a stored one's id, name and type; an invalid id or one
+        /// another account has is refused.
+        /// </summary>
         public static void AddOrModify(IAccount AAccount, TAccountsDatabase DB)
         {
             TAccount Account = (TAccount)AAccount;
@@ -105,6 +108,20 @@ namespace AMAccountUnit
                 DB.ExecuteNonQueryCommand("INSERT INTO Accounts (UniqueId, AccountId, AccountName, AccountType, Internal) VALUES (?, ?, ?, ?, ?)",
                     NewId, Account.FAccountId, Account.FAccountName, (int)Account.FAccountType, Account.FInternal);
                 Account.FUniqueId = NewId;
+                System.Collections.Generic.List<int> Years = new System.Collections.Generic.List<int>();
+                DbDataReader Reader = DB.InitDataReader("SELECT UniqueId FROM FinancialYears");
+                try
+                {
+                    while (Reader.Read())
+                        Years.Add(TAccountsDatabase.ReadInt(Reader, "UniqueId"));
+                }
+                finally
+                {
+                    Reader.Close();
+                    Reader.Dispose();
+                }
+                foreach (int YearId in Years)
+                    TBalance.AddBalanceRow(DB, YearId, NewId);
             }
             else
             {

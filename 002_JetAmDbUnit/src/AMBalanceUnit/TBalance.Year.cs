@@ -46,6 +46,19 @@ namespace AMBalanceUnit
             FClosing = Closing;
         }
 
+        /// <summary>
+        /// Makes the account's Balances row of the year (opening 0, nothing booked, the year's number of periods); every
+        /// account has one in every year. Returns its UniqueId.
+        /// </summary>
+        public static int AddBalanceRow(TAccountsDatabase DB, int AFinancialYearUniqueId, int AAccountUniqueId)
+        {
+            int BalanceId = DB.GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName.uinBalance);
+            int NumberOfPeriods = DB.ExecuteIntScalar("SELECT COUNT(*) FROM Periods WHERE FinancialYearUniqueId = ?", AFinancialYearUniqueId);
+            DB.ExecuteNonQueryCommand("INSERT INTO Balances (UniqueId, FinancialYearUniqueId, AccountUniqueId, OpeningBalance, NumberOfPeriods) VALUES (?, ?, ?, ?, ?)",
+                BalanceId, AFinancialYearUniqueId, AAccountUniqueId, 0m, NumberOfPeriods);
+            return BalanceId;
+        }
+
         public int UniqueId { get { return FUniqueId; } }
         public int FinancialYearUniqueId { get { return FFinancialYearUniqueId; } }
         public int AccountUniqueId { get { return FAccountUniqueId; } }

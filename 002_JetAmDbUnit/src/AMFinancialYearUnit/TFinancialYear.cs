@@ -60,7 +60,7 @@ namespace AMFinancialYearUnit
         }
 
         /// <summary>
-        /// Stores a new year with its periods, or moves a stored year's dates (its periods follow; one of another
+        /// Stores a new year with its periods and a balance (opening 0) for every account, or moves a stored year's dates (its periods follow; one of another
         /// number of months is refused, as its balance columns would no longer match).
         /// </summary>
         public static void AddOrModify(IFinancialYear AFinancialYear, TAccountsDatabase DB)
@@ -80,6 +80,20 @@ namespace AMFinancialYearUnit
                             DB.NextUniqueId("Periods"), NewId, I, Periods[I][0], Periods[I][1]);
                     }
                     Year.FUniqueId = NewId;
+                    System.Collections.Generic.List<int> Accounts = new System.Collections.Generic.List<int>();
+                    DbDataReader Reader = DB.InitDataReader("SELECT UniqueId FROM Accounts");
+                    try
+                    {
+                        while (Reader.Read())
+                            Accounts.Add(TAccountsDatabase.ReadInt(Reader, "UniqueId"));
+                    }
+                    finally
+                    {
+                        Reader.Close();
+                        Reader.Dispose();
+                    }
+                    foreach (int AccountId in Accounts)
+                        AMBalanceUnit.TBalance.AddBalanceRow(DB, NewId, AccountId);
                 }
                 else
                 {

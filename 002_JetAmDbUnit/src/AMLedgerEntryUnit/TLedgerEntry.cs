@@ -200,11 +200,7 @@ namespace AMLedgerEntryUnit
                 Reader.Dispose();
             }
             if (BalanceId == -1)
-            {
-                BalanceId = DB.GetNewUniqueId(HighestUsedUniqueIdsUnit.TUniqueIdName.uinBalance);
-                DB.ExecuteNonQueryCommand("INSERT INTO Balances (UniqueId, FinancialYearUniqueId, AccountUniqueId, OpeningBalance, NumberOfPeriods) VALUES (?, ?, ?, ?, ?)",
-                    BalanceId, YearId, AAccountUniqueId, 0m, NumberOfPeriods);
-            }
+                BalanceId = AMBalanceUnit.TBalance.AddBalanceRow(DB, YearId, AAccountUniqueId);
             decimal Change = ATakeOff ? -(decimal)AAmount : (decimal)AAmount;
             if ((decimal)AAmount > 0m)
                 Debit += Change;
