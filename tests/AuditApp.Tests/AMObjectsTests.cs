@@ -295,5 +295,31 @@ namespace AuditApp.Tests
             }
             Assert.Equal(4, FDb.ExecuteIntScalar("SELECT COUNT(DISTINCT UniqueId) FROM Balances"));
         }
+
+        [Fact]
+        public void ClosingsSetOnABalanceAreStoredAsUnknownLedgerEntries()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            AddLine(AddEntry(TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb), "1", new DateTime(2023, 1, 10)), Cash, 100m);
+
+            TBalance Balance = (TBalance)Cash[Year.UniqueId];
+            Balance.SetClosing(150m);
+            TBalance.AddOrModify(Balance, FDb);
+            Balance = (TBalance)Cash[Year.UniqueId];
+            Assert.Equal(150m, (decimal)Balance.GetClosing());
+            Assert.Equal(50m, (decimal)Balance.UnknownLedgerEntries);
+            Assert.Equal(50m, (decimal)((AMPeriodBalanceUnit.TPeriodBalance)Balance.GetPeriod(11)).UnknownLedgerEntries);
+            Assert.Equal(100m, (decimal)Balance.GetLedgerEntriesDebit());
+
+            // a period's closing: that period takes the difference, the later ones keep their changes
+            Balance.GetPeriod(1).SetClosing(120m);
+            ((AMPeriodBalanceUnit.TPeriodBalance)Balance.GetPeriod(3)).SetUnknownLedgerEntries(5m);
+            TBalance.AddOrModify(Balance, FDb);
+            Balance = (TBalance)Cash[Year.UniqueId];
+            Assert.Equal(120m, (decimal)Balance.GetPeriod(1).GetClosing());
+            Assert.Equal(125m, (decimal)Balance.GetPeriod(3).GetClosing());
+            Assert.Equal(175m, (decimal)Balance.GetClosing());
+        }
     }
 }

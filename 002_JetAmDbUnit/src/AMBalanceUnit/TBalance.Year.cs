@@ -13,6 +13,7 @@ namespace AMBalanceUnit
     {
         internal int FFinancialYearUniqueId = -1;
         internal int FAccountUniqueId = -1;
+        internal Currency FReadClosing;
 
         /// <summary>The column ordinals an account reader holds; with bkNone it holds no balance columns.</summary>
         public class TFieldHelper
@@ -38,12 +39,13 @@ namespace AMBalanceUnit
                 Credit += PeriodCredit;
                 Unknown += PeriodUnknown;
                 Closing += PeriodDebit + PeriodCredit + PeriodUnknown;
-                FPeriods.Add(new AMPeriodBalanceUnit.TPeriodBalance(Closing, PeriodDebit, PeriodCredit));
+                FPeriods.Add(new AMPeriodBalanceUnit.TPeriodBalance(Closing, PeriodDebit, PeriodCredit, PeriodUnknown));
             }
             FLedgerEntriesDebit = Debit;
             FLedgerEntriesCredit = Credit;
             FUnknownLedgerEntries = Unknown;
             FClosing = Closing;
+            FReadClosing = Closing;
         }
 
         /// <summary>
@@ -64,5 +66,41 @@ namespace AMBalanceUnit
         public int AccountUniqueId { get { return FAccountUniqueId; } }
         public Currency OpeningBalance { get { return FOpening; } }
         public int PeriodCount { get { return FPeriods.Count; } }
+        public int GetAccountUniqueId() { return FAccountUniqueId; }
+
+        /// <summary>
+        /// Stores the balance's unknown ledger entries. A period whose closing was set gets the unknown amount that makes
+        /// its closing so (later periods keep their changes); one whose unknown amount was set keeps it; a changed year
+        /// closing puts the difference into the last period. The ledger-entry debit and credit stay as booked.
+        /// </summary>
+        public static void AddOrModify(IBalance ABalance, TAccountsDatabase DB)
+        {
+            TBalance Balance = (TBalance)ABalance;
+            decimal Running = Balance.FOpening;
+            decimal[] Unknown = new decimal[Balance.FPeriods.Count];
+            for (int I = 0; I < Balance.FPeriods.Count; I++)
+            {
+                AMPeriodBalanceUnit.TPeriodBalance Period = (AMPeriodBalanceUnit.TPeriodBalance)Balance.FPeriods[I];
+                decimal Booked = (decimal)Period.FLedgerEntriesDebit + (decimal)Period.FLedgerEntriesCredit;
+                if ((decimal)Period.FClosing != (decimal)Period.FReadClosing)
+                    Unknown[I] = (decimal)Period.FClosing - Running - Booked;
+                else
+                    Unknown[I] = Period.FUnknownLedgerEntries;
+                Running += Booked + Unknown[I];
+            }
+            if ((decimal)Balance.FClosing != (decimal)Balance.FReadClosing && Unknown.Length != 0)
+            {
+                Unknown[Unknown.Length - 1] += (decimal)Balance.FClosing - Running;
+                Running = Balance.FClosing;
+            }
+            string SQL = DB.AmDb.SQL_ModifyPeridoBalance(false);
+            for (int I = 0; I < Balance.FPeriods.Count; I++)
+            {
+                AMPeriodBalanceUnit.TPeriodBalance Period = (AMPeriodBalanceUnit.TPeriodBalance)Balance.FPeriods[I];
+                string Column = (I + 1).ToString();
+                DB.ExecuteNonQueryCommand(Borland.Vcl.Units.SysUtils.Format(SQL, new object[] { Column, Column, Column }),
+                    (decimal)Balance.FOpening, (decimal)Period.FLedgerEntriesDebit, (decimal)Period.FLedgerEntriesCredit, Unknown[I], Balance.FUniqueId);
+            }
+        }
     }
 }
