@@ -11,11 +11,14 @@ using AMJournalEntryOriginUnit;
 using AMJournalUnit;
 using AMLedgerEntryUnit;
 using AMPeriodUnit;
+using AccountsManagerWorkerThreadUnit;
 using Borland.Delphi;
 using Xunit;
 
 namespace AuditApp.Tests
 {
+    // The worker thread feature is registered process-wide; the classes that set it run one after the other.
+    [Collection("AccountsWorkerThreadFeature")]
     public class AMObjectsTests : IDisposable
     {
         readonly string FDir = Path.Combine(Path.GetTempPath(), "amobj_" + Guid.NewGuid().ToString("N"));
@@ -320,6 +323,48 @@ namespace AuditApp.Tests
             Assert.Equal(120m, (decimal)Balance.GetPeriod(1).GetClosing());
             Assert.Equal(125m, (decimal)Balance.GetPeriod(3).GetClosing());
             Assert.Equal(175m, (decimal)Balance.GetClosing());
+        }
+
+        [Fact]
+        public void TheWorkerThreadRunsTheObjectsJobsByName()
+        {
+            // the accounts manager hands these jobs to its worker thread by type and method name
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(true);
+            TAccountsManagerWorkerThread Worker = new TAccountsManagerWorkerThread();
+            try
+            {
+                Worker.SetDB(FDb);
+                TFinancialYear Year = new TFinancialYear(FDb, null);
+                Year.BeginDate = new DateTime(2023, 1, 1);
+                Year.EndDate = new DateTime(2023, 12, 31);
+                Worker.ExecuteType(typeof(TFinancialYear), "AddOrModify", Year, FDb);
+                TAccount Cash = new TAccount(FDb, TBalanceKind.bkNone, null, null);
+                Cash.AccountId = "1910";
+                Worker.ExecuteType(typeof(TAccount), "AddOrModify", Cash, FDb);
+                int Journal = (int)Worker.ExecuteType(typeof(TJournal), "AddJournalIfNotExistsGetUniqueId", "A", FDb);
+                TJournalEntry Entry = new TJournalEntry(FDb, null);
+                Entry.SetJournalUniqueId(Journal);
+                Entry.SetJournalEntryId("7");
+                Entry.SetJournalEntryDate(new DateTime(2023, 5, 5));
+                Worker.ExecuteType(typeof(TJournalEntry), "AddOrModify", Entry, FDb);
+                TLedgerEntry Line = new TLedgerEntry(FDb, null, null);
+                Line.JournalEntryUniqueId = Entry.UniqueId;
+                Line.SetAccountUniqueId(Cash.UniqueId);
+                Line.SetAmount(10m);
+                Worker.ExecuteType(typeof(TLedgerEntry), "AddOrModify", Line, FDb, -1);
+                Assert.NotNull(Worker.ExecuteType(typeof(TJournalEntry), "GetJournalEntry", "A", "7", Year.UniqueId, FDb));
+                Assert.Equal(10m, Closing(Cash, Year.UniqueId));
+                TBalance Balance = (TBalance)Cash[Year.UniqueId];
+                Balance.SetClosing(25m);
+                Worker.ExecuteType(typeof(TBalance), "AddOrModify", Balance, FDb);
+                Worker.ExecuteType(typeof(TLedgerEntry), "Delete", Line, FDb);
+                Assert.Equal(15m, Closing(Cash, Year.UniqueId));
+            }
+            finally
+            {
+                Worker.Destroy();
+                TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
+            }
         }
     }
 }

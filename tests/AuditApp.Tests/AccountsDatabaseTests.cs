@@ -12,6 +12,7 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
+    [Collection("AccountsWorkerThreadFeature")]
     public class AccountsDatabaseTests : IDisposable
     {
         readonly string FDir = Path.Combine(Path.GetTempPath(), "accdb_" + Guid.NewGuid().ToString("N"));
