@@ -366,5 +366,41 @@ namespace AuditApp.Tests
                 TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             }
         }
+
+        [Fact]
+        public void CancellingKeepsTheEntryUnlessItIsTheJournalsLastInTheYear()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            AddYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            int A = TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb);
+            int B = TJournal.AddJournalIfNotExistsGetUniqueId("B", FDb);
+            TJournalEntry First = AddEntry(A, "1", new DateTime(2023, 3, 1));
+            AddLine(First, Cash, 10m);
+            TJournalEntry Second = AddEntry(A, "2", new DateTime(2023, 4, 1));
+            AddLine(Second, Cash, 20m);
+            AddEntry(B, "1", new DateTime(2023, 5, 1));
+            AddEntry(A, "1", new DateTime(2024, 1, 2));
+
+            Assert.False(TJournalEntry.CancelButDeleteIfLast_WillDelete(First, FDb));
+            TJournalEntry.CancelButDeleteIfLast(First, FDb);
+            Assert.True(TJournalEntry.GetJournalEntry("A", "1", Year.UniqueId, FDb).GetCancelled());
+            Assert.Equal(30m, Closing(Cash, Year.UniqueId));
+
+            // the last of journal A in 2023, though B and next year's A have later entries
+            Assert.True(TJournalEntry.CancelButDeleteIfLast_WillDelete(Second, FDb));
+            TJournalEntry.CancelButDeleteIfLast(Second, FDb);
+            Assert.Null(TJournalEntry.GetJournalEntry("A", "2", Year.UniqueId, FDb));
+            Assert.Equal(10m, Closing(Cash, Year.UniqueId));
+
+            // cancelled before it is stored: stored cancelled
+            TJournalEntry Unsaved = new TJournalEntry(FDb, null);
+            Unsaved.SetJournalUniqueId(B);
+            Unsaved.SetJournalEntryId("2");
+            Unsaved.SetJournalEntryDate(new DateTime(2023, 6, 1));
+            TJournalEntry.Cancel(Unsaved, FDb);
+            TJournalEntry.AddOrModify(Unsaved, FDb);
+            Assert.True(TJournalEntry.GetJournalEntry("B", "2", Year.UniqueId, FDb).GetCancelled());
+        }
     }
 }
