@@ -3,6 +3,8 @@ using System.IO;
 using AccountsDbUnit;
 using AccountsManagerInterfaceUnit;
 using AMAccountUnit;
+using AMAccountingObjectTypeUnit;
+using AMAccountingObjectUnit;
 using AMBalanceUnit;
 using AMConstantsUnit;
 using AMFinancialYearUnit;
@@ -401,6 +403,42 @@ namespace AuditApp.Tests
             TJournalEntry.Cancel(Unsaved, FDb);
             TJournalEntry.AddOrModify(Unsaved, FDb);
             Assert.True(TJournalEntry.GetJournalEntry("B", "2", Year.UniqueId, FDb).GetCancelled());
+        }
+
+        [Fact]
+        public void AccountingObjectsAreKeptUniqueWithinTheirType()
+        {
+            TAccountingObjectType Costs = new TAccountingObjectType(FDb, null);
+            Costs.ObjectTypeId = "1";
+            Costs.ObjectTypeName = "Kostnadsställe";
+            TAccountingObjectType.AddOrModify(Costs, FDb);
+            TAccountingObjectType Sub = new TAccountingObjectType(FDb, null);
+            Sub.ObjectTypeId = "21";
+            Sub.ParentObjectTypeUniqueId = Costs.UniqueId;
+            TAccountingObjectType.AddOrModify(Sub, FDb);
+            Assert.Equal(-1, TAccountingObjectType.GetAccountingObjectTypeByObjectTypeId(null, "1", FDb).ParentObjectTypeUniqueId);
+            Assert.Equal(Costs.UniqueId, TAccountingObjectType.GetAccountingObjectTypeByObjectTypeId(null, "21", FDb).ParentObjectTypeUniqueId);
+
+            foreach (TAccountingObjectType Type in new[] { Costs, Sub })
+            {
+                TAccountingObject Obj = new TAccountingObject(FDb, null);
+                Obj.AccountingObjectTypeUniqueId = Type.UniqueId;
+                Obj.ObjectId = "100";
+                TAccountingObject.AddOrModify(Obj, FDb);
+            }
+            TAccountingObject Again = new TAccountingObject(FDb, null);
+            Again.AccountingObjectTypeUniqueId = Costs.UniqueId;
+            Again.ObjectId = "100";
+            Assert.ThrowsAny<Exception>(() => TAccountingObject.AddOrModify(Again, FDb));
+            IAccountingObject Found = TAccountingObject.GetAccountingObjectByObjectIdAndObjectTypeUniqueId(null, "100", Sub.UniqueId, FDb);
+            Assert.Equal(Sub.UniqueId, Found.AccountingObjectTypeUniqueId);
+
+            TAccountingObjectQuery OfCosts = new TAccountingObjectQuery(TAMDbType.adtSQLite);
+            OfCosts.AccountingObjectTypeUniqueId = Costs.UniqueId;
+            Assert.Equal(1, new TAccountingObjectList(null, OfCosts, FDb).Count);
+            FDb.ExecuteNonQueryCommand(FDb.AmDb.SQL_DeleteAccountingObjectType2(), "1");
+            Assert.Equal(1, new TAccountingObjectList(null, new TAccountingObjectQuery(TAMDbType.adtSQLite), FDb).Count);
+            Assert.Equal(1, new TAccountingObjectTypeList(null, new TAccountingObjectTypeQuery(TAMDbType.adtSQLite), FDb).Count);
         }
     }
 }

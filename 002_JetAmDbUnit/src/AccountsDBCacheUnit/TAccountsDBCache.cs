@@ -7,7 +7,7 @@ namespace AccountsDBCacheUnit
 {
     /// <summary>
     /// The accounts database's read cache: while active it holds the periods and balances of the financial years it was
-    /// opened on, and every account, so lookups during a long run (an import, a report) don't query the file each time.
+    /// opened on, and every account, accounting object and accounting object type, so lookups during a long run (an import, a report) don't query the file each time.
     /// It is read when opened; closing or clearing it drops it.
     /// </summary>
     [TUnitName("AccountsDBCacheUnit")]
@@ -19,6 +19,8 @@ namespace AccountsDBCacheUnit
         internal AMPeriodUnit.TPeriodList FPeriods;
         internal AMAccountUnit.TAccountList FAccounts;
         internal AMBalanceUnit.TBalanceList FBalances;
+        internal AMAccountingObjectUnit.TAccountingObjectList FAccountingObjects;
+        internal AMAccountingObjectTypeUnit.TAccountingObjectTypeList FAccountingObjectTypes;
 
         public TAccountsDBCache(TAccountsDatabase ADB)
         {
@@ -29,13 +31,15 @@ namespace AccountsDBCacheUnit
         public AMPeriodUnit.TPeriodList Periods { get { return FPeriods; } }
         public AMAccountUnit.TAccountList Accounts { get { return FAccounts; } }
         public AMBalanceUnit.TBalanceList Balances { get { return FBalances; } }
+        public AMAccountingObjectUnit.TAccountingObjectList AccountingObjects { get { return FAccountingObjects; } }
+        public AMAccountingObjectTypeUnit.TAccountingObjectTypeList AccountingObjectTypes { get { return FAccountingObjectTypes; } }
 
         public bool FinancialYearCached(int AFinancialYearUniqueId)
         {
             return FActive && FFinancialYears.Contains(AFinancialYearUniqueId);
         }
 
-        /// <summary>Reads the years' periods and balances and every account, and makes the cache active.</summary>
+        /// <summary>Reads the years' periods and balances, every account and accounting object (and type), and makes the cache active.</summary>
         public void OpenCache(IFinancialYearList AFinancialYears)
         {
             ClearCache();
@@ -53,6 +57,8 @@ namespace AccountsDBCacheUnit
                 FBalances.FItems.AddRange(new AMBalanceUnit.TBalanceList(BalanceQuery, FDB).FItems);
             }
             FAccounts = new AMAccountUnit.TAccountList(FDB.AccountsManager, new AMAccountUnit.TAccountQuery(FDB.DbType), FDB);
+            FAccountingObjects = new AMAccountingObjectUnit.TAccountingObjectList(FDB.AccountsManager, new AMAccountingObjectUnit.TAccountingObjectQuery(FDB.DbType), FDB);
+            FAccountingObjectTypes = new AMAccountingObjectTypeUnit.TAccountingObjectTypeList(FDB.AccountsManager, new AMAccountingObjectTypeUnit.TAccountingObjectTypeQuery(FDB.DbType), FDB);
             FActive = true;
         }
 
@@ -78,6 +84,8 @@ namespace AccountsDBCacheUnit
             FPeriods = null;
             FAccounts = null;
             FBalances = null;
+            FAccountingObjects = null;
+            FAccountingObjectTypes = null;
         }
     }
 }

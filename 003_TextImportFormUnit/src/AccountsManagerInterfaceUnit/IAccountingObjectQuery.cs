@@ -1,0 +1,8 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>Selects accounting objects (IAccountsManager.GetAccountingObjectList).</summary>
+    public interface IAccountingObjectQuery
+    {
+        int AccountingObjectTypeUniqueId { get; set; }
+    }
+}
