@@ -440,5 +440,21 @@ namespace AuditApp.Tests
             Assert.Equal(1, new TAccountingObjectList(null, new TAccountingObjectQuery(TAMDbType.adtSQLite), FDb).Count);
             Assert.Equal(1, new TAccountingObjectTypeList(null, new TAccountingObjectTypeQuery(TAMDbType.adtSQLite), FDb).Count);
         }
+
+        [Fact]
+        public void WorkInTheCallersTransactionIsRolledBackWithIt()
+        {
+            TFinancialYear Year = AddYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            TAccount Cash = AddAccount("1910", "Kassa");
+            TJournalEntry Entry = AddEntry(TJournal.AddJournalIfNotExistsGetUniqueId("A", FDb), "1", new DateTime(2023, 1, 2));
+            FDb.BeginTrans();
+            AddLine(Entry, Cash, 10m);
+            AddYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.True(FDb.InTransaction());
+            FDb.RollbackTrans();
+            Assert.Equal(0m, Closing(Cash, Year.UniqueId));
+            Assert.Equal(0, FDb.ExecuteIntScalar("SELECT COUNT(*) FROM LedgerEntries"));
+            Assert.Equal(1, FDb.ExecuteIntScalar("SELECT COUNT(*) FROM FinancialYears"));
+        }
     }
 }

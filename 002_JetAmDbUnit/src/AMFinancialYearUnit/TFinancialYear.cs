@@ -67,7 +67,10 @@ namespace AMFinancialYearUnit
         {
             TFinancialYear Year = (TFinancialYear)AFinancialYear;
             DateTime[][] Periods = MonthPeriods(Year.FBeginDate, Year.FEndDate);
-            DB.BeginTrans();
+            // Within the caller's transaction (the accounts manager's BeginTrans) the work is part of it.
+            bool OwnTransaction = !DB.InTransaction();
+            if (OwnTransaction)
+                DB.BeginTrans();
             try
             {
                 if (Year.FUniqueId == -1)
@@ -107,11 +110,13 @@ namespace AMFinancialYearUnit
                             Periods[I][0], Periods[I][1], Year.FUniqueId, I);
                     }
                 }
-                DB.Commit();
+                if (OwnTransaction)
+                    DB.Commit();
             }
             catch
             {
-                DB.RollbackTrans();
+                if (OwnTransaction)
+                    DB.RollbackTrans();
                 throw;
             }
         }

@@ -71,7 +71,10 @@ namespace AMLedgerEntryUnit
             if ((double)Entry.FLedgerEntryDate == 0)
                 Entry.FLedgerEntryDate = DB.ExecuteIntScalar("SELECT COUNT(*) FROM JournalEntries WHERE UniqueId = ?", Entry.FJournalEntryUniqueId) == 0
                     ? Entry.FLedgerEntryDate : JournalEntryDate(DB, Entry.FJournalEntryUniqueId);
-            DB.BeginTrans();
+            // Within the caller's transaction (the accounts manager's BeginTrans) the work is part of it.
+            bool OwnTransaction = !DB.InTransaction();
+            if (OwnTransaction)
+                DB.BeginTrans();
             try
             {
                 if (Entry.FUniqueId == -1)
@@ -90,11 +93,13 @@ namespace AMLedgerEntryUnit
                         Entry.FAmount, Entry.FLedgerEntrySignature, Entry.FLedgerEntryStatus, Entry.FQuantity, Entry.FUniqueId);
                 }
                 AddToBalance(DB, Entry.FAccountUniqueId, PeriodId, Entry.FAmount, false);
-                DB.Commit();
+                if (OwnTransaction)
+                    DB.Commit();
             }
             catch
             {
-                DB.RollbackTrans();
+                if (OwnTransaction)
+                    DB.RollbackTrans();
                 throw;
             }
         }
