@@ -7,5 +7,9 @@ namespace AccountsManagerInterfaceUnit
     {
         int AccountUniqueId { get; set; }
         IPeriodList PeriodList { get; set; }
+        int GetFinancialYearUniqueId();
+        void SetFinancialYearUniqueId(int Value);
+        void SetAccountUniqueId(int Value);
+        void SetPeriodUniqueId(int Value);
     }
 }

@@ -6,5 +6,8 @@ namespace AccountsManagerInterfaceUnit
         int UniqueId { get; }
         int FinancialYearUniqueId { get; }
         int PeriodNumber { get; }
+        int GetPeriodNumber();
+        Borland.Delphi.TDateTime GetBeginDate();
+        Borland.Delphi.TDateTime GetEndDate();
     }
 }

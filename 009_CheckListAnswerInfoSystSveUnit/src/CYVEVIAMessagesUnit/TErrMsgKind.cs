@@ -9,14 +9,19 @@ namespace CYVEVIAMessagesUnit
         emsgInfo,
         emsgError,
         emError = emsgError,
+        ErrImportant = emsgError,
         emsgWarning,
         mkWarning = emsgWarning,
+        err_DefUseCaseNotRaised = emsgError,
         emkError = emsgError,
         // The Delphi message interface's names (051); a warning is its own kind.
         ekError = emsgError,
         ekInformation = emsgInfo,
         mkError = emsgError,
         ekWarning = emsgWarning,
-        Error = emsgError
+        Error = emsgError,
+        // 003's names.
+        kWarning = emsgWarning,
+        kInformation = emsgInfo
     }
 }

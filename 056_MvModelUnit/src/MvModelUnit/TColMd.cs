@@ -28,11 +28,30 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// The number of rows (cells) of the column.
+        /// </summary>
+        public int RowCount()
+        {
+            return FModels.Count;
+        }
+
+        /// <summary>
         /// The cell of row Row.
         /// </summary>
         public TMd get_Value(int Row)
         {
             return FModels[Row];
+        }
+
+        /// <summary>
+        /// No cell of the column holds a value (each cell's text is empty).
+        /// </summary>
+        public bool IsEmptyColumn()
+        {
+            foreach (TMd Cell in FModels)
+                if (Cell.ValueAsString() != "")
+                    return false;
+            return true;
         }
 
         protected internal override string AddressName(TMd Child)

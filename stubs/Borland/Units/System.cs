@@ -5,7 +5,7 @@ namespace Borland.Delphi.Units
 {
     public delegate void _FinalizeHandler();
 
-    public sealed class System
+    public sealed partial class System
     {
         /// <summary>The exception being handled (Delphi's ExceptObject).</summary>
         public static object __n27183e02080b4dd4d85181a9;
@@ -221,6 +221,12 @@ namespace Borland.Delphi.Units
             for (int I = 0; I < S.Length; I++)
                 Result[I] = (byte)S[I];
             return Result;
+        }
+
+        /// <summary>Delphi's assertion failure (Assert(False, Message) as compiled): raises EAssertionFailed with the unit file and line.</summary>
+        public static void __na9e2653a6652c9751c5e0669(string Message, string FileName, int LineNumber)
+        {
+            throw new Borland.Vcl.EAssertionFailed(Message + " (" + FileName + ", line " + LineNumber.ToString() + ")");
         }
     }
 }
