@@ -1,0 +1,7 @@
+namespace AMUtilitiesUnit.Units
+{
+    /// <summary>Unit class of AMUtilitiesUnit (nothing to initialise).</summary>
+    public sealed class AMUtilitiesUnit
+    {
+    }
+}
