@@ -11,7 +11,7 @@ namespace DocumentGeneratorModelUnit
     /// whether the documents made from it are compiled anew (DoNotCompile).
     /// </summary>
     [TUnitName("DocumentGeneratorModelUnit")]
-    public class TDocumentGeneratorModel : TMEPModel
+    public partial class TDocumentGeneratorModel : TMEPModel
     {
         internal int FIdentifier;
         internal string FTitle = "";

@@ -1,0 +1,108 @@
+using System.IO;
+using System.Xml;
+using Borland.Vcl;
+using Cyvevia.Engines.ReportCompiler;
+using DGDStreamUnit;
+using DocumentGeneratorModelManagerUnit;
+using TreeNodeDataUnit;
+using WordProcessorModelUnit;
+
+namespace DocumentGeneratorModelUnit
+{
+    public partial class TDocumentGeneratorModel
+    {
+        internal const string cOfficeNamespaceURI = "http://openoffice.org/2000/office";
+
+        /// <summary>
+        /// Compiles the template into the document aWpModel: the document's RTF file (a new temporary file when it has
+        /// none yet) is written by the report compiler with the document's identifier as its data id. No settings: RTF,
+        /// no XBRL.
+        /// </summary>
+        public void CompileDoc(TWordProcessorModel aWpModel, TReportCompilerSettings aSettings)
+        {
+            TReportCompilerSettings Settings = aSettings ?? new TReportCompilerSettings(null, null, JavaInterfaceTypesUnit.TCompileTarget.ctRTF, "", false, 0);
+            if (string.IsNullOrEmpty(Settings.OutputFileName))
+            {
+                if (string.IsNullOrEmpty(aWpModel.RTFFileName))
+                    aWpModel.RTFFileName = Path.ChangeExtension(Path.GetTempFileName(), ".rtf");
+                Settings.OutputFileName = aWpModel.RTFFileName;
+            }
+            Compile(Settings, aWpModel.Identifier);
+        }
+
+        /// <summary>
+        /// Compiles the template into the settings' output file (with an XBRL instance the XBRL export's document);
+        /// true when the report compiler wrote it.
+        /// </summary>
+        public bool CompileDoc(TReportCompilerSettings aSettings)
+        {
+            return Compile(aSettings, 0);
+        }
+
+        internal bool Compile(TReportCompilerSettings aSettings, int aWpDataId)
+        {
+            string TemplateFile = Path.ChangeExtension(Path.GetTempFileName(), ".sxw");
+            try
+            {
+                WriteCompilerTemplate(TemplateFile);
+                TDocumentGeneratorModelManager Manager = FModelManager as TDocumentGeneratorModelManager;
+                bool UseSumFieldAddress = Manager != null && Manager.Settings.UseSumFieldAddress;
+                bool Result = ReportCompilerManager.INSTANCE.CompileFile(TemplateFile, aSettings.OutputFileName, ReportCompilerManager.iuCA | ReportCompilerManager.iuDC, 0, "", 0, "", aWpDataId, 1, "", UseSumFieldAddress, aSettings.Serialize());
+                aSettings.NewRtfFileGenerated = Result;
+                return Result;
+            }
+            finally
+            {
+                File.Delete(TemplateFile);
+            }
+        }
+
+        /// <summary>
+        /// Writes the template as the report compiler reads it: a zip of content.xml (the content of every template
+        /// node, depth first, in the office body) and styles.xml.
+        /// </summary>
+        public void WriteCompilerTemplate(string aFileName)
+        {
+            XmlDocument Content = NewOfficeDocument("document-content");
+            XmlElement Body = (XmlElement)Content.DocumentElement.AppendChild(Content.CreateElement("office", "body", cOfficeNamespaceURI));
+            WriteNode((TTreeNodeData)FDGDStream.RootTreeNodeData, Body);
+            XmlDocument Styles = NewOfficeDocument("document-styles");
+            Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "styles", cOfficeNamespaceURI));
+            using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
+            {
+                Zip.AddEntry("content.xml", Content.OuterXml, System.Text.Encoding.UTF8);
+                Zip.AddEntry("styles.xml", Styles.OuterXml, System.Text.Encoding.UTF8);
+                Zip.Save(aFileName);
+            }
+        }
+
+        /// <summary>
+        /// An empty office document (root office:aRootName) declaring the template's namespaces.
+        /// </summary>
+        internal static XmlDocument NewOfficeDocument(string aRootName)
+        {
+            IXMLDocument Doc = Borland.Vcl.Units.XmlDoc.NewXMLDocument("1.0");
+            Doc.AddChild(aRootName);
+            TDGDStream.SetNameSpaces(Doc);
+            XmlDocument NameSpaces = new XmlDocument();
+            NameSpaces.LoadXml(Doc.GetXML().Text);
+            XmlDocument Result = new XmlDocument();
+            Result.AppendChild(Result.CreateXmlDeclaration("1.0", "UTF-8", null));
+            XmlElement Root = (XmlElement)Result.AppendChild(Result.CreateElement("office", aRootName, cOfficeNamespaceURI));
+            foreach (XmlAttribute Declaration in NameSpaces.DocumentElement.Attributes)
+                Root.SetAttributeNode((XmlAttribute)Result.ImportNode(Declaration, true));
+            return Result;
+        }
+
+        internal static void WriteNode(TTreeNodeData aNode, XmlElement aBody)
+        {
+            if (aNode.NodeElement != null)
+            {
+                foreach (XmlNode child in ((XmlNode)aNode.NodeElement.GetDOMNode()).ChildNodes)
+                    aBody.AppendChild(aBody.OwnerDocument.ImportNode(child, true));
+            }
+            foreach (TTreeNodeData child in aNode.FChildren)
+                WriteNode(child, aBody);
+        }
+    }
+}
