@@ -23,6 +23,8 @@ namespace Cyvevia.Engines.ReportCompiler
     ///   the address element with that id; an optional "loop" child holding the address of the
     ///   list to repeat over; "hide-empty" = "on" drops an instance whose fields are all empty;
     ///   the "content" child is what is written (once, or once per list element).
+    /// - sec (as the template's text writer writes sections): "condition", "loop-addr-ref" ("[id]"),
+    ///   "anything-in-fields" = "on" as hide-empty; its children are the content.
     /// </summary>
     public class ReportCompiler : IDisposable
     {
@@ -136,6 +138,7 @@ namespace Cyvevia.Engines.ReportCompiler
                             Replace(element, CompileSum(element));
                             break;
                         case "section":
+                        case "sec":
                             CompileSection(element);
                             break;
                         default:
@@ -284,12 +287,20 @@ namespace Cyvevia.Engines.ReportCompiler
             return sum.OwnerDocument.CreateTextNode(text);
         }
 
+        /// <summary>
+        /// A "section", or a "sec" as the template's text writer writes it: its children are the content, its loop
+        /// address is "loop-addr-ref" (the address element "[id]" names), "anything-in-fields" = "on" is hide-empty.
+        /// </summary>
         private void CompileSection(XmlElement section)
         {
+            bool sec = section.LocalName == "sec";
             string condition = section.GetAttribute("condition");
-            XmlElement content = Child(section, "content");
-            XmlElement loop = Child(section, "loop");
+            XmlElement content = sec ? section : Child(section, "content");
+            XmlElement loop = sec ? null : Child(section, "loop");
             XmlElement loopAddress = loop != null ? Child(loop, "address") : null;
+            string loopRef = sec ? section.GetAttribute("loop-addr-ref").Trim() : "";
+            if (loopRef.StartsWith("[") && loopRef.EndsWith("]"))
+                loopAddress = GetFieldAddressAttributesForRef(loopRef.Substring(1, loopRef.Length - 2));
             XmlNode parent = section.ParentNode;
             if (content != null)
             {
@@ -337,7 +348,7 @@ namespace Cyvevia.Engines.ReportCompiler
             sums.Push();
             CompileChildren(copy);
             contentStack.Pop();
-            bool hide = section.GetAttribute("hide-empty").Equals("on") && data.FieldExist && !data.ValueInAnyField;
+            bool hide = section.GetAttribute(section.LocalName == "sec" ? "anything-in-fields" : "hide-empty").Equals("on") && data.FieldExist && !data.ValueInAnyField;
             sums.Pop(hide);
             if (hide)
                 return;

@@ -4,13 +4,13 @@ using XbrlValueDefinitionUnit;
 namespace DgdXbrlFieldUnit
 {
     [TUnitName("DgdXbrlFieldUnit")]
-    public class TDgdXbrlField : TXbrlValueDefinition
+    public partial class TDgdXbrlField : TXbrlValueDefinition
     {
 
     }
 
     [TUnitName("DgdXbrlFieldUnit")]
-    public class TDgdXbrlFieldList : TXbrlValueDefinitionList
+    public partial class TDgdXbrlFieldList : TXbrlValueDefinitionList
     {
 
     }

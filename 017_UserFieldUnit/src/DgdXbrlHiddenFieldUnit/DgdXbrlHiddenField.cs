@@ -4,13 +4,13 @@ using XbrlEnumValueDefinitionUnit;
 namespace DgdXbrlHiddenFieldUnit
 {
     [TUnitName("DgdXbrlHiddenFieldUnit")]
-    public class TDgdXbrlHiddenField : TXbrlEnumValueDefinition
+    public partial class TDgdXbrlHiddenField : TXbrlEnumValueDefinition
     {
 
     }
 
     [TUnitName("DgdXbrlHiddenFieldUnit")]
-    public class TDgdXbrlHiddenFieldList : TXbrlEnumValueDefinitionList
+    public partial class TDgdXbrlHiddenFieldList : TXbrlEnumValueDefinitionList
     {
 
     }

@@ -4,13 +4,13 @@ using XbrlTupleValueDefinitionUnit;
 namespace DgdXbrlTupleUnit
 {
     [TUnitName("DgdXbrlTupleUnit")]
-    public class TDgdXbrlTuple : TXbrlTupleValueDefinition
+    public partial class TDgdXbrlTuple : TXbrlTupleValueDefinition
     {
 
     }
 
     [TUnitName("DgdXbrlTupleUnit")]
-    public class TDgdXbrlTupleList : TXbrlTupleValueDefinitionList
+    public partial class TDgdXbrlTupleList : TXbrlTupleValueDefinitionList
     {
 
     }

@@ -8,7 +8,7 @@ namespace NjXMLAddressManagerUnit
     /// The addresses of a template node, in order. Saved to a stream as their count followed by each address.
     /// </summary>
     [TUnitName("NjXMLAddressManagerUnit")]
-    public class TNjXMLAddressManager
+    public partial class TNjXMLAddressManager
     {
         internal readonly List<TXMLAddress> FAddresses = new List<TXMLAddress>();
 

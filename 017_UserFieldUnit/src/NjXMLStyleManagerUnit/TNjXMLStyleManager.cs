@@ -10,7 +10,7 @@ namespace NjXMLStyleManagerUnit
     /// told twice, dscBeforeChange (the frames save their pending edits) and dscChanged (they send the new styles).
     /// </summary>
     [TUnitName("NjXMLStyleManagerUnit")]
-    public class TNjXMLStyleManager
+    public partial class TNjXMLStyleManager
     {
         /// <summary>
         /// The OpenOffice namespaces the styles are written in (the report compiler reads them under these URIs).
@@ -65,8 +65,9 @@ namespace NjXMLStyleManagerUnit
         }
 
         /// <summary>
-        /// A new style of the family of a style:style element (a cell style for "table-cell", else a paragraph style),
-        /// read from it; aName gives its name.
+        /// A new style of the family of a style:style element (a cell style for "table-cell", a text style for "text",
+        /// else a paragraph style),
+        /// read from it; aName gives its name. Its base styles are those of aStyleManager.
         /// </summary>
         public static TXMLStyle CreateXMLStyle(IXMLNode aNode, ref string aName, TNjXMLStyleManager aStyleManager)
         {
@@ -74,9 +75,12 @@ namespace NjXMLStyleManagerUnit
             TXMLStyle Result;
             if (element.GetAttribute("family", StyleNamespaceURI) == "table-cell")
                 Result = new TXMLCellStyle();
+            else if (element.GetAttribute("family", StyleNamespaceURI) == "text")
+                Result = new TXMLFontStyle();
             else
                 Result = new TXMLParagraphStyle();
             Result.ReadXML(aNode);
+            Result.FStyleManager = aStyleManager;
             aName = Result.Name;
             return Result;
         }

@@ -9,7 +9,7 @@ namespace NjXMLStyleManagerUnit
     /// the style namespace (TNjXMLStyleManager.SetUsedNameSpaces, TDGDStream.SetNameSpaces).
     /// </summary>
     [TUnitName("NjXMLStyleManagerUnit")]
-    public abstract class TXMLStyle
+    public abstract partial class TXMLStyle
     {
         internal string FName = "";
         internal System.Xml.XmlElement FElement;
@@ -59,7 +59,7 @@ namespace NjXMLStyleManagerUnit
     }
 
     [TUnitName("NjXMLStyleManagerUnit")]
-    public class TXMLParagraphStyle : TXMLStyle
+    public partial class TXMLParagraphStyle : TXMLFontStyle
     {
         public override string Family
         {

@@ -10,7 +10,7 @@ namespace XbrlValueBaseUnit
     /// by CreateChildOnLoad.
     /// </summary>
     [TUnitName("XbrlValueBaseUnit")]
-    public abstract class TXbrlValueBaseList : TObjectList
+    public abstract partial class TXbrlValueBaseList : TObjectList
     {
         protected TXbrlValueBaseList(bool aOwnsObjects) : base(aOwnsObjects)
         {

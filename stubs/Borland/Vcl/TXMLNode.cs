@@ -37,6 +37,10 @@ namespace Borland.Vcl
         public IXMLNode AddChild(string TagName, string NamespaceURI)
         {
             XmlDocument D = FNode as XmlDocument ?? FNode.OwnerDocument;
+            // A prefixed name without a URI takes the URI its prefix is declared with where it is added.
+            int Colon = TagName.IndexOf(':');
+            if (string.IsNullOrEmpty(NamespaceURI) && Colon > 0)
+                NamespaceURI = FNode.GetNamespaceOfPrefix(TagName.Substring(0, Colon));
             XmlElement E = D.CreateElement(TagName, NamespaceURI ?? "");
             FNode.AppendChild(E);
             return CreateChildNode(E);
