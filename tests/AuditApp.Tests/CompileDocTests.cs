@@ -64,6 +64,7 @@ namespace AuditApp.Tests
         {
             TDocumentGeneratorModel model = new TDocumentGeneratorModelManager().InsertModel(1);
             TTreeNodeData root = (TTreeNodeData)model.DGDStream.RootTreeNodeData;
+            root.SetPageBounds(new DocumentGeneratorTypes.TXMLPageBounds { PageWidthAsCM = 21, PageHeightAsCM = 29.7, LeftMarginAsCM = 2.5, RightMarginAsCM = 2, TopMarginAsCM = 2, BottomMarginAsCM = 2 });
             TTreeNodeData first = AddTextNode(root, "<text:p>Firma: <field><address id=\"name\" kind=\"DC\" form=\"B1\" instance=\"0\" row=\"-1\" field=\"1\"/></field></text:p>");
             AddTextNode(first, "<section condition=\"[profit] &gt; 0\"><content><text:p>Vinst <field><address id=\"profit\" kind=\"DC\" form=\"B1\" instance=\"0\" row=\"-1\" field=\"2\"/><format min-dec=\"0\" max-dec=\"0\"/></field></text:p></content></section>");
             AddTextNode(root, "<section condition=\"[profit] &lt; 0\"><content><text:p>Förlust</text:p></content></section><text:p>Slut</text:p>");
@@ -87,7 +88,13 @@ namespace AuditApp.Tests
                 ns.AddNamespace("text", TextNs);
                 string[] paragraphs = docs.Content.SelectNodes("/office:document-content/office:body/text:p", ns).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
                 Assert.Equal(new[] { "Firma: Exempel AB", "Vinst 1500", "Slut" }, paragraphs);
-                Assert.NotNull(docs.Styles.SelectSingleNode("/office:document-styles/office:styles", ns));
+                // The report is laid out on the "Standard" master page, on the template's page bounds (the report's output step
+                // prints through System.Drawing.Printing: no printer here).
+                ns.AddNamespace("style", "http://openoffice.org/2000/style");
+                XmlElement page = (XmlElement)docs.Styles.SelectSingleNode("//style:page-master[@style:name=//style:master-page[@style:name='Standard']/@style:page-master-name]/style:properties", ns);
+                Assert.Equal("2.5cm", page.GetAttribute("margin-left", "http://www.w3.org/1999/XSL/Format"));
+                Assert.Equal("29.7cm", page.GetAttribute("page-height", "http://www.w3.org/1999/XSL/Format"));
+                Assert.NotNull(new Cyvevia.Engines.ReportCompiler.AjReport.AjXmlReport(docs));
             }
             finally
             {

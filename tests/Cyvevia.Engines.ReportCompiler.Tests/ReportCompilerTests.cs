@@ -138,5 +138,40 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
             Assert.Equal("changed", read.Content.DocumentElement.GetAttribute("marker"));
             Assert.Equal("document-styles", read.Styles.DocumentElement.LocalName);
         }
+
+        [Fact]
+        public void CompileWithNoExport_SecElementsLoopOverTheirAddressAndHideEmptyInstances()
+        {
+            string path = Path.Combine(dir, "sec.sxw");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("content.xml",
+                    "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
+                    "<office:document-content xmlns:office=\"http://openoffice.org/2000/office\" xmlns:text=\"http://openoffice.org/2000/text\">" +
+                    "<office:body><addresses><address id=\"0\" kind=\"DC\" form=\"B2\" instance=\"-1\" row=\"-1\" field=\"-1\"/></addresses>" +
+                    "<sec loop-addr-ref=\"[0]\" condition=\"\" anything-in-fields=\"on\"><text:p>Row <field><address kind=\"DC\" form=\"B2\" instance=\"-1\" row=\"-1\" field=\"3\"/><format min-dec=\"0\" max-dec=\"0\"/></field></text:p></sec>" +
+                    "<sec condition=\"1 &gt; 2\"><text:p>Never</text:p></sec>" +
+                    "</office:body></office:document-content>");
+                zip.AddEntry("styles.xml", Styles);
+                zip.Save(path);
+            }
+            DcData data = new DcData();
+            data.Set("B2", 0, "3", 10.0);
+            data.Set("B2", 1, "4", "other field only");
+            data.Set("B2", 2, "3", 32.0);
+            DcCompileAddress.DataAPI = data;
+
+            OpenOfficeCompiledDocuments docs;
+            using (ReportCompiler compiler = new ReportCompiler { XmlZipFile = new FileInfo(path) })
+            {
+                compiler.SetAddressInterface(new DcCompileAddress(1, "B1", 0, 7));
+                docs = compiler.CompileWithNoExport();
+            }
+
+            XmlNamespaceManager ns = new XmlNamespaceManager(docs.Content.NameTable);
+            ns.AddNamespace("text", "http://openoffice.org/2000/text");
+            Assert.Equal(new[] { "Row 10", "Row 32" }, docs.Content.SelectNodes("//text:p", ns).Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+            Assert.Empty(docs.Content.GetElementsByTagName("sec"));
+        }
     }
 }

@@ -4,6 +4,7 @@ using Borland.Vcl;
 using Cyvevia.Engines.ReportCompiler;
 using DGDStreamUnit;
 using DocumentGeneratorModelManagerUnit;
+using NjXMLStyleManagerUnit;
 using TreeNodeDataUnit;
 using WordProcessorModelUnit;
 
@@ -59,15 +60,33 @@ namespace DocumentGeneratorModelUnit
 
         /// <summary>
         /// Writes the template as the report compiler reads it: a zip of content.xml (the content of every template
-        /// node, depth first, in the office body) and styles.xml.
+        /// node, depth first, in the office body) and styles.xml (the "Standard" master page on the page bounds of the
+        /// template's root).
         /// </summary>
         public void WriteCompilerTemplate(string aFileName)
         {
+            TTreeNodeData Root = (TTreeNodeData)FDGDStream.RootTreeNodeData;
             XmlDocument Content = NewOfficeDocument("document-content");
+            Content.DocumentElement.AppendChild(Content.CreateElement("office", "automatic-styles", cOfficeNamespaceURI));
             XmlElement Body = (XmlElement)Content.DocumentElement.AppendChild(Content.CreateElement("office", "body", cOfficeNamespaceURI));
-            WriteNode((TTreeNodeData)FDGDStream.RootTreeNodeData, Body);
+            WriteNode(Root, Body);
             XmlDocument Styles = NewOfficeDocument("document-styles");
             Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "styles", cOfficeNamespaceURI));
+            XmlElement PageMaster = (XmlElement)Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "automatic-styles", cOfficeNamespaceURI))
+                .AppendChild(Styles.CreateElement("style", "page-master", TNjXMLStyleManager.StyleNamespaceURI));
+            PageMaster.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "pm1");
+            XmlElement PageProperties = (XmlElement)PageMaster.AppendChild(Styles.CreateElement("style", "properties", TNjXMLStyleManager.StyleNamespaceURI));
+            DocumentGeneratorTypes.TXMLPageBounds Bounds = Root.GetCurrentBounds();
+            SetCm(PageProperties, "page-width", Bounds.PageWidthAsCM);
+            SetCm(PageProperties, "page-height", Bounds.PageHeightAsCM);
+            SetCm(PageProperties, "margin-left", Bounds.LeftMarginAsCM);
+            SetCm(PageProperties, "margin-right", Bounds.RightMarginAsCM);
+            SetCm(PageProperties, "margin-top", Bounds.TopMarginAsCM);
+            SetCm(PageProperties, "margin-bottom", Bounds.BottomMarginAsCM);
+            XmlElement MasterPage = (XmlElement)Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "master-styles", cOfficeNamespaceURI))
+                .AppendChild(Styles.CreateElement("style", "master-page", TNjXMLStyleManager.StyleNamespaceURI));
+            MasterPage.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "Standard");
+            MasterPage.SetAttribute("page-master-name", TNjXMLStyleManager.StyleNamespaceURI, "pm1");
             using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
             {
                 Zip.AddEntry("content.xml", Content.OuterXml, System.Text.Encoding.UTF8);
@@ -92,6 +111,11 @@ namespace DocumentGeneratorModelUnit
             foreach (XmlAttribute Declaration in NameSpaces.DocumentElement.Attributes)
                 Root.SetAttributeNode((XmlAttribute)Result.ImportNode(Declaration, true));
             return Result;
+        }
+
+        internal static void SetCm(XmlElement aProperties, string aName, double aValue)
+        {
+            aProperties.SetAttribute(aName, TNjXMLStyleManager.FoNamespaceURI, aValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "cm");
         }
 
         internal static void WriteNode(TTreeNodeData aNode, XmlElement aBody)
