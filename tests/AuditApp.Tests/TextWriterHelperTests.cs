@@ -92,6 +92,7 @@ namespace AuditApp.Tests
                 Assert.Equal(new[] { "#text", "text:tab-stop", "#text", "text:line-break", "#text" },
                     paragraphs[0].SelectSingleNode("text:span", ns).ChildNodes.Cast<XmlNode>().Select(n => n.Name));
                 Assert.Empty(docs.Content.GetElementsByTagName("sec"));
+                Assert.NotNull(new Cyvevia.Engines.ReportCompiler.AjReport.AjXmlReport(docs));
             }
             finally
             {
