@@ -101,5 +101,28 @@ namespace AuditApp.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AnAssignedTemplateCompilesItsOwnCopyOfTheText()
+        {
+            TDocumentGeneratorModelManager manager = new TDocumentGeneratorModelManager();
+            TDocumentGeneratorModel source = manager.InsertModel(1);
+            TTreeNodeData node = AddTextNode((TTreeNodeData)source.DGDStream.RootTreeNodeData, "<text:p>Kopierad</text:p>");
+            TDocumentGeneratorModel copy = manager.InsertModel(2);
+            copy.Assign(source);
+            ((System.Xml.XmlNode)node.NodeElement.GetDOMNode()).FirstChild.InnerText = "Ändrad";
+
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sxw");
+            try
+            {
+                copy.WriteCompilerTemplate(file);
+                OpenOfficeCompiledDocuments docs = new OpenOfficeCompiledDocuments(file);
+                Assert.Equal("Kopierad", docs.Content.DocumentElement.InnerText);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -132,13 +132,14 @@ namespace TreeNodeDataUnit
         }
 
         /// <summary>
-        /// A copy of this node and the nodes below it (ids and versions).
+        /// A copy of this node and the nodes below it (ids, versions, page bounds and content).
         /// </summary>
         public virtual TTreeNodeData CreateCopy()
         {
             TTreeNodeData copy = new TTreeNodeData(FId);
             copy.FVersion = FVersion;
             copy.FPageBounds = FPageBounds;
+            copy.FNodeElement = FNodeElement?.CloneNode(true);
             foreach (TTreeNodeData child in FChildren)
                 copy.AddChild(child.CreateCopy());
             return copy;
