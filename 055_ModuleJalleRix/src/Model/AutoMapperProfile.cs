@@ -63,14 +63,14 @@ namespace Module.JalleRix.Model
             /*********************************单位造价指标*********************************/
             // 单位造价指标工程实体==》单位造价指标工程表
             this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeUnionRation, ZALRIZA.AppBase.Model.WandH.InvFound>()
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
                 .ForMember(dest => dest.Amount, opt => opt.MapFrom(src => src.Number == 0 ? 1 : src.Number))
                 .ForMember(dest => dest.ShiGongFangFa, opt => opt.MapFrom(src => src.Memo))
                 .ForMember(dest => dest.Memo, opt => opt.MapFrom(src => ""))
                 .ForMember(dest => dest.FoundationCode, opt => opt.MapFrom(src => src.UCode));
             // 单位工程明细==》含价工程数据
             this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeRationDetail, ZALRIZA.AppBase.Model.WandH.InvFoundItem>()
-            .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+            .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
             .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.UDetailCode))
             .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(src => "*1"))
             .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => _dBWandH.SemiIsMahicne(src.UDetailCode, (int)src.GljType)))
@@ -114,17 +114,17 @@ namespace Module.JalleRix.Model
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(scr => "*1"))
                 .ForMember(dest => dest.ASS_Assort_ID, opt => opt.MapFrom(src => src.FAssortUCode));
             // 工料机管理-工料机信息表==》单价构成分部
-            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.USemi, ZALRIZA.AppBase.Model.WandH.SemiUnivalent>()
+            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.USemi, ZALRIZA.AppBase.Model.SemiUnivalent>()
                 .ForMember(dest => dest.ID, opt => opt.MapFrom(src => src.UCode));
             // 单位造价指标工程实体==》计算模块基础数据
-            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeUnionRation, ZALRIZA.AppBase.Model.WandH.SemFound>()
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeUnionRation, ZALRIZA.AppBase.Model.SemFound>()
+                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
                 .ForMember(dest => dest.FoundationCode, opt => opt.MapFrom(src => src.UCode))
                 .ForMember(dest => dest.ShiGongFangFa, opt => opt.MapFrom(src => src.Memo))
                 .ForMember(dest => dest.Memo, opt => opt.MapFrom(src => ""))
                 .ForMember(dest => dest.Amount, opt => opt.MapFrom(src => src.Number == 0 ? 1 : src.Number));
             // 单位工程明细==》计算模块基础数据-明细
-            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeRationDetail, ZALRIZA.AppBase.Model.WandH.SemFoundItem>()
+            this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeRationDetail, ZALRIZA.AppBase.Model.SemFoundItem>()
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.UDetailCode))
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(scr => "*1"))
                 .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.SemiIsMahicne(src.DetailCode, (int)src.GljType)))
@@ -135,11 +135,11 @@ namespace Module.JalleRix.Model
             this.CreateMap<ZALRIZA.AppBase.Model.WandH.ProjAssortDetail, ZALRIZA.AppBase.Model.WandH.ProjAssortDetail>();
             // This is a member-by-name copy within the same type; nested reference members follow
             // AutoMapper's own rules for that type.
-            this.CreateMap<ZALRIZA.AppBase.Model.WandH.ReportBody, ZALRIZA.AppBase.Model.WandH.ReportBody>();
+            this.CreateMap<ZALRIZA.AppBase.Model.ReportBody, ZALRIZA.AppBase.Model.ReportBody>();
             // From here on, these maps have no member rules and rely only on matching member
             // names, so renaming a property on either side silently drops that value.
-            this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FReportBody, ZALRIZA.AppBase.Model.WandH.ReportBody>();
-            this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FReportTemplate, ZALRIZA.AppBase.Model.WandH.ReportGroup>();
+            this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FReportBody, ZALRIZA.AppBase.Model.ReportBody>();
+            this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FReportTemplate, ZALRIZA.AppBase.Model.ReportGroup>();
             this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FAssortConvert, ZALRIZA.AppBase.Model.WandH.AssortConvert>();
             this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FRcjMaterialMasterFormual, ZALRIZA.AppBase.Model.WandH.RcjMaterialMasterFormual>();
             this.CreateMap<ZALRIZA.AppBase.Model.FactorSetting.FacFee, ZALRIZA.AppBase.Model.WandH.Fee>();
@@ -177,7 +177,7 @@ namespace Module.JalleRix.Model
                 .ForMember(dest => dest.Amount, opt => opt.MapFrom(src => src.Price))
                 .ForMember(dest => dest.SubAmount, opt => opt.MapFrom(src => src.FormatPrice));
             // 单位造价指标工程实体==》单位造价指标工程表
-            this.CreateMap<ZALRIZA.AppBase.Model.WandH.SemFound, ZALRIZA.AppBase.Common.Calculate.FeeFormula>()
+            this.CreateMap<ZALRIZA.AppBase.Model.SemFound, ZALRIZA.AppBase.Common.Calculate.FeeFormula>()
                 .ForMember(dest => dest.ID, opt => opt.MapFrom(src => src.ID))
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.ID))
                 .ForMember(dest => dest.RcjCode, opt => opt.MapFrom(src => src.ID))
@@ -188,7 +188,7 @@ namespace Module.JalleRix.Model
                 .ForMember(dest => dest.SubAmount, opt => opt.MapFrom(src => src.Amount))
                 .ForMember(dest => dest.Print, opt => opt.MapFrom(src => "打印"));
             // 单位工程明细==》含价工程数据
-            this.CreateMap<ZALRIZA.AppBase.Model.WandH.SemFoundItem, ZALRIZA.AppBase.Common.Calculate.FeeFormula>()
+            this.CreateMap<ZALRIZA.AppBase.Model.SemFoundItem, ZALRIZA.AppBase.Common.Calculate.FeeFormula>()
                 .ForMember(dest => dest.ID, opt => opt.MapFrom(src => src.ID.ToString()))
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(src => src.DetailCode.ToString()))
                 .ForMember(dest => dest.RcjCode, opt => opt.MapFrom(src => src.DetailCode))
@@ -255,7 +255,7 @@ namespace Module.JalleRix.Model
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(e => "1"))
                 .ForMember(dest => dest.Memo, opt => opt.MapFrom(src => src.Memo));
             // 导入费用
-            this.CreateMap<ZALRIZA.AppBase.Common.Core.ChroseData, ZALRIZA.AppBase.Model.WandH.SemFoundItem>()
+            this.CreateMap<ZALRIZA.AppBase.Common.Core.ChroseData, ZALRIZA.AppBase.Model.SemFoundItem>()
                 .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => src.GljType))
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.Code));
             // 导入分部分项
@@ -286,25 +286,25 @@ namespace Module.JalleRix.Model
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.Code));
             // 单位造价指标工程实体==》单位造价指标工程表
             this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundation, ZALRIZA.AppBase.Model.WandH.InvFound>()
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
                 .ForMember(dest => dest.Amount, opt => opt.MapFrom(src => 1))
                 .ForMember(dest => dest.ShiGongFangFa, opt => opt.MapFrom(src => src.ShiGongFangFa))
                 .ForMember(dest => dest.FoundationCode, opt => opt.MapFrom(src => src.Code));
             // 单位工程明细==》含价工程数据
             this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundationDetail, ZALRIZA.AppBase.Model.WandH.InvFoundItem>()
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.DetailCode))
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(src => "*1"))
                 .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.SemiIsMahicne(src.DetailCode, (int)src.GljType)))
                 .ForMember(dest => dest.FAmount, opt => opt.MapFrom(src => src.Amount));
             // 单位造价指标工程实体==》单位造价指标工程表
-            this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundation, ZALRIZA.AppBase.Model.WandH.SemFound>()
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.Common.GenerateCode.GuidMumber))
+            this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundation, ZALRIZA.AppBase.Model.SemFound>()
+                .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
                 .ForMember(dest => dest.FoundationCode, opt => opt.MapFrom(src => src.Code))
                 .ForMember(dest => dest.Amount, opt => opt.MapFrom(src => 1))
                 .ForMember(dest => dest.ShiGongFangFa, opt => opt.MapFrom(src => src.ShiGongFangFa));
             // 单位工程明细==》含价工程数据
-            this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundationDetail, ZALRIZA.AppBase.Model.WandH.SemFoundItem>()
+            this.CreateMap<ZALRIZA.AppBase.Common.DB.FoundCustom.FCFoundationDetail, ZALRIZA.AppBase.Model.SemFoundItem>()
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.DetailCode))
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(src => "*1"))
                 .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.SemiIsMahicne(src.DetailCode, (int)src.GljType)))
@@ -333,7 +333,7 @@ namespace Module.JalleRix.Model
             this.CreateMap<ZALRIZA.AppBase.Model.WandH.ProjAssortDetail, ZALRIZA.AppBase.Model.Report.ProjAssortDetail>();
 
             // The unit-price breakdown is copied to its Report counterpart by member names only.
-            this.CreateMap<ZALRIZA.AppBase.Model.WandH.SemiUnivalent, ZALRIZA.AppBase.Model.Report.SemiUnivalent>();
+            this.CreateMap<ZALRIZA.AppBase.Model.SemiUnivalent, ZALRIZA.AppBase.Model.Report.SemiUnivalent>();
 
 
             // Fee data goes to the Report model through the same name-matched maps as the rest of
@@ -346,7 +346,7 @@ namespace Module.JalleRix.Model
 
             /*********************************反向计算*********************************/
             // 反向计算预算书
-            this.CreateMap<ZALRIZA.AppBase.Model.WandH.ReportBody, ZALRIZA.AppBase.Model.FactorSetting.FReportBody>();
+            this.CreateMap<ZALRIZA.AppBase.Model.ReportBody, ZALRIZA.AppBase.Model.FactorSetting.FReportBody>();
         }
         #region 特殊处理###方法
         /// <summary>

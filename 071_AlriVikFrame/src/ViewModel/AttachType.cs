@@ -13,6 +13,8 @@ namespace AlriVik.Frame.ViewModel
         Right = 1 << 2,
         Ribbon_ItemValue = 1 << 3,
         Bottom = 1 << 4,
-        Attach_OtherView = 1 << 5
+        Attach_OtherView = 1 << 5,
+        Horizontal = 1 << 6,
+        Vertical = 1 << 7
     }
 }

@@ -6,7 +6,7 @@ namespace AlriVik.Frame.ViewModel
     /// 工具条标准操作，类上的ToolBarAttribute以掩码选取默认按钮，属性上的取其一
     /// </summary>
     [Flags]
-    public enum Operations
+    public enum Operations : long
     {
         None = 0,
         Create = 1,
@@ -31,6 +31,46 @@ namespace AlriVik.Frame.ViewModel
         Group = 1 << 19,
         All = 1 << 20,
         Clear = 1 << 21,
-        UIListComboEdit = 1 << 22
+        UIListComboEdit = 1 << 22,
+        SingleSelect = 1L << 23,
+        MultiSelect = 1L << 24,
+        Node = 1L << 25,
+        Save = 1L << 26,
+        Editable = 1L << 27,
+        Delete1 = 1L << 28,
+        Create1 = 1L << 29,
+        View = 1L << 30,
+        Buffer = 1L << 31,
+        Update = 1L << 32,
+        TreeModify = 1L << 33,
+        Tree = 1L << 34,
+        TabUI = 1L << 35,
+        IsFilter = 1L << 36,
+        Find = 1L << 37,
+        Design = 1L << 38,
+        UnitPlus = 1L << 39,
+        Send = 1L << 40,
+        Organize = 1L << 41,
+        Operation = 1L << 42,
+        MMSAS = 1L << 43,
+        InvImport = 1L << 44,
+        History = 1L << 45,
+        FindReference = 1L << 46,
+        ExportExcel = 1L << 47,
+        Expand = 1L << 48,
+        Diliver = 1L << 49,
+        DfsMachine = 1L << 50,
+        Deploy = 1L << 51,
+        Cut = 1L << 52,
+        CreatePast = 1L << 53,
+        CreateFatherChildAll = 1L << 54,
+        Collect = 1L << 55,
+        计算器 = 1L << 56,
+        打开 = 1L << 57,
+        样式 = 1L << 58,
+        带选中行 = 1L << 59,
+        初始化操作 = 1L << 60,
+        数据库 = 1L << 61,
+        EditSaveDelAllHistory = Edit | Save | Remove | All | History
     }
 }

@@ -112,7 +112,7 @@ namespace Module.JalleRix.Common.EdiAdper
                     // The new ID is assigned before the children are visited, so each child
                     // receives it as PID and then keeps it, since the traversal reaches parents
                     // before children.
-                    item.ID = ZALRIZA.AppBase.Common.GenerateCode.GuidMumber;
+                    item.ID = ZALRIZA.AppBase.GenerateCode.GuidMumber;
                     @do?.Invoke(node1.Value);
 
                     // Throws if a child node has no InvItem, even though such nodes are skipped

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using DynamicExpresso.Exceptions;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using DevExpress.Garsator.Grid;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using DevExpress.Data.TreeList;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Grid;

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using DevExpress.Mvvm.Native;
 using DevExpress.Garsator.Grid;
 using Prism.Common;

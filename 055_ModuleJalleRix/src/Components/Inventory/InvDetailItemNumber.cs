@@ -51,7 +51,7 @@ namespace Module.JalleRix.Components.Inventory
             //1:原序号清空
             range.ForEach(m => m.ItemNumber = null);
             //2:序号生成
-            ZALRIZA.AppBase.Common.LevelCodeGenerate.UseCode(ZALRIZA.AppBase.Common.CodeEdit.Factor(code, 10), range, (current, previous, cedit) => current.ItemNumber = cedit.NewCode(previous?.ItemNumber, current.ItemNumber));
+            ZALRIZA.AppBase.Model.WandH.LevelCodeGenerate.UseCode(ZALRIZA.AppBase.Model.WandH.CodeEdit.Factor(code, 10), range, (current, previous, cedit) => current.ItemNumber = cedit.NewCode(previous?.ItemNumber, current.ItemNumber));
             InvFrame.DataSource.Refresh();
         }
 

@@ -66,7 +66,7 @@ namespace Module.JalleRix.Components.Inventory
                     GroupType = SelectInvGclx,
                     InvType = ZALRIZA.AppBase.Model.WandH.InvDetail.INVType.分部分项,
                     ItemNumber = this.ItemNumber,
-                    ID = ZALRIZA.AppBase.Common.GenerateCode.GuidMumber
+                    ID = ZALRIZA.AppBase.GenerateCode.GuidMumber
                 };
             }
             else

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
 using Unity;

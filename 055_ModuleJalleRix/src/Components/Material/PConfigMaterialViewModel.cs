@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using Module.JalleRix.Common;
 using System;
 using System.Linq;

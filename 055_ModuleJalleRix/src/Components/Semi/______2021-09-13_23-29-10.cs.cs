@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using System;
 using System.IO;
 using System.Linq;
@@ -363,7 +364,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.数据库 | Operations.计算器 | Operations.打印 | Operations.样式 )]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.数据库 | Operations.计算器 | Operations.Print | Operations.样式 )]
     public class ToolBarSemiUnivalent : DataBar
     {
         public SemFoundationFrameGrid _Frame => Frame as SemFoundationFrameGrid;
@@ -402,7 +403,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.删除 | Operations.计算器 | Operations.带选中行)]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.Remove | Operations.计算器 | Operations.带选中行)]
     public class ToolBarSemiFoundation : DataBar
     {
         public SemFoundationFrameGrid _Frame => Frame as SemFoundationFrameGrid;
@@ -470,7 +471,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.删除 | Operations.计算器 | Operations.样式 | Operations.带选中行)]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.Remove | Operations.计算器 | Operations.样式 | Operations.带选中行)]
     public class ToolBarSemiFoundItem : DataBar
     {
         public SemFoundationFrameGrid FrameGridInvFound { set; get; }

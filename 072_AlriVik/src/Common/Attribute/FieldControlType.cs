@@ -78,8 +78,9 @@ namespace AlriVik.Common.Attribute
         数值拉杆,
         日期,
         下拉,
-        文本
-
-
+        文本,
+        Biaoge,
+        VisibleBackground,
+        三态开关
     }
 }

@@ -36,7 +36,9 @@ namespace AlriVik.Common.Attribute
             /// <summary>
             /// 选项键
             /// </summary>
-            ToOptionKey
+            ToOptionKey,
+            None,
+            NotMetaAttribute_Right
         }
         public MetaFieldAttribute( Type referenceModel, string expression = null, string displayMember = null,string valueMember=null)
         {
