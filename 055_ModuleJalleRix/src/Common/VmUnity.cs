@@ -76,11 +76,10 @@ namespace Module.JalleRix.Common
             // This is the only data core given its own database instance and the extra true flag.
             // Every other table uses the shorter constructor.
             FCFoundationData = new GridDataCore<FCFoundation>("自编定额", DbFoundCustom.Instance, true);
-            // The station captions are built from the MMMSA member name followed by "站点". Renaming
-            // those enum members changes the captions.
-            RCJD_Station = new GridDataCore<DfsStation>($"{MMMSA.电.ToString()}{"站点"}");
-            RCJF_Station = new GridDataCore<DfsStation>($"{MMMSA.风.ToString()}{"站点"}");
-            RCJS_Station = new GridDataCore<DfsStation>($"{MMMSA.水.ToString()}{"站点"}");
+            // The station captions are built from the MMMSA member's description (电, 风, 水) followed by "站点".
+            RCJD_Station = new GridDataCore<DfsStation>($"{MMMSA.Electric.DFSName()}{"站点"}");
+            RCJF_Station = new GridDataCore<DfsStation>($"{MMMSA.Wind.DFSName()}{"站点"}");
+            RCJS_Station = new GridDataCore<DfsStation>($"{MMMSA.Water.DFSName()}{"站点"}");
             RCJD_Machine = new GridDataCore<DfsMachine>($"{"电风水"}{"机械"}");
             // These four frames are built once here and reused. The matching New* getters still
             // return separate frames over the same data cores, so both views share one set of
@@ -214,15 +213,15 @@ namespace Module.JalleRix.Common
         /// <summary>
         /// 电费设置
         /// </summary>
-        public DfsStationFrame NewVmElectricStation => new DfsStationFrame(MMMSA.电, RCJD_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
+        public DfsStationFrame NewVmElectricStation => new DfsStationFrame(MMMSA.Electric, RCJD_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
         /// <summary>
         /// 风费设置
         /// </summary>
-        public DfsStationFrame NewVmWindStation => new DfsStationFrame(MMMSA.风, RCJF_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
+        public DfsStationFrame NewVmWindStation => new DfsStationFrame(MMMSA.Wind, RCJF_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
         /// <summary>
         /// 水费设置
         /// </summary>
-        public DfsStationFrame NewVmWaterStation => new DfsStationFrame(MMMSA.水, RCJS_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
+        public DfsStationFrame NewVmWaterStation => new DfsStationFrame(MMMSA.Water, RCJS_Station).UseComponent(new ToolBarStation(Container), new DfsStationCRUD(), ModelFactory.StaticContainer) as DfsStationFrame;
 
         /// <summary>
         /// 中间结果

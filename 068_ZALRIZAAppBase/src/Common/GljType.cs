@@ -32,6 +32,9 @@ namespace ZALRIZA.AppBase.Common
         单价 = 128,
         [Description("合价")]
         合价 = 256,
+        人工调价 = 512,
+        材料调价 = 1024,
+        机械调价 = 2048,
     }
 
     /// <summary>
@@ -42,6 +45,7 @@ namespace ZALRIZA.AppBase.Common
         [Description("简易模式(手输运杂费等)")]
         InputFormula = 0,
         [Description("概算模式(按运输方式取运杂费)")]
-        Estimate = 1
+        Estimate = 1,
+        单个计算 = 2
     }
 }

@@ -54,5 +54,17 @@ namespace ZALRIZA.AppBase.Common
         E = 1048576,
         [Description("辅")]
         辅 = 2097152,
+        All = 1 << 22,
+        Assistant = 1 << 23,
+        BasePrice = 1 << 24,
+        RcjBasePrice = 1 << 25,
+        RcjMachine = 1 << 26,
+        clF = 1 << 27,
+        MachineMan = 1 << 28,
+        Device = 1 << 29,
+        台班借用 = 1 << 30,
+        辅助工日 = 1 << 31,
+        RCJ = Manual | Material | Machine,
+        MachineAndMan = Machine | Manual,
     }
 }

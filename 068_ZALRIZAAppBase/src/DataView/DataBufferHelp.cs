@@ -6,7 +6,7 @@ namespace ZALRIZA.AppBase.DataView
     /// <summary>
     /// 在数据视图的行缓冲中查找数据
     /// </summary>
-    public static class DataBufferHelp
+    public static partial class DataBufferHelp
     {
         /// <summary>
         /// 找到装有该数据的行（行本身，或 Value 为该数据的行视图模型）

@@ -6,6 +6,7 @@ using System.Windows;
 namespace DevExpress.Spreadsheet {
     /// <summary>The value held by a cell.</summary>
     public class CellValue {
+        public bool IsEmpty { get { return Value == null || Value is string s && s.Length == 0; } }
         public CellValue(object value) { Value = value; }
         public object Value { get; }
         public string TextValue { get { return Value?.ToString() ?? string.Empty; } }

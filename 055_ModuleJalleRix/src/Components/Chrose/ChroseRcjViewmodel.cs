@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -80,7 +81,7 @@ namespace Module.JalleRix.Components.Chrose
         {
             get
             {
-                return ExchangeLimitAndPrice ? LimitMode.LimitConvertPrice : LimitMode.PriceConvertLimit;
+                return ExchangeLimitAndPrice ? LimitMode.Found : LimitMode.Machine;
             }
         }
 
@@ -338,7 +339,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.LabourN,
+                            GljType = GljType.人工,
                             TableType = MMMSA.Manual,
                             Name = mrow.Name,
                             Price = Price,
@@ -359,7 +360,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Material,
+                            GljType = GljType.材料,
                             TableType = MMMSA.Material,
                             Name = mrow.Name,
                             Price = Price,
@@ -402,7 +403,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Mechanic,
+                            GljType = GljType.机械,
                             TableType = MMMSA.Machine,
                             Name = mrow.Name,
                             Price = Price,
@@ -426,7 +427,7 @@ namespace Module.JalleRix.Components.Chrose
                         // mixes picked from the quota tab in tj.
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Other,
+                            GljType = GljType.其它费用,
                             TableType = MMMSA.Assort,
                             Name = mrow.Name,
                             Price = Price,
@@ -449,7 +450,7 @@ namespace Module.JalleRix.Components.Chrose
                         ChroseDataAdd(new ChroseData()
                         {
                             GljType = ProjectBase.Instance.DbProject.SemiIsMahicne(mrow.ID,16)?
-                            GljType.Machine: GljType.TotalPrice,
+                            GljType.机械: GljType.合价,
                             TableType = MMMSA.Semi,
                             Name = mrow.Name,
                             Price = mrow.Price,
@@ -481,7 +482,7 @@ namespace Module.JalleRix.Components.Chrose
                 LimitPriceConvert.ConvertLimit(LimitMode, item.LimitPrice, item.Price, out LimitPrice, out Price);
                 // Type and table are written again so the refreshed row keeps the same shape as a
                 // freshly picked one.
-                mrow.GljType = GljType.Mechanic;
+                mrow.GljType = GljType.机械;
                 mrow.TableType = MMMSA.Machine;
                 mrow.Name = item.Name;
                 mrow.Price = Price;
@@ -506,7 +507,7 @@ namespace Module.JalleRix.Components.Chrose
                 // The conversion follows the current ExchangeLimitAndPrice, which may differ from
                 // when the row was picked.
                 LimitPriceConvert.ConvertLimit(LimitMode, item.LimitPrice, item.Price, out LimitPrice, out Price);
-                mrow.GljType = GljType.Other;
+                mrow.GljType = GljType.其它费用;
                 mrow.TableType = MMMSA.Assort;
                 mrow.Name = item.Name;
                 mrow.Price = Price;
@@ -550,7 +551,7 @@ namespace Module.JalleRix.Components.Chrose
             LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
             ChroseDataAdd(new ChroseData()
             {
-                GljType = GljType.Other,
+                GljType = GljType.其它费用,
                 TableType = MMMSA.Assort,
                 Name = mrow.Name,
                 Price = Price,

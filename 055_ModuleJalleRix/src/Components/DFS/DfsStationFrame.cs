@@ -66,14 +66,14 @@ namespace Module.JalleRix.Components.DFS
             // repeated calls do not add duplicate keys to DicSpinEdit.
             switch (DSFType)
             {
-                case MMMSA.DianQuChuLiZhan:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.DianQuChuLiZhan));
+                case MMMSA.Electric:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Electric));
                     break;
-                case MMMSA.FengDianChang:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.FengDianChang));
+                case MMMSA.Wind:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Wind));
                     break;
-                case MMMSA.WaterStation:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.WaterStation));
+                case MMMSA.Water:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Water));
                     break;
             }
         }
@@ -128,7 +128,7 @@ namespace Module.JalleRix.Components.DFS
 
                return sp;
            };
-            if (type == MMMSA.DianQuChuLiZhan)
+            if (type == MMMSA.Electric)
             {
                 // Parameters whose Name contains "电_D" go to one group and all others to the
                 // second. The grouping key becomes the group header with the settings suffix
@@ -218,7 +218,7 @@ namespace Module.JalleRix.Components.DFS
                 // The supply and generation percentages are complementary. Editing one sets the
                 // other to 100 minus the new value, in both the editor and the cache, for example
                 // 30 gives 70.
-                if (tem.Type == MMMSA.DianQuChuLiZhan)
+                if (tem.Type == MMMSA.Electric)
                 {
                     //判断如果供电跟发电之和不等于 则修改供电/发电数值
                     if (tem.Name == "电_D_供电百分比")
@@ -255,13 +255,13 @@ namespace Module.JalleRix.Components.DFS
                 var codeStr = "";
                 switch (dfs.Type)
                 {
-                    case MMMSA.DianQuChuLiZhan:
+                    case MMMSA.Electric:
                         codeStr = "Contains([Name], '发电')";
                         break;
-                    case MMMSA.FengDianChang:
+                    case MMMSA.Wind:
                         codeStr = "Contains([Name], '空')";
                         break;
-                    case MMMSA.WaterStation:
+                    case MMMSA.Water:
                         codeStr = "Contains([Name], '水泵')";
                         break;
                     default:
@@ -279,15 +279,15 @@ namespace Module.JalleRix.Components.DFS
                                 {
                                     switch (dfs.Type)
                                     {
-                                        case MMMSA.DianQuChuLiZhan:
+                                        case MMMSA.Electric:
                                             if (m1.Name == "电")
                                                 return true;
                                             break;
-                                        case MMMSA.FengDianChang:
+                                        case MMMSA.Wind:
                                             if (m1.Name == "风")
                                                 return true;
                                             break;
-                                        case MMMSA.WaterStation:
+                                        case MMMSA.Water:
                                             if (m1.Name == "水")
                                                 return true;
                                             break;

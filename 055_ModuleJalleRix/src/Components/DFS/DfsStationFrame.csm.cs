@@ -67,15 +67,15 @@ namespace Module.JalleRix.Components.DFS
 				 var tool = (base.ToolBar as ToolBarStation);
 				 switch (DSFType)
 				 {
-					 case MMMSA.DianQuChuLiZhan:
+					 case MMMSA.Electric:
 						 tool.Price = dbProject.DFSMaterialManager.ElectricRcj.Price;
 						 tool.IsInputDfsPrice = true;
 						 break;
-					 case MMMSA.FengDianChang:
+					 case MMMSA.Wind:
 						 tool.Price = dbProject.DFSMaterialManager.WindRcj.Price;
 						 tool.IsInputDfsPrice = true;
 						 break;
-					 case MMMSA.WaterStation:
+					 case MMMSA.Water:
 						 tool.Price = dbProject.DFSMaterialManager.WaterRcj.Price;
 						 tool.IsInputDfsPrice = true;
 						 break;

@@ -69,9 +69,9 @@ namespace Module.JalleRix.Components.DFS
             {
                 switch (_Frame.DSFType)
                 {
-                    case MMMSA.MMMSA_E: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice; break;
-                    case MMMSA.MMMSA_W: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice; break;
-                    case MMMSA.MMMSA_S: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice; break;
+                    case MMMSA.Electric: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice; break;
+                    case MMMSA.Wind: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice; break;
+                    case MMMSA.Water: IsInputDfsPrice = ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice; break;
                     default: break;
                 }
             });
@@ -129,9 +129,9 @@ namespace Module.JalleRix.Components.DFS
             {
                 switch (_Frame.DSFType)
                 {
-                    case MMMSA.MMMSA_E: return ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice;
-                    case MMMSA.MMMSA_W: return ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice;
-                    case MMMSA.MMMSA_S: return ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice;
+                    case MMMSA.Electric: return ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice;
+                    case MMMSA.Wind: return ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice;
+                    case MMMSA.Water: return ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice;
 
                     default: return false;
                 }
@@ -146,9 +146,9 @@ namespace Module.JalleRix.Components.DFS
         {
             switch (_Frame.DSFType)
             {
-                case MMMSA.MMMSA_E: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice = value; break;
-                case MMMSA.MMMSA_W: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice = value; break;
-                case MMMSA.MMMSA_S: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice = value; break;
+                case MMMSA.Electric: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputElectricPrice = value; break;
+                case MMMSA.Wind: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWindPrice = value; break;
+                case MMMSA.Water: ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.UseInputWaterPrice = value; break;
                 default: break;
             }
 

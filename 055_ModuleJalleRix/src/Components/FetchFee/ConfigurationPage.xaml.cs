@@ -31,7 +31,7 @@ namespace Module.JalleRix.Components.FetchFee
         /// </summary>
         public void CreateUI(List<FeeTemDeploy> TemDeployOptions, Dictionary<string, FeeRatioOptionConfig> pairs)
         {
-            FactorOptionCreate.CreateUIMultipleGroup(TemDeployOptions.Where(m => m.TypeEx != FeeTemDeploy.TemDeployType.TemDeploy && m.TypeEx != FeeTemDeploy.TemDeployType.Undefined), pairs, this.layoutGroupDynamic);
+            FactorOptionCreate.CreateUIMultipleGroup(TemDeployOptions.Where(m => m.TypeEx != FeeTemDeploy.TemDeployType.TemDeploy && m.TypeEx != FeeTemDeploy.TemDeployType.None), pairs, this.layoutGroupDynamic);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Module.JalleRix.Components.FetchFee
             ///使用说明
             UIHelpCommand = new DelegateCommand(() =>
             {
-                HelpKey.取费设置.ShowHelp();
+                HelpKey.取费管理.ShowHelp();
             });
 
             ///取费写入

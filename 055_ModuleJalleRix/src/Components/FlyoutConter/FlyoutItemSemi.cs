@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase.Model;
 using DevExpress.Garsator.Editors.Flyout;
 using DevExpress.Garsator.Editors.Flyout.Native;
 using Module.JalleRix.Components.Inventory;

@@ -59,7 +59,7 @@ namespace Module.JalleRix.Components.Inventory
             else
             {
                 result = dbProject.LastNode_In_GivenSet().
-                    Where(m => m.ID != Parnet.ID && m.InvType == InvDetail.INVType.清单).ToList();
+                    Where(m => m.ID != Parnet.ID && m.InvType == InvDetail.INVType.InvDetail).ToList();
             }
             return result;
         }

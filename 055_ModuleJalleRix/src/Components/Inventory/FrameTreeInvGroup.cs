@@ -112,7 +112,7 @@ namespace Module.JalleRix.Components.Inventory
                 lis.ForEach(m => { if (m.FieldName != "Name" && m.FieldName != "Memo" && m.FieldName != "InvType") m.IsEnabled = false; });
             }
             (lis.First(m => m.FieldName == "InvType").Content as DevExpress.Garsator.Editors.ComboBoxEdit).ItemsSource
-                = EnumUtil.ConvertTuple(typeof(INVType), typeof(INVType)).Select(x => new j<object, string>(x.Item1, x.Item2)).Where(m => (INVType)m.Code != INVType.清单);
+                = EnumUtil.ConvertTuple(typeof(INVType), typeof(INVType)).Select(x => new j<object, string>(x.Item1, x.Item2)).Where(m => (INVType)m.Code != INVType.InvDetail);
         }
 
         public void CreateGroupDialog(ItemNode parent)

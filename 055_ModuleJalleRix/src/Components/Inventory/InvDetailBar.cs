@@ -242,7 +242,7 @@ namespace Module.JalleRix.Components.Inventory
             Frame.DataSource.Refresh();
                 Frame.SetFocused(obj);
             });
-            Help = new DelegateCommand(() => HelpFactorExtensions.ShowHelp(HelpKey.ZD));
+            Help = new DelegateCommand(() => HelpFactorExtensions.ShowHelp(HelpKey.清单套价));
             // Unlike ClearReferenceAll, this clears references on the current selection only,
             // without asking for confirmation.
             ClearReference = new DelegateCommand(() => _Frame._InvDetailReference.ClearReference(_Frame.SelectedItemTuble.ToList()));

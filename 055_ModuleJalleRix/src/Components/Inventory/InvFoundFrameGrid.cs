@@ -80,7 +80,7 @@ namespace Module.JalleRix.Components.Inventory
                 if(e.Column.FieldName == "LimitPrice")
                 {
                     var rowMMMSA = ZALRIZA.AppBase.Common.CommonUnit.GetRowMMMSA((FrameDetail as ZALRIZA.AppBase.DataView.FrameGridViewModel<ZALRIZA.AppBase.Model.WandH.InvFoundItem>).FocusedValue.DetailCode);
-                    e.Cancel = rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.Material && rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.ManMade;
+                    e.Cancel = rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.Material && rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.Manual;
                 }
             };
             Module.JalleRix.Components.Universal.FlyoutConter.FlyoutFactor.UseFlyoutCore(FrameDetail);
@@ -126,7 +126,7 @@ namespace Module.JalleRix.Components.Inventory
                 }
                 else if (mMMSA == ZALRIZA.AppBase.Common.MMMSA.Material && (itemDataCore.Name == "混凝土" || itemDataCore.Name == "砂浆"))
                 {
-                    mMMSA = ZALRIZA.AppBase.Common.MMMSA.Concrete;
+                    mMMSA = ZALRIZA.AppBase.Common.MMMSA.Assort;
                 }
             }
             else

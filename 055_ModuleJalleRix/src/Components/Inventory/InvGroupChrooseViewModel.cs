@@ -147,7 +147,8 @@ namespace Module.JalleRix.Components.Inventory
             [System.ComponentModel.Description("直接合并")]
             Default = 0,
             [System.ComponentModel.Description("合并为子级")]
-            Child = 1
+            Child = 1,
+            全部子项 = 2
         }
     }
 

@@ -473,7 +473,7 @@ namespace Module.JalleRix.Components.Inventory
                 Total = 0,
                 WorkContent = "",
                 Feature = "",
-                InvType = InvDetail.INVType.清单 
+                InvType = InvDetail.INVType.InvDetail 
             };
             invDetail.ID = GenerateCode.GuidMumber;
             invDetail.ItemNumber = dataTable.RowValue(dataRow, "序号");

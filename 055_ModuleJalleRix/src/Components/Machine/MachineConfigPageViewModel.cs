@@ -39,7 +39,7 @@ namespace Module.JalleRix.Components.Machine
 
             // Builds the fee deployment UI for the machine cost template when the page is
             // constructed.
-            VmDeployConfig.CreateUI(FeeTemDeploy.TemDeployType.CostMachine);
+            VmDeployConfig.CreateUI(FeeTemDeploy.TemDeployType.Machine);
         }
 
         public DelegateCommand ApplayArgsCommand { get; set; }

@@ -145,9 +145,9 @@ namespace Module.JalleRix.Components.Machine
         {
             switch (ma)
             {
-                case MMMSA.Manpower: return 2;
+                case MMMSA.Manual: return 2;
                 case MMMSA.Material: return 2;
-                case MMMSA.Mechanical: return 0;
+                case MMMSA.Machine: return 0;
                 case MMMSA.Assistant: return 1;
                 default: return 0;
             }

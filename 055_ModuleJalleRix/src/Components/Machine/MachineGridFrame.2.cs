@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase.Model;
 using DevExpress.Data;
 using DevExpress.Garsator.Grid;
 using Prism.Commands;

@@ -74,7 +74,7 @@ namespace Module.JalleRix.Components.Machine
 
                 // Machines already in the grid are hidden from the picker.
                 var filter = new Chrose.PageParama.FilterData() { NotInIds = DataSource.Cast<RollbackItem>().Select(m => m.ItemValue<RcjMachine>().ID) };
-                ChroseRcj.OpenChroseRcj(MMMSA.Mechanical, opneding, filter: filter);
+                ChroseRcj.OpenChroseRcj(MMMSA.Machine, opneding, filter: filter);
 
                 // The picker's search panel stays open, and its toolbar is hidden, for this use.
                 ChroseRcj.VmMachine.TableViewEx.ShowSearchPanelCloseButton = false;

@@ -39,7 +39,7 @@ namespace Module.JalleRix.Components.Manual
         {
             // The first read of VmManualConfig creates the config model, which then builds the
             // labour-fee UI.
-            VmManualConfig.CreateUI(TemDeployType.人工费);
+            VmManualConfig.CreateUI(TemDeployType.Manual);
         }
         #region 地区划分
         public static void SeachManualArea()

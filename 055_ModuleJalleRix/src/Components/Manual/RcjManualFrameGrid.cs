@@ -70,7 +70,7 @@ namespace Module.JalleRix.Components.Manual
             {
                 // This assumes a labour-fee option config exists. Without one, FirstOrDefault
                 // returns null and the next line throws.
-                var config = FrameGrid.dbProject.FeeTemplateManager.FactorOptionConfig.Values.FirstOrDefault(m => m.Type == TemDeployType.人工费);
+                var config = FrameGrid.dbProject.FeeTemplateManager.FactorOptionConfig.Values.FirstOrDefault(m => m.Type == TemDeployType.Manual);
                 // For rows not entered by the user, the labour option item is updated before the
                 // base Update saves the row.
                 FrameGrid.dbProject.FeeTemplateManager.update_manual_deploy_option_item(config.ItemID, item.ID, false);
@@ -112,7 +112,7 @@ namespace Module.JalleRix.Components.Manual
             });
             this.UIHelpCommand = new DelegateCommand(() =>
             {
-                HelpFactorExtensions.ShowHelp(HelpKey.人工费);
+                HelpFactorExtensions.ShowHelp(HelpKey.人工管理);
             });
         }
 

@@ -130,7 +130,7 @@ namespace Module.JalleRix.Components.Material
                 });
                 bar.Help = new DelegateCommand(() => 
                 {
-                    HelpKey.ELEMEN_RESWORKING_MATERIAL.ShowHelp();
+                    HelpKey.主材计算公式.ShowHelp();
                 });
             });
             VmTree.CurrentItemChangedCommand = new DelegateCommand<DevExpress.Garsator.Grid.CurrentItemChangedEventArgs>(o => 

@@ -128,7 +128,7 @@ namespace Module.JalleRix.Components.Material
 
             if (this.dbProject.PConfig.MaterialMasterCalculateMode == MaterialMasterCalculate.单个计算)
             {
-                if (dbProject.PConfig.MaterialTransportShowModel == MaterialTransportShow.所有材料)
+                if (dbProject.PConfig.MaterialTransportShowModel == MaterialTransportShow.Always)
                 {
                     return Visibility.Visible;
                 }

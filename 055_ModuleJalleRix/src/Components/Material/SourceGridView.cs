@@ -98,42 +98,42 @@ namespace Module.JalleRix.Components.Material
             }
             switch (filter)
             {
-                case ZALRIZA.AppBase.Model.MaterialFilter.None:
+                case MaterialFilter.None:
                     result = true;
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.Inventory:
+                case MaterialFilter.Inventory:
                     // The list is built on the first item and reused through the ref parameter;
                     // the leading "0" keeps materials with ID "0" inside every usage filter.
                     signalCodes = signalCodes ?? new[] { "0" }.Concat(this.frameView.DataView.dbCache.Items<InvFoundItem>().Select(m => m.DetailCode).Distinct()).ToList();
                     result = signalCodes.Contains(i.ID);
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.Machine:
+                case MaterialFilter.Machine:
                     signalCodes = signalCodes ?? new[] { "0" }.Concat(this.frameView.DataView.dbCache.Items<RcjMachineDetail>().Select(m => m.DetailCode).Distinct()).ToList();
                     result = signalCodes.Contains(i.ID);
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.Assort:
+                case MaterialFilter.Assort:
                     signalCodes = signalCodes ?? new[] { "0" }.Concat(this.frameView.DataView.dbCache.Items<ProjAssortDetail>().Select(m => m.DetailCode).Distinct()).ToList();
                     result = signalCodes.Contains(i.ID);
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.Semi:
+                case MaterialFilter.Semi:
                     signalCodes = signalCodes ?? new[] { "0" }.Concat(this.frameView.DataView.dbCache.Items<SemFoundItem>().Select(m => m.DetailCode).Distinct()).ToList();
                     result = signalCodes.Contains(i.ID);
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.PiceNotZerro:
+                case MaterialFilter.PiceNotZerro:
                     result = i.Price > 0;
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.IsMainMaterial:
+                case MaterialFilter.IsMainMaterial:
                     result = i.IsMainMaterial;
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.MasterGive:
+                case MaterialFilter.MasterGive:
                     result = i.MasterGive;
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.DFS:
+                case MaterialFilter.DFS:
                     // Matches the whole name exactly, not a name that merely contains one of these
                     // characters.
                     result = new[] { "电", "风", "水" }.Contains(i.Name);
                     break;
-                case ZALRIZA.AppBase.Model.MaterialFilter.User:
+                case MaterialFilter.User:
                     result = i.ID.Contains("UCL");
                     break;
                 default:

@@ -87,7 +87,7 @@ namespace Module.JalleRix.Components.Material
                 // Any filter other than 显示所有 clears FilterUsed through the backing field, so that
                 // setter's own refresh does not run. RaisePropertyChanged still updates the
                 // checkbox. Setting FilterUsed does not reset MaterialFilter.
-                if (value != MaterialFilter.显示所有)
+                if (value != MaterialFilter.None)
                 { _FilterUsed = false; RaisePropertyChanged(nameof(FilterUsed)); }
                 // The value is stored before the refresh so that the view's filter sees the new
                 // setting. The view then refreshes once for both changes.
@@ -164,7 +164,7 @@ namespace Module.JalleRix.Components.Material
 
         string _SelectTemplate;
         [ToolBarAttribute(DisplayName = "模板")]
-        [MetaFieldObjectPropertie(typeof(DbFactorSetting), null, nameof(DbFactorSetting.Type) + " == \"主材计算公式\"", PropertyName = nameof(AProjectFrame.RcjMaterialTemplates), ValueMember = "ID", DisplayMember = "Name")]
+        [MetaFieldObjectPropertie(typeof(DbFactorSetting), null, "Type == \"主材计算公式\"", PropertyName = "RcjMaterialTemplates", ValueMember = "ID", DisplayMember = "Name")]
         public string SelectTemplate { get => _SelectTemplate ?? ProjectBase.Instance.DbProject.PConfig.MaterialMasterCalculateTemplate; set { _SelectTemplate = value; TemplateChange?.Execute(value); } }
         public DelegateCommand<string> TemplateChange { get; set; }
 

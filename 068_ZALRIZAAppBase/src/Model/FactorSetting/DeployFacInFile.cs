@@ -115,6 +115,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             Machine = 3,
             [Description("取费")]
             FetchFee = 4,
+            TemDeploy = 5,
         }
         [Ignore]
         public TemDeployType TypeEx

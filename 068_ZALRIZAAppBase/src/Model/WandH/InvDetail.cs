@@ -414,7 +414,19 @@ namespace ZALRIZA.AppBase.Model.WandH
             [Description("others")]
             others = 15,
             [Description("Engineering")]
-            Engineering = 17
+            Engineering = 17,
+            Table = 19,
+            cost = 21,
+            quota = 23,
+            分部分项 = 25,
+            分部分项清单 = 27,
+            多项合一合计 = 29,
+            定额 = 31,
+            按工程项目计 = 33,
+            措施清单 = 35,
+            流水项 = 37,
+            清单分组 = 39,
+            组成部件 = 41
         }
     }
 

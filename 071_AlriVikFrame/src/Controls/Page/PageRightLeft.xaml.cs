@@ -18,6 +18,14 @@ namespace AlriVik.Frame.Controls.Page
             get { return _PageLeft; }
         }
 
+        /// <summary>
+        /// The document group on the right where the pages chosen in the left bar open.
+        /// </summary>
+        public DocumentGroup DocumentContainer
+        {
+            get { return _DocumentContainer; }
+        }
+
         public FrameworkElement AccordionBar
         {
             get { return (FrameworkElement)GetValue(AccordionBarProperty); }

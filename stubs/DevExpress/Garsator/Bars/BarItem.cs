@@ -9,6 +9,7 @@ namespace DevExpress.Garsator.Bars {
     using System.Windows.Media;
     /// <summary>An item of a bar or menu: content, glyph and the command it runs when clicked.</summary>
     public class BarItem : FrameworkContentElement, IBarItem, IBarManagerControllerAction {
+        public bool IsVisible { get; set; } = true;
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(BarItem), new PropertyMetadata(null));
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(BarItem), new PropertyMetadata(null));
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(BarItem), new PropertyMetadata(null));

@@ -8,6 +8,9 @@ namespace DevExpress.Garsator.Bars {
     using System.Windows.Controls.Primitives;
     /// <summary>A popup that lists bar items.</summary>
     public class PopupMenu : Popup {
+        /// <summary>Raised before the menu opens.</summary>
+        public event System.ComponentModel.CancelEventHandler Opening;
+        protected override void OnOpened(EventArgs e) { Opening?.Invoke(this, new System.ComponentModel.CancelEventArgs()); base.OnOpened(e); }
         public ObservableCollection<IBarItem> Items { get; } = new ObservableCollection<IBarItem>();
     }
 }

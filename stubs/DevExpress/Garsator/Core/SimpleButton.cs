@@ -2,5 +2,6 @@
 namespace DevExpress.Garsator.Core {
     /// <summary>A push button.</summary>
     public class SimpleButton : System.Windows.Controls.Button {
+        public bool? IsChecked { get; set; } = false;
     }
 }

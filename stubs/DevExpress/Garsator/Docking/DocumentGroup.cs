@@ -9,11 +9,22 @@ namespace DevExpress.Garsator.Docking {
     using System.Windows.Controls;
     /// <summary>A group of document tabs.</summary>
     public class DocumentGroup : LayoutGroup {
+        /// <summary>The selected tab's item.</summary>
+        public BaseLayoutItem SelectedItem { get { return SelectedTabIndex >= 0 && SelectedTabIndex < Items.Count ? Items[SelectedTabIndex] as BaseLayoutItem : null; } }
         public static readonly DependencyProperty ShowTabHeadersProperty = DependencyProperty.Register("ShowTabHeaders", typeof(bool), typeof(DocumentGroup), new PropertyMetadata(true));
         TabControl tabs;
         public bool ShowTabHeaders { get { return (bool)GetValue(ShowTabHeadersProperty); } set { SetValue(ShowTabHeadersProperty, value); } }
         public override int SelectedTabIndex { get { return tabs.SelectedIndex; } set { tabs.SelectedIndex = value; } }
-        protected override void InitContent() { Content = tabs = new TabControl(); }
+        /// <summary>Raised when another tab is selected.</summary>
+        public event DevExpress.Garsator.Docking.Base.SelectedItemChangedEventHandler SelectedItemChanged;
+        protected override void InitContent() {
+            Content = tabs = new TabControl();
+            tabs.SelectionChanged += (s, e) => {
+                if(e.OriginalSource != tabs) return;
+                var oldItem = e.RemovedItems.Count > 0 ? (e.RemovedItems[0] as TabItem)?.Content as BaseLayoutItem : null;
+                SelectedItemChanged?.Invoke(this, new DevExpress.Garsator.Docking.Base.SelectedItemChangedEventArgs(SelectedItem, oldItem));
+            };
+        }
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e) {
             foreach(TabItem tab in tabs.Items) tab.Content = null;
             tabs.Items.Clear();

@@ -7,6 +7,10 @@ namespace DevExpress.Garsator.Editors {
     using System.Windows.Controls;
     /// <summary>A list box editor whose EditValue is its selection.</summary>
     public class ListBoxEdit : ListBox {
+        public BaseListBoxEditStyleSettings StyleSettings { get; set; }
+        /// <summary>Raised when the selected index changes.</summary>
+        public event RoutedEventHandler SelectedIndexChanged;
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e) { base.OnSelectionChanged(e); SelectedIndexChanged?.Invoke(this, new RoutedEventArgs()); }
         public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(ListBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public bool AllowItemHighlighting { get; set; } = true;

@@ -6,6 +6,10 @@ using System.Windows;
 namespace DevExpress.Garsator.Editors {
     /// <summary>A numeric editor.</summary>
     public class SpinEdit : ButtonEdit {
+        /// <summary>Step of the spin buttons.</summary>
+        public decimal Increment { get; set; } = 1;
+        /// <summary>The edit value as a number (0 when empty).</summary>
+        public decimal Value { get { return EditValue == null || EditValue is string s && s.Length == 0 ? 0m : Convert.ToDecimal(EditValue); } set { EditValue = value; } }
         public decimal? MinValue { get; set; }
     }
 }

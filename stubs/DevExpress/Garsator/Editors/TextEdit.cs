@@ -6,6 +6,15 @@ using System.Windows;
 namespace DevExpress.Garsator.Editors {
     /// <summary>A text editor; its text is the edit value.</summary>
     public class TextEdit : BaseEdit {
+        int selectionStart, selectionLength;
+        /// <summary>Caret position in Text (kept within the text).</summary>
+        public int SelectionStart { get { return Math.Min(selectionStart, (Text ?? "").Length); } set { selectionStart = Math.Max(0, Math.Min(value, (Text ?? "").Length)); } }
+        public int SelectionLength { get { return Math.Min(selectionLength, (Text ?? "").Length - SelectionStart); } set { selectionLength = Math.Max(0, value); } }
+        /// <summary>The selected part of Text; setting it replaces the selection and puts the caret after the new text.</summary>
+        public string SelectedText {
+            get { return (Text ?? "").Substring(SelectionStart, SelectionLength); }
+            set { var start = SelectionStart; var v = value ?? ""; Text = (Text ?? "").Remove(start, SelectionLength).Insert(start, v); SelectionStart = start + v.Length; SelectionLength = 0; }
+        }
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextEdit), new PropertyMetadata(TextWrapping.NoWrap));
         public static readonly DependencyProperty NullTextProperty = DependencyProperty.Register("NullText", typeof(string), typeof(TextEdit), new PropertyMetadata(null));
         public TextWrapping TextWrapping { get { return (TextWrapping)GetValue(TextWrappingProperty); } set { SetValue(TextWrappingProperty, value); } }

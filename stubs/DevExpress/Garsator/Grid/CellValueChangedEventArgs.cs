@@ -6,6 +6,8 @@ using System.Windows;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A cell whose value was changed by the user.</summary>
     public class CellValueChangedEventArgs : EditorEventArgs {
+        /// <summary>The row object whose cell changed.</summary>
+        public object Row { get; set; }
         public int RowHandle { get; }
         public object Value { get; private set; }
         public CellValueChangedEventArgs(ColumnBase column, object value) : base(column) { Value = value; }

@@ -10,6 +10,9 @@ namespace DevExpress.Garsator.Grid {
     using DevExpress.Garsator.Grid.EditForm;
     /// <summary>Base of the grid views: the rows of the grid, search filtering, the edit form and the user's cell edits.</summary>
     public class DataViewBase : Control {
+        /// <summary>Raised before a cell editor opens; the stand-in opens no in-place editors, so it is not raised.</summary>
+        public event EventHandler<ShowingEditorEventArgs> ShowingEditor;
+        public object Header { get; set; }
         DataProviderBase dataProvider;
         IEditFormOwner editFormOwner;
         /// <summary>The grid or tree list control that shows this view.</summary>

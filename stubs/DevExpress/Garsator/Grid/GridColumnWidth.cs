@@ -11,5 +11,7 @@ namespace DevExpress.Garsator.Grid {
             Value = value;
         }
         public double Value { get; private set; }
+        /// <summary>A width in pixels.</summary>
+        public static implicit operator GridColumnWidth(double value) { return new GridColumnWidth(value); }
     }
 }

@@ -7,6 +7,10 @@ namespace DevExpress.Garsator.Grid {
     using System.Linq;
     /// <summary>A view that shows the rows as a table.</summary>
     public class TableView : GridViewBase, ITableView {
+        /// <summary>Raised to validate an edited cell; no in-place editors here, so it is not raised.</summary>
+        public event EventHandler<GridCellValidationEventArgs> ValidateCell;
+        public bool ShowCheckBoxSelectorColumn { get; set; }
+        public double CheckBoxSelectorColumnWidth { get; set; }
         public DataViewBase ViewBase { get { return this; } }
         /// <summary>No rows are drawn by the stand-in, so an element hits no row.</summary>
         public IDataViewHitInfo CalcHitInfo(DependencyObject d) { return new TableViewHitInfo(-1); }

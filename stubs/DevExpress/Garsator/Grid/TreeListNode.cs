@@ -8,6 +8,13 @@ using DevExpress.Data.TreeList;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A node of a tree list: a row and its child nodes.</summary>
     public class TreeListNode : TreeListNodeBase {
+        public bool HasChildren { get { return nodes.Count > 0; } }
+        public bool IsCheckBoxEnabled { get; set; } = true;
+        /// <summary>Collapses this node and every node under it.</summary>
+        public void CollapseAll() {
+            IsExpanded = false;
+            foreach(var child in nodes) child.CollapseAll();
+        }
         readonly TreeListNodeCollection nodes;
         public TreeListNode() {
             nodes = new TreeListNodeCollection(this);

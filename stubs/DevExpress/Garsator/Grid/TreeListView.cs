@@ -10,6 +10,14 @@ namespace DevExpress.Garsator.Grid {
     using System.Linq;
     /// <summary>A view that shows the rows as a tree built from KeyFieldName and ParentFieldName, or the nodes added to Nodes when it has no rows.</summary>
     public class TreeListView : DataViewBase, ITableView {
+        /// <summary>Raised to validate an edited cell; no in-place editors here, so it is not raised.</summary>
+        public event EventHandler<TreeListCellValidationEventArgs> ValidateCell;
+        /// <summary>Raised for the values of unbound columns; no cells are drawn, so it is not raised.</summary>
+        public event EventHandler<TreeListUnboundColumnDataEventArgs> CustomUnboundColumnData;
+        /// <summary>Brings the row into view (nothing is drawn: no scrolling to do).</summary>
+        public void ScrollIntoView(int rowHandle) { }
+        /// <summary>The node that shows the given row object (null when none does).</summary>
+        public TreeListNode GetNodeByContent(object content) { foreach(var n in AllNodes()) if(Equals(n.Content, content)) return n; return null; }
         readonly TreeListNodeCollection nodes = new TreeListNodeCollection();
         public DataViewBase ViewBase { get { return this; } }
         public double IndicatorWidth { get; set; }

@@ -3,5 +3,7 @@ using System.Windows.Controls;
 namespace DevExpress.Garsator.RichEdit {
     /// <summary>Plain stand-in of the rich-text editor: a control with no document engine.</summary>
     public class RichEditControl : Control {
+        /// <summary>The document's plain text (no document engine: the text is kept as given).</summary>
+        public string Text { get; set; } = string.Empty;
     }
 }

@@ -115,7 +115,7 @@ namespace ZALRIZA.AppBase.DbCore
         }
    
 
-        public void CreateAll(AModel parent)
+        public void CreateAll(AModel parent = null)
         {
             // In overwrite mode the matched existing items are removed first, so the recreated
             // copies can take their place.

@@ -8,6 +8,7 @@ using DevExpress.Garsator.Grid;
 
 namespace DevExpress.Garsator.Grid.TreeList {
     public class TreeListEditorEventArgs : EventArgs {
+        public object Editor { get; set; }
         public TreeListEditorEventArgs(TreeListNode node, ColumnBase column) {
             Node = node;
             Column = column;
