@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using DevExpress.Data.Filtering;
 using DevExpress.Garsator.Bars;
 using DevExpress.Garsator.Editors;
@@ -18,7 +19,7 @@ using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
 using AlriVik.Infrastucture;
-using SimMetricsCore;
+using SimMetrics.Net;
 
 namespace Module.JalleRix.Common
 {
@@ -111,7 +112,7 @@ namespace Module.JalleRix.Common
             // Last resort when no rule matched: the fee whose name, with 工程 removed, scores
             // highest by Smith-Waterman-Gotoh similarity against the joined parent names. Ties go
             // to the later fee in Fees order, and an empty fee list yields null.
-            var max = Fees.Select(m => new { K = m, V = new SimMetricsCore.Metric.SmithWatermanGotoh().GetSimilarity(name_jon, m.Name.Replace("工程", "")) }).OrderBy(m => m.V).LastOrDefault()?.K;
+            var max = Fees.Select(m => new { K = m, V = new SimMetrics.Net.Metric.SmithWatermanGotoh().GetSimilarity(name_jon, m.Name.Replace("工程", "")) }).OrderBy(m => m.V).LastOrDefault()?.K;
 
             return max?.DIC_Code;
         }

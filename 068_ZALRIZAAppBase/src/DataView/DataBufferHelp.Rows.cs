@@ -21,16 +21,10 @@ namespace ZALRIZA.AppBase.DataView
             return Rows(dataview).Select(m => m.Item2).OfType<T>();
         }
 
-        /// <summary>缓冲中类型为 T 的数据</summary>
-        public static IEnumerable<T> BufferTo<T>(this IDataCore dataview)
-        {
-            return dataview.ValueTo<T>();
-        }
-
         /// <summary>缓冲中类型为 T 且满足条件的行与数据</summary>
-        public static IEnumerable<(IItemViewModel, T)> BufferTo<T>(this IDataCore dataview, Func<T, bool> predicate)
+        public static IEnumerable<(RollbackItem, T)> BufferTo<T>(this IDataCore dataview, Func<T, bool> predicate)
         {
-            return dataview.BufferToIItemViewModels<T>().Where(m => predicate(m.Item2));
+            return dataview.BufferToIItemViewModels<T>().Where(m => predicate(m.Item2)).Select(m => (m.Item1 as RollbackItem, m.Item2));
         }
 
         /// <summary>缓冲中行类型为 TRow、数据类型为 T 的行与数据</summary>

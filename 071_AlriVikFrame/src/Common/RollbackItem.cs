@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using Prism.Mvvm;
 
@@ -70,6 +71,41 @@ namespace AlriVik.Frame.Common
         {
             foreach (var kv in values.ToList())
                 this[kv.Key] = kv.Value;
+        }
+
+        /// <summary>
+        /// 设属性的值：首次改动时在 Backup 中记下原值（撤销与更新按 Backup 进行），返回自身以便连写
+        /// </summary>
+        public RollbackItem SetValue(string propertyName, object value)
+        {
+            if (!Backup.ContainsKey(propertyName))
+                Backup[propertyName] = this[propertyName];
+            this[propertyName] = value;
+            return this;
+        }
+
+        public RollbackItem SetValue<T>(Expression<Func<T>> property, T value)
+        {
+            return SetValue(((MemberExpression)property.Body).Member.Name, value);
+        }
+
+        /// <summary>
+        /// 编辑前的值（没有改动时为当前值）
+        /// </summary>
+        public object GetOldValue(string propertyName)
+        {
+            return Backup.TryGetValue(propertyName, out var old) ? old : this[propertyName];
+        }
+
+        /// <summary>
+        /// 数据（或给定类型）的可读写属性，按属性名
+        /// </summary>
+        public Dictionary<string, PropertyInfo> GetProperties(Type type = null)
+        {
+            type = type ?? Value?.GetType();
+            if (type == null) return new Dictionary<string, PropertyInfo>();
+            return type.GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                .GroupBy(p => p.Name).ToDictionary(g => g.Key, g => g.First());
         }
 
         private PropertyInfo Property(string propertyName) => Value?.GetType().GetProperty(propertyName);

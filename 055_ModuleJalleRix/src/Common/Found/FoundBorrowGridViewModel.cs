@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -214,7 +215,7 @@ namespace Module.JalleRix.Common.Found
         {
             var convert = new Func<RationDetailMapDIC, UFoundationTreeRationDetail, UFoundationTreeRationDetail>((dic, origin) =>
             {
-                var n = origin.Copy();
+                var n = origin.Clone();
                 // Lookup uses the shared RDMap, not the dic argument, so any entries saved by
                 // Record are applied too.
                 if (RDMap.TryGetValue(origin.UDetailCode, out string code))

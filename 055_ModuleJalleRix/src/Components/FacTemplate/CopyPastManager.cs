@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using ZALRIZA.AppBase;
 using DynamicExpresso.Exceptions;
 using Newtonsoft.Json;
@@ -28,7 +29,7 @@ namespace Module.JalleRix.Components.FacTemplate
                return;
             var copy_m = new CopyPastData<FeeTemArgs>(frame);
             // Works on copies so the copied source items are not altered.
-            var copy_m1 = copy_m.Copys.Select(m => m.Copy()).ToList();
+            var copy_m1 = copy_m.Copys.Select(m => m.Clone()).ToList();
             foreach (var m in copy_m1)
             {
                 m.ID = GenerateCode.GuidMumber;
@@ -85,7 +86,7 @@ namespace Module.JalleRix.Components.FacTemplate
                     var deploy = (FeeTemDeploy)node.Value;
 
                     ///复制实例
-                    var new_treeItems = gvm.dbCache.Items<FeeTemArgs>().Where(k => k.Deploy_ID == deploy.ID).Select(m => m.Copy()).ToList();
+                    var new_treeItems = gvm.dbCache.Items<FeeTemArgs>().Where(k => k.Deploy_ID == deploy.ID).Select(m => m.Clone()).ToList();
                     deploy.ID = GenerateCode.GuidMumber;
 
                     // Pasted deploys take the template type of the target node, not that of their
@@ -119,7 +120,7 @@ namespace Module.JalleRix.Components.FacTemplate
             if (parent == null)
                 return;
             var copy = new CopyPastData<FacFee>(frame);
-            var copy_m = copy.Copys.Select(m => m.Copy()).ToList();
+            var copy_m = copy.Copys.Select(m => m.Clone()).ToList();
 
             List<FacFeeItem> _Items = new List<FacFeeItem>();
             //一个复制值
@@ -127,7 +128,7 @@ namespace Module.JalleRix.Components.FacTemplate
             {
                 // Fee items are looked up by the old fee ID, before item.ID is replaced on the
                 // next line.
-                var c_treeItems = frame.dbCache.Items<FacFeeItem>().Where(m => m.Fee_ID == item.ID).Select(m => m.Copy()).ToList();
+                var c_treeItems = frame.dbCache.Items<FacFeeItem>().Where(m => m.Fee_ID == item.ID).Select(m => m.Clone()).ToList();
                 item.ID = GenerateCode.GuidMumber;
                 item.FAC_Template_ID = parent.ID;
                 var new_c_treeItems = TreeNodeFoactor.NewTree<IIdPid>(null, c_treeItems, m => ((IODR)m).ODR);

@@ -38,7 +38,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 300;
             // When no row matches the ID, the default tuple is used and SetFocused receives its
             // default Item1.
-            var assortItem = PageVm.FrameAssort.DataView.BufferTo<ProjAssort>().FirstOrDefault(m => m.ID == id);
+            var assortItem = PageVm.FrameAssort.DataView.BufferTo<ProjAssort>(m => m.ID == id).FirstOrDefault();
             PageVm.FrameAssort.SetFocused(assortItem.Item1);
         }
 

@@ -37,7 +37,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 300;
             // Focusing the master row makes the detail frame follow it; a missing ID falls back to
             // the default tuple.
-            var mmItem = PageVm.MachineFrame.DataView.BufferTo<RcjMachine>().FirstOrDefault(m => m.ID == id);
+            var mmItem = PageVm.MachineFrame.DataView.BufferTo<RcjMachine>(m => m.ID == id).FirstOrDefault();
             PageVm.MachineFrame.SetFocused(mmItem.Item1);
         }
 

@@ -48,7 +48,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 500;
             // Focuses the material row whose ID matches; when none matches, the default tuple's
             // Item1 is passed on.
-            var semiItem = PageVm.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjMaterial>().FirstOrDefault(m => m.ID == id);
+            var semiItem = PageVm.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjMaterial>(m => m.ID == id).FirstOrDefault();
             PageVm.SetFocused(semiItem.Item1);
         }
 

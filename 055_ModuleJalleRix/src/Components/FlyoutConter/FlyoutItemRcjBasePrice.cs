@@ -36,7 +36,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Width = 800;
             Flyout.Height = 400;
             // An ID with no matching row gives the default tuple, whose Item1 is then focused.
-            var semiItem = PageVm.DataView.BufferTo<RcjBasePrice>().FirstOrDefault(m => m.ID == id);
+            var semiItem = PageVm.DataView.BufferTo<RcjBasePrice>(m => m.ID == id).FirstOrDefault();
             PageVm.SetFocused(semiItem.Item1);
         }
 

@@ -38,7 +38,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Width = 800;
             Flyout.Height = 300;
             // The focus is set on VmManual, which the factor view displayed above follows.
-            var semiItem = PageVm.VmManual.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjManual>().FirstOrDefault(m => m.ID == id);
+            var semiItem = PageVm.VmManual.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjManual>(m => m.ID == id).FirstOrDefault();
             PageVm.VmManual.SetFocused(semiItem.Item1);
         }
 

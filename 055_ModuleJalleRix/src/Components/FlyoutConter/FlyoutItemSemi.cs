@@ -86,7 +86,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 500;
             // FirstOrDefault on a tuple sequence yields a default tuple when no ID matches, so
             // Item1 is then the default value passed to SetFocused.
-            var semiItem = SemiUnivaFrame.DataView.BufferTo<SemiUnivalent>().FirstOrDefault(m => m.ID == id);
+            var semiItem = SemiUnivaFrame.DataView.BufferTo<SemiUnivalent>(m => m.ID == id).FirstOrDefault();
             SemiUnivaFrame.SetFocused(semiItem.Item1);
         }
 

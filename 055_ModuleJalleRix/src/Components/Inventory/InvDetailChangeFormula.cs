@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;
@@ -68,7 +69,7 @@ namespace Module.JalleRix.Components.Inventory
             if (e.Column.FieldName == "FormulaColumn" && e.Value != null)
             {
                 var tg = e.Row as RollbackItem;
-                var inv = (tg?.ItemValue<InvDetail>()).Copy<InvDetail>();
+                var inv = (tg?.ItemValue<InvDetail>()).Clone<InvDetail>();
                 inv.ChangeFormula = e.Value.ToString();
                 if (inv.HasA)
                 {
@@ -212,7 +213,7 @@ namespace Module.JalleRix.Components.Inventory
                 {
                     // This validates the row as it stands, before the edited formula is applied;
                     // an error leaves the dialog open.
-                    var super = InvDetailClaExpress.CreateSuperFormula(FocusedRow.Copy<InvDetail>());
+                    var super = InvDetailClaExpress.CreateSuperFormula(FocusedRow.Clone<InvDetail>());
                     if (!string.IsNullOrEmpty(super.Error))
                     {
                         Messagebox.MessageShow(super.Error, MessageBoxImage.Hand);

@@ -8,7 +8,7 @@ using AlriVik.Frame.Controls;
 
 namespace Module.JalleRix.Components.Inventory
 {
-    public class Untity
+    public static class Untity
     {
         public const string FormulaColumn = "FormulaColumn";
         /// <summary>
@@ -72,7 +72,7 @@ namespace Module.JalleRix.Components.Inventory
             DockManager.DockController.Restore(newPageLayout?.Parent);
             DockManager.Activate(newPageLayout);
         }
-        public static string UpdateShiGongFangFa(InvDetail inv, System.Collections.Generic.IEnumerable<InvFound> invFounds, params string[] concats)
+        public static string UpdateShiGongFangFa(this InvDetail inv, System.Collections.Generic.IEnumerable<InvFound> invFounds, params string[] concats)
         {
             // Joins the founds' texts and then the extra strings. Distinct drops exact duplicates
             // and keeps first-seen order, e.g. {"A","B"} plus "A","C" gives "A\rB\rC".

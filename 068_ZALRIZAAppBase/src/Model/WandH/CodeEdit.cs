@@ -33,6 +33,9 @@ namespace ZALRIZA.AppBase.Model.WandH
             return list;
         }
 
+        /// <summary>编号类型：数字、中文数字、大写字母、小写字母</summary>
+        public static System.Collections.Generic.List<string> CodeTypes { get; } = new System.Collections.Generic.List<string> { "1", "一", "A", "a" };
+
         private const string Chinese = "零一二三四五六七八九";
 
         /// <summary>

@@ -10,6 +10,13 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// </summary>
     public class FCFoundation : AModel
     {
+        public string Name { get; set; }
+        public string Unit { get; set; }
+        /// <summary>施工方法</summary>
+        public string ShiGongFangFa { get; set; }
+        [ManyToOne]
+        public FCFoundationTree FCFoundationTree { get; set; }
+
         /// <summary>
         /// 定额编号，自编的以U开头
         /// </summary>

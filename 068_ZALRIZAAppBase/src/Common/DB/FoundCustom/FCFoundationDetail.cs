@@ -8,6 +8,11 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// </summary>
     public class FCFoundationDetail : AModel
     {
+        /// <summary>人材机编码</summary>
+        public string DetailCode { get; set; }
+        public decimal Amount { get; set; }
+        public GljType GljType { get; set; }
+
         /// <summary>
         /// 所属定额
         /// </summary>

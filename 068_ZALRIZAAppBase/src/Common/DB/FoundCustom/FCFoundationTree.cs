@@ -9,6 +9,10 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// </summary>
     public class FCFoundationTree : AModel
     {
+        public string Name { get; set; }
+        public string PID { get; set; }
+        public int ODR { get; set; }
+
         /// <summary>
         /// 目录下的定额
         /// </summary>
