@@ -53,19 +53,12 @@ namespace ZALRIZA.AppBase.DataView
             return BufferToIItemViewModel<T>((IDataCore)dataview, predicate);
         }
 
-        /// <summary>找第一个满足条件的行与数据（条件按数据的运行时类型调用）</summary>
-        public static bool TryBufferToIItemViewModel(this IDataCore dataview, Func<dynamic, bool> predicate, out (IItemViewModel, dynamic) result)
+        /// <summary>找第一个类型为 T 且满足条件的行与数据</summary>
+        public static bool TryBufferToIItemViewModel<T>(this IDataCore dataview, Func<T, bool> predicate, out (IItemViewModel, T) result)
         {
-            foreach (var m in Rows(dataview))
-            {
-                if (m.Item2 != null && predicate(m.Item2))
-                {
-                    result = m;
-                    return true;
-                }
-            }
-            result = default;
-            return false;
+            var found = dataview.BufferToIItemViewModel<T>(predicate);
+            result = found ?? default;
+            return found.HasValue;
         }
 
         /// <summary>找装有该数据的行（行类型为 TRow）</summary>

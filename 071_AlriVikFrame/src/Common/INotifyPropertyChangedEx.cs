@@ -13,7 +13,7 @@ namespace AlriVik.Frame
         /// <summary>
         /// On each change of the property the action gets its new value as T (for a row, its data when that is a T; else default).
         /// </summary>
-        public static void Subscribe<T>(INotifyPropertyChanged source, Expression<Func<object>> property, Action<T> action)
+        public static void Subscribe<T>(this INotifyPropertyChanged source, Expression<Func<object>> property, Action<T> action)
         {
             Listen(source, property, value => action(value is T t ? t : value is IItemViewModel item && item.Value is T v ? v : default(T)));
         }

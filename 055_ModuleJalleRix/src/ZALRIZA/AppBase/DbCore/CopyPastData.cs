@@ -92,7 +92,7 @@ namespace ZALRIZA.AppBase.DbCore
                 // Each copied item is sorted by whether the predicate matches an item already
                 // loaded in the view; the matched view item is kept so it can be removed on
                 // overwrite.
-                if (DataView.TryBufferToIItemViewModel(m => predicate(m, item), out var buffer))
+                if (DataView.TryBufferToIItemViewModel<T>(m => predicate(m, item), out var buffer))
                 {
                     CopyUpdates.Add(item);
                     var ritem = (buffer.Item1 as RollbackItem, buffer.Item2);

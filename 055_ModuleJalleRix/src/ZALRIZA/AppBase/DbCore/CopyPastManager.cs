@@ -365,7 +365,7 @@ namespace ZALRIZA.AppBase.DbCore
                 frame.dbProject.TryNewID<T>(ref codebuff);
                 if (ove)
                 {
-                    if (DataBufferHelp.TryBufferToIItemViewModel(frame.DataView, m => (predicate?.Invoke(m, item) ?? true), out var niov))
+                    if (DataBufferHelp.TryBufferToIItemViewModel<T>(frame.DataView, m => (predicate?.Invoke(m, item) ?? true), out var niov))
                     {
                         var fitem = (niov.Item1 as RollbackItem, niov.Item2);
                         updatelist.Add(fitem);
