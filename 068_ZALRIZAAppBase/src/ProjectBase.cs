@@ -122,6 +122,14 @@ namespace ZALRIZA.AppBase
         }
 
         /// <summary>
+        /// 保存当前项目（全部数据与配置）
+        /// </summary>
+        public void SaveProject()
+        {
+            DbProject?.SaveAll();
+        }
+
+        /// <summary>
         /// 压缩项目文件
         /// </summary>
         public static void DBVACUUM()

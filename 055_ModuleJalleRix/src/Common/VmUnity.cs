@@ -1,3 +1,6 @@
+using ToolBarFee = Module.JalleRix.Components.FetchFee.ToolBarFee;
+using ToolBarFeeItem = Module.JalleRix.Components.FetchFee.ToolBarFeeItem;
+using FeeItemCRUD = Module.JalleRix.Components.FetchFee.FeeItemCRUD;
 using Unity;
 using DevExpress.Garsator.Core;
 using Prism.Mvvm;

@@ -59,12 +59,12 @@ namespace Module.JalleRix.ViewModel
 
             this.Config.Caption = "xxx工程";
             this.projectBase.RecentDocumentHelp.ItemClick = f => this.projectBase.OpenProject(f);
-            this.projectBase.OnOpend+= (s, e) =>
+            this.projectBase.ProjectOpened+= (s, e) =>
             {
                 this.IsOpenProject = true;
                 // Selects the first item whose DataClass is Inventory, searching top-level items
                 // and their children, so that every opened project lands on that page. The command
-                // returns at once while no project is loaded, so OnOpend has to fire after
+                // returns at once while no project is loaded, so ProjectOpened has to fire after
                 // DbProject is set for the page to open.
                 AccordionItemClickCommand.Execute(LeftBarViewModel.AccordionItems.Union
                     (LeftBarViewModel.AccordionItems.Where(m=>m.ChildItems!=null)

@@ -156,7 +156,7 @@ namespace AlriVik.Frame.EditForm
         /// The panel is fixed in place: it cannot be closed, docked, dropped or floated, so the tab
         /// cannot be torn off the dialog.
         /// </summary>
-        public static DocumentIdentPanel ToDocumentPanel<T>(Unity.IUnityContainer Container, string parentFieldName, string templateUri, string caption)
+        public static DocumentIdentPanel ToDocumentPanel<T>(Unity.IUnityContainer Container, string parentFieldName, string templateUri, string caption = null)
         {
             var documentPanle = new DocumentIdentPanel
             {

@@ -8,20 +8,23 @@ namespace AlriVik.Frame.EditForm
     public static class EditPanelExtensions
     {
         /// <summary>
-        /// Passes 650 as Height and 550 as Width, the same values as the optional defaults.
+        /// Uses the form size the panel was made with (650 high and 550 wide unless given).
         /// </summary>
-        public static Window ToForm(this EditPanel editFrom) => ToForm(editFrom, 650, 550);
+        public static Window ToForm(this EditPanel editFrom) => ToForm(editFrom, editFrom.FormHeight, editFrom.FormWidth, editFrom.FormResizeMode, editFrom.FormStartupLocation);
         public static Window ToForm(this EditPanel editFrom,
-            int Height = 650, int Width = 550,
-            ResizeMode Mode = ResizeMode.NoResize,
-            WindowStartupLocation windowStartupLocation = WindowStartupLocation.CenterScreen)
+            int height = 650, int width = 550,
+            ResizeMode resizeMode = ResizeMode.NoResize,
+            WindowStartupLocation windowStartupLocation = WindowStartupLocation.CenterScreen,
+            int minWidth = 0, int minHeight = 0)
         {
             // The window hosts the panel directly; Title is empty when Caption is null.
             return new ThemedWindow()
             {
-                Height = Height,
-                Width = Width,
-                ResizeMode = Mode,
+                Height = height,
+                Width = width,
+                MinWidth = minWidth,
+                MinHeight = minHeight,
+                ResizeMode = resizeMode,
                 WindowStartupLocation = windowStartupLocation,
                 ShowBackButton = false,
                 Title = editFrom.Caption ?? "",

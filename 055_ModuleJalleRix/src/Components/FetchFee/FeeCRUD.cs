@@ -1,3 +1,6 @@
+using FrameCore = ZALRIZA.AppBase.FrameCore;
+using ZALRIZA.Undo;
+using Module.JalleRix.Common;
 using ZALRIZA.AppBase;
 using DevExpress.Garsator.Grid;
 using System.Collections.Generic;

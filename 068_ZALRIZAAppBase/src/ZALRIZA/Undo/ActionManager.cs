@@ -104,6 +104,19 @@ namespace ZALRIZA.Undo
         }
 
         /// <summary>
+        /// 把 body 中记录的操作作为一个整体：做完后执行 afterDo（重做时也执行），撤销后执行 afterUndo
+        /// </summary>
+        public void CallMethodActionPackage(Action afterUndo, Action body, Action afterDo)
+        {
+            using (Transaction.Create(this, false))
+            {
+                RecordAction(new CallMethodAction(() => { }, afterUndo));
+                body();
+                RecordAction(new CallMethodAction(afterDo, () => { }));
+            }
+        }
+
+        /// <summary>
         /// 记录属性赋值：执行时设为新值，撤销时还原旧值
         /// </summary>
         public void SetProperty(object owner, string propertyName, object value, object oldValue)

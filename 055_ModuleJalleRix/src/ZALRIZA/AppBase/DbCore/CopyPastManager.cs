@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase.Common.Cache;
 using DevExpress.Data.Filtering.Helpers;
 using Newtonsoft.Json;
 using SQLite;
