@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using Module.JalleRix.Common;
 using Module.JalleRix.Components.Chrose;
 using Prism.Commands;
 using System.Collections.Generic;

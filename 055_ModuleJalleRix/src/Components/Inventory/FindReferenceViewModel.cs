@@ -94,7 +94,7 @@ namespace Module.JalleRix.Components.Inventory
         {
             // IDs of every item already used as a Reference, meaning it is a parent to something.
             var @referenceAry = dbProject.dbCache.Items<InvDetail>().Where(m => m.IsNotNullReference).Select(m => m.Reference).Distinct().ToArray();
-            var node = new TreeListNodeIterator(ViewTree.Nodes, iterateNested: true);
+            var node = new TreeListNodeIterator(ViewTree.Nodes, visibleOnly: false);
             while (node.MoveNext())
             {
                 var current = true;
@@ -131,7 +131,7 @@ namespace Module.JalleRix.Components.Inventory
             }
             else
             {
-                var node = new TreeListNodeIterator(ViewTree.Nodes, iterateNested: true);
+                var node = new TreeListNodeIterator(ViewTree.Nodes, visibleOnly: false);
                 while (node.MoveNext())
                 {
                     node.Current.IsChecked = node.Current.IsCheckBoxEnabled;

@@ -121,7 +121,7 @@ public class FrameTreeInvDetail : FrameTreeViewModel<InvDetail>
         // The filter reads FousedInvGcXm at evaluation time, so the DataSource.Refresh in that
         // property's setter is what applies a new group choice.
         DataSource.SetItemFilter<InvDetail>(vd);
-        DataSource.SetItemSort<InvDetail>(m => m.ODR, @by: "ODR");
+        DataSource.SetItemSort<InvDetail>(m => m.ODR, name: "ODR");
 
         // Each new focused row in the side list becomes the focused group, and focus in this grid
         // is then cleared so no row from the previous group stays focused.

@@ -149,7 +149,7 @@ namespace Module.JalleRix.Components.Inventory
         /// If any entry in the selection has the reserved ID, nothing at all is removed and -1 is
         /// returned.
         /// </summary>
-        public override int Removes(IList<RollbackItem> value, bool showConfirm)
+        public override int Removes(IList<RollbackItem> value, bool showConfirm = true)
         {
             var nodes = value.Cast<ItemNode>();
             if (nodes.Any(n => n.ID == "1000000000000001"))

@@ -39,10 +39,10 @@ namespace Module.JalleRix.Components.Inventory
             FInvFormula.DataView.Am = ParentFrame.DataView.Am;
             FFoundFormula.DataView.Am = ParentFrame.DataView.Am;
             FrameDetail.GridControl.ColumnEditSettings<DevExpress.Garsator.Editors.Settings.ButtonEditSettings>("Name").DefaultButtonClick += (s, e) => (FrameDetail.ToolBar as InvFoundItemBar).btn_ReplaceRCJ.Execute();
-            this.DataSource.SetItemFilter(m => m.INV_Detail_ID == ParentFrame.FocusedValue?.ID);
-            FrameDetail.DataSource.SetItemSort(m => m.GljType, "GljType", ListSortDirection.Ascending);
-            FrameDetail.DataSource.SetItemSort(m => m.ODR, "ODR", ListSortDirection.Ascending);
-            FrameDetail.DataSource.SetItemFilter(m => m.INV_Found_ID == FocusedRow?.ItemValue<ZALRIZA.AppBase.Model.WandH.InvFound>().ID);
+            this.DataSource.SetItemFilter<ZALRIZA.AppBase.Model.WandH.InvFound>(m => m.INV_Detail_ID == ParentFrame.FocusedValue?.ID);
+            FrameDetail.DataSource.SetItemSort<ZALRIZA.AppBase.Model.WandH.InvFoundItem>(m => m.GljType, "GljType", ListSortDirection.Ascending);
+            FrameDetail.DataSource.SetItemSort<ZALRIZA.AppBase.Model.WandH.InvFoundItem>(m => m.ODR, "ODR", ListSortDirection.Ascending);
+            FrameDetail.DataSource.SetItemFilter<ZALRIZA.AppBase.Model.WandH.InvFoundItem>(m => m.INV_Found_ID == FocusedRow?.ItemValue<ZALRIZA.AppBase.Model.WandH.InvFound>().ID);
             // Changes of bill item are debounced by 300 ms, so fast navigation causes one refresh
             // of the entries and one reload of the bill-level price analysis instead of one per
             // step.

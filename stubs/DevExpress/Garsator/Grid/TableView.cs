@@ -10,6 +10,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>Raised to validate an edited cell; no in-place editors here, so it is not raised.</summary>
         public event EventHandler<GridCellValidationEventArgs> ValidateCell;
         public bool ShowCheckBoxSelectorColumn { get; set; }
+        public bool ShowSearchPanelCloseButton { get; set; } = true;
         public double CheckBoxSelectorColumnWidth { get; set; }
         public DataViewBase ViewBase { get { return this; } }
         /// <summary>No rows are drawn by the stand-in, so an element hits no row.</summary>

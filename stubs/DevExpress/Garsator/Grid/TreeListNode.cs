@@ -30,7 +30,7 @@ namespace DevExpress.Garsator.Grid {
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public TreeListNodeCollection Nodes { get { return nodes; } }
         /// <summary>Expands this node and every node under it.</summary>
-        public void ExpandAll() {
+        public override void ExpandAll() {
             IsExpanded = true;
             foreach(var child in nodes) child.ExpandAll();
         }
