@@ -16,6 +16,9 @@ namespace ZALRIZA.AppBase.DataView
         /// <summary>获取 框架的数据视图</summary>
         public DbDataCore DataView => Frame.DataView;
 
+        /// <summary>获取 框架的工具条（同一框架的 DataBar 组件）</summary>
+        public DataBar DataBar => GetComponent<DataBar>();
+
         public override void ComponentInit(params object[] args)
         {
         }

@@ -46,6 +46,15 @@ namespace AlriVik.Frame.EditForm
         /// Tag is attached so callers can identify the command later.
         /// </summary>
         public  static IDialogCommand CreateCommand<T>(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null,object tag=null) => createCommand(name, executeHandler, canExecuteHandler, tag);
+        /// <summary>
+        /// A command whose handler receives the command itself (its Tag tells which one ran).
+        /// </summary>
+        public static IDialogCommand CreateCommand(string name, Action<IDialogCommand> executeHandler, Func<IDialogCommand, bool> canExecuteHandler = null, object tag = null)
+        {
+            EditCommand<object> command = null;
+            command = new EditCommand<object>(name, p => executeHandler(command)) { Tag = tag };
+            return command;
+        }
         private static EditCommand<T> createCommand<T>(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null, object tag = null)
         {
            return  new EditCommand<T>(name, executeHandler, canExecuteHandler) { Tag = tag };

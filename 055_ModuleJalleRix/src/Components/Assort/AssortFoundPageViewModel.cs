@@ -40,7 +40,7 @@ namespace Module.JalleRix.Components.Assort
 
         public AssortFoundPageViewModel(IUnityContainer Container) : base(Container)
         {
-            LoadDbFoundAdv(ProjectBase.Instance.DbProject.PConfig.FoundationDBName);
+            LoadDbFoundAdv(ZALRIZA.AppBase.ProjectBase.Instance.DbProject.PConfig.FoundationDBName);
 
         }
 

@@ -139,7 +139,7 @@ namespace Module.JalleRix.Components.Material
                 // re-evaluates whether the delete button is enabled for the new row.
                 base.RaisePropertyChanged("canDelete");
             });
-            vm.Item2.GridControl.AddFormatIcon("Name", icon: "∅", format: "EndUser = False");
+            vm.Item2.GridControl.AddFormatIcon("Name", "∅", "EndUser = False");
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Module.JalleRix.Components.Material
     public class ToolBarMaterial : DataBar
     {
         private MaterialFrameGrid _Frame => Frame as MaterialFrameGrid;
-        private GridCRUD _Crud => (this as IDataViewComponentEx).GetComponent<GridCRUD>();
+        private GridCRUD _Crud => (this as IDataViewComponent).GetComponent<GridCRUD>();
         public override string Name { get => "材料"; set => base.Name = value; }
 
         public ToolBarMaterial(Unity.IUnityContainer Container) : base(Container)
@@ -112,8 +112,8 @@ namespace Module.JalleRix.Components.Material
         /// <summary>
         /// The frame is looked up as a component here, unlike ToolBarMaterial, which casts Frame.
         /// </summary>
-        MaterialTransportViewModel _Frame => (this as IDataViewComponentEx).GetComponent<MaterialTransportViewModel>();
-        private GridCRUD _Crud => (this as IDataViewComponentEx).GetComponent<GridCRUD>();
+        MaterialTransportViewModel _Frame => (this as IDataViewComponent).GetComponent<MaterialTransportViewModel>();
+        private GridCRUD _Crud => (this as IDataViewComponent).GetComponent<GridCRUD>();
         public override string Name { get => "材料运杂费"; set => base.Name = value; }
 
         public ToolBarMaterialTransport(Unity.IUnityContainer Container) : base(Container)

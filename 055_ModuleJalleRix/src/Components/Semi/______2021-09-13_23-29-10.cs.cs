@@ -387,7 +387,7 @@ namespace Module.JalleRix.Components.Semi
         {
             UICopyCommand?.Execute();
 
-            CopyPastManager.Past_SemiUnivalent(this.Frame, isCopyCreate: false);
+            CopyPastManager.Past_SemiUnivalent(this.Frame);
         });
 
         [ToolBar(DisplayName = "计算全部", Kind = PackIconMaterialKind.Animation, DisplayMode = BarItemDisplayMode.ContentAndGlyph)]
