@@ -25,7 +25,7 @@ namespace AlriVik.Frame
         }
 
         /// <summary>属性变更时执行（参数为新值）</summary>
-        public static void SubscribeListeners<T>(this INotifyPropertyChanged source, Expression<Func<T>> property, Action<T> action)
+        public static void SubscribeListeners<T>(this INotifyPropertyChanged source, Expression<Func<object>> property, Action<T> action)
         {
             Listen(source, property, value => action((T)value));
         }

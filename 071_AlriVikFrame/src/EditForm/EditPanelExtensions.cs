@@ -34,20 +34,22 @@ namespace AlriVik.Frame.EditForm
 
         /// <summary>
         /// Builds a new list so the RightCmds binding on the panel refreshes; the button is added
-        /// at the end.
+        /// at the end. Returns the panel, so buttons can be added one after another.
         /// </summary>
-        public static void CreateRCmd(this EditPanel editFrom, string Caption, Action<IDialog> action)
+        public static EditPanel CreateRCmd(this EditPanel editFrom, string Caption, Action<IDialog> action)
         {
             var editCommandd = new EditCommand<IDialog>(Caption, action);
             editFrom.RightCmds = editFrom.RightCmds.Concat(new[] { editCommandd }).ToList();
+            return editFrom;
         }
         /// <summary>
         /// Same as CreateRCmd, but for the left-hand command list.
         /// </summary>
-        public static void CreateLCmd(this EditPanel editFrom, string Caption, Action<IDialog> action)
+        public static EditPanel CreateLCmd(this EditPanel editFrom, string Caption, Action<IDialog> action)
         {
             var editCommandd = new EditCommand<IDialog>(Caption, action);
             editFrom.LeftCmds = editFrom.LeftCmds.Concat(new[] { editCommandd }).ToList();
+            return editFrom;
         }
 
     }

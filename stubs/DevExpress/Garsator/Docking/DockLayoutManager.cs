@@ -22,6 +22,15 @@ namespace DevExpress.Garsator.Docking {
             var group = LogicalTreeHelper.GetParent(item) as LayoutGroup ?? FindGroup(LayoutRoot, item);
             if(group != null) group.SelectedTabIndex = group.Items.IndexOf(item);
         }
+        DockController dockController;
+        /// <summary>Moves the items of this layout.</summary>
+        public DockController DockController { get { return dockController ?? (dockController = new DockController(this)); } }
+        /// <summary>The group of the layout that holds the item (null when none does).</summary>
+        internal LayoutGroup FindGroupOf(BaseLayoutItem item) { return FindGroup(LayoutRoot, item); }
+        /// <summary>Writes the layout; the stand-in keeps no layout state beyond its live items, so nothing is written.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream) { }
+        /// <summary>Reads a layout written by SaveLayoutToStream; nothing was written, so the layout stays as it is.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream) { }
         static LayoutGroup FindGroup(LayoutGroup group, BaseLayoutItem item) {
             if(group == null) return null;
             if(group.Items.Contains(item)) return group;

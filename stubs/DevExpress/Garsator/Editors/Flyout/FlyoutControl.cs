@@ -8,7 +8,18 @@ namespace DevExpress.Garsator.Editors.Flyout {
     using System.Windows.Controls.Primitives;
     /// <summary>A content control shown in a popup beside its placement target.</summary>
     public class FlyoutControl : ContentControl {
-        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(FlyoutControl), new FrameworkPropertyMetadata(false, (d, e) => ((FlyoutControl)d).Popup.IsOpen = (bool)e.NewValue));
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool), typeof(FlyoutControl), new FrameworkPropertyMetadata(false, (d, e) => ((FlyoutControl)d).Popup.IsOpen = (bool)e.NewValue, CoerceIsOpen));
+        /// <summary>Closing an open flyout first raises Closing; a handler that cancels keeps it open.</summary>
+        static object CoerceIsOpen(DependencyObject d, object value) {
+            var flyout = (FlyoutControl)d;
+            if((bool)value || !flyout.IsOpen) return value;
+            var args = new System.ComponentModel.CancelEventArgs();
+            flyout.Closing?.Invoke(flyout, args);
+            return args.Cancel ? true : value;
+        }
+        public event System.ComponentModel.CancelEventHandler Closing;
+        /// <summary>Duration of the open/close animation (the stand-in does not animate).</summary>
+        public Duration AnimationDuration { get; set; }
         public FlyoutControl() {
             Popup = new Popup(); Settings = new FlyoutSettings();
             Loaded += (s, e) => { var w = Window.GetWindow(this); if(w != null) { w.Activated += (o, a) => ShowOnWindowActivated(); w.Deactivated += (o, a) => HideOnWindowDeactivated(); } };
