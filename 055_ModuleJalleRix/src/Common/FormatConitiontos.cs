@@ -16,7 +16,7 @@ namespace Module.JalleRix.Common
         {
             // The 限 icon appears on Price only when a positive limit is set and Price is above it.
             // A limit of zero counts as no limit.
-            gridControl.AddFormatIcon(nameof(IF_Material.Price), "限", " LimitPrice >0 and LimitPrice < Price");
+            gridControl.AddFormatIcon("Price", "限", " LimitPrice >0 and LimitPrice < Price");
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace Module.JalleRix.Common
         public static void LimitPricet_InvSemiDetail(GridControlBase gridControl)
         {
             // Here any positive limit price marks the row, whatever the price.
-            gridControl.AddFormatIcon(nameof(IF_Material.Price), "限", " LimitPrice >0 ");
+            gridControl.AddFormatIcon("Price", "限", " LimitPrice >0 ");
         }
     }
 }

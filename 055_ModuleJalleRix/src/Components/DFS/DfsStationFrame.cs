@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.LayoutControl;
 using AlriVik.Frame;
@@ -141,7 +142,7 @@ namespace Module.JalleRix.Components.DFS
                                       View = LayoutGroupView.GroupBox,
                                       Orientation = Orientation.Vertical
                                   }
-                    .Act(g => m.Value
+                    .Do(g => m.Value
                     .Select(item => new LayoutItem() { Tag = item.Name, Label = item.DisplayName, Content = newSp(item.Value, item) })
                     .ToList().ForEach(li =>
                     {
@@ -163,7 +164,7 @@ namespace Module.JalleRix.Components.DFS
                         View = LayoutGroupView.GroupBox,
                         Orientation = Orientation.Vertical
                     }
-                    .Act(g => current
+                    .Do(g => current
                     .Select(item => new LayoutItem() { Tag = item.Name, Label = item.DisplayName, Content = newSp(item.Value, item) })
                     .ToList().ForEach(m =>
                     {

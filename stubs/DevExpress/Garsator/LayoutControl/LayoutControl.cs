@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.LayoutControl {
     using System.Windows.Controls;
-    /// <summary>Lays out its items one under another.</summary>
-    public class LayoutControl : StackPanel {
-        public Thickness Padding { get { return Margin; } set { Margin = value; } }
+    /// <summary>The root group of a layout: lays out its items one under another.</summary>
+    public class LayoutControl : LayoutGroup {
     }
 }
