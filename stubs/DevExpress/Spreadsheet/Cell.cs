@@ -6,11 +6,12 @@ using System.Windows;
 namespace DevExpress.Spreadsheet {
     /// <summary>A cell of a worksheet.</summary>
     public class Cell {
+        /// <summary>Sets the cell's value.</summary>
+        public CellValue Value { get { return new CellValue(sheet.GetValue(RowIndex, ColumnIndex)); } set { sheet.SetValue(RowIndex, ColumnIndex, value?.Value); } }
         readonly Worksheet sheet;
         public Cell(Worksheet sheet, int rowIndex, int columnIndex) { this.sheet = sheet; RowIndex = rowIndex; ColumnIndex = columnIndex; }
         public int RowIndex { get; }
         public int ColumnIndex { get; }
-        public CellValue Value { get { return new CellValue(sheet.GetValue(RowIndex, ColumnIndex)); } }
         public void SetValue(object value) { sheet.SetValue(RowIndex, ColumnIndex, value); }
     }
 }

@@ -6,6 +6,8 @@ using System.Windows;
 namespace DevExpress.Spreadsheet {
     /// <summary>The value held by a cell.</summary>
     public class CellValue {
+        public bool IsText { get { return Value is string; } }
+        public static implicit operator CellValue(string text) { return new CellValue(text); }
         public bool IsEmpty { get { return Value == null || Value is string s && s.Length == 0; } }
         public CellValue(object value) { Value = value; }
         public object Value { get; }

@@ -10,5 +10,7 @@ namespace DevExpress.Spreadsheet {
         void SaveDocument(string fileName);
         void SaveDocument(string fileName, DocumentFormat format);
         void ExportToPdf(string fileName);
+        /// <summary>The workbook's worksheets.</summary>
+        WorksheetCollection Sheets { get; }
     }
 }

@@ -7,6 +7,30 @@ namespace DevExpress.Spreadsheet {
     using System.Linq;
     /// <summary>A worksheet held in memory: values by row and column.</summary>
     public class Worksheet {
+        /// <summary>The name of the sheet in its workbook.</summary>
+        public string Name { get; set; } = "Sheet1";
+        internal int LastUsedRowIndex { get { return rows.Where(r => r.Value.Count > 0).Select(r => r.Key).DefaultIfEmpty(-1).Max(); } }
+        /// <summary>From A1 to the last row and column that hold values.</summary>
+        public Range GetDataRange() { return new Range(this, 0, 0, System.Math.Max(0, LastUsedRowIndex), System.Math.Max(0, LastUsedColumnIndex)); }
+        /// <summary>Keeps the rows above and including the index in view (0: the first row).</summary>
+        public void FreezeRows(int rowIndex) { ActiveView.FrozenRows = rowIndex + 1; }
+        /// <summary>Writes the table's values from the given cell on (with the column names first when asked).</summary>
+        public void Import(System.Data.DataTable table, bool addHeader, int firstRowIndex, int firstColumnIndex) {
+            int row = firstRowIndex;
+            if(addHeader) { for(int c = 0; c < table.Columns.Count; c++) SetValue(row, firstColumnIndex + c, table.Columns[c].ColumnName); row++; }
+            foreach(System.Data.DataRow r in table.Rows) { for(int c = 0; c < table.Columns.Count; c++) SetValue(row, firstColumnIndex + c, r[c] == System.DBNull.Value ? null : r[c]); row++; }
+        }
+        /// <summary>An empty table with one text column per column of the range (named from its first row when asked).</summary>
+        public System.Data.DataTable CreateDataTable(Range range, bool rangeHasHeaders) {
+            var table = new System.Data.DataTable();
+            for(int c = range.LeftColumnIndex; c <= range.RightColumnIndex; c++) {
+                var name = rangeHasHeaders ? GetValue(range.TopRowIndex, c)?.ToString() : null;
+                table.Columns.Add(string.IsNullOrEmpty(name) || table.Columns.Contains(name) ? "Column" + (c - range.LeftColumnIndex + 1) : name, typeof(string));
+            }
+            return table;
+        }
+        /// <summary>Copies the range's rows into the table when Export runs.</summary>
+        public DevExpress.Spreadsheet.Export.DataTableExporter CreateDataTableExporter(Range range, System.Data.DataTable table, bool rangeHasHeaders) { return new DevExpress.Spreadsheet.Export.DataTableExporter(this, range, table, rangeHasHeaders); }
         readonly SortedDictionary<int, SortedDictionary<int, object>> rows = new SortedDictionary<int, SortedDictionary<int, object>>();
         public Worksheet() { Rows = new RowCollection(this); Columns = new ColumnCollection(this); Cells = new CellCollection(this); Range = new RangeProvider(this); }
         public RowCollection Rows { get; }

@@ -25,6 +25,17 @@ namespace DevExpress.Garsator.Spreadsheet {
         public bool ShowFormulaBar { get; set; }
         /// <summary>The active worksheet's selected cell.</summary>
         public Cell ActiveCell { get { return ActiveWorksheet.SelectedCell; } }
+        Range selection;
+        /// <summary>The selected range (the active cell when nothing else was selected).</summary>
+        public Range Selection {
+            get { return selection ?? (ActiveCell == null ? null : new Range(ActiveWorksheet, ActiveCell.RowIndex, ActiveCell.ColumnIndex, ActiveCell.RowIndex, ActiveCell.ColumnIndex)); }
+            set { selection = value; if(value != null) ActiveWorksheet.SelectedCell = ActiveWorksheet.Cells[value.TopRowIndex, value.LeftColumnIndex]; SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+        /// <summary>The selected ranges (one here: no multiple selection).</summary>
+        public System.Collections.Generic.IList<Range> GetSelectedRanges() { var s = Selection; return s == null ? new System.Collections.Generic.List<Range>() : new System.Collections.Generic.List<Range> { s }; }
+        public event EventHandler SelectionChanged;
+        /// <summary>Raised when another sheet becomes active; the stand-in shows one sheet, so it is not raised.</summary>
+        public event EventHandler<ActiveSheetChangedEventArgs> ActiveSheetChanged;
         public void LoadDocument(byte[] document) { throw new NotSupportedException("The spreadsheet engine is not available."); }
         public void SaveDocument(System.IO.Stream stream, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
         /// <summary>Removes a built-in shortcut; the stand-in has no built-in shortcuts.</summary>
@@ -35,7 +46,9 @@ namespace DevExpress.Garsator.Spreadsheet {
         public void OpenCellEditor(DevExpress.XtraSpreadsheet.CellEditorMode mode) { }
         public void CloseCellEditor(DevExpress.XtraSpreadsheet.CellEditorEnterValueMode mode) { }
         class Workbook : IWorkbook {
+            public Workbook() { Sheets.Add(Worksheet); }
             public Worksheet Worksheet { get; private set; } = new Worksheet();
+            public WorksheetCollection Sheets { get; } = new WorksheetCollection();
             public void LoadDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
             public void SaveDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
             public void SaveDocument(string fileName, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
