@@ -29,7 +29,7 @@ namespace AlriVik.Resource
 
         }
 
-        public static ImageSource TextImage(string text, SolidColorBrush solidColorBrush)
+        public static ImageSource TextImage(this string text, SolidColorBrush solidColorBrush = null)
         {
             SolidBrush solidBrush = null;
             if (solidColorBrush == null)

@@ -95,6 +95,21 @@ namespace ZALRIZA.AppBase.DataView
             set => SetProperty(ref _focusedRow, value);
         }
         public object FocusedValue => FocusedRow?.Value;
+
+        /// <summary>
+        /// 框架的属性变更时执行（参数为新值）
+        /// </summary>
+        public void Subscribe(System.Linq.Expressions.Expression<Func<FrameViewCore, object>> property, Action<object> action)
+        {
+            var body = property.Body is System.Linq.Expressions.UnaryExpression unary ? unary.Operand : property.Body;
+            var name = (body as System.Linq.Expressions.MemberExpression)?.Member.Name ?? throw new ArgumentException("The expression must name a property.", nameof(property));
+            var getter = property.Compile();
+            PropertyChanged += (s, e) =>
+            {
+                if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == name)
+                    action(getter(this));
+            };
+        }
         public virtual IList SelectedItems
         {
             get => GridControl.SelectedItems;

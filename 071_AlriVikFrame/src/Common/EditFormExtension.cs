@@ -166,6 +166,10 @@ namespace AlriVik.Frame.Common
         public static C CreateGrid<C>(IDataService ds, IEnumerable<FieldAttribute> Fields, String TemplateUri, C control = null) where C : GridControlBase
             => CreateGrid(ds.Container, Fields, TemplateUri, control);
 
+        /// <summary>由模板建表格控件（模板缺失时为空表格）</summary>
+        public static GridControlBase CreateGrid(this IUnityContainer Container, IEnumerable<FieldAttribute> Fields, String TemplateUri)
+            => CreateGrid<GridControlBase>(Container, Fields, TemplateUri);
+
         public static C CreateGrid<C>(IUnityContainer Container, IEnumerable<FieldAttribute> Fields, String TemplateUri, C control = null) 
             where C : GridControlBase
         {

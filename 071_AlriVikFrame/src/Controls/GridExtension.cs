@@ -76,6 +76,22 @@ namespace AlriVik.Frame.Controls
             // positions in the overload below.
             AddFormatIcon(grid, IcoText, FieldName, MetroIconPackExtension.TextImage(IcoText, brush), Express);
         }
+        /// <summary>
+        /// 标出需输入的单元格：表达式成立的行，该列以浅红色底显示
+        /// </summary>
+        public static void FormatNeedInput(this GridControlBase grid, string FieldName, string Express)
+        {
+            var condition = new GridFormatCondition("NeedInput_" + FieldName)
+            {
+                Expression = Express,
+                FieldName = FieldName,
+                Format = new Format() { Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xC7, 0xCE)) },
+                ApplyToRow = false,
+                IsEnabled = true,
+                ValueRule = ConditionRule.Expression
+            };
+            GridFormatCondition.Add(grid, condition);
+        }
         public static void AddFormatIcon(this GridControlBase grid, string id, string FieldName, ImageSource image, string Express)
         {
             var glist = new GridFormatCondition(id)

@@ -199,7 +199,7 @@ namespace Module.JalleRix.Components.FetchFee
                 RatioFormula = "*1",
                 FreeBase = -9999
             };
-            return base.ModalToIitem(newItem);
+            return (ItemNode)base.ModalToIitem(newItem);
         }
     }
 }

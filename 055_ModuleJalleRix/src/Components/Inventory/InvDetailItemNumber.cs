@@ -120,7 +120,7 @@ namespace Module.JalleRix.Components.Inventory
                 // Part with DisibleContinuous numbers each quota node's subtree separately, so
                 // codes restart at 1 under every quota node. Otherwise one continuous run covers
                 // the chosen range.
-                if (code_page.CodeRange== InvdetailCode.RangeType.Part&&code_page.DisibleContinuous)
+                if (code_page.CodeRange== InvdetailCode.EnumCodeRange.All&&code_page.DisibleContinuous)
                 {
                     //刷新带子节点的节点的编码
                     foreach (var p in InvFrame.DataView.BufferTo<ItemNode, InvDetail>().Where(m => m.Item2.InvType == InvDetail.INVType.quota).Select(m => m.Item1))
@@ -136,7 +136,7 @@ namespace Module.JalleRix.Components.Inventory
 
                     // Part numbers every cost row in the view in one run. Any other range numbers
                     // only the focused node and its descendants.
-                    if (code_page.CodeRange == InvdetailCode.RangeType.Part)
+                    if (code_page.CodeRange == InvdetailCode.EnumCodeRange.All)
                         range = InvFrame.DataView.BufferTo<ItemNode, InvDetail>().Where(m => m.Item2.InvType == InvDetail.INVType.cost).Select(m => m.Item1);
                     else
                         range = InvFrame.FocusedNode.FlattenNode();

@@ -199,7 +199,7 @@ namespace Module.JalleRix.Components.Semi
             FormatConitiontos.LimitPricet_InvSemiDetail(SemiFoundItemFrame.GridControl);
             
 
-            SemiFoundItemFrame.UseFlyoutCore();
+            FlyoutFactor.UseFlyoutCore(SemiFoundItemFrame);
         }
 
         /// <summary>

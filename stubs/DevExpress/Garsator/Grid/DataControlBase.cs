@@ -69,7 +69,9 @@ namespace DevExpress.Garsator.Grid {
         }
         protected virtual void OnLoaded(object sender, RoutedEventArgs e) {
         }
-        protected virtual void OnSelectedItemChanged(object oldItem, object newItem) { SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(oldItem, newItem)); }
+        protected virtual void OnSelectedItemChanged(object oldItem, object newItem) { SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(oldItem, newItem)); SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        /// <summary>Raised when the selection changes (the stand-in selects one item: raised with SelectedItemChanged).</summary>
+        public event EventHandler SelectionChanged;
         protected virtual void OnCurrentItemChanged(object oldItem, object newItem) { CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldItem, newItem)); }
         public void BeginDataUpdate() { DataUpdateLevel++; }
         public void EndDataUpdate() { if (DataUpdateLevel > 0) DataUpdateLevel--; }
