@@ -12,10 +12,10 @@ using AlriVik.Infrastucture.Common;
 
 namespace Module.JalleRix.Common
 {
-    public class ModuleUnity
+    public static class ModuleUnity
     {
 
-        public static void Bind_FreeBase_Column_ItemsSource(GridControlBase gridControl, DbCache dbCache)
+        public static void Bind_FreeBase_Column_ItemsSource(this GridControlBase gridControl, DbCache dbCache)
         {
             // 设置 费用公式 -费用类别 选项菜单
             ComboBoxEditSettings itemSource_FreeBase = gridControl.ColumnEditSettings<ComboBoxEditSettings>("FreeBase");

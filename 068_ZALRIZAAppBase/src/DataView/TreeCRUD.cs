@@ -69,11 +69,32 @@ namespace ZALRIZA.AppBase.DataView
         /// <summary>
         /// Moves the node among its siblings and saves every node whose order values changed, as one undo step.
         /// </summary>
-        private void _Move(FrameViewCore frame, ItemNode node, int index)
+        private void _Move(FrameViewCore frame, ItemNode node, int index) => _Move(frame, node, node.Parent, index);
+
+        /// <summary>降级：焦点节点成为其前一个同级节点的最后一个子节点（一个撤销步骤）</summary>
+        public void LiveDown()
+        {
+            var node = Frame.FocusedRow as ItemNode;
+            var previous = node?.Previou;
+            if (previous == null || previous == node)
+                return;
+            _Move(Frame, node, previous, previous.Children.Count);
+        }
+
+        /// <summary>升级：焦点节点移到上级之后，与上级同级（一个撤销步骤）</summary>
+        public void LiveUp()
+        {
+            var node = Frame.FocusedRow as ItemNode;
+            if (node == null || !node.CanLeveUp)
+                return;
+            _Move(Frame, node, node.Parent.Parent, node.Parent.IndexOf + 1);
+        }
+
+        private void _Move(FrameViewCore frame, ItemNode node, ItemNode parent, int index)
         {
             var nodes = node.Root.FlattenNode().ToList();
             nodes.ForEach(m => m.BeginEdit());
-            node.MoveTo(node.Parent, index);
+            node.MoveTo(parent, index);
             nodes.ForEach(m => m.EndEdit());
             using (Transaction.Create(frame.DataView.Am, false))
             {

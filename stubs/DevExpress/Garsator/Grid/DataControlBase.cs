@@ -72,6 +72,8 @@ namespace DevExpress.Garsator.Grid {
         protected virtual void OnSelectedItemChanged(object oldItem, object newItem) { SelectedItemChanged?.Invoke(this, new SelectedItemChangedEventArgs(oldItem, newItem)); SelectionChanged?.Invoke(this, EventArgs.Empty); }
         /// <summary>Raised when the selection changes (the stand-in selects one item: raised with SelectedItemChanged).</summary>
         public event EventHandler SelectionChanged;
+        /// <summary>The filter of the rows (kept; the stand-in draws no rows).</summary>
+        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
         protected virtual void OnCurrentItemChanged(object oldItem, object newItem) { CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldItem, newItem)); }
         public void BeginDataUpdate() { DataUpdateLevel++; }
         public void EndDataUpdate() { if (DataUpdateLevel > 0) DataUpdateLevel--; }

@@ -7,5 +7,12 @@ namespace DevExpress.Garsator.Grid.LookUp {
     using DevExpress.Garsator.Editors;
     /// <summary>A drop-down editor that shows its items in a grid.</summary>
     public class LookUpEdit : LookUpEditBase {
+        GridControl grid;
+        /// <summary>The grid of the drop-down, showing the editor's items.</summary>
+        public GridControl GetGridControl() {
+            if(grid == null) grid = new GridControl();
+            grid.ItemsSource = ItemsSource;
+            return grid;
+        }
     }
 }
