@@ -15,7 +15,7 @@ namespace Module.JalleRix.Components
         public static bool OpenChroseRcj(this ChroseRcjViewmodel vm, MMMSA mMMSA,
             System.Action<IDialog> action = null,
             FilterData filter = null, bool limiPrice = false,
-            string replaceName = "")
+            string replaceName = "", bool singleSel = false)
         {
             bool diaRes = false;
             var view = new ChroseRcj()
@@ -33,7 +33,7 @@ namespace Module.JalleRix.Components
             };
 
             vm.InitGrid(mMMSA, filter);
-            vm.CanMultipleChose = string.IsNullOrEmpty(replaceName);
+            vm.CanMultipleChose = !singleSel && string.IsNullOrEmpty(replaceName);
             vm.ExchangeLimitAndPrice = limiPrice;
 
             panel.CreateRCmd(apptype, (res) =>

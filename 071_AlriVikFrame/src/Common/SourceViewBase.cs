@@ -44,6 +44,9 @@ namespace AlriVik.Frame.Common
         /// <summary>获取 通过筛选的行（未排序）</summary>
         public IEnumerable<T> SourceFilterCollection => SourceCollection.Where(m => _filter == null || _filter(m));
 
+        /// <summary>行是否通过筛选</summary>
+        protected bool Contions(T item) => _filter == null || _filter(item);
+
         /// <summary>
         /// Sets (or replaces, by name) a sort key and refreshes.
         /// </summary>

@@ -59,7 +59,7 @@ namespace Module.JalleRix.Components.Assort
                 // Removing the old row and creating the new rows share one transaction on Am.
                 using (var ts = Transaction.Create(DataView.Am, false)) {
                     if (invFoundItem != null) {
-                        b = vm.OpenChroseRcj(filterData.mMMSA, filterData: filterData, singleSel: true, filterText: invFoundItem.Name);
+                        b = vm.OpenChroseRcj(filterData.mMMSA, filter: filterData, singleSel: true, replaceName: invFoundItem.Name);
                         if (b) {
                             // The old row is removed only after a confirmed pick, so cancelling
                             // keeps it.
@@ -67,7 +67,7 @@ namespace Module.JalleRix.Components.Assort
                         }
                     }
                     else {
-                        b = vm.OpenChroseRcj(filterData.mMMSA, filterData: filterData, singleSel: true);
+                        b = vm.OpenChroseRcj(filterData.mMMSA, filter: filterData, singleSel: true);
                     }
 
                     if (b) {

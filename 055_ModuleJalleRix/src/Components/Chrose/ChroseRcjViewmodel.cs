@@ -449,7 +449,7 @@ namespace Module.JalleRix.Components.Chrose
                         // SemiIsMahicne on the project, and their price is copied unconverted.
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = ProjectBase.Instance.DbProject.SemiIsMahicne(mrow.ID,16)?
+                            GljType = ProjectBase.Instance.DbProject.SemiIsMahicne(mrow.ID,16) == (int)GljType.机械 ?
                             GljType.机械: GljType.合价,
                             TableType = MMMSA.Semi,
                             Name = mrow.Name,
