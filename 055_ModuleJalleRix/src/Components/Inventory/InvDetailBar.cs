@@ -50,7 +50,7 @@ namespace Module.JalleRix.Components.Inventory
         /// The frame's focused row is wrapped; this unwraps it and gives null when nothing is
         /// focused or the value is not an InvDetail.
         /// </summary>
-        private InvDetail FocusedRow => ((ObservableWrapper)Frame.FocusedRow)?.Value as InvDetail;
+        private InvDetail FocusedRow => ((RollbackItem)Frame.FocusedRow)?.Value as InvDetail;
         private InvDetailCRUD _Crud => Frame.CRUD as InvDetailCRUD;
         public override string Name { get => "清单"; set => base.Name = value; }
         /// <summary>
