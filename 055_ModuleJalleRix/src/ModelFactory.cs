@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Interface;
-using ZALRIZA.AppBase.Model.Tecdocs;
 using AlriVik.Frame;
 using Module.JalleRix.ViewModel;
 using ZALRIZA.AppBase.Common.Cache;

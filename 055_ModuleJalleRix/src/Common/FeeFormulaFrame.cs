@@ -1,5 +1,4 @@
 using ZALRIZA.AppBase.Model;
-using DevExpress.Utils.Extensions;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;

@@ -9,14 +9,10 @@ using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.DataView;
 using Module.JalleRix.Components.Foundation;
 using ZALRIZA.AppBase.Component.FoundAdv;
-using Module.JalleRix.Common.Operate.FoundSelectBefore;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using Module.JalleRix.Common.Operate.FoundSelectBefore.Items;
 using ZALRIZA.AppBase.Common;
-using Module.JalleRix.Common.Operate;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.ModelEx.Found;
 
 namespace Module.JalleRix.Common
 {

@@ -9,7 +9,6 @@ using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using Module.JalleRix.Components.Chrose;
 using System.ComponentModel;
-using ZALRIZA.AppBase.Base;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;

@@ -9,9 +9,7 @@ using Module.JalleRix.Main.CreatePro;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Extensions;
-using ZALRIZA.AppBase.FrameCore.Chrose;
 using AlriVik.Frame;
-using AlriVik.Frame.BarItems;
 
 namespace Module.JalleRix.Common
 {

@@ -1,7 +1,6 @@
 using Module.JalleRix.Components.Chrose;
 using static Module.JalleRix.Components.Chrose.PageParama;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Model.Chrose;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 

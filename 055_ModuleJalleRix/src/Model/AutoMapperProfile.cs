@@ -5,7 +5,6 @@ using Unity;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common.DB.FoundCustom;
-using ZALRIZA.AppBase.Common.DB.FoundRule.Bllfound;
 
 
 namespace Module.JalleRix.Model

@@ -1,14 +1,10 @@
 using System.Collections.Concurrent;
 using System.Reactive.Subjects;
 using System.Reflection;
-using ZALRIZA.DomainModel;
-using ZALRIZA.DomainModel.Foundation;
-using ZALRIZA.DomainModel.Projects;
 using System.Windows;
 using DevExpress.Garsator.Grid;
 using System.Linq.Expressions;
 using System.Resources;
-using ZALRIZA.Infrastructure.Foundation.Services.Data;
 using Newtonsoft.Json.Linq;
 
 namespace Module.JalleRix.ViewModel

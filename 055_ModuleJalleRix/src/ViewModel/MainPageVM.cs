@@ -4,7 +4,6 @@ using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Docking.Base;
 using DevExpress.Garsator.Editors;
 using Module.JalleRix.Common;
-using Module.JalleRix.View;
 using Prism.Commands;
 using Module.JalleRix.Main;
 using System;
@@ -32,10 +31,8 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Component.PConfigOpreate;
-using ZALRIZA.AppBase.Component.ProjectRule;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Supports;
 
 namespace Module.JalleRix.ViewModel
 {

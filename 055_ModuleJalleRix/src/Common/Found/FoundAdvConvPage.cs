@@ -12,24 +12,15 @@ using Unity.Interception.Utilities;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Business;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.Business.DataServices;
-using ZALRIZA.AppBase.Business.WandH;
 using ZALRIZA.AppBase.Common;
-using AlriVik.Frame.CusDevEx.WindowForm;
 using Prism.Regions;
 using AlriVik.Frame.Controls;
-using ZALRIZA.AppBase.Message;
-using ZALRIZA.AppBase.DataModels.Foundation;
 using AlriVik.Frame;
-using AlriVik.Infrastucture.RegionNames;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.Common;
-using static ZALRIZA.AppBase.Common.RegularHelper;
 using Prism.Events;
 using Prism.Commands;
-using AlriVik.Frame.Core.Events;
 
 namespace Module.JalleRix.Common.Found
 {

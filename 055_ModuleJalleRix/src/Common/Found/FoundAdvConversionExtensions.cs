@@ -1,13 +1,9 @@
 using System.Windows;
-using Module.JalleRix.Common.Export;
 using System.Collections.Generic;
 using DevExpress.Garsator.Editors;
 using DevExpress.Spreadsheet;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using GuiLabs.Undo;
-using ZALRIZA.AppBase.Bussiness.ClearBill.Conversion;
-using AlriVik.Frame.PropertyEx;
 using AlriVik.Frame.EditForm;
 
 

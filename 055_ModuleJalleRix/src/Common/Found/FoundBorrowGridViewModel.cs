@@ -9,10 +9,8 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Helper;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Selecter;
 using ZALRIZA.Undo;
 using ZALRIZA.Undo.Actions;
 

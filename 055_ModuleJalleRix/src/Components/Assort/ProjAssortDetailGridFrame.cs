@@ -2,13 +2,11 @@ using System.Linq;
 using Prism.Regions;
 using Prism.Unity;
 using Unity;
-using Unity.Interception.InterceptionBehaviors;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZY.ZYEnvironment.Operations;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
@@ -18,22 +16,16 @@ using Module.JalleRix.Components.Universal.FlyoutConter;
 using AlriVik.Frame.Controls;
 using System.Windows.Controls;
 using System.ComponentModel;
-using DevExpress.Garsator.Spreadsheet.Commands;
 using DevExpress.Garsator.Bars;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Settings;
 using MahApps.Metro.IconPacks;
-using ZALRIZA.AppBase.DataView.AttachExtension;
-using ZALRIZA.AppBase.Model.AppCore;
 using ZY;
 using Module.JalleRix.Common;
-using AlriVik.Frame.Webs.WaitDlg;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Windows;
 using Prism.Mvvm;
 using Prism.Commands;
 using ZALRIZA.Undo;
-using Module.JalleRix.Components.M_JSSheet.Pdf.WorkBeforeCost;
 
 namespace Module.JalleRix.Components.Assort
 {

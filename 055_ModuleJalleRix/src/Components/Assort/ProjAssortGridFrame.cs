@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using Prism.Regions;
 using Prism.Unity;
 using Unity;
-using Unity.Interception.InterceptionBehaviors;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZY.ZYEnvironment.Operations;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
@@ -19,21 +17,15 @@ using Module.JalleRix.Components.Universal.FlyoutConter;
 using AlriVik.Frame.Controls;
 using System.Windows.Controls;
 using System;
-using DevExpress.Garsator.Spreadsheet.Commands;
 using DevExpress.Garsator.Bars;
 using DevExpress.Garsator.Editors;
 using MahApps.Metro.IconPacks;
-using ZALRIZA.AppBase.DataView.AttachExtension;
-using ZALRIZA.AppBase.Model.AppCore;
 using ZY;
 using Module.JalleRix.Common;
-using AlriVik.Frame.Webs.WaitDlg;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Windows;
 using Prism.Mvvm;
 using Prism.Commands;
 using ZALRIZA.Undo;
-using Module.JalleRix.Components.M_JSSheet.Pdf.WorkBeforeCost;
 
 namespace Module.JalleRix.Components.Assort
 {

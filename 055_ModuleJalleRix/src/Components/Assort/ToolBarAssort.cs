@@ -11,7 +11,6 @@ using ZALRIZA.AppBase.Model.WandH;
 using Module.JalleRix.Components.Assort;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame;
-using ZY.ZYEnvironment.Operations;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using Module.JalleRix.Common;

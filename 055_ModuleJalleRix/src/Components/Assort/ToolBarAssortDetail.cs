@@ -6,13 +6,11 @@ using Unity;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.DbCore;
-using ZY.ZYEnvironment.Operations;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.FrameCore;
 using Module.JalleRix.Common;
-using ZALRIZA.AppBase.Confirm;
 
 namespace Module.JalleRix.Components.Assort
 {

@@ -7,20 +7,17 @@ using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using Module.JalleRix.Components.Material;
-using PDistrict = Module.JalleRix.Model.PDistrict;
 using ZALRIZA.AppBase.Model.WandH;
 using Module.JalleRix.Components.Machine;
 using Module.JalleRix.Common;
 using AlriVik.Frame.Controls;
 using DevExpress.Garsator.Grid;
-using Framework.Builder.ZYClass;
 using Module.JalleRix.Components.Assort;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DbCore;
 using System.Windows;
 using static ZALRIZA.AppBase.DbCore.LimitPriceConvert;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.DbCore.DbServer;
 using Prism.Mvvm;
 
 namespace Module.JalleRix.Components.Chrose

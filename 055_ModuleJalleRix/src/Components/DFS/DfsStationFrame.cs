@@ -14,7 +14,6 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
-using AlriVik.Frame.Controls.Chrose;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Module;
 using AlriVik.Infrastucture.Common;
@@ -27,9 +26,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using AlriVik.Frame.Controls;
-using AlriVik.Frame.Controls.Extension;
 using ZALRIZA.App.Resource;
-using static DevExpress.Garsator.Docking.DockingStyle;
 using System.Windows.Controls;
 
 namespace Module.JalleRix.Components.DFS

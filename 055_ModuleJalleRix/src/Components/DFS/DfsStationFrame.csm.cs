@@ -13,7 +13,6 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
-using AlriVik.Frame.Controls.Chrose;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Module;
 using AlriVik.Infrastucture.Common;
@@ -22,9 +21,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows;
 using AlriVik.Frame.Controls;
-using AlriVik.Frame.Controls.Extension;
 using ZALRIZA.App.Resource;
-using static DevExpress.Garsator.Docking.DockingStyle;
 using System.Windows.Controls;
 
 namespace Module.JalleRix.Components.DFS

@@ -3,7 +3,6 @@ using System.Reactive.Linq;
 using System.Windows.Controls;
 
 using Unity;
-using Unity.Attributes;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;

@@ -2,7 +2,6 @@ using System;
 using System.Reactive.Linq;
 using System.Windows;
 using Unity;
-using Unity.Attributes;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;

@@ -15,7 +15,6 @@ using static Module.JalleRix.Components.Chrose.PageParama;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Common;
 using AlriVik.Common.Attribute;
-using ZY.BasicDevelopmentKit.Components.ParamaGrid;
 using AlriVik.Frame.Controls;
 using MahApps.Metro.IconPacks;
 using ZALRIZA.AppBase.Model.WandH;

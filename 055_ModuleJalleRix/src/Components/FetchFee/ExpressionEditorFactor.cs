@@ -8,7 +8,6 @@ using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
-using AlriVik.Infrastucture.Utilities;
 using Unity;
 using DataTable = System.Data.DataTable;
 

@@ -12,13 +12,9 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.Undo.Actions;
-using ZY.Excel;
 using ZY.BasicDevelopmentKit;
-using ZALRIZA.AppBase.Common.Marco;
 using ZALRIZA.AppBase.Common.Calculate;
-using ZALRIZA.EBidding.SpreadSheet;
 using System;
-using ZALRIZA.AppBase.Common.CloudLink;
 using DevExpress.Spreadsheet;
 using AlriVik.Frame.Common;
 

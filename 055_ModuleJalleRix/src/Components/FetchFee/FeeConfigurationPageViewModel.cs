@@ -3,7 +3,6 @@ using System.Linq;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.ViewModel;
 using Module.JalleRix.Common;
 using AlriVik.Frame.ViewModel;
 using Unity;

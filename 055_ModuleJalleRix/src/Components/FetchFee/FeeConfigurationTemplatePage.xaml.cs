@@ -10,9 +10,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.DbCore.Common.Builder;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.FactorSetting;
 using ZALRIZA.Undo.Actions;
 using System.Reactive.Subjects;
 using System.Reactive.Linq;
@@ -24,12 +22,6 @@ using ZALRIZA.AppBase.Model.FactorSetting;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Resource.MetroMvvmCore;
-using ZALRIZA.AppBase.Model.FactorSetting.FactorMapping;
-using ZY.Excel;
-using ZY.Excel.Service;
-using ZY.Excel.ExExcel.ExRows;
-using ZALRIZA.AppBase.DataView.Excel;
 
 namespace Module.JalleRix.Components.FetchFee
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using AlriVik.Infrastucture.Utilities;
 using DevExpress.Garsator.Editors;
 using AlriVik.Frame.EditForm;
 using Unity;

@@ -3,7 +3,6 @@ using DevExpress.Garsator.Layout.Core;
 using Prism.Commands;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.Excel;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
 using AlriVik.Frame.EditForm;

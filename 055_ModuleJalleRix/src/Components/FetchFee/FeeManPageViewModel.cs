@@ -1,12 +1,8 @@
 using Module.JalleRix.Common;
-using ZALRIZA.AppBase.Dal;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Model.Common;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZALRIZA.AppBase.Model.OptionModel;
 using ZALRIZA.AppBase.Model.WandH;
 using Unity;
-using AlriVik.Infrastucture.Utilities;
 
 namespace Module.JalleRix.Components.FetchFee
 {

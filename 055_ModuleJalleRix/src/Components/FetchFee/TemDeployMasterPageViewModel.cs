@@ -4,9 +4,7 @@ using DevExpress.Garsator.Grid;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.DbCore.Common.Builder;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.FactorSetting;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
@@ -21,17 +19,11 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Windows.Data;
 using Undo = ZALRIZA.Undo;
-using AlriVik.Resource.MetroMvvmCore;
-using ZY.Excel;
-using ZY.Excel.Service;
 using System.ComponentModel;
-using ZY.Excel.ExExcel.ExRows;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using ZALRIZA.AppBase.DataView.Excel;
 using System.Windows.Controls;
-using ZALRIZA.AppBase.Model.FactorSetting.FactorMapping;
 
 namespace Module.JalleRix.Components.FetchFee
 {

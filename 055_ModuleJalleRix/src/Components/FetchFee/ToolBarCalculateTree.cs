@@ -12,10 +12,8 @@ using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZY60.ALG;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
-using AlriVik.Common.ItemViewModel;
 using DevExpress.Garsator.Grid;
 using DevExpress.Garsator.Printing;
 using DevExpress.XtraPrinting;
@@ -23,7 +21,6 @@ using Newtonsoft.Json;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using DevExpress.Garsator.Docking;
-using AlriVik.Common.Shell;
 
 namespace Module.JalleRix.Components.FetchFee
 {

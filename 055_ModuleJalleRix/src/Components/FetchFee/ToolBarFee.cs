@@ -12,7 +12,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZY60.ALG;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using MahApps.Metro.IconPacks;

@@ -11,7 +11,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZY60.ALG;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;

@@ -3,14 +3,12 @@ using Module.JalleRix.Common;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using Module.JalleRix.Components.Assort;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 
 namespace Module.JalleRix.Components.FlyoutConter

@@ -4,15 +4,11 @@ using Module.JalleRix.Components.FetchFee;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
-using ZALRIZA.AppCore.Layout.Render;
 using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 using DevExpress.Garsator.Bars;
-using Module.JalleRix.Legacy.Plant;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components.FlyoutConter

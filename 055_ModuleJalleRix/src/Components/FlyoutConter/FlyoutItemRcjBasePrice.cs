@@ -1,20 +1,15 @@
-using DevExpress.Data.Browsing.Design;
 using DevExpress.Garsator.Editors.Flyout;
 using DevExpress.Garsator.Grid;
 using Module.JalleRix.Common;
-using Module.JalleRix.Components.Base;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.WpfCore.Wrapper;
 
 namespace Module.JalleRix.Components.FlyoutConter
 {

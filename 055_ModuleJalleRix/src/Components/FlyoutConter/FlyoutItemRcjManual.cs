@@ -4,12 +4,10 @@ using Module.JalleRix.Components.Manual;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 
 namespace Module.JalleRix.Components.FlyoutConter

@@ -1,15 +1,11 @@
 using ZALRIZA.AppBase.Model;
 using DevExpress.Garsator.Editors.Flyout;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using Module.JalleRix.Components.Inventory;
-using Module.JalleRix.Components.Inventory.Models;
-using Module.JalleRix.Components.Inventory.Views;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Module.JalleRix.Components.Semi;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using System.Linq;

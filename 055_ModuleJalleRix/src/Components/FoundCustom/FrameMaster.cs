@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Garsator.Layout;
-using ZALRIZA.App.Resource.Wait;
 using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
@@ -10,7 +9,6 @@ using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.ViewModel.Layout;
 
 namespace Module.JalleRix.Components.FoundCustom
 {

@@ -1,16 +1,13 @@
 using Unity;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Foundation;
-using Module.JalleRix.Components.Service;
 using Prism.Commands;
-using ZALRIZA.AppBase.Client;
 using ZALRIZA.AppBase.Component.FoundAdv;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Notify;
-using ZY.BasicDevelopmentKit.Common;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;

@@ -18,8 +18,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Resource.Common;
-using AlriVik.Resource.Style;
 using static ZALRIZA.AppBase.Model.WandH.InvDetail;
 
 namespace Module.JalleRix.Components.Inventory

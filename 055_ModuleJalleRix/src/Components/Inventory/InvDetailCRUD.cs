@@ -1,12 +1,10 @@
 using ZALRIZA.AppBase;
 using DevExpress.Mvvm.Native;
 using DevExpress.Garsator.Grid;
-using Prism.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using ZALRIZA.AppBase.Api;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;

@@ -5,7 +5,6 @@ using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.Common;
-using static Module.JalleRix.Model.DyConfig;
 using WandH = ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components.Inventory

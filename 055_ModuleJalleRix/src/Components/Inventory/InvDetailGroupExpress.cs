@@ -1,6 +1,5 @@
 using DevExpress.Garsator.Bars;
 using MahApps.Metro.IconPacks;
-using Module.JalleRix.Editors;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using SQLite;
-using ZALRIZA.AppBase.Api;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model.WandH;
 

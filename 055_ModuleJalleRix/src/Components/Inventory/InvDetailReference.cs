@@ -5,13 +5,9 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using ZALRIZA.AppBase.FrameCore;
-using ZY.ValueTuple;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
-using ZALRIZA.AppBase.DataCore;
-using ZALRIZA.AppBase.BasicDbQuery.BasicQueryC;
-using ZALRIZA.AppBase.Common.VesselEngine.Value;
 using Unity;
 
 namespace Module.JalleRix.Components.Inventory

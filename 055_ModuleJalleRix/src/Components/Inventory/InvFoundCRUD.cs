@@ -1,6 +1,6 @@
 using Module.JalleRix.Common;
 
-using Module.JalleRix.Components.Base; using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.Windows.Controls; using System.Windows.Input;
+using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.Windows.Controls; using System.Windows.Input;
 using AlriVik.Frame.Controls; using System.Windows; using DevExpress.Garsator.Grid;using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.DataView;
 using AlriVik.Frame.Common;

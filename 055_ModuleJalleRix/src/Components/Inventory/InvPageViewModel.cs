@@ -5,13 +5,9 @@ using Unity;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Component.FoundAdv;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.Frame.Tree;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Session;
-using ZY.WY.Component.Wand;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
-using AlriVik.Frame.Events;
 
 namespace Module.JalleRix.Components.Inventory
 {

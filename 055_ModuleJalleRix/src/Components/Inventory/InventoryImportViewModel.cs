@@ -14,18 +14,15 @@ using System.Windows;
 using System.Windows.Input;
 using DevExpress.Garsator.Spreadsheet;
 using System.Windows.Forms;
-using ZALRIZA.EBidding.Model.VesselBase;
 using System.Security.Cryptography;
 using ZALRIZA.AppBase.Extensions;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Frame.EditForm;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.BasicDevelopmentKit.BameConfig;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Model.WandH;
 using AutoMapper;
-using ZALRIZA.AppBase.ViewModel;
 using Unity;
 
 namespace Module.JalleRix.Components.Inventory

@@ -1,6 +1,5 @@
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.BLL;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using AlriVik.Frame.Common;
@@ -9,7 +8,6 @@ using System.ComponentModel;
 
 using System.Windows;
 using Module.JalleRix.Common;
-using ZALRIZA.AppBase.Model.Glodbal;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components.Machine

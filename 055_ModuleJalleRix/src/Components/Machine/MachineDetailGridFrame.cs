@@ -13,7 +13,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.DateModel.Configuration;
 using Unity;
 using System.Windows;
 using Module.JalleRix.Common;

@@ -4,12 +4,9 @@ using DevExpress.Garsator.Grid;
 using Prism.Commands;
 using Prism.Regions;
 using Unity;
-using Unity.Attributes;
 using Module.JalleRix.Common;
 
-using Module.JalleRix.Components.Base;
 using System; using System.Collections; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.Windows.Input; using System.Windows.Controls;
-using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Garsator.Docking;
 using System.ComponentModel;
 using ZALRIZA.AppBase.DataView;

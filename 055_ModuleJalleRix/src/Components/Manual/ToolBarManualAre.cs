@@ -1,6 +1,5 @@
 using Prism.Mvvm;
 using ZALRIZA.AppBase.DataView;
-using AlriVik.Frame.Interfaces;
 using AlriVik.Frame.ViewModel;
 
 namespace Module.JalleRix.Components.Manual

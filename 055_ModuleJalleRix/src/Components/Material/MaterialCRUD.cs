@@ -10,10 +10,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.IRcjWh;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.Installation;
-using ZALRIZA.AppBase.Model.Process;
 
 //框架命名空间
 using AlriVik.Frame;
@@ -29,7 +26,6 @@ using ZmKit = ZALRIZA.BasicDevelopmentKit.JsonHelp;
 
 
 
-using AppCmds = ZALRIZA.AppBase.Common.JoinAppCommand;
 
 namespace Module.JalleRix.Components.Material
 {

@@ -12,7 +12,6 @@ using System.Linq;
 using AlriVik.Frame.EditForm;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using ZALRIZA.AppBase.Common.Tools;
 using System;
 using ZALRIZA.AppBase.Common.Calculate;
 using Module.JalleRix.Common;
@@ -20,8 +19,6 @@ using Prism.Commands;
 using System.Reflection;
 using ZALRIZA.AppBase.Common;
 using System.Windows;
-using ZALRIZA.AppBase.Common.Json;
-using ZALRIZA.AppBase.Common.Enums;
 using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using DevExpress.Garsator.Grid;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.DataView.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Infrastucture.Common;
 using System.Windows;

@@ -8,7 +8,6 @@ using AlriVik.Frame.ViewModel;
 using AlriVik.Frame.EditForm;
 using Unity;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.Strategy;
 using Prism.Commands;
 using ZmKit = ZALRIZA.BasicDevelopmentKit.JsonHelp;
 using ZALRIZA.AppBase.FrameCore;

@@ -3,7 +3,6 @@ using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Grid;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
-using Module.JalleRix.Components.EmailPackage;
 using Prism.Commands;
 using System;
 using ZALRIZA.AppBase;
@@ -11,7 +10,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.FinalAccount;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Report;
 using AlriVik.Common;
@@ -21,8 +19,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.ViewModel;
-using AlriVik.Infrastucture.Nofitycation;
-using Dialog = AlriVik.Frame.EditForm.Dialog;
 
 namespace Module.JalleRix.Components.Material
 {

@@ -1,5 +1,4 @@
 using DevExpress.Garsator.RichEdit;
-using GuiLabs.Undo;
 using System;
 using System.ComponentModel;
 using Unity;

@@ -1,10 +1,8 @@
 using DevExpress.Spreadsheet.Export;
-using DevExpress.Spreadsheet.Functions;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
 using DevExpress.Garsator.Bars;
 using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.ServerMode;
 using DevExpress.Garsator.Grid;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using DevExpress.Garsator.Editors.Flyout.Native;
 using Module.JalleRix.Components.FlyoutConter;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ using DevExpress.Garsator.Editors.Flyout;
 using System.Windows.Controls;
 using System.Windows;
 using Unity.Injection;
-using Attachment = ZALRIZA.AppBase.FrameCore.Controls.Attachment;
 using Grid = System.Windows.Controls.Grid;
 
 namespace Module.JalleRix.Components.Universal.FlyoutConter

@@ -1,5 +1,4 @@
 using ZALRIZA.AppBase.Common.Cache;
-using DevExpress.Data.Filtering.Helpers;
 using Newtonsoft.Json;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
