@@ -1,4 +1,4 @@
-using DevExpress.Utils.Extensions;
+using ZALRIZA.AppBase.Model;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;

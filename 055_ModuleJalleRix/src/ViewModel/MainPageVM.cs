@@ -4,7 +4,6 @@ using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Docking.Base;
 using DevExpress.Garsator.Editors;
 using Module.JalleRix.Common;
-using Module.JalleRix.View;
 using Prism.Commands;
 using Module.JalleRix.Main;
 using System;
@@ -32,10 +31,8 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Component.PConfigOpreate;
-using ZALRIZA.AppBase.Component.ProjectRule;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Supports;
 
 namespace Module.JalleRix.ViewModel
 {
@@ -59,12 +56,12 @@ namespace Module.JalleRix.ViewModel
 
             this.Config.Caption = "xxx工程";
             this.projectBase.RecentDocumentHelp.ItemClick = f => this.projectBase.OpenProject(f);
-            this.projectBase.OnOpend+= (s, e) =>
+            this.projectBase.ProjectOpened+= (s, e) =>
             {
                 this.IsOpenProject = true;
                 // Selects the first item whose DataClass is Inventory, searching top-level items
                 // and their children, so that every opened project lands on that page. The command
-                // returns at once while no project is loaded, so OnOpend has to fire after
+                // returns at once while no project is loaded, so ProjectOpened has to fire after
                 // DbProject is set for the page to open.
                 AccordionItemClickCommand.Execute(LeftBarViewModel.AccordionItems.Union
                     (LeftBarViewModel.AccordionItems.Where(m=>m.ChildItems!=null)

@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -8,10 +9,8 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.Helper;
 using ZALRIZA.AppBase.Model.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Selecter;
 using ZALRIZA.Undo;
 using ZALRIZA.Undo.Actions;
 
@@ -214,7 +213,7 @@ namespace Module.JalleRix.Common.Found
         {
             var convert = new Func<RationDetailMapDIC, UFoundationTreeRationDetail, UFoundationTreeRationDetail>((dic, origin) =>
             {
-                var n = origin.Copy();
+                var n = origin.Clone();
                 // Lookup uses the shared RDMap, not the dic argument, so any entries saved by
                 // Record are applied too.
                 if (RDMap.TryGetValue(origin.UDetailCode, out string code))

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -6,20 +7,17 @@ using ZALRIZA.AppBase.Common.Core;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using Module.JalleRix.Components.Material;
-using PDistrict = Module.JalleRix.Model.PDistrict;
 using ZALRIZA.AppBase.Model.WandH;
 using Module.JalleRix.Components.Machine;
 using Module.JalleRix.Common;
 using AlriVik.Frame.Controls;
 using DevExpress.Garsator.Grid;
-using Framework.Builder.ZYClass;
 using Module.JalleRix.Components.Assort;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DbCore;
 using System.Windows;
 using static ZALRIZA.AppBase.DbCore.LimitPriceConvert;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.DbCore.DbServer;
 using Prism.Mvvm;
 
 namespace Module.JalleRix.Components.Chrose
@@ -80,7 +78,7 @@ namespace Module.JalleRix.Components.Chrose
         {
             get
             {
-                return ExchangeLimitAndPrice ? LimitMode.LimitConvertPrice : LimitMode.PriceConvertLimit;
+                return ExchangeLimitAndPrice ? LimitMode.Found : LimitMode.Machine;
             }
         }
 
@@ -338,7 +336,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.LabourN,
+                            GljType = GljType.人工,
                             TableType = MMMSA.Manual,
                             Name = mrow.Name,
                             Price = Price,
@@ -359,7 +357,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Material,
+                            GljType = GljType.材料,
                             TableType = MMMSA.Material,
                             Name = mrow.Name,
                             Price = Price,
@@ -402,7 +400,7 @@ namespace Module.JalleRix.Components.Chrose
                         LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Mechanic,
+                            GljType = GljType.机械,
                             TableType = MMMSA.Machine,
                             Name = mrow.Name,
                             Price = Price,
@@ -426,7 +424,7 @@ namespace Module.JalleRix.Components.Chrose
                         // mixes picked from the quota tab in tj.
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = GljType.Other,
+                            GljType = GljType.其它费用,
                             TableType = MMMSA.Assort,
                             Name = mrow.Name,
                             Price = Price,
@@ -448,8 +446,8 @@ namespace Module.JalleRix.Components.Chrose
                         // SemiIsMahicne on the project, and their price is copied unconverted.
                         ChroseDataAdd(new ChroseData()
                         {
-                            GljType = ProjectBase.Instance.DbProject.SemiIsMahicne(mrow.ID,16)?
-                            GljType.Machine: GljType.TotalPrice,
+                            GljType = ProjectBase.Instance.DbProject.SemiIsMahicne(mrow.ID,16) == (int)GljType.机械 ?
+                            GljType.机械: GljType.合价,
                             TableType = MMMSA.Semi,
                             Name = mrow.Name,
                             Price = mrow.Price,
@@ -481,7 +479,7 @@ namespace Module.JalleRix.Components.Chrose
                 LimitPriceConvert.ConvertLimit(LimitMode, item.LimitPrice, item.Price, out LimitPrice, out Price);
                 // Type and table are written again so the refreshed row keeps the same shape as a
                 // freshly picked one.
-                mrow.GljType = GljType.Mechanic;
+                mrow.GljType = GljType.机械;
                 mrow.TableType = MMMSA.Machine;
                 mrow.Name = item.Name;
                 mrow.Price = Price;
@@ -506,7 +504,7 @@ namespace Module.JalleRix.Components.Chrose
                 // The conversion follows the current ExchangeLimitAndPrice, which may differ from
                 // when the row was picked.
                 LimitPriceConvert.ConvertLimit(LimitMode, item.LimitPrice, item.Price, out LimitPrice, out Price);
-                mrow.GljType = GljType.Other;
+                mrow.GljType = GljType.其它费用;
                 mrow.TableType = MMMSA.Assort;
                 mrow.Name = item.Name;
                 mrow.Price = Price;
@@ -550,7 +548,7 @@ namespace Module.JalleRix.Components.Chrose
             LimitPriceConvert.ConvertLimit(LimitMode, mrow.LimitPrice, mrow.Price, out LimitPrice, out Price);
             ChroseDataAdd(new ChroseData()
             {
-                GljType = GljType.Other,
+                GljType = GljType.其它费用,
                 TableType = MMMSA.Assort,
                 Name = mrow.Name,
                 Price = Price,

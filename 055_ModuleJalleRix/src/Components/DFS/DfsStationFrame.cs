@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.LayoutControl;
 using AlriVik.Frame;
@@ -13,7 +14,6 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
-using AlriVik.Frame.Controls.Chrose;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.Module;
 using AlriVik.Infrastucture.Common;
@@ -26,9 +26,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using AlriVik.Frame.Controls;
-using AlriVik.Frame.Controls.Extension;
 using ZALRIZA.App.Resource;
-using static DevExpress.Garsator.Docking.DockingStyle;
 using System.Windows.Controls;
 
 namespace Module.JalleRix.Components.DFS
@@ -66,14 +64,14 @@ namespace Module.JalleRix.Components.DFS
             // repeated calls do not add duplicate keys to DicSpinEdit.
             switch (DSFType)
             {
-                case MMMSA.DianQuChuLiZhan:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.DianQuChuLiZhan));
+                case MMMSA.Electric:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Electric));
                     break;
-                case MMMSA.FengDianChang:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.FengDianChang));
+                case MMMSA.Wind:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Wind));
                     break;
-                case MMMSA.WaterStation:
-                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.WaterStation));
+                case MMMSA.Water:
+                    ViewParameter = _ViewParameter ?? (_ViewParameter = CreateUI(MMMSA.Water));
                     break;
             }
         }
@@ -128,7 +126,7 @@ namespace Module.JalleRix.Components.DFS
 
                return sp;
            };
-            if (type == MMMSA.DianQuChuLiZhan)
+            if (type == MMMSA.Electric)
             {
                 // Parameters whose Name contains "电_D" go to one group and all others to the
                 // second. The grouping key becomes the group header with the settings suffix
@@ -141,7 +139,7 @@ namespace Module.JalleRix.Components.DFS
                                       View = LayoutGroupView.GroupBox,
                                       Orientation = Orientation.Vertical
                                   }
-                    .Act(g => m.Value
+                    .Do(g => m.Value
                     .Select(item => new LayoutItem() { Tag = item.Name, Label = item.DisplayName, Content = newSp(item.Value, item) })
                     .ToList().ForEach(li =>
                     {
@@ -163,7 +161,7 @@ namespace Module.JalleRix.Components.DFS
                         View = LayoutGroupView.GroupBox,
                         Orientation = Orientation.Vertical
                     }
-                    .Act(g => current
+                    .Do(g => current
                     .Select(item => new LayoutItem() { Tag = item.Name, Label = item.DisplayName, Content = newSp(item.Value, item) })
                     .ToList().ForEach(m =>
                     {
@@ -218,7 +216,7 @@ namespace Module.JalleRix.Components.DFS
                 // The supply and generation percentages are complementary. Editing one sets the
                 // other to 100 minus the new value, in both the editor and the cache, for example
                 // 30 gives 70.
-                if (tem.Type == MMMSA.DianQuChuLiZhan)
+                if (tem.Type == MMMSA.Electric)
                 {
                     //判断如果供电跟发电之和不等于 则修改供电/发电数值
                     if (tem.Name == "电_D_供电百分比")
@@ -255,13 +253,13 @@ namespace Module.JalleRix.Components.DFS
                 var codeStr = "";
                 switch (dfs.Type)
                 {
-                    case MMMSA.DianQuChuLiZhan:
+                    case MMMSA.Electric:
                         codeStr = "Contains([Name], '发电')";
                         break;
-                    case MMMSA.FengDianChang:
+                    case MMMSA.Wind:
                         codeStr = "Contains([Name], '空')";
                         break;
-                    case MMMSA.WaterStation:
+                    case MMMSA.Water:
                         codeStr = "Contains([Name], '水泵')";
                         break;
                     default:
@@ -279,15 +277,15 @@ namespace Module.JalleRix.Components.DFS
                                 {
                                     switch (dfs.Type)
                                     {
-                                        case MMMSA.DianQuChuLiZhan:
+                                        case MMMSA.Electric:
                                             if (m1.Name == "电")
                                                 return true;
                                             break;
-                                        case MMMSA.FengDianChang:
+                                        case MMMSA.Wind:
                                             if (m1.Name == "风")
                                                 return true;
                                             break;
-                                        case MMMSA.WaterStation:
+                                        case MMMSA.Water:
                                             if (m1.Name == "水")
                                                 return true;
                                             break;

@@ -12,7 +12,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
-using ZY60.ALG;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
 using MahApps.Metro.IconPacks;
@@ -59,7 +58,7 @@ namespace Module.JalleRix.Components.FetchFee
             ///使用说明
             UIHelpCommand = new DelegateCommand(() =>
             {
-                HelpKey.取费设置.ShowHelp();
+                HelpKey.取费管理.ShowHelp();
             });
 
             ///取费写入

@@ -3,14 +3,12 @@ using Module.JalleRix.Common;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using Module.JalleRix.Components.Assort;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 
 namespace Module.JalleRix.Components.FlyoutConter
@@ -38,7 +36,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 300;
             // When no row matches the ID, the default tuple is used and SetFocused receives its
             // default Item1.
-            var assortItem = PageVm.FrameAssort.DataView.BufferTo<ProjAssort>().FirstOrDefault(m => m.ID == id);
+            var assortItem = PageVm.FrameAssort.DataView.BufferTo<ProjAssort>(m => m.ID == id).FirstOrDefault();
             PageVm.FrameAssort.SetFocused(assortItem.Item1);
         }
 

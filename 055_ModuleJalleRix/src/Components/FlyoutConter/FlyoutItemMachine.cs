@@ -3,14 +3,12 @@ using Module.JalleRix.Common;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using Module.JalleRix.Components.Machine;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 
 namespace Module.JalleRix.Components.FlyoutConter
@@ -37,7 +35,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 300;
             // Focusing the master row makes the detail frame follow it; a missing ID falls back to
             // the default tuple.
-            var mmItem = PageVm.MachineFrame.DataView.BufferTo<RcjMachine>().FirstOrDefault(m => m.ID == id);
+            var mmItem = PageVm.MachineFrame.DataView.BufferTo<RcjMachine>(m => m.ID == id).FirstOrDefault();
             PageVm.MachineFrame.SetFocused(mmItem.Item1);
         }
 

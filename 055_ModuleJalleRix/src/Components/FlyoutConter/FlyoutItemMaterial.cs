@@ -6,19 +6,13 @@ using Module.JalleRix.Components.Material;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
-using ZALRIZA.AppCore.Layout.Render;
 using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 using DevExpress.Garsator.Bars;
-using Module.JalleRix.Legacy.Plant;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.WpfCore.Wrapper;
-using Module.JalleRix.Legacy.Tem;
 using AlriVik.Frame.Controls;
 using DevExpress.Garsator.Grid;
 
@@ -48,7 +42,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 500;
             // Focuses the material row whose ID matches; when none matches, the default tuple's
             // Item1 is passed on.
-            var semiItem = PageVm.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjMaterial>().FirstOrDefault(m => m.ID == id);
+            var semiItem = PageVm.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjMaterial>(m => m.ID == id).FirstOrDefault();
             PageVm.SetFocused(semiItem.Item1);
         }
 

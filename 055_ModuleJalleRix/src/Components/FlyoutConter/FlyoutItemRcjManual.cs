@@ -4,12 +4,10 @@ using Module.JalleRix.Components.Manual;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using ZALRIZA.AppBase.DataView;
 
 namespace Module.JalleRix.Components.FlyoutConter
@@ -38,7 +36,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Width = 800;
             Flyout.Height = 300;
             // The focus is set on VmManual, which the factor view displayed above follows.
-            var semiItem = PageVm.VmManual.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjManual>().FirstOrDefault(m => m.ID == id);
+            var semiItem = PageVm.VmManual.DataView.BufferTo<ZALRIZA.AppBase.Model.WandH.RcjManual>(m => m.ID == id).FirstOrDefault();
             PageVm.VmManual.SetFocused(semiItem.Item1);
         }
 

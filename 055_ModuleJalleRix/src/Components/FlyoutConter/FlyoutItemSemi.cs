@@ -1,14 +1,11 @@
+using ZALRIZA.AppBase.Model;
 using DevExpress.Garsator.Editors.Flyout;
-using DevExpress.Garsator.Editors.Flyout.Native;
 using Module.JalleRix.Components.Inventory;
-using Module.JalleRix.Components.Inventory.Models;
-using Module.JalleRix.Components.Inventory.Views;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Module.JalleRix.Components.Semi;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.ModuleCore;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using System.Linq;
@@ -85,7 +82,7 @@ namespace Module.JalleRix.Components.FlyoutConter
             Flyout.Height = 500;
             // FirstOrDefault on a tuple sequence yields a default tuple when no ID matches, so
             // Item1 is then the default value passed to SetFocused.
-            var semiItem = SemiUnivaFrame.DataView.BufferTo<SemiUnivalent>().FirstOrDefault(m => m.ID == id);
+            var semiItem = SemiUnivaFrame.DataView.BufferTo<SemiUnivalent>(m => m.ID == id).FirstOrDefault();
             SemiUnivaFrame.SetFocused(semiItem.Item1);
         }
 

@@ -59,7 +59,7 @@ namespace Module.JalleRix.Components.Inventory
             else
             {
                 result = dbProject.LastNode_In_GivenSet().
-                    Where(m => m.ID != Parnet.ID && m.InvType == InvDetail.INVType.清单).ToList();
+                    Where(m => m.ID != Parnet.ID && m.InvType == InvDetail.INVType.InvDetail).ToList();
             }
             return result;
         }
@@ -94,7 +94,7 @@ namespace Module.JalleRix.Components.Inventory
         {
             // IDs of every item already used as a Reference, meaning it is a parent to something.
             var @referenceAry = dbProject.dbCache.Items<InvDetail>().Where(m => m.IsNotNullReference).Select(m => m.Reference).Distinct().ToArray();
-            var node = new TreeListNodeIterator(ViewTree.Nodes, iterateNested: true);
+            var node = new TreeListNodeIterator(ViewTree.Nodes, visibleOnly: false);
             while (node.MoveNext())
             {
                 var current = true;
@@ -131,7 +131,7 @@ namespace Module.JalleRix.Components.Inventory
             }
             else
             {
-                var node = new TreeListNodeIterator(ViewTree.Nodes, iterateNested: true);
+                var node = new TreeListNodeIterator(ViewTree.Nodes, visibleOnly: false);
                 while (node.MoveNext())
                 {
                     node.Current.IsChecked = node.Current.IsCheckBoxEnabled;

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using DevExpress.Data.TreeList;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Grid;
@@ -17,8 +18,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Resource.Common;
-using AlriVik.Resource.Style;
 using static ZALRIZA.AppBase.Model.WandH.InvDetail;
 
 namespace Module.JalleRix.Components.Inventory
@@ -111,7 +110,7 @@ namespace Module.JalleRix.Components.Inventory
                 lis.ForEach(m => { if (m.FieldName != "Name" && m.FieldName != "Memo" && m.FieldName != "InvType") m.IsEnabled = false; });
             }
             (lis.First(m => m.FieldName == "InvType").Content as DevExpress.Garsator.Editors.ComboBoxEdit).ItemsSource
-                = EnumUtil.ConvertTuple(typeof(INVType), typeof(INVType)).Select(x => new j<object, string>(x.Item1, x.Item2)).Where(m => (INVType)m.Code != INVType.清单);
+                = EnumUtil.ConvertTuple(typeof(INVType), typeof(INVType)).Select(x => new j<object, string>(x.Item1, x.Item2)).Where(m => (INVType)m.Code != INVType.InvDetail);
         }
 
         public void CreateGroupDialog(ItemNode parent)

@@ -1,39 +1,27 @@
 using DevExpress.Garsator.Bars;
 using DynamicExpresso;
-using Layer;
 using MahApps.Metro.IconPacks;
-using Module.JalleRix.Components.ItemProperties;
 using Prism.Commands;
 using Prism.Regions;
 using System;
 using System.Data;
 using System.Dynamic;
 using System.Linq;
-using ZY.ProjectAttribute;
-using ZY.QuantityItem;
-using ZY.UnitProjectAlgorithm;
 using AlriVik.Common.Attribute;
-using AlriVik.Common.DataConvert;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase;
-using ZALRIZA.AppBase.Maintain;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Solution;
-using ZALRIZA.AppBase.Solution.Windows;
-using Module.JalleRix.Maintain;
-using Module.JalleRix.Dock;
 using System.Windows;
 using System.Windows.Controls;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using AlriVik.Frame;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.Attributes;
 
 namespace Module.JalleRix.Components.Inventory
 {
@@ -50,7 +38,7 @@ namespace Module.JalleRix.Components.Inventory
         /// The frame's focused row is wrapped; this unwraps it and gives null when nothing is
         /// focused or the value is not an InvDetail.
         /// </summary>
-        private InvDetail FocusedRow => ((ObservableWrapper)Frame.FocusedRow)?.Value as InvDetail;
+        private InvDetail FocusedRow => ((RollbackItem)Frame.FocusedRow)?.Value as InvDetail;
         private InvDetailCRUD _Crud => Frame.CRUD as InvDetailCRUD;
         public override string Name { get => "清单"; set => base.Name = value; }
         /// <summary>
@@ -242,7 +230,7 @@ namespace Module.JalleRix.Components.Inventory
             Frame.DataSource.Refresh();
                 Frame.SetFocused(obj);
             });
-            Help = new DelegateCommand(() => HelpFactorExtensions.ShowHelp(HelpKey.ZD));
+            Help = new DelegateCommand(() => HelpFactorExtensions.ShowHelp(HelpKey.清单套价));
             // Unlike ClearReferenceAll, this clears references on the current selection only,
             // without asking for confirmation.
             ClearReference = new DelegateCommand(() => _Frame._InvDetailReference.ClearReference(_Frame.SelectedItemTuble.ToList()));

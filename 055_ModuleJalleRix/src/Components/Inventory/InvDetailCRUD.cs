@@ -1,11 +1,10 @@
+using ZALRIZA.AppBase;
 using DevExpress.Mvvm.Native;
 using DevExpress.Garsator.Grid;
-using Prism.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using ZALRIZA.AppBase.Api;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
@@ -148,7 +147,7 @@ namespace Module.JalleRix.Components.Inventory
         /// If any entry in the selection has the reserved ID, nothing at all is removed and -1 is
         /// returned.
         /// </summary>
-        public override int Removes(IList<RollbackItem> value, bool showConfirm)
+        public override int Removes(IList<RollbackItem> value, bool showConfirm = true)
         {
             var nodes = value.Cast<ItemNode>();
             if (nodes.Any(n => n.ID == "1000000000000001"))

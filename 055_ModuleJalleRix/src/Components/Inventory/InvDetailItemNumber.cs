@@ -5,12 +5,10 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.WandH.Quza;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
-using AlriVik.Infrastucture.Controls;
 using AlriVik.Infrastucture.Utility;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,7 +49,7 @@ namespace Module.JalleRix.Components.Inventory
             //1:原序号清空
             range.ForEach(m => m.ItemNumber = null);
             //2:序号生成
-            ZALRIZA.AppBase.Common.LevelCodeGenerate.UseCode(ZALRIZA.AppBase.Common.CodeEdit.Factor(code, 10), range, (current, previous, cedit) => current.ItemNumber = cedit.NewCode(previous?.ItemNumber, current.ItemNumber));
+            ZALRIZA.AppBase.Model.WandH.LevelCodeGenerate.UseCode(ZALRIZA.AppBase.Model.WandH.CodeEdit.Factor(code, 10), range, (current, previous, cedit) => current.ItemNumber = cedit.NewCode(previous?.ItemNumber, current.ItemNumber));
             InvFrame.DataSource.Refresh();
         }
 
@@ -120,7 +118,7 @@ namespace Module.JalleRix.Components.Inventory
                 // Part with DisibleContinuous numbers each quota node's subtree separately, so
                 // codes restart at 1 under every quota node. Otherwise one continuous run covers
                 // the chosen range.
-                if (code_page.CodeRange== InvdetailCode.RangeType.Part&&code_page.DisibleContinuous)
+                if (code_page.CodeRange== InvdetailCode.EnumCodeRange.All&&code_page.DisibleContinuous)
                 {
                     //刷新带子节点的节点的编码
                     foreach (var p in InvFrame.DataView.BufferTo<ItemNode, InvDetail>().Where(m => m.Item2.InvType == InvDetail.INVType.quota).Select(m => m.Item1))
@@ -136,7 +134,7 @@ namespace Module.JalleRix.Components.Inventory
 
                     // Part numbers every cost row in the view in one run. Any other range numbers
                     // only the focused node and its descendants.
-                    if (code_page.CodeRange == InvdetailCode.RangeType.Part)
+                    if (code_page.CodeRange == InvdetailCode.EnumCodeRange.All)
                         range = InvFrame.DataView.BufferTo<ItemNode, InvDetail>().Where(m => m.Item2.InvType == InvDetail.INVType.cost).Select(m => m.Item1);
                     else
                         range = InvFrame.FocusedNode.FlattenNode();

@@ -17,46 +17,23 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.ED;
-using ZALRIZA.RCJFile.CalculateCost;
-using ZALRIZA.RCJFile.RCJOperate;
-using ZALRIZA.ZyModel.RcjData;
-using ZALRIZA.ZyModel.RcjData.Data;
-using AlriVik.Action.Actions;
-using AlriVik.Action.Actions.NTreeAction;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Module;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture;
-using AlriVik.Infrastucture.Domain.BoundedContext;
 using AlriVik.Resource;
-using AlriVik.Infrastucture.Domain;
-using AlriVik.Infrastucture.Domain.Core;
-using AlriVik.Infrastucture.ObjectStoreModel.Keys;
-using AlriVik.Infrastucture.ObjectStoreModel2;
-using AlriVik.Infrastucture.Services;
-using ZALRIZA.App.Resource.WandH;
 using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Editors;
 using System.ComponentModel;
-using Module.JalleRix.Common.InventoryDetailNamespace.UseByDistributionMethod;
-using AlriVik.Frame.Command;
 using Prism.Modularity;
-using AlriVik.Resource.ViewResource;
-using DevExpress.Garsator.Core.ServerMode;
 using DevExpress.Data;
 using DevExpress.Garsator.Grid;
 using DevExpress.Data.Filtering;
-using AlriVik.Print.Viewer;
 using System.Text.RegularExpressions;
-using AlriVik.Frame.Enums;
 using DevExpress.Garsator.RichEdit;
-using DevExpress.XtraRichEdit.Layout;
-using ZALRIZA.RCJFile.CalculateCost.Caliber;
 using System.Data;
-using AlriVik.Frame.Services;
 using MahApps.Metro.IconPacks;
 using System.Linq.Expressions;
 
@@ -284,7 +261,7 @@ namespace Module.JalleRix.Components.Inventory
         /// This is null when no row is focused. The direct cast assumes every focused row is an
         /// ObservableWrapper.
         /// </summary>
-        private InvDetail FocusedRow => ((ObservableWrapper)Frame.FocusedRow)?.Value as InvDetail;
+        private InvDetail FocusedRow => ((RollbackItem)Frame.FocusedRow)?.Value as InvDetail;
         private InvDetailCRUD _TreeNodeItemCRUD => Frame.CRUD as InvDetailCRUD;
         public FrameTreeInvDetail _InvDetailFrameTree { get; set; }
 

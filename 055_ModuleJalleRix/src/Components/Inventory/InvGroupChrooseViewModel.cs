@@ -66,7 +66,7 @@ namespace Module.JalleRix.Components.Inventory
                     GroupType = SelectInvGclx,
                     InvType = ZALRIZA.AppBase.Model.WandH.InvDetail.INVType.分部分项,
                     ItemNumber = this.ItemNumber,
-                    ID = ZALRIZA.AppBase.Common.GenerateCode.GuidMumber
+                    ID = ZALRIZA.AppBase.GenerateCode.GuidMumber
                 };
             }
             else
@@ -147,7 +147,8 @@ namespace Module.JalleRix.Components.Inventory
             [System.ComponentModel.Description("直接合并")]
             Default = 0,
             [System.ComponentModel.Description("合并为子级")]
-            Child = 1
+            Child = 1,
+            全部子项 = 2
         }
     }
 

@@ -1,6 +1,5 @@
 using Unity;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.BLL;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using AlriVik.Frame.Common;
@@ -9,7 +8,6 @@ using System.ComponentModel;
 
 using System.Windows;
 using Module.JalleRix.Common;
-using ZALRIZA.AppBase.Model.Glodbal;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components.Machine
@@ -39,7 +37,7 @@ namespace Module.JalleRix.Components.Machine
 
             // Builds the fee deployment UI for the machine cost template when the page is
             // constructed.
-            VmDeployConfig.CreateUI(FeeTemDeploy.TemDeployType.CostMachine);
+            VmDeployConfig.CreateUI(FeeTemDeploy.TemDeployType.Machine);
         }
 
         public DelegateCommand ApplayArgsCommand { get; set; }

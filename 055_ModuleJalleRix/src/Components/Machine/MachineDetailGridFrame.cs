@@ -13,7 +13,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
-using ZALRIZA.AppBase.DateModel.Configuration;
 using Unity;
 using System.Windows;
 using Module.JalleRix.Common;
@@ -145,9 +144,9 @@ namespace Module.JalleRix.Components.Machine
         {
             switch (ma)
             {
-                case MMMSA.Manpower: return 2;
+                case MMMSA.Manual: return 2;
                 case MMMSA.Material: return 2;
-                case MMMSA.Mechanical: return 0;
+                case MMMSA.Machine: return 0;
                 case MMMSA.Assistant: return 1;
                 default: return 0;
             }

@@ -8,9 +8,7 @@ using Module.JalleRix.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core;
-using ZALRIZA.AppBase.Common.ExtensionMethods;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.DateModel.Configuration;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.EditForm;
@@ -74,7 +72,7 @@ namespace Module.JalleRix.Components.Machine
 
                 // Machines already in the grid are hidden from the picker.
                 var filter = new Chrose.PageParama.FilterData() { NotInIds = DataSource.Cast<RollbackItem>().Select(m => m.ItemValue<RcjMachine>().ID) };
-                ChroseRcj.OpenChroseRcj(MMMSA.Mechanical, opneding, filter: filter);
+                ChroseRcj.OpenChroseRcj(MMMSA.Machine, opneding, filter: filter);
 
                 // The picker's search panel stays open, and its toolbar is hidden, for this use.
                 ChroseRcj.VmMachine.TableViewEx.ShowSearchPanelCloseButton = false;

@@ -1,3 +1,4 @@
+using ZALRIZA.AppBase;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.FrameCore;
 using Unity;
@@ -11,7 +12,6 @@ using System.Linq;
 using AlriVik.Frame.EditForm;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using ZALRIZA.AppBase.Common.Tools;
 using System;
 using ZALRIZA.AppBase.Common.Calculate;
 using Module.JalleRix.Common;
@@ -19,8 +19,6 @@ using Prism.Commands;
 using System.Reflection;
 using ZALRIZA.AppBase.Common;
 using System.Windows;
-using ZALRIZA.AppBase.Common.Json;
-using ZALRIZA.AppBase.Common.Enums;
 using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 
 namespace Module.JalleRix.Components.Material
@@ -129,7 +127,7 @@ namespace Module.JalleRix.Components.Material
                 });
                 bar.Help = new DelegateCommand(() => 
                 {
-                    HelpKey.ELEMEN_RESWORKING_MATERIAL.ShowHelp();
+                    HelpKey.主材计算公式.ShowHelp();
                 });
             });
             VmTree.CurrentItemChangedCommand = new DelegateCommand<DevExpress.Garsator.Grid.CurrentItemChangedEventArgs>(o => 
@@ -138,7 +136,7 @@ namespace Module.JalleRix.Components.Material
                 // re-evaluates whether the delete button is enabled for the new row.
                 base.RaisePropertyChanged("canDelete");
             });
-            vm.Item2.GridControl.AddFormatIcon("Name", icon: "∅", format: "EndUser = False");
+            vm.Item2.GridControl.AddFormatIcon("Name", "∅", "EndUser = False");
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using Module.JalleRix.Common;
 using Prism.Commands;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DataView;
-using ZALRIZA.AppBase.Excel;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
@@ -17,7 +16,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using ZALRIZA.AppBase.DbCore;
-using Module.JalleRix.Common.Env;
 using ZALRIZA.AppBase.Common;
 using AutoMapper;
 using ZALRIZA.AppBase.Model.WandH;
@@ -128,7 +126,7 @@ namespace Module.JalleRix.Components.Material
 
             if (this.dbProject.PConfig.MaterialMasterCalculateMode == MaterialMasterCalculate.单个计算)
             {
-                if (dbProject.PConfig.MaterialTransportShowModel == MaterialTransportShow.所有材料)
+                if (dbProject.PConfig.MaterialTransportShowModel == MaterialTransportShow.Always)
                 {
                     return Visibility.Visible;
                 }

@@ -3,7 +3,6 @@ using DevExpress.Garsator.Docking;
 using DevExpress.Garsator.Grid;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
-using Module.JalleRix.Components.EmailPackage;
 using Prism.Commands;
 using System;
 using ZALRIZA.AppBase;
@@ -11,7 +10,6 @@ using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.FinalAccount;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Report;
 using AlriVik.Common;
@@ -21,8 +19,6 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
 using AlriVik.Frame.ViewModel;
-using AlriVik.Infrastucture.Nofitycation;
-using Dialog = AlriVik.Frame.EditForm.Dialog;
 
 namespace Module.JalleRix.Components.Material
 {
@@ -30,7 +26,7 @@ namespace Module.JalleRix.Components.Material
     public class ToolBarMaterial : DataBar
     {
         private MaterialFrameGrid _Frame => Frame as MaterialFrameGrid;
-        private GridCRUD _Crud => (this as IDataViewComponentEx).GetComponent<GridCRUD>();
+        private GridCRUD _Crud => (this as IDataViewComponent).GetComponent<GridCRUD>();
         public override string Name { get => "材料"; set => base.Name = value; }
 
         public ToolBarMaterial(Unity.IUnityContainer Container) : base(Container)
@@ -87,7 +83,7 @@ namespace Module.JalleRix.Components.Material
                 // Any filter other than 显示所有 clears FilterUsed through the backing field, so that
                 // setter's own refresh does not run. RaisePropertyChanged still updates the
                 // checkbox. Setting FilterUsed does not reset MaterialFilter.
-                if (value != MaterialFilter.显示所有)
+                if (value != MaterialFilter.None)
                 { _FilterUsed = false; RaisePropertyChanged(nameof(FilterUsed)); }
                 // The value is stored before the refresh so that the view's filter sees the new
                 // setting. The view then refreshes once for both changes.
@@ -112,8 +108,8 @@ namespace Module.JalleRix.Components.Material
         /// <summary>
         /// The frame is looked up as a component here, unlike ToolBarMaterial, which casts Frame.
         /// </summary>
-        MaterialTransportViewModel _Frame => (this as IDataViewComponentEx).GetComponent<MaterialTransportViewModel>();
-        private GridCRUD _Crud => (this as IDataViewComponentEx).GetComponent<GridCRUD>();
+        MaterialTransportViewModel _Frame => (this as IDataViewComponent).GetComponent<MaterialTransportViewModel>();
+        private GridCRUD _Crud => (this as IDataViewComponent).GetComponent<GridCRUD>();
         public override string Name { get => "材料运杂费"; set => base.Name = value; }
 
         public ToolBarMaterialTransport(Unity.IUnityContainer Container) : base(Container)
@@ -164,7 +160,7 @@ namespace Module.JalleRix.Components.Material
 
         string _SelectTemplate;
         [ToolBarAttribute(DisplayName = "模板")]
-        [MetaFieldObjectPropertie(typeof(DbFactorSetting), null, nameof(DbFactorSetting.Type) + " == \"主材计算公式\"", PropertyName = nameof(AProjectFrame.RcjMaterialTemplates), ValueMember = "ID", DisplayMember = "Name")]
+        [MetaFieldObjectPropertie(typeof(DbFactorSetting), null, "Type == \"主材计算公式\"", PropertyName = "RcjMaterialTemplates", ValueMember = "ID", DisplayMember = "Name")]
         public string SelectTemplate { get => _SelectTemplate ?? ProjectBase.Instance.DbProject.PConfig.MaterialMasterCalculateTemplate; set { _SelectTemplate = value; TemplateChange?.Execute(value); } }
         public DelegateCommand<string> TemplateChange { get; set; }
 

@@ -1,10 +1,10 @@
+using ZALRIZA.AppBase;
 using System;
 using System.IO;
 using System.Linq;
 using AlriVik.Frame.ViewModel;
 using System.ComponentModel;
 using DevExpress.Garsator.Docking.Base;
-using ZALRIZA.AppBase.DataStation;
 using System.Collections.Generic;
 using Prism.Commands;
 using DevExpress.Mvvm;
@@ -20,7 +20,6 @@ using ZALRIZA.AppBase.Component;
 using ZALRIZA.AppBase.DataView;
 using DevExpress.Mvvm.Native;
 using ZALRIZA.AppBase.Common;
-using ZALRIZA.AppBase.Common.Ext;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common.Calculate;
 using Unity;
@@ -198,7 +197,7 @@ namespace Module.JalleRix.Components.Semi
             FormatConitiontos.LimitPricet_InvSemiDetail(SemiFoundItemFrame.GridControl);
             
 
-            SemiFoundItemFrame.UseFlyoutCore();
+            FlyoutFactor.UseFlyoutCore(SemiFoundItemFrame);
         }
 
         /// <summary>
@@ -363,7 +362,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.数据库 | Operations.计算器 | Operations.打印 | Operations.样式 )]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.数据库 | Operations.计算器 | Operations.Print | Operations.样式 )]
     public class ToolBarSemiUnivalent : DataBar
     {
         public SemFoundationFrameGrid _Frame => Frame as SemFoundationFrameGrid;
@@ -386,7 +385,7 @@ namespace Module.JalleRix.Components.Semi
         {
             UICopyCommand?.Execute();
 
-            CopyPastManager.Past_SemiUnivalent(this.Frame, isCopyCreate: false);
+            CopyPastManager.Past_SemiUnivalent(this.Frame);
         });
 
         [ToolBar(DisplayName = "计算全部", Kind = PackIconMaterialKind.Animation, DisplayMode = BarItemDisplayMode.ContentAndGlyph)]
@@ -402,7 +401,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.删除 | Operations.计算器 | Operations.带选中行)]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.Remove | Operations.计算器 | Operations.带选中行)]
     public class ToolBarSemiFoundation : DataBar
     {
         public SemFoundationFrameGrid _Frame => Frame as SemFoundationFrameGrid;
@@ -470,7 +469,7 @@ namespace Module.JalleRix.Components.Semi
 
 
 
-    [ToolBarAttribute(Operations.打开 | Operations.新建 | Operations.删除 | Operations.计算器 | Operations.样式 | Operations.带选中行)]
+    [ToolBarAttribute(Operations.打开 | Operations.Create | Operations.Remove | Operations.计算器 | Operations.样式 | Operations.带选中行)]
     public class ToolBarSemiFoundItem : DataBar
     {
         public SemFoundationFrameGrid FrameGridInvFound { set; get; }

@@ -8,6 +8,13 @@ using DevExpress.Data.TreeList;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A node of a tree list: a row and its child nodes.</summary>
     public class TreeListNode : TreeListNodeBase {
+        public bool HasChildren { get { return nodes.Count > 0; } }
+        public bool IsCheckBoxEnabled { get; set; } = true;
+        /// <summary>Collapses this node and every node under it.</summary>
+        public void CollapseAll() {
+            IsExpanded = false;
+            foreach(var child in nodes) child.CollapseAll();
+        }
         readonly TreeListNodeCollection nodes;
         public TreeListNode() {
             nodes = new TreeListNodeCollection(this);
@@ -23,7 +30,7 @@ namespace DevExpress.Garsator.Grid {
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
         public TreeListNodeCollection Nodes { get { return nodes; } }
         /// <summary>Expands this node and every node under it.</summary>
-        public void ExpandAll() {
+        public override void ExpandAll() {
             IsExpanded = true;
             foreach(var child in nodes) child.ExpandAll();
         }

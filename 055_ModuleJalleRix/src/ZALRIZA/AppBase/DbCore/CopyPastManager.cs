@@ -1,4 +1,4 @@
-using DevExpress.Data.Filtering.Helpers;
+using ZALRIZA.AppBase.Common.Cache;
 using Newtonsoft.Json;
 using SQLite;
 using SQLiteNetExtensions.Attributes;
@@ -365,7 +365,7 @@ namespace ZALRIZA.AppBase.DbCore
                 frame.dbProject.TryNewID<T>(ref codebuff);
                 if (ove)
                 {
-                    if (DataBufferHelp.TryBufferToIItemViewModel(frame.DataView, m => (predicate?.Invoke(m, item) ?? true), out var niov))
+                    if (DataBufferHelp.TryBufferToIItemViewModel<T>(frame.DataView, m => (predicate?.Invoke(m, item) ?? true), out var niov))
                     {
                         var fitem = (niov.Item1 as RollbackItem, niov.Item2);
                         updatelist.Add(fitem);
