@@ -1,6 +1,5 @@
 #pragma warning disable 109
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using System;
@@ -140,7 +139,7 @@ namespace DelfDefaultFieldsFrameUnit
                 if (this.DefaultFieldsStringGrid.Row > 0 && this.DefaultFieldsStringGrid.Row <= DefaultFieldValueList.Count)
                 {
                     DefaultFieldValue = DefaultFieldValueList[this.DefaultFieldsStringGrid.Row - 1];
-                    if (Dialogs.MessageDlg(SysUtils.Format("Do you want to remove the default field \"%s\"?", new object[] { DefaultFieldValue.Address.GetAsDebugString() }), TMsgDlgType.mtConfirmation, new TMsgDlgButtons(new TMsgDlgButton[] { TMsgDlgButton.mbYes, TMsgDlgButton.mbNo }), 0) == (int)TModalResult.mrYes)
+                    if (Dialogs.MessageDlg(SysUtils.Format("Do you want to remove the default field \"%s\"?", new object[] { DefaultFieldValue.Address.GetAsDebugString() }), TMsgDlgType.mtConfirmation, TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo, 0) == (int)TModalResult.mrYes)
                     {
                         // Deletes at the same index as the confirmed item; the grid row must not
                         // change between the prompt and here.
@@ -181,6 +180,11 @@ namespace DelfDefaultFieldsFrameUnit
             {
                 set_OnGetDefaultFields(value);
             }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                set_OnGetDefaultFields(null);
+            }
         }
         /// <summary>
         /// Single handler that stores the passed list as the new set of defaults.
@@ -203,6 +207,11 @@ namespace DelfDefaultFieldsFrameUnit
             add
             {
                 set_OnSetDefaultFields(value);
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                set_OnSetDefaultFields(null);
             }
         }
         static TDelfDefaultFieldsFrame()

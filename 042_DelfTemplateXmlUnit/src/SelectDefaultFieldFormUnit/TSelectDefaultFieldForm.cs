@@ -1,6 +1,5 @@
 #pragma warning disable 109
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using System.ComponentModel;

@@ -13,6 +13,7 @@ namespace Borland.Vcl
         TModalResult(int Value) { FValue = Value; }
 
         public static readonly TModalResult mrNone = 0, mrOk = 1, mrCancel = 2;
+        public static readonly TModalResult mrYes = 6;
 
         /// <summary>mrOk under the name the Delphi.NET TModalResult enum gives it.</summary>
         public static readonly TModalResult OK = mrOk;
