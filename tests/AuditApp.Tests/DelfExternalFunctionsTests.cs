@@ -148,5 +148,77 @@ namespace AuditApp.Tests
                 TGotoPageExternalFunction.set_OnGotoPage(null);
             }
         }
+            [Fact]
+        public void Numbers_are_written_with_the_separators_asked_for_and_the_old_ones_come_back()
+        {
+            char Decimal = Borland.Vcl.Units.SysUtils.DecimalSeparator, Thousand = Borland.Vcl.Units.SysUtils.ThousandSeparator;
+            Assert.Equal("1,234.50", Call("NumToString", 5, 1234.5, 3, 2, 11, true).Result.AsString);
+            Assert.Equal("1.234,50", Call("NumToString", 5, 1234.5, 3, 2, 11, false).Result.AsString);
+            Assert.Equal("-12.345.678", Call("NumToString", 3, -12345678, 3, 0, 11, false).Result.AsString);
+            Assert.Equal(Decimal, Borland.Vcl.Units.SysUtils.DecimalSeparator);
+            Assert.Equal(Thousand, Borland.Vcl.Units.SysUtils.ThousandSeparator);
+            // No signature matches: "0".
+            Assert.Equal("0", Call("NumToString", 256, "12", 3, 2).Result.AsString);
+        }
+
+        [Fact]
+        public void Forms_deleted_or_renumbered_by_a_script_wait_until_the_evaluation_ends()
+        {
+            Assert.True(TDelfForms.CreateForm(Pkg, Root, "1", 2));
+            Assert.True(TDelfForms.CreateForm(Pkg, Root, "1", 3));
+            TDelfInterface.GetInstance().SetDelfStates(Pkg, TDelfInterfaceStateSet.disEvaluation);
+            Assert.Equal(2, Call("DeleteForm", 256, "1", 3, 2).Result.AsInteger);
+            Assert.True(Call("ChangeInstanceNo", 256, "1", 3, 3, 3, 4).Result.AsBoolean);
+            Assert.True(TDelfForms.FormExists(Pkg, Root, "1", 2));
+            TDelfInterface.GetInstance().SetDelfStates(Pkg, 0);
+            Assert.False(TDelfForms.FormExists(Pkg, Root, "1", 2));
+            Assert.False(TDelfForms.FormExists(Pkg, Root, "1", 3));
+            Assert.True(TDelfForms.FormExists(Pkg, Root, "1", 4));
+
+            // -1 deletes every instance; 0 is refused with a caution.
+            Assert.Equal(0, Call("DeleteForm", 256, "1", 3, 0).Result.AsInteger);
+            Assert.Equal("10338 DeleteForm", Messages.Last);
+            Call("DeleteForm", 256, "1", 3, -1);
+            Assert.Equal(-1, TDelfForms.MaxInstance(Pkg, Root, "1"));
+        }
+
+        [Fact]
+        public void Enable_undo_puts_the_package_in_undo_state_and_marks_the_time()
+        {
+            TDelfInterface.GetInstance().DelfMarkedUndoTime = DateTime.MinValue;
+            Assert.True(Call("EnableUndo", 11, true).Result.AsBoolean);
+            Assert.NotEqual(0, (int)(TDelfInterface.GetInstance().GetDelfStates(Pkg) & TDelfInterfaceStateSet.disDelfUndoState));
+            DateTime Marked = TDelfInterface.GetInstance().DelfMarkedUndoTime;
+            Assert.NotEqual(DateTime.MinValue, Marked);
+            Assert.Equal(Environment.UserName, Call("GetUserId", 11, false).Result.AsString);
+        }
+
+        [Fact]
+        public void A_pdf_file_named_without_a_folder_opens_from_the_program_folder_in_the_registered_reader()
+        {
+            string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pdfreader" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(Dir);
+            string Reader = System.IO.Path.Combine(Dir, "reader.sh"), Out = System.IO.Path.Combine(Dir, "args.txt");
+            System.IO.File.WriteAllText(Reader, "#!/bin/sh\necho \"$1\" > '" + Out + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Reader).WaitForExit();
+            const string Key = @"Software\Microsoft\Windows\CurrentVersion\App Paths\AcroRd32.exe";
+            try
+            {
+                Assert.False(Call("IsPdfReaderInstalled").Result.AsBoolean);
+                using (Microsoft.Win32.RegistryKey K = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Key))
+                    K.SetValue("", Reader);
+                Assert.True(Call("IsPdfReaderInstalled").Result.AsBoolean);
+                Assert.True(Call("OpenPdfFile", 256, "Guide.pdf").Result.AsBoolean);
+                for (int I = 0; I < 100 && !System.IO.File.Exists(Out); I++)
+                    System.Threading.Thread.Sleep(50);
+                System.Threading.Thread.Sleep(100);
+                Assert.Equal(System.IO.Path.Combine(CyveviaSystemTypes.TMEPGlobal.ProgramPath, "Guide.pdf"), System.IO.File.ReadAllText(Out).Trim());
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+                System.IO.Directory.Delete(Dir, true);
+            }
+        }
     }
 }

@@ -22,6 +22,8 @@ namespace CYVEVIAMessagesUnit
         Error = emsgError,
         // 003's names.
         kWarning = emsgWarning,
-        kInformation = emsgInfo
+        kInformation = emsgInfo,
+        // 042's: a caution shown in the status bar (the message interface has no status bar kind).
+        ticCautionInStatusBar = emsgWarning
     }
 }

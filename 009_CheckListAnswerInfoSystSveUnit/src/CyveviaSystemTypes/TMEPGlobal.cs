@@ -9,7 +9,7 @@ namespace CyveviaSystemTypes
 	/// The program's global paths.
 	/// </summary>
 	[TUnitName("CyveviaSystemTypes")]
-	public class TMEPGlobal
+	public partial class TMEPGlobal
 	{
 		/// <summary>
 		/// The folder of the program's shared data for the user's language, with a trailing

@@ -61,7 +61,7 @@ namespace DelfInterfaceUnit
     /// package and the metadata (pages, endless sections, fields) of each.
     /// </summary>
     [TUnitName("DelfInterfaceUnit")]
-    public class TDelfInterface
+    public partial class TDelfInterface
     {
         static TDelfInterface FInstance;
         readonly Dictionary<string, TDelfInterfaceStateSet> FStates = new Dictionary<string, TDelfInterfaceStateSet>();

@@ -203,13 +203,13 @@ namespace StandardExternalFunctionsUnit
 				{
 					// True gives the style with "." decimals and "," thousands, e.g. 1234.5 with
 					// precision 2 gives "1,234.50"; false gives "1.234,50".
-					SysUtils.DecimalSeparator = ".";
-					SysUtils.ThousandSeparator = ",";
+					SysUtils.DecimalSeparator = '.';
+					SysUtils.ThousandSeparator = ',';
 				}
 				else
 				{
-					SysUtils.DecimalSeparator = ",";
-					SysUtils.ThousandSeparator = ".";
+					SysUtils.DecimalSeparator = ',';
+					SysUtils.ThousandSeparator = '.';
 				}
 			}
 			// ffNumber with 18 significant digits inserts thousand separators and rounds to

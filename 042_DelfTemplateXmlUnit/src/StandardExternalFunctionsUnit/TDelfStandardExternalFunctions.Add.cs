@@ -6,8 +6,9 @@ namespace StandardExternalFunctionsUnit
     {
         /// <summary>
         /// Adds the unit's functions to the function manager, once (Added): Trim, TrimLeft, TrimRight,
-        /// Implode, EndlessAdd, EndlessInsert, CreateForm, and the page functions GotoPage and
-        /// GotoPageReplace (named after their methods).
+        /// Implode, EndlessAdd, EndlessInsert, CreateForm, DeleteForm, ChangeInstanceNo,
+        /// IsPdfReaderInstalled, OpenPdfFile, StartHtmlBrowser, GetUserId, NumToString, StringToDate,
+        /// EnableUndo, and the page functions GotoPage and GotoPageReplace (named after their methods).
         /// </summary>
         public static void AddFunctions()
         {
@@ -21,6 +22,15 @@ namespace StandardExternalFunctionsUnit
             Manager.Add(new TEndlessAddExternalFunction());
             Manager.Add(new TEndlessInsertExternalFunction());
             Manager.Add(new TCreateFormExternalFunction());
+            Manager.Add(new TDeleteFormExternalFunction());
+            Manager.Add(new TChangeInstanceNoExternalFunction());
+            Manager.Add(new TIsPdfReaderInstalledExternalFunction());
+            Manager.Add(new TOpenPdfFileExternalFunction());
+            Manager.Add(new TStartHtmlBrowserExternalFunction());
+            Manager.Add(new TGetUserIdExternalFunction());
+            Manager.Add(new TNumToStringExternalFunction());
+            Manager.Add(new TStringToDateExternalFunction());
+            Manager.Add(new TMarkUndoExternalFunction());
             Manager.Add("GotoPage", (Name, ParamAndResult) => TGotoPageExternalFunction.ExternalGotoPage(TGotoPageExternalFunction.TMetaClass.Instance, Name, ParamAndResult));
             Manager.Add("GotoPageReplace", (Name, ParamAndResult) => TGotoPageExternalFunction.ExternalGotoPageReplace(TGotoPageExternalFunction.TMetaClass.Instance, Name, ParamAndResult));
             Added = true;
