@@ -183,6 +183,25 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void A_text_becomes_a_date_only_when_it_is_a_calendar_date()
+        {
+            string Format = Borland.Vcl.Units.SysUtils.ShortDateFormat;
+            Borland.Vcl.Units.SysUtils.ShortDateFormat = "dd.mm.yyyy";
+            try
+            {
+                TBinParamObj Date = Call("StringToDate", 256, "05.03.2024").Result;
+                Assert.Equal(TBinParamObj.vtDate, Date.ValueType);
+                Assert.Equal(new DateTime(2024, 3, 5), (DateTime)Date.Value);
+                Assert.Equal(TBinParamObj.vtNothing, Call("StringToDate", 256, "31.02.2024").Result.ValueType);
+                Assert.Equal(TBinParamObj.vtNothing, Call("StringToDate", 3, 5).Result.ValueType);
+            }
+            finally
+            {
+                Borland.Vcl.Units.SysUtils.ShortDateFormat = Format;
+            }
+        }
+
+        [Fact]
         public void Enable_undo_puts_the_package_in_undo_state_and_marks_the_time()
         {
             TDelfInterface.GetInstance().DelfMarkedUndoTime = DateTime.MinValue;
