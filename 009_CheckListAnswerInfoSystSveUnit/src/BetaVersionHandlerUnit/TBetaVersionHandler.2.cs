@@ -1,25 +1,15 @@
 using System;
 using Borland.Delphi;
 using Borland.Vcl;
-using Internal;
 
-using TypInfo;
-using Classes;
-using QMNetLibraryUnit;
-using ImportAccountManagerUnit;
 using StorageTypes;
-using BaseApplicationConnectionUnit;
-using VCLUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
-using ApplicationConnectionUnit;
-using AuditExceptionUnit;
-using AuditStorageResUnit;
 
 namespace BetaVersionHandlerUnit
 {
     [TUnitName("BetaVersionHandlerUnit")]
-    public class TBetaVersionHandler
+    public partial class TBetaVersionHandler
     {
         static TBetaVersionHandler()
         {

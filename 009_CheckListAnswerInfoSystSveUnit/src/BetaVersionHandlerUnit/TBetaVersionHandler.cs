@@ -3,14 +3,10 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using Borland.Vcl.Units;
-using StorageFileHandlerUnit;
 using StorageTypes;
 using BaseAppStorageUnit;
-using EngineVersionStringsUnit;
 #endregion
 
 namespace BetaVersionHandlerUnit{

@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using StorageTypes;
 using StorageXmlIndexUnit;

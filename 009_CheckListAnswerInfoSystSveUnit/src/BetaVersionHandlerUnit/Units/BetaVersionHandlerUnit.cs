@@ -8,15 +8,6 @@ namespace BetaVersionHandlerUnit.Units
 {
 	public sealed class BetaVersionHandlerUnit
 	{
-		/// <summary>
-		/// Pairs an internal version string with the label shown for it.
-		/// </summary>
-		public struct TBetaVersionMapping
-		{
-			public string Internal;
-			public string Visual;
-		}
-
 		public static readonly TBetaVersionMapping[] cBetaVersionMappingList = new TBetaVersionMapping[] { new TBetaVersionMapping { Internal = "2022.1", Visual = "2022.1 BETA" } };
 
 		/// <summary>

@@ -1,0 +1,10 @@
+namespace BetaVersionHandlerUnit
+{
+    public partial class TBetaVersionHandler
+    {
+        public partial class MetaTBetaVersionHandler
+        {
+            public static MetaTBetaVersionHandler Instance;
+        }
+    }
+}
