@@ -54,3 +54,47 @@ namespace AuditApp.Tests
         }
     }
 }
+
+namespace AuditApp.Tests
+{
+    using DocumentGeneratorModelManagerUnit;
+    using OpenDgdTemplatesService;
+    using OpenDgdTemplatesUnit;
+
+    public class OpenDgdTemplatesTests
+    {
+        [Fact]
+        public void TheTemplatesOfTheManagersItInitialisesAreListedAndClosedWithNotice()
+        {
+            TOpenDgdTemplates Open = new TOpenDgdTemplates();
+            PelviZo.TMEPStorageUnit First = new PelviZo.TMEPStorageUnit();
+            PelviZo.TMEPStorageUnit Second = new PelviZo.TMEPStorageUnit();
+            First.ModelManagerInitializator = Open;
+            Second.ModelManagerInitializator = Open;
+            TDocumentGeneratorModelManager A = (TDocumentGeneratorModelManager)First.InsertModelManager(typeof(TDocumentGeneratorModelManager));
+            TDocumentGeneratorModelManager B = (TDocumentGeneratorModelManager)Second.InsertModelManager(typeof(TDocumentGeneratorModelManager));
+            A.InsertModel(1);
+            B.InsertModel(2);
+            B.InsertModel(3);
+
+            Assert.Equal(3, Open.DgdTemplateCount);
+            Assert.Equal(2, Open.get_DgdTemplate(1).Identifier);
+            Assert.Equal(3, Open.get_DgdTemplate(2).Identifier);
+
+            System.Collections.Generic.List<object> Closed = new System.Collections.Generic.List<object>();
+            TOpenDgdTemplatesServiceEvent Listener = (e, sender) => { if (e == TOpenDgdTemplatesEvent.odteTemplateToBeClosed) Closed.Add(sender); };
+            TOpenDgdTemplatesService.OpenDgdTemplatesServiceEventHandler += Listener;
+            try
+            {
+                Open.Close(false);
+            }
+            finally
+            {
+                TOpenDgdTemplatesService.OpenDgdTemplatesServiceEventHandler -= Listener;
+            }
+            Assert.Equal(3, Closed.Count);
+            Assert.Equal(0, Open.DgdTemplateCount);
+            Assert.Equal(0, B.ModelsCount);
+        }
+    }
+}

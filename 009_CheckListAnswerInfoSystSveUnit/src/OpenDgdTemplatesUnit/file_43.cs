@@ -3,35 +3,13 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using CYVEVIAMessagesUnit.Interface;
-using CYVEVIAStringTableUnit;
 using StorageTypes;
-using EngineVersionStringsUnit;
 using DataModelTypes;
 using TalnoVan;
-using AccountsManager_intf;
-using AuditModelManagerUnit;
-using AuditStructureDataUnit;
-using StorageStaticsUnit;
-using StorageMetadataManagerUnit;
-using StorageXmlUnit;
-using StorageXmlMetadataTypesUnit;
-using ModelDataManagerUnit;
-using MvConnectionUnit;
-using MvModelManagerFactoryUnit;
 using AuditStorageUnit;
-using AuditModelManagerFactory;
 using StorageXmlIndexUnit;
-using DGD;
-using SimpleCheckouttMessages;
-using DelfModelManagerServerSideUnit;
-using CyveviaServerUtils;
-using OpenOfficeServices;
-using MetaConfigManager;
-using AuditThenIsAsDelfAppLogic;
 #endregion
 
 namespace OpenDgdTemplatesUnit{

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using StorageTypes;
 using StorageXmlIndexUnit;
 
