@@ -224,6 +224,8 @@ namespace AuditApp.Tests
 
         // Not used by the tests
         public void CloseDB() { throw new NotSupportedException(); }
+        public AMConstantsUnit.TAMDbType GetDbType() { throw new NotSupportedException(); }
+        public void Init(string AFileName, bool ACreateDb, uint ALocaleId, AMConstantsUnit.TAMDbType aDBType, string AExtendedDbDescriptionFile, bool ResetDbInProgress) { throw new NotSupportedException(); }
         public object ExecuteDelegate(AccountsDbUnit.TCallDB aProc, object aData) { return aProc(Db, aData); }
         public string GetDatabaseFilename() { throw new NotSupportedException(); }
         public bool SwitchAMDatabase(string DatabasePath, bool DeleteDbAfterSwitch) { throw new NotSupportedException(); }

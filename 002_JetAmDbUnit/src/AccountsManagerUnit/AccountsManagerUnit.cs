@@ -6,13 +6,9 @@ using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using AccountsDbUnit;
-using AccountInterfaceUnit;
 using AMAccountUnit;
-using AmJournalUnit;
-using AMLedgerItemUnit;
 using AMJournalEntryUnit;
 using AMLedgerEntryUnit;
-using AMYearConfigUnit;
 
 namespace AccountsManagerUnit
 {

@@ -3193,82 +3193,54 @@ namespace AccountsManagerUnit
 			}
 		}
 
-		internal DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
+		public DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
 		{
 			DataModelTypes.IMEPView Result = null;
 			return Result;
 		}
 
-		DataModelTypes.IMEPView DataModelTypes.IMEPModelManager.CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
-		{
-			return CreateView(AOwner, Model, Options, CurrentView);
-		}
 
-		internal DataModelTypes.IMEPView CreateWpfView(object Sender, DataModelTypes.IMEPModel Model, object Options)
+		public DataModelTypes.IMEPView CreateWpfView(object Sender, DataModelTypes.IMEPModel Model, object Options)
 		{
 			DataModelTypes.IMEPView Result = null;
 			return Result;
 		}
 
-		DataModelTypes.IMEPView DataModelTypes.IMEPModelManager.CreateWpfView(object Sender, DataModelTypes.IMEPModel Model, object Options)
-		{
-			return CreateWpfView(Sender, Model, Options);
-		}
 
-		internal void Init(DataModelTypes.IMEPModelManagerInitializator ModelManagerInitializator)
+		public void Init(DataModelTypes.IMEPModelManagerInitializator ModelManagerInitializator)
 		{
 			ModelManagerInitializator.InitModelManager(this);
 		}
 
-		void DataModelTypes.IMEPModelManager.Init(DataModelTypes.IMEPModelManagerInitializator ModelManagerInitializator)
-		{
-			Init(ModelManagerInitializator);
-		}
 
-		internal DataModelTypes.TFreeState FreeInterface()
+		public DataModelTypes.TFreeState FreeInterface()
 		{
 			DataModelTypes.TFreeState Result = default(DataModelTypes.TFreeState);
 			return Result;
 		}
 
-		DataModelTypes.TFreeState DataModelTypes.IMEPModelManager.FreeInterface()
-		{
-			return FreeInterface();
-		}
 
-		internal bool GetAnythingChanged()
+		public bool GetAnythingChanged()
 		{
 			bool Result = false;
 			return Result;
 		}
 
-		bool DataModelTypes.IMEPModelManager.GetAnythingChanged()
-		{
-			return GetAnythingChanged();
-		}
 
-		internal object GetInstance()
+		public object GetInstance()
 		{
 			object Result = this;
 			return Result;
 		}
 
-		object DataModelTypes.IMEPModelManager.GetInstance()
-		{
-			return GetInstance();
-		}
 
 		[return: TAliasType(typeof(Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3))]
-		internal Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 GetModalFormClass(DataModelTypes.IMEPModel Model, object Options)
+		public Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 GetModalFormClass(DataModelTypes.IMEPModel Model, object Options)
 		{
 			Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 Result = null;
 			return Result;
 		}
 
-		Borland.Vcl.TForm.__n5b1e0a34e8ae09a62a0eb5a3 DataModelTypes.IMEPModelManager.GetModalFormClass(DataModelTypes.IMEPModel Model, object Options)
-		{
-			return GetModalFormClass(Model, Options);
-		}
 
 		internal object GetStorageUnit()
 		{
@@ -3281,56 +3253,36 @@ namespace AccountsManagerUnit
 			return GetStorageUnit();
 		}
 
-		internal void ResetAnythingChanged()
+		public void ResetAnythingChanged()
 		{
 		}
 
-		void DataModelTypes.IMEPModelManager.ResetAnythingChanged()
-		{
-			ResetAnythingChanged();
-		}
 
-		internal void SetStorageUnit([In] object Value)
+		public void SetStorageUnit([In] object Value)
 		{
 			FMEPStorageUnit = (PelviZo.TMEPStorageUnit)Value;
 		}
 
-		void DataModelTypes.IMEPModelManager.SetStorageUnit(object Value)
-		{
-			SetStorageUnit(Value);
-		}
 
-		internal DataModelTypes.TModelManagerState GetState()
+		public DataModelTypes.TModelManagerState GetState()
 		{
 			DataModelTypes.TModelManagerState Result = FState;
 			return Result;
 		}
 
-		DataModelTypes.TModelManagerState DataModelTypes.IMEPModelManager.GetState()
-		{
-			return GetState();
-		}
 
-		internal void SetState(DataModelTypes.TModelManagerState Value)
+		public void SetState(DataModelTypes.TModelManagerState Value)
 		{
 			FState = Value;
 		}
 
-		void DataModelTypes.IMEPModelManager.SetState(DataModelTypes.TModelManagerState Value)
-		{
-			SetState(Value);
-		}
 
-		internal bool HasDelphiView(DataModelTypes.IMEPModel Model)
+		public bool HasDelphiView(DataModelTypes.IMEPModel Model)
 		{
 			bool Result = true;
 			return Result;
 		}
 
-		bool DataModelTypes.IMEPModelManager.HasDelphiView(DataModelTypes.IMEPModel Model)
-		{
-			return HasDelphiView(Model);
-		}
 
 		internal string GetDescription()
 		{

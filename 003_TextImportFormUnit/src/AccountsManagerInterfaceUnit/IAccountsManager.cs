@@ -8,6 +8,8 @@ namespace AccountsManagerInterfaceUnit
     public interface IAccountsManager
     {
         void CloseDB();
+        AMConstantsUnit.TAMDbType GetDbType();
+        void Init(string AFileName, bool ACreateDb, uint ALocaleId, AMConstantsUnit.TAMDbType aDBType, string AExtendedDbDescriptionFile = "", bool ResetDbInProgress = false);
         object ExecuteDelegate(AccountsDbUnit.TCallDB aProc, object aData);
         string GetDatabaseFilename();
         bool SwitchAMDatabase(string DatabasePath, bool DeleteDbAfterSwitch);

@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// The conditions of an account list report (the accounts manager's NewAccountListReportQuery).
+    /// </summary>
+    public interface IAccountListReportQuery
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// The conditions of a ledger entry export (the accounts manager's NewExportLedgerEntriesQuery).
+    /// </summary>
+    public interface IExportLedgerEntriesQuery
+    {
+    }
+}

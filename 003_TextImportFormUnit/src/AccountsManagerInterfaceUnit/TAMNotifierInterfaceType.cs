@@ -1,0 +1,12 @@
+namespace AccountsManagerInterfaceUnit
+{
+    /// <summary>
+    /// The kind of list an accounts manager notification concerns.
+    /// </summary>
+    public enum TAMNotifierInterfaceType
+    {
+        anitFinancialYearList,
+        anitAccountingObjectList,
+        anitAccountingObjectTypeList
+    }
+}

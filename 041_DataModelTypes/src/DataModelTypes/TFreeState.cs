@@ -1,0 +1,9 @@
+namespace DataModelTypes
+{
+    /// <summary>
+    /// What a model manager's FreeInterface answers.
+    /// </summary>
+    public enum TFreeState
+    {
+    }
+}
