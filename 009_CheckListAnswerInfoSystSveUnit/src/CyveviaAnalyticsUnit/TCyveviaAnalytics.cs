@@ -12,5 +12,13 @@ namespace CyveviaAnalyticsUnit
         {
             Trace.WriteLine("Analytics " + name + " " + id + ": " + text);
         }
+
+        /// <summary>
+        /// An event of the given name, sent (traced) with its info by Send.
+        /// </summary>
+        public static ICyveviaAnalyticSingleEvent CreateSingleEvent(string name)
+        {
+            return new TCyveviaAnalyticSingleEvent(name);
+        }
     }
 }

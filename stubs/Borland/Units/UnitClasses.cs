@@ -6,7 +6,7 @@ namespace Borland.Vcl.Units
     public sealed class IniFiles { }
     public sealed class XmlIntf { }
     public sealed partial class XmlDoc { }
-    public sealed class Variants
+    public sealed partial class Variants
     {
         /// <summary>The Null variant (DBNull in .NET).</summary>
         public static object Null() { return global::System.DBNull.Value; }

@@ -4,6 +4,7 @@ namespace AccountsManagerStringsUnit.Units
     public sealed class AccountsManagerStringsUnit
     {
         public static string DescriptionForUnknownJournalEntryOrigin = "Unknown origin";
+        public static string AccountsManagerStorageDescription = "Accounts database";
         public static string FutureDatabaseVersionError = "The accounts database has version %s, which is newer than this program can open.";
     }
 }

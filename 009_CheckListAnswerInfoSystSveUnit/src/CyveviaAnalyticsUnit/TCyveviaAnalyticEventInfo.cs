@@ -1,0 +1,8 @@
+// Plain stand-in for the analytics service client (part): the free texts an event carries.
+namespace CyveviaAnalyticsUnit
+{
+    public class TCyveviaAnalyticEventInfo
+    {
+        public string FreeText1 = "";
+    }
+}
