@@ -20,6 +20,8 @@ namespace AuditApp.Tests
             public TDateTime GetBeginDate() { return Begin; }
             public TDateTime GetEndDate() { return End; }
             public int UniqueId { get { return Id; } }
+            public TDateTime BeginDate { get { return Begin; } set { Begin = value; } }
+            public TDateTime EndDate { get { return End; } set { End = value; } }
         }
 
         public class Period : IPeriod
@@ -66,6 +68,13 @@ namespace AuditApp.Tests
             public Currency GetLedgerEntriesDebit() { return Debit; }
             public Currency GetLedgerEntriesCredit() { return Credit; }
             public IPeriodBalance GetPeriod(int Index) { throw new NotSupportedException(); }
+            int IBalance.FinancialYearUniqueId { get { return YearId; } }
+            Currency IBalance.Opening { get { return Opening; } }
+            Currency IBalance.Closing { get { return Closing; } }
+            Currency IBalance.LedgerEntriesDebit { get { return Debit; } }
+            Currency IBalance.LedgerEntriesCredit { get { return Credit; } }
+            int IBalance.NumberOfPeriods { get { return 0; } }
+            IPeriodBalance IBalance.this[int Index] { get { throw new NotSupportedException(); } }
             public Balance Copy() { return (Balance)MemberwiseClone(); }
         }
 
@@ -80,6 +89,8 @@ namespace AuditApp.Tests
             public IBalance GetPeriodBalance(int PeriodUniqueId) { throw new NotSupportedException(); }
             public string GetAccountName() { return Name; }
             public TAccountType GetAccountType() { return Type; }
+            public string AccountName { get { return Name; } }
+            public TAccountType AccountType { get { return Type; } }
             public void SetAccountType(TAccountType Value) { Type = Value; }
             public Account Copy() { return (Account)MemberwiseClone(); }
         }
@@ -115,6 +126,13 @@ namespace AuditApp.Tests
         {
             public int Id = -1;
             public void SetFinancialYearUniqueId(int Value) { Id = Value; }
+            public TDateTime BeginDate { get; set; }
+            public TDateTime EndDate { get; set; }
+            public TDateTime BeginDateAsFrom { get; set; }
+            public TDateTime EndDateUpTo { get; set; }
+            public int XFinancialYears { get; set; }
+            public TDateTime XFYLastYearBeginDate { get; set; }
+            public TDateTime XFYLastYearEndDate { get; set; }
         }
 
         class BalanceQuery : IBalanceQuery
@@ -127,6 +145,7 @@ namespace AuditApp.Tests
             public IPeriodList PeriodList { get; set; }
             public int GetFinancialYearUniqueId() { return FYear; }
             public void SetFinancialYearUniqueId(int Value) { FYear = Value; }
+            public int FinancialYearUniqueId { get { return FYear; } set { FYear = value; } }
         }
 
         class BalanceList : IBalanceList

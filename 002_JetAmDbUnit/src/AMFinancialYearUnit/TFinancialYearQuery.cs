@@ -5,7 +5,7 @@ using AccountsManagerInterfaceUnit;
 namespace AMFinancialYearUnit
 {
     /// <summary>
-    /// Which financial years a list holds: those within the dates set, or the last XFinancialYears years up to the one
+    /// Which financial years a list holds: the one of the given begin/end dates, those within the dates set, or the last XFinancialYears years up to the one
     /// beginning (or ending) on the date set, latest first. Unset dates (0) don't limit.
     /// </summary>
     [TUnitName("AMFinancialYearUnit")]
@@ -14,6 +14,8 @@ namespace AMFinancialYearUnit
         public TFinancialYearQuery(AMConstantsUnit.TAMDbType ADbType) { }
 
         public int FinancialYearUniqueId { get; set; } = -1;
+        public TDateTime BeginDate { get; set; }
+        public TDateTime EndDate { get; set; }
         public TDateTime BeginDateAsFrom { get; set; }
         public TDateTime EndDateUpTo { get; set; }
         public int XFinancialYears { get; set; }
@@ -27,6 +29,8 @@ namespace AMFinancialYearUnit
         {
             string Where = "";
             if (FinancialYearUniqueId != -1) { Where += " AND UniqueId = ?"; AParams.Add(FinancialYearUniqueId); }
+            if ((double)BeginDate != 0) { Where += " AND BeginDate = ?"; AParams.Add(BeginDate); }
+            if ((double)EndDate != 0) { Where += " AND EndDate = ?"; AParams.Add(EndDate); }
             if ((double)BeginDateAsFrom != 0) { Where += " AND BeginDate >= ?"; AParams.Add(BeginDateAsFrom); }
             if ((double)EndDateUpTo != 0) { Where += " AND EndDate <= ?"; AParams.Add(EndDateUpTo); }
             if (XFinancialYears != 0)

@@ -5,6 +5,8 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IAccount
     {
+        string AccountName { get; }
+        TAccountType AccountType { get; }
         int GetUniqueId();
         string AccountId { get; set; }
         void SetAccountName(string Value);

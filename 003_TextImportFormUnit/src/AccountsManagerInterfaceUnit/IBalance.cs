@@ -5,6 +5,13 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IBalance
     {
+        int FinancialYearUniqueId { get; }
+        Borland.Delphi.Currency Opening { get; }
+        Borland.Delphi.Currency Closing { get; }
+        Borland.Delphi.Currency LedgerEntriesDebit { get; }
+        Borland.Delphi.Currency LedgerEntriesCredit { get; }
+        int NumberOfPeriods { get; }
+        IPeriodBalance this[int Index] { get; }
         Borland.Delphi.Currency UnknownLedgerEntries { get; }
         Borland.Delphi.Currency GetClosing();
         void SetClosing(Borland.Delphi.Currency Value);

@@ -5,6 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IBalanceQuery
     {
+        int FinancialYearUniqueId { get; set; }
         int AccountUniqueId { get; set; }
         IPeriodList PeriodList { get; set; }
         int GetFinancialYearUniqueId();

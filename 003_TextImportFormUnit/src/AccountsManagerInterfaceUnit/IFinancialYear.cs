@@ -7,6 +7,8 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IFinancialYear
     {
+        TDateTime BeginDate { get; set; }
+        TDateTime EndDate { get; set; }
         int GetUniqueId();
         TDateTime GetBeginDate();
         TDateTime GetEndDate();

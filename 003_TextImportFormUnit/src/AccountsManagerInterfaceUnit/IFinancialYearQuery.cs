@@ -1,3 +1,5 @@
+using Borland.Delphi;
+
 namespace AccountsManagerInterfaceUnit
 {
     /// <summary>
@@ -5,6 +7,13 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IFinancialYearQuery
     {
+        TDateTime BeginDate { get; set; }
+        TDateTime EndDate { get; set; }
+        TDateTime BeginDateAsFrom { get; set; }
+        TDateTime EndDateUpTo { get; set; }
+        int XFinancialYears { get; set; }
+        TDateTime XFYLastYearBeginDate { get; set; }
+        TDateTime XFYLastYearEndDate { get; set; }
         void SetFinancialYearUniqueId(int Value);
     }
 }

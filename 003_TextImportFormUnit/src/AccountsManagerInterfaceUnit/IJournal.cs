@@ -5,6 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IJournal
     {
+        string JournalId { get; set; }
         int GetUniqueId();
         string GetJournalId();
     }

@@ -7,6 +7,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IJournalEntry
     {
+        int UniqueId { get; }
         int GetUniqueId();
         string GetJournalEntryId();
         void SetJournalEntryId(string Value);

@@ -7,6 +7,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface ILedgerEntry
     {
+        int JournalEntryUniqueId { get; set; }
         int GetAccountUniqueId();
         void SetAccountUniqueId(int Value);
         void SetOrderNumberWithinJournalEntry(int Value);

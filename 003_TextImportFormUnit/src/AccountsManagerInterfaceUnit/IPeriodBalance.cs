@@ -3,6 +3,7 @@ namespace AccountsManagerInterfaceUnit
     /// <summary>An account's balance in one period of a year (IBalance.GetPeriod).</summary>
     public interface IPeriodBalance
     {
+        Borland.Delphi.Currency UnknownLedgerEntries { get; }
         Borland.Delphi.Currency GetClosing();
         void SetClosing(Borland.Delphi.Currency Value);
         Borland.Delphi.Currency GetLedgerEntriesDebit();
