@@ -15,6 +15,9 @@ namespace AMFinancialYearUnit
         /// <summary>An empty list.</summary>
         public TFinancialYearList(IAccountsManager AAccountsManager) { }
 
+        /// <summary>An empty list, for the accounts manager as its GetAccountsManager hands it.</summary>
+        public TFinancialYearList(object AAccountsManager) : this((IAccountsManager)AAccountsManager) { }
+
         public TFinancialYearList(IFinancialYearQuery AQuery, TAccountsDatabase DB)
         {
             TFinancialYearQuery Query = (TFinancialYearQuery)AQuery;

@@ -1015,7 +1015,9 @@ namespace AccountsManagerUnit
 		/// </summary>
 		public void GetJournalEntryCountAndLedgerEntryCount([TDate] TDateTime AJournalEntryDateAsFrom, [TDate] TDateTime AJournalEntryDateUpTo, [In] string AJournalIdAsFrom, [In] string AJournalIdUpTo, bool AJournalIdAsFromIsSet, bool AJournalIdUpToIsSet, [In] string AJournalEntryOriginalIdAsFrom, [In] string AJournalEntryOriginalIdUpTo, int[] AArrayOfJournalEntryOriginUniqueId, out int AJournalEntryCount, out int ALedgerEntryCount)
 		{
-			var GetJournalEntryCountAndLedgerEntryCountHelper = new TGetJournalEntryCountAndLedgerEntryCountHelper(AJournalEntryDateAsFrom, AJournalEntryDateUpTo, AJournalIdAsFrom, AJournalIdUpTo, AJournalIdAsFromIsSet, AJournalIdUpToIsSet, AJournalEntryOriginalIdAsFrom, AJournalEntryOriginalIdUpTo, AArrayOfJournalEntryOriginUniqueId, out AJournalEntryCount, out ALedgerEntryCount);
+			AJournalEntryCount = 0;
+			ALedgerEntryCount = 0;
+			var GetJournalEntryCountAndLedgerEntryCountHelper = new TGetJournalEntryCountAndLedgerEntryCountHelper(AJournalEntryDateAsFrom, AJournalEntryDateUpTo, AJournalIdAsFrom, AJournalIdUpTo, AJournalIdAsFromIsSet, AJournalIdUpToIsSet, AJournalEntryOriginalIdAsFrom, AJournalEntryOriginalIdUpTo, AArrayOfJournalEntryOriginUniqueId, ref AJournalEntryCount, ref ALedgerEntryCount);
 			try
 			{
 				FAccountsManagerWorkerThread.ExecuteDelegate(new AccountsDbUnit.TCallDB(GetJournalEntryCountAndLedgerEntryCountHelper.GetJournalEntryCountAndLedgerEntryCount), null);
