@@ -18,7 +18,7 @@ namespace SQLiteAmDbUnit
     /// declared order (?1, ?2, ...).
     /// </summary>
     [TUnitName("SQLiteAmDbUnit")]
-    public class TSQLiteAmDb : TCyveviaBaseAmDb
+    public partial class TSQLiteAmDb : TCyveviaBaseAmDb
     {
         /// <summary>The version of the tables this class creates (as the Access file's).</summary>
         public const string CurrentDatabaseVersion = "2.3";
