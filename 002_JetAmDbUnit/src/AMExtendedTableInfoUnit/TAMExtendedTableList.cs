@@ -9,7 +9,7 @@ namespace AMExtendedTableInfoUnit
     /// extra indexes it asks for. A database made without an extended description has none.
     /// </summary>
     [TUnitName("AMExtendedTableInfoUnit")]
-    public class TAMExtendedTableList
+    public partial class TAMExtendedTableList
     {
         internal readonly Dictionary<string, List<KeyValuePair<string, StoredProcedureCacheUnit.TPSParamType>>> FColumns =
             new Dictionary<string, List<KeyValuePair<string, StoredProcedureCacheUnit.TPSParamType>>>(System.StringComparer.OrdinalIgnoreCase);

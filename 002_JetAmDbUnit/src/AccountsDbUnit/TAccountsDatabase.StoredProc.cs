@@ -36,6 +36,23 @@ namespace AccountsDbUnit
                 return Cmd.ExecuteNonQuery();
         }
 
+        /// <summary>
+        /// Runs the insert procedure AName of a table with extended columns: AParams, then the values of AExtendedTableInfo's
+        /// columns. On SQLite the insert is made from the table's columns (the procedure's name is "InsertInto" + table).
+        /// </summary>
+        public int ExecuteStoredProc(string AName, object[] AParams, AMExtendedTableInfoUnit.IAMExtendedTableInfo AExtendedTableInfo)
+        {
+            object[] Params = new object[AParams.Length + AExtendedTableInfo.Values.Length];
+            AParams.CopyTo(Params, 0);
+            AExtendedTableInfo.Values.CopyTo(Params, AParams.Length);
+            if (!IsSQLiteDb())
+                return ExecuteStoredProc(AName, Params);
+            string SQL = SQLiteAmDbUnit.TSQLiteAmDb.GetStoredProcSQL(AName, AExtendedTableInfo.ColumnNames);
+            if (SQL == null)
+                throw new InvalidOperationException("The accounts database has no procedure " + AName + ".");
+            return ExecuteNonQueryCommand(SQL, Params);
+        }
+
         /// <summary>The rows of the procedure AName, read into a data set (table 0).</summary>
         public DataSet InitStoredProcDataSet(string AName, object[] AParams)
         {

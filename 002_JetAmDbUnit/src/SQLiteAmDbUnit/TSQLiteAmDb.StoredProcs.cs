@@ -38,5 +38,25 @@ namespace SQLiteAmDbUnit
             }
             return null;
         }
+
+        /// <summary>
+        /// The query that stands for the insert procedure AName of a table with extended columns: its own parameters, then
+        /// one per extended column of AExtendedColumns; null for a procedure it has none for.
+        /// </summary>
+        public static string GetStoredProcSQL(string AName, string[] AExtendedColumns)
+        {
+            string Columns = "", Values = "";
+            foreach (string Column in AExtendedColumns)
+            {
+                Columns += ", " + Column;
+                Values += ", ?";
+            }
+            switch (AName)
+            {
+                case "InsertIntoLedgerEntryObjectAssociations":
+                    return "INSERT INTO LedgerEntryObjectAssociations (LedgerEntryUniqueId, AccountingObjectUniqueId" + Columns + ") VALUES (?, ?" + Values + ");";
+            }
+            return null;
+        }
     }
 }
