@@ -26,19 +26,14 @@ namespace Module.JalleRix.Model
 
 
         /// <summary>
-        /// The container is stored but not read anywhere in this profile. The constructor must run
-        /// Create before the two settings below so that all explicit maps exist when the profile is
-        /// added to a MapperConfiguration.
+        /// The container is stored but not read anywhere in this profile. The constructor runs
+        /// Create so that all explicit maps exist when the profile is added to a MapperConfiguration.
         /// </summary>
         public AutoMapperProfile(IUnityContainer Container)
         {
             this.Container = Container;
             // 设置CreateMap
             this.Create();
-            //删除警告
-            ValidateInlineMaps = false;
-            //修改映射配置，使Context中找不到配置的条件下再使用内联配置。
-            CreateMissingTypeMaps = true;
         }
         /// <summary>
         /// This reads the shared project's DbProject each time it is accessed, not once. The

@@ -65,7 +65,7 @@ namespace Module.JalleRix.Components.Material
         {
             get
             {
-                if (VmMaterialAdjust.AdjustMode == MaterialAdjustMode.当前页)
+                if (VmMaterialAdjust.AdjustMode == (int)MaterialAdjustPricePageViewModel.AdjustMaterialMode.All)
                     return VmMaterial.DataSource.SourceView.Cast<RollbackItem>();
                 else
                     return VmMaterial.SelectedItems.Cast<RollbackItem>();

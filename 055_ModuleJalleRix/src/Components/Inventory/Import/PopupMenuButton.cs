@@ -107,7 +107,7 @@ namespace Module.JalleRix.Components.Inventory.Import
             // the apply step.
             chroseGroup.CreateRCmd("应用", (res) =>
             {
-                if(dialog.ImportType== InvGroupChrooseViewModel.ViewImportType.自定义导入)
+                if(dialog.ImportType== InvGroupChrooseViewModel.EnumImportType.Inv)
                 {
                     if (!dialog.HasGroup)
                     {
@@ -129,7 +129,7 @@ namespace Module.JalleRix.Components.Inventory.Import
                 res.Close();
             });
             chroseGroup.ToForm(400, 320).ShowDialog();
-            if (dialog.ImportType== InvGroupChrooseViewModel.ViewImportType.自定义导入)
+            if (dialog.ImportType== InvGroupChrooseViewModel.EnumImportType.Inv)
             {
                 if (parent == null) return;
                 // A group typed in the dialog exists only in the view until this point; it is
