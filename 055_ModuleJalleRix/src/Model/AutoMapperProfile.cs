@@ -43,9 +43,7 @@ namespace Module.JalleRix.Model
         private ZALRIZA.AppBase.DbCore.DbProject _dBWandH => ZALRIZA.AppBase.ProjectBase.Instance.DbProject;
 
         /// <summary>
-        /// All CreateMap calls live here. A type pair not listed falls back to inline maps because
-        /// CreateMissingTypeMaps is set in the constructor, so a missing explicit map will not
-        /// raise an error; it will only copy members whose names match. Same-type maps such as
+        /// All CreateMap calls live here. A type pair not listed has no map. Same-type maps such as
         /// ReportBody to ReportBody and FeeFormula to FeeFormula are used to copy an object's
         /// members into another instance. Several maps write a fixed value on purpose, such as Memo
         /// "" or Amount 1, which overrides whatever the source holds.

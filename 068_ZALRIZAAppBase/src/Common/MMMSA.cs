@@ -7,7 +7,7 @@ namespace ZALRIZA.AppBase.Common
     /// 数据类别
     /// </summary>
     [Flags]
-    public enum MMMSA
+    public enum MMMSA : long
     {
         None = 0,
         [Description("人工")]
@@ -66,5 +66,8 @@ namespace ZALRIZA.AppBase.Common
         辅助工日 = 1 << 31,
         RCJ = Manual | Material | Machine,
         MachineAndMan = Machine | Manual,
+        未计材料 = 1L << 32,
+        公共机路库 = 1L << 33,
+        公共数据库或临时 = 1L << 34,
     }
 }

@@ -1,12 +1,8 @@
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.Common;
-using AlriVik.Frame.Document;
 using ZALRIZA.AppBase.Component;
 using ZALRIZA.AppBase.Component.EdiAdper;
 using ZALRIZA.EBidding;
-using ZALRIZA.AppBase.Model.EBidding;
-using ZALRIZA.AppBase.Resource;
-using ZALRIZA.AppBase.Document;
 using ZALRIZA.AppBase.DataView;
 using Microsoft.Win32;
 using System.Data;

@@ -1,14 +1,11 @@
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.Common;
-using AlriVik.Frame.Document;
 using ZALRIZA.AppBase.Component;
 using ZALRIZA.AppBase.Component.EdiAdper;
 using ZALRIZA.EBidding;
-using ZALRIZA.AppBase.Model.EBidding;
-using ZALRIZA.AppBase.Resource;
-using ZALRIZA.AppBase.Document;
 using ZALRIZA.AppBase.DataView;
 using Microsoft.Win32;
+using FileDialog = AlriVik.Frame.Controls.FileDialog;
 using System.Data;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;

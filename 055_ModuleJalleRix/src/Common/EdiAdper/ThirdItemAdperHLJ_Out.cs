@@ -14,30 +14,16 @@ using System.Xml;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Common.Core.Config;
-using ZALRIZA.AppBase.Common.Forward;
 using ZALRIZA.AppBase.Component.EdiAdper;
 using ZALRIZA.AppBase.Component.EdiAdper.DataExpand;
-using ZALRIZA.AppBase.Component.Regulation;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.FrameCore.Helper;
 using ZALRIZA.AppBase.Model;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
-using ZALRIZA.AppBase.Model.WandH.CalculateFormula;
+using RcjAmount = ZALRIZA.AppBase.Model.Report.RcjAmount;
 using ZALRIZA.EBidding;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
-using AlriVik.Frame.Controls.Tools;
-using AlriVik.Frame.Events;
-using static AlriVik.Frame.Common.Helpers.RecursiveEx;
 using AlriVik.Infrastucture.Common;
-using AlriVik.Infrastucture.Depend;
-using AlriVik.Resource.Images.BigIcon;
-using static AlriVik.Resource.Images.BigIcon.AllIcons;
-using AlriVik.Resource.Images.Icon;
-using static AlriVik.Resource.Images.Icon.AllIcons;
-using static AlriVik.Resource.Images.Icon.BigIcons;
-using static AlriVik.Resource.Images.Icon.Icons;
 
 namespace Module.JalleRix.Common.EdiAdper
 {
@@ -88,17 +74,17 @@ namespace Module.JalleRix.Common.EdiAdper
                     switch (base.dbCache.Item<RcjBasePrice>(pitem.Value.Code).GljType)
                     {
                         case GljType.人工:
-                            pitem.Value.MMMSA = MMMSA.人工;
+                            pitem.Value.MMMSA = MMMSA.Manual;
                             break;
                         case GljType.材料:
-                            pitem.Value.MMMSA = MMMSA.材料;
+                            pitem.Value.MMMSA = MMMSA.Material;
                             break;
                         case GljType.机械:
-                            pitem.Value.MMMSA = MMMSA.机械;
+                            pitem.Value.MMMSA = MMMSA.Machine;
                             break;
                         default:
                             //默认为材料
-                            pitem.Value.MMMSA = MMMSA.材料;
+                            pitem.Value.MMMSA = MMMSA.Material;
                             break;
                     }
                 }
@@ -110,10 +96,10 @@ namespace Module.JalleRix.Common.EdiAdper
                 // and stops the export.
                 switch (pitem.Value.MMMSA)
                 {
-                    case MMMSA.人工:
+                    case MMMSA.Manual:
                         pitem["Rcjlb"] = "1=人工";
                         break;
-                    case MMMSA.材料:
+                    case MMMSA.Material:
                         pitem["Rcjlb"] = "2=材料";
                         // A missing material or machine record exports as not owner-supplied,
                         // false.
@@ -123,7 +109,7 @@ namespace Module.JalleRix.Common.EdiAdper
                         pitem["Rcjlb"] = "2=材料";
                         pitem["Jgbz"] = false;
                         break;
-                    case MMMSA.机械:
+                    case MMMSA.Machine:
                         pitem["Rcjlb"] = "3=机械";
                         pitem["Zbjxbz"] = base.dbCache.Item<RcjMachine>(pitem.Value.Code)?.MasterGive ?? false;
                         break;
@@ -264,7 +250,7 @@ namespace Module.JalleRix.Common.EdiAdper
         {
             parent = EXNodeFactor.GetOrCreate(parent, "Gcxmzjb");
             EXNodeFactor.RemoveChilds(parent);//首先清空
-            foreach (var group in ProjectInvTreeFactor.Tree.FlattenNode().Where(m => m.Value.Value.InvType == InvDetail.INVType.费用).ToList())
+            foreach (var group in ProjectInvTreeFactor.Tree.FlattenNode().Where(m => m.Value.Value.InvType == InvDetail.INVType.cost).ToList())
             {
                 var gtype = GroupTypeToGcxmzjMxFyxlb(group.Value.Value.GroupType, group);
                 var ind = 0;
@@ -430,7 +416,7 @@ namespace Module.JalleRix.Common.EdiAdper
             // them to the name branch.
             var fleibie = (GljType)(int)cv.Value.FreeBase;
             var isdefinedGljType = Enum.IsDefined(typeof(GljType), (int)cv.Value.FreeBase);
-            var n = !isdefinedGljType || (isdefinedGljType && fleibie == GljType.其他) ? cv.Value.Name : EnumUtil.GetEnumDescription(fleibie);
+            var n = !isdefinedGljType || (isdefinedGljType && fleibie == GljType.其它费用) ? cv.Value.Name : EnumUtil.GetEnumDescription(fleibie);
             switch (n)
             {
                 case "直接费":
@@ -598,15 +584,15 @@ namespace Module.JalleRix.Common.EdiAdper
                 pitem["Lx"] = "1=投标";
                 // Each machine row exports a quantity of 1.
                 pitem["Sl"] = 1;
-                pitem["Rgf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.人工).Sum(m => m.SubPrice);
+                pitem["Rgf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Manual).Sum(m => m.SubPrice);
                 // The fuel, power, wind and water columns match detail names exactly. The cost
                 // columns below match by substring, so one detail whose name contains both 修 and 安
                 // is counted in both columns.
-                pitem["Cyf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "柴油").Sum(m => m.SubPrice);
-                pitem["Qyf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "汽油").Sum(m => m.SubPrice);
-                pitem["Df"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "电").Sum(m => m.SubPrice);
-                pitem["Ff"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "风").Sum(m => m.SubPrice);
-                pitem["Sf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "水").Sum(m => m.SubPrice);
+                pitem["Cyf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "柴油").Sum(m => m.SubPrice);
+                pitem["Qyf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "汽油").Sum(m => m.SubPrice);
+                pitem["Df"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "电").Sum(m => m.SubPrice);
+                pitem["Ff"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "风").Sum(m => m.SubPrice);
+                pitem["Sf"] = pitem.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "水").Sum(m => m.SubPrice);
                 pitem["Zjf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("折旧")).Sum(m => m.SubPrice);
                 pitem["Wxf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("修")).Sum(m => m.SubPrice);
                 pitem["Acf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("安")).Sum(m => m.SubPrice);
@@ -654,7 +640,7 @@ namespace Module.JalleRix.Common.EdiAdper
             EXNodeFactor.RemoveChilds(parent);//首先清空
 
             //报价清单中材料费
-            string[] ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.材料).Select(m => m.Code).ToArray();
+            string[] ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
 
 
             var plist = ProjectExpandDatas.RcjMaterials

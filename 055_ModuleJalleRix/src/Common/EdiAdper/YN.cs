@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using ZALRIZA.AppBase.Model.Report;
 using ZALRIZA.AppBase.Model.WandH;
+using RcjAmount = ZALRIZA.AppBase.Model.Report.RcjAmount;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.Common;
 using System.Xml;
@@ -38,14 +38,14 @@ namespace Module.JalleRix.Common.EdiAdper
                 // Equipment is reclassified by its base-price GljType before the CostKind switch
                 // below, because that switch accepts only labour, material and machine. Any other
                 // category throws there and aborts the export.
-                if (item.Value.MMMSA == MMMSA.设备)
+                if (item.Value.MMMSA == MMMSA.Device)
                 {
                     switch (dbCache.Item<RcjBasePrice>(item.Value.Code).GljType)
                     {
-                        case GljType.人工机械: item.Value.MMMSA = MMMSA.人工; break;
-                        case GljType.设备: item.Value.MMMSA = MMMSA.材料; break;
-                        case GljType.施工机械: item.Value.MMMSA = MMMSA.机械; break;
-                        default: item.Value.MMMSA = MMMSA.材料; break;
+                        case GljType.人工机械: item.Value.MMMSA = MMMSA.Manual; break;
+                        case GljType.设备: item.Value.MMMSA = MMMSA.Material; break;
+                        case GljType.施工机械: item.Value.MMMSA = MMMSA.Machine; break;
+                        default: item.Value.MMMSA = MMMSA.Material; break;
                     }
                     hhh.Add(item);
                 }
@@ -58,10 +58,10 @@ namespace Module.JalleRix.Common.EdiAdper
 
                 switch (item.Value.MMMSA)
                 {
-                    case MMMSA.人工:
+                    case MMMSA.Manual:
                         item["CostKind"] = "1=人工";
                         break;
-                    case MMMSA.材料:
+                    case MMMSA.Material:
                         // Main materials get CostKind 5 and other materials get 2. In both cases
                         // the supplier flag comes from MasterGive, and a material missing from the
                         // cache falls back to 0=乙供.
@@ -77,7 +77,7 @@ namespace Module.JalleRix.Common.EdiAdper
                         }
 
                         break;
-                    case MMMSA.机械:
+                    case MMMSA.Machine:
                         item["CostKind"] = "3=机械";
                         item["Provider"] = dbCache.Item<RcjMachine>(item.Value.Code)?.MasterGive == true ? "1=甲供" : "0=乙供";
                         break;
@@ -523,7 +523,7 @@ namespace Module.JalleRix.Common.EdiAdper
         void _TBRSCDFSSTable(XmlNode parent)//投标人-电、风、水
         {
             // Power, wind and water are picked by exact material name.
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.材料 && (m.Name == "电" || m.Name == "风" || m.Name == "水")).Select(m => m.Code).ToArray();
+            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material && (m.Name == "电" || m.Name == "风" || m.Name == "水")).Select(m => m.Code).ToArray();
             var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
             int i = 0;
             foreach (var item in childs)
@@ -536,7 +536,7 @@ namespace Module.JalleRix.Common.EdiAdper
         void _TBRSCHNTItem(XmlNode parent)//投标人-混凝土
         {
             // Concrete materials are those whose resource category is 混凝土.
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.混凝土).Select(m => m.Code).ToArray();
+            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Assort).Select(m => m.Code).ToArray();
 
             var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
             int i = 0;
@@ -550,7 +550,7 @@ namespace Module.JalleRix.Common.EdiAdper
 
         void _TBRCGZYCLItem(XmlNode parent)//投标人-材料
         {
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.材料).Select(m => m.Code).ToArray();
+            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
             var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
             int i = 0;
             foreach (var item in childs)
@@ -575,9 +575,9 @@ namespace Module.JalleRix.Common.EdiAdper
                 item["AssemblyRate"] = item.Value.ProjMachineDetail.Where(m => m.Name.Contains("安")).Sum(m => m.Price);
                 // Labour counts every labour detail, while diesel and electricity are matched by
                 // exact name. A machine with no such detail gets 0.
-                item["LaborRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.人工).Sum(m => m.Price);
-                item["DieselRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "柴油").Sum(m => m.Price);
-                item["ElectricRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.材料 && m.Name == "电").Sum(m => m.Price);
+                item["LaborRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Manual).Sum(m => m.Price);
+                item["DieselRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "柴油").Sum(m => m.Price);
+                item["ElectricRate"] = item.Value.ProjMachineDetail.Where(m => m.DataType == MMMSA.Material && m.Name == "电").Sum(m => m.Price);
 
                 EXNodeFactor.MapNode(parent, "TBRZBSGJXItem", ThirdItemBase.Adper.Config["TBRZBSGJXItem"], item);
             }
@@ -606,7 +606,7 @@ namespace Module.JalleRix.Common.EdiAdper
 
         void _MainMaterialTable(XmlNode parent)
         {
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.材料).Select(m => m.Code).ToArray();
+            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
             // Only materials that are both used and flagged as main materials are listed.
             var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID) && m.Value.IsMainMaterial).ToList();
             int i = 0;

@@ -9,6 +9,7 @@ namespace ZALRIZA.EBidding
         GoudiGBQ,
         YangNi,
         YSSZ,
-        黑龙江水利工程工程量清单招标评标软件
+        黑龙江水利工程工程量清单招标评标软件,
+        Henan
     }
 }

@@ -11,6 +11,7 @@ namespace DevExpress.Garsator.Grid {
         public event EventHandler<GridCellValidationEventArgs> ValidateCell;
         public bool ShowCheckBoxSelectorColumn { get; set; }
         public bool ShowSearchPanelCloseButton { get; set; } = true;
+        public bool AllowGrouping { get; set; } = true;
         public double CheckBoxSelectorColumnWidth { get; set; }
         public DataViewBase ViewBase { get { return this; } }
         /// <summary>No rows are drawn by the stand-in, so an element hits no row.</summary>

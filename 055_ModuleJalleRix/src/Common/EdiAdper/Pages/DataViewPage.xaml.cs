@@ -7,6 +7,7 @@ using DevExpress.Garsator.Editors.Settings;
 using DevExpress.Garsator.Grid;
 using Module.JalleRix.Common.EdiAdper;
 using ZALRIZA.EBidding;
+using ZALRIZA.AppBase.Component.EdiAdper;
 using AlriVik.Frame.EditForm;
 
 namespace Module.JalleRix.Common.EdiAdper.Pages

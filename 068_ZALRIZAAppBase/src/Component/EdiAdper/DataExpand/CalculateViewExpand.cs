@@ -21,7 +21,7 @@ namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
 
         public enum NewFormulaField
         {
-            Name, Code
+            Name, Code, 费用文件标识
         }
 
         public static void GenNewFormula(IEnumerable<CalculateViewExpand> fs, CalculateViewExpand ff, NewFormulaField newFormulaField)

@@ -4,6 +4,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.DbCore;
 using System.Collections.Generic;
 using System.Linq;
+using DevExpress.Mvvm.Native;
 using ZALRIZA.AppBase.Common.Cache;
 
 namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand

@@ -7,6 +7,7 @@ namespace DevExpress.Garsator.Editors.Settings {
     /// <summary>Settings of a numeric editor.</summary>
     public class SpinEditSettings : ButtonEditSettings {
         public decimal? MinValue { get; set; }
+        public decimal Increment { get; set; } = 1;
         public bool AllowSpinOnMouseWheel { get; set; } = true;
     }
 }
