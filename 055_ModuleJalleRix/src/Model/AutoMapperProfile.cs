@@ -26,19 +26,14 @@ namespace Module.JalleRix.Model
 
 
         /// <summary>
-        /// The container is stored but not read anywhere in this profile. The constructor must run
-        /// Create before the two settings below so that all explicit maps exist when the profile is
-        /// added to a MapperConfiguration.
+        /// The container is stored but not read anywhere in this profile. The constructor runs
+        /// Create so that all explicit maps exist when the profile is added to a MapperConfiguration.
         /// </summary>
         public AutoMapperProfile(IUnityContainer Container)
         {
             this.Container = Container;
             // 设置CreateMap
             this.Create();
-            //删除警告
-            ValidateInlineMaps = false;
-            //修改映射配置，使Context中找不到配置的条件下再使用内联配置。
-            CreateMissingTypeMaps = true;
         }
         /// <summary>
         /// This reads the shared project's DbProject each time it is accessed, not once. The
@@ -48,9 +43,7 @@ namespace Module.JalleRix.Model
         private ZALRIZA.AppBase.DbCore.DbProject _dBWandH => ZALRIZA.AppBase.ProjectBase.Instance.DbProject;
 
         /// <summary>
-        /// All CreateMap calls live here. A type pair not listed falls back to inline maps because
-        /// CreateMissingTypeMaps is set in the constructor, so a missing explicit map will not
-        /// raise an error; it will only copy members whose names match. Same-type maps such as
+        /// All CreateMap calls live here. A type pair not listed has no map. Same-type maps such as
         /// ReportBody to ReportBody and FeeFormula to FeeFormula are used to copy an object's
         /// members into another instance. Several maps write a fixed value on purpose, such as Memo
         /// "" or Amount 1, which overrides whatever the source holds.
