@@ -61,5 +61,22 @@ namespace AMUtilitiesUnit
                 AAccountsManager.AddOrModifyBalance(Balance);
             }
         }
+
+        /// <summary>
+        /// The account's opening in this year as TAccountsManager reads it from the database: an account of type 0 keeps
+        /// this year's opening, any other takes the previous year's closing (0 without a previous year's balance).
+        /// What the flag switches is shown nowhere; it is not read.
+        /// </summary>
+        public static Currency GetOpeningOrLastYearsClosing(IAccount AAccount, int AThisFinancialYearUniqueId, int APrevFinancialYearUniqueId, bool AFlag)
+        {
+            IBalance Balance;
+            if (AAccount.AccountType == 0)
+            {
+                Balance = AAccount[AThisFinancialYearUniqueId];
+                return Balance == null ? (Currency)0 : Balance.Opening;
+            }
+            Balance = APrevFinancialYearUniqueId == -1 ? null : AAccount[APrevFinancialYearUniqueId];
+            return Balance == null ? (Currency)0 : Balance.Closing;
+        }
     }
 }

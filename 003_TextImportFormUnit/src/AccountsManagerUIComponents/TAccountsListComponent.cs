@@ -109,37 +109,16 @@ namespace AccountsManagerUIComponents
         public void SetSelectedAccountsWithInterval(string Interval)
         {
             FSelected.Clear();
-            for (int I = 0; I < ListView.Items.Count; I++)
-            {
-                string Id = ListView.Items[I].Caption;
-                if (InInterval(Id, Interval ?? ""))
-                    FSelected.Add(Id);
-            }
+            AccountIntervalUnit.TIntervalInfoList IntervalInfoList = new AccountIntervalUnit.TIntervalInfoList(true);
+            if (IntervalInfoList.Parse(Interval ?? "", false))
+                for (int I = 0; I < ListView.Items.Count; I++)
+                {
+                    string Id = ListView.Items[I].Caption;
+                    if (IntervalInfoList.ContainsAccount(Id, true))
+                        FSelected.Add(Id);
+                }
+            IntervalInfoList.Free();
             KeepSelection();
-        }
-
-        static bool InInterval(string Id, string Interval)
-        {
-            foreach (string Part in Interval.Split(',', ';'))
-            {
-                string P = Part.Trim();
-                if (P.Length == 0)
-                    continue;
-                int Dash = P.IndexOf('-', 1);
-                string From = Dash < 0 ? P : P.Substring(0, Dash).Trim();
-                string To = Dash < 0 ? P : P.Substring(Dash + 1).Trim();
-                if (Compare(Id, From) >= 0 && Compare(Id, To) <= 0)
-                    return true;
-            }
-            return false;
-        }
-
-        static int Compare(string A, string B)
-        {
-            long NA, NB;
-            if (long.TryParse(A, out NA) && long.TryParse(B, out NB))
-                return NA.CompareTo(NB);
-            return string.CompareOrdinal(A, B);
         }
 
         /// <summary>Fills the rows again from the accounts manager; the selection keeps the rows still shown.</summary>
