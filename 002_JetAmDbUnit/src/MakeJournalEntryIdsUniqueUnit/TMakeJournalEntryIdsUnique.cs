@@ -6,9 +6,9 @@ using AccountsDbUnit;
 namespace MakeJournalEntryIdsUniqueUnit
 {
     /// <summary>
-    /// Gives the journal entries that share one original id within one journal and one financial year ids of their own:
-    /// the first (lowest UniqueId) keeps the original id, each further one gets "original-2", "original-3" ... (the next
-    /// number not taken in that journal and year). The renaming scheme is shown nowhere; this is the plainest reading.
+    /// Gives the journal entries that share one original id (the id as it came in; empty: none) within one journal and one
+    /// financial year ids of their own: the first (lowest UniqueId) keeps its id, each further one gets "original-2",
+    /// "original-3" ... (the next number not taken in that journal and year). The renaming scheme is shown nowhere; this is the plainest reading.
     /// </summary>
     [TUnitName("MakeJournalEntryIdsUniqueUnit")]
     public class TMakeJournalEntryIdsUnique
@@ -68,13 +68,10 @@ namespace MakeJournalEntryIdsUniqueUnit
             var Seen = new HashSet<string>();
             foreach (KeyValuePair<int, string> Row in Rows)
             {
-                if (AOnlyOriginalId != null && Row.Value != AOnlyOriginalId)
+                if (Row.Value.Length == 0 || (AOnlyOriginalId != null && Row.Value != AOnlyOriginalId))
                     continue;
                 if (Seen.Add(Row.Value))
-                {
-                    ADB.ExecuteNonQueryCommand("UPDATE JournalEntries SET JournalEntryId = ? WHERE UniqueId = ?", Row.Value, Row.Key);
                     continue;
-                }
                 int N = 2;
                 while (Taken.Contains(Row.Value + "-" + N))
                     N++;

@@ -293,12 +293,12 @@ namespace SQLiteAmDbUnit
 
         public override string SQLTemplateDefault()
         {
-            return "SELECT LedgerEntries.* FROM (Periods INNER JOIN JournalEntries ON Periods.UniqueId = JournalEntries.PeriodUniqueId) INNER JOIN (Accounts INNER JOIN LedgerEntries ON Accounts.UniqueId = LedgerEntries.AccountUniqueId) ON JournalEntries.UniqueId = LedgerEntries.JournalEntryUniqueId WHERE (((Periods.BeginDate)>=%s) AND ((Periods.EndDate)<=%s) AND ((Accounts.UniqueId) In (%s)))";
+            return "SELECT LedgerEntries.* FROM Periods INNER JOIN JournalEntries ON Periods.UniqueId = JournalEntries.PeriodUniqueId INNER JOIN LedgerEntries ON JournalEntries.UniqueId = LedgerEntries.JournalEntryUniqueId INNER JOIN Accounts ON Accounts.UniqueId = LedgerEntries.AccountUniqueId WHERE (((Periods.BeginDate)>=%s) AND ((Periods.EndDate)<=%s) AND ((Accounts.UniqueId) In (%s)))";
         }
 
         public override string SQLTemplateMeta()
         {
-            return "SELECT JournalEntries.JournalEntryDate, JournalEntries.JournalEntryId, Journals.JournalId, LedgerEntries.* FROM Journals INNER JOIN ((Periods INNER JOIN JournalEntries ON Periods.UniqueId = JournalEntries.PeriodUniqueId) INNER JOIN (Accounts INNER JOIN LedgerEntries ON Accounts.UniqueId = LedgerEntries.AccountUniqueId) ON JournalEntries.UniqueId = LedgerEntries.JournalEntryUniqueId) ON Journals.UniqueId = JournalEntries.JournalUniqueId WHERE (((Periods.BeginDate)>=%s) AND ((Periods.EndDate)<=%s) AND ((Accounts.UniqueId) In (%s)))";
+            return "SELECT JournalEntries.JournalEntryDate, JournalEntries.JournalEntryId, Journals.JournalId, LedgerEntries.* FROM Journals INNER JOIN JournalEntries ON Journals.UniqueId = JournalEntries.JournalUniqueId INNER JOIN Periods ON Periods.UniqueId = JournalEntries.PeriodUniqueId INNER JOIN LedgerEntries ON JournalEntries.UniqueId = LedgerEntries.JournalEntryUniqueId INNER JOIN Accounts ON Accounts.UniqueId = LedgerEntries.AccountUniqueId WHERE (((Periods.BeginDate)>=%s) AND ((Periods.EndDate)<=%s) AND ((Accounts.UniqueId) In (%s)))";
         }
 
         /// <summary>The parameters are (opening, debit, credit, unknown, unique id) either way.</summary>
