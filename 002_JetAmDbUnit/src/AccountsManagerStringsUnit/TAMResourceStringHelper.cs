@@ -1,15 +1,4 @@
 using Borland.Vcl;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Dialogs;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Menus;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.Mask;
 using Borland.Delphi;
 
 namespace AccountsManagerStringsUnit

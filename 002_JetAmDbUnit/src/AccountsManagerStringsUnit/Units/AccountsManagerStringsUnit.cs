@@ -1,10 +1,11 @@
 namespace AccountsManagerStringsUnit.Units
 {
-    /// <summary>Unit class of AccountsManagerStringsUnit: the accounts manager's resource strings.</summary>
+    /// <summary>Unit class of AccountsManagerStringsUnit: the accounts manager's resource strings. Their texts are in no
+    /// part of the tree, so each reads as its name (as 008's and 025's resources do).</summary>
     public sealed class AccountsManagerStringsUnit
     {
-        public static string DescriptionForUnknownJournalEntryOrigin = "Unknown origin";
-        public static string AccountsManagerStorageDescription = "Accounts database";
-        public static string FutureDatabaseVersionError = "The accounts database has version %s, which is newer than this program can open.";
+        public static string DescriptionForUnknownJournalEntryOrigin = "DescriptionForUnknownJournalEntryOrigin";
+        public static string AccountsManagerStorageDescription = "AccountsManagerStorageDescription";
+        public static string FutureDatabaseVersionError = "FutureDatabaseVersionError";
     }
 }
