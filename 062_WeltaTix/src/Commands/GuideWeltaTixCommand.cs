@@ -2,7 +2,6 @@ using System.Windows;
 using WeltaTix.Classes;
 using LogNetUnit;
 using VersionUnit;
-using WeltaTix.Properties;
 
 namespace WeltaTix.Commands
 {
