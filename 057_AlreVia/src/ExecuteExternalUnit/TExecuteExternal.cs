@@ -14,5 +14,21 @@ namespace ExecuteExternalUnit
         {
             Process.Start(new ProcessStartInfo(FileName) { UseShellExecute = true });
         }
+
+        /// <summary>
+        /// Opens the folder in the file explorer: AExplorerView shows it with the folder tree beside it
+        /// (explorer's /e switch), ANewWindow always opens a new window (/n). Both off: the folder is
+        /// opened as the shell opens a folder.
+        /// </summary>
+        public static void ExploreFolder(string Folder, bool AExplorerView, bool ANewWindow)
+        {
+            if (!AExplorerView && !ANewWindow)
+            {
+                Process.Start(new ProcessStartInfo(Folder) { UseShellExecute = true });
+                return;
+            }
+            string Switches = (ANewWindow ? "/n," : "") + (AExplorerView ? "/e," : "");
+            Process.Start(new ProcessStartInfo("explorer.exe", Switches + "\"" + Folder + "\"") { UseShellExecute = true });
+        }
     }
 }

@@ -1,6 +1,5 @@
 using WeltaTix.Classes;
 using LogNetUnit;
-using CYVEVIAApplicationSettingsUnit;
 using CYVEVIAMessagesUnit;
 using CyveviaSystemTypes;
 using ExecuteExternalUnit;
