@@ -26,5 +26,14 @@ namespace WeltaTix.Commands
       }
       Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
     }
+
+    /// <summary>
+    /// Opens an address of the current version's documents (built by the caller from the version
+    /// number) the way StartUrlCommand opens any address.
+    /// </summary>
+    public static void ShowVersionUrl(string url)
+    {
+      new StartUrlCommand("").Execute(url);
+    }
   }
 }
