@@ -114,7 +114,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
 				IBalance lBalance = lAccount.GetFinancialYearBalance(aFYUniqueId);
 				for (int j = 0; j < lBalance.GetPeriodCount(); j++)
 				{
-					IBalance lPeriodBalance = lBalance.GetPeriod(j);
+					IPeriodBalance lPeriodBalance = lBalance.GetPeriod(j);
 					// Only non-zero unknown-ledger amounts are kept. Each is keyed by account id
 					// and period index, and the same index is used to restore it.
 					if (lPeriodBalance.GetUnknownLedgerEntries() != (Currency)0)

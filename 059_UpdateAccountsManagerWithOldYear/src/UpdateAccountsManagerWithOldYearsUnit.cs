@@ -1,9 +1,7 @@
 namespace UpdateAccountsManagerWithOldYearsUnit
 {
   using Borland.Delphi;
-  using Borland.Delphi.System;
   using Borland.Vcl;
-  using Borland.Vcl.Classes;
   using Borland.Vcl.Units;
   using System.ComponentModel;
   using System.Runtime.CompilerServices;
@@ -54,7 +52,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
     }
     static TUnknownLedgerentryData()
     {
-      RuntimeHelpers.RunClassConstructor(typeof(UpdateAccountsManagerWithOldYearsUnit.Units.UpdateAccountsManagerWithOldYearsUnit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(global::UpdateAccountsManagerWithOldYearsUnit.Units.UpdateAccountsManagerWithOldYearsUnit).TypeHandle);
     }
   }
   
@@ -104,7 +102,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
     }
     static TJournalEntryOriginData()
     {
-      RuntimeHelpers.RunClassConstructor(typeof(UpdateAccountsManagerWithOldYearsUnit.Units.UpdateAccountsManagerWithOldYearsUnit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(global::UpdateAccountsManagerWithOldYearsUnit.Units.UpdateAccountsManagerWithOldYearsUnit).TypeHandle);
     }
   }
 }

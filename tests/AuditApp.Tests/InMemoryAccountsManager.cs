@@ -68,6 +68,9 @@ namespace AuditApp.Tests
             public Currency GetLedgerEntriesDebit() { return Debit; }
             public Currency GetLedgerEntriesCredit() { return Credit; }
             public IPeriodBalance GetPeriod(int Index) { throw new NotSupportedException(); }
+            public int GetPeriodCount() { return 0; }
+            public int GetAccountUniqueId() { return AccountId; }
+            public void SetOpening(Currency Value) { Opening = Value; }
             int IBalance.FinancialYearUniqueId { get { return YearId; } }
             Currency IBalance.Opening { get { return Opening; } }
             Currency IBalance.Closing { get { return Closing; } }
@@ -87,6 +90,7 @@ namespace AuditApp.Tests
             public int UniqueId { get { return Id; } }
             public IBalance this[int FinancialYearUniqueId] { get { throw new NotSupportedException(); } }
             public IBalance GetPeriodBalance(int PeriodUniqueId) { throw new NotSupportedException(); }
+            public IBalance GetFinancialYearBalance(int FinancialYearUniqueId) { throw new NotSupportedException(); }
             public string GetAccountName() { return Name; }
             public TAccountType GetAccountType() { return Type; }
             public string AccountName { get { return Name; } }
@@ -109,6 +113,7 @@ namespace AuditApp.Tests
             public int UniqueId = -1; public string Id;
             public void SetAccountUniqueId(int Value) { UniqueId = Value; }
             public void SetAccountId(string Value) { Id = Value; }
+            public void SetFinancialYearUniqueId(int Value) { }
             public IFinancialYearList FinancialYearList { get; set; }
             public IPeriodList PeriodList { get; set; }
         }
@@ -126,6 +131,8 @@ namespace AuditApp.Tests
         {
             public int Id = -1;
             public void SetFinancialYearUniqueId(int Value) { Id = Value; }
+            public void SetBeginDate(TDateTime Value) { BeginDate = Value; }
+            public void SetEndDate(TDateTime Value) { EndDate = Value; }
             public TDateTime BeginDate { get; set; }
             public TDateTime EndDate { get; set; }
             public TDateTime BeginDateAsFrom { get; set; }

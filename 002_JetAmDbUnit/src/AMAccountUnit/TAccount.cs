@@ -62,6 +62,8 @@ namespace AMAccountUnit
         }
 
         /// <summary>The account's balance in the year of the period, or null.</summary>
+        public IBalance GetFinancialYearBalance(int FinancialYearUniqueId) { return this[FinancialYearUniqueId]; }
+
         public IBalance GetPeriodBalance(int PeriodUniqueId)
         {
             int YearId = FDB.ExecuteIntScalar("SELECT FinancialYearUniqueId FROM Periods WHERE UniqueId = ?", PeriodUniqueId);

@@ -15,6 +15,9 @@ namespace AMAccountUnit
 
         public void SetAccountUniqueId(int Value) { FAccountUniqueId = Value; }
         public void SetAccountId(string Value) { FAccountId = Value ?? ""; }
+
+        /// <summary>Accounts are kept for all years (their balances per year): the year selects no fewer of them.</summary>
+        public void SetFinancialYearUniqueId(int Value) { }
         public IFinancialYearList FinancialYearList { get; set; }
         public IPeriodList PeriodList { get; set; }
 

@@ -14,6 +14,7 @@ namespace AMBalanceUnit
             Result.FAccountUniqueId = FAccountUniqueId;
             Result.FReadClosing = FReadClosing;
             Result.FOpening = FOpening;
+            Result.FOpeningChanged = FOpeningChanged;
             Result.FClosing = FClosing;
             Result.FLedgerEntriesDebit = FLedgerEntriesDebit;
             Result.FLedgerEntriesCredit = FLedgerEntriesCredit;

@@ -19,6 +19,12 @@ namespace AMBalanceUnit
 
         public int NumberOfPeriods { get { return FPeriods.Count; } }
 
+        public int GetPeriodCount() { return FPeriods.Count; }
+
+        internal bool FOpeningChanged;
+
+        public void SetOpening(Currency Value) { FOpening = Value; FOpeningChanged = true; }
+
         public IPeriodBalance this[int Index] { get { return FPeriods[Index]; } }
     }
 }

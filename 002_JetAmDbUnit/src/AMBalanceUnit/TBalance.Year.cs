@@ -93,7 +93,7 @@ namespace AMBalanceUnit
                 Unknown[Unknown.Length - 1] += (decimal)Balance.FClosing - Running;
                 Running = Balance.FClosing;
             }
-            string SQL = DB.AmDb.SQL_ModifyPeridoBalance(false);
+            string SQL = DB.AmDb.SQL_ModifyPeridoBalance(Balance.FOpeningChanged);
             for (int I = 0; I < Balance.FPeriods.Count; I++)
             {
                 AMPeriodBalanceUnit.TPeriodBalance Period = (AMPeriodBalanceUnit.TPeriodBalance)Balance.FPeriods[I];

@@ -23,6 +23,8 @@ namespace AMFinancialYearUnit
         public TDateTime XFYLastYearEndDate { get; set; }
 
         public void SetFinancialYearUniqueId(int Value) { FinancialYearUniqueId = Value; }
+        public void SetBeginDate(TDateTime Value) { BeginDate = Value; }
+        public void SetEndDate(TDateTime Value) { EndDate = Value; }
 
         /// <summary>The query's SQL and its parameters.</summary>
         public string GetSQL(List<object> AParams)

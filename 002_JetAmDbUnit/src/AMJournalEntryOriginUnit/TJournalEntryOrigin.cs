@@ -23,5 +23,8 @@ namespace AMJournalEntryOriginUnit
         public int UniqueId { get { return FUniqueId; } }
         public string ApplicationId { get { return FApplicationId; } }
         public string Description { get { return FDescription; } }
+        public int GetUniqueId() { return FUniqueId; }
+        public string GetApplicationId() { return FApplicationId; }
+        public string GetDescription() { return FDescription; }
     }
 }

@@ -32,5 +32,16 @@ namespace AMJournalEntryOriginUnit
 
         public int Count { get { return FItems.Count; } }
         public IJournalEntryOrigin this[int Index] { get { return FItems[Index]; } }
+        public int GetCount() { return FItems.Count; }
+        public IJournalEntryOrigin GetJournalEntryOrigin(int Index) { return FItems[Index]; }
+
+        /// <summary>The origin of this UniqueId; nil when the list holds none.</summary>
+        public IJournalEntryOrigin GetJournalEntryOriginByUniqueId(int UniqueId)
+        {
+            foreach (IJournalEntryOrigin Origin in FItems)
+                if (Origin.UniqueId == UniqueId)
+                    return Origin;
+            return null;
+        }
     }
 }

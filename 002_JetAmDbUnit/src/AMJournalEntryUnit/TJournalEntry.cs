@@ -59,6 +59,8 @@ namespace AMJournalEntryUnit
         public bool GetCancelled() { return FCancelled; }
         public void SetJournalUniqueId(int Value) { FJournalUniqueId = Value; }
         public void SetJournalEntryOriginUniqueId(int Value) { FJournalEntryOriginUniqueId = Value; }
+        public int GetJournalUniqueId() { return FJournalUniqueId; }
+        public int GetJournalEntryOriginUniqueId() { return FJournalEntryOriginUniqueId; }
 
         /// <summary>The UniqueId of the period holding ADate; a date in no period is refused.</summary>
         public static int PeriodUniqueIdOfDate(TAccountsDatabase DB, TDateTime ADate)

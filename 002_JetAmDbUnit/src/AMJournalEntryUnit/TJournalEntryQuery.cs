@@ -15,6 +15,7 @@ namespace AMJournalEntryUnit
         internal int[] FArrayOfJournalEntryOriginUniqueId = new int[0];
         internal int FFinancialYearUniqueId = -1;
         internal int FJournalUniqueId = -1;
+        internal string FJournalEntryId;
 
         public TJournalEntryQuery(AMConstantsUnit.TAMDbType ADbType) { }
 
@@ -22,12 +23,14 @@ namespace AMJournalEntryUnit
         public void SetArrayOfJournalEntryOriginUniqueId(int[] Value) { FArrayOfJournalEntryOriginUniqueId = Value ?? new int[0]; }
         public void SetFinancialYearUniqueId(int Value) { FFinancialYearUniqueId = Value; }
         public void SetJournalUniqueId(int Value) { FJournalUniqueId = Value; }
+        public void SetJournalEntryId(string Value) { FJournalEntryId = Value; }
 
         public string GetSQL(List<object> AParams)
         {
             string Where = "";
             if (FFinancialYearUniqueId != -1) { Where += " AND Periods.FinancialYearUniqueId = ?"; AParams.Add(FFinancialYearUniqueId); }
             if (FJournalUniqueId != -1) { Where += " AND JournalEntries.JournalUniqueId = ?"; AParams.Add(FJournalUniqueId); }
+            if (FJournalEntryId != null) { Where += " AND JournalEntries.JournalEntryId = ?"; AParams.Add(FJournalEntryId); }
             if (FCancelled != TExtendedBoolean.TExtended_DontCare) { Where += " AND JournalEntries.Cancelled = ?"; AParams.Add(FCancelled == TExtendedBoolean.TExtended_True); }
             if (FArrayOfJournalEntryOriginUniqueId.Length != 0)
             {

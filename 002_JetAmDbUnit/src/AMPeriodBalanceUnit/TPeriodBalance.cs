@@ -34,5 +34,6 @@ namespace AMPeriodBalanceUnit
         public Currency GetLedgerEntriesCredit() { return FLedgerEntriesCredit; }
         public Currency UnknownLedgerEntries { get { return FUnknownLedgerEntries; } }
         public void SetUnknownLedgerEntries(Currency Value) { FUnknownLedgerEntries = Value; }
+        public Currency GetUnknownLedgerEntries() { return FUnknownLedgerEntries; }
     }
 }

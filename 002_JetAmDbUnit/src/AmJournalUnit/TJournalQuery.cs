@@ -8,5 +8,8 @@ namespace AMJournalUnit
     public class TJournalQuery : IJournalQuery
     {
         public string JournalId { get; set; } = "";
+
+        /// <summary>Journals are kept for all years: the year selects no fewer of them.</summary>
+        public void SetFinancialYearUniqueId(int Value) { }
     }
 }

@@ -16,5 +16,6 @@ namespace AccountsManagerInterfaceUnit
         string GetAccountName();
         TAccountType GetAccountType();
         void SetAccountType(TAccountType Value);
+        IBalance GetFinancialYearBalance(int FinancialYearUniqueId);
     }
 }

@@ -9,5 +9,6 @@ namespace AccountsManagerInterfaceUnit
         IFinancialYearList FinancialYearList { get; set; }
         IPeriodList PeriodList { get; set; }
         void SetAccountId(string Value);
+        void SetFinancialYearUniqueId(int Value);
     }
 }

@@ -19,5 +19,8 @@ namespace AccountsManagerInterfaceUnit
         Borland.Delphi.Currency GetLedgerEntriesCredit();
         IPeriodBalance GetPeriod(int Index);
         Borland.Delphi.Currency GetOpening();
+        int GetPeriodCount();
+        int GetAccountUniqueId();
+        void SetOpening(Borland.Delphi.Currency Value);
     }
 }

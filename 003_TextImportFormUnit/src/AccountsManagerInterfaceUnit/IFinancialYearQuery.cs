@@ -15,5 +15,7 @@ namespace AccountsManagerInterfaceUnit
         TDateTime XFYLastYearBeginDate { get; set; }
         TDateTime XFYLastYearEndDate { get; set; }
         void SetFinancialYearUniqueId(int Value);
+        void SetBeginDate(TDateTime Value);
+        void SetEndDate(TDateTime Value);
     }
 }

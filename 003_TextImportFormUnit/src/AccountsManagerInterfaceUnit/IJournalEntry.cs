@@ -18,5 +18,7 @@ namespace AccountsManagerInterfaceUnit
         bool GetCancelled();
         void SetJournalUniqueId(int Value);
         void SetJournalEntryOriginUniqueId(int Value);
+        int GetJournalUniqueId();
+        int GetJournalEntryOriginUniqueId();
     }
 }

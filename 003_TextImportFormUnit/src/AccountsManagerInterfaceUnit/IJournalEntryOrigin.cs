@@ -8,5 +8,8 @@ namespace AccountsManagerInterfaceUnit
         int UniqueId { get; }
         string ApplicationId { get; }
         string Description { get; }
+        int GetUniqueId();
+        string GetApplicationId();
+        string GetDescription();
     }
 }

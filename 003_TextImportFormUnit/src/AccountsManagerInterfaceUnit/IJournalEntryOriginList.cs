@@ -7,5 +7,8 @@ namespace AccountsManagerInterfaceUnit
     {
         int Count { get; }
         IJournalEntryOrigin this[int Index] { get; }
+        int GetCount();
+        IJournalEntryOrigin GetJournalEntryOrigin(int Index);
+        IJournalEntryOrigin GetJournalEntryOriginByUniqueId(int UniqueId);
     }
 }

@@ -9,5 +9,6 @@ namespace AccountsManagerInterfaceUnit
         void SetArrayOfJournalEntryOriginUniqueId(int[] Value);
         void SetFinancialYearUniqueId(int Value);
         void SetJournalUniqueId(int Value);
+        void SetJournalEntryId(string Value);
     }
 }

@@ -5,5 +5,6 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IJournalQuery
     {
+        void SetFinancialYearUniqueId(int Value);
     }
 }

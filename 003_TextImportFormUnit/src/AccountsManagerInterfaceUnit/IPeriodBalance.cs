@@ -8,5 +8,7 @@ namespace AccountsManagerInterfaceUnit
         void SetClosing(Borland.Delphi.Currency Value);
         Borland.Delphi.Currency GetLedgerEntriesDebit();
         Borland.Delphi.Currency GetLedgerEntriesCredit();
+        Borland.Delphi.Currency GetUnknownLedgerEntries();
+        void SetUnknownLedgerEntries(Borland.Delphi.Currency Value);
     }
 }

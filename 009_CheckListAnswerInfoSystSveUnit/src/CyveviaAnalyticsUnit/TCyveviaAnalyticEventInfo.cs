@@ -4,5 +4,7 @@ namespace CyveviaAnalyticsUnit
     public class TCyveviaAnalyticEventInfo
     {
         public string FreeText1 = "";
+        public string FreeText2 = "";
+        public string FreeText3 = "";
     }
 }

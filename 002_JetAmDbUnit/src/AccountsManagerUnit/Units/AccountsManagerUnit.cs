@@ -1,0 +1,7 @@
+namespace AccountsManagerUnit.Units
+{
+    /// <summary>Unit class of AccountsManagerUnit (nothing to initialise).</summary>
+    public sealed class AccountsManagerUnit
+    {
+    }
+}
