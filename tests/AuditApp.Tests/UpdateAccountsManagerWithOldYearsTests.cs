@@ -49,7 +49,7 @@ namespace AuditApp.Tests
             return AM.GetAccount(Id);
         }
 
-        static void AddEntry(IAccountsManager AM, string AJournalId, string Id, DateTime Date, IAccount Debit, IAccount Credit, decimal Amount)
+        static void AddEntry(IAccountsManager AM, string AJournalId, string Id, DateTime Date, IAccount Debit, IAccount Credit, decimal Amount, int OriginUniqueId = -1)
         {
             IJournal Journal = AM.NewJournal(AJournalId);
             AM.AddOrModifyJournal(Journal);
@@ -58,6 +58,8 @@ namespace AuditApp.Tests
             Entry.SetJournalEntryId(Id);
             Entry.SetJournalEntryText("Sale " + Id);
             Entry.SetJournalEntryDate(Date);
+            if (OriginUniqueId != -1)
+                Entry.SetJournalEntryOriginUniqueId(OriginUniqueId);
             AM.AddOrModifyJournalEntry(Entry);
             foreach (var Row in new[] { Tuple.Create(Debit, Amount), Tuple.Create(Credit, -Amount) })
             {
@@ -90,7 +92,7 @@ namespace AuditApp.Tests
             IBalance Opening = Current.GetFinancialYearBalance(Cash.UniqueId, Year2024.GetUniqueId());
             Opening.SetOpening(1000m);
             Current.AddOrModifyBalance(Opening);
-            AddEntry(Current, "B", "7", new DateTime(2024, 3, 15), Cash, Sales, 125m);
+            AddEntry(Current, "B", "7", new DateTime(2024, 3, 15), Cash, Sales, 125m, Current.AddJournalEntryOriginIfNotExistsGetUniqueId("Import", "From file"));
 
             Assert.True(TUpdateAccountsManagerWithOldYears.Execute(Current, OldFile, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31)));
 
@@ -106,6 +108,32 @@ namespace AuditApp.Tests
             Assert.Equal(1125m, (decimal)Current.GetFinancialYearBalance(NewCash.UniqueId, Id2024).GetClosing());
             Assert.Equal(-125m, (decimal)Current.GetFinancialYearBalance(Current.GetAccount("3010").UniqueId, Id2024).GetClosing());
             Assert.False(File.Exists(OldFile));
+            // The voucher came in through the SIE file; its origin is given back to it.
+            IJournalEntryQuery Query = Current.NewJournalEntryQuery();
+            Query.SetFinancialYearUniqueId(Id2024);
+            IJournalEntryList Entries = Current.GetJournalEntryList(Query);
+            Assert.Equal(1, Entries.GetCount());
+            IJournalEntryOrigin Origin = Current.GetJournalEntryOriginList(Current.NewJournalEntryOriginQuery())
+                .GetJournalEntryOriginByUniqueId(Entries.GetJournalEntry(0).GetJournalEntryOriginUniqueId());
+            Assert.Equal("Import", Origin.GetApplicationId());
+            Current.CloseDB();
+        }
+
+        [Fact]
+        public void WithoutTheCurrentYearTheUpdateStopsAndTheLedgerKeepsItsDatabase()
+        {
+            string OldFile = Path.Combine(FDir, "old.db");
+            IAccountsManager Old = Open(OldFile);
+            AddYear(Old, 2023);
+            Old.CloseDB();
+            IAccountsManager Current = Open(Path.Combine(FDir, "current.db"));
+            AddYear(Current, 2023);
+
+            Exception E = Assert.ThrowsAny<Exception>(() =>
+                TUpdateAccountsManagerWithOldYears.Execute(Current, OldFile, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31)));
+            Assert.Contains("SaveData: Can not find year", E.Message);
+            Assert.True(File.Exists(OldFile));
+            Assert.Equal(1, Current.GetLastXFinancialYearList(6).GetCount());
             Current.CloseDB();
         }
     }
