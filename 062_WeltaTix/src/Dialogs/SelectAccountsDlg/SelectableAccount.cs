@@ -1,5 +1,4 @@
 using AccountsManagerInterfaceUnit;
-using WeltaTix.Enums;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Dialogs.SelectAccountsDlg
