@@ -14,7 +14,7 @@ namespace Borland.Vcl
             get
             {
                 if (FCanvas == null)
-                    FCanvas = new TCanvas(System.Math.Max(Width, 1), System.Math.Max(Height, 1));
+                    FCanvas = new TCanvas(Width, Height);
                 return FCanvas;
             }
         }
