@@ -1,41 +1,15 @@
 //NoPageBreakReport
-using AuditAccessHandlingUnit;
 using AuditAppRes.Properties;
 using AuditPrint;
 using AuditReportGeneratorUnit;
-using AuditResourcesController;
-using AccountEditTableManager;
 using BaseAppStorageUnit;
-using BaseAppStorageUtilUnit;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using BroadcastUnit;
-using CNixApi;
-using FolioUnit;
-using IBC2010_functions;
-using IBC2010_functions_cigerror;
-using Loc64;
-using Localization;
-using Cyvevia.Ark;
-using Cyvevia.System;
-using Cyvevia.Utils;
-using CyveviaAuditLocateFileFrameUnit;
-using CyveviaNinox;
-using MvControls;
 using MvDocumentationGuideUnit;
 using MvModelUnit;
-using MvMultiPageUnit;
 using MvNavigationTreeUnit;
-using MvPrinterUnit;
 using MvUtilsUnit;
 using ReportGeneratorManagerUnit;
-using SruFileReader;
-using SruRowAttribute;
-using SsnUi;
-using StoreServicesUnit;
-using StoreServices_FormUnit;
-using StrUtils;
 
 namespace NoPageBreakReportUnit
 {
@@ -90,7 +64,7 @@ public partial class TNoPageBreakReport : TAuditMvPrintout
         AuditReportGeneratorUnit.TReportGeneratorSettings FSettings = new AuditReportGeneratorUnit.TReportGeneratorSettings();
         // The whole tree prints through the manager for this storage unit, with no page breaks
         // between its parts.
-        FPrintTree.Print(TReportGeneratorManager.GetInstance(AppStorageUnit.StorageUnit), true, false);
+        FPrintTree.Print(TReportGeneratorManager.GetInstance(AppStorageUnit), true, false);
         FSettings.Free();
     }
 

@@ -1,0 +1,6 @@
+namespace NoPageBreakReportUnit.Units
+{
+    public static class NoPageBreakReportUnit
+    {
+    }
+}
