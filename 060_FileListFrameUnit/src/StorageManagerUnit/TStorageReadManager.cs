@@ -139,6 +139,25 @@ namespace StorageManagerUnit
             return aEntry.ReadChildren(this, aInfo);
         }
 
+        public TStream ReadEntryData(TStorageReadEntry aEntry)
+        {
+            string Member = aEntry.IndexNode == null ? "" : TXMLNode.VarToStr(aEntry.IndexNode.GetAttribute(TXMLFileType.EntryDataAttribute));
+            if (FStream == null || Member == "")
+                return null;
+            FStream.Position = 0;
+            using (ZipFile Archive = ZipFile.Read(FStream))
+            {
+                ZipEntry Entry = Archive[Member];
+                if (Entry == null)
+                    return null;
+                TMemoryStream Result = new TMemoryStream();
+                using (Stream S = Entry.OpenReader())
+                    S.CopyTo(Result.Handle);
+                Result.Position = 0;
+                return Result;
+            }
+        }
+
         public void Close()
         {
             if (FStream != null)

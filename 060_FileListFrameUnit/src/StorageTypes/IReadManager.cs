@@ -22,6 +22,12 @@ namespace StorageTypes
         /// <summary>Reads the entry's data and its children into aInfo; false when the entry failed.</summary>
         bool ReadEntry(TStorageReadEntry aEntry, object aInfo);
 
+        /// <summary>
+        /// The data the entry holds (the archive member its index node names), read into a memory stream at position 0;
+        /// null when the entry names none or the archive lacks it.
+        /// </summary>
+        Borland.Vcl.TStream ReadEntryData(TStorageReadEntry aEntry);
+
         void Close();
     }
 }
