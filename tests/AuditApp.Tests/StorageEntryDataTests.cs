@@ -21,7 +21,7 @@ namespace AuditApp.Tests
                 using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
                 {
                     Zip.AddEntry("index.xml", StorageFolder.Index(
-                        "<entry type=\"taquery-manager\" file=\"0001.dat\"/><entry type=\"taquery-manager\" file=\"0002.dat\"/>" +
+                        "<entry type=\"taquery-manager\" data=\"0001.dat\"/><entry type=\"taquery-manager\" data=\"0002.dat\"/>" +
                         "<entry type=\"taquery-manager\"/>"), Encoding.UTF8);
                     Zip.AddEntry("0001.dat", Data);
                     Zip.Save(FileName);
@@ -32,13 +32,12 @@ namespace AuditApp.Tests
                 try
                 {
                     Reader.CreateEntriesWithClass("taquery-manager", typeof(TTaQueryManagerStorageReadEntry), Entries, out Index);
-                    TStream Stream = Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(0));
-                    byte[] Read = new byte[Stream.Size];
-                    Stream.ReadBuffer(Read, Read.Length);
-                    Assert.Equal(Data, Read);
+                    TMemoryStream Stream = new TMemoryStream();
+                    Assert.True(Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(0), Stream));
+                    Assert.Equal(Data, Stream.Memory);
                     // A member the archive lacks, and an entry that names none, hold no data.
-                    Assert.Null(Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(1)));
-                    Assert.Null(Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(2)));
+                    Assert.False(Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(1), new TMemoryStream()));
+                    Assert.False(Reader.ReadEntryData((TStorageReadEntry)Entries.get_Items(2), new TMemoryStream()));
                 }
                 finally
                 {

@@ -139,23 +139,21 @@ namespace StorageManagerUnit
             return aEntry.ReadChildren(this, aInfo);
         }
 
-        public TStream ReadEntryData(TStorageReadEntry aEntry)
+        /// <summary>Copies the archive member the entry's index node names ("data") into aStream.</summary>
+        public bool ReadEntryData(TStorageReadEntry aEntry, TStream aStream)
         {
-            string Member = aEntry.IndexNode == null ? "" : TXMLNode.VarToStr(aEntry.IndexNode.GetAttribute(TXMLFileType.EntryDataAttribute));
-            if (FStream == null || Member == "")
-                return null;
+            if (FStream == null || aEntry.IndexNode == null || !aEntry.IndexNode.HasAttribute(TStorageManager.DataAttribute))
+                return false;
+            string Member = TXMLNode.VarToStr(aEntry.IndexNode.GetAttribute(TStorageManager.DataAttribute));
             FStream.Position = 0;
             using (ZipFile Archive = ZipFile.Read(FStream))
             {
                 ZipEntry Entry = Archive[Member];
                 if (Entry == null)
-                    return null;
-                TMemoryStream Result = new TMemoryStream();
-                using (Stream S = Entry.OpenReader())
-                    S.CopyTo(Result.Handle);
-                Result.Position = 0;
-                return Result;
+                    return false;
+                Entry.Extract((Stream)aStream);
             }
+            return true;
         }
 
         public void Close()

@@ -22,11 +22,8 @@ namespace StorageTypes
         /// <summary>Reads the entry's data and its children into aInfo; false when the entry failed.</summary>
         bool ReadEntry(TStorageReadEntry aEntry, object aInfo);
 
-        /// <summary>
-        /// The data the entry holds (the archive member its index node names), read into a memory stream at position 0;
-        /// null when the entry names none or the archive lacks it.
-        /// </summary>
-        Borland.Vcl.TStream ReadEntryData(TStorageReadEntry aEntry);
+        /// <summary>Copies the data the entry was written with into aStream; false when the entry has none.</summary>
+        bool ReadEntryData(TStorageReadEntry aEntry, Borland.Vcl.TStream aStream);
 
         void Close();
     }
