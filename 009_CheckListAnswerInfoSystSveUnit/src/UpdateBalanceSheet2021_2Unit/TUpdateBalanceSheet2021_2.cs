@@ -3,23 +3,10 @@ using System.Runtime.InteropServices;
 
 using AccountRows;
 using Borland.Vcl;
-using AccountsManagerUnit;
-using AddressManagerUnit;
-using AuditCommands;
-using AuditCommonUnit;
 using AuditStorageUnit;
 using CompDataUnit;
 using CustomDataRows;
-using DataModelUnit;
-using DataRows;
 using DataRowManagerConvertUnit;
-using Dialogs;
-using IC;
-using KeyRatiosDL;
-using ParLib;
-using ReportGeneratorUnit;
-using StorageAccessType1;
-using UniStrUtils;
 
 namespace UpdateBalanceSheet2021_2Unit
 {
@@ -119,10 +106,10 @@ namespace UpdateBalanceSheet2021_2Unit
 
         public virtual void Dispose()
         {
-            // The flag makes a second Dispose do nothing, so the converter is freed at most once.
+            // The flag makes a second Dispose do nothing, so the converter is freed at most once; there is none when Init declined.
             if (!Disposed_)
             {
-                FBalanceRowmanagerConvert.Free();
+                FBalanceRowmanagerConvert?.Free();
                 Disposed_ = true;
             }
         }

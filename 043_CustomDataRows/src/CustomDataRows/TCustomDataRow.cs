@@ -6,7 +6,7 @@ namespace CustomDataRows
     /// A data row of a row manager, carrying the row's attributes (one per attribute kind).
     /// </summary>
     [TUnitName("CustomDataRows")]
-    public class TCustomDataRow : RowUnit.TRow
+    public partial class TCustomDataRow : RowUnit.TRow
     {
         internal RowAttributeUnit.TRowAttributeList FRowAttributes = new RowAttributeUnit.TRowAttributeList();
 

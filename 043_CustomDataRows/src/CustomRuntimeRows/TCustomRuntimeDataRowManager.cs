@@ -71,6 +71,12 @@ namespace CustomRuntimeRows
                 {
                     return new CustomRuntimeRows.TCustomRuntimeDataRowManager.TCustomReadEntry(aIndexNode, MetaData);
                 }
+
+                /// <summary>The storage entry factory makes row manager entries with the index node and the metadata.</summary>
+                public override object __n44d8890f883820620ec58307(StorageXmlIndexUnit.IXMLEntryType aIndexNode, StorageTypes.TStorageMetaData MetaData, int? aCloudAssignmentId)
+                {
+                    return __n44d8890f883820620ec58307(aIndexNode, MetaData);
+                }
             }
 
             public TCustomReadEntry(StorageXmlIndexUnit.IXMLEntryType aIndexNode, StorageTypes.TStorageMetaData MetaData) : base(aIndexNode, MetaData)

@@ -64,5 +64,11 @@ namespace StorageTypes
         {
             return ChildEntries[Index];
         }
+
+        /// <summary>Leaves the nested entry out of this entry's children (so reading the entry does not read it).</summary>
+        public void DeleteChildEntry(int Index)
+        {
+            ChildEntries.RemoveAt(Index);
+        }
     }
 }

@@ -1,0 +1,37 @@
+using StorageEntryFactoryUnit;
+using StorageTypes;
+using StorageXmlIndexUnit;
+
+namespace AccountRowModelManagerUnit
+{
+    /// <summary>
+    /// The account row managers stored in a storage file (entry type "AccountRowModelManager"): each child entry is a
+    /// row manager of the kind its entry type names ("account" for the account row managers).
+    /// </summary>
+    [Borland.Delphi.TUnitName("AccountRowModelManagerUnit")]
+    public class TAccountRowModelManagerReadEntry : TStorageReadEntry
+    {
+        static TAccountRowModelManagerReadEntry()
+        {
+            TStorageEntryFactory.RegisterEntry(AccountRows.TDataRowManager.MetaTDataRowManager.Instance.GetRMKind(), AccountRows.TDataRowManager.TReadEntry.MetaTReadEntry.Instance, false);
+        }
+
+        public TAccountRowModelManagerReadEntry(IXMLEntryType aIndexNode, TStorageMetaData MetaData) : base(aIndexNode, MetaData)
+        {
+        }
+
+        /// <summary>
+        /// Replaces the row managers of the storage unit aInfo's account row model manager by the ones the entry holds;
+        /// false when one of them could not be read.
+        /// </summary>
+        public override bool ReadChildren(IReadManager aReadManager, object aInfo)
+        {
+            TAccountRowModelManager ModelManager = (TAccountRowModelManager)((PelviZo.TMEPStorageUnit)aInfo).InsertModelManager(typeof(TAccountRowModelManager));
+            ModelManager.ClearRowManagers();
+            bool Result = true;
+            for (int I = 0; I < ChildCount; I++)
+                Result = aReadManager.ReadEntry(get_ChildEntries(I), aInfo) && Result;
+            return Result;
+        }
+    }
+}
