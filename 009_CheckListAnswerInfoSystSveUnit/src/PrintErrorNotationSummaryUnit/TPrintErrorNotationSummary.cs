@@ -24,7 +24,7 @@ namespace PrintErrorNotationSummaryUnit
     {
         #region TPrintErrorNotationSummary.uu class
         [ComVisible(false), CLSCompliant(false)]
-        public class uu: TAuditMvPrintout.fe
+        public partial class uu: TAuditMvPrintout.gm
         {
 
             public uu() : base()
@@ -32,7 +32,7 @@ namespace PrintErrorNotationSummaryUnit
                 // This ties the descriptor to the printout type, with its parent descriptor set to
                 // the base printout's.
                 FInstanceTypeHandle = typeof(TPrintErrorNotationSummary).TypeHandle;
-                FClassParent = TAuditMvPrintout.fe.bkp;
+                FClassParent = TAuditMvPrintout.gm.biu;
             }
 
 
@@ -97,7 +97,7 @@ namespace PrintErrorNotationSummaryUnit
                   TDecimalSeparator.dsDefault,
                   0,
                   0,
-                  default(TFormatFloat.__nee0afb030fe0274152779b8c));
+                  default(TFormatFloat.TFloatRounding));
                 try
                 {
                     // Labels are read from a text file. Indexes 0 to 12 and 20 to 21 are used
@@ -267,7 +267,7 @@ namespace PrintErrorNotationSummaryUnit
                     // the label column ends at 175 and ColWidth is 81. Integer division drops the
                     // remainder, so the last column can end up to 3 units short of the margin.
                     RowFrame.Columns = 5;
-                    RowFrame.get_Cells(0).EndPosition = (int)Math.Round(Sender.GlueToRightMargin() * 0.35);
+                    RowFrame.get_Cells(0).EndPosition = (int)System.Math.Round(Sender.GlueToRightMargin() * 0.35);
                     ColWidth = (Sender.GlueToRightMargin() - RowFrame.get_Cells(0).EndPosition) / 4;
                     RowFrame.get_Cells(1).EndPosition = RowFrame.get_Cells(0).EndPosition + ColWidth;
                     RowFrame.get_Cells(2).EndPosition = RowFrame.get_Cells(1).EndPosition + ColWidth;

@@ -8,6 +8,7 @@ namespace CyveviaFormattingUnit
     {
         NO,
         SP,
-        stoShowThousands = SP
+        stoShowThousands = SP,
+        stoShow = SP
     }
 }

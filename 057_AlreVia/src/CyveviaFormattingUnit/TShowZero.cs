@@ -2,10 +2,11 @@ using Borland.Delphi;
 
 namespace CyveviaFormattingUnit
 {
-    /// <summary>Whether a number format prints zero (szShowZero: as the number 0).</summary>
+    /// <summary>Whether a number format prints zero (szShowZero: as the number 0; szNo: not at all).</summary>
     [TUnitName("CyveviaFormattingUnit")]
     public enum TShowZero : byte
     {
-        szShowZero
+        szShowZero,
+        szNo
     }
 }

@@ -11,13 +11,14 @@ namespace FormatListUnit
         }
 
         /// <summary>
-        /// A number format with its thousands option and decimals. Zero prints as a number, the decimal separator is the
+        /// A number format with its zero and thousands options and decimals. The decimal separator is the
         /// program's and the rounding FormatFloat's (the only values the callers pass); the id string and the flag are
         /// passed empty and false by every caller, and what they change is shown nowhere.
         /// </summary>
         public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, TFloatRounding Rounding)
             : base(aId)
         {
+            this.ShowZero = ShowZero;
             this.ShowThousandOptions = ShowThousandOptions;
             this.MinDec = MinDec;
             this.MaxDec = MaxDec;

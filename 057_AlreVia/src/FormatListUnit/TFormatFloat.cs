@@ -16,6 +16,7 @@ namespace FormatListUnit
         public short MaxDec;
         public short MinDec;
         public TShowThousandOptions ShowThousandOptions;
+        public TShowZero ShowZero;
 
         public TFormatFloat(string aId) : base(aId)
         {
@@ -55,6 +56,8 @@ namespace FormatListUnit
                 IntPart = B.ToString();
             }
             bool IsZero = IntPart.Trim('0', ' ').Length == 0 && Decimals.Trim('0').Length == 0;
+            if (IsZero && ShowZero == TShowZero.szNo)
+                return "";
             string Result = (Value < 0 && !IsZero ? "-" : "") + IntPart;
             if (Decimals.Length > 0)
                 Result = Result + Borland.Vcl.Units.SysUtils.DecimalSeparator + Decimals;

@@ -18,6 +18,7 @@ namespace ReportTypesUnit
         rsSingle = rsNormal,
         rsSingleSpace = rsNormal,
         rsOneAndHalfSpace = rsOneAndHalf,
-        rsCustom
+        rsCustom = 4,
+        rsFixed = rsCustom
     }
 }

@@ -22,6 +22,18 @@ namespace Borland.Delphi
             get { return Type.GetTypeFromHandle(FInstanceTypeHandle); }
         }
 
+        // Delphi keeps one class reference per class: two references of the same class are equal.
+        public override bool Equals(object Obj)
+        {
+            TClass Other = Obj as TClass;
+            return Other != null && Other.FInstanceTypeHandle.Equals(FInstanceTypeHandle);
+        }
+
+        public override int GetHashCode()
+        {
+            return FInstanceTypeHandle.GetHashCode();
+        }
+
         // Delphi.NET code hands class references and .NET types to each other freely (ClassType() into a Type, a Type into ClassName).
         public static implicit operator Type(TClass AClass)
         {
