@@ -10,6 +10,7 @@ namespace RePaths.Units
     public sealed class RePaths
     {
         const string cPathsSection = "Paths";
+        public const string cOptionsSection = "Options";
 
         /// <summary>
         /// The folder audit files are saved in (setting "SavePath"; the user's documents folder when none is set), with a
@@ -21,6 +22,12 @@ namespace RePaths.Units
             if (Result == "")
                 Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
+        /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>
+        public static bool GetIfPageBreaks()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
     }
 }
