@@ -11,6 +11,18 @@ namespace StorageManagerUnit
     {
         public const string IndexName = "index.xml";
 
+        /// <summary>The index attribute that names the archive member holding an entry's data.</summary>
+        public const string DataAttribute = "data";
+
+        /// <summary>
+        /// A writer of the storage file aFileName with aMetaData in its index; the file is replaced when DoneWrite is
+        /// called, and left as it was when the writer is freed before.
+        /// </summary>
+        public static IWriteManager GetWriteManager(string aFileName, TStorageMetaData aMetaData, TWriteSettings aSettings)
+        {
+            return new TStorageWriteManager(aFileName, aMetaData, aSettings);
+        }
+
         public static IReadManager GetReadManager(string aFileName)
         {
             return new TStorageReadManager(aFileName);

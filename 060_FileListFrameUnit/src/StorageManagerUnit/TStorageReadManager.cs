@@ -139,6 +139,23 @@ namespace StorageManagerUnit
             return aEntry.ReadChildren(this, aInfo);
         }
 
+        /// <summary>Copies the archive member the entry's index node names ("data") into aStream.</summary>
+        public bool ReadEntryData(TStorageReadEntry aEntry, TStream aStream)
+        {
+            if (FStream == null || aEntry.IndexNode == null || !aEntry.IndexNode.HasAttribute(TStorageManager.DataAttribute))
+                return false;
+            string Member = TXMLNode.VarToStr(aEntry.IndexNode.GetAttribute(TStorageManager.DataAttribute));
+            FStream.Position = 0;
+            using (ZipFile Archive = ZipFile.Read(FStream))
+            {
+                ZipEntry Entry = Archive[Member];
+                if (Entry == null)
+                    return false;
+                Entry.Extract((Stream)aStream);
+            }
+            return true;
+        }
+
         public void Close()
         {
             if (FStream != null)

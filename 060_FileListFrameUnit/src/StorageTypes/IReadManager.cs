@@ -22,6 +22,9 @@ namespace StorageTypes
         /// <summary>Reads the entry's data and its children into aInfo; false when the entry failed.</summary>
         bool ReadEntry(TStorageReadEntry aEntry, object aInfo);
 
+        /// <summary>Copies the data the entry was written with into aStream; false when the entry has none.</summary>
+        bool ReadEntryData(TStorageReadEntry aEntry, Borland.Vcl.TStream aStream);
+
         void Close();
     }
 }
