@@ -27,8 +27,8 @@ using HelpSystemUnit;
 using IDelphiFormServiceUnit;
 using IImageBuilderUnit;
 //using IPdfRoutinesUnit;
-//using ISaftImportControlServiceUnit;
-//using ISieImportControlServiceUnit;
+using ISaftImportControlServiceUnit;
+using ISieImportControlServiceUnit;
 using CYVEVIAMessagesUnit;
 using CyveviaHelpers;
 using CyveviaSystemTypes;
@@ -106,12 +106,12 @@ namespace WeltaTix
             TServiceProvider.GetInstance().RegisterServices<ITaServices>(taService);
 
 
-            //ISieImportControlServiceUnit.ISieImportControlService sieImportControlService = new WeltaTix.Modules.Imports.Sie.SieImportControl() ;
-            //TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(sieImportControlService);
+            ISieImportControlServiceUnit.ISieImportControlService sieImportControlService = new WeltaTix.Modules.Imports.Sie.SieImportControl() ;
+            TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(sieImportControlService);
 
 
-            //ISaftImportControlServiceUnit.ISaftImportControlService saftImportControlService = new WeltaTix.Modules.Imports.Saft.SaftImportControl();
-            //TServiceProvider.GetInstance().RegisterServices<ISaftImportControlServiceUnit.ISaftImportControlService>(saftImportControlService);
+            ISaftImportControlServiceUnit.ISaftImportControlService saftImportControlService = new WeltaTix.Modules.Imports.Saft.SaftImportControl();
+            TServiceProvider.GetInstance().RegisterServices<ISaftImportControlServiceUnit.ISaftImportControlService>(saftImportControlService);
 
             TBVCommunication.BvCommunication = new BvCommunication();
 

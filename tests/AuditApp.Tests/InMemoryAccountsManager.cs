@@ -62,6 +62,7 @@ namespace AuditApp.Tests
             public int AccountId, YearId;
             public Currency Opening, Closing, Debit, Credit;
             public Currency UnknownLedgerEntries { get { return 0; } }
+            public Currency GetUnknownLedgerEntries() { return 0; }
             public Currency GetClosing() { return Closing; }
             public Currency GetOpening() { return Opening; }
             public void SetClosing(Currency Value) { Closing = Value; }
@@ -114,6 +115,8 @@ namespace AuditApp.Tests
             public void SetAccountUniqueId(int Value) { UniqueId = Value; }
             public void SetAccountId(string Value) { Id = Value; }
             public void SetFinancialYearUniqueId(int Value) { }
+            public void SetSortOrder(TAccountSortOrder Value) { }
+            public void SetSortDirection(TSortDirection Value) { }
             public IFinancialYearList FinancialYearList { get; set; }
             public IPeriodList PeriodList { get; set; }
         }

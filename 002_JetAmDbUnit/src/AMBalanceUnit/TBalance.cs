@@ -29,6 +29,7 @@ namespace AMBalanceUnit
         }
 
         public Currency UnknownLedgerEntries { get { return FUnknownLedgerEntries; } }
+        public Currency GetUnknownLedgerEntries() { return FUnknownLedgerEntries; }
 
         /// <summary>Adds AAmount to the period's unknown ledger entries, in the database and here.</summary>
         public void AddUnknownLedgerEntries(TAccountsDatabase DB, Currency AAmount)

@@ -6,7 +6,7 @@ namespace AMJournalEntryUnit
 {
     /// <summary>
     /// Which journal entries a list holds: of a year and/or a journal (-1: any), cancelled or not or either, of the origins
-    /// given (none given: any); by date, journal and id.
+    /// given (none given: any); by date, journal and id (SortOrder jeoJournalUniqueId: by journal, then in the order entered).
     /// </summary>
     [TUnitName("AMJournalEntryUnit")]
     public class TJournalEntryQuery : IJournalEntryQuery
@@ -16,6 +16,7 @@ namespace AMJournalEntryUnit
         internal int FFinancialYearUniqueId = -1;
         internal int FJournalUniqueId = -1;
         internal string FJournalEntryId;
+        internal TJournalEntrySortOrder? FSortOrder;
 
         public TJournalEntryQuery(AMConstantsUnit.TAMDbType ADbType) { }
 
@@ -24,6 +25,7 @@ namespace AMJournalEntryUnit
         public void SetFinancialYearUniqueId(int Value) { FFinancialYearUniqueId = Value; }
         public void SetJournalUniqueId(int Value) { FJournalUniqueId = Value; }
         public void SetJournalEntryId(string Value) { FJournalEntryId = Value; }
+        public void SetSortOrder(TJournalEntrySortOrder Value) { FSortOrder = Value; }
 
         public string GetSQL(List<object> AParams)
         {
@@ -43,7 +45,9 @@ namespace AMJournalEntryUnit
                 Where += " AND JournalEntries.JournalEntryOriginUniqueId IN (" + Marks + ")";
             }
             return "SELECT JournalEntries.* FROM JournalEntries INNER JOIN Periods ON Periods.UniqueId = JournalEntries.PeriodUniqueId" +
-                (Where == "" ? "" : " WHERE" + Where.Substring(4)) + " ORDER BY JournalEntries.JournalEntryDate, JournalEntries.JournalUniqueId, JournalEntries.UniqueId";
+                (Where == "" ? "" : " WHERE" + Where.Substring(4)) + (FSortOrder == TJournalEntrySortOrder.jeoJournalUniqueId
+                    ? " ORDER BY JournalEntries.JournalUniqueId, JournalEntries.UniqueId"
+                    : " ORDER BY JournalEntries.JournalEntryDate, JournalEntries.JournalUniqueId, JournalEntries.UniqueId");
         }
     }
 }

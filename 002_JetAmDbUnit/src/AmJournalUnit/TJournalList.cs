@@ -16,7 +16,7 @@ namespace AMJournalUnit
         {
             string JournalId = ((TJournalQuery)AQuery).JournalId ?? "";
             DbDataReader Reader = JournalId == ""
-                ? DB.InitDataReader("SELECT * FROM Journals ORDER BY JournalId")
+                ? DB.InitDataReader(((TJournalQuery)AQuery).FSortOrder == TJournalSortOrder.joUniqueIdAsc ? "SELECT * FROM Journals ORDER BY UniqueId" : "SELECT * FROM Journals ORDER BY JournalId")
                 : DB.InitDataReader("SELECT * FROM Journals WHERE JournalId = ?", JournalId);
             try
             {

@@ -3,7 +3,7 @@ using AccountsManagerInterfaceUnit;
 
 namespace AMJournalUnit
 {
-    /// <summary>Which journals a list holds: the one of a journal id, or all (""), by journal id.</summary>
+    /// <summary>Which journals a list holds: the one of a journal id, or all (""), by journal id (or by unique id, SortOrder joUniqueIdAsc).</summary>
     [TUnitName("AmJournalUnit")]
     public class TJournalQuery : IJournalQuery
     {
@@ -11,5 +11,8 @@ namespace AMJournalUnit
 
         /// <summary>Journals are kept for all years: the year selects no fewer of them.</summary>
         public void SetFinancialYearUniqueId(int Value) { }
+
+        internal TJournalSortOrder? FSortOrder;
+        public void SetSortOrder(TJournalSortOrder Value) { FSortOrder = Value; }
     }
 }

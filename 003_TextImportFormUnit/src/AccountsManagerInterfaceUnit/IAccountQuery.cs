@@ -10,5 +10,7 @@ namespace AccountsManagerInterfaceUnit
         IPeriodList PeriodList { get; set; }
         void SetAccountId(string Value);
         void SetFinancialYearUniqueId(int Value);
+        void SetSortOrder(TAccountSortOrder Value);
+        void SetSortDirection(TSortDirection Value);
     }
 }

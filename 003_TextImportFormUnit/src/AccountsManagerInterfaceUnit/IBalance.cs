@@ -19,6 +19,7 @@ namespace AccountsManagerInterfaceUnit
         Borland.Delphi.Currency GetLedgerEntriesCredit();
         IPeriodBalance GetPeriod(int Index);
         Borland.Delphi.Currency GetOpening();
+        Borland.Delphi.Currency GetUnknownLedgerEntries();
         int GetPeriodCount();
         int GetAccountUniqueId();
         void SetOpening(Borland.Delphi.Currency Value);

@@ -10,5 +10,6 @@ namespace AccountsManagerInterfaceUnit
         void SetFinancialYearUniqueId(int Value);
         void SetJournalUniqueId(int Value);
         void SetJournalEntryId(string Value);
+        void SetSortOrder(TJournalEntrySortOrder Value);
     }
 }

@@ -6,5 +6,6 @@ namespace AccountsManagerInterfaceUnit
     public interface IJournalQuery
     {
         void SetFinancialYearUniqueId(int Value);
+        void SetSortOrder(TJournalSortOrder Value);
     }
 }

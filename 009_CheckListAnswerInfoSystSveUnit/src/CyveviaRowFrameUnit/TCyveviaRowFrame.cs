@@ -25,8 +25,11 @@ namespace CyveviaRowFrameUnit
             }
         }
 
+        /// <summary>The cell; cells up to it are added empty when the frame has fewer.</summary>
         public TCyveviaCellFrame get_Cells(int Index)
         {
+            if (Index >= FCells.Count)
+                Columns = Index + 1;
             return FCells[Index];
         }
 
@@ -40,7 +43,7 @@ namespace CyveviaRowFrameUnit
         {
             TCyveviaRowFrame Result = new TCyveviaRowFrame();
             foreach (TCyveviaCellFrame Cell in FCells)
-                Result.FCells.Add(new TCyveviaCellFrame { EndPosition = Cell.EndPosition, Borders = Cell.Borders });
+                Result.FCells.Add(new TCyveviaCellFrame { EndPosition = Cell.EndPosition, Borders = Cell.Borders, GrayBackground = Cell.GrayBackground });
             return Result;
         }
     }

@@ -22,6 +22,16 @@ namespace FinancialYearsManagerUnit
             return FFinancialYears[Index];
         }
 
+        /// <summary>The index of the year with these dates (the same days), -1 when there is none.</summary>
+        public int IndexOf(TDateTime StartDate, TDateTime EndDate)
+        {
+            for (int I = 0; I < FFinancialYears.Count; I++)
+                if (System.Math.Floor((double)FFinancialYears[I].GetStartDate()) == System.Math.Floor((double)StartDate) &&
+                    System.Math.Floor((double)FFinancialYears[I].GetEndDate()) == System.Math.Floor((double)EndDate))
+                    return I;
+            return -1;
+        }
+
         /// <summary>
         /// Adds a year after the ones already held (an earlier year than those).
         /// </summary>

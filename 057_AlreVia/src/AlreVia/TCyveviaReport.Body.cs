@@ -471,6 +471,7 @@ namespace AlreVia
                 foreach (TRowObj Row in Rows)
                 {
                     FRenderRowTop = Row.Top;
+                    DrawRowBackground(Canvas, Row);
                     foreach (TPrnObj Obj in Row.ColumnColl)
                         Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
                     DrawRowFrame(Canvas, Row);

@@ -41,6 +41,34 @@ namespace AlreVia
             return Result;
         }
 
+        /// <summary>
+        /// Fills the gray backgrounds of the row frame's cells (drawn before the row's texts): each cell from the previous
+        /// cell's end to its own (a cell ending at 0 to the right margin), the height of the row.
+        /// </summary>
+        void DrawRowBackground(TCanvas Canvas, TRowObj Row)
+        {
+            if (Row.RowFrame == null)
+                return;
+            double Left = FPageMarginsList.DefaultMargins.Left;
+            int Top = (int)Math.Round(Row.Top * FPixelsPerMM);
+            int Bottom = (int)Math.Round((Row.Top + Row.Height) * FPixelsPerMM);
+            using (Graphics G = Graphics.FromImage(Canvas.FBitmap))
+            {
+                int X0 = (int)Math.Round(Left * FPixelsPerMM);
+                foreach (CyveviaRowFrameUnit.TCyveviaCellFrame Cell in Row.RowFrame.Cells)
+                {
+                    int X1 = (int)Math.Round((Left + (Cell.EndPosition > 0 ? Cell.EndPosition : GlueToRightMargin())) * FPixelsPerMM);
+                    if (Cell.GrayBackground > 0)
+                    {
+                        int Level = (int)Math.Round(255 * (1 - Math.Min(Cell.GrayBackground, 100) / 100));
+                        using (Brush B = new SolidBrush(Color.FromArgb(Level, Level, Level)))
+                            G.FillRectangle(B, X0, Top, X1 - X0, Bottom - Top);
+                    }
+                    X0 = X1;
+                }
+            }
+        }
+
         /// <summary>Draws the lines of the row's frame: each cell from the previous cell's end to its own, the height of the row.</summary>
         void DrawRowFrame(TCanvas Canvas, TRowObj Row)
         {

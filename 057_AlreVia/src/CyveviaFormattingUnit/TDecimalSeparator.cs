@@ -2,10 +2,12 @@ using Borland.Delphi;
 
 namespace CyveviaFormattingUnit
 {
-    /// <summary>The decimal separator a number format prints with (dsDefault: the program's, SysUtils.DecimalSeparator).</summary>
+    /// <summary>The decimal separator a number format prints with (dsDefault: the program's, SysUtils.DecimalSeparator; dsNormalComma, Comma: a comma).</summary>
     [TUnitName("CyveviaFormattingUnit")]
     public enum TDecimalSeparator : byte
     {
-        dsDefault
+        dsDefault,
+        dsNormalComma,
+        Comma = dsNormalComma
     }
 }

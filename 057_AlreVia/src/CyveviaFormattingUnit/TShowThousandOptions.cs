@@ -9,6 +9,8 @@ namespace CyveviaFormattingUnit
         NO,
         SP,
         stoShowThousands = SP,
-        stoShow = SP
+        stoShow = SP,
+        stShowAll = SP,
+        ZeroThousand = NO
     }
 }

@@ -2,11 +2,13 @@ using Borland.Delphi;
 
 namespace CyveviaFormattingUnit
 {
-    /// <summary>Whether a number format prints zero (szShowZero: as the number 0; szNo: not at all).</summary>
+    /// <summary>Whether a number format prints zero (szShowZero, szAll: as the number 0; szNo, Hide: not at all).</summary>
     [TUnitName("CyveviaFormattingUnit")]
     public enum TShowZero : byte
     {
         szShowZero,
-        szNo
+        szNo,
+        Hide = szNo,
+        szAll = szShowZero
     }
 }

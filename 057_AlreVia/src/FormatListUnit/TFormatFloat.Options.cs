@@ -11,15 +11,16 @@ namespace FormatListUnit
         }
 
         /// <summary>
-        /// A number format with its zero and thousands options and decimals. The decimal separator is the
-        /// program's and the rounding FormatFloat's (the only values the callers pass); the id string and the flag are
-        /// passed empty and false by every caller, and what they change is shown nowhere.
+        /// A number format with its zero option, thousands option, decimal separator and decimals. The rounding is
+        /// FormatFloat's (the only value the callers pass); the id string and the flag are passed empty and false by every
+        /// caller, and what they change is shown nowhere.
         /// </summary>
-        public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, TFloatRounding Rounding)
+        public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, TFloatRounding Rounding = TFloatRounding.frNone)
             : base(aId)
         {
             this.ShowZero = ShowZero;
             this.ShowThousandOptions = ShowThousandOptions;
+            this.DecSeparator = DecimalSeparator;
             this.MinDec = MinDec;
             this.MaxDec = MaxDec;
         }

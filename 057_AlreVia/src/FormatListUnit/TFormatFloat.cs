@@ -16,7 +16,13 @@ namespace FormatListUnit
         public short MaxDec;
         public short MinDec;
         public TShowThousandOptions ShowThousandOptions;
+        /// <summary>szNo (Hide): zero (as rounded to MaxDec) prints as nothing.</summary>
         public TShowZero ShowZero;
+        /// <summary>A separator of the thousands' own (the callers set it empty: the options' separator).</summary>
+        public string ShowThousandCustom = "";
+        /// <summary>The number prints with its sign turned.</summary>
+        public bool ChangeSign;
+        public TDecimalSeparator DecSeparator;
 
         public TFormatFloat(string aId) : base(aId)
         {
@@ -31,6 +37,8 @@ namespace FormatListUnit
 
         public string FormatFloat(double Value)
         {
+            if (ChangeSign)
+                Value = -Value;
             int Max = Math.Max(0, (int)MaxDec);
             int Min = Math.Min(Math.Max(0, (int)MinDec), Max);
             string Digits = Math.Abs(Math.Round(Value, Max, MidpointRounding.AwayFromZero)).ToString("F" + Max, CultureInfo.InvariantCulture);
@@ -43,7 +51,7 @@ namespace FormatListUnit
             }
             while (Decimals.Length > Min && Decimals[Decimals.Length - 1] == '0')
                 Decimals = Decimals.Substring(0, Decimals.Length - 1);
-            string Separator = TCyveviaFormatting.GetThousandSeparator(ShowThousandOptions);
+            string Separator = ShowThousandCustom != "" ? ShowThousandCustom : TCyveviaFormatting.GetThousandSeparator(ShowThousandOptions);
             if (Separator.Length > 0)
             {
                 StringBuilder B = new StringBuilder();
@@ -60,7 +68,7 @@ namespace FormatListUnit
                 return "";
             string Result = (Value < 0 && !IsZero ? "-" : "") + IntPart;
             if (Decimals.Length > 0)
-                Result = Result + Borland.Vcl.Units.SysUtils.DecimalSeparator + Decimals;
+                Result = Result + (DecSeparator == TDecimalSeparator.dsNormalComma ? "," : Borland.Vcl.Units.SysUtils.DecimalSeparator.ToString()) + Decimals;
             return Result;
         }
     }

@@ -23,6 +23,19 @@ namespace ReportGeneratorManagerUnit
             get { return Printer.PaperHeightMM; }
         }
 
+        /// <summary>The paper's size in whole millimetres as it is turned now: X across, Y down.</summary>
+        public TPoint PrinterPaperSizeMM
+        {
+            get
+            {
+                bool Portrait = Orientation == TPrinterOrientation.poPortrait;
+                TPoint Result;
+                Result.X = (int)System.Math.Round(Portrait ? PaperWidthMM : PaperHeightMM);
+                Result.Y = (int)System.Math.Round(Portrait ? PaperHeightMM : PaperWidthMM);
+                return Result;
+            }
+        }
+
         public TPrinterOrientation Orientation
         {
             get { return Printer.Orientation; }

@@ -19,6 +19,7 @@ namespace ReportTypesUnit
         rsSingleSpace = rsNormal,
         rsOneAndHalfSpace = rsOneAndHalf,
         rsCustom = 4,
-        rsFixed = rsCustom
+        rsFixed = rsCustom,
+        RowSpacingFat = rsOneAndHalf
     }
 }

@@ -16,6 +16,9 @@ namespace ReportTypesUnit
         Right = taRight,
         taLeftJustify = taLeft,
         LeftAlign = taLeft,
-        RightAlign = taRight
+        RightAlign = taRight,
+        Tab_RIGHT = taRight,
+        toLeft = taLeft,
+        toRight = taRight
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace ServiceProviderUnit
 {
   /// <summary>
+  /// (Built in AuditApp: the Delphi-side units ask it for the services.)
   /// The program-wide register of services the start hands in (App.OnStartup), one implementation per interface;
   /// a later registration of the same interface replaces the earlier one.
   /// </summary>
@@ -22,6 +23,13 @@ namespace ServiceProviderUnit
     public void RegisterServices<T>(T service)
     {
       services[typeof(T)] = service;
+    }
+
+    /// <summary>The implementation registered for the interface; default (nil) when none is.</summary>
+    public T GetServices<T>()
+    {
+      object service;
+      return services.TryGetValue(typeof(T), out service) ? (T)service : default(T);
     }
   }
 }

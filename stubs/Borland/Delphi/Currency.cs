@@ -11,5 +11,7 @@ namespace Borland.Delphi
         /// <summary>A float as Currency keeps four decimal places, as Delphi's does.</summary>
         public static explicit operator Currency(double Value) { return new Currency { FValue = decimal.Round((decimal)Value, 4) }; }
         public static explicit operator double(Currency Value) { return (double)Value.FValue; }
+        /// <summary>The value as a double (IConvertible; the format provider plays no part).</summary>
+        public double ToDouble(System.IFormatProvider Provider) { return (double)FValue; }
     }
 }

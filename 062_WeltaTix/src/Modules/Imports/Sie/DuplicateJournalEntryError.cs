@@ -1,6 +1,4 @@
 using Borland.Delphi;
-    using DataModelDirect;
-    using CyveviaCommon;
     using AlreVia;
     using ReportTypesUnit;
     using System.Collections.Generic;

@@ -1,16 +1,9 @@
-using ApplicationConfigurationDataModel;
-using DataModelDirect;
-using Cyvevia.Commands;
-using Cyvevia.Engines.AuditEngine;
-using Cyvevia.Engines.DatabaseToSystemRunner;
-using Cyvevia.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 
 using WeltaTix.Properties;
-using WeltaTix.Models;
 using ISieImportControlServiceUnit;
 
 namespace WeltaTix.Modules.Imports.Sie

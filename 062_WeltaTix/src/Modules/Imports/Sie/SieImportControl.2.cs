@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 
-using Cyvevia.Gui;
-using CyveviaHelpers.NotifyChangeCollectionUnit;
 
 using MvNavigationTreeUnit;
 using RePrintTreeClassUnit;
@@ -15,17 +13,12 @@ using AuditStorageUnit;
 using BaseAppStorageUnit;
 using AuditPrint;
 using SieImportUnit;
-using CyveviaGuiFormUtilityUnit;
 using ReportGeneratorManagerUnit;
 using AlreVia;
 using WpTextControlView;
 using WeltaTix.Classes;
-using WeltaTix.Modules.Bases.ReportTemplates;
-using IConsultingGuideManagerUnit;
 using ISieImportControlServiceUnit;
 using NoPageBreakReportUnit;
-using WeltaTix.Modules.Imports.Sie.Classes;
-using MvGeneratedComponentUnit;
 
 namespace WeltaTix.Modules.Imports.Sie
 {

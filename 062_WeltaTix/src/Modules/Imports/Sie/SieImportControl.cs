@@ -13,6 +13,7 @@ using SieModelJournalEntryUnit;
 using SieModelLedgerEntryUnit;
 using SieModelPart2Unit;
 using SieModelUnit;
+using TFinancialYear = SieModelPart2Unit.TFinancialYear;
 
 namespace WeltaTix.Modules.Imports.Sie 
 {

@@ -1,13 +1,9 @@
 using DataModelTypes;
 using DataProviderInterfaceUnit;
-using FindWordsInDocAssemblyUnit;
 using CyveviaHelpers;
 using AlreVia;
-using ReportGeneratorInterfaceUnit;
 using ReportGeneratorManagerUnit;
 using ReportTypesUnit;
-using SieServiceUnit;
-using SieServiceWrapperUnit;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

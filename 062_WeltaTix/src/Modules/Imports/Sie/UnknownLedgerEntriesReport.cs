@@ -1,4 +1,3 @@
-using Borland.Delphi.Classes;
 using Borland.Vcl;
 using System;
 using System.Collections.Generic;

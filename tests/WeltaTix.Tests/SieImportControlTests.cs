@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using AccountsManagerInterfaceUnit;
+using AccountsManagerWorkerThreadUnit;
+using AMConstantsUnit;
+using AuditStorageUnit;
+using ISieImportControlServiceUnit;
+using ServiceProviderUnit;
+using SieModelUnit;
+using SieReaderMessagesUnit;
+using SieReaderUnit;
+using WeltaTix.Modules.Imports.Sie;
+using Xunit;
+
+namespace WeltaTix.Tests
+{
+    /// <summary>
+    /// The SIE import control the start registers: an SIE file read into its model is checked against the document's
+    /// accounts database (the year before the file's year and the file's year are stored) and its voucher series.
+    /// </summary>
+    public class SieImportControlTests : IDisposable
+    {
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "siecontrol" + Guid.NewGuid().ToString("N"));
+
+        public SieImportControlTests()
+        {
+            Directory.CreateDirectory(Dir);
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(true);
+        }
+
+        public void Dispose()
+        {
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+
+        static IAccount AddAccount(IAccountsManager AM, string Id, string Name, TAccountType Type)
+        {
+            IAccount Account = AM.NewAccount();
+            Account.AccountId = Id;
+            Account.SetAccountName(Name);
+            Account.SetAccountType(Type);
+            AM.AddOrModifyAccount(Account);
+            return Account;
+        }
+
+        static void SetBalance(IAccountsManager AM, IAccount Account, IFinancialYear Year, decimal Opening, decimal Closing)
+        {
+            IBalance Balance = AM.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId());
+            Balance.SetOpening(Opening);
+            Balance.SetClosing(Closing);
+            AM.AddOrModifyBalance(Balance);
+        }
+
+        TSieModel ReadSie(string Text)
+        {
+            string FileName = Path.Combine(Dir, "import.se");
+            File.WriteAllText(FileName, Text, new UTF8Encoding(true));
+            TSieReader Reader = new TSieReader();
+            Reader.SieFileName = FileName;
+            TSieModel Model = null;
+            TSieReaderMessages Messages;
+            Reader.Read(ref Model, out Messages);
+            return Model;
+        }
+
+        [Fact]
+        public void TheRegisteredControlListsTheFilesDuplicateVoucherAndItsAccountTheAccountsDatabaseDoesNotKnow()
+        {
+            // as App.OnStartup registers it
+            TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(new SieImportControl());
+            ISieImportControlService Control = TServiceProvider.GetInstance().GetServices<ISieImportControlService>();
+
+            // the document: its years 2024 (current) and 2023, its accounts database holding both
+            TAuditStorageUnit Document = new TAuditStorageUnit();
+            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            IAccountsManager AM = Document.AccountsManager;
+            AM.Init(Path.Combine(Dir, "accounts.db"), true, 1053, TAMDbType.adtSQLite);
+            try
+            {
+                IFinancialYear Year2023 = AM.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+                AM.AddOrModifyFinancialYear(Year2023);
+                IFinancialYear Year2024 = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+                AM.AddOrModifyFinancialYear(Year2024);
+                IAccount Cash = AddAccount(AM, "1910", "Kassa", TAccountType.atBalanceSheet);
+                AddAccount(AM, "3010", "Forsaljning", TAccountType.atIncomeStatement);
+                SetBalance(AM, Cash, Year2023, 0m, 100m);
+                SetBalance(AM, Cash, Year2024, 100m, 100m);
+
+                // voucher A 1 twice; the opening balance of 4010, which the chart of accounts lacks
+                TSieModel Model = ReadSie(
+                    "#FLAGGA 0\r\n#SIETYP 4\r\n#RAR 0 20240101 20241231\r\n#RAR -1 20230101 20231231\r\n" +
+                    "#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#KONTO 3010 \"Forsaljning\"\r\n#KTYP 3010 I\r\n" +
+                    "#IB 0 1910 100.00\r\n#IB 0 4010 500.00\r\n" +
+                    "#VER A 1 20240105 \"Forsaljning\"\r\n{\r\n#TRANS 1910 {} 200.00\r\n#TRANS 3010 {} -200.00\r\n}\r\n" +
+                    "#VER A 1 20240106 \"Forsaljning igen\"\r\n{\r\n#TRANS 1910 {} 50.00\r\n#TRANS 3010 {} -50.00\r\n}\r\n" +
+                    "#VER A 2 20240107 \"Forsaljning\"\r\n{\r\n#TRANS 1910 {} 10.00\r\n#TRANS 3010 {} -10.00\r\n}\r\n");
+
+                List<IJournalImportInfo> Journals = Control.GetJournalInfoList(Model, Model.FinancialYearCollection.GetLastFinancialYear().UniqueId2);
+                IJournalImportInfo Journal = Assert.Single(Journals);
+                Assert.Equal("A", Journal.JournalId);
+                Assert.Equal(new[] { "1" }, Journal.DoubbleJournalEntryIds);
+                Assert.Empty(Journal.MissingJournalEntryIds);
+                Assert.Equal(3, Journal.NoOfJournalEntries);
+                Assert.Equal(260.0, Journal.SumDebit);
+
+                List<TSieImportError> Errors = new List<TSieImportError>();
+                Assert.False(Control.CheckSieFileAndAccountsManagerBalances(Errors, Document, Model));
+                SieOpeningDiffFinacialYearError Unknown = Assert.IsType<SieOpeningDiffFinacialYearError>(Assert.Single(Errors));
+                Assert.Equal("4010", Unknown.Account);
+                Assert.Equal(0m, Unknown.ClosingBalanceAmount);
+                Assert.Equal(500m, Unknown.OpeningBalanceAmount);
+                Assert.Equal("2023-01-01 - 2023-12-31", Unknown.ClosingBalanceDate);
+                Assert.Equal(TSieImportControlTabIndex.OpeningDifferenceTab, SieImportControl.GetSieImportControlTabIndexFromClass(Unknown));
+            }
+            finally
+            {
+                AM.CloseDB();
+            }
+        }
+    }
+}
