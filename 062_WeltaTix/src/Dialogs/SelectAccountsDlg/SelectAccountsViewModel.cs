@@ -6,7 +6,6 @@ using PelviZo;
 using System;
 using System.Collections.ObjectModel;
 using System.Text;
-using WeltaTix.Enums;
 using TaQueryManagerUnit;
 
 namespace WeltaTix.Dialogs.SelectAccountsDlg

@@ -7,6 +7,9 @@ namespace WeltaTix.Dialogs.SelectAccountsDlg
         /// </summary>
         NotSet = 0,
         Selected = 1,
-        Removed = 2
+        Removed = 2,
+        /// <summary>The account is in an interval of the list (not listed on its own).</summary>
+        PartOfInterval = 3,
+        NotSelected = NotSet
     }
 }
