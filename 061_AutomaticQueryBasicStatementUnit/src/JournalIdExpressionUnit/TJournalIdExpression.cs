@@ -6,7 +6,7 @@ namespace JournalIdExpressionUnit
 	/// <summary>
 	/// Expression on journal ids, derived from TTaExpression.
 	/// </summary>
-	public class TJournalIdExpression : TTaExpression
+	public partial class TJournalIdExpression : TTaExpression
 	{
 	} //TJournalIdExpression
 

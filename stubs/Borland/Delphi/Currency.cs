@@ -13,5 +13,6 @@ namespace Borland.Delphi
         public static explicit operator double(Currency Value) { return (double)Value.FValue; }
         /// <summary>The value as a double (IConvertible; the format provider plays no part).</summary>
         public double ToDouble(System.IFormatProvider Provider) { return (double)FValue; }
+        public double ToDouble() { return (double)FValue; }
     }
 }

@@ -3,7 +3,6 @@ using AuditStorageUnit;
 using BaseAppStorageUnit;
 using System.Collections.Generic;
 using System.Windows;
-using WeltaTix.Enums;
 
 namespace WeltaTix.Dialogs.SelectDeletedAptaTestQueriesDlg
 {

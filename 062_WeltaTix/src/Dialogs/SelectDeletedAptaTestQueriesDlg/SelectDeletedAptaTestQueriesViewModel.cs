@@ -1,12 +1,9 @@
 using AptaTestTypesUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
-using DocumentTypesUnit;
 using CyveviaHelpersUnit;
 using CyveviaSystemTypes;
 using System.Collections.ObjectModel;
-using WeltaTix.Enums;
-using WeltaTix.Helpers;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Dialogs.SelectDeletedAptaTestQueriesDlg
