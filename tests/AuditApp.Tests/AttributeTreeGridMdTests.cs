@@ -27,7 +27,7 @@ namespace AuditApp.Tests
             public readonly List<string> Added = new List<string>();
             public Grid(TCustomVisualRowManager Manager) : base(KeyRatioId, Manager) { }
 
-            protected override void AddRowInTree(TCustomVisualRow aVisualRow, IRowAttribute aAttribute)
+            protected internal override void AddRowInTree(TCustomVisualRow aVisualRow, IRowAttribute aAttribute)
             {
                 Added.Add(aVisualRow.Caption + ":" + ((TCustomRowAttribute)aAttribute.GetInstance()).GetId());
                 ((TAttributeTreeGridNode)RootNode.AddChild()).VisualRow = aVisualRow;

@@ -14,15 +14,15 @@ namespace AuditApp.Tests
         class TStringRecordStream : TRecordStream
         {
             public TStringRecordStream(string FileName, TRsOpenState State) : base(FileName, false, State) { }
-            protected override string GetIndexKey(ref object Data) { return ((string)Data).Split('=')[0]; }
-            protected override bool WriteData(TStream S, ref object Data)
+            protected internal override string GetIndexKey(ref object Data) { return ((string)Data).Split('=')[0]; }
+            protected internal override bool WriteData(TStream S, ref object Data)
             {
                 byte[] B = Encoding.UTF8.GetBytes((string)Data);
                 S.WriteBuffer(B.Length, 4);
                 S.WriteBuffer(B, B.Length);
                 return true;
             }
-            protected override bool ReadData(TStream S, ref object Data)
+            protected internal override bool ReadData(TStream S, ref object Data)
             {
                 int L = 0;
                 S.ReadBuffer(ref L, 4);

@@ -11,7 +11,7 @@ namespace SieModelUnit
 	/// UniqueId2 of every item kind, counting from 0 (the first year read, SIE year 0, has 0).
 	/// </summary>
 	[TUnitName("SieModelUnit")]
-	public class TSieModel : Component
+	public partial class TSieModel : Component
 	{
 		internal string FSourceFileName;
 		internal SieWriterTypesUnit.TSieType FSieType;

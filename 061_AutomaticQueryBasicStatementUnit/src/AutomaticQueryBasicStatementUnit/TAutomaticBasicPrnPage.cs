@@ -9,7 +9,7 @@ using static Borland.Vcl.Units.SysUtils;
 
 namespace AutomaticQueryBasicStatementUnit
 {
-    internal class TAutomaticBasicPrnPage : TaBaseReportUnit.TTaBaseReport
+    internal partial class TAutomaticBasicPrnPage : TaBaseReportUnit.TTaBaseReport
     {
         internal TaStatementUnit.ITaNotifyApp FAppData;
         internal SieModelUnit.TSieModel FSieModel;
@@ -51,7 +51,7 @@ namespace AutomaticQueryBasicStatementUnit
                                 // and is not zero. A zero result therefore always reads as not
                                 // done. Both results must have marked accounts, otherwise the
                                 // method returns false.
-                                if ((double.IsFinite(negatedBalance = -irBalance) ? negatedBalance : throw new System.OverflowException()) == TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
+                                if ((!double.IsInfinity(negatedBalance = -irBalance) ? negatedBalance : throw new System.OverflowException()) == TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
                                     TransactionAnalysisTypes.TMarkedRowType.mrAnnualResult) && irBalance != 0.0)
                                 {
                                     Result = true;
@@ -85,8 +85,8 @@ namespace AutomaticQueryBasicStatementUnit
 
             if (FBalanceSheetRowManager != null)
             {
-                Result = (double.IsFinite(ownFundsAbs = System.Math.Abs(TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
-                    TransactionAnalysisTypes.TMarkedRowType.mrOwnFunds))) ? ownFundsAbs : throw new System.OverflowException()) < (double.IsFinite(halfOwnShares = (double.IsFinite(ownSharesAbs = System.Math.Abs(TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
+                Result = (!double.IsInfinity(ownFundsAbs = System.Math.Abs(TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
+                    TransactionAnalysisTypes.TMarkedRowType.mrOwnFunds))) ? ownFundsAbs : throw new System.OverflowException()) < (!double.IsInfinity(halfOwnShares = (!double.IsInfinity(ownSharesAbs = System.Math.Abs(TRowManagerUtils.GetUBForMarkedRow(FBalanceSheetRowManager,
                     TransactionAnalysisTypes.TMarkedRowType.mrOwnShares))) ? ownSharesAbs : throw new System.OverflowException()) * 0.5) ? halfOwnShares : throw new System.OverflowException());
             };
             return Result;
@@ -618,7 +618,7 @@ namespace AutomaticQueryBasicStatementUnit
                                         // sum within that band is treated as zero, so leftovers of
                                         // that size never by themselves flag the account.
                                         if (CurrentSum != (Borland.Delphi.Currency)0
-                                            && (double.IsFinite(sumAbs = System.Math.Abs((double)CurrentSum)) ? sumAbs : throw new System.OverflowException()) < 0.001)
+                                            && (!double.IsInfinity(sumAbs = System.Math.Abs((double)CurrentSum)) ? sumAbs : throw new System.OverflowException()) < 0.001)
                                         {
                                             CurrentSum = (Borland.Delphi.Currency)0;
                                         };

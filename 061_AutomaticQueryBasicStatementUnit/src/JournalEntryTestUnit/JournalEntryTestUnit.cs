@@ -6,7 +6,7 @@ namespace JournalEntryTestUnit
 	/// <summary>
 	/// No members are declared here.
 	/// </summary>
-	public class TTaAccount
+	public partial class TTaAccount
 	{
 	} //TTaAccount
 
@@ -62,7 +62,7 @@ namespace JournalEntryTestUnit
 	/// <summary>
 	/// No members are declared here.
 	/// </summary>
-	public class TTaLedgerEntry
+	public partial class TTaLedgerEntry
 	{
 	} //TTaLedgerEntry
 
@@ -74,7 +74,7 @@ namespace JournalEntryTestUnit
 	/// <summary>
 	/// No members are declared here.
 	/// </summary>
-	internal class TTaJournalHelper
+	internal partial class TTaJournalHelper
 	{
 	} //TTaJournalHelper
 

@@ -2,8 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
-using JournalEntry;
-using AccountList;
 
 namespace JournalEntryTestUnit
 {

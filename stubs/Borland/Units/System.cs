@@ -94,6 +94,8 @@ namespace Borland.Delphi.Units
 
         public static string GetResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
 
+        public static string ResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
+
         public static string LoadResourceString(global::System.Type UnitType, string Ident) { return LoadResString(UnitType, Ident); }
 
         /// <summary>Compares two strings by their characters' codes (less than, equal to or more than 0).</summary>
