@@ -3,9 +3,15 @@ using AccountsManagerInterfaceUnit;
 
 namespace AccountListReportUnit
 {
-    /// <summary>The conditions of an account list report (the accounts manager's NewAccountListReportQuery).</summary>
+    /// <summary>The conditions of an account list report (the accounts manager's NewAccountListReportQuery): its financial year (-1: every year).</summary>
     [TUnitName("AccountListReportUnit")]
     public class TAccountListReportQuery : IAccountListReportQuery
     {
+        internal int FinancialYearUniqueId = -1;
+
+        public void SetFinancialYearUniqueId(int Value)
+        {
+            FinancialYearUniqueId = Value;
+        }
     }
 }

@@ -6,8 +6,6 @@ namespace AccountListReportUnit {
     using Borland.Delphi.Units;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using DBRecordInfoUnit;
-    using MathHelperUnit;
 
 
     /// <summary>

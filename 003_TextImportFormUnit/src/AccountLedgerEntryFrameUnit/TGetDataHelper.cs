@@ -1,16 +1,12 @@
 using System;
 using AccountsDbUnit;
-using BasicAccountingResources;
 using Borland.Delphi;
 using Borland.Vcl;
 using System.Windows.Forms;
 using Borland.Vcl.Units;
-using BasicAccountsDbUnit;
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUIInterfaceUnit;
-using RoundingUnit;
 using AccountsManagerUIComponents;
-using BasicAccountingExceptionUnit;
 using AccountsManagerUIResources;
 
 namespace AccountLedgerEntryFrameUnit

@@ -5,5 +5,7 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IAccountListReport
     {
+        /// <summary>The report's next ledger entry with its journal and journal entry; nil after the last.</summary>
+        ILedgerEntry GetNextLedgerEntry(out IJournal Journal, out IJournalEntry JournalEntry);
     }
 }

@@ -5,5 +5,6 @@ namespace AccountsManagerInterfaceUnit
     /// </summary>
     public interface IAccountListReportQuery
     {
+        void SetFinancialYearUniqueId(int Value);
     }
 }
