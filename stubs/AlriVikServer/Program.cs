@@ -1,5 +1,7 @@
-// Replacement for the program's web API server: serves on the address given (default http://127.0.0.1:5000/app/) until stopped with Ctrl+C.
+// Replacement for the program's web API server: serves on the address given (default http://127.0.0.1:5000/app/) until stopped with Ctrl+C;
+// the users who may sign in are those of AlriVikServer.json beside the exe and those posted to api/user.
 using System;
+using System.IO;
 using System.Threading;
 
 namespace AlriVikServer
@@ -13,6 +15,8 @@ namespace AlriVikServer
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             using (var server = new RestServer(prefix))
             {
+                var settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AlriVikServer.json");
+                if (File.Exists(settings)) server.LoadSettings(settings);
                 server.Start();
                 Console.WriteLine($"Serving {server.Prefix}; Ctrl+C stops.");
                 stop.WaitOne();

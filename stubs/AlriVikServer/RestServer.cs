@@ -1,4 +1,5 @@
-// Replacement for the program's web API server: answers the routes WebService<T> calls (POST, GET, PUT /{ID}, DELETE /{ID}) from a ResourceStore.
+// Replacement for the program's web API server: answers the routes WebService<T> calls (POST, GET, PUT /{ID}, DELETE /{ID}) from a ResourceStore,
+// and the sign-in UserManager.Login calls (GET api/user/login) against the users held under api/user.
 using System;
 using System.IO;
 using System.Linq;
@@ -112,8 +113,39 @@ namespace AlriVikServer
             }
         }
 
+        /// <summary>
+        /// Holds the users of a settings file ({"Users": [{"UserName": ..., "UserPWD": ..., "DisplayName": ...}]})
+        /// under api/user, where the users posted to the server are held too.
+        /// </summary>
+        public void LoadSettings(string settingsFile)
+        {
+            var settings = JObject.Parse(File.ReadAllText(settingsFile));
+            foreach (JObject user in settings["Users"] ?? new JArray())
+                Store.Insert(UserRoute, user);
+        }
+
+        private const string UserRoute = "api/user";
+
+        /// <summary>
+        /// The held user whose UserName and UserPWD are the query's UserName and PassWord, without the password;
+        /// null (no user) for any other name or password.
+        /// </summary>
+        private void Login(HttpListenerContext context)
+        {
+            var query = context.Request.QueryString;
+            var user = Store.List(UserRoute).FirstOrDefault(u =>
+                (string)u["UserName"] == query["UserName"] && (string)u["UserPWD"] == query["PassWord"]);
+            user?.Remove("UserPWD");
+            Reply(context, HttpStatusCode.OK, (JToken)user ?? JValue.CreateNull());
+        }
+
         private void Get(HttpListenerContext context, string route, string parent, string last)
         {
+            if (string.Equals(route, UserRoute + "/login", StringComparison.OrdinalIgnoreCase))
+            {
+                Login(context);
+                return;
+            }
             if (Store.HasCollection(route) || !Store.HasCollection(parent))
             {
                 Reply(context, HttpStatusCode.OK, new JArray(Store.List(route)));

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using AlriVik.Common.Config;
+using AlriVikServer;
+using Unity;
+using Xunit;
+using ZALRIZA.AppBase.FrameCore;
+
+namespace ZALRIZA.AppBase.Tests
+{
+    /// <summary>
+    /// The sign-in of the shell (UserLoginViewModel.Login through 068's UserManager) against the replacement server
+    /// that Server.URl names.
+    /// </summary>
+    public class SignInTests
+    {
+        [Fact]
+        public void AHeldUserSignsInAndAWrongPasswordIsRefused()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/app";
+            probe.Stop();
+            var settings = Path.GetTempFileName();
+            File.WriteAllText(settings, "{\"Users\": [{\"UserName\": \"planner\", \"UserPWD\": \"s3cret\", \"DisplayName\": \"预算员\", \"CompanyName\": \"水利\"}]}");
+            var configured = AppSet.Instance.Server.URl;
+            AppSet.Instance.Server.URl = url;
+            try
+            {
+                using (var server = new RestServer(url + "/"))
+                {
+                    server.LoadSettings(settings);
+                    server.Start();
+                    var users = new UserManager(new UnityContainer());
+
+                    Assert.False(users.Login("planner", "wrong"));
+                    Assert.Null(UserManager.User);
+                    Assert.False(users.Login("nobody", "s3cret"));
+
+                    Assert.True(users.Login("planner", "s3cret"));
+                    Assert.Equal("预算员", users.DisplayName);
+                    Assert.Equal("水利", users.Organization);
+                    // the server hands back no password
+                    Assert.Null(UserManager.User.UserPWD);
+
+                    // a user posted to the server (as the QR-code sign-in would create one) is held as well
+                    users.CreateUser(new UserInfo { UserName = "clerk", UserPWD = "pw", DisplayName = "文员" });
+                    Assert.True(users.Login("clerk", "pw"));
+                    Assert.Equal("文员", users.DisplayName);
+                }
+            }
+            finally
+            {
+                AppSet.Instance.Server.URl = configured;
+                UserManager.User = null;
+                File.Delete(settings);
+            }
+        }
+    }
+}
