@@ -161,7 +161,8 @@ namespace AlriVik.Frame.ViewModel
 
         /// <summary>
         /// Custom items come from properties that have a FieldAttribute but no ToolBarAttribute,
-        /// plus toolbar properties with Operations None; StartTime and EndTime are left out because
+        /// plus toolbar properties with Operations None or SingleSelect (the later frame's mark of a
+        /// bar's own buttons, as on the main page's toolbar); StartTime and EndTime are left out because
         /// CreateTimeSpan handles them.
         /// </summary>
         public static IEnumerable<IBarItemfAttribute> CreateCustomize(this AVToolBar vmbar)
@@ -173,7 +174,7 @@ namespace AlriVik.Frame.ViewModel
             var attributeoOperations = vmbar.GetType().GetProperties().Where(
                       m => {
                           var toolbar = m.GetCustomAttribute<ToolBarAttribute>();
-                          return toolbar != null && toolbar.Operations == Operations.None;
+                          return toolbar != null && (toolbar.Operations == Operations.None || toolbar.Operations == Operations.SingleSelect);
                       });
 
 
