@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using AlriVik.Frame;
 using Module.JalleRix.ViewModel;
+using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.DbCore;
 using AlriVik.Infrastucture.Interface;
 using AlriVik.Infrastucture.Extension;
 using AlriVik.Frame.Interface;
@@ -29,6 +32,9 @@ namespace Module.JalleRix
 
 		public override void OnInitialized(IContainerProvider containerProvider)
 		{
+			// The factor settings (the factory library beside the exe) that the new-project dialog and every
+			// opened project read through DbFactorSetting.Instance, the first of them in Entrance.
+			DbFactorSetting.Factor(Path.Combine(AppDir.FactorFile, "FactorSetting.db"));
 			Entrance(null);
 		}
 

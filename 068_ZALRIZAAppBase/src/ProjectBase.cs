@@ -96,13 +96,16 @@ namespace ZALRIZA.AppBase
         }
 
         /// <summary>
-        /// 打开项目文件：关闭当前项目，清空缓存与撤销记录，读入新项目
+        /// 打开项目文件：关闭当前项目，清空缓存与撤销记录，再读入要素设置（其取费模板等在缓存中）与新项目
         /// </summary>
         public void OpenProject(string dbFileName)
         {
             if (!File.Exists(dbFileName))
                 throw new FileNotFoundException("项目文件不存在", dbFileName);
             CloseProject();
+            // The factor settings' rows were in the cache that CloseProject cleared; the project's fee templates are
+            // taken from them, so they are read in again first.
+            DbFactorSetting.Factor(DbFactorSetting.Instance.dbPath);
             var dbProject = new DbProject(dbFileName);
             dbProject.CreateDbConn(dbFileName);
             dbProject.LoadProject();

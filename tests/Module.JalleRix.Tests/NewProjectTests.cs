@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using AutoMapper;
+using Module.JalleRix.Model;
+using SQLite;
+using Unity;
+using Xunit;
+using ZALRIZA.AppBase;
+using ZALRIZA.AppBase.Common;
+using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.DbCore;
+using ZALRIZA.AppBase.Model.FactorSetting;
+using ZALRIZA.AppBase.Model.WandH;
+
+namespace Module.JalleRix.Tests
+{
+    /// <summary>
+    /// A new project made as the new-project dialog makes it (CreateProViewModel.ApplyCreat), from the factor settings
+    /// and the foundation database the program ships, after the module's start has opened the factor settings.
+    /// </summary>
+    public class NewProjectTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "jallerix-" + Guid.NewGuid().ToString("N"));
+        private static string Shipped(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shipped", name);
+
+        public NewProjectTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            ProjectBase.Instance.CloseProject();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void ANewProjectOpensWithTheFeesOfItsTemplateAndKeepsThemWhenOpenedAgain()
+        {
+            var config = new ProjectConfig().Default;
+            // the shipped factory library, with fees put into the template the default settings name
+            var factor = Path.Combine(dir, "FactorSetting.db");
+            File.Copy(Shipped("FactorSetting.db"), factor);
+            using (var conn = new SQLiteConnection(factor))
+            {
+                conn.Insert(new FacFee { ID = "F1", FAC_Template_ID = config.FACTemplateID, Name = "建筑工程", ODR = 1 });
+                conn.Insert(new FacFeeItem { ID = "F1-1", Fee_ID = "F1", FAC_Template_ID = config.FACTemplateID, Name = "直接费", Code = "1", ODR = 1 });
+                conn.Insert(new FacFee { ID = "F2", FAC_Template_ID = "another", Name = "其他模板的取费" });
+            }
+            Directory.CreateDirectory(AppDir.ResourceFounDLL);
+            File.Copy(Shipped(config.FoundationDBName), Path.Combine(AppDir.ResourceFounDLL, config.FoundationDBName), true);
+
+            // the module's start: the factor settings opened, the module's maps registered
+            DbFactorSetting.Factor(factor);
+            ProjectBase.Instance.Mapper = new MapperConfiguration(cfg => cfg.AddProfile(new AutoMapperProfile(new UnityContainer()))).CreateMapper();
+
+            // the dialog: the default fee template, the first project kind of its type, then create and open
+            var template = DbFactorSetting.Instance.FeeTemplates.First(m => m.ID == config.FACTemplateID);
+            config.FACTemplateID = template.ID;
+            config.TemDeployMaster = DbFactorSetting.Instance.FeeTemDeploy.First(m => m.FAC_Template_Type == template.Type).ID;
+            var info = new ProjectInfo().Default;
+            info.ProjectName = "新工程";
+            var file = Path.Combine(dir, info.ProjectName + ".hs");
+            ProjectBase.Instance.CreateProject(file, config, info);
+            ProjectBase.Instance.OpenProject(file);
+
+            Assert.Equal(new[] { "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name));
+            Assert.Equal(new[] { "直接费" }, DbCache.Instance.Items<FeeItem>().Select(m => m.Name));
+
+            ProjectBase.Instance.SaveProject();
+            ProjectBase.Instance.OpenProject(file);
+
+            Assert.Equal("新工程", ProjectBase.Instance.DbProject.PInfo.ProjectName);
+            Assert.Equal(new[] { "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name));
+            Assert.Equal(new[] { "F1" }, DbCache.Instance.Items<FeeItem>().Select(m => m.Fee_ID));
+        }
+    }
+}
