@@ -112,7 +112,7 @@ namespace AuditApp.Tests
             // Income accounts are not shown, so 3010 cannot be chosen.
             Component.Init(AM, null, Data);
 
-            Assert.Equal(new[] { "emsgWarning Kontoen finnes ikke." }, Messages.Shown.ToArray());
+            Assert.Equal(new[] { TErrMsgKind.emsgWarning + " Kontoen finnes ikke." }, Messages.Shown.ToArray());
             TSelectAccountsFrame.TData Result = new TSelectAccountsFrame.TData(false, true, false, false, false, false, YearId);
             Component.GetData(Result);
             Assert.Empty(Ids(Result.AccountIds));

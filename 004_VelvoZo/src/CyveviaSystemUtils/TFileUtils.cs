@@ -24,6 +24,21 @@ namespace CyveviaSystemUtils
 		}
 
 		/// <summary>
+		/// Whether the drive (its letter) holds a ready medium; false for a drive this system does not have.
+		/// </summary>
+		public static bool IsDiskReady(char Drive)
+		{
+			try
+			{
+				return new System.IO.DriveInfo(Drive + ":\\").IsReady;
+			}
+			catch (System.ArgumentException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// The folder of a Windows CSIDL number: 0 the desktop, 26 the user's application data.
 		/// </summary>
 		public static string GetSpecialFolder(int CSIDL)

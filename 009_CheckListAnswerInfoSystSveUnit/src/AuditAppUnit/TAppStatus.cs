@@ -18,6 +18,7 @@ namespace AuditAppUnit
         asDeleteAll,
         asDestroying,
         asNewDocument,
-        asError
+        asError,
+        asNewDocumentFromCWConversion
     }
 }

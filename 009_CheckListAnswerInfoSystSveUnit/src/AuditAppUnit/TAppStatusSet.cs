@@ -4,7 +4,7 @@ using Borland.Vcl;
 using AuditAppUnit;
 namespace AuditAppUnit {
     /// <summary>
-    /// Each member is a distinct bit, so statuses combine; the ushort base leaves room for five
+    /// Each member is a distinct bit, so statuses combine; the ushort base leaves room for four
     /// more.
     /// </summary>
     [Serializable]
@@ -22,6 +22,7 @@ namespace AuditAppUnit {
         asDeleteAll = 0x80,
         asDestroying = 0x100,
         asNewDocument = 0x200,
-        asError = 0x400
+        asError = 0x400,
+        asNewDocumentFromCWConversion = 0x800
     }
 }

@@ -9,12 +9,18 @@ namespace AuditAppUnit
     /// </summary>
     public abstract partial class TAuditApp : IDisposable
     {
-        private AuditStorageUnit.TAuditStorageUnit FActiveStorageUnit;
+        internal readonly TAuditStorageUnitList FAuditStorageUnitList = new TAuditStorageUnitList();
+
+        /// <summary>The storage units the application holds (the open document among them).</summary>
+        public TAuditStorageUnitList AuditStorageUnitList
+        {
+            get { return FAuditStorageUnitList; }
+        }
 
         /// <summary>The open document; nil while none is open.</summary>
         public AuditStorageUnit.TAuditStorageUnit ActiveStorageUnit
         {
-            get { return FActiveStorageUnit; }
+            get { return FAuditStorageUnitList.Active; }
         }
 
         /// <summary>The open document; a new, empty one is made and opened when none is.</summary>
@@ -22,9 +28,9 @@ namespace AuditAppUnit
         {
             get
             {
-                if (FActiveStorageUnit == null)
-                    FActiveStorageUnit = new AuditStorageUnit.TAuditStorageUnit();
-                return FActiveStorageUnit;
+                if (FAuditStorageUnitList.Active == null)
+                    FAuditStorageUnitList.Add(new AuditStorageUnit.TAuditStorageUnit(), true);
+                return FAuditStorageUnitList.Active;
             }
         }
 
@@ -45,6 +51,8 @@ namespace AuditAppUnit
 
         public virtual void Dispose()
         {
+            for (int i = FAuditStorageUnitList.Count - 1; i >= 0; i--)
+                FAuditStorageUnitList.Delete(i);
         }
 
         public void Free()

@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 
 using Borland.Delphi;
 using Borland.Vcl;
-using Borland.Delphi.Classes;
-using Borland.Delphi.Units.Windows.Messages;
 
 namespace AuditAppUnit
 {
@@ -189,7 +187,7 @@ namespace AuditAppUnit
      if(MenuState == TMenuState.msTemplateFileActive)
      {
       int dlgResult;
-      dlgResult = AuditMessageDlg.Units.AuditMessageDlg.AuMessageDlg("Skabelonen for grundhandlinger og årshandlinger er ikke gemt.\rHar du kun foretaget ændringer i arbejdshandlinger kan\rden gemmes/være gemt separat under menuen Skabeloner.\rHvis du har foretaget ændringer i grundhandlinger og årshandlinger\rbør du gemme som skabelon. Vil du gemme som skabelon?", Borland.Vcl.TMsgDlgType.mtConfirmation, new Borland.Vcl.TMsgDlgBtn[]{Borland.Vcl.TMsgDlgBtn.mbYes, Borland.Vcl.TMsgDlgBtn.mbNo, Borland.Vcl.TMsgDlgBtn.mbCancel}, 0);
+      dlgResult = AuditMessageDlg.Units.AuditMessageDlg.AuMessageDlg("Skabelonen for grundhandlinger og årshandlinger er ikke gemt.\rHar du kun foretaget ændringer i arbejdshandlinger kan\rden gemmes/være gemt separat under menuen Skabeloner.\rHvis du har foretaget ændringer i grundhandlinger og årshandlinger\rbør du gemme som skabelon. Vil du gemme som skabelon?", Borland.Vcl.TMsgDlgType.mtConfirmation, new Borland.Vcl.TMsgDlgButton[]{Borland.Vcl.TMsgDlgButton.mbYes, Borland.Vcl.TMsgDlgButton.mbNo, Borland.Vcl.TMsgDlgButton.mbCancel}, 0);
       LogNetUnit.TLog.Msg(LogNetUnit.TLog.fb.bop, "{32001C8D-8F1B-402C-9388-31F22C0A4BD0}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltInfo, "OkToDeleteAll 3");
       switch(dlgResult)
       {

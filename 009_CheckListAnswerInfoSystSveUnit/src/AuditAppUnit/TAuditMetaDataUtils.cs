@@ -3,31 +3,12 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using Borland.Vcl.Units;
-using XmlUtils;
 using StorageTypes;
-using MetaConfigManager;
 using DataModelTypes;
 using BaseAppStorageUnit;
-using CyveviaServerUtils;
-using FolderRowAttributeUnit.Interface;
-using StorageMetadataManagerUnit;
-using StorageXmlMetadataTypesUnit;
-using ModelDataManagerUnit;
-using AuditStructureDataUnit;
-using MvConnectionUnit;
-using StorageXmlUnit;
-using DelfModelManagerBaseUnit;
-using MvModelManagerFactoryUnit;
-using HelpTypesUnit;
-using ReportChoicesBaseUnit;
-using BankTransactions;
 using AuditStorageUnit;
-using AudittHenIsAsDelfAppLogic;
-using AuditPublicUnit;
 #endregion
 
 namespace AuditAppUnit{

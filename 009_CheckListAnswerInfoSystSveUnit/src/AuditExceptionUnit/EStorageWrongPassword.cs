@@ -3,9 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using Borland.Vcl.Units;
 using StorageTypes;
 #endregion

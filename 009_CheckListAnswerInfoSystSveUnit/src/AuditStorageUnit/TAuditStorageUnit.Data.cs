@@ -7,7 +7,11 @@ namespace AuditStorageUnit
         /// <summary>
         /// The file the audit document is read from and saved to ("" while it has none).
         /// </summary>
-        public string FileName { get; set; } = "";
+        public string FileName
+        {
+            get { return StorageUnit.FileStorage.FileName; }
+            set { StorageUnit.FileStorage.FileName = value; }
+        }
 
         /// <summary>
         /// The file's financial years (index 0 the current one).

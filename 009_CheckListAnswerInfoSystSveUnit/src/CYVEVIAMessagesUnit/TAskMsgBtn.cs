@@ -16,6 +16,10 @@ namespace CYVEVIAMessagesUnit
         abOkCancel,
         abYesNoCancel,
         MB_OKCANCEL = abOkCancel,
-        MB_YESNOCANCEL = abYesNoCancel
+        MB_YESNOCANCEL = abYesNoCancel,
+        // The audit application object's names (AuditAppUnit).
+        aYesNo = ambBtnYesNo,
+        aSmallOKCancel = abOkCancel,
+        aYesNoCancel = abYesNoCancel
     }
 }

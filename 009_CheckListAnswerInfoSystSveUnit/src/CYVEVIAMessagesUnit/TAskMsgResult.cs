@@ -13,6 +13,11 @@ namespace CYVEVIAMessagesUnit
         // The Delphi message interface's names (051).
         mrNo = amrNo,
         mrOK,
-        mrCancel
+        mrCancel,
+        // The audit application object's names (AuditAppUnit).
+        rYes = amrYes,
+        rNo = amrNo,
+        rOK = mrOK,
+        rCancel = mrCancel
     }
 }

@@ -143,6 +143,20 @@ namespace CompDataUnit
             return GetFundamentalDataStr(AppStorageUnit, "file-name-edit");
         }
 
+        /// <summary>The check sum of the file the accounts were last imported from (the fundamental data's "file-checksum"); "" when none was kept.</summary>
+        public static string GetFileImport_CheckSum(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit)
+        {
+            return GetFundamentalDataStr(AppStorageUnit, "file-checksum");
+        }
+
+        /// <summary>Sets the check sum of the file the accounts were imported from (nothing when the file has no fundamental data).</summary>
+        public static void SetFileImport_CheckSum(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Value)
+        {
+            TStrMd Field = GetFundamentalDataField(AppStorageUnit, "file-checksum") as TStrMd;
+            if (Field != null)
+                Field.Value = Value;
+        }
+
         /// <summary>The fundamental data's "application-name-edit".</summary>
         public static string GetFileImport_ApplicationName(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit)
         {

@@ -35,9 +35,27 @@ namespace MvMainFormUnit
         /// <summary>
         /// Sends one analytics event with its texts; there is no analytics service here, so it is traced.
         /// </summary>
-        public void AnalyticSendSingleEvent(string AEventName, string AText1, string AText2, string AText3, string AText4, string AText5)
+        public void AnalyticSendSingleEvent(string AEventName, string AText1, string AText2, string AText3, string AText4 = "", string AText5 = "")
         {
             Trace.WriteLine("Analytics " + AEventName + ": " + string.Join(" | ", new[] { AText1, AText2, AText3, AText4, AText5 }));
+        }
+    
+        /// <summary>
+        /// Hands the value being edited on before the document is saved or closed: the control that has the focus in the
+        /// active form gets CM_EXIT, as when the focus leaves it (its edit is posted to its model).
+        /// </summary>
+        public void ProcessField()
+        {
+            Borland.Vcl.TCustomForm Form = Borland.Vcl.Units.Forms.Screen.ActiveForm;
+            if (Form != null && Form.ActiveControl != null)
+                Form.ActiveControl.SendMessage(Borland.Vcl.Units.Messages.CM_EXIT, new Borland.Vcl.TWMNoParams());
+        }
+
+        /// <summary>Closes the view the view manager shows (the open document's view), as a cancel.</summary>
+        public void CloseAllViews()
+        {
+            if (ViewManager != null)
+                ViewManager.CloseView(DataModelTypes.TViewResult.vrCancel);
         }
     }
 }

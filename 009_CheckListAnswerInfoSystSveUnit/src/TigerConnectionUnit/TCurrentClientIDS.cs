@@ -3,14 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using JclTimeZones;
-using UserMsg;
-using TigerMsg;
-using SharedRegistryUnit;
-using Classes;
-using FreeTimerUnit;
 #endregion
 
 namespace TigerConnectionUnit{

@@ -8,7 +8,7 @@ using TorvaVio;
 namespace ValsaRen {
 	/// <summary>
 	/// Shows a model in a view on the form that owns the manager: the model's manager makes the view, which gets the model
-	/// and its options, fills the form and opens; a view shown before is closed and taken away.
+	/// and its options, fills the form and opens; a view shown before is closed and taken away, as CloseView does.
 	/// </summary>
 	[TUnitNameAttribute("ValsaRen")]
 	public class TMEPViewManager : Component, IViewManager {
@@ -35,6 +35,15 @@ namespace ValsaRen {
 			FView.SetModel(AModel, AOptions);
 			FView.Embed(FOwner as TWinControl);
 			FView.ViewOpen();
+		}
+
+		/// <summary>Closes the view shown and takes it away; nothing when none is shown.</summary>
+		public void CloseView(TViewResult AResult) {
+			if (FView == null)
+				return;
+			FView.ViewClose(AResult);
+			FView.Disembed();
+			FView = null;
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace FileStorageUnit
     /// A document kept in a storage file: its owner, its options and the metadata it was read with.
     /// </summary>
     [Borland.Delphi.TUnitName("FileStorageUnit")]
-    public class TFileStorage
+    public partial class TFileStorage
     {
         internal object FOwner;
         internal TStorageMetaData FMetaData;

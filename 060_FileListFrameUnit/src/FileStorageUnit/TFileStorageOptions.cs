@@ -26,6 +26,10 @@ namespace FileStorageUnit
         public TPostReadEvent OnPostRead;
         public TValidateMetaDataEvent OnValidate;
 
+        /// <summary>The file filter and the default extension the program's file dialogs offer for the storage's files.</summary>
+        public string DialogFileFilter = "";
+        public string DefaultFileExtention = "";
+
         public void DoKeepOldValues(TStorageMetaData OldMetaData, TStorageMetaData NewMetaData)
         {
             if (this.OnKeepOldValues != null)

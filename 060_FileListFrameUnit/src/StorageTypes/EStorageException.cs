@@ -8,7 +8,7 @@ namespace StorageTypes
     /// exceptions gathered.
     /// </summary>
     [Borland.Delphi.TUnitName("StorageTypes")]
-    public class EStorageException : Exception
+    public partial class EStorageException : Exception
     {
         internal TObjectList FExceptions;
 

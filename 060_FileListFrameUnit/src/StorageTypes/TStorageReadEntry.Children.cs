@@ -24,7 +24,15 @@ namespace StorageTypes
 
             public virtual object __n44d8890f883820620ec58307(IXMLEntryType aIndexNode, TStorageMetaData MetaData, int? aCloudAssignmentId)
             {
-                return Activator.CreateInstance(InstanceType, aIndexNode, MetaData, aCloudAssignmentId);
+                TStorageReadEntry Result = (TStorageReadEntry)__n44d8890f883820620ec58307(aIndexNode, MetaData);
+                Result.FCloudAssignmentId = aCloudAssignmentId;
+                return Result;
+            }
+
+            /// <summary>The entry of a kind that takes no cloud assignment (the audit program's own entry kinds).</summary>
+            public virtual object __n44d8890f883820620ec58307(IXMLEntryType aIndexNode, TStorageMetaData MetaData)
+            {
+                return Activator.CreateInstance(InstanceType, aIndexNode, MetaData);
             }
         }
 

@@ -253,6 +253,23 @@ namespace Borland.Vcl.Units
             S = S ?? "";
             return S.EndsWith(Path.DirectorySeparatorChar.ToString()) || S.EndsWith("\\") || S.EndsWith("/") ? S : S + Path.DirectorySeparatorChar;
         }
+
+        /// <summary>The drive of a path: "C:" of "C:\dir\file", "\\server\share" of a UNC path, "" of a path without one.</summary>
+        public static string ExtractFileDrive(string FileName)
+        {
+            FileName = FileName ?? "";
+            if (FileName.Length >= 2 && FileName[1] == ':')
+                return FileName.Substring(0, 2);
+            if (FileName.StartsWith("\\\\"))
+            {
+                int Share = FileName.IndexOf('\\', 2);
+                if (Share < 0)
+                    return "";
+                int End = FileName.IndexOf('\\', Share + 1);
+                return End < 0 ? FileName : FileName.Substring(0, End);
+            }
+            return "";
+        }
     }
 
 }

@@ -1,0 +1,81 @@
+namespace AuditStorageUnit
+{
+    /// <summary>
+    /// The audit document's storage unit (PelviZo's: its model managers and its file storage) and what the application
+    /// reads of it: the word-processor and document-generator model managers, whether anything changed since the
+    /// document was read or saved, the program version its models are written with.
+    /// </summary>
+    public partial class TAuditStorageUnit
+    {
+        internal readonly PelviZo.TMEPStorageUnit FStorageUnit = new PelviZo.TMEPStorageUnit();
+
+        static TAuditStorageUnit()
+        {
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AuditModelManagerUnit.TAuditModelManagerReadEntry.EntryType, AuditModelManagerUnit.TAuditModelManagerReadEntry.__Class.cgc, false);
+        }
+
+        public TAuditStorageUnit()
+        {
+            FStorageUnit.Owner = this;
+            FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TAuditModelManagerWriteEntry(this));
+            AuditAppUnit.TAuditMetaDataUtils MetaDataUtils = new AuditAppUnit.TAuditMetaDataUtils(this, false);
+            FileStorageUnit.TFileStorageOptions Options = FStorageUnit.FileStorage.Options;
+            Options.OnKeepOldValues = MetaDataUtils.KeepOldValues;
+            Options.OnPreRead = MetaDataUtils.PreRead;
+            Options.OnPostRead = MetaDataUtils.PostRead;
+            Options.OnValidate = (aOwner, MetaData, Reading) => MetaDataUtils.Validate(MetaData, Reading);
+        }
+
+        public PelviZo.TMEPStorageUnit StorageUnit
+        {
+            get { return FStorageUnit; }
+        }
+
+        public WordProcessorModelManagerUnit.TWordProcessorModelManager WpModelManager
+        {
+            get { return (WordProcessorModelManagerUnit.TWordProcessorModelManager)FStorageUnit.InsertModelManager(typeof(WordProcessorModelManagerUnit.TWordProcessorModelManager)); }
+        }
+
+        public DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager DgdModelManager
+        {
+            get { return (DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager)FStorageUnit.InsertModelManager(typeof(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager)); }
+        }
+
+        public bool AnythingChanged
+        {
+            get { return FStorageUnit.GetAnythingChanged(); }
+            set { FStorageUnit.SetAnythingChanged(value); }
+        }
+
+        /// <summary>Whether the navigation tree's status (what is done, what is left) is to be worked out again.</summary>
+        public bool UpdatedTreeStatusNeeded { get; set; }
+
+        /// <summary>Closes the document: its file is let go.</summary>
+        public void Free()
+        {
+            FStorageUnit.FileStorage.UseLockingFile = false;
+        }
+
+        /// <summary>
+        /// The account row manager template the document's rows are made from (a file of the templates folder: "AS_TOM.arm"
+        /// the empty one), kept in the document's metadata with its name; KeepIntervals keeps the account intervals the
+        /// document's rows have (the row manager that reads the template stands nowhere yet).
+        /// </summary>
+        public void UpdateRowManagerTemplate(string TemplateFileName, bool KeepIntervals)
+        {
+            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName, TemplateFileName);
+            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerDescription, System.IO.Path.GetFileNameWithoutExtension(TemplateFileName));
+            AnythingChanged = true;
+        }
+
+        /// <summary>The program version the document's models are written with (the program's internal version).</summary>
+        public string AppVersion
+        {
+            get
+            {
+                AuditAppUnit.TAuditApp App = AuditAppUnit.Units.AuditAppUnit.AuditApp;
+                return App == null ? "" : App.Version.Internal.ToString();
+            }
+        }
+    }
+}

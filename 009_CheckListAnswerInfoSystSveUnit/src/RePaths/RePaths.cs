@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+
+namespace RePaths.Units
+{
+    /// <summary>
+    /// Unit class of RePaths: the audit program's folders, as the user set them in the settings (section "Paths").
+    /// </summary>
+    [Borland.Delphi.TUnitName("RePaths")]
+    public sealed class RePaths
+    {
+        const string cPathsSection = "Paths";
+
+        /// <summary>
+        /// The template library: the folder of the templates new documents are made from and templates are saved to (setting
+        /// "TemplatesPath"; "Templates" in the program's shared data folder when none is set), with a trailing delimiter
+        /// when AddDelimiter.
+        /// </summary>
+        public static string GetTemplatesPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "TemplatesPath", "", false);
+            if (Result == "")
+                Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
+        /// <summary>
+        /// The folder audit files are saved in (setting "SavePath"; the user's documents folder when none is set), with a
+        /// trailing delimiter when AddDelimiter; AllUsers reads the setting of all users.
+        /// </summary>
+        public static string GetSavePath(bool AddDelimiter, bool AllUsers)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "SavePath", "", AllUsers);
+            if (Result == "")
+                Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AuditAppUnit;
+using AuditStorageUnit;
+using BaseAppStorageUnit;
+using CYVEVIAMessagesUnit;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
+using Xunit;
+
+namespace WeltaTix.Tests
+{
+    /// <summary>
+    /// The application object's document jobs (009 TAuditApp.cs) on the AuditApp the start makes: a new document,
+    /// saving it, closing all and opening the file again; the questions the user is asked are answered here.
+    /// </summary>
+    public class AuditDocumentJobsTests : IDisposable
+    {
+        class TAnswers : IMEPMessages
+        {
+            public TAskMsgResult Answer = TAskMsgResult.amrNo;
+            public readonly List<int> Shown = new List<int>();
+            public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { Shown.Add(HelpId); }
+            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Shown.Add(HelpId); return Answer; }
+        }
+
+        class TNavigation : NavigationViewInterface.INavigationView
+        {
+            public int DefaultPageShown;
+            public MvModelUnit.TMd ActiveItem { get { return null; } }
+            public void SetDefaultPage() { DefaultPageShown++; }
+        }
+
+        readonly TAnswers Answers = new TAnswers();
+        readonly TNavigation Navigation = new TNavigation();
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "audit_" + Guid.NewGuid().ToString("N"));
+        readonly AuditApp App;
+
+        public AuditDocumentJobsTests()
+        {
+            Directory.CreateDirectory(Dir);
+            TMEPMessages.SetInterface(Answers);
+            NavigationViewInterface.TNavigationViewServices.NavigationView = Navigation;
+            // as App.init(): the application object is the units' one, then Init makes the main form on the start page
+            App = new AuditApp();
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
+            App.Init();
+        }
+
+        public void Dispose()
+        {
+            App.Free();
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = null;
+            AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
+            NavigationViewInterface.TNavigationViewServices.NavigationView = null;
+            TMEPMessages.SetInterface(null);
+            Directory.Delete(Dir, true);
+        }
+
+        [Fact]
+        public void ANewDocumentSavedIsOpenedAgainWithWhatWasPutInAndDeleteAllLeavesNoDocument()
+        {
+            Assert.True(App.NewAppDocument());
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            Assert.NotNull(Document);
+            Assert.False(App.ShowStartPage);
+            Assert.NotNull(Document.GetTreeModel(false));
+            Document.SetMetadataValue(TReMetaData.mdChartOfAccounts, "BAS 2024");
+            Document.FileName = Path.Combine(Dir, "Bolaget.wka");
+
+            Assert.True(App.WriteAll(true, false, Document, true));
+            Assert.False(App.AnythingChanged);
+
+            App.DeleteAll(true);
+            Assert.Null(App.ActiveStorageUnit);
+            Assert.Equal(0, App.AuditStorageUnitList.Count);
+            Assert.True(App.ShowStartPage);
+
+            TAuditStorageUnit Opened = App.ReadAll(Path.Combine(Dir, "Bolaget.wka"));
+            Assert.NotNull(Opened);
+            Assert.Same(Opened, App.ActiveStorageUnit);
+            Assert.NotSame(Document, Opened);
+            Assert.Equal("BAS 2024", Opened.GetMetadataValue(TReMetaData.mdChartOfAccounts));
+            Assert.NotNull(Opened.GetTreeModel(false));
+            Assert.Equal(Path.Combine(Dir, "Bolaget.wka"), Opened.FileName);
+            Assert.False(App.ShowStartPage);
+            Assert.False(Opened.AnythingChanged);
+        }
+
+        [Fact]
+        public void ClosingAChangedDocumentIsRefusedWhenTheUserCancelsAndAFileThatIsNotThereIsNotOpened()
+        {
+            Assert.True(App.NewAppDocument());
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            Answers.Answer = TAskMsgResult.rCancel;
+            Assert.True(App.AnythingChanged);
+
+            // "Filen er ikke gemt. Vil du gemme?" answered Cancel: the document stays open
+            Assert.False(App.OkToDeleteAll());
+            Assert.Contains(794, Answers.Shown);
+            Assert.Same(Document, App.ActiveStorageUnit);
+
+            Assert.Null(App.ReadAll(Path.Combine(Dir, "missing.wka")));
+            Assert.Contains(9960, Answers.Shown);
+            Assert.Same(Document, App.ActiveStorageUnit);
+        }
+    }
+}
