@@ -26,6 +26,7 @@ namespace AuditStorageUnit
             Options.OnValidate = (aOwner, MetaData, Reading) => MetaDataUtils.Validate(MetaData, Reading);
         }
 
+        /// <summary>The document's model managers (accounts, account rows ...), one of each class.</summary>
         public PelviZo.TMEPStorageUnit StorageUnit
         {
             get { return FStorageUnit; }

@@ -23,6 +23,7 @@ namespace RePaths.Units
                 Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
         }
+        public const string cOptionsSection = "Options";
 
         /// <summary>
         /// The folder audit files are saved in (setting "SavePath"; the user's documents folder when none is set), with a
@@ -34,6 +35,12 @@ namespace RePaths.Units
             if (Result == "")
                 Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
+        /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>
+        public static bool GetIfPageBreaks()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
     }
 }
