@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AuditAppUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
@@ -24,15 +25,8 @@ namespace WeltaTix.Tests
             public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Shown.Add(HelpId); return Answer; }
         }
 
-        class TNavigation : NavigationViewInterface.INavigationView
-        {
-            public int DefaultPageShown;
-            public MvModelUnit.TMd ActiveItem { get { return null; } }
-            public void SetDefaultPage() { DefaultPageShown++; }
-        }
-
         readonly TAnswers Answers = new TAnswers();
-        readonly TNavigation Navigation = new TNavigation();
+        readonly WeltaTix.ViewModel.NavigationViewModel Navigation = new WeltaTix.ViewModel.NavigationViewModel();
         readonly string Dir = Path.Combine(Path.GetTempPath(), "audit_" + Guid.NewGuid().ToString("N"));
         readonly AuditApp App;
 
@@ -40,6 +34,7 @@ namespace WeltaTix.Tests
         {
             Directory.CreateDirectory(Dir);
             TMEPMessages.SetInterface(Answers);
+            // as the main window's content view model registers its navigation panel
             NavigationViewInterface.TNavigationViewServices.NavigationView = Navigation;
             // as App.init(): the application object is the units' one, then Init makes the main form on the start page
             App = new AuditApp();
@@ -66,6 +61,7 @@ namespace WeltaTix.Tests
             Assert.False(App.ShowStartPage);
             Assert.NotNull(Document.GetTreeModel(false));
             Document.SetMetadataValue(TReMetaData.mdChartOfAccounts, "BAS 2024");
+            Document.GetTreeModel(false).AddModel(new MvNavigationTreeUnit.TItemMd("{A1}", "Planering", MvNavigationTreeUnit.TItemType.itItem, MvNavigationTreeUnit.TVisible.vsAlways), true);
             Document.FileName = Path.Combine(Dir, "Bolaget.wka");
 
             Assert.True(App.WriteAll(true, false, Document, true));
@@ -81,7 +77,8 @@ namespace WeltaTix.Tests
             Assert.Same(Opened, App.ActiveStorageUnit);
             Assert.NotSame(Document, Opened);
             Assert.Equal("BAS 2024", Opened.GetMetadataValue(TReMetaData.mdChartOfAccounts));
-            Assert.NotNull(Opened.GetTreeModel(false));
+            // the navigation panel shows the tree read back
+            Assert.Equal(new[] { "Planering" }, Navigation.Items.Select(i => i.Caption).ToArray());
             Assert.Equal(Path.Combine(Dir, "Bolaget.wka"), Opened.FileName);
             Assert.False(App.ShowStartPage);
             Assert.False(Opened.AnythingChanged);

@@ -10,7 +10,7 @@ namespace AuditStorageUnit
     {
         AccountsManagerUnit.TAccountsManager FAccountsManager;
 
-        public AccountsManagerUnit.TAccountsManager AccountsManager
+        public AccountsManagerInterfaceUnit.IAccountsManager AccountsManager
         {
             get
             {

@@ -8,7 +8,7 @@ namespace ErrorRegistrationUnit
     /// entry with its own GUID, so checking again replaces or clears the entry.
     /// </summary>
     [Borland.Delphi.TUnitName("ErrorRegistrationUnit")]
-    public class TRegisterError
+    public partial class TRegisterError
     {
         static TRegisterError FInstance;
         readonly List<TErrorInfo> FErrors = new List<TErrorInfo>();

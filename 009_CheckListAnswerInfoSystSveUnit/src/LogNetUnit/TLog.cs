@@ -10,7 +10,9 @@ namespace LogNetUnit
         llVerbose,
         // the names the 062 commands use
         Level0 = llNormal,
-        LogInformation = llInfo
+        LogInformation = llInfo,
+        // the name 062's views use
+        ll_001 = llVerbose
     }
 
     [Borland.Delphi.TUnitName("LogNetUnit")]
@@ -24,7 +26,9 @@ namespace LogNetUnit
         ltCodeTracking,
         // the names the 062 commands use
         Normal = ltInfo,
-        LogVerbose = ltCodeTracking
+        LogVerbose = ltCodeTracking,
+        // the name 062's views use
+        lt_DelphiMethod = ltCodeTracking
     }
 
     public partial class TLog

@@ -32,6 +32,12 @@ namespace MvNavigationTreeUnit
             FEnabled = Enabled;
         }
 
+        /// <summary>Whether the form is shown read only.</summary>
+        public bool ReadOnly
+        {
+            get { return FReadOnly; }
+        }
+
         public string ModelClassName
         {
             get { return FModelClassName; }

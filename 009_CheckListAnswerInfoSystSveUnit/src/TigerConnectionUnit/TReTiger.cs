@@ -23,5 +23,19 @@ namespace TigerConnectionUnit
             // the caller asks only when the server is not disabled; no bureau server is on these machines to answer
             throw new InvalidOperationException("The bureau server is not connected: client " + ClientInfo.PersonId + " cannot be read.");
         }
+    
+        /// <summary>Shows the bureau's list of client files (its catalogue) in the bureau program.</summary>
+        public void ShowFileList()
+        {
+            // no bureau server is on these machines to show it
+            throw new InvalidOperationException("The bureau server is not connected: its file list cannot be shown.");
+        }
+    
+        /// <summary>Shows the bureau's status of the client's operation in the bureau program.</summary>
+        public void ShowStatus(AuditStorageUnit.TClientInfo ClientInfo)
+        {
+            // no bureau server is on these machines to show it
+            throw new InvalidOperationException("The bureau server is not connected: the status of client " + ClientInfo.PersonId + " cannot be shown.");
+        }
     }
 }

@@ -19,7 +19,17 @@ namespace MvModelUnit
             FDefined = false;
         }
 
-        protected TDateMd() : base()
+        /// <summary>The date written as text; "" gives a date model with no date given.</summary>
+        public TDateMd(string Id, string Value) : this(Id)
+        {
+            if (Value != "")
+            {
+                FValue = TDateTime.Parse(Value);
+                FDefined = true;
+            }
+        }
+
+        public TDateMd() : base()
         {
         }
 

@@ -169,6 +169,14 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// Takes Model out of this model's children and frees it.
+        /// </summary>
+        public void RemoveModel(TMd Model)
+        {
+            ExtractModel(Model).Dispose();
+        }
+
+        /// <summary>
         /// Takes Model out of this model's children without freeing it.
         /// </summary>
         public TMd ExtractModel(TMd Model)

@@ -12,7 +12,7 @@ namespace MvModelUnit
             FValue = Value ?? "";
         }
 
-        protected TStrMd() : base()
+        public TStrMd() : base()
         {
             FValue = "";
         }

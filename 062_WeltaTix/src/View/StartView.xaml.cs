@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Xml;
-using AuditDelphiAssembly;
 using Cyvevia.Storage.Mru;
 using Microsoft.Win32;
 using WeltaTix.Classes;

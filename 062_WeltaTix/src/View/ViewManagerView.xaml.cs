@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.ServiceModel;
-using SruRowAttributeAssembly;
 
 namespace WeltaTix.View
 {

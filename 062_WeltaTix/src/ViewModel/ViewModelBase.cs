@@ -19,6 +19,12 @@ namespace WeltaTix.ViewModel
       get { return ModelBase != null ? ModelBase.Model : null; }
     }
 
+    /// <summary>The document the form's model belongs to (nil without a model or outside a document).</summary>
+    public AuditStorageUnit.TAuditStorageUnit AuditStorageUnitFromModel
+    {
+      get { return MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(Model) as AuditStorageUnit.TAuditStorageUnit; }
+    }
+
     /// <summary>True while the form's model is read-only.</summary>
     public bool IsLocked
     {

@@ -13,6 +13,12 @@ namespace Borland.Delphi
         /// <summary>Reads a date (and time) written in the current culture.</summary>
         public static TDateTime Parse(string S) { return DateTime.Parse(S); }
 
+        /// <summary>Today (no time of day), as Delphi.NET's TDateTime.TheDate gives it.</summary>
+        public static TDateTime TheDate() { return DateTime.Today; }
+
+        /// <summary>The least date Delphi knows (MinDateTime, 0100-01-01).</summary>
+        public static TDateTime MinValue() { return new TDateTime(-657434.0); }
+
         public int Year() { return ((DateTime)this).Year; }
         public int Month() { return ((DateTime)this).Month; }
         public int Day() { return ((DateTime)this).Day; }

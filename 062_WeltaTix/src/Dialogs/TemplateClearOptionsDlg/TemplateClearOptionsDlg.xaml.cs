@@ -1,9 +1,5 @@
-using AbstractAppStorageImplementationUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
-using EditManagerUnit;
-using FinancialYearSetupUnit;
-using FinancialYearTypeSetupUnit;
 using RemFileOptionsUnit;
 using System.Windows;
 using System.Windows.Controls;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Input;
 using Borland.Delphi;
 using MvModelUnit;
-using Cyvevia.CyveviaInsight.ModuleHelper;
 
 using WeltaTix.Commands;
 using WeltaTix.Dialogs.EditSignatureDlg.View;

@@ -1,5 +1,4 @@
 using WeltaTix.View.Icons;
-using Cyvevia.CyveviaInsight.ModuleHelper;
 
 namespace WeltaTix.Controls.Panels.ViewModel
 {

@@ -1,8 +1,6 @@
 using System.Windows.Input;
 using OptionsUnit;
 using WeltaTix.Commands;
-using WeltaTix.Controls.Buttons.ButtonItems;
-using WeltaTix.Controls.Buttons.ToggleButtons.ViewModel;
 using WeltaTix.Controls.Helpers;
 using WeltaTix.Controls.Panels.ViewModel;
 using WeltaTix.Model;
