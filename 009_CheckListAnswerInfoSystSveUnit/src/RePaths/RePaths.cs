@@ -10,6 +10,19 @@ namespace RePaths.Units
     public sealed class RePaths
     {
         const string cPathsSection = "Paths";
+
+        /// <summary>
+        /// The template library: the folder of the templates new documents are made from and templates are saved to (setting
+        /// "TemplatesPath"; "Templates" in the program's shared data folder when none is set), with a trailing delimiter
+        /// when AddDelimiter.
+        /// </summary>
+        public static string GetTemplatesPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "TemplatesPath", "", false);
+            if (Result == "")
+                Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
         public const string cOptionsSection = "Options";
 
         /// <summary>
