@@ -4,45 +4,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using AuditAppUnit;
-using AppCommandsUnit;
-using ApplicationConnectionUnit;
-using AppConnectionUnit;
-using UserMsg;
-using Borland.Vcl.DataMgr;
-using AccountsManager_sveAssembly;
-using FolderViewOptionsTypes;
-using ExtendedTypesUnit;
-using AuditTreeNodeDataType;
-using AuditStructureDataUnit;
-using FilterAttribute;
-using CYVEVIAStringTableUnit;
-using StructuredInfo;
-using StructuredInfo.Interface;
-using AccountsManager_intf;
-using AccountRowManagerUnit;
-using AuditConnectionUnit;
-using MvCallbackFormUnit;
 using AuditFormHelperUnit;
-using SharedLicenseObjectUnit;
-using License;
-using SimpleCheckoutConnection;
-using TigerConnectionUnit;
-using CyveviaLicenseClientUnit;
-using Licence.Client;
-using CyveviaExceptions;
-using CYVEVIAWindowsServices;
-using MvWebBrowserServicesUnit;
-using AuditUIHelperUnit;
 using CYVEVIAMessagesUnit.Interface;
-using AnnouncementMsgUnit;
-using TemplateObjUtilsUnit;
-using MetaConfigManager;
-using ModelDataManagerUnit;
-using ConversionSavedEngineVersionUnit;
+
 #endregion
 
 namespace OwnReportOptionsFormUnit{
