@@ -44,6 +44,36 @@ namespace PrintDlgUnit
         }
 
         /// <summary>
+        /// Exports the selected printouts of the tree into the PDF file of the settings, with page breaks (each
+        /// printout's pages) through the PDF generator; false, with the generator's message, when the file could not be
+        /// made (the PDF library refuses to work without its licence).
+        /// </summary>
+        public static bool ExportPdf(qj Self, TPrintTreeRoot PrintTree, ReportGeneratorManagerUnit.TReportGeneratorManager ReportGeneratorManager, PdfExportSettingsUnit.TPdfExportSettings Settings, PdfGeneratorUnit.TPdfExportOptions Options)
+        {
+            PdfGeneratorUnit.TDebenuPdfGenerator Generator = new PdfGeneratorUnit.TDebenuPdfGenerator(ReportGeneratorManager);
+            Generator.ExportOptions.ExportWithIndex = Options.ExportWithIndex;
+            try
+            {
+                if (!ReportGeneratorManager.StartExporting(Generator, Settings))
+                    return false;
+                try
+                {
+                    RePrintTreeClassUnit.Units.RePrintTreeClassUnit.PrintTreeStatus = TPrintTreePrintingStatus.NormalPrintout;
+                    PrintTree.Print(ReportGeneratorManager, false, true);
+                }
+                finally
+                {
+                    ReportGeneratorManager.EndExport();
+                }
+                return true;
+            }
+            finally
+            {
+                Generator.Free();
+            }
+        }
+
+        /// <summary>
         /// Makes the PDF of the whole document from its print tree (with the attachments embedded or not) through
         /// the IPdfRoutines the program registers; nothing when none is registered.
         /// </summary>

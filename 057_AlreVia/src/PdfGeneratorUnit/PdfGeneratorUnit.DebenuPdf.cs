@@ -10,16 +10,10 @@ using Borland.Vcl.Units;
 
 using DebenuPDFLibraryDLL1511;
 
-using GraphicTypesUnit;
 using ReportTypesUnit;
-using ReportResultsUnit;
-using EmfColorStyleUnit;
-using HtmlOverviewCssUnit;
 using CYVEVIAMessagesUnit;
 using PdfExportSettingsUnit;
 using ExecuteExternalUnit;
-using FormLayoutUnit;
-using DataModelTypesUnit;
 using ReportGeneratorManagerUnit;
 namespace PdfGeneratorUnit
 {

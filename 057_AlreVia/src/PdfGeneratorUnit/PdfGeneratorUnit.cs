@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.Units;
-using Borland.Delphi.System;
 using Borland.Vcl.Units;
-using Application = Borland.Vcl.Application;
 using Borland.Vcl;
 namespace PdfGeneratorUnit
 {

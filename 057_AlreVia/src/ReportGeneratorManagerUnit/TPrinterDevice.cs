@@ -13,6 +13,12 @@ namespace ReportGeneratorManagerUnit
             get { return Printers.Printer(); }
         }
 
+        /// <summary>The name of the machine's printer (its default one; "" when it has none).</summary>
+        public string PrinterName
+        {
+            get { return new System.Drawing.Printing.PrinterSettings().PrinterName ?? ""; }
+        }
+
         public double PaperWidthMM
         {
             get { return Printer.PaperWidthMM; }

@@ -33,9 +33,14 @@ namespace ReportGeneratorManagerUnit
             get { return FPrinterDevice; }
         }
 
-        /// <summary>Prints every page of the report, as one print job named after the report.</summary>
+        /// <summary>Prints every page of the report, as one print job named after the report (into the export under way, if any).</summary>
         public void Print(IRendableReportData Report, Type Renderer = null)
         {
+            if (FExportingMethod != null)
+            {
+                FExportingMethod.ExportReport(Report);
+                return;
+            }
             string PageSequenceId = Report.InitReport();
             try
             {
