@@ -24,9 +24,6 @@ namespace CYVEVIAMessagesUnit
         kWarning = emsgWarning,
         kInformation = emsgInfo,
         // 042's: a caution shown in the status bar (the message interface has no status bar kind).
-        ticCautionInStatusBar = emsgWarning,
-        // 057's PDF generators' names.
-        emInformation = emsgInfo,
-        ErrMsgKind_Error = emsgError
+        ticCautionInStatusBar = emsgWarning
     }
 }

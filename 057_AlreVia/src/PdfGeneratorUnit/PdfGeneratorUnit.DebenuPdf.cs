@@ -513,7 +513,7 @@ namespace PdfGeneratorUnit
                 if (!TExecuteExternal.ConvertAnnotationInPdfToExternalDocuments(
                     FFileName, out ErrorMessage))
                 {
-                    FExportOptions.ExportSettings.ErrMsg(TErrMsgKind.ErrMsgKind_Error, 0, 
+                    FExportOptions.ExportSettings.ErrMsg(TErrMsgKind.emsgError, 0, 
                         SysUtils.Format(ReportGeneratorStrings.Units.ReportGeneratorStrings.ExportPdfFailedStr, new object[] { ErrorMessage }),
                         "", "");
                 }

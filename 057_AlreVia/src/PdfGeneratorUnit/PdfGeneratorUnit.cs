@@ -128,7 +128,7 @@ namespace PdfGeneratorUnit
 				if (!ExecuteExternalUnit.TExecuteExternal.ConvertAnnotationInPdfToExternalDocuments(FileName, out CsvFilePath))
 				{
 					var Settings = FExportOptions.ExportSettings;
-					Settings.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emInformation, 0, Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(ReportGeneratorStrings.Units.ReportGeneratorStrings), "ReportGeneratorStrings:ExportPdfFailedStr"), new object[]{CsvFilePath}), "", "");
+					Settings.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 0, Borland.Vcl.Units.SysUtils.Format(Borland.Delphi.Units.System.LoadResString(typeof(ReportGeneratorStrings.Units.ReportGeneratorStrings), "ReportGeneratorStrings:ExportPdfFailedStr"), new object[]{CsvFilePath}), "", "");
 				}
 				if (ViewFile)
 				{
