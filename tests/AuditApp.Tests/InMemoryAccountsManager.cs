@@ -44,6 +44,10 @@ namespace AuditApp.Tests
             public void SetEndDateAsFrom(TDateTime Value) { throw new NotSupportedException(); }
             public void SetSortOrder(TPeriodSortOrder Value) { SortOrder = Value; }
             public void SetSortDirection(TSortDirection Value) { }
+            public void SetAccountIdAsFrom(string Value) { }
+            public void SetAccountIdUpTo(string Value) { }
+            public void SetIncludeSubAccountsInInterval(bool Value) { }
+            public void SetAccountGroupId(string Value) { }
             public void SetPeriodUniqueId(int Value) { Id = Value; }
         }
 
@@ -117,6 +121,10 @@ namespace AuditApp.Tests
             public void SetFinancialYearUniqueId(int Value) { }
             public void SetSortOrder(TAccountSortOrder Value) { }
             public void SetSortDirection(TSortDirection Value) { }
+            public void SetAccountIdAsFrom(string Value) { }
+            public void SetAccountIdUpTo(string Value) { }
+            public void SetIncludeSubAccountsInInterval(bool Value) { }
+            public void SetAccountGroupId(string Value) { }
             public IFinancialYearList FinancialYearList { get; set; }
             public IPeriodList PeriodList { get; set; }
         }

@@ -12,5 +12,9 @@ namespace AccountsManagerInterfaceUnit
         void SetFinancialYearUniqueId(int Value);
         void SetSortOrder(TAccountSortOrder Value);
         void SetSortDirection(TSortDirection Value);
+        void SetAccountIdAsFrom(string Value);
+        void SetAccountIdUpTo(string Value);
+        void SetIncludeSubAccountsInInterval(bool Value);
+        void SetAccountGroupId(string Value);
     }
 }

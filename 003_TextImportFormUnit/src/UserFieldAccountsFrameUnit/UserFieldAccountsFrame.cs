@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using AddressManagerInterfaceUnit;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;

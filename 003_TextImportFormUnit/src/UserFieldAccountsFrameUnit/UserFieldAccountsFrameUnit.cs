@@ -200,7 +200,7 @@ namespace UserFieldAccountsFrameUnit
       return IntervalOK;
     }
     
-    public TUserFieldAccountsFrame(System.ComponentModel.Component aOwner) : 
+    public TUserFieldAccountsFrame(global::System.ComponentModel.Component aOwner) : 
         base(aOwner)
     {
       FFieldData = new NjXMLAddressManagerUnit.TUserFieldData();
@@ -292,7 +292,7 @@ namespace UserFieldAccountsFrameUnit
           FieldFormat.ShowMaxDecIfAnyDecimals = false;
           FieldFormat.ToText = false;
           if (ThousendCheckBox.Checked) {
-            FieldFormat.ThousandsSeparator = SysUtils.ThousandSeparator;
+            FieldFormat.ThousandsSeparator = SysUtils.ThousandSeparator.ToString();
           }
           else {
             FieldFormat.ThousandsSeparator = "";
@@ -313,7 +313,7 @@ namespace UserFieldAccountsFrameUnit
   }
   
   [Borland.Delphi.TUnitNameAttribute("UserFieldAccountsFrameUnit")]
-  public class TAccountFieldItem : UserFieldUnit.TUserField
+  public partial class TAccountFieldItem : UserFieldUnit.TUserField
   {
     
     internal TGetAccountInfo FOnGetAccountInfo;
@@ -341,7 +341,7 @@ namespace UserFieldAccountsFrameUnit
       return Result;
     }
     
-    public override Borland.Vcl.TCustomFrame CreateFrame(System.ComponentModel.Component aOwner)
+    public override Borland.Vcl.TCustomFrame CreateFrame(global::System.ComponentModel.Component aOwner)
     {
       Borland.Vcl.TCustomFrame Result = default;
       Result = new TUserFieldAccountsFrame(aOwner);
@@ -351,7 +351,7 @@ namespace UserFieldAccountsFrameUnit
   }
   
   [Borland.Delphi.TUnitNameAttribute("UserFieldAccountsFrameUnit")]
-  public class TAccountFieldDataProviderItem : DataProviderItemInterfaceUnit.IDataProviderItem
+  public partial class TAccountFieldDataProviderItem : DataProviderItemInterfaceUnit.IDataProviderItem
   {
     
     internal AccountsManagerInterfaceUnit.IAccountsManager FAM;
@@ -416,7 +416,7 @@ namespace UserFieldAccountsFrameUnit
       }
     }
 
-    private static void AddAccountBalances([System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [System.Runtime.InteropServices.InAttribute()] AccountsManagerInterfaceUnit.IAccountList Accounts, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
+    private static void AddAccountBalances([global::System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [global::System.Runtime.InteropServices.InAttribute()] AccountsManagerInterfaceUnit.IAccountList Accounts, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
     {
       int i;
       AccountsManagerInterfaceUnit.IAccount Acc;
@@ -435,7 +435,7 @@ namespace UserFieldAccountsFrameUnit
         // balances of zero or less, so a zero balance is included by either and sets aNoValue to
         // false.
         if ((((Kind == AccountIntervalUnit.TIntervalInfoKind.kBoth) 
-                    && (System.Math.Abs(((double)(B))) >= 1E-05)) 
+                    && (global::System.Math.Abs(((double)(B))) >= 1E-05)) 
                     || (((Kind == AccountIntervalUnit.TIntervalInfoKind.kDebit) 
                     && (B >= 0)) 
                     || ((Kind == AccountIntervalUnit.TIntervalInfoKind.kCredit) 
@@ -446,7 +446,7 @@ namespace UserFieldAccountsFrameUnit
       }
     }
 
-    private static void AddRangeValue([System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [System.Runtime.InteropServices.InAttribute()] TAccountFieldDataProviderItem Self, string StartId, string StopId, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
+    private static void AddRangeValue([global::System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [global::System.Runtime.InteropServices.InAttribute()] TAccountFieldDataProviderItem Self, string StartId, string StopId, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
     {
       AccountsManagerInterfaceUnit.IAccountQuery Q;
       AccountsManagerInterfaceUnit.IAccountList Accounts;
@@ -462,7 +462,7 @@ namespace UserFieldAccountsFrameUnit
       TAccountFieldDataProviderItem.AddAccountBalances(ref Data, Accounts, Kind, ref aValue, ref aNoValue);
     }
 
-    private static void AddGroupValue([System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [System.Runtime.InteropServices.InAttribute()] TAccountFieldDataProviderItem Self, string GroupId, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
+    private static void AddGroupValue([global::System.Runtime.InteropServices.InAttribute()] ref TIntervalData Data, [global::System.Runtime.InteropServices.InAttribute()] TAccountFieldDataProviderItem Self, string GroupId, AccountIntervalUnit.TIntervalInfoKind Kind, ref double aValue, ref bool aNoValue)
     {
       AccountsManagerInterfaceUnit.IAccountQuery Q;
       AccountsManagerInterfaceUnit.IAccountList Accounts;

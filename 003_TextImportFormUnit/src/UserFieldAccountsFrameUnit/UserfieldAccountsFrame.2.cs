@@ -3,14 +3,9 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using UserFieldUnit;
-using Forms;
-using CyveviaFinance;
 using System.Windows.Forms;
-using AddressUnit;
 using AccountsManagerInterfaceUnit;
 using DataProviderItemInterfaceUnit;
-using AccountsUtilityAssembly;
-using AccountsManagerAssembly;
 namespace UserFieldAccountsFrameUnit
 {
     [Borland.Delphi.TUnitNameAttribute("UserFieldAccountsFrameUnit")]
@@ -18,14 +13,14 @@ namespace UserFieldAccountsFrameUnit
     {
         [global::System.Runtime.InteropServices.ComVisible(false)]
         [global::System.CLSCompliant(false)]
-        public new class df : TUserField.__nb3dfc45c0c1930c741a5d8cd
+        public new partial class df : TUserField.dy
         {
             public df()
             {
                 FInstanceTypeHandle = typeof(TAccountFieldItem).TypeHandle;
                 // Links this helper to the parent type's helper, so lookups walk from
                 // TAccountFieldItem up to TUserField.
-                FClassParent = TUserField.__nb3dfc45c0c1930c741a5d8cd.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TUserField.dy.__nb235c1e93c71e7796b98d39c;
             }
             static df()
             {
@@ -50,7 +45,7 @@ namespace UserFieldAccountsFrameUnit
     {
         [global::System.Runtime.InteropServices.ComVisible(false)]
         [global::System.CLSCompliant(false)]
-        public class dg : Borland.Delphi.__na21253d601aa31a4612b438b
+        public partial class dg : Borland.Delphi.__na21253d601aa31a4612b438b
         {
             public dg()
             {

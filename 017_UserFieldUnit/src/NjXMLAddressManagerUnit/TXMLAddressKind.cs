@@ -8,6 +8,8 @@ namespace NjXMLAddressManagerUnit
     public enum TXMLAddressKind : byte
     {
         akCA,
-        xakAddressWithCondition
+        xakAddressWithCondition,
+        /// <summary>The Cyvevia address kind (003's and 043's user fields name akCA so).</summary>
+        kAddressContext = akCA
     }
 }

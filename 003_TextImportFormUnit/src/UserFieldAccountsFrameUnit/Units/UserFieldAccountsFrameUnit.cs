@@ -2,11 +2,7 @@ using Borland.Delphi;
 using AccountsManagerInterfaceUnit;
 
 using Borland.Vcl;
-using AccountsListFrameUnit;
 using AccountsManagerUIInterfaceUnit;
-using AddressCommonUnit;
-using ExtNumEdits;
-using FinancialYearSelectionFrameUnit;
 using FinancialYearsManagerUnit;
 using LabeledLine;
 using CyveviaAddressFactoryUnit;
@@ -21,10 +17,8 @@ using DataProviderItemInterfaceUnit;
 using LoopIteratorInterfaceUnit;
 using LoopIteratorStackUnit;
 using ProviderDefaultListUnit;
-using UserFieldItemInfoUnit;
 using UserFieldManagerUnit;
 using UserFieldUnit;
-using UtilityFunctionsUnit;
 using CyveviaAddressManagerUnit;
 using NjXMLFieldFormatManagerUnit;
 
@@ -50,7 +44,7 @@ namespace UserFieldAccountsFrameUnit.Units {
     static UserFieldAccountsFrameUnit() {
       // Hooks Finalization to run at unit shutdown, so the factory registered below is removed
       // again.
-      Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+      Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi.Units._FinalizeHandler(Finalization));
       ph();
     }
 
