@@ -10,6 +10,8 @@ namespace NjXMLAddressManagerUnit
         akCA,
         xakAddressWithCondition,
         /// <summary>The Cyvevia address kind (003's and 043's user fields name akCA so).</summary>
-        kAddressContext = akCA
+        kAddressContext = akCA,
+        /// <summary>The Cyvevia address kind (043's row manager field names it so).</summary>
+        adAddressClass = akCA
     }
 }

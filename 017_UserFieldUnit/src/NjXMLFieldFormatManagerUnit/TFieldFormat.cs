@@ -4,11 +4,12 @@ using Borland.Delphi;
 
 namespace NjXMLFieldFormatManagerUnit
 {
-    /// <summary>What a field's value is formatted as (kNumeric: a number).</summary>
+    /// <summary>What a field's value is formatted as (kNumeric: a number; 043's row manager field names it rtNum).</summary>
     [TUnitName("NjXMLFieldFormatManagerUnit")]
     public enum TXMLFormatKind
     {
-        kNumeric
+        kNumeric,
+        rtNum = kNumeric
     }
 
     /// <summary>

@@ -480,7 +480,7 @@ namespace UserFieldRowManagerFrameUnit
                 FieldFormat.ShowMaxDecIfAnyDecimals = false;
                 FieldFormat.ToText = false;
                 if (ThousendCheckBox.Checked)
-                    FieldFormat.ThousandsSeparator = Borland.Vcl.Units.SysUtils.ThousandSeparator;
+                    FieldFormat.ThousandsSeparator = Borland.Vcl.Units.SysUtils.ThousandSeparator.ToString();
                 else
                     FieldFormat.ThousandsSeparator = "";
                 // MaxDec and MinDec are equal, so values always show exactly the chosen number of

@@ -34,7 +34,7 @@ namespace BookmarkActionsFactoryUnit
                     RuntimeHelpers.RunClassConstructor(typeof( Borland.Vcl.Units.SysUtils ).TypeHandle);
                     // Finalization is registered before Initialization so cleanup runs at
                     // shutdown.
-                    Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi.Units._FinalizeHandler(Finalization));
+                    Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
                     Initialization();
                 }
                 

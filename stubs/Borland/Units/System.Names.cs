@@ -10,6 +10,8 @@ namespace Borland.Delphi.Units
         }
 
         /// <summary>Another name of __na72c6c8fc57917a5275fac75 (a unit's finalization, run when the program ends).</summary>
+        public static void AddExitProc(_FinalizeHandler Handler) { __na72c6c8fc57917a5275fac75(Handler); }
+
         public static void _AddFinalization(_FinalizeHandler Handler)
         {
             __na72c6c8fc57917a5275fac75(Handler);

@@ -1,9 +1,14 @@
 // Stand-in for Borland.Delphi.Units.System: the Delphi System unit's routines (strings, metaclasses, resource strings).
 using Borland.Delphi;
 
+namespace Borland.Delphi
+{
+    /// <summary>A unit's finalization (the units name it Borland.Delphi._FinalizeHandler).</summary>
+    public delegate void _FinalizeHandler();
+}
+
 namespace Borland.Delphi.Units
 {
-    public delegate void _FinalizeHandler();
 
     public sealed partial class System
     {

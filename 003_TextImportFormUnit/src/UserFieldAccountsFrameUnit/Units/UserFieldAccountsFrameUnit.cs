@@ -44,7 +44,7 @@ namespace UserFieldAccountsFrameUnit.Units {
     static UserFieldAccountsFrameUnit() {
       // Hooks Finalization to run at unit shutdown, so the factory registered below is removed
       // again.
-      Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi.Units._FinalizeHandler(Finalization));
+      Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
       ph();
     }
 

@@ -9,3 +9,11 @@ namespace LabeledLine
         public TLabeledLine(Component AOwner) : base(AOwner) { }
     }
 }
+
+namespace LabeledLine.Units
+{
+    /// <summary>The LabeledLine unit's unit class.</summary>
+    public sealed class LabeledLine
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataProviderItemInterfaceUnit.Units
+{
+    [Borland.Delphi.TUnitName("DataProviderItemInterfaceUnit")]
+    public sealed class DataProviderItemInterfaceUnit
+    {
+    }
+}

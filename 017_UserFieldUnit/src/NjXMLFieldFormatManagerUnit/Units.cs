@@ -1,0 +1,7 @@
+namespace NjXMLFieldFormatManagerUnit.Units
+{
+    [Borland.Delphi.TUnitName("NjXMLFieldFormatManagerUnit")]
+    public sealed class NjXMLFieldFormatManagerUnit
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ChooseRowManagerRowsFormUnit.Units
+{
+    [Borland.Delphi.TUnitName("ChooseRowManagerRowsFormUnit")]
+    public sealed class ChooseRowManagerRowsFormUnit
+    {
+    }
+}
