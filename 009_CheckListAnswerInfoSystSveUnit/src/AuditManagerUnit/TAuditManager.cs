@@ -17,6 +17,12 @@ namespace AuditManagerUnit
             return FImportControlModel;
         }
 
+        /// <summary>The model's view: the WPF view the program's view creators make of it.</summary>
+        protected internal override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
+        {
+            return WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, CurrentView);
+        }
+
         /// <summary>Forgets the document's imports (a converted document starts without them).</summary>
         public void ClearImportHistory()
         {
