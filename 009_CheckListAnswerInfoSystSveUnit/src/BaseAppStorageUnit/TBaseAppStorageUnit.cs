@@ -20,7 +20,8 @@ namespace BaseAppStorageUnit
         }
 
         /// <summary>
-        /// The navigation tree's item classes and the form classes are model classes a file holds: registered before any file is read.
+        /// The navigation tree's item classes and the form classes are model classes a file holds, and the external documents'
+        /// entries (their manager's and each document's) are entries it holds: registered before any file is read.
         /// </summary>
         static TBaseAppStorageUnit()
         {
@@ -30,6 +31,8 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(ExternalDocumentUnit.TExternalDocumentManager.EntryType, ExternalDocumentUnit.TExternalDocumentManagerStorageReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(ExternalDocumentUnit.TExternalDocument.EntryType, ExternalDocumentUnit.TExternalDocumentStorageReadEntry.ClassRef.Instance, false);
         }
 
         /// <summary>The id of the navigation tree's root item, directly under the models' root.</summary>

@@ -5,10 +5,7 @@ namespace ExternalDocumentAddFileFormUnit
 {
     using Borland.Delphi;
     using Borland.Vcl;
-    using AppModuleHelperUnit;
-    using AssignmentCreateFormUnit;
     using IDelphiFormServiceUnit;
-    using ImageWithIndexUnit;
     using ExternalDocumentUnit;
 
     public partial class TExternalDocumentAddFileForm : Borland.Vcl.TForm

@@ -6,7 +6,6 @@ namespace ExternalDocumentDebugUnit
 {
     using Borland.Delphi;
     using Borland.Vcl;
-    using ImageWithIndexUnit;
     using ExternalDocumentUnit;
 
     public partial class TExternalDocumentForm : Borland.Vcl.TForm

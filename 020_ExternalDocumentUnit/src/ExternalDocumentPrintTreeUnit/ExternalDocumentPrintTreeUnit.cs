@@ -7,7 +7,6 @@ using Borland.Vcl.Design;
 using Borland.Vcl.Units;
 using Borland.Delphi;
 using Borland.Delphi.Units;
-using Borland.Vcl.Menus;
 using ReportGeneratorManagerUnit;
 using ReportTypesUnit;
 using RendableReportUnit;

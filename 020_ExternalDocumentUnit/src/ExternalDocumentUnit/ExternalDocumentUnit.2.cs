@@ -7,11 +7,8 @@ namespace ExternalDocumentUnit
     using Borland.Delphi;
     using ExternalDocumentInterfaceUnit;
     using Borland.Vcl;
-    using ExternalDocumentSnapshotXml;
     using StorageTypes;
     using StorageXmlIndexUnit;
-    using FilterClassesUnit;
-    using AppModuleHelperUnit;
 
     /// <summary>
     /// Holds document objects; ownership of the items follows the TObjectList settings of the
@@ -28,7 +25,7 @@ namespace ExternalDocumentUnit
     /// <summary>
     /// Carries data used when loading a document; it declares no members of its own here.
     /// </summary>
-    public class TExternalDocumentLoaderData
+    public partial class TExternalDocumentLoaderData
     {
     }
 

@@ -39,7 +39,7 @@ namespace ExternalDocumentUnit
 	/// construction, while process type and assignment stay writable.
 	/// </summary>
 	[Borland.Delphi.TUnitName("ExternalDocumentUnit")]
-	public class TExternalDocumentLoaderData
+	public partial class TExternalDocumentLoaderData
 	{
 		internal TExternalDocumentLoaderDataState FState;
 		internal StorageTypes.TProcessType FProcessType;
@@ -276,7 +276,7 @@ namespace ExternalDocumentUnit
 	/// Pairs a file's unique id with its document id; sorting and comparing use the file id alone.
 	/// </summary>
 	[Borland.Delphi.TUnitName("ExternalDocumentUnit")]
-	public class TExternalDocumentMetadata : IComparable
+	public partial class TExternalDocumentMetadata : IComparable
 	{
 		public Guid FileUniqueIdGuid;
 		public Guid ExternalDocumentGuid;

@@ -4,9 +4,6 @@ using Borland.Vcl.Design;
 using Borland.Vcl.Units;
 using Borland.Delphi;
 using Borland.Delphi.Units;
-using Borland.Vcl.Menus;
-using FormsManagerAssemblyObjects;
-using StorageAssembly;
 using System.Reflection;
 using System.Runtime.InteropServices;
 

@@ -10,7 +10,7 @@ namespace PrintTreeUnit
     /// its own report prints it in its override.
     /// </summary>
     [TUnitName("PrintTreeUnit")]
-    public class TPrintNode : IDisposable
+    public partial class TPrintNode : IDisposable
     {
         internal string FCaption;
         internal bool FIsHeadline;

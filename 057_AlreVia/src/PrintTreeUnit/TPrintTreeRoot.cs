@@ -4,7 +4,7 @@ namespace PrintTreeUnit
 {
     /// <summary>The root of the print dialog's tree.</summary>
     [TUnitName("PrintTreeUnit")]
-    public class TPrintTreeRoot : TPrintNode
+    public partial class TPrintTreeRoot : TPrintNode
     {
         public TPrintTreeRoot(string aCaption) : base(aCaption, true, 0)
         {

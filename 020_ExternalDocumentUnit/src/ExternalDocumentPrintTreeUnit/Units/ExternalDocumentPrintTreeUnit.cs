@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using C = Borland.Delphi.Constants;
 using D = Borland.Delphi;
 using Borland.Vcl;
 

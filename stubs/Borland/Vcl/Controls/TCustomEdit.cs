@@ -16,6 +16,8 @@ namespace Borland.Vcl
 
         public TCustomEdit(Component AOwner) : base(AOwner) { TabStop = true; }
 
+        public void Clear() { Text = ""; }
+
         protected internal override void Changed()
         {
             FSelStart = 0;

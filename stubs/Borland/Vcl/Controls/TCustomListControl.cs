@@ -24,6 +24,12 @@ namespace Borland.Vcl
             }
         }
 
+        /// <summary>Adds the item with the object it stands for.</summary>
+        public void AddItem(string Item, object AObject)
+        {
+            FItems.AddObject(Item, AObject);
+        }
+
         public void Clear()
         {
             FItems.Clear();

@@ -9,6 +9,7 @@ namespace Borland.Vcl
         public string InitialDir = "";
         public string Filter = "";
         public string Title = "";
+        public string DefaultExt = "";
 
         public TOpenDialog(Component AOwner) { }
 
@@ -16,5 +17,7 @@ namespace Borland.Vcl
 
         /// <summary>Execute with the window that owns the dialog.</summary>
         public virtual bool Execute(System.IntPtr ParentWnd) { return Execute(); }
+
+        public void Free() { Dispose(); }
     }
 }

@@ -30,6 +30,18 @@ namespace Borland.Vcl
             SetGraphic(B);
         }
 
+        /// <summary>Takes a copy of the graphic (an icon, a bitmap); a null or empty one empties the picture.</summary>
+        public void Assign(TGraphic Source)
+        {
+            TBitmap B = null;
+            if (Source != null && !Source.Empty)
+            {
+                B = new TBitmap();
+                B.Image = new Bitmap(Source.Image);
+            }
+            SetGraphic(B);
+        }
+
         void SetGraphic(TGraphic Value)
         {
             if (FGraphic != null)

@@ -33,7 +33,7 @@ namespace Borland.Vcl.Units
     /// Initialises System, Windows and Types ahead of ShellAPI; ShlObj relies on this chain through
     /// the call to run ShellAPI's static constructor.
     /// </summary>
-    internal sealed class ShellAPI
+    internal sealed partial class ShellAPI
     {
         internal static void __InitStaticRecords()
         {

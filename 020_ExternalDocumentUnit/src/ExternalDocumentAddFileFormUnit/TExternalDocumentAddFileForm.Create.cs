@@ -1,0 +1,9 @@
+namespace ExternalDocumentAddFileFormUnit
+{
+    public partial class TExternalDocumentAddFileForm
+    {
+        public TExternalDocumentAddFileForm(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+        }
+    }
+}

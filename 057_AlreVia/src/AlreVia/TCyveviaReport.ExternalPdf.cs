@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Borland.Delphi;
+using ReportTypesUnit;
+
+namespace AlreVia
+{
+    /// <summary>
+    /// A report's place in an exported PDF (the bookmarks above its pages), its name, and the external PDF files a
+    /// placeholder report stands for (a file attached to the document, put into the PDF where the placeholder is).
+    /// </summary>
+    public partial class TCyveviaReport
+    {
+        protected internal List<string> FOutlinePath = new List<string>();
+
+        internal readonly RendableReportUnit.TRendableReport.TExternalDocumentList FExternalDocuments = new RendableReportUnit.TRendableReport.TExternalDocumentList();
+
+        public string ReportName
+        {
+            get { return FReportName; }
+            set { FReportName = value ?? ""; }
+        }
+
+        /// <summary>The report stands for the external PDF file: its pages go in at page aPageNo of the page sequence.</summary>
+        public void SetDummyForExternalPdf(string aPageSequenceId, int aPageNo, string aExternalPdfFileName)
+        {
+            FExternalDocuments.Add(new RendableReportUnit.TRendableReport.TExternalDocumentList.TExternalDocumentObj(aPageSequenceId, aPageNo, aExternalPdfFileName));
+        }
+
+        /// <summary>TextPrint with the text's width (-1: its own).</summary>
+        public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, [Extended] double aTextWidth)
+        {
+            AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, true, aTextWidth, null, false, TTextObjType.ttString, ""));
+        }
+    }
+}
