@@ -88,7 +88,7 @@ namespace AuditApp.Tests
         {
             TReportGeneratorManager Manager = GetManager();
             TAuditStorageUnit Unit = NewUnit(out TMvFormItemMd Item, "Noted", "full", "Q1", "yes", "Q2", "no", "Q3", "");
-            TMvUtil.GetAttachedFilesExtender(Item).AddFileReference("/tmp/letter.pdf", "Letter", 0);
+            TMvUtil.GetOrCreateAttachedFilesExtender(Item).AddFileReference("/tmp/letter.pdf", "Letter", 0);
             using (new TTextFile("DocumentationsGuide.txt", "Note caption", "Amount caption", "Full documentation", "Reduced documentation"))
             {
                 TPrintDocumentationGuide Report = new TPrintDocumentationGuide("Dokumentationsguide", Unit, Item, FormAddress);

@@ -86,7 +86,7 @@ namespace AuditPrint
         {
             List<IAttachment> Result = new List<IAttachment>();
             AttachedFileExtenderUnit.TAttachedFilesExtender Extender = MvUtilsUnit.TMvUtil.GetAttachedFilesExtender(MvFormItemMd);
-            for (int I = 0; I < Extender.Count; I++)
+            for (int I = 0; Extender != null && I < Extender.Count; I++)
             {
                 AttachedFileExtenderUnit.TAttachedFile File = Extender.get_Items(I);
                 TAttachmentType Kind = File.IsLink ? TAttachmentType.atLink : File.IsExternalFileReference() ? TAttachmentType.atFileReference : TAttachmentType.atFile;

@@ -20,8 +20,9 @@ namespace BaseAppStorageUnit
         }
 
         /// <summary>
-        /// The navigation tree's item classes and the form classes are model classes a file holds, and the external documents'
-        /// entries (their manager's and each document's) are entries it holds: registered before any file is read.
+        /// The navigation tree's item classes and the form classes are model classes a file holds (the files attached to a
+        /// form an extender of its model), and the external documents' entries (their manager's and each document's) are
+        /// entries it holds: registered before any file is read.
         /// </summary>
         static TBaseAppStorageUnit()
         {
@@ -31,6 +32,7 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
+            MvModelUnit.TMd.RegisterExtender(AttachedFileExtenderUnit.TAttachedFilesExtender.UniqueId, new AttachedFileExtenderUnit.TAttachedFilesExtender.TFactory());
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(ExternalDocumentUnit.TExternalDocumentManager.EntryType, ExternalDocumentUnit.TExternalDocumentManagerStorageReadEntry.ClassRef.Instance, false);
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(ExternalDocumentUnit.TExternalDocument.EntryType, ExternalDocumentUnit.TExternalDocumentStorageReadEntry.ClassRef.Instance, false);
         }

@@ -7,6 +7,8 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgResult
     {
         amrYes,
+        // The external-file commands' name (062).
+        arYes = amrYes,
         amrNo,
         // The Delphi message interface's names (051).
         mrYes = amrYes,

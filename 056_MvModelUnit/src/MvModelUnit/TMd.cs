@@ -21,7 +21,7 @@ namespace MvModelUnit
     /// its children) and tells the manager's observers when it changes.
     /// </summary>
     [TUnitName("MvModelUnit")]
-    public class TMd : IDisposable
+    public partial class TMd : IDisposable
     {
         public enum TYesNo : byte { No, Yes }
 
@@ -277,6 +277,7 @@ namespace MvModelUnit
             AppendTextNode(TMd.Meta.Instance, Node, "cs", TRegisteredModels.ClassSelector(GetType()));
             AppendTextNode(TMd.Meta.Instance, Node, "id", FId);
             WriteData(Node, Param);
+            WriteExtenders(Node);
             foreach (TMd Md in FModels)
                 Md.ToXmlElement(Node, Param);
         }
@@ -309,6 +310,8 @@ namespace MvModelUnit
             for (int I = 0; I < Nodes.GetCount(); I++)
             {
                 IXMLNode Child = Nodes.Get(I);
+                if (Child.GetNodeName() == ExtenderTag)
+                    ReadExtender(Child);
                 if (Child.GetNodeName() != "md")
                     continue;
                 TMd Md = ReadChild(Child, FileVersion);

@@ -1,7 +1,5 @@
 using NavigationViewInterface;
 using System.Windows;
-using WeltaTix.AuditTypes;
-using WeltaTix.Dialogs.AttachFileDlg;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Commands

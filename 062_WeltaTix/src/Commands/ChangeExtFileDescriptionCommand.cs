@@ -1,11 +1,7 @@
 using AuditStorageUnit;
 using ChangeExtFileDescriptionFormUnit;
-using NJServerConnectionUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 using WeltaTix.Classes;
-using WeltaTix.Dialogs.AttachFileDlg;
-using WeltaTix.Dialogs.GetFileNameDlg;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Commands

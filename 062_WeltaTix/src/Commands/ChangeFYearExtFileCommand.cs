@@ -1,12 +1,7 @@
 using AuditStorageUnit;
-using NJServerConnectionUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 using WeltaTix.Classes;
-using WeltaTix.Dialogs.AttachFileDlg;
 using WeltaTix.Dialogs.ChangeExtFileFyDlg;
-using WeltaTix.Dialogs.GetFileNameDlg;
-using WeltaTix.Dialogs.GetString;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Commands

@@ -3,12 +3,9 @@ using AuditAppUnit.Units;
 using AuditStorageUnit;
 using MvModelUnit;
 using MvUtilsUnit;
-using NJServerConnectionUnit;
-using NJServerConnectionUnitE2K;
 using OptionsUnit;
 using System.Windows;
 using NavigationViewInterface;
-using WeltaTix.Dialogs.AttachFileDlg;
 
 namespace WeltaTix.Commands
 {

@@ -1,11 +1,8 @@
 using AuditAppUnit.Units;
 using AuditStorageUnit;
 using NavigationViewInterface;
-using NJServerConnectionUnit;
-using NJSystemTypes;
 using System.IO;
 using System.Windows;
-using WeltaTix.AuditTypes;
 using WeltaTix.Classes;
 
 namespace WeltaTix.Commands

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Windows.Input;
 using WeltaTix.Classes;
 
 namespace WeltaTix.ViewModel
@@ -12,6 +14,8 @@ namespace WeltaTix.ViewModel
     private readonly ObservableCollection<AttachedFile> attachedFiles = new ObservableCollection<AttachedFile>();
     private AttachedFile selectedAttachedFile;
     private bool hasAccess;
+    private MvModelUnit.TMd item;
+    private MvModelUnit.TMd root;
 
     public ObservableCollection<AttachedFile> AttachedFiles
     {
@@ -43,5 +47,89 @@ namespace WeltaTix.ViewModel
         }
       }
     }
+
+    /// <summary>
+    /// Shows the files attached to the item's form (by their descriptions) and follows their changes (the item's
+    /// models tell their root); the commands have access while an item is shown. Nil shows none.
+    /// </summary>
+    public void ShowAttachedFiles(MvModelUnit.TMd Item)
+    {
+      if (root != null)
+        root.OnChanged -= ModelChanged;
+      item = Item;
+      root = Item;
+      while (root != null && root.Owner != null)
+        root = root.Owner;
+      if (root != null)
+        root.OnChanged += ModelChanged;
+      HasAccess = item != null;
+      ModelChanged(item);
+    }
+
+    private void ModelChanged(MvModelUnit.TMd Md)
+    {
+      if (Md != item)
+        return;
+      AttachedFileExtenderUnit.TAttachedFilesExtender extender = item == null ? null : MvUtilsUnit.TMvUtil.GetAttachedFilesExtender(item);
+      List<AttachedFile> files = new List<AttachedFile>();
+      for (int i = 0; extender != null && i < extender.Count; i++)
+        files.Add(new AttachedFile(extender.get_Items(i)));
+      files.Sort();
+      SelectedAttachedFile = null;
+      attachedFiles.Clear();
+      foreach (AttachedFile file in files)
+        attachedFiles.Add(file);
+    }
+
+    #region The external-document commands (made when first bound: a command is a WPF type)
+    private ICommand copyExtFileIntoArchiveCommand;
+    private ICommand addRefOfExtFileIntoArchiveCommand;
+    private ICommand urlIntoArchiveCommand;
+    private ICommand changeExtFileDescriptionCommand;
+    private ICommand changeFYearExtFileCommand;
+    private ICommand changeExtFileConnectionToRefCommand;
+    private ICommand deleteExtFileCommand;
+    private ICommand saveExtFileInArchiveToPlaceOutsideArchiveCommand;
+
+    public ICommand CopyExtFileIntoArchiveCommand
+    {
+      get { return copyExtFileIntoArchiveCommand ?? (copyExtFileIntoArchiveCommand = new Commands.CopyExtFileIntoArchiveCommand(this)); }
+    }
+
+    public ICommand AddRefOfExtFileIntoArchiveCommand
+    {
+      get { return addRefOfExtFileIntoArchiveCommand ?? (addRefOfExtFileIntoArchiveCommand = new Commands.AddRefOfExtFileIntoArchiveCommand(this)); }
+    }
+
+    public ICommand UrlIntoArchiveCommand
+    {
+      get { return urlIntoArchiveCommand ?? (urlIntoArchiveCommand = new Commands.UrlIntoArchiveCommand(this)); }
+    }
+
+    public ICommand ChangeExtFileDescriptionCommand
+    {
+      get { return changeExtFileDescriptionCommand ?? (changeExtFileDescriptionCommand = new Commands.ChangeExtFileDescriptionCommand(this)); }
+    }
+
+    public ICommand ChangeFYearExtFileCommand
+    {
+      get { return changeFYearExtFileCommand ?? (changeFYearExtFileCommand = new Commands.ChangeFYearExtFileCommand(this)); }
+    }
+
+    public ICommand ChangeExtFileConnectionToRefCommand
+    {
+      get { return changeExtFileConnectionToRefCommand ?? (changeExtFileConnectionToRefCommand = new Commands.ChangeExtFileConnectionToRefCommand(this)); }
+    }
+
+    public ICommand DeleteExtFileCommand
+    {
+      get { return deleteExtFileCommand ?? (deleteExtFileCommand = new Commands.DeleteExtFileCommand(this)); }
+    }
+
+    public ICommand SaveExtFileInArchiveToPlaceOutsideArchiveCommand
+    {
+      get { return saveExtFileInArchiveToPlaceOutsideArchiveCommand ?? (saveExtFileInArchiveToPlaceOutsideArchiveCommand = new Commands.SaveExtFileInArchiveToPlaceOutsideArchiveCommand(this)); }
+    }
+    #endregion
   }
 }
