@@ -24,9 +24,8 @@ namespace Cyvevia.Engines.ReportCompiler
         {
             using (var stylesStream = new MemoryStream())
             {
-                // Writes in ISO-8859-1, so characters outside that set become character
-                // references.
-                var writer = new XmlTextWriter(stylesStream, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                // Writes in UTF-8 (no byte order mark), the encoding the documents declare.
+                var writer = new XmlTextWriter(stylesStream, new UTF8Encoding(false));
                 writer.Formatting = Formatting.None;
 
                 compiledDocs.Styles.PreserveWhitespace = true;
@@ -40,7 +39,7 @@ namespace Cyvevia.Engines.ReportCompiler
 
             using (var contentStream = new MemoryStream())
             {
-                var writer = new XmlTextWriter(contentStream, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                var writer = new XmlTextWriter(contentStream, new UTF8Encoding(false));
                 writer.Formatting = Formatting.None;
                 compiledDocs.Content.PreserveWhitespace = true;
                 compiledDocs.Content.WriteContentTo(writer);

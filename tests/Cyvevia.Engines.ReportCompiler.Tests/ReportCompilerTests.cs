@@ -130,12 +130,15 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
             OpenOfficeCompiledDocuments source = new OpenOfficeCompiledDocuments(Template());
             OpenOfficeCompiledDocuments docs = new OpenOfficeCompiledDocuments((Uri)null) { Content = source.Content, Styles = source.Styles };
             docs.Content.DocumentElement.SetAttribute("marker", "changed");
+            // Text outside ASCII reads back as written (the documents declare UTF-8).
+            docs.Content.GetElementsByTagName("text:p")[0].InnerText = "Årsredovisning för Bolaget, Göteborg";
             string path = Path.Combine(dir, "exported.sxw");
 
             new OpenOfficeExportFilter(new FileInfo(path)).export(docs);
 
             OpenOfficeCompiledDocuments read = new OpenOfficeCompiledDocuments(path);
             Assert.Equal("changed", read.Content.DocumentElement.GetAttribute("marker"));
+            Assert.Equal("Årsredovisning för Bolaget, Göteborg", read.Content.GetElementsByTagName("text:p")[0].InnerText);
             Assert.Equal("document-styles", read.Styles.DocumentElement.LocalName);
         }
 
