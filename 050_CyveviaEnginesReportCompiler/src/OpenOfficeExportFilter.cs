@@ -49,18 +49,29 @@ namespace Cyvevia.Engines.ReportCompiler
                 writer.Close();
             }
 
-            // Any document built with a package location throws here, before Save, so the zip is
-            // not written.
             MakeCopyOfPictures(compiledDocs.FileUrl);
 
             zf.Save();
             zf.Dispose();
         }
 
+        /// <summary>
+        /// Copies the pictures the documents refer to (the Pictures/ entries) from the package they
+        /// were read from into the output package.
+        /// </summary>
         private void MakeCopyOfPictures(Uri zipFileUrl)
         {
             if (zipFileUrl == null) return;
-            throw new Exception("OpenOfficeExportFilter.MakeCopyOfPictures not implemented.");
+            using (ZipFile source = ZipFile.Read(zipFileUrl.LocalPath))
+            {
+                foreach (ZipEntry entry in source)
+                {
+                    if (!entry.FileName.StartsWith("Pictures/") || zf.ContainsEntry(entry.FileName)) continue;
+                    var picture = new MemoryStream();
+                    entry.Extract(picture);
+                    zf.AddEntry(entry.FileName, picture.ToArray());
+                }
+            }
         }
     }
 }

@@ -127,8 +127,15 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
         [Fact]
         public void OpenOfficeExportFilter_WritesBothDocumentsIntoTheZip()
         {
-            OpenOfficeCompiledDocuments source = new OpenOfficeCompiledDocuments(Template());
-            OpenOfficeCompiledDocuments docs = new OpenOfficeCompiledDocuments((Uri)null) { Content = source.Content, Styles = source.Styles };
+            // The documents as the compiler gives them: read from a template package, whose pictures go along.
+            string template = Template();
+            byte[] logo = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+            using (ZipFile zip = ZipFile.Read(template))
+            {
+                zip.AddEntry("Pictures/logo.png", logo);
+                zip.Save();
+            }
+            OpenOfficeCompiledDocuments docs = new OpenOfficeCompiledDocuments(template);
             docs.Content.DocumentElement.SetAttribute("marker", "changed");
             // Text outside ASCII reads back as written (the documents declare UTF-8).
             docs.Content.GetElementsByTagName("text:p")[0].InnerText = "Årsredovisning för Bolaget, Göteborg";
@@ -140,6 +147,12 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
             Assert.Equal("changed", read.Content.DocumentElement.GetAttribute("marker"));
             Assert.Equal("Årsredovisning för Bolaget, Göteborg", read.Content.GetElementsByTagName("text:p")[0].InnerText);
             Assert.Equal("document-styles", read.Styles.DocumentElement.LocalName);
+            using (ZipFile zip = ZipFile.Read(path))
+            using (MemoryStream picture = new MemoryStream())
+            {
+                zip["Pictures/logo.png"].Extract(picture);
+                Assert.Equal(logo, picture.ToArray());
+            }
         }
 
         [Fact]
