@@ -44,11 +44,10 @@ namespace AlriVik.DataManager
 
         public virtual Task<T> UpdateAsync<T>(T entity) where T : new()
         {
-            // The entity is cast to IModel<Object>; if T does not implement it, the cast yields
-            // null and reading ID throws NullReferenceException.
-            var id = (entity as IModel<Object>).ID;
-            // A null ID stops the call before any request is built, naming the type in the
-            // exception.
+            // The ID is read by name, whatever its key type (IModel<int>, IModel<string> ...).
+            var id = typeof(T).GetProperty("ID")?.GetValue(entity);
+            // A missing or null ID stops the call before any request is built, naming the type in
+            // the exception.
             if (id == null) throw new MissingMemberException(typeof(T).Name);
             // The ID becomes the resource path relative to BaseUrl, and the entity goes as the
             // JSON body of a PUT.

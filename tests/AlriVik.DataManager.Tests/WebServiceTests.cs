@@ -117,6 +117,21 @@ namespace AlriVik.DataManager.Tests
         }
 
         [Fact]
+        public async Task UpdateThroughTheUntypedServiceReadsTheModelsIdAndRefusesAModelWithoutOne()
+        {
+            var service = new WebService<Order>(fixture.Container);
+            var created = await service.InsertAsync(new Order { Name = "gravel", Price = 3m });
+            IWebService untyped = service;
+
+            created.Price = 4m;
+            var updated = await untyped.UpdateAsync(created);
+
+            Assert.Equal(created.ID, updated.ID);
+            Assert.Equal(4m, (await service.GetID(created.ID)).Price);
+            await Assert.ThrowsAsync<MissingMemberException>(() => untyped.UpdateAsync(new TemplateQuery { Gid = "A" }));
+        }
+
+        [Fact]
         public async Task NamedQueriesBelowTheRouteTakeTheParameterObjectAsQuery()
         {
             var service = new WebService<Report>(fixture.Container);
