@@ -87,25 +87,26 @@ namespace AuditApp.Tests
         {
             using (StorageFolder F = new StorageFolder())
             {
-                F.Write("a.zip", StorageFolder.Index("", "Description", "Alfa AB", "Customer", "1001", "Year", "2025"));
+                F.Write("a.zip", StorageFolder.Index("", "Description", "Alfa AB", "Customer", "1001", "Year", "2025", "Town", "Lund"));
                 TFileListFrame Frame = new TFileListFrame(null);
                 Frame.Path = F.Dir + "/";
                 Frame.Mask = "*.dat;*.zip";
                 TFileListColumn Year = Column("Year", "Year", 1);
                 Year.FormatColumnProc = V => "FY " + V;
-                Frame.ArrayOfColumns = new[] { Year, Column("Customer", "Customer", 5) };
+                Frame.ArrayOfColumns = new[] { Year, Column("Customer", "Customer", 6), Column("Town", "Town", 5) };
 
                 Frame.UpdateFileList();
                 Frame.UpdateFileList();
 
-                // The extra columns are added once, the second moved to position 1.
-                Assert.Equal(6, Frame.ListView.Columns.Count);
+                // The extra columns are added once, each moved to its place, also after an earlier move has shifted it.
+                Assert.Equal(7, Frame.ListView.Columns.Count);
                 Assert.Equal("Year", Frame.ListView.Columns.get_Items(1).Caption);
-                Assert.Equal("Customer", Frame.ListView.Columns.get_Items(5).Caption);
+                Assert.Equal("Town", Frame.ListView.Columns.get_Items(5).Caption);
+                Assert.Equal("Customer", Frame.ListView.Columns.get_Items(6).Caption);
                 TListItem Row = Frame.ListView.Items[0];
                 Assert.Equal("Alfa AB", Row.Caption);
-                Assert.Equal(new[] { "a.zip", F.Dir, File.GetLastWriteTime(Path.Combine(F.Dir, "a.zip")).ToString(Borland.Vcl.Units.SysUtils.ShortDateFormat.ToLowerInvariant().Replace('m', 'M')), "FY 2025", "1001" },
-                    new[] { Row.SubItems.get_Strings(0), Row.SubItems.get_Strings(1), Row.SubItems.get_Strings(2), Row.SubItems.get_Strings(3), Row.SubItems.get_Strings(4) });
+                Assert.Equal(new[] { "a.zip", F.Dir, File.GetLastWriteTime(Path.Combine(F.Dir, "a.zip")).ToString(Borland.Vcl.Units.SysUtils.ShortDateFormat.ToLowerInvariant().Replace('m', 'M')), "FY 2025", "1001", "Lund" },
+                    new[] { Row.SubItems.get_Strings(0), Row.SubItems.get_Strings(1), Row.SubItems.get_Strings(2), Row.SubItems.get_Strings(3), Row.SubItems.get_Strings(4), Row.SubItems.get_Strings(5) });
             }
         }
 

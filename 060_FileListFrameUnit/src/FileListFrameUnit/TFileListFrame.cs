@@ -142,16 +142,15 @@ namespace FileListFrameUnit
 			{
 				this.UpdateListItemFromFileInfo(this.ListView.Items.Add(), (TFileInfo)this.FFileInfoList.get_Items(Loop));
 			}
-			// Extra columns are moved to their configured ColNo only after the rows exist. The
-			// get_Column(4 + n) lookup relies on the extra columns still sitting right after the
-			// four fixed ones.
+			// Extra columns are moved to their configured ColNo only after the rows exist. Each is
+			// found by its ID (4 + n), which stays when an earlier move shifts it.
 			if (this.FDoThis)
 			{
 				ColCount = this.FArrayOfColumns != null ? this.FArrayOfColumns.Length : 0;
 				tempFor1 = ColCount - 1;
 				for (SubItemCounter = (int)0; SubItemCounter <= tempFor1; SubItemCounter++)
 				{
-					((TCollectionItem)((TCustomListView)this.ListView).get_Column((int)4 + SubItemCounter)).Index = this.FArrayOfColumns[SubItemCounter].ColNo;
+					this.ListView.Columns.FindItemID((int)4 + SubItemCounter).Index = this.FArrayOfColumns[SubItemCounter].ColNo;
 				}
 			}
 			// Cleared even when FArrayOfColumns is null or empty. Columns assigned after the first

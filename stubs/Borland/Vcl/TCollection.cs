@@ -19,6 +19,15 @@ namespace Borland.Vcl
             return Item;
         }
 
+        /// <summary>The item whose ID is ID (the ID stays when the item moves); null when there is none.</summary>
+        public TCollectionItem FindItemID(int ID)
+        {
+            foreach (TCollectionItem Item in FItems)
+                if (Item.FID == ID)
+                    return Item;
+            return null;
+        }
+
         public virtual void BeginUpdate() { FUpdateCount++; }
 
         public virtual void EndUpdate() { FUpdateCount--; }
