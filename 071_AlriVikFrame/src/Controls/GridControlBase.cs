@@ -38,7 +38,7 @@ namespace AlriVik.Frame.Controls
         {
             // Loads the XAML into this instance before the bindings are set; any load failure is
             // swallowed by LoadViewFromUri.
-            this.LoadViewFromUri(this, "/AlriVik.Frame;component/controls/gridtable/gridcontrolbase.xaml");
+            this.LoadViewFromUri(this, "/AlriVik.Frame;component/controls/gridcontrolbase.xaml");
             // Every selection change forwards its event args to CurrentItemChangedCommand when one
             // is bound.
             this.SelectedItemChanged += (s, e) =>
