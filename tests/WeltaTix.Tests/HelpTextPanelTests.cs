@@ -11,7 +11,9 @@ namespace WeltaTix.Tests
         [Fact]
         public void TheHelpTextPanelEditsTheFormsMemoAndFollowsChangesToTheForm()
         {
-            TMd Form = new TMd("documentation-guide");
+            // The form below the document's root, as the program holds it.
+            TMd Root = new TMd("root");
+            TMd Form = Root.AddModel(new TMd("documentation-guide"), false);
             TStrMd Memo = (TStrMd)Form.AddModel(new TStrMd("helptext-memo", "Read the guide."), false);
             TStrMd Other = (TStrMd)Form.AddModel(new TStrMd("conclusion", ""), false);
 

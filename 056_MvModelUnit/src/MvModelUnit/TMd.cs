@@ -238,7 +238,8 @@ namespace MvModelUnit
         }
 
         /// <summary>
-        /// Marks the model changed, tells the root's OnChanged and the observers of this address.
+        /// Marks the model changed, tells the OnChanged of the model and of each model above it (the
+        /// root's last) and the observers of this address.
         /// </summary>
         protected internal void DoChanged(TObserverEvent Event)
         {
@@ -249,8 +250,9 @@ namespace MvModelUnit
                 Root.FOwner.FChanged = true;
                 Root = Root.FOwner;
             }
-            if (Root.FOnChanged != null)
-                Root.FOnChanged(this);
+            for (TMd Md = this; Md != null; Md = Md.FOwner)
+                if (Md.FOnChanged != null)
+                    Md.FOnChanged(this);
             if (FModelManager != null)
                 FModelManager.NotifyModelChanged(this, Event);
         }
