@@ -133,6 +133,16 @@ namespace AuditApp.Tests
             Assert.Equal(2, Stock.RowCount());
             Assert.Equal("Bolaget AB", Str(Stock, 1, 1));
             Assert.Equal(100, ((TIntMd)Stock.GetCell(4, 1)).Value);
+            // Named again: the date the row lacks is filled in, the one it has is kept.
+            TMvFundamentalDataModel.SetLegalOwner(Meta, Unit, "L1", "Bolaget AB", "556000-0001", "A", 100, 100, new DateTime(2020, 1, 1), new DateTime(2024, 6, 30));
+            Assert.Equal(new DateTime(2019, 1, 1), (DateTime)((TDateMd)Stock.GetCell(6, 1)).Value);
+            Assert.Equal(new DateTime(2024, 6, 30), (DateTime)((TDateMd)Stock.GetCell(7, 1)).Value);
+            // Owners the bureau no longer names go, and so does the blank row the form starts with.
+            Borland.Vcl.TStringList Named = new Borland.Vcl.TStringList();
+            Named.Add("L1");
+            TMvFundamentalDataModel.RemoveDeletedBureauLegalOwners(Meta, Unit, Named);
+            Assert.Equal(1, Stock.RowCount());
+            Assert.Equal("L1", Str(Stock, 0, 0));
 
             // Persons with signing rights and owners go in the last row, which is followed by a new empty one.
             TMvFundamentalDataModel.SetOwner_Person(Unit, "Cia", "Holm", "3", "Ordförande", new DateTime(2018, 1, 1), 0);

@@ -8,9 +8,12 @@ namespace MvModelUnit
     {
         protected internal TDateTime FValue;
 
+        /// <summary>A date model holding Value; the date 0 is no date (not Defined), as the date edits and the
+        /// form models take it.</summary>
         public TDateMd(string Id, TDateTime Value) : base(Id)
         {
             FValue = Value;
+            FDefined = Value.Value != 0;
         }
 
         /// <summary>A date model with no date given (not Defined).</summary>
@@ -31,6 +34,7 @@ namespace MvModelUnit
                 if (FValue.Value != value.Value)
                 {
                     FValue = value;
+                    FDefined = value.Value != 0;
                     DoChanged(TObserverEvent.oeChanged);
                 }
             }
