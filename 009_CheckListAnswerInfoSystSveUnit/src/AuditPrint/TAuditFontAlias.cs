@@ -23,6 +23,8 @@ namespace AuditPrint
         Normal = afNormal,
         Bold = afBold,
         fontNormalText = afNormal,
-        fontBoldText = afBold
+        fontBoldText = afBold,
+        apNormal = afNormal,
+        faIndent1 = afBold
     }
 }

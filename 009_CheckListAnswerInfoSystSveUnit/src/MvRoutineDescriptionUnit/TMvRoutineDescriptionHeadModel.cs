@@ -1,15 +1,10 @@
-using AccountsManagerDLManagerUnit;
 using AccountsManagerUnit;
-using AuditAppSettingUnit;
-using AuditModelUnit;
 using AuditPrint.Units;
 using Borland.Delphi;
 using Borland.Vcl;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvReportUtilsUnit;
 using MvRoutineDescriptionUnit;
-using MvTextModelUnit;
 using PrintRoutineDescriptionUnit;
 using ReportTypesUnit;
 namespace MvRoutineDescriptionUnit {
@@ -17,10 +12,10 @@ namespace MvRoutineDescriptionUnit {
     /// Routine-description model for the head form, identified by the fixed id "head".
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("MvRoutineDescriptionUnit")]
-    public class TMvRoutineDescriptionHeadModel : TMvRoutineDescriptionModel {
+    public partial class TMvRoutineDescriptionHeadModel : TMvRoutineDescriptionModel {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class RoutineDescriptionHeadModelClass : MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.jn {
+        public partial class RoutineDescriptionHeadModelClass : MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.jn {
             /// <summary>
             /// Links to the routine-description model metaclass, blr, which the head printout also
             /// passes when it collects conclusions.

@@ -1,5 +1,4 @@
 using AccountsManagerUnit;
-using AuditAppSettingUnit;
 using AuditPrint;
 using AuditPrint.Units;
 using BaseAppStorageUnit;
@@ -7,9 +6,6 @@ using Borland.Delphi;
 using Borland.Vcl;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvReportUtilsUnit;
-using MvTextModelUnit;
-using PostConnectionUnit;
 using PrintRoutineDescriptionUnit;
 using ReportTypesUnit;
 using System;
@@ -19,7 +15,7 @@ namespace PrintRoutineDescriptionUnit {
     /// memo and attachments, in that order.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("PrintRoutineDescriptionUnit")]
-    public class TPrintRoutineDescriptionHead : AuditPrint.TAuditMvPrintout {
+    public partial class TPrintRoutineDescriptionHead : AuditPrint.TAuditMvPrintout {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class PrintRoutineDescriptionHeadClass : AuditPrint.TAuditMvPrintout.gm {
@@ -50,7 +46,7 @@ namespace PrintRoutineDescriptionUnit {
                     }
                     // Conclusions are gathered across the application storage from the
                     // routine-description model class, not only from this form.
-                    PostConnectionUnit.IFormMemoList conclusions = MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.GetRoutineDescriptionConclusionOfTestsAndObservations(MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.jn.blr, Report.AppStorageUnit, "");
+                    AccountClaimConnectionUnit.IFormMemoList conclusions = MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.GetRoutineDescriptionConclusionOfTestsAndObservations(MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.jn.blr, Report.AppStorageUnit, "");
                     // The conclusions title prints only when that heading exists and conclusions
                     // were returned, even if the list holds no forms.
                     if (headings.Count > 2 && conclusions != null) {

@@ -18,6 +18,9 @@ namespace ReportTypesUnit
         rsSingle = rsNormal,
         rsSingleSpace = rsNormal,
         rsOneAndHalfSpace = rsOneAndHalf,
+        rsThreeHalf = rsOneAndHalf,
+        rsSingel = rsNormal,
+        rsDoubleSpace = rsDouble,
         rsCustom = 4,
         rsFixed = rsCustom
     }

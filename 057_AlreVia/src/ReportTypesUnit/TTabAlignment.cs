@@ -16,6 +16,7 @@ namespace ReportTypesUnit
         Right = taRight,
         taLeftJustify = taLeft,
         LeftAlign = taLeft,
-        RightAlign = taRight
+        RightAlign = taRight,
+        rtaLeft = taLeft
     }
 }
