@@ -1,21 +1,10 @@
-using AccountsManagerDLManagerUnit;
 using AccountsManagerUnit;
-using AuditAppSettingUnit;
-using AuditLockMdUnit;
-using AuditModelUnit;
 using AuditPrint.Units;
 using Borland.Delphi;
 using Borland.Vcl;
-using ClosingAuditCheckListModelUnit;
-using ClosingAuditModelUnit;
-using IniAuditSettingUnit;
 using MvClosingAuditCheckListUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvReportUtilsUnit;
-using MvTextModelUnit;
-using NavigationTreeServiceUnit;
-using PostConnectionUnit;
 using PrintClosingAuditCheckListUnit;
 using ReportTypesUnit;
 namespace MvClosingAuditCheckListUnit {
@@ -24,7 +13,7 @@ namespace MvClosingAuditCheckListUnit {
     /// service-organisation model but a different form id.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("MvClosingAuditCheckListUnit")]
-    public class TMvGoingCACheckListModel : TMvBaseClosingAuditCheckListModel {
+    public partial class TMvGoingCACheckListModel : TMvBaseClosingAuditCheckListModel {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
         public class GoingCACheckListModelClass : MvClosingAuditCheckListUnit.TMvBaseClosingAuditCheckListModel.nb {

@@ -1,21 +1,10 @@
-using AccountsManagerDLManagerUnit;
 using AccountsManagerUnit;
-using AuditAppSettingUnit;
-using AuditLockMdUnit;
-using AuditModelUnit;
 using AuditPrint.Units;
 using Borland.Delphi;
 using Borland.Vcl;
-using ClosingAuditCheckListModelUnit;
-using ClosingAuditModelUnit;
-using IniAuditSettingUnit;
 using MvClosingAuditCheckListUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
-using MvReportUtilsUnit;
-using MvTextModelUnit;
-using NavigationTreeServiceUnit;
-using PostConnectionUnit;
 using PrintClosingAuditCheckListUnit;
 using ReportTypesUnit;
 namespace MvClosingAuditCheckListUnit {
@@ -24,7 +13,7 @@ namespace MvClosingAuditCheckListUnit {
     /// it and supplies its fixed form id.
     /// </summary>
     [Borland.Delphi.TUnitNameAttribute("MvClosingAuditCheckListUnit")]
-    public class TMvServiceCACheckListModel : TMvBaseClosingAuditCheckListModel {
+    public partial class TMvServiceCACheckListModel : TMvBaseClosingAuditCheckListModel {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
         public class ServiceCACheckListModelClass : MvClosingAuditCheckListUnit.TMvBaseClosingAuditCheckListModel.nb {

@@ -1,9 +1,7 @@
 namespace PrintClosingAuditCheckListUnit
 {
     using Borland.Delphi;
-    using Borland.Delphi.System;
     using Borland.Vcl;
-    using CyveviaLoginUnit;
     using CyveviaRowFrameUnit;
     using MvClosingAuditCheckListUnit;
     using MvModelUnit;
@@ -18,7 +16,7 @@ namespace PrintClosingAuditCheckListUnit
     public partial class TPrintClosingAuditHead : AuditPrint.TAuditMvPrintout
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-        public partial class TPrintClosingAuditHeadClass : AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass
+        public partial class TPrintClosingAuditHeadClass : AuditPrint.TAuditMvPrintout.gm
         {
             /// <summary>
             /// This class object records which printout type it creates and links to its parent
@@ -27,7 +25,7 @@ namespace PrintClosingAuditCheckListUnit
             public TPrintClosingAuditHeadClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TPrintClosingAuditHead).TypeHandle;
-                this.FClassParent = AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass.AuditMvPrintoutClassInstance;
+                this.FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
             }
         
             /// <summary>
@@ -91,7 +89,7 @@ namespace PrintClosingAuditCheckListUnit
             /// Builds a head printout from the report name, storage unit, form item and form
             /// address.
             /// </summary>
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return new TPrintClosingAuditHead(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
@@ -104,12 +102,8 @@ namespace MvClosingAuditCheckListUnit
 {
     using Borland.Delphi;
     using Borland.Vcl;
-    using ClosingAuditCheckListAssembly;
-    using CyveviaTextConstantsUnit;
-    using MvEnterStringUnit;
     using MvModelUnit;
     using MvRoutineDescriptionUnit;
-    using PostConnectionUnit;
     using ReportTypesUnit;
     using System;
     using System.Resources;
@@ -119,12 +113,12 @@ namespace MvClosingAuditCheckListUnit
     public partial class TMvAdministrationCACheckListModel : TMvBaseClosingAuditCheckListModel
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-        public partial class TMvAdministrationCACheckListModelClass : TMvBaseClosingAuditCheckListModel.TMvBaseClosingAuditCheckListModelClass
+        public partial class TMvAdministrationCACheckListModelClass : TMvBaseClosingAuditCheckListModel.nb
         {
             public TMvAdministrationCACheckListModelClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TMvAdministrationCACheckListModel).TypeHandle;
-                this.FClassParent = TMvBaseClosingAuditCheckListModel.TMvBaseClosingAuditCheckListModelClass.MvBaseClosingAuditCheckListModelClassInstance;
+                this.FClassParent = TMvBaseClosingAuditCheckListModel.nb.bpe;
             }
         
             static TMvAdministrationCACheckListModelClass()
@@ -142,7 +136,7 @@ namespace MvClosingAuditCheckListUnit
                 return "administration-check-list";
             }
         
-            public override object Create(MvNavigationTreeUnit.TMvFormItemMd ItemMd)
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd)
             {
                 return new TMvAdministrationCACheckListModel(ItemMd);
             }
@@ -151,7 +145,7 @@ namespace MvClosingAuditCheckListUnit
             /// LoadMode defaults to lmDefault when a caller leaves it out. The XML node and file
             /// version are passed unchanged to the model constructor.
             /// </summary>
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelLoadMode.lmDefault)] MvModelUnit.TMd.TModelLoadMode LoadMode)
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa)0)] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa LoadMode)
             {
                 return new TMvAdministrationCACheckListModel(ModelElement, FileVersion, LoadMode);
             }
@@ -162,12 +156,8 @@ namespace MvClosingAuditCheckListUnit
 
 namespace PrintClosingAuditCheckListUnit
 {
-    using AuditPrint.Units;
     using Borland.Delphi;
-    using Borland.Delphi.System;
-    using CyveviaLoginUnit;
     using CyveviaRowFrameUnit;
-    using CyveviaStringItemUnit;
     using MvModelUnit;
     using MvNavigationTreeUnit;
     using ReportTypesUnit;
@@ -206,7 +196,7 @@ namespace PrintClosingAuditCheckListUnit
             /// This class is abstract, so its class object returns null instead of an instance.
             /// Callers must handle a null result.
             /// </summary>
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -217,12 +207,12 @@ namespace PrintClosingAuditCheckListUnit
     public abstract partial class TPrintBaseClosingAuditCheckList : AuditPrint.TAuditMvPrintout
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public partial class TPrintBaseClosingAuditCheckListClass : AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass
+        public partial class TPrintBaseClosingAuditCheckListClass : AuditPrint.TAuditMvPrintout.gm
         {
             public TPrintBaseClosingAuditCheckListClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TPrintBaseClosingAuditCheckList).TypeHandle;
-                this.FClassParent = AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass.AuditMvPrintoutClassInstance;
+                this.FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
             }
         
             static TPrintBaseClosingAuditCheckListClass()
@@ -232,17 +222,17 @@ namespace PrintClosingAuditCheckListUnit
             }
         
             /// <summary>
-            /// Subclasses override this to name their own caption text file.
+            /// Subclasses override this to name their own caption text file; the base names none.
             /// </summary>
             public virtual string GetFileName()
             {
-                return this.GetFileName();
+                return "";
             }
         
             /// <summary>
             /// Returns null because the base printout is abstract and cannot be instantiated.
             /// </summary>
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -275,7 +265,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditBookkeepingCACheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -308,7 +298,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditMoneyLaunderingCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -341,7 +331,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditUsingOthersWorkCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -375,7 +365,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditEventAfterBalanceSheetDayCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -409,7 +399,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditStatementFromBoardCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -443,7 +433,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditEvalutaionOfIrregularityCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -456,12 +446,8 @@ namespace MvClosingAuditCheckListUnit
 {
     using Borland.Delphi;
     using Borland.Vcl;
-    using ClosingAuditCheckListAssembly;
-    using CyveviaTextConstantsUnit;
-    using MvEnterStringUnit;
     using MvModelUnit;
     using MvRoutineDescriptionUnit;
-    using PostConnectionUnit;
     using ReportTypesUnit;
     using System;
     using System.Resources;
@@ -471,12 +457,12 @@ namespace MvClosingAuditCheckListUnit
     public partial class TMvCommunicationCACheckListModel : TMvBaseClosingAuditCheckListModel
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public partial class TMvCommunicationCACheckListModelClass : TMvBaseClosingAuditCheckListModel.TMvBaseClosingAuditCheckListModelClass
+        public partial class TMvCommunicationCACheckListModelClass : TMvBaseClosingAuditCheckListModel.nb
         {
             public TMvCommunicationCACheckListModelClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TMvCommunicationCACheckListModel).TypeHandle;
-                this.FClassParent = TMvBaseClosingAuditCheckListModel.TMvBaseClosingAuditCheckListModelClass.MvBaseClosingAuditCheckListModelClassInstance;
+                this.FClassParent = TMvBaseClosingAuditCheckListModel.nb.bpe;
             }
         
             static TMvCommunicationCACheckListModelClass()
@@ -494,12 +480,12 @@ namespace MvClosingAuditCheckListUnit
                 return "communication";
             }
         
-            public override object Create(MvNavigationTreeUnit.TMvFormItemMd ItemMd)
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd)
             {
                 return new TMvCommunicationCACheckListModel(ItemMd);
             }
         
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelLoadMode.lmDefault)] MvModelUnit.TMd.TModelLoadMode LoadMode)
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue((MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa)0)] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa LoadMode)
             {
                 return new TMvCommunicationCACheckListModel(ModelElement, FileVersion, LoadMode);
             }
@@ -510,12 +496,8 @@ namespace MvClosingAuditCheckListUnit
 
 namespace PrintClosingAuditCheckListUnit
 {
-    using AuditPrint.Units;
     using Borland.Delphi;
-    using Borland.Delphi.System;
-    using CyveviaLoginUnit;
     using CyveviaRowFrameUnit;
-    using CyveviaStringItemUnit;
     using MvModelUnit;
     using MvNavigationTreeUnit;
     using ReportTypesUnit;
@@ -549,7 +531,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditCommunicationCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -582,7 +564,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditRelatedPartyCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -615,7 +597,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditServiceOrganisationCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -648,7 +630,7 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditGoingOnConcernCheckList.txt";
             }
         
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return null;
             }
@@ -659,16 +641,11 @@ namespace PrintClosingAuditCheckListUnit
 
 namespace PrintRoutineDescriptionUnit
 {
-    using AuditPrint.Units;
     using Borland.Delphi;
-    using Borland.Delphi.System;
     using Borland.Vcl;
-    using CyveviaLoginUnit;
     using CyveviaRowFrameUnit;
-    using CyveviaStringItemUnit;
     using MvModelUnit;
     using MvNavigationTreeUnit;
-    using PostConnectionUnit;
     using ReportTypesUnit;
     using System;
     using System.Resources;
@@ -678,12 +655,12 @@ namespace PrintRoutineDescriptionUnit
     public partial class TPrintRoutineDescriptionHead : AuditPrint.TAuditMvPrintout
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-        public partial class TPrintRoutineDescriptionHeadClass : AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass
+        public partial class TPrintRoutineDescriptionHeadClass : AuditPrint.TAuditMvPrintout.gm
         {
             public TPrintRoutineDescriptionHeadClass() : base()
             {
                 this.FInstanceTypeHandle = typeof(TPrintRoutineDescriptionHead).TypeHandle;
-                this.FClassParent = AuditPrint.TAuditMvPrintout.TAuditMvPrintoutClass.AuditMvPrintoutClassInstance;
+                this.FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
             }
         
             static TPrintRoutineDescriptionHeadClass()
@@ -728,7 +705,7 @@ namespace PrintRoutineDescriptionUnit
                     // The conclusions of tests and observations are gathered from storage across
                     // the routine description forms. An empty string is passed as the third
                     // argument.
-                    PostConnectionUnit.IFormMemoList memoList = MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.GetRoutineDescriptionConclusionOfTestsAndObservations(MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.TMvRoutineDescriptionModelClass.MvRoutineDescriptionModelClassInstance, Report.AppStorageUnit, "");
+                    AccountClaimConnectionUnit.IFormMemoList memoList = MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.GetRoutineDescriptionConclusionOfTestsAndObservations(MvRoutineDescriptionUnit.TMvRoutineDescriptionModel.jn.blr, Report.AppStorageUnit, "");
                     // The section heading (caption index 2) is printed only when that caption
                     // exists and a memo list was returned.
                     if (captions.Count > 2 && memoList != null)
@@ -784,7 +761,7 @@ namespace PrintRoutineDescriptionUnit
             /// Unlike the abstract checklist printouts, this concrete class returns a real
             /// instance.
             /// </summary>
-            public override object Create(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
                 return new TPrintRoutineDescriptionHead(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }

@@ -6,7 +6,7 @@ namespace PrintRoutineDescriptionUnit
     // The constructors of the routine description printouts and their class references' singletons (no other file holds them).
     public partial class TPrintRoutineDescriptionHead
     {
-        public static PrintRoutineDescriptionHeadClass bsq;
+        public static TPrintRoutineDescriptionHeadClass PrintRoutineDescriptionHeadClassInstance;
 
         public TPrintRoutineDescriptionHead(string ReportName, TBaseAppStorageUnit AppStorageUnit, TMvFormItemMd MvFormItemMd, string FormAddress)
             : base(ReportName, AppStorageUnit, MvFormItemMd, FormAddress)

@@ -33,6 +33,12 @@ namespace Borland.Delphi.Units
             return string.CompareOrdinal(A ?? "", B ?? "");
         }
 
+        /// <summary>The same compare under the name some units call it by.</summary>
+        public static int CompareStr(string A, string B)
+        {
+            return __n5c13c701d68c16d38d30a747(A, B);
+        }
+
         /// <summary>The metaclass of an object (Delphi's ClassType as a class reference).</summary>
         public static TClass __nef0726f7190bd53527b35cfc(object Obj)
         {
