@@ -25,6 +25,10 @@ namespace AuditPrint
         fontNormalText = afNormal,
         fontBoldText = afBold,
         apNormal = afNormal,
-        faIndent1 = afBold
+        faIndent1 = afBold,
+        fontBoldBiggerText = afSubHeader,
+        afmNormal = afNormal,
+        afmComplimentingLabel = afBold,
+        afmCaptionRow = afBold
     }
 }

@@ -68,6 +68,21 @@ namespace AuditPrint
             NewRow(TRowSpacing.rsNormal);
         }
 
+        /// <summary>A column's texts under its caption (in bold), a row each; the empty ones left out.</summary>
+        public void PrintColumn(string Caption, TColMd Column, int RowCount)
+        {
+            TextPrint(Caption, 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
+            NewRow(TRowSpacing.rsNormal);
+            for (int Row = 0; Row < RowCount && Row < Column.RowCount(); Row++)
+            {
+                string Text = CellText(Column.get_Value(Row));
+                if (Text.Trim() == "")
+                    continue;
+                LongTextPrint(Text, 0.0, GlueToRightMargin(), Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
+                NewRow(TRowSpacing.rsNormal);
+            }
+        }
+
         public const string cCheckList = "checklist";
 
         /// <summary>A form's checklist as the forms hold it: a grid of questions, their answers ("yes"/"no") and comments.</summary>

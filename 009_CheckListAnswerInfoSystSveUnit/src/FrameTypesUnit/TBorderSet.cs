@@ -12,6 +12,9 @@ namespace FrameTypesUnit
         bsLeft = 1,
         bsTop = 2,
         bsRight = 4,
-        bsBottom = 8
+        bsBottom = 8,
+        bsNoLines = bsMiddle,
+        bsRightBottom = bsRight | bsBottom,
+        bsTopRightBottom = bsTop | bsRight | bsBottom
     }
 }

@@ -15,6 +15,17 @@ namespace MemoTextSplitUnit
                 FLines.Add(new TMemoLine(Line));
         }
 
+        /// <summary>No lines.</summary>
+        public TMemoLines()
+        {
+        }
+
+        /// <summary>Whether no line holds text.</summary>
+        public bool IsEmpty()
+        {
+            return FLines.TrueForAll(Line => string.IsNullOrEmpty(Line.JustGetText()));
+        }
+
         public int Count
         {
             get { return FLines.Count; }

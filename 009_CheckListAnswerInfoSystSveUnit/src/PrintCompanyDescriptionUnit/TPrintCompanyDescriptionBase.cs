@@ -32,7 +32,7 @@ namespace PrintCompanyDescriptionUnit
         /// the file cannot be read, or when it has seven lines or fewer.
         /// </summary>
         [TMethodAttribute(4)]
-        protected internal static void PrintRiskList(MetaClass Self, string aBasicAddress, TMvFormItemMd aMvFormItemMd, TAuditMvPrintout Report)
+        protected internal static void PrintRiskList(CompanyDescriptionBaseMeta Self, string aBasicAddress, TMvFormItemMd aMvFormItemMd, TAuditMvPrintout Report)
         {
             // This is checked before any allocation, so the early return leaves nothing to free.
             if (!TMvCompanyDescriptionModel.UseRiskPanel(aMvFormItemMd.FormId))
@@ -171,7 +171,7 @@ namespace PrintCompanyDescriptionUnit
                                         // frame, so no horizontal rule is drawn between lines of
                                         // the same row.
                                         if (j > 0)
-                                            TAuditPrintout.SecondRowOfCellRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.MetaClass, ref CyveviaRowFrame, 4);
+                                            TAuditPrintout.SecondRowOfCellRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 4);
                                         // The last line gets no NewRow here. The 14-unit NewRow
                                         // below ends the row, so a row never ends with an extra
                                         // blank line.
@@ -271,7 +271,7 @@ namespace PrintCompanyDescriptionUnit
         /// so an empty grid prints nothing.
         /// </summary>
         [TMethodAttribute(4)]
-        protected internal static void PrintRiskFactorsGrid(MetaClass Self, string aHeadline, string aGridAddress, TAuditMvPrintout Report)
+        protected internal static void PrintRiskFactorsGrid(CompanyDescriptionBaseMeta Self, string aHeadline, string aGridAddress, TAuditMvPrintout Report)
         {
             int i;
             int j;
@@ -354,7 +354,7 @@ namespace PrintCompanyDescriptionUnit
                                     if (j < Memos3.Count)
                                         Report.TextPrint(Memos3.get_Items(j).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
                                     if (j > 0)
-                                        TAuditPrintout.SecondRowOfCellRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.MetaClass, ref CyveviaRowFrame, 3);
+                                        TAuditPrintout.SecondRowOfCellRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
                                     if (j < Memos.Count - 1 || j < Memos2.Count - 1 || j < Memos3.Count - 1)
                                         Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
                                 }
@@ -364,9 +364,9 @@ namespace PrintCompanyDescriptionUnit
                                 // before reaching this point.
                                 if (i == lGridModel.RowCount())
                                     if (Memos.Count > 1 || Memos2.Count > 1 || Memos3.Count > 1)
-                                        TAuditPrintout.LastRowNoTopLineRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.MetaClass, ref CyveviaRowFrame, 3);
+                                        TAuditPrintout.LastRowNoTopLineRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
                                     else
-                                        TAuditPrintout.LastRowRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.MetaClass, ref CyveviaRowFrame, 3);
+                                        TAuditPrintout.LastRowRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
                                 Report.NewRow(TRowSpacing.rsValue, 14, CyveviaRowFrame);
                                 TAuditPrintout.InitRowFrame(Self, ref CyveviaRowFrame, 3);
                                 if (lFirst)
@@ -419,7 +419,7 @@ namespace PrintCompanyDescriptionUnit
         /// when no risk is found.
         /// </summary>
         [TMethodAttribute(4)]
-        protected internal static void PrintRiskSpecialRiskToggelOnGrid(MetaClass Self, TBaseAppStorageUnit AppStorageUnit, TAuditPrintout Report, string aHeadline, string aBasicAddress)
+        protected internal static void PrintRiskSpecialRiskToggelOnGrid(CompanyDescriptionBaseMeta Self, TBaseAppStorageUnit AppStorageUnit, TAuditPrintout Report, string aHeadline, string aBasicAddress)
         {
             int i;
             IFormRiskList lRiskList;
@@ -561,7 +561,7 @@ namespace PrintCompanyDescriptionUnit
         /// at full width. Nothing is printed when there are no forms with control risks.
         /// </summary>
         [TMethodAttribute(4)]
-        protected internal static void PrintControlRisk(MetaClass Self, TBaseAppStorageUnit AppStorageUnit, string HeaderText, TAuditMvPrintout Report)
+        protected internal static void PrintControlRisk(CompanyDescriptionBaseMeta Self, TBaseAppStorageUnit AppStorageUnit, string HeaderText, TAuditMvPrintout Report)
         {
             int i;
             int j;
@@ -619,7 +619,7 @@ namespace PrintCompanyDescriptionUnit
         /// from file indices 12 and 14 to 16.
         /// </summary>
         [TMethodAttribute(4)]
-        protected internal static void PrintControlGrid(MetaClass Self, TBaseAppStorageUnit AppStorageUnit, string aHeadline, string aGridAddress, TAuditMvPrintout Report)
+        protected internal static void PrintControlGrid(CompanyDescriptionBaseMeta Self, TBaseAppStorageUnit AppStorageUnit, string aHeadline, string aGridAddress, TAuditMvPrintout Report)
         {
             int i;
             TGridMd lGridModel;

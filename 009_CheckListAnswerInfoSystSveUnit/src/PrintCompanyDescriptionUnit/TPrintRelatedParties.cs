@@ -16,7 +16,7 @@ namespace PrintCompanyDescriptionUnit
         {
         }
 
-        internal static void PrintBodyContentToReport(TMetaClass Self, string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
+        internal static void PrintBodyContentToReport(CompanyDescriptionBaseMeta Self, string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
             var StringList = default(Borland.Vcl.TStringList);
             // The cast requires the report's storage unit to be a TAuditStorageUnit. The memo is
@@ -46,7 +46,7 @@ namespace PrintCompanyDescriptionUnit
 
         public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
-            PrintBodyContentToReport(TMetaClass.Instance, BasicAddress, MvFormItemMd, Report);
+            PrintBodyContentToReport(CompanyDescriptionBaseMeta.bsv, BasicAddress, MvFormItemMd, Report);
         }
     }
 }

@@ -18,12 +18,12 @@ namespace PrintCompanyDescriptionUnit
 		#region class ra
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public new class ra : qv
+		public new class ra : CompanyDescriptionBaseMeta
 		{
 			public ra()
 			{
 				FInstanceTypeHandle = typeof(TPrintInformationSystemCompanyDescription).TypeHandle;
-				FClassParent = qv.bsv;
+				FClassParent = CompanyDescriptionBaseMeta.bsv;
 			}
 
 			// Initializer for class ra
@@ -113,7 +113,7 @@ namespace PrintCompanyDescriptionUnit
 
 						// Risks stay inside the file check, so a missing heading file suppresses
 						// them too.
-						PrintRiskList(BasicAddress, MvFormItemMd, Report);
+						PrintRiskList(this, BasicAddress, MvFormItemMd, Report);
 
 					}
 				}
@@ -147,12 +147,12 @@ namespace PrintCompanyDescriptionUnit
 		#region class rb
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public new class rb : qv
+		public new class rb : CompanyDescriptionBaseMeta
 		{
 			public rb()
 			{
 				FInstanceTypeHandle = typeof(TPrintMaterialityNumber).TypeHandle;
-				FClassParent = qv.bsv;
+				FClassParent = CompanyDescriptionBaseMeta.bsv;
 			}
 
 			// Initializer for class rb
@@ -218,7 +218,7 @@ namespace PrintCompanyDescriptionUnit
 						Txt = ((MvModelUnit.TStrMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/annotations"))).Value;
 						if (L.Count > 4 && System.String.Compare(Txt, "") != 0) Report.PrintMemo(L[4], Txt);
 
-                        PrintRiskList(BasicAddress, MvFormItemMd, Report);
+                        PrintRiskList(this, BasicAddress, MvFormItemMd, Report);
 					}
 
                     // This sits inside the try but outside the file check, so attachments print
@@ -249,12 +249,12 @@ namespace PrintCompanyDescriptionUnit
 		#region class rc
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public new class rc : qv
+		public new class rc : CompanyDescriptionBaseMeta
 		{
 			public rc()
 			{
 				FInstanceTypeHandle = typeof(TPrintItEnvironmentCompanyDescription).TypeHandle;
-				FClassParent = qv.bsv;
+				FClassParent = CompanyDescriptionBaseMeta.bsv;
 			}
 
 			// Initializer for class rc
@@ -275,7 +275,7 @@ namespace PrintCompanyDescriptionUnit
 					// PrintGrid for both checklists.
 					if (AuditPrint.Units.AuditPrint.FillStringListFromFile(L, "CompanyDescriptionItEnvironment.txt") == true && AuditPrint.Units.AuditPrint.FillStringListFromFile(CheckL, "GenericCheckList.txt") == true)
 					{
-						PrintControlRisk(Storage, L[5], Report);
+						PrintControlRisk(this, Storage, L[5], Report);
 
 						// Either the structured checklist or the free-text memo is printed for
 						// evaluation, never both. The flag stored in the engagement chooses which.
@@ -315,7 +315,7 @@ namespace PrintCompanyDescriptionUnit
 
 						// The control grid reads its rows from the controls-model-endless path
 						// under this form's address.
-						if (L.Count > 3) PrintControlGrid(Storage, L[3], BasicAddress + "/" + "controls-model-endless", Report);
+						if (L.Count > 3) PrintControlGrid(this, Storage, L[3], BasicAddress + "/" + "controls-model-endless", Report);
 
 						string Txt1 = ((MvModelUnit.TStrMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/summary-memo"))).Value;
 						// The summary heading is printed on its own line in caption style. The
@@ -327,7 +327,7 @@ namespace PrintCompanyDescriptionUnit
 							Report.PrintMemo("", Txt1);
 						}
 
-						PrintRiskList(BasicAddress, MvFormItemMd, Report);
+						PrintRiskList(this, BasicAddress, MvFormItemMd, Report);
 						// Extra spacing after the risk list keeps it apart from the attachment
 						// list printed after finally.
 						Report.NewRow(TRowSpacing.rsOneAndHalf);
@@ -357,12 +357,12 @@ namespace PrintCompanyDescriptionUnit
 		#region class rd
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public new class rd : qv
+		public new class rd : CompanyDescriptionBaseMeta
 		{
 			public rd()
 			{
 				FInstanceTypeHandle = typeof(TPrintInregularityAndErrorsCompanyDescription).TypeHandle;
-				FClassParent = qv.bsv;
+				FClassParent = CompanyDescriptionBaseMeta.bsv;
 			}
 
 			// Initializer for class rd
@@ -394,18 +394,18 @@ namespace PrintCompanyDescriptionUnit
 
 						// The two factor grids share one printer and differ only in the sub-path
 						// under this form's address.
-						if (L.Count > 3) PrintRiskFactorsGrid(L[3],(BasicAddress + "/" +"financial-report-errors"),Report);
-						if (L.Count > 4) PrintRiskFactorsGrid(L[4],(BasicAddress + "/" +"owner-errors"),Report);
+						if (L.Count > 3) PrintRiskFactorsGrid(this, L[3],(BasicAddress + "/" +"financial-report-errors"),Report);
+						if (L.Count > 4) PrintRiskFactorsGrid(this, L[4],(BasicAddress + "/" +"owner-errors"),Report);
 						// This takes the form item as well as the base address, unlike the factor
 						// grids.
-						if (L.Count > 5) PrintRiskGrid(L[5],BasicAddress, Report, MvFormItemMd);
+						if (L.Count > 5) PrintRiskSpecialRiskToggelOnGrid(this, Report.AppStorageUnit, Report, L[5], BasicAddress);
 
 						Txt = ((MvModelUnit.TStrMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/conclusion-memo"))).Value;
 						if (L.Count > 6 && System.String.Compare(Txt, "") != 0) Report.PrintMemo(L[6], Txt);
 
 						// The risk list comes after the conclusion memo and before the
 						// attachments.
-						PrintRiskList(BasicAddress, MvFormItemMd, Report);
+						PrintRiskList(this, BasicAddress, MvFormItemMd, Report);
 					}
 				}
 				finally

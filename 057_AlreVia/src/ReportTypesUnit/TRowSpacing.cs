@@ -21,7 +21,10 @@ namespace ReportTypesUnit
         rsThreeHalf = rsOneAndHalf,
         rsSingel = rsNormal,
         rsDoubleSpace = rsDouble,
+        rsAuto = rsNormal,
+        rsEmpty = rsNormal,
         rsCustom = 4,
-        rsFixed = rsCustom
+        rsFixed = rsCustom,
+        rsValue = rsCustom
     }
 }
