@@ -55,7 +55,7 @@ namespace PrintPlanningUnit
 
         public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
-            PrintBodyContentToReport(TMetaClass.Instance, BasicAddress, MvFormItemMd, Report);
+            PrintBodyContentToReport(TAuditMvPrintout.gm.biu, BasicAddress, MvFormItemMd, Report);
         }
     }
 
@@ -90,7 +90,7 @@ namespace PrintPlanningUnit
 
         public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
-            PrintBodyContentToReport(TMetaClass.Instance, BasicAddress, MvFormItemMd, Report);
+            PrintBodyContentToReport(TAuditMvPrintout.gm.biu, BasicAddress, MvFormItemMd, Report);
         }
     }
 }
