@@ -29,6 +29,7 @@ namespace AuditPrint
         fontBoldBiggerText = afSubHeader,
         afmNormal = afNormal,
         afmComplimentingLabel = afBold,
-        afmCaptionRow = afBold
+        afmCaptionRow = afBold,
+        afHeading = afHeadline
     }
 }

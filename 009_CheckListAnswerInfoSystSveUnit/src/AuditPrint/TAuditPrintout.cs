@@ -42,6 +42,12 @@ namespace AuditPrint
             NewRow(TRowSpacing.rsOneAndHalf);
         }
 
+        /// <summary>The headline of a part of a form's printout (the form of the tree item).</summary>
+        public void PrintHeadline(string Headline, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd)
+        {
+            PrintHeadline(Headline);
+        }
+
         /// <summary>A memo: its caption in bold on a row of its own, then the text over the width of the page.</summary>
         public void PrintMemo(string Caption, string MemoText)
         {

@@ -2,21 +2,16 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 using AuditPrint;
-using CyveviaAssignmentEntryRowUtilsUnit;
 using SignatureFrameUnit;
 using PrintGeneralUnit;
 using MvAssignmentEntryUnit;
 using MvUtilsUnit;
 using MvModelUnit;
-using StringUtilitiesUnit;
 using BaseAppStorageUnit;
 using AuditStorageUnit;
 using MvNavigationTreeUnit;
 using ReportTypesUnit;
-using BaseCompanyUnit;
 using FrameTypesUnit;
-using CompanyYearBudgetPlanningUnit;
-using CompanyYearUnit;
 using CyveviaRowFrameUnit;
 using MemoTextSplitUnit;
 
@@ -241,7 +236,7 @@ namespace PrintAssignmentEntryUnit
 					{
 						State.Report.TextPrint(State.StringList.get_Strings(15), 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
 						State.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-						State.AssignmentGridModel = (MvModelUnit.TGridMd)State.Report.MM.GetModelWithAddress("/root/years[1]/" + TMvAssignmentEntryModel.he.bqs.GroupString() + "/" + TMvAssignmentEntryModel.he.bqs.HardCodedFormId() + "/" + "assignmentstaff-model-endless");
+						State.AssignmentGridModel = (MvModelUnit.TGridMd)State.Report.MM.GetModelWithAddress("/root/years[1]/" + TMvAssignmentEntryModel.Metaclass.Instance.GroupString() + "/" + TMvAssignmentEntryModel.Metaclass.Instance.HardCodedFormId() + "/" + "assignmentstaff-model-endless");
 						MvModelUnit.TGridMd BudgetModel = TMvAssignmentEntryModel.GetBudgetGrid(StorageUnit);
 						State.GridModel = (MvModelUnit.TGridMd)State.Report.MM.GetModelWithAddress(BasicAddress + "/" + "budget-grid");
 						if (State.AssignmentGridModel != null && BudgetModel != null && State.GridModel != null)

@@ -53,4 +53,18 @@ namespace Borland.Delphi
     public sealed class TResourceKeyStringAttribute : System.Attribute
     {
     }
+
+    /// <summary>Marks a Delphi record compiled as a .NET struct.</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TRecordAttribute : Attribute
+    {
+    }
+
+    /// <summary>The Delphi type of a record's field ("DelphiType: TStringList").</summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class TFieldAttribute : Attribute
+    {
+        public readonly string Description;
+        public TFieldAttribute(string Description) { this.Description = Description; }
+    }
 }
