@@ -30,6 +30,7 @@ namespace AuditPrint
         afmNormal = afNormal,
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
-        afHeading = afHeadline
+        afHeading = afHeadline,
+        afStandard = afNormal
     }
 }

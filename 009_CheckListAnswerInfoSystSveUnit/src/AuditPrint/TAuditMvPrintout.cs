@@ -58,10 +58,17 @@ namespace AuditPrint
             GetClassReference(GetType()).PrintBodyContent(BasicAddress, MvFormItemMd, Report);
         }
 
-        /// <summary>Prints this printout's form into Report, with no headline or page break of its own.</summary>
+        /// <summary>
+        /// Prints this printout's form into Report, with no headline or page break of its own (unless its class
+        /// reference prints it in a way of its own).
+        /// </summary>
         public void PrintNoPageBreakReportPart(TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
-            PrintBodyContent(MvFormItemMd.GetMvAddress(), MvFormItemMd, Report);
+            gm ClassReference = GetClassReference(GetType());
+            if (ClassReference != null && ClassReference.GetType().GetMethod("PrintNoPageBreakReportPart").DeclaringType != typeof(gm))
+                ClassReference.PrintNoPageBreakReportPart(MvFormItemMd, Report);
+            else
+                PrintBodyContent(MvFormItemMd.GetMvAddress(), MvFormItemMd, Report);
         }
 
         /// <summary>The files attached to the form, each on a row of its own after a blank row; nothing when there are none.</summary>
@@ -137,6 +144,12 @@ namespace AuditPrint
             /// <summary>Prints the form at BasicAddress into Sender; the form printouts override it.</summary>
             public virtual void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Sender)
             {
+            }
+
+            /// <summary>Prints the form of the tree item into Report (as PrintBodyContent prints it, at the form's address).</summary>
+            public virtual void PrintNoPageBreakReportPart(TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
+            {
+                PrintBodyContent(MvFormItemMd.GetMvAddress(), MvFormItemMd, Report);
             }
 
             public virtual object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, TMvFormItemMd MvFormItemMd, string FormAddress)

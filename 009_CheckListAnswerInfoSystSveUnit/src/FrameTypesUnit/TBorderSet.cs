@@ -15,6 +15,10 @@ namespace FrameTypesUnit
         bsBottom = 8,
         bsNoLines = bsMiddle,
         bsRightBottom = bsRight | bsBottom,
-        bsTopRightBottom = bsTop | bsRight | bsBottom
+        bsTopRightBottom = bsTop | bsRight | bsBottom,
+        brdsTop = bsTop,
+        brdsTopLeft = bsTop | bsLeft,
+        brdsTopRight = bsTop | bsRight,
+        brdsAll = bsLeft | bsTop | bsRight | bsBottom
     }
 }

@@ -21,12 +21,12 @@ namespace PrintPlanningUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class qn : TAuditMvPrintout.gc
+        public new partial class qn : TAuditMvPrintout.gm
         {
             public qn()
             {
                 FInstanceTypeHandle = typeof(TPrintBudgetPlanning).TypeHandle;
-                FClassParent = TAuditMvPrintout.gc.bgv;
+                FClassParent = TAuditMvPrintout.gm.biu;
             }
             /// <summary>
             /// The static constructor creates the single class-reference instance and then forces
@@ -68,14 +68,14 @@ namespace PrintPlanningUnit
                 // lines.
                 Report.TextPrint(visibleIndices.get_Strings(15), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
                 Report.NewRow(TRowSpacing.rspAllignTop);
-                mdAssignmentList = (TGridMd)Report.MM.GetModelWithAddress("/root/years[1]/" + TMvAssignmentEntryModel.gk.bhd.GroupString() + "/" + TMvAssignmentEntryModel.gk.bhd.HardCodedFormId() + "/" + "assignmentstaff-model-endless");
+                mdAssignmentList = (TGridMd)Report.MM.GetModelWithAddress("/root/years[1]/" + TMvAssignmentEntryModel.Metaclass.Instance.GroupString() + "/" + TMvAssignmentEntryModel.Metaclass.Instance.HardCodedFormId() + "/" + "assignmentstaff-model-endless");
                 if (mdAssignmentList != null)
                 {
                   // Both arrays are sized to the staff count and indexed from zero, while grid
-                  // rows are read from 1. Entry i - 1 therefore belongs to grid row i. Math.Max
+                  // rows are read from 1. Entry i - 1 therefore belongs to grid row i. System.Math.Max
                   // keeps the length from going negative.
-                  totalHoursVisible = new double[Math.Max(mdAssignmentList.RowCount(), 0)];
-                  lastToolRates = new double[Math.Max(mdAssignmentList.RowCount(), 0)];
+                  totalHoursVisible = new double[System.Math.Max(mdAssignmentList.RowCount(), 0)];
+                  lastToolRates = new double[System.Math.Max(mdAssignmentList.RowCount(), 0)];
                   try
                   {
                     // The frame has one column for the code, one for the text, one per staff
@@ -275,12 +275,12 @@ namespace PrintPlanningUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class qo : TAuditMvPrintout.gc
+        public new partial class qo : TAuditMvPrintout.gm
         {
             public qo()
             {
                 FInstanceTypeHandle = typeof(TPrintInstructionsPlanning).TypeHandle;
-                FClassParent = TAuditMvPrintout.gc.bgv;
+                FClassParent = TAuditMvPrintout.gm.biu;
             }
             static qo() { bqz = new TPrintInstructionsPlanning.qo(); RuntimeHelpers.RunClassConstructor(typeof(TPrintInstructionsPlanning).TypeHandle); }
             public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
@@ -322,12 +322,12 @@ namespace PrintPlanningUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class qp : TAuditMvPrintout.gc
+        public new partial class qp : TAuditMvPrintout.gm
         {
             public qp()
             {
                 FInstanceTypeHandle = typeof(TPrintSelectionPlanning).TypeHandle;
-                FClassParent = TAuditMvPrintout.gc.bgv;
+                FClassParent = TAuditMvPrintout.gm.biu;
             }
             static qp() { bra = new TPrintSelectionPlanning.qp(); RuntimeHelpers.RunClassConstructor(typeof(TPrintSelectionPlanning).TypeHandle); }
             public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)

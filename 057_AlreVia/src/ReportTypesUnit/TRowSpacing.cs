@@ -23,8 +23,10 @@ namespace ReportTypesUnit
         rsDoubleSpace = rsDouble,
         rsAuto = rsNormal,
         rsEmpty = rsNormal,
+        rspAllignTop = rsNormal,
         rsCustom = 4,
         rsFixed = rsCustom,
-        rsValue = rsCustom
+        rsValue = rsCustom,
+        rspDottedLine = rsCustom
     }
 }

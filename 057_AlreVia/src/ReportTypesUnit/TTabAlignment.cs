@@ -17,6 +17,8 @@ namespace ReportTypesUnit
         taLeftJustify = taLeft,
         LeftAlign = taLeft,
         RightAlign = taRight,
-        rtaLeft = taLeft
+        rtaLeft = taLeft,
+        talLeft = taLeft,
+        talRight = taRight
     }
 }
