@@ -1,20 +1,46 @@
-using CYVEVIASettingsUnit;
+using System;
+using System.IO;
 
 namespace RePaths.Units
 {
     /// <summary>
-    /// The program's folders and the user's print settings, as the settings keep them (issue11 holds this unit; only the
-    /// member the printouts call is written here).
+    /// Unit class of RePaths: the audit program's folders, as the user set them in the settings (section "Paths").
     /// </summary>
     [Borland.Delphi.TUnitName("RePaths")]
-    public static class RePaths
+    public sealed class RePaths
     {
+        const string cPathsSection = "Paths";
+
+        /// <summary>
+        /// The template library: the folder of the templates new documents are made from and templates are saved to (setting
+        /// "TemplatesPath"; "Templates" in the program's shared data folder when none is set), with a trailing delimiter
+        /// when AddDelimiter.
+        /// </summary>
+        public static string GetTemplatesPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "TemplatesPath", "", false);
+            if (Result == "")
+                Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
         public const string cOptionsSection = "Options";
+
+        /// <summary>
+        /// The folder audit files are saved in (setting "SavePath"; the user's documents folder when none is set), with a
+        /// trailing delimiter when AddDelimiter; AllUsers reads the setting of all users.
+        /// </summary>
+        public static string GetSavePath(bool AddDelimiter, bool AllUsers)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "SavePath", "", AllUsers);
+            if (Result == "")
+                Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
 
         /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>
         public static bool GetIfPageBreaks()
         {
-            return TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
     }
 }

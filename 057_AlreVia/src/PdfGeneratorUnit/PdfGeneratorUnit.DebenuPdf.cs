@@ -10,16 +10,10 @@ using Borland.Vcl.Units;
 
 using DebenuPDFLibraryDLL1511;
 
-using GraphicTypesUnit;
 using ReportTypesUnit;
-using ReportResultsUnit;
-using EmfColorStyleUnit;
-using HtmlOverviewCssUnit;
 using CYVEVIAMessagesUnit;
 using PdfExportSettingsUnit;
 using ExecuteExternalUnit;
-using FormLayoutUnit;
-using DataModelTypesUnit;
 using ReportGeneratorManagerUnit;
 namespace PdfGeneratorUnit
 {
@@ -519,7 +513,7 @@ namespace PdfGeneratorUnit
                 if (!TExecuteExternal.ConvertAnnotationInPdfToExternalDocuments(
                     FFileName, out ErrorMessage))
                 {
-                    FExportOptions.ExportSettings.ErrMsg(TErrMsgKind.ErrMsgKind_Error, 0, 
+                    FExportOptions.ExportSettings.ErrMsg(TErrMsgKind.emsgError, 0, 
                         SysUtils.Format(ReportGeneratorStrings.Units.ReportGeneratorStrings.ExportPdfFailedStr, new object[] { ErrorMessage }),
                         "", "");
                 }
