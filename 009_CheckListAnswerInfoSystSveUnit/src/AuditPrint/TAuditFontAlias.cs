@@ -23,6 +23,14 @@ namespace AuditPrint
         Normal = afNormal,
         Bold = afBold,
         fontNormalText = afNormal,
-        fontBoldText = afBold
+        fontBoldText = afBold,
+        apNormal = afNormal,
+        faIndent1 = afBold,
+        fontBoldBiggerText = afSubHeader,
+        afmNormal = afNormal,
+        afmComplimentingLabel = afBold,
+        afmCaptionRow = afBold,
+        afHeading = afHeadline,
+        afStandard = afNormal
     }
 }

@@ -18,8 +18,16 @@ namespace ReportTypesUnit
         rsSingle = rsNormal,
         rsSingleSpace = rsNormal,
         rsOneAndHalfSpace = rsOneAndHalf,
+        rsThreeHalf = rsOneAndHalf,
+        rsSingel = rsNormal,
+        rsDoubleSpace = rsDouble,
+        rsAuto = rsNormal,
+        rsEmpty = rsNormal,
+        rspAllignTop = rsNormal,
         rsCustom = 4,
         rsFixed = rsCustom,
-        RowSpacingFat = rsOneAndHalf
+        RowSpacingFat = rsOneAndHalf,
+        rsValue = rsCustom,
+        rspDottedLine = rsCustom
     }
 }

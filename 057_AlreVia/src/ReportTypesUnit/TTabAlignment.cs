@@ -20,6 +20,9 @@ namespace ReportTypesUnit
         RightAlign = taRight,
         Tab_RIGHT = taRight,
         toLeft = taLeft,
-        toRight = taRight
+        toRight = taRight,
+        rtaLeft = taLeft,
+        talLeft = taLeft,
+        talRight = taRight
     }
 }
