@@ -124,6 +124,7 @@ namespace Cyvevia.Engines.Delf.Base
 
         internal void getValue(int root, int inst, int attr, int row, out Value value, out bool locked)
         {
+            row = tableRow(attr, row);
             Tuple<Value, bool> cell;
             if (values.TryGetValue(root + " " + inst + " " + attr + " " + row, out cell))
             {
@@ -139,6 +140,7 @@ namespace Cyvevia.Engines.Delf.Base
 
         internal void setValue(int root, int inst, int attr, int row, Value value, bool locked)
         {
+            row = tableRow(attr, row);
             values[root + " " + inst + " " + attr + " " + row] = Tuple.Create(value, locked);
             // A value in an endless row makes the table at least that long.
             Section endless = endlessOf(attr);
@@ -154,6 +156,13 @@ namespace Cyvevia.Engines.Delf.Base
                         values[root + " " + inst + " " + rowCount.nodeNo + " -1"] = Tuple.Create((Value)new ValueInt(row + 1), true);
                 }
             }
+        }
+
+        // The row count belongs to the table, not to its rows: it is kept at row -1 whatever row it is asked at.
+        private int tableRow(int attr, int row)
+        {
+            Section n = node[attr];
+            return n.name == RowCountName && n.parent >= 0 && node[n.parent].tag == Group.TagEndless ? -1 : row;
         }
 
         private Section endlessOf(int nodeNo)

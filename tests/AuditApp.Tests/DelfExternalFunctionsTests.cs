@@ -191,7 +191,7 @@ namespace AuditApp.Tests
             {
                 TBinParamObj Date = Call("StringToDate", 256, "05.03.2024").Result;
                 Assert.Equal(TBinParamObj.vtDate, Date.ValueType);
-                Assert.Equal(new DateTime(2024, 3, 5), (DateTime)Date.Value);
+                Assert.Equal(new DateTime(2024, 3, 5), (DateTime)Date.Value.VDate);
                 Assert.Equal(TBinParamObj.vtNothing, Call("StringToDate", 256, "31.02.2024").Result.ValueType);
                 Assert.Equal(TBinParamObj.vtNothing, Call("StringToDate", 3, 5).Result.ValueType);
             }

@@ -7,7 +7,7 @@ namespace Cyvevia.Engines.Delf.Api
     /// The form engine's entry for the Delphi side: the loaded Delf packages (one engine each),
     /// known by package id.
     /// </summary>
-    public static class EngineApi
+    public static partial class EngineApi
     {
         static readonly Dictionary<string, DomKnow> FPackages = new Dictionary<string, DomKnow>();
 

@@ -1,16 +1,7 @@
 using System;
-using System.Windows.Forms;
-using Borland.Delphi.System;
-using DelfAssemblyUnit;
-using DelfBinEngineUnit;
 using DelfInterfaceUnit;
-using DelfNetTypesUnit;
-using SsnAssemblyUnit;
-using StorageAssemblyUnit;
-using DelfNetComAssemblyUnit;
 using DelfTypesUnit;
 using Borland.Vcl;
-using AddressManagerAssemblyUnit;
 namespace DelfAttributeObserverUnit
 {
 	[Borland.Delphi.TUnitName("DelfAttributeObserverUnit")]

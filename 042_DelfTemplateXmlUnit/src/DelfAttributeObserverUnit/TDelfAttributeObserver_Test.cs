@@ -1,14 +1,9 @@
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using System.ComponentModel;
-using DelfCustomerUnit;
-using DelfControlsUnit;
 using DelfTypesUnit;
-using StringUnit;
 using DelfInterfaceUnit;
 using DelfAddressUnit;
-using AppModuleHelperUnit;
-using AddressParserUnit_Uni.DelfAddressParserUnit;
 
 namespace DelfAttributeObserverUnit
 {

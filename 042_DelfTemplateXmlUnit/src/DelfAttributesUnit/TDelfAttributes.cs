@@ -125,6 +125,34 @@ namespace DelfAttributesUnit
             Set(Address, ValueNothing.valueNothing, true);
         }
 
+        /// <summary>A date attribute's value (kept in the engine as "yyyy-mm-dd").</summary>
+        public static void SetDateAttribute(IDelfAddress Address, TDateTime Value)
+        {
+            Set(Address, new ValueDate(((DateTime)Value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)), true);
+        }
+
+        /// <summary>A personal or organisation number attribute's value, as its text.</summary>
+        public static void SetSSNAttribute(IDelfAddress Address, string Value)
+        {
+            Set(Address, new ValueSsn(Value ?? ""), true);
+        }
+
+        /// <summary>
+        /// The attribute's value as the engine answers it, in a new message (the caller frees it):
+        /// its path (a copy of the address's) and one parameter with the value, its type and lock.
+        /// </summary>
+        public static DelfTypesUnit.TBinMsgArgObj GetData(IDelfAddress Address)
+        {
+            DomKnow Engine;
+            Attr A = GetAttr(Address, out Engine);
+            BArg Arg = new BArg(Engine, Section.CmdGetData, Address.BinPath.ToMeta());
+            A.cmDCBGetData2(Arg);
+            DelfTypesUnit.TBinMsgArgObj Result = new DelfTypesUnit.TBinMsgArgObj();
+            DelfEngineCSharpApiInterfaceUnit.TDelfEngineCSharpApiInterface.CSharp_BArg_To_Delphi_BinMsgArgObj(Arg, Result);
+            Result.BinPath = Address.BinPath.Clone();
+            return Result;
+        }
+
         /// <summary>Locks or unlocks the value the attribute holds.</summary>
         public static void SetLock(IDelfAddress Address, bool Locked)
         {

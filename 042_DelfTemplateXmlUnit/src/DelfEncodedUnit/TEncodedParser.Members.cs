@@ -54,6 +54,18 @@ namespace DelfEncodedUnit
             Strings.Add(MakeItem(Item.ToString(), RemoveQuotes, RemoveDateAndSsnSyntax));
         }
 
+        /// <summary>
+        /// The items of an encoded tuple "(item,item,…)" in a new string list (the caller frees it),
+        /// read as the items of a list.
+        /// </summary>
+        public static TStringList ParseTupleAsStringList(string Encoded, bool RemoveQuotes, bool RemoveDateAndSsnSyntax)
+        {
+            string Text = (Encoded ?? "").Trim();
+            if (Text.StartsWith("(") && Text.EndsWith(")"))
+                Text = Text.Substring(1, Text.Length - 2);
+            return ParseAsStringList("[" + Text + "]", RemoveQuotes, RemoveDateAndSsnSyntax);
+        }
+
         /// <summary>The list without its brackets ("[3,5]" -> "3,5"); a value that is no list comes back as it is.</summary>
         public static string RemoveListSyntax(string Encoded)
         {

@@ -86,10 +86,12 @@ namespace DelfInterfaceUnit
             return Result;
         }
 
-        /// <summary>Sets the states of the package's engine; when no package evaluates any more, the commands put aside run.</summary>
+        /// <summary>Sets the states of the package's engine (the engine keeps them too); when no package evaluates any more, the commands put aside run.</summary>
         public void SetDelfStates([In] string PackageId, TDelfInterfaceStateSet States)
         {
+            TDelfInterfaceStateSet OldStates = GetDelfStates(PackageId);
             FStates[PackageId ?? ""] = States;
+            EngineInterface.StateChanged(PackageId, OldStates, States);
             if (!IsEvaluating())
                 FStack.Execute();
         }
@@ -145,7 +147,7 @@ namespace DelfInterfaceUnit
         }
 
         /// <summary>
-        /// Lists in Msg.BinDataList the nodes right under the node at Msg.BinPath (the form's top
+        /// Lists in Msg.BinDataList (in place of what it held) the nodes right under the node at Msg.BinPath (the form's top
         /// when its Attribute is -1): sections (pages, groups, endless sections) as mmtClassStart,
         /// fields as mmtAttributeDef; the attributes of a node are not listed. False when the path
         /// names no form instance.
@@ -155,6 +157,7 @@ namespace DelfInterfaceUnit
             Form F = Msg.BinPath != null ? TDelfAddressFactory.GetForm(Msg.BinPath) : null;
             if (F == null || !F.hasInstance(Msg.BinPath.Root, Msg.BinPath.Instance))
                 return false;
+            Msg.BinDataList.Clear();
             foreach (Section Node in F.node)
             {
                 if (Node.parent != Msg.BinPath.Attribute || Node.tag == Attr.TagAttr)

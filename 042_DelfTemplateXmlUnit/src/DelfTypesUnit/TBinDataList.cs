@@ -15,6 +15,14 @@ namespace DelfTypesUnit
             return (TBinParamObj)base.get_Items(Index);
         }
 
+        /// <summary>A new empty parameter at the end of the list.</summary>
+        public TBinParamObj AddNew()
+        {
+            TBinParamObj Result = new TBinParamObj();
+            Add(Result);
+            return Result;
+        }
+
         public new TBinParamObj this[int Index]
         {
             get { return get_Items(Index); }

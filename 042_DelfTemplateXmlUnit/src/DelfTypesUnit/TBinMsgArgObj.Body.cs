@@ -6,8 +6,11 @@ namespace DelfTypesUnit
     /// </summary>
     public partial class TBinMsgArgObj
     {
-        public TBinPathObj BinPath;
+        public TBinPathObj BinPath = new TBinPathObj();
         public readonly TBinDataList BinDataList = new TBinDataList();
+        /// <summary>The engine command (dcXxx number) the message carries; -1 in an answer that refuses it.</summary>
+        public int Command;
+        public int CallerId;
 
         public void Dispose()
         {

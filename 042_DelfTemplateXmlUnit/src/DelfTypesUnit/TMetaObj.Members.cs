@@ -17,12 +17,12 @@ namespace DelfTypesUnit
         MetaField = tMetaField,
         // The kinds of the nodes the engine lists under a node (TDelfInterface.GetMetaData): a
         // section (page, group, endless section) starts, ends; an item starts, ends; a field
-        // (attribute definition).
+        // (attribute definition: the field kind under its other name, which the endless sort compares).
         mmtClassStart,
         mmtClassEnd,
         mmtItemStart,
         mmtItemEnd,
-        mmtAttributeDef
+        mmtAttributeDef = tMetaField
     }
 
     /// <summary>
@@ -31,7 +31,8 @@ namespace DelfTypesUnit
     public partial class TMetaObj
     {
         public TMetaTag MetaTag;
-        public TBinPathObj BinPath;
+        public TBinPathObj BinPath = new TBinPathObj();
+        public TBinTypeObj BinType;
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ namespace StandardExternalFunctionsUnit
     {
         /// <summary>
         /// Adds the unit's functions to the function manager, once (Added): Trim, TrimLeft, TrimRight,
-        /// Implode, EndlessAdd, EndlessInsert, CreateForm, DeleteForm, ChangeInstanceNo,
+        /// Implode, EndlessSort, EndlessAdd, EndlessInsert, CreateForm, DeleteForm, ChangeInstanceNo,
         /// IsPdfReaderInstalled, OpenPdfFile, StartHtmlBrowser, GetUserId, NumToString, StringToDate,
         /// EnableUndo, and the page functions GotoPage and GotoPageReplace (named after their methods).
         /// </summary>
@@ -19,6 +19,7 @@ namespace StandardExternalFunctionsUnit
             Manager.Add(new TTrimLeftExternalFunction());
             Manager.Add(new TTrimRightExternalFunction());
             Manager.Add(new TImplodeExternalFunction());
+            Manager.Add(new TEndlessSortExternalFunction());
             Manager.Add(new TEndlessAddExternalFunction());
             Manager.Add(new TEndlessInsertExternalFunction());
             Manager.Add(new TCreateFormExternalFunction());

@@ -7,7 +7,8 @@ namespace ILogDataFacadeDelphiUnit
     {
         SystemError,
         InformationLevel,
-        llErr
+        llErr,
+        Error
     }
 
     /// <summary>

@@ -18,5 +18,11 @@ namespace StandardExternalFunctionsUnit.Units
         {
             global::StandardExternalFunctionsUnit.TDelfStandardExternalFunctions.AddFunctions();
         }
+
+        /// <summary>The endless sort's row order (TEndlessSortExternalFunction.doSortFunc on the criteria of the call).</summary>
+        public static int SortFunc(object Item1, object Item2)
+        {
+            return global::StandardExternalFunctionsUnit.TEndlessSortExternalFunction.doSortFunc(null, Item1, Item2);
+        }
     }
 }
