@@ -31,5 +31,11 @@ namespace CYVEVIAMessagesUnit
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }
+
+        /// <summary>AskMsg as the model manager's Ask function calls it, with a caption and a default button, which the interface does not carry.</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Caption, string Action, TAskMsgDefaultBtn Default)
+        {
+            return FInterface.AskMsg(HelpId, Text, Buttons, Action);
+        }
     }
 }

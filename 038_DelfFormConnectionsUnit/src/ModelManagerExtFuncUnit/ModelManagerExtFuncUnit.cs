@@ -16,7 +16,7 @@ namespace ModelManagerExtFuncUnit
   /// by name, so every name registered here must be listed.
   /// </summary>
   [TUnitName("ModelManagerExtFuncUnit")]
-  public class TModelManagerExternalFunctions
+  public partial class TModelManagerExternalFunctions
   {
     public static void Clear()
     {
@@ -48,7 +48,7 @@ namespace ModelManagerExtFuncUnit
     {
       bool flag = false;
       CYVEVIAMessagesUnit.TAskMsgResult tAskMsgResult;
-      CYVEVIAMessagesUnit.TAskMsgResult tAskMsgResult2 = CYVEVIAMessagesUnit.TAskMsgResult.mrbtOK;
+      CYVEVIAMessagesUnit.TAskMsgResult tAskMsgResult2 = CYVEVIAMessagesUnit.TAskMsgResult.mrOK;
       bool flag2;
       CYVEVIAMessagesUnit.TAskMsgDefaultBtn tAskMsgDefaultBtn;
       // The integer form is tried first; only when it does not match is the boolean form checked,
@@ -84,25 +84,25 @@ namespace ModelManagerExtFuncUnit
       {
         int asInteger = ParamAndResult.get_Parameters(2).AsInteger;
         // Nonzero selects OK as the default button, zero selects Cancel.
-        tAskMsgDefaultBtn = ((asInteger != 0) ? CYVEVIAMessagesUnit.TAskMsgDefaultBtn.mrbtOK : CYVEVIAMessagesUnit.TAskMsgDefaultBtn.mrbtCancel);
-        flag2 = ((DelfInterfaceUnit.TDelfInterface.GetInstance().GetDelfStates(ParamAndResult.BinPathObj.Package) & TDelfPackage.TDelfStates.dsMute) != 0);
+        tAskMsgDefaultBtn = ((asInteger != 0) ? CYVEVIAMessagesUnit.TAskMsgDefaultBtn.db_Ok : CYVEVIAMessagesUnit.TAskMsgDefaultBtn.db_Cancel);
+        flag2 = ((DelfInterfaceUnit.TDelfInterface.GetInstance().GetDelfStates(ParamAndResult.BinPathObj.Package) & DelfInterfaceUnit.TDelfInterfaceStateSet.disDelfMuteState) != 0);
       }
       else
       {
         // The boolean is a "show it" flag, so false silences the question and true shows it
         // regardless of the package mute state.
         flag2 = !ParamAndResult.get_Parameters(2).AsBoolean;
-        tAskMsgDefaultBtn = CYVEVIAMessagesUnit.TAskMsgDefaultBtn.mrbtOK;
+        tAskMsgDefaultBtn = CYVEVIAMessagesUnit.TAskMsgDefaultBtn.db_Ok;
       }
       // When silent, or when a stored answer other than Cancel exists, the answer defaults to OK.
-      tAskMsgResult = CYVEVIAMessagesUnit.TAskMsgResult.mrbtOK;
+      tAskMsgResult = CYVEVIAMessagesUnit.TAskMsgResult.mrOK;
       if (!flag2)
       {
         // MuteQuestion can supply an answer without showing a dialog; only a stored Cancel
         // overrides the OK default.
         if (Self.MuteQuestion(@string, ref tAskMsgResult2))
         {
-          if (tAskMsgResult2 == CYVEVIAMessagesUnit.TAskMsgResult.mrbtCancel)
+          if (tAskMsgResult2 == CYVEVIAMessagesUnit.TAskMsgResult.mrCancel)
           {
             tAskMsgResult = tAskMsgResult2;
           }
@@ -110,12 +110,12 @@ namespace ModelManagerExtFuncUnit
         else
         {
           tAskMsgResult = CYVEVIAMessagesUnit.TMEPMessages.AskMsg(0, @string,
-            CYVEVIAMessagesUnit.TAskMsgBtn.mrbtOKCancel, string2, "", tAskMsgDefaultBtn);
+            CYVEVIAMessagesUnit.TAskMsgBtn.abOkCancel, string2, "", tAskMsgDefaultBtn);
         }
       }
       // True only when the user or the stored answer chose OK; Cancel or any other button gives
       // false.
-      ParamAndResult.ResultAsBoolean = (tAskMsgResult == CYVEVIAMessagesUnit.TAskMsgResult.mrbtOK);
+      ParamAndResult.ResultAsBoolean = (tAskMsgResult == CYVEVIAMessagesUnit.TAskMsgResult.mrOK);
 
       // Clears the pending "focus next field" flag at the top of the list, so focus does not move
       // after the script shows a dialog.
@@ -145,7 +145,7 @@ namespace ModelManagerExtFuncUnit
         {
           // Three string parameters (kind, caption, text) follow the package mute state.
           flag = ((DelfInterfaceUnit.TDelfInterface.GetInstance().GetDelfStates(ParamAndResult.BinPathObj.Package)
-            & TDelfPackage.TDelfStates.dsMute) != 0);
+            & DelfInterfaceUnit.TDelfInterfaceStateSet.disDelfMuteState) != 0);
         }
       }
       else if (ParamAndResult.ParameterCount == 4)
@@ -168,19 +168,19 @@ namespace ModelManagerExtFuncUnit
         string text = SysUtils.AnsiUpperCase(ParamAndResult.get_Parameters(0).AsString);
         if (text == "I")
         {
-          kind = CYVEVIAMessagesUnit.TErrMsgKind.errInf;
+          kind = CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo;
         }
         else if (text == "V")
         {
-          kind = CYVEVIAMessagesUnit.TErrMsgKind.ErrWarning;
+          kind = CYVEVIAMessagesUnit.TErrMsgKind.emsgWarning;
         }
         else if (text == "F")
         {
-          kind = CYVEVIAMessagesUnit.TErrMsgKind.errError;
+          kind = CYVEVIAMessagesUnit.TErrMsgKind.emsgError;
         }
         else
         {
-          kind = CYVEVIAMessagesUnit.TErrMsgKind.ErrWarning;
+          kind = CYVEVIAMessagesUnit.TErrMsgKind.emsgWarning;
         }
         CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(kind, 0, ParamAndResult.get_Parameters(1).AsString, ParamAndResult.get_Parameters(2).AsString, "");
       }

@@ -33,15 +33,26 @@ namespace DelfExternalFunctionUnit
             get { return FBinMsgArgObj.BinDataList[Index]; }
         }
 
-        /// <summary>Whether the parameters are exactly that many, each of that value type.</summary>
+        /// <summary>The parameter at Index (the Parameters property, as the Delphi side names it).</summary>
+        public TBinParamObj get_Parameters(int Index)
+        {
+            return this[Index];
+        }
+
+        /// <summary>Whether the parameters are exactly that many, each of that value type (a string, 8 or 256, either way).</summary>
         public bool ValidParameters([In] int[] ValueTypes)
         {
             if (ValueTypes == null || ValueTypes.Length != ParameterCount)
                 return false;
             for (int I = 0; I < ValueTypes.Length; I++)
-                if (this[I].ValueType != ValueTypes[I])
+                if (this[I].ValueType != ValueTypes[I] && !(IsString(this[I].ValueType) && IsString(ValueTypes[I])))
                     return false;
             return true;
+        }
+
+        static bool IsString(int ValueType)
+        {
+            return ValueType == 8 || ValueType == TBinParamObj.vtString;
         }
 
         /// <summary>The result the function set; null when it set none.</summary>
