@@ -5,7 +5,7 @@ namespace CyveviaSystemUtils
 	/// <summary>
 	/// File and folder helpers of the CyveviaSystemUtils unit.
 	/// </summary>
-	public class TFileUtils
+	public partial class TFileUtils
 	{
 		/// <summary>
 		/// The user's folder for temporary files.

@@ -10,7 +10,7 @@ using ShowPathUnit;
 namespace UiCopAll {
     namespace Units {
         [TUnitName("UiCopAll")]
-        internal class UiCopAll {
+        public sealed partial class UiCopAll {
         }
     }
     /// <summary>

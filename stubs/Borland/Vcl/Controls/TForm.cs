@@ -56,5 +56,7 @@ namespace Borland.Vcl
         public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 Kind) : base(AOwner, Dummy, Kind) { }
 
         public TForm(Component AOwner, int Dummy, TFormBorderStyle ABorderStyle) : base(AOwner, Dummy, ABorderStyle) { }
+
+        public TForm(Component AOwner, int Dummy, TCustomForm.TCreateMode CreateMode) : base(AOwner, Dummy, CreateMode) { }
     }
 }
