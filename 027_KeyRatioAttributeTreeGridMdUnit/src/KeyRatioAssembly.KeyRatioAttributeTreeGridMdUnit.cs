@@ -4,7 +4,7 @@ namespace KeyRatioAttributeTreeGridMdUnit
     public class TKeyRatioAttributeTreeGridNode : AttributeTreeGridMdUnit.TAttributeTreeGridNode
     {
         internal string FTerm;
-        public override AccountRowManagerTypes.TRowZones DragOverNode([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNode Source)
+        protected internal override AccountRowManagerTypes.TRowZones DragOverNode([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNode Source)
         {
             // Only a node without a row of its own, meaning a term node, accepts a drop, and only
             // from a node that carries an account row. Every other pairing is refused.
@@ -14,10 +14,10 @@ namespace KeyRatioAttributeTreeGridMdUnit
             }
             else
             {
-                return AccountRowManagerTypes.TRowZones.rzOut;
+                return AccountRowManagerTypes.TRowZones.rzNone;
             }
         }
-        public override void DragDropNode([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNode Source, AccountRowManagerTypes.TRowZone RowZone)
+        protected internal override void DragDropNode([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNode Source, AccountRowManagerTypes.TRowZone RowZone)
         {
             AccountVisualRows.TVisualAccountRow Row = default(AccountVisualRows.TVisualAccountRow);
             RowAttributeUnit.TRowAttributeList TempRowAttributeList = default(RowAttributeUnit.TRowAttributeList);
@@ -52,11 +52,11 @@ namespace KeyRatioAttributeTreeGridMdUnit
         /// <summary>
         /// Dragging a list of nodes is always refused, so DragDropList has nothing to do.
         /// </summary>
-        public override AccountRowManagerTypes.TRowZones DragOverList([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNodeDragList Source)
+        protected internal override AccountRowManagerTypes.TRowZones DragOverList([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNodeDragList Source)
         {
-            return AccountRowManagerTypes.TRowZones.rzOut;
+            return AccountRowManagerTypes.TRowZones.rzNone;
         }
-        public override void DragDropList([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNodeDragList Source, AccountRowManagerTypes.TRowZone RowZone)
+        protected internal override void DragDropList([global::System.Runtime.InteropServices.InAttribute()] AttributeTreeGridMdUnit.TAttributeTreeGridNodeDragList Source, AccountRowManagerTypes.TRowZone RowZone)
         {
         }
         [global::System.ComponentModel.BrowsableAttribute(false)]
@@ -144,7 +144,7 @@ namespace KeyRatioAttributeTreeGridMdUnit
             this.AllowDragDrop = true;
         }
         [global::Borland.Delphi.TIdentifier("CreateXml")]
-        public TKeyRatioAttributeTreeGridMd(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.DefaultParameterValue((int)0)] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa Setting) : 
+        public TKeyRatioAttributeTreeGridMd(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.DefaultParameterValue((MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa)0)] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa Setting) : 
                 base(ModelElement, FileVersion, Setting)
         {
         }

@@ -32,6 +32,12 @@ namespace RowAttributeUnit
       return "";
     }
 
+    /// <summary>A copy of the attribute for another attribute list (a copy of its values; a kind holding objects copies them too).</summary>
+    public virtual TCustomRowAttribute CreateCopy()
+    {
+      return (TCustomRowAttribute)MemberwiseClone();
+    }
+
     [ComVisible(false), CLSCompliant(false)]
     public class __n16ce8390f21994e36c8d608e : __na21253d601aa31a4612b438b
     {

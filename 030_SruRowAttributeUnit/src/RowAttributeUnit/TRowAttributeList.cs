@@ -7,7 +7,7 @@ namespace RowAttributeUnit
     /// The attributes of one row, at most one per attribute id.
     /// </summary>
     [TUnitName("RowAttributeUnit")]
-    public class TRowAttributeList
+    public partial class TRowAttributeList
     {
         internal readonly List<IRowAttribute> FList = new List<IRowAttribute>();
 

@@ -26,6 +26,7 @@ namespace AccountRowIntervalUnit
 
         public void Add(TRowAccountInterval aInterval)
         {
+            aInterval.Owner = FOwner;
             FList.Add(aInterval);
         }
 

@@ -47,6 +47,21 @@ namespace AccountRowManagerTypes
                 this[Index] = Source[Index];
         }
 
+        /// <summary>The value of the column (0 when it has none).</summary>
+        public Currency get_Values(int Index)
+        {
+            return this[Index];
+        }
+
+        /// <summary>Whether any column holds a value other than 0.</summary>
+        public bool HasValues()
+        {
+            foreach (Currency Value in FValues.Values)
+                if ((decimal)Value != 0m)
+                    return true;
+            return false;
+        }
+
         public void Free()
         {
         }

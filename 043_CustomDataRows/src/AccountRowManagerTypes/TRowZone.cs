@@ -25,5 +25,7 @@ namespace AccountRowManagerTypes
         rzBefore = 1,
         rzAsChild = 2,
         rzAfter = 4,
+        // Before or after the row, not under it.
+        rzOutside = rzBefore | rzAfter,
     }
 }

@@ -13,6 +13,14 @@ namespace CustomVisualRows
         public TCustomVisualRowManager(CustomDataRows.TCustomDataRowManager aDataRowManager)
         {
             FDataRowManager = aDataRowManager;
+            if (aDataRowManager != null)
+                aDataRowManager.AddChangeHandler(DataRowsChanged);
+        }
+
+        // The data rows changed: the observers are told the visual rows did.
+        void DataRowsChanged(object Sender)
+        {
+            NotifyObservers(TVisualRowManagerCommand.vrmcChanged, null);
         }
 
         public CustomDataRows.TCustomDataRowManager DataRowManager { get { return FDataRowManager; } }

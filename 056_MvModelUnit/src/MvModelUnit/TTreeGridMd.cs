@@ -61,6 +61,7 @@ namespace MvModelUnit
         public void DeleteAllNodes()
         {
             FRootNode.FChildren.Clear();
+            FSelectedNodes.Clear();
             FRowManager.FRows.RemoveAll(delegate (RowUnit.TRow Row) { return Row != FRootNode; });
             DoChanged(TObserverEvent.oeDeleteRow);
         }

@@ -7,6 +7,7 @@ namespace Borland.Vcl.Units
         public static int Max(int A, int B) { return A > B ? A : B; }
         public static int Min(int A, int B) { return A < B ? A : B; }
         public static int IfThen(bool AValue, int ATrue, int AFalse) { return AValue ? ATrue : AFalse; }
+        public static bool InRange(int AValue, int AMin, int AMax) { return AValue >= AMin && AValue <= AMax; }
 
         /// <summary>-1, 0 or 1 as A is less than, equal to or greater than B.</summary>
         public static int CompareValue(int A, int B) { return A < B ? -1 : A > B ? 1 : 0; }
