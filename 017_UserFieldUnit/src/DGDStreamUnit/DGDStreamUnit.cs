@@ -20,7 +20,6 @@ namespace DGDStreamUnit.Units {
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using Cyvevia.Systems;
     using Borland.Vcl;
 
 

@@ -68,7 +68,7 @@ namespace NjXMLStyleManagerUnit
     }
 
     [TUnitName("NjXMLStyleManagerUnit")]
-    public class TXMLCellStyle : TXMLStyle
+    public partial class TXMLCellStyle : TXMLStyle
     {
         public override string Family
         {

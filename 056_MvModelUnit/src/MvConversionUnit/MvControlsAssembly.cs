@@ -166,7 +166,7 @@ namespace MvModelUnit
     /// </summary>
     [Serializable, Flags]
     public enum TNodeDrawOptions : byte{ndoTop=1, ndoBottom=2, ndoRight=4, ndoOpen=8, ndoClosed=16}
-    public enum TObserverEvent : byte{oeChanged, oeAddRow, oeDeleteRow, oeInsertRow, oeMoved}
+    public enum TObserverEvent : byte{oeChanged, oeAddRow, oeDeleteRow, oeInsertRow, oeMoved, oeClear, oeInsert, oeDelete}
     public delegate TTreeGridNode TOnCreateTreeGridNode(RowUnit.TCustomRowManager aRowManager);
     public delegate void TOnNodeCollapsedExpanded(TTreeGridNode Node);
     /// <summary>

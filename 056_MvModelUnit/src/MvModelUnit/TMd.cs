@@ -21,7 +21,7 @@ namespace MvModelUnit
     /// its children) and tells the manager's observers when it changes.
     /// </summary>
     [TUnitName("MvModelUnit")]
-    public class TMd : IDisposable
+    public partial class TMd : IDisposable
     {
         public enum TYesNo : byte { No, Yes }
 

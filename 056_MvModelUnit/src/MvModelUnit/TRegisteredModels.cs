@@ -25,6 +25,7 @@ namespace MvModelUnit
             RegisterModel(new TMd.Meta(typeof(TDateMd).TypeHandle));
             RegisterModel(new TMd.Meta(typeof(TGridMd).TypeHandle));
             RegisterModel(new TMd.Meta(typeof(TColMd).TypeHandle));
+            RegisterModel(new TMd.Meta(typeof(TIndLstMd).TypeHandle));
         }
 
         [TMethod(4u)]

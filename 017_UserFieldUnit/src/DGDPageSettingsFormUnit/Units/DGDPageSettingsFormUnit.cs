@@ -1,8 +1,6 @@
 namespace DGDPageSettingsFormUnit.Units {
     using System.Drawing;
     using System.Windows.Forms;
-    using Cyvevia.Guis;
-    using Cyvevia.Systems;
     using Borland.Delphi;
     using Borland.Vcl;
    

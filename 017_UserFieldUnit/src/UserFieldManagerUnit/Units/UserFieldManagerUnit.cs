@@ -21,7 +21,7 @@ namespace UserFieldManagerUnit.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TorvaVio.Units.TorvaVio).TypeHandle);
             // Finalization is handed over as a _FinalizeHandler before Initialization runs.
             // Nothing in this class calls it directly.
-            Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
+            Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi.Units._FinalizeHandler(Finalization));
             Initialization();
         }
         
