@@ -21,9 +21,20 @@ namespace WeltaTix.Tests
     // command makes on the open document, the item active in the navigation panel.
     public class ExternalDocumentJobsTests : IDisposable
     {
-        class Navigation : INavigationView
+        // the navigation panel as its view model tells of the item made active
+        class Navigation : INavigationView, System.ComponentModel.INotifyPropertyChanged
         {
-            public TMd ActiveItem { get; set; }
+            TMd FActiveItem;
+            public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+            public TMd ActiveItem
+            {
+                get { return FActiveItem; }
+                set
+                {
+                    FActiveItem = value;
+                    PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("ActiveItem"));
+                }
+            }
             public void SetDefaultPage() { }
         }
 
@@ -116,9 +127,9 @@ namespace WeltaTix.Tests
         public void AReferenceAndAUrlAreListedInTheInfoPanelByTheirDescriptionsAndTheListFollowsTheForm()
         {
             OpenDocument(out TItemMd Form, out _);
-            Nav.ActiveItem = Form;
+            // as the main view makes them: the navigation panel is registered, then the info panel
             InfoViewModel Info = new InfoViewModel();
-            Info.ShowAttachedFiles(Form);
+            Nav.ActiveItem = Form;
             Assert.True(Info.HasAccess);
             Assert.Empty(Info.AttachedFiles);
 
@@ -132,7 +143,7 @@ namespace WeltaTix.Tests
             Assert.True(Info.AttachedFiles[1]._AttachedFile.IsExternalFileReference());
             Assert.False(Info.AttachedFiles[1]._AttachedFile.IsExternalFile());
 
-            Info.ShowAttachedFiles(null);
+            Nav.ActiveItem = null;
             Assert.False(Info.HasAccess);
             Assert.Empty(Info.AttachedFiles);
         }
@@ -170,13 +181,19 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
-        public void AFileThatIsNotThereIsNotCopiedIntoTheArchive()
+        public void AFileThatIsNotThereIsNotCopiedIntoTheArchiveAndALockedDocumentGivesTheCommandsNoAccess()
         {
             TAuditStorageUnit Unit = OpenDocument(out TItemMd Form, out _);
             TAttachedFilesExtender Files = TMvUtil.GetOrCreateAttachedFilesExtender(Form);
             Assert.Throws<FileNotFoundException>(() => Files.AddFile(Path.Combine(Dir, "missing.pdf"), "Missing", true));
             Assert.Equal(0, Files.Count);
             Assert.Equal(0, Unit.ExternalDocumentManager.Count);
+
+            // the commands' CanExecute is the info panel's HasAccess
+            InfoViewModel Info = new InfoViewModel();
+            Unit.UserHasLockedFile = true;
+            Nav.ActiveItem = Form;
+            Assert.False(Info.HasAccess);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace AttachedFileExtenderUnit
         /// <summary>The audit storage unit the item's models belong to (nil for an item of no storage unit).</summary>
         internal AuditStorageUnit.TAuditStorageUnit GetStorageUnit()
         {
-            return FMd == null ? null : BaseAppStorageUnit.TBaseAppStorageUnit.FindOwner(FMd.ModelManager) as AuditStorageUnit.TAuditStorageUnit;
+            return MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(FMd) as AuditStorageUnit.TAuditStorageUnit;
         }
 
         public int Count

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Windows.Input;
 using WeltaTix.Classes;
 
@@ -49,8 +50,23 @@ namespace WeltaTix.ViewModel
     }
 
     /// <summary>
+    /// Follows the item made active in the navigation panel (registered before the info panel is made).
+    /// </summary>
+    public InfoViewModel()
+    {
+      INotifyPropertyChanged navigation = NavigationViewInterface.TNavigationViewServices.NavigationView as INotifyPropertyChanged;
+      if (navigation != null)
+        navigation.PropertyChanged += (sender, e) =>
+        {
+          if (e.PropertyName == "ActiveItem")
+            ShowAttachedFiles(NavigationViewInterface.TNavigationViewServices.NavigationView.ActiveItem);
+        };
+    }
+
+    /// <summary>
     /// Shows the files attached to the item's form (by their descriptions) and follows their changes (the item's
-    /// models tell their root); the commands have access while an item is shown. Nil shows none.
+    /// models tell their root); the commands have access while an item of a document the user has not locked is
+    /// shown. Nil shows none.
     /// </summary>
     public void ShowAttachedFiles(MvModelUnit.TMd Item)
     {
@@ -62,7 +78,8 @@ namespace WeltaTix.ViewModel
         root = root.Owner;
       if (root != null)
         root.OnChanged += ModelChanged;
-      HasAccess = item != null;
+      AuditStorageUnit.TAuditStorageUnit document = MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(item) as AuditStorageUnit.TAuditStorageUnit;
+      HasAccess = item != null && !(document != null && document.UserHasLockedFile);
       ModelChanged(item);
     }
 
