@@ -85,7 +85,15 @@ namespace ExternalDocumentUnit
         public TExternalDocument AddEmbedded(string aFileName, string aDescription, IXMLDocument aMetaData, bool aFlag, string aGroupName)
         {
             TExternalDocument Result = new TExternalDocument(this, Guid.NewGuid(), Path.GetFileName(aFileName), aDescription, aGroupName, aMetaData);
-            File.Copy(aFileName, Result.CompleteFileName, true);
+            try
+            {
+                File.Copy(aFileName, Result.CompleteFileName, true);
+            }
+            catch
+            {
+                Result.Free();
+                throw;
+            }
             Add(Result);
             return Result;
         }
