@@ -10,7 +10,7 @@ namespace OptionsUnit
     [TUnitName("OptionsUnit")]
     public class TOptions
     {
-        const string cSection = "Options";
+        const string cSection = RePaths.Units.RePaths.cOptionsSection;
 
         static readonly TOptions FInstance = new TOptions();
 
@@ -38,12 +38,12 @@ namespace OptionsUnit
         /// <summary>Whether printouts start each part on a new page.</summary>
         public bool GetIfPageBreaks()
         {
-            return Settings.ReadBool(cSection, "IfPageBreaks", true, false);
+            return RePaths.Units.RePaths.GetIfPageBreaks();
         }
 
         public void SetIfPageBreaks(bool Value)
         {
-            Settings.WriteBool(cSection, "IfPageBreaks", Value, false);
+            Settings.WriteBool(cSection, "PageBreaks", Value, false);
         }
 
         /// <summary>The folder attached files are taken from (the save folder until the user picks another), with a trailing delimiter when AddDelimiter.</summary>
