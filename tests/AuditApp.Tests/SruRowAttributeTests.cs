@@ -342,10 +342,8 @@ namespace AuditApp.Tests
                 TSruSiaManager.Init(Sia, Unit);
                 Assert.ThrowsAny<Exception>(() => TSruSiaManager.Init(Path.Combine(Dir, "other.zip"), Unit));
                 TSruSiaManager Manager = TSruSiaManager.GetInstance(Unit);
-                FieldInfo Event = typeof(TSruSiaManager).GetField("FEvent", BindingFlags.Instance | BindingFlags.NonPublic);
-                for (int I = 0; I < 500 && Event.GetValue(Manager) != null; I++)
-                    System.Threading.Thread.Sleep(10);
 
+                // Asked while the models load: the answer waits for the load.
                 Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2021, 6, 30)));
                 Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2020, 6, 30)));
                 Assert.Equal("", Manager.GetFilename("AB", new DateTime(2019, 12, 31)));
@@ -359,6 +357,10 @@ namespace AuditApp.Tests
                 MetaData.SetActiveSIAFile("AB", new DateTime(2021, 12, 31), Unit);
                 Assert.Equal(1, MetaData.ActiveSIAFileId);
                 Assert.Equal("ab-2019.sia", MetaData.ActiveSIAFile);
+
+                // Freed after the load, the manager leaves the storage unit uninitialised.
+                Manager.Dispose();
+                Assert.ThrowsAny<Exception>(() => TSruSiaManager.GetInstance(Unit));
             }
             finally
             {

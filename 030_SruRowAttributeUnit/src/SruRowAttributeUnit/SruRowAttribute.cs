@@ -231,12 +231,12 @@ namespace SruSiaManagerUnit
         protected internal bool Disposed_ = false;
         internal void FinishedEvent(object Sender)
         {
-            // Signal waiters, then drop the event; GetFilename treats a null FEvent as "loading
-            // finished".
-            FEvent.SetEvent();
+            // Drop the event, then signal waiters and free it; GetFilename treats a null FEvent as
+            // "loading finished", so it is null before any waiter wakes.
             object obj = FEvent;
+            FEvent = null;
+            (obj as TSimpleEvent).SetEvent();
             SysUtils.FreeAndNil(ref obj);
-            FEvent = obj as TSimpleEvent;
         }
 
         internal partial class TModelData
@@ -315,7 +315,8 @@ namespace SruSiaManagerUnit
             if (!Disposed_)
             {
                 FModelDataList.Free();
-                FEvent.Free();
+                // Null once loading has finished; Free does nothing then.
+                TObjectHelper.Free(FEvent);
                 FInstances.Remove(this);
                 Disposed_ = true;
             }
