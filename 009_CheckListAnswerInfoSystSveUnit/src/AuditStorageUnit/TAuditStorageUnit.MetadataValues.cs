@@ -2,7 +2,8 @@ namespace BaseAppStorageUnit
 {
     /// <summary>
     /// The values of a document's metadata model ("metadata" under the models' root), each kept in a string model whose
-    /// id is the value's name without "md".
+    /// id is the value's name without "md": which templates the document was made from, its conversions, options kept
+    /// with it.
     /// </summary>
     [Borland.Delphi.TUnitName("BaseAppStorageUnit")]
     public enum TReMetaData
@@ -10,6 +11,13 @@ namespace BaseAppStorageUnit
         mdAccountsManagerDescription,
         mdAccountsManagerTemplateName,
         mdChartOfAccounts,
+        mdAuditStepTemplateFileName,
+        mdAuditStepTemplateName,
+        mdConversionHistory,
+        mdLastOwnReportOptions,
+        mdRemTemplateOptions,
+        mdUseAptaDocPossibleOnInFinancialYear,
+        TemplateClearOptions
     }
 }
 
@@ -42,7 +50,8 @@ namespace AuditStorageUnit
 
         static string MetadataId(BaseAppStorageUnit.TReMetaData aMetaData)
         {
-            return aMetaData.ToString().Substring(2);
+            string Name = aMetaData.ToString();
+            return Name.StartsWith("md") ? Name.Substring(2) : Name;
         }
     }
 }

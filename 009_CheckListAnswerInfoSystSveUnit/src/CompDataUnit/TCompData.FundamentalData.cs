@@ -196,6 +196,31 @@ namespace CompDataUnit
                 Field.Value = Value;
         }
 
+        /// <summary>Stamps today as the date the row groupings were imported from the closing of books (0 when Clear).</summary>
+        public static void SetClosingAccRowMFileImport_DateOfFileImport(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, bool Clear)
+        {
+            SetClosingAccImportDate(AppStorageUnit, "closing-acc-rowmanager-date-of-file-import-dateedit", Clear);
+        }
+
+        /// <summary>Stamps today as the date the accounts were imported from the closing of books (0 when Clear).</summary>
+        public static void SetClosingAccAccManFileImport_DateOfFileImport(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, bool Clear)
+        {
+            SetClosingAccImportDate(AppStorageUnit, "closing-acc-accmanager-date-of-file-import-dateedit", Clear);
+        }
+
+        /// <summary>Stamps today as the date the fundamental data were imported from the closing of books (0 when Clear).</summary>
+        public static void SetClosingAccFundDatFileImport_DateOfFileImport(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, bool Clear)
+        {
+            SetClosingAccImportDate(AppStorageUnit, "closing-acc-fundamentaldata-date-of-file-import-dateedit", Clear);
+        }
+
+        static void SetClosingAccImportDate(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Id, bool Clear)
+        {
+            TDateMd Field = GetFundamentalDataField(AppStorageUnit, Id) as TDateMd;
+            if (Field != null)
+                Field.Value = Clear ? (Borland.Delphi.TDateTime)0 : Borland.Vcl.Units.DateUtils.Today();
+        }
+
         /// <summary>Whether the closing accounts were imported by the bookkeeping agency ("closing-acc_rowmanager-file-import-executedbybk").</summary>
         public static void SetClosingAccFileImport_ExecutedByBK(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, bool Value)
         {

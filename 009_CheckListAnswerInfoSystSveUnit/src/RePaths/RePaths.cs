@@ -22,5 +22,24 @@ namespace RePaths.Units
                 Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
         }
+
+        /// <summary>
+        /// The folder the annual accounts program's files (closing of books, SIE) are imported from (setting
+        /// "BokslutImportPath"; "" when none is set), with a trailing delimiter when AddDelimiter and a folder is set.
+        /// </summary>
+        public static string GetBokslutImportPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "BokslutImportPath", "", false);
+            return AddDelimiter && Result != "" ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Result;
+        }
+
+        /// <summary>
+        /// Whether a transfer from the annual accounts program takes all financial years from its closing of books
+        /// file (the accounts database it holds) rather than an SIE file (setting "MultYearTransfer"; off when none is set).
+        /// </summary>
+        public static bool GetMultYearTransfer()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cPathsSection, "MultYearTransfer", false, false);
+        }
     }
 }

@@ -8,17 +8,17 @@ using StorageXmlIndexUnit;
 namespace TransferAnnualAccountUnit
 {
     [TUnitName("TransferAnnualAccountUnit")]
-    public class TBasExportReadEntry : TStorageReadEntry
+    public partial class TBasExportReadEntry : TStorageReadEntry
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public new class xo : TStorageReadEntry.xo
+        public new partial class xo : TStorageReadEntry.__n7c7a6a82ae39d148cbf8c363
     {
       public xo()
       {
         this.FInstanceTypeHandle = typeof (TBasExportReadEntry).TypeHandle;
         // Chains this class object to TStorageReadEntry's class object.
-        this.FClassParent = TStorageReadEntry.xo.Instance;
+        this.FClassParent = TStorageReadEntry.__n7c7a6a82ae39d148cbf8c363.__nb235c1e93c71e7796b98d39c;
       }
 
       static xo()
@@ -32,7 +32,7 @@ namespace TransferAnnualAccountUnit
       /// <summary>
       /// Each call builds a new entry, passing both arguments through unchanged.
       /// </summary>
-      public override object Create(IXMLEntryType aIndexNode, TStorageMetaData MetaData)
+      public virtual object Create(IXMLEntryType aIndexNode, TStorageMetaData MetaData)
       {
         return (object) new TBasExportReadEntry(aIndexNode, MetaData);
       }

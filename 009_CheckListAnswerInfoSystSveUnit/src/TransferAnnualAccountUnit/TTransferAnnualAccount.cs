@@ -161,7 +161,7 @@ namespace TransferAnnualAccountUnit
                         FromFile = "";
                         INFileName = "";
                         sieFile = "";
-                        TMEPMessages.ErrMsg(TErrMsgKind.emkWarning, 795, "Revisionsfilen findes ikke. Overførsel kan ikke foretages.", "", "");
+                        TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 795, "Revisionsfilen findes ikke. Overførsel kan ikke foretages.", "", "");
                         return;
                     }
                     TLog.Msg("{2990A4C2-EF0B-48E2-B119-CC7CAA0A2398}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat("INFileName: ", INFileName, "  TTransferAnnualAccount.GetAnnualAccountParams"));
@@ -240,7 +240,7 @@ namespace TransferAnnualAccountUnit
                 // caller.
                 if (!string.IsNullOrEmpty(sieFile) && !SysUtils.FileExists(sieFile))
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.emkWarning, 791, "SIE-filen eksisterer ikke", "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 791, "SIE-filen eksisterer ikke", "", "");
                     sieFile = "";
                 }
 
@@ -333,7 +333,7 @@ namespace TransferAnnualAccountUnit
                 // skipped when LAuditStorageUnit is null, but later code still dereferences it.
                 if (context.LAuditStorageUnit != null && CompDataUnit.TCompData.GetFinancialYearCount(context.LAuditStorageUnit) < 1)
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.emkWarning, 793, "Revisionsfilen mangler regnskabsår. Overførsel kan ikke foretages.", "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 793, "Revisionsfilen mangler regnskabsår. Overførsel kan ikke foretages.", "", "");
                     return;
                 }
                 if (!context.ExecuteFromAudit && TMEPMessages.AskMsg(794, "Vil du overføre stamdata og saldobalance fra Årsafslutning?", TAskMsgBtn.mbYesNo) == TAskMsgResult.mrNo)
@@ -353,7 +353,7 @@ namespace TransferAnnualAccountUnit
                 // transfer even when an SIE file was found.
                 if (!SysUtils.FileExists(bksFileName))
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.emkWarning, 792, string.Concat("The file: ", bksFileName, "  can not be found."), "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 792, string.Concat("The file: ", bksFileName, "  can not be found."), "", "");
                     TLog.Msg("{0170567A-F636-4A83-8D12-D1144D3C46CD}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat(bksFileName, " -> File is not found"));
                     return;
                 }
@@ -420,7 +420,7 @@ namespace TransferAnnualAccountUnit
                             // When no SIE file is found, the user must confirm a full transfer of
                             // all years from the closing file. Cancelling skips the accounts
                             // import, but row groupings and fund data still run.
-                            if (TMEPMessages.AskMsg(767, "Alle regnskabsår vil blive overført fra Årsafslutning, hvis ikke søge sti til at importere fra Årsafslutning ændret sig i Værktøj/Indstillinger/Directories.", TAskMsgBtn.mbOkCancel) == TAskMsgResult.mrOk)
+                            if (TMEPMessages.AskMsg(767, "Alle regnskabsår vil blive overført fra Årsafslutning, hvis ikke søge sti til at importere fra Årsafslutning ændret sig i Værktøj/Indstillinger/Directories.", TAskMsgBtn.abOkCancel) == TAskMsgResult.mrOK)
                             {
                                 okToImportAccSie = false;
                                 okToImportAccBks = true;
@@ -477,14 +477,14 @@ namespace TransferAnnualAccountUnit
                                         // A SQLite database with a GUID needs converting before it
                                         // can be read. Any other database is read straight into
                                         // the storage unit.
-                                        if (accEntry.StoredDBType == AMConstantsUnit.TAMDbType.dbtSQLite && !string.IsNullOrEmpty(accEntry.GUID_DB))
+                                        if (accEntry.StoredDBType == AMConstantsUnit.TAMDbType.adtSQLite && !string.IsNullOrEmpty(accEntry.GUID_DB))
                                         {
                                             dbGuid = accEntry.GUID_DB;
                                             TLog.Msg("{1934E7BB-24F9-47AA-B97A-AA7743151751}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat("SQLite convert START GUID:  ", accEntry.GUID_DB));
                                             // A converted copy may already be cached under the
                                             // temp path by GUID. The path built for reading adds
                                             // "/" while the one built for the check does not.
-                                            if (ConvertMdbToSQLiteUnit.TConvertMdbToSQLite.GetConvertedMdb(accEntry.GUID_DB, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), dbGuid)))
+                                            if (ConvertMdbToSQLiteUnit.TConvertMdbToSQLiteHelper.GetConvertedMdb(accEntry.GUID_DB, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), dbGuid)))
                                             {
                                                 AuditAppUnit.Units.AuditAppUnit.NewMainForm.AnalyticSendSingleEvent("TransferAnnualAccount", "ConvertMdbToSQLiteConvertedMdb", "", "");
                                                 ReadAccountsManagerFromDB(context, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), "/", dbGuid));
@@ -498,7 +498,7 @@ namespace TransferAnnualAccountUnit
                                                 string closingDbFile = ExtractClosingOfBookDB(bksFileName);
                                                 if (!string.IsNullOrEmpty(closingDbFile))
                                                 {
-                                                    if (ConvertMdbToSQLiteUnit.TConvertMdbToSQLite.ConvertSQLiteToMdb(closingDbFile, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), dbGuid), "accounts_swe"))
+                                                    if (ConvertMdbToSQLiteUnit.TConvertMdbToSQLiteHelper.ConvertSQLiteToMdb(closingDbFile, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), dbGuid), "accounts_swe"))
                                                     {
                                                         AuditAppUnit.Units.AuditAppUnit.NewMainForm.AnalyticSendSingleEvent("TransferAnnualAccount", "ConvertMdbToSQLiteConvertSQLiteToMdb", "", "");
                                                         ReadAccountsManagerFromDB(context, string.Concat(CyveviaSystemUtils.TFileUtils.GetTempPath(), dbGuid));
@@ -744,7 +744,7 @@ namespace TransferAnnualAccountUnit
             {
                 TLog.Msg("{371358FA-B139-47D6-932B-B2CCF352683C}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat(new string[] { "DoTransferReFile <> ActiveStorageUnit.FileName: ", DoTransferReFile, " and ", ActiveStorageUnit.FileName, " is not the same when transfer from: ", DoTransferFromFile, "  TTransferAnnualAccount.GetAnnualAccountParams" }));
                 result = false;
-                TMEPMessages.ErrMsg(TErrMsgKind.emkWarning, 790, "Overførslen fra Årsafslutning afbrydes. Filen i den angivne sti i Årsafslutning er ikke den samme, som den åbne Revisionsfil. Du må kun have den aktuelle Revisionsfil åben samtidig med overførsel fra Årsafslutning.", "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 790, "Overførslen fra Årsafslutning afbrydes. Filen i den angivne sti i Årsafslutning er ikke den samme, som den åbne Revisionsfil. Du må kun have den aktuelle Revisionsfil åben samtidig med overførsel fra Årsafslutning.", "", "");
             }
             else if (!string.IsNullOrEmpty(INFileName))
             {

@@ -1,4 +1,5 @@
 using System;
+using DataModelTypes;
 using TorvaVio;
 
 namespace PelviZo {
@@ -18,8 +19,8 @@ namespace PelviZo {
 		}
 
 		/// <summary>The first model manager held that is a aKind; null when none is.</summary>
-		public TMEPModelManager FindModelManagerOfKind(Type aKind) {
-			foreach (TMEPModelManager Manager in FModelManagers)
+		public IMEPModelManager FindModelManagerOfKind(Type aKind) {
+			foreach (IMEPModelManager Manager in FModelManagers)
 				if (aKind.IsInstanceOfType(Manager))
 					return Manager;
 			return null;

@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl.Units.DateUtils: the date comparison the units call.
+// Stand-in for Borland.Vcl.Units.DateUtils: the date parts, today and the date comparison the units call.
 using System;
 using Borland.Delphi;
 
@@ -6,6 +6,9 @@ namespace Borland.Vcl.Units
 {
     public sealed class DateUtils
     {
+        /// <summary>Today's date (no time of day).</summary>
+        public static TDateTime Today() { return DateTime.Today; }
+
         public static ushort YearOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Year; }
 
         public static ushort MonthOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Month; }

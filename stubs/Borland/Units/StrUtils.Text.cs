@@ -15,5 +15,10 @@ namespace Borland.Vcl.Units
         {
             return CultureInfo.CurrentCulture.CompareInfo.IndexOf(AText ?? "", ASubText ?? "", CompareOptions.IgnoreCase) >= 0;
         }
+
+        public static bool ContainsText(string AText, string ASubText)
+        {
+            return AnsiContainsText(AText, ASubText);
+        }
     }
 }
