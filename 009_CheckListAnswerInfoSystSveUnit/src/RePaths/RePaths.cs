@@ -10,6 +10,7 @@ namespace RePaths.Units
     public sealed class RePaths
     {
         const string cPathsSection = "Paths";
+        public const string cOptionsSection = "Options";
 
         /// <summary>
         /// The folder audit files are saved in (setting "SavePath"; the user's documents folder when none is set), with a
@@ -40,6 +41,12 @@ namespace RePaths.Units
         public static bool GetMultYearTransfer()
         {
             return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cPathsSection, "MultYearTransfer", false, false);
+        }
+
+        /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>
+        public static bool GetIfPageBreaks()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
     }
 }
