@@ -63,6 +63,30 @@ namespace Core
             return true;
         }
 
+        /// <summary>Sets all four parts.</summary>
+        public void Init(int majorVersion, int minorVersion, int release, int build)
+        {
+            this.majorVersion = majorVersion;
+            this.minorVersion = minorVersion;
+            this.release = release;
+            this.build = build;
+        }
+
+        /// <summary>Reads the version anew: every part is -1 until the string gives it, so "" leaves -1.-1.-1.-1.</summary>
+        public void ParseVersion(string versionString)
+        {
+            Init(-1, -1, -1, -1);
+            if (!string.IsNullOrEmpty(versionString))
+                Parse(versionString);
+        }
+
+        /// <summary>Drops the release and the build (both -1), so versions that differ only there compare equal.</summary>
+        public void TruncRelease()
+        {
+            release = -1;
+            build = -1;
+        }
+
         /// <summary>
         /// Compares part by part from major to build. Because -1 marks a missing part, 3.1
         /// (3.1.-1.-1) is less than 3.1.0.0.

@@ -187,6 +187,7 @@ namespace AuditApp.Tests
         // What the text import uses
         public void StopObservers() { ObserversStopped++; }
         public void StartObservers() { ObserversStopped--; }
+        public void ReadFromStream(Borland.Vcl.TStream Stream) { throw new NotSupportedException(); }
         public IFinancialYear NewFinancialYear(TDateTime ABeginDate, TDateTime AEndDate) { return new Year { Id = -1, Begin = ABeginDate, End = AEndDate }; }
         public void AddOrModifyFinancialYear(IFinancialYear AFinancialYear)
         {

@@ -9,7 +9,7 @@ using Variants = Borland.Vcl.Units.Variants;
 namespace AccountsManagerUnit
 {
 	[TUnitName("AccountsManagerUnit")]
-	public class TAccountsManager : AccountsManagerInterfaceUnit.IAccountsManager, DataModelTypes.IMEPModelManager, StorageTypes.IStorageWriteEntry, StorageTypes.IWriteNotification, AMTaDbQueryUnit.ITaDbQuery, IDisposable
+	public class TAccountsManager : TorvaVio.TMEPModelManager, AccountsManagerInterfaceUnit.IAccountsManager, DataModelTypes.IMEPModelManager, StorageTypes.IStorageWriteEntry, StorageTypes.IWriteNotification, AMTaDbQueryUnit.ITaDbQuery, IDisposable
 	{
 		private const ushort fmOpenRead = 0;
 		private const ushort fmCreate = 65535;
@@ -21,7 +21,8 @@ namespace AccountsManagerUnit
 		private string FSQLiteString;
 		private int FConnectionCounter;
 		private AccountsManagerInterfaceUnit.TConvertAccountsManagerDB FOnConvertAccountsManagerDB;
-		private PelviZo.TMEPStorageUnit FMEPStorageUnit = null;
+		// The storage unit a model manager belongs to (set when the storage unit takes the manager in).
+		private PelviZo.TMEPStorageUnit FMEPStorageUnit { get { return StorageUnit; } set { StorageUnit = value; } }
 		private DataModelTypes.TModelManagerState FState;
 		[Browsable(false)]
 		public bool DeleteDBFileOnDestroy { get { return FDeleteDBFileOnDestroy; } set { FDeleteDBFileOnDestroy = value; } }

@@ -19,6 +19,8 @@ namespace AccountsManagerInterfaceUnit
         void LeaveCriticalSection();
         void StopObservers();
         void StartObservers();
+        /// <summary>Replaces the accounts database by the one in the stream (a stored copy of a database).</summary>
+        void ReadFromStream(Borland.Vcl.TStream Stream);
         bool PreviousYearBalancesChanged(string PreviousYearDb, [TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);
         bool FinancialYearContainsAccountsInfo([TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);
         IFinancialYear NewFinancialYear([TDate] TDateTime ABeginDate, [TDate] TDateTime AEndDate);

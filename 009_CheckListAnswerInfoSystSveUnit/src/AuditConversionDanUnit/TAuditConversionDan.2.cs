@@ -1,52 +1,15 @@
 namespace AuditConversionDanUnit {
   using Borland.Delphi;
   using Borland.Vcl;
-  using Borland.Delphi.Classes;
-  using Borland.Delphi.Forms;
-  using Borland.Delphi.RtlConsts;
   using Borland.Delphi.Units;
   using AuditConversionUnit;
-  using AddressManagerUnit;
-  using AchievementsUnit;
   using AccountsManagerUnit;
-  using AccountRowManagerUnit;
-  using ApplicationModelManagerUnit;
-  using MvUserInfoUnit;
   using MvFundamentalDataUnit;
   using MvModelUnit;
-  using MvModelNavigatorUnit;
-  using MvModelStreamingUnit;
   using MvCompanyDescriptionUnit;
   using MvNavigationTreeUnit;
-  using MvNavigationTreeNodeUnit;
-  using MvWorkpageUnit;
-  using WorkpageApplicationUnit;
-  using WorkpageRowAttributeUnit;
-  using WorkpageRowAttributesUnit;
-  using WorkpageRowDefinitionUnit;
-  using WorkpageAddressUnit;
-  using WorkpageState;
-  using SelectableUnit;
-  using StagesUnit;
-  using AuditNavTreeExtUnit;
-  using AuditNavigationTreeUnit;
   using AuditStorageUnit;
   using StructuredInfoUnit;
-  using SisTableUnit;
-  using SisRowUnit;
-  using AccountsManager_sve;
-  using Cyvevia.Security;
-  using Cyvevia.System;
-  using Cyvevia.Utils.Exchange.NET;
-  using Cyvevia.Utils.Exchange.CyveviaDotNetXml;
-  using Borland.Vcl.Forms;
-  using SNAU_u;
-  using Rep_Amounts_u;
-  using Vers_val_u;
-  using Lager_sam_u;
-  using Foretag_u;
-  using ComClasses;
-  using MvValidationReportUnit;
 
 
   public partial class TAuditConversionDan : AuditConversionUnit.TAuditConversion {

@@ -1,7 +1,7 @@
 namespace AuditConversionDanUnit {
 
 	[Borland.Delphi.TUnitNameAttribute("AuditConversionDanUnit")]
-	public class TAuditConversionDan: AuditConversionUnit.TAuditConversion {
+	public partial class TAuditConversionDan: AuditConversionUnit.TAuditConversion {
 
 		/// <summary>
 		/// Conversion step from the first to the second 2020 version: adds two checklist items

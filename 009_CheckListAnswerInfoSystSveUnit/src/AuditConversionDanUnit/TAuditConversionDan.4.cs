@@ -6,13 +6,13 @@ namespace AuditConversionDanUnit
     public partial class TAuditConversionDan : AuditConversionUnit.TAuditConversion
     {
         [CLSCompliantAttribute(false)][ComVisibleAttribute(false)]
-        new public partial class Meta : AuditConversionUnit.TAuditConversion.Meta
+        new public partial class Meta : AuditConversionUnit.TAuditConversion.MetaTAuditConversion
         {
             /// <summary>
-            /// Reading TAuditConversion.Meta.Instance here runs the parent Meta's static
+            /// Reading TAuditConversion.MetaTAuditConversion.Instance here runs the parent Meta's static
             /// constructor first, so the parent link is never left unset.
             /// </summary>
-            public Meta() : base() { FInstanceTypeHandle = typeof(TAuditConversionDan).TypeHandle; FClassParent = AuditConversionUnit.TAuditConversion.Meta.Instance; }
+            public Meta() : base() { FInstanceTypeHandle = typeof(TAuditConversionDan).TypeHandle; FClassParent = AuditConversionUnit.TAuditConversion.MetaTAuditConversion.Instance; }
             static Meta()
             {
                 // Instance is set before the converter class's static constructor is forced to

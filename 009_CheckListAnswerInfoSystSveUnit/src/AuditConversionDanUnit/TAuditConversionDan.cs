@@ -1,7 +1,5 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
-using Borland.Delphi.System;
 using Borland.Vcl;
 
 namespace AuditConversionDanUnit

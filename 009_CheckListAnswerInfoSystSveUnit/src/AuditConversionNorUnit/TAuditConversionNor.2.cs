@@ -6,13 +6,13 @@ namespace AuditConversionNorUnit
     public partial class TAuditConversionNor : AuditConversionUnit.TAuditConversion
     {
         [ComVisibleAttribute(false)][CLSCompliantAttribute(false)]
-        new public partial class Meta : AuditConversionUnit.TAuditConversion.Meta
+        new public partial class Meta : AuditConversionUnit.TAuditConversion.MetaTAuditConversion
         {
             /// <summary>
             /// Same parent link as for the other converters; reading the parent Instance forces the
             /// parent Meta to initialise first.
             /// </summary>
-            public Meta() : base() { FInstanceTypeHandle = typeof(TAuditConversionNor).TypeHandle; FClassParent = AuditConversionUnit.TAuditConversion.Meta.Instance; }
+            public Meta() : base() { FInstanceTypeHandle = typeof(TAuditConversionNor).TypeHandle; FClassParent = AuditConversionUnit.TAuditConversion.MetaTAuditConversion.Instance; }
             static Meta()
             {
                 // Instance must exist before TAuditConversionNor's static constructor runs, which

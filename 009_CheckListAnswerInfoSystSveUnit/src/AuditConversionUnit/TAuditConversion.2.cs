@@ -4,13 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using CYVEVIAMessagesUnit.Interface;
-using AllBasicTypes;
-using CYVEVIAStringTableUnit;
-using CyveviaSystemTypes.ExportObject;
 using AuditBasicUnit;
 using AuditStorageUnit;
 #endregion

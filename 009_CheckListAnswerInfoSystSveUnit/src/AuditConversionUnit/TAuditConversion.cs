@@ -4,14 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Borland.Delphi.System;
-using Borland.Vcl.Units.DB;
-using Borland.Vcl.Db;
-using Borland.Vcl.Types;
 using CyveviaSystemTypes;
-using PersistAndNotifyUnit;
 using VersionUnit;
-using OptionsUnit;
 using BaseAppStorageUnit;
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUnit;
@@ -25,73 +19,43 @@ using MvNavigationTreeUnit;
 using MvAuditStepModelsUnit;
 using NavigationViewTypesUnit;
 using CustomDataRows;
-using KeyRatioRowAttributeUnit;
 using AuditAppUnit.Units;
 using static AuditAppUnit.Units.AuditAppUnit;
 using AuditBasicUnit;
 using MvUtilsUnit;
 using ExternalDocumentUnit;
-using MvKeyRatioTypesUnit;
-using MvAccountReferenceModelUnit;
-using AccountsManagerUtilsUnit;
 using DocumentGeneratorModelUnit;
-using AuditManagerUnit;
 using CompDataUnit;
-using MvModelMapUnit;
 using AuditWpRoutinesUnit;
 using WordProcessorModelManagerUnit;
 using MvErrorOnPostUnit;
-using MvErrorNotationSummaryDocumentUnit;
 using MvCompanyDescriptionUnit;
 using MvPlanningUnit;
 using MvDocumentationGuideUnit;
-using MvAnalysisHeadUnit;
-using MvKeyRatioSummaryReviewUnit;
-using SignatureFrameUnit;
-using FinancialYearsUnit;
-using ReSimpleTypesUnit;
-using MvInternalControlModelUnit;
-using AuditWpUtilsUnit;
-using AuditWpInterfaceTypesUnit;
-using AuditWpAttributeUnit;
-using AuditWpTemplateAttributeUnit;
 using AMUtilitiesUnit;
-using MvModelManagerUtilsUnit;
-using FilterConditionUnit;
 using AuditFormHelperUnit;
-using GenericCheckListDocumentUnit;
-using StorageUnit;
-using ModelExtenderUnit;
-using AuditStepModelUnit;
-using MvAssignmentEntryUnit;
-using MvViewUtilsUnit;
-using MvTreeHelperUnit;
 using MvConversionUnit;
 using AuditTreeHelperUnit;
 using RemFileOptionsUnit;
 using RiskFrameUnit;
 using AttachedFileExtenderUnit;
-using OwnReportOptionsFormUnit;
 using BuildPrintTreeUnit.Units;
 using PrintTreeUnit;
 using PrintDlgUnit;
 using NewYearDocumentationPdfUnit;
-using Cyvevia.Utils.Exchange.Net2;
-using AuditMvViewUnit;
-using CountrySpecificBaseUnit;
 using MvFundamentalDataUnit;
 
 namespace AuditConversionUnit
 {
     [TUnitNameAttribute("AuditConversionUnit")]
-    public class TAuditConversion : IDisposable
+    public partial class TAuditConversion : IDisposable
     {
         private struct TClearCheckListDataRecord
         {
             public TBaseAppStorageUnit AppStorageUnit;
         }
         internal bool FInitCalled;
-        internal TBuildVersion FFileVersion;
+        internal Core.BuildVersion FFileVersion;
         internal TBaseAppStorageUnit FAppStorageUnit;
         protected internal bool Disposed_ = false;
         /// <summary>
@@ -100,7 +64,7 @@ namespace AuditConversionUnit
         /// </summary>
         internal void ExecuteCnv()
         {
-            TBuildVersion AppVersion;
+            Core.BuildVersion AppVersion;
             if (FInitCalled)
             {
                 // Both versions are truncated to drop the release part, so files that differ only
@@ -110,10 +74,10 @@ namespace AuditConversionUnit
                 AppVersion.TruncRelease();
                 switch (FFileVersion.Compare(AppVersion))
                 {
-                    case TCmpValue.cvLessThan:
+                    case Core.BuildVersionCompareResult.LessThan:
                         FileNeedsConversion(FFileVersion, AppVersion);
                         break;
-                    case TCmpValue.cvEqual:
+                    case Core.BuildVersionCompareResult.EqualTo:
                         SameVersion(AppVersion);
                         break;
                 }
@@ -653,7 +617,7 @@ namespace AuditConversionUnit
                 }
             }
         }
-        protected internal void InsertConversionHistory(TBaseAppStorageUnit AppStorageUnit, TBuildVersion FileVersion, TBuildVersion AppVersion)
+        protected internal void InsertConversionHistory(TBaseAppStorageUnit AppStorageUnit, Core.BuildVersion FileVersion, Core.BuildVersion AppVersion)
         {
             TStrMd vHistoryMd;
             TAuditStorageUnit vAuditStorageUnit;
@@ -672,10 +636,10 @@ namespace AuditConversionUnit
                 vHistoryMd.Value = vHistoryMd.Value + "\r\n" + NewHistory;
             }//if
         }
-        protected internal virtual void SameVersion(TBuildVersion AppVersion)
+        protected internal virtual void SameVersion(Core.BuildVersion AppVersion)
         {
         }
-        protected internal virtual void FileNeedsConversion(TBuildVersion FileVersion, TBuildVersion AppVersion)
+        protected internal virtual void FileNeedsConversion(Core.BuildVersion FileVersion, Core.BuildVersion AppVersion)
         {
         }
         /// <summary>
@@ -1282,7 +1246,7 @@ namespace AuditConversionUnit
             // This only marks the object; no resources are released here.
             if (!Disposed_) Disposed_ = true;
         }
-        public void InitCnv(TBuildVersion FileVersion, TBaseAppStorageUnit AppStorageUnit)
+        public void InitCnv(Core.BuildVersion FileVersion, TBaseAppStorageUnit AppStorageUnit)
         {
             FFileVersion = FileVersion;
             // The release part is dropped here as well, so the comparison in ExecuteCnv uses
@@ -1605,9 +1569,9 @@ namespace AuditConversionUnit
                 if (vAuditStorageUnit.FinancialYears.ModelsCount != 0) vAuditStorageUnit.FinancialYears.DeleteLastFinancialYear();
             }
         }
-        public virtual TBuildVersion GetOldestConvertedVersion()
+        public virtual Core.BuildVersion GetOldestConvertedVersion()
         {
-            TBuildVersion Result = default(TBuildVersion);
+            Core.BuildVersion Result = default(Core.BuildVersion);
             Result.Init(-1, -1, -1, -1);
             return Result;
         }

@@ -1,32 +1,38 @@
-using AccountsManagerUnit;
+using AccountsManagerInterfaceUnit;
 
 namespace AuditStorageUnit
 {
     public partial class TAuditStorageUnit
     {
+        private DataProviderInterfaceUnit.IDataProvider FDataProvider;
+
         /// <summary>
-        /// The document's accounts: its accounts manager over a database of its own (a new one in the temporary folder the
-        /// first time it is asked for).
+        /// The document's accounts database: the accounts manager among the storage unit's model managers (the document
+        /// opens its database on it).
         /// </summary>
-        public TAccountsManager AccountsManager
+        public IAccountsManager AccountsManager
         {
-            get
-            {
-                TAccountsManager Result = (TAccountsManager)StorageUnit.InsertModelManager(typeof(TAccountsManager));
-                if (!Result.IsDBOpen())
-                    InitAccountsManager(Result, true);
-                return Result;
-            }
+            get { return (IAccountsManager)StorageUnit.InsertModelManager(typeof(AccountsManagerUnit.TAccountsManager)); }
+        }
+
+        /// <summary>The source the document's reports read their field values from.</summary>
+        public DataProviderInterfaceUnit.IDataProvider GetDataProvider()
+        {
+            if (FDataProvider == null)
+                FDataProvider = new DataProviderUnit.TDataProvider();
+            return FDataProvider;
         }
 
         /// <summary>
-        /// Opens aAccountsManager over a database in the temporary folder (a new one when aCreateDb) and gives the account
-        /// row managers the accounts as their main account list.
+        /// The accounts database's unique id of the document's financial year with this index (0 the current year, 1 the
+        /// one before ...); -1 when the document has no such year or the accounts database does not hold it.
         /// </summary>
-        public void InitAccountsManager(TAccountsManager aAccountsManager, bool aCreateDb)
+        public int GetFinancialYearUniqueId(int Index)
         {
-            aAccountsManager.Init(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".db"), aCreateDb, (uint)System.Globalization.CultureInfo.CurrentCulture.LCID, AMConstantsUnit.TAMDbType.adtSQLite, "", false);
-            AccountRowModelManager.AccountList = new MainAccountListUnit.TMainAccountList(aAccountsManager);
+            if (Index < 0 || Index >= FinancialYears.Count)
+                return -1;
+            FinancialYearsManagerUnit.TFinancialYear Year = FinancialYears.get_FinancialYears(Index);
+            return AMUtilitiesUnit.TAMUtilities.GetFinancialYearUniqueIdByDates(Year.GetStartDate(), Year.GetEndDate(), AccountsManager);
         }
     }
 }

@@ -29,6 +29,7 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TMvFormItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TPostMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
         }
 

@@ -7,7 +7,7 @@ namespace MvAuditStepModelsUnit
     /// a post (its id the post), each with its "audit-step-list" of steps (TStepMd).
     /// </summary>
     [Borland.Delphi.TUnitName("MvAuditStepModelsUnit")]
-    public class TAuditStepHandler
+    public partial class TAuditStepHandler
     {
         public const string cAuditProgrammeList = "audit-template/audit-programme-list";
         public const string cAuditStepList = "audit-step-list";

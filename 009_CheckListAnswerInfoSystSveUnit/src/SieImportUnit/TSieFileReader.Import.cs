@@ -45,7 +45,7 @@ namespace SieImportUnit
                 CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ekInformation, 0, Text.ToString(), "", "");
                 return false;
             }
-            AccountsManagerUnit.TAccountsManager AccountsManager = AuditStorageUnit.AccountsManager;
+            AccountsManagerInterfaceUnit.IAccountsManager AccountsManager = AuditStorageUnit.AccountsManager;
             AccountsManager.StopObservers();
             try
             {

@@ -1,5 +1,4 @@
 using System;
-using DataModelTypes;
 using TorvaVio;
 
 namespace PelviZo {
@@ -19,8 +18,8 @@ namespace PelviZo {
 		}
 
 		/// <summary>The first model manager held that is a aKind; null when none is.</summary>
-		public IMEPModelManager FindModelManagerOfKind(Type aKind) {
-			foreach (IMEPModelManager Manager in FModelManagers)
+		public TMEPModelManager FindModelManagerOfKind(Type aKind) {
+			foreach (TMEPModelManager Manager in FModelManagers)
 				if (aKind.IsInstanceOfType(Manager))
 					return Manager;
 			return null;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using TorvaVio;
 
 namespace PelviZo {
@@ -8,7 +7,7 @@ namespace PelviZo {
 		/// The storage unit's model manager of the class, or null when it has none (InsertModelManager makes one).
 		/// </summary>
 		public TMEPModelManager FindModelManager(Type aModelManagerClass) {
-			foreach (TMEPModelManager Manager in FModelManagers.OfType<TMEPModelManager>())
+			foreach (TMEPModelManager Manager in FModelManagers)
 				if (Manager.GetType() == aModelManagerClass)
 					return Manager;
 			return null;

@@ -6,7 +6,7 @@ namespace MvModelUnit
     /// A grid of models: its children are TColMd columns, each holding one cell per row.
     /// </summary>
     [TUnitName("MvModelUnit")]
-    public class TGridMd : TMd
+    public partial class TGridMd : TMd
     {
         public TGridMd(string Id) : base(Id)
         {

@@ -30,7 +30,7 @@ namespace MvModelUnit
             }
         }
 
-        public int ValueAsInteger()
+        public override int ValueAsInteger()
         {
             return FValue;
         }

@@ -21,7 +21,7 @@ namespace MvModelUnit
     /// its children) and tells the manager's observers when it changes.
     /// </summary>
     [TUnitName("MvModelUnit")]
-    public class TMd : IDisposable
+    public partial class TMd : IDisposable
     {
         public enum TYesNo : byte { No, Yes }
 
@@ -156,7 +156,7 @@ namespace MvModelUnit
         /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
-        public TMd AddModel(TMd Model, bool Notify)
+        public TMd AddModel(TMd Model, bool Notify = true)
         {
             if (Model.FOwner != null)
                 Model.FOwner.ExtractModel(Model);
@@ -166,6 +166,14 @@ namespace MvModelUnit
             if (Notify)
                 DoChanged(TObserverEvent.oeChanged);
             return Model;
+        }
+
+        /// <summary>
+        /// Takes Model out of this model's children and frees it.
+        /// </summary>
+        public void RemoveModel(TMd Model)
+        {
+            ExtractModel(Model).Dispose();
         }
 
         /// <summary>
@@ -277,6 +285,7 @@ namespace MvModelUnit
             AppendTextNode(TMd.Meta.Instance, Node, "cs", TRegisteredModels.ClassSelector(GetType()));
             AppendTextNode(TMd.Meta.Instance, Node, "id", FId);
             WriteData(Node, Param);
+            WriteExtenders(Node);
             foreach (TMd Md in FModels)
                 Md.ToXmlElement(Node, Param);
         }
@@ -309,6 +318,8 @@ namespace MvModelUnit
             for (int I = 0; I < Nodes.GetCount(); I++)
             {
                 IXMLNode Child = Nodes.Get(I);
+                if (Child.GetNodeName() == ExtenderTag)
+                    ReadExtender(Child);
                 if (Child.GetNodeName() != "md")
                     continue;
                 TMd Md = ReadChild(Child, FileVersion);

@@ -7,6 +7,10 @@ namespace MvModelUnit
     {
         protected internal string FValue;
 
+        public TStrMd(string Id) : this(Id, "")
+        {
+        }
+
         public TStrMd(string Id, string Value) : base(Id)
         {
             FValue = Value ?? "";
