@@ -129,6 +129,8 @@ namespace AuditApp.Tests
 
         class YearQuery : IFinancialYearQuery
         {
+            public void SetSortOrder(TFinancialYearSortOrder Value) { }
+            public void SetSortDirection(TSortDirection Value) { }
             public int Id = -1;
             public void SetFinancialYearUniqueId(int Value) { Id = Value; }
             public void SetBeginDate(TDateTime Value) { BeginDate = Value; }

@@ -26,6 +26,12 @@ namespace AMFinancialYearUnit
         public void SetBeginDate(TDateTime Value) { BeginDate = Value; }
         public void SetEndDate(TDateTime Value) { EndDate = Value; }
 
+        /// <summary>The years' order: by begin date unless set (descending for the last X years, unless a direction is set).</summary>
+        public TFinancialYearSortOrder SortOrder { get; set; }
+        public TSortDirection? SortDirection { get; set; }
+        public void SetSortOrder(TFinancialYearSortOrder Value) { SortOrder = Value; }
+        public void SetSortDirection(TSortDirection Value) { SortDirection = Value; }
+
         /// <summary>The query's SQL and its parameters.</summary>
         public string GetSQL(List<object> AParams)
         {
@@ -40,7 +46,7 @@ namespace AMFinancialYearUnit
                 if ((double)XFYLastYearBeginDate != 0) { Where += " AND BeginDate <= ?"; AParams.Add(XFYLastYearBeginDate); }
                 if ((double)XFYLastYearEndDate != 0) { Where += " AND EndDate <= ?"; AParams.Add(XFYLastYearEndDate); }
             }
-            return "SELECT * FROM FinancialYears" + (Where == "" ? "" : " WHERE" + Where.Substring(4)) + " ORDER BY BeginDate" + (XFinancialYears != 0 ? " DESC" : "");
+            return "SELECT * FROM FinancialYears" + (Where == "" ? "" : " WHERE" + Where.Substring(4)) + " ORDER BY " + (SortOrder == TFinancialYearSortOrder.ysSortOnEndDate ? "EndDate" : "BeginDate") + ((SortDirection.HasValue ? SortDirection.Value == TSortDirection.sdDescending : XFinancialYears != 0) ? " DESC" : "");
         }
     }
 }

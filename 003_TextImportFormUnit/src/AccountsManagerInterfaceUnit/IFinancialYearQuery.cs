@@ -17,5 +17,7 @@ namespace AccountsManagerInterfaceUnit
         void SetFinancialYearUniqueId(int Value);
         void SetBeginDate(TDateTime Value);
         void SetEndDate(TDateTime Value);
+        void SetSortOrder(TFinancialYearSortOrder Value);
+        void SetSortDirection(TSortDirection Value);
     }
 }

@@ -22,7 +22,7 @@ namespace AuditConversionDanUnit {
       TGridMd vGmd;
       TMvFundamentalDataModel vFundMod;
       TAuditStorageUnit AStore = (TAuditStorageUnit)this.AppStorageUnit;
-      vFundMod = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.ge.bps, AStore, "/root/years[1]/");
+      vFundMod = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.Meta.Instance, AStore, "/root/years[1]/");
       if (vFundMod != null) {
         vGmd = (TGridMd)vFundMod.GetModelWithAddress("realowners");
         if (vGmd != null) {
@@ -115,7 +115,7 @@ namespace AuditConversionDanUnit {
       TAuditStorageUnit AStore = (TAuditStorageUnit)this.AppStorageUnit;
       // Adds an empty "usedxclid" field to the company description, for recording which checklist
       // it used; nothing happens when no description model exists.
-      vmod = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AStore, "/root/years[1]/", TCustomerKnowledgeDescriptionModel.je.bso.HardCodedFormId());
+      vmod = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AStore, "/root/years[1]/", TCustomerKnowledgeDescriptionModel.je.bso.HardCodedFormId()) as TMvCompanyDescriptionModel;
       if (vmod != null)
         vmod.AddModel(new TStrMd("usedxclid", ""));
     }

@@ -80,7 +80,7 @@ namespace AuditConversionDanUnit
             Borland.Vcl.TStringList obMaterialityPostList = default(Borland.Vcl.TStringList);
             AuditStorageUnit.TAuditStorageUnit auditStorage = (AuditStorageUnit.TAuditStorageUnit)AppStorageUnit;
             // The fundamental model is fetched here but not read later in this method.
-            MvFundamentalDataUnit.TMvFundamentalDataModel objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.ge.bps, auditStorage, "/root/years[1]/");
+            MvFundamentalDataUnit.TMvFundamentalDataModel objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, auditStorage, "/root/years[1]/");
             MvModelUnit.TMd mdMaterialityList = auditStorage.ModelManager.GetModelWithAddress("/root/years[1]/company-description");
             string csMaterialityPostList = "";
             if (((mdMaterialityList) != null))
@@ -148,13 +148,13 @@ namespace AuditConversionDanUnit
             AuditStorageUnit.TAuditStorageUnit auditStorage = (AuditStorageUnit.TAuditStorageUnit)AppStorageUnit;
             EqualCnv2021_6_TO_2021_7();
             MvFundamentalDataUnit.TMvFundamentalDataModel objFundamental = default(MvFundamentalDataUnit.TMvFundamentalDataModel);
-            MvNavigationTreeUnit.TMvFormItemMd objAssignmentEntry = auditStorage.AuditManager.FindTreeItemMd(MvAssignmentEntryUnit.TMvAssignmentEntryModel.he.bqs, MvAssignmentEntryUnit.TMvAssignmentEntryModel.he.bqs.HardCodedFormId());
+            MvNavigationTreeUnit.TMvFormItemMd objAssignmentEntry = auditStorage.AuditManager.FindTreeItemMd(MvAssignmentEntryUnit.TMvAssignmentEntryModel.Metaclass.Instance, MvAssignmentEntryUnit.TMvAssignmentEntryModel.Metaclass.Instance.HardCodedFormId());
             if (((objAssignmentEntry) != null))
             {
                 MvModelUnit.TMd objModel = MvAssignmentEntryUnit.TMvAssignmentEntryModel.GetAssignmentEntryModel(objAssignmentEntry);
                 if (((objModel) != null)) ExtentEndlessFrameUnit.TExtentEndlessFrame.UpdateTemplateFile(ExtentEndlessFrameUnit.TExtentEndlessFrame.hm.bra, auditStorage, "AssignmentEntry.xcl", objModel);
             }
-            objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.ge.bps, auditStorage, "/root/years[1]/");
+            objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, auditStorage, "/root/years[1]/");
             MvModelUnit.TGridMd objInvestments = default(MvModelUnit.TGridMd);
             objInvestments = (MvModelUnit.TGridMd)objFundamental.GetModelWithAddress("investments");
             // A new row is inserted before the current last row, and the type is then written to
@@ -164,7 +164,7 @@ namespace AuditConversionDanUnit
             MvUtilsUnit.TMvUtil.SetGridCell(objInvestments, "investmenttype", objInvestments.RowCount() - 1, "Kapitalandele");
             // The fundamental model is fetched again and checked for null here, although the
             // investments step above already used it without a check.
-            objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.ge.bps, auditStorage, "/root/years[1]/");
+            objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, auditStorage, "/root/years[1]/");
             MvModelUnit.TGridMd objRealOwners = default(MvModelUnit.TGridMd);
             if (objFundamental != null)
             {

@@ -16,6 +16,10 @@ using MvNavigationTreeUnit;
 using MvSummaryReviewUnit;
 using MvUtilsUnit;
 using NavigationViewTypesUnit;
+using CountrySpecificBaseUnit;
+using GenericCheckListDocumentUnit;
+using KeyRatioRowAttributeUnit;
+using MvAssignmentEntryUnit;
 
 namespace AuditConversionNorUnit
 {
@@ -235,7 +239,7 @@ namespace AuditConversionNorUnit
 
             // Does nothing when the file has no bookkeeping-principles description for the first
             // year.
-            TMvCompanyDescriptionModel CompanyDescriptionModel = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AppStorageUnit, "/root/years[1]/", "bookkeeping-principles");
+            TMvCompanyDescriptionModel CompanyDescriptionModel = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AppStorageUnit, "/root/years[1]/", "bookkeeping-principles") as TMvCompanyDescriptionModel;
             if (CompanyDescriptionModel != null)
             {
                 // Each memo is renamed together with its add-to-pm and add-to-letter entries, so
@@ -363,7 +367,7 @@ namespace AuditConversionNorUnit
         {
             TAuditStorageUnit AStorage = (TAuditStorageUnit)(AppStorageUnit);
 
-            CnvTreeItemAndFormModel(TMvSummaryReviewOneModel.MetaClass.Instance, TMvSummaryReviewOneModel.MetaClass.Instance.HardCodedFormId(), "", TMvSummaryReviewModel.MetaClass.Instance);
+            CnvTreeItemAndFormModel(TMvSummaryReviewOneModel.MetaClass.Instance, TMvSummaryReviewOneModel.MetaClass.Instance.HardCodedFormId(), "", TMvSummaryReviewModel.Meta.Instance);
 
             // The summary page GUID is looked up only under the Conclusion stage item.
             TItemMd ItemMd = TItemMd.FindProgramOrStageItemFromText(((TAuditStorageUnit)(AppStorageUnit)).AuditManager.GetTreeModel(true), TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asConclusion));
@@ -373,7 +377,7 @@ namespace AuditConversionNorUnit
             TMvFormItemMd tmpItemMd = (TMvFormItemMd)(TItemMd.FindItemMdFromGuid("{8459637E-BFC1-44C1-9B9B-563BDFDA7B59}", ItemMd));
             if (tmpItemMd != null)
             {
-                TMvSummaryReviewModel SummaryReviewModel = TMvSummaryReviewModel.GetSummaryModel(TMvSummaryReviewModel.MetaClass.Instance, tmpItemMd);
+                TMvSummaryReviewModel SummaryReviewModel = TMvSummaryReviewModel.GetSummaryModel(TMvSummaryReviewModel.Meta.Instance, tmpItemMd);
                 if (SummaryReviewModel != null)
                 {
                     // Each field is added only when missing, so fields already in the file keep
@@ -416,7 +420,7 @@ namespace AuditConversionNorUnit
             }
             EqualCnv2021_6_TO_2021_7();
 
-            TMvFundamentalDataModel FundamentalDataModel = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.MetaClass.Instance, AStorage, "/root/years[1]/");
+            TMvFundamentalDataModel FundamentalDataModel = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.Meta.Instance, AStorage, "/root/years[1]/");
 
             if (FundamentalDataModel != null)
             {
@@ -448,7 +452,7 @@ namespace AuditConversionNorUnit
 
             //Add ssn to realowner
 
-            TMvFundamentalDataModel FundamentalDataModel = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.MetaClass.Instance, AStorageUnit, "/root/years[1]/");
+            TMvFundamentalDataModel FundamentalDataModel = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.Meta.Instance, AStorageUnit, "/root/years[1]/");
 
             if (FundamentalDataModel != null)
             {
@@ -510,7 +514,7 @@ namespace AuditConversionNorUnit
                 // The checklist is added only when its GUID is not yet in the tree, so a file
                 // already converted by Cnv2020_1_TO_2020_4 does not get a second copy.
                 if (tmpItemMd != null)
-                    tmpItemMd.AddModel(TBaseCountrySpecific.SetAmountOfDocumentation(TBaseCountrySpecific.FuncSetBit.fsAdd, new TMvFormItemMd(TMd.ClassName(TGenericCheckListModel.MetaClass.Instance), "covid19comp", "Tilskudd foretak med stort omsetningsfall, Korona-tilskudd", 0, "{DC2DB2C1-7414-4C91-B00A-C7FDB9E41FFF}", false, false, TItemType.itFormWithAddress, true, TVisible.vPinVisible), TAmountOfDocumentationSet.amFull), true);
+                    tmpItemMd.AddModel(TBaseCountrySpecific.SetAmountOfDocumentation(TBaseCountrySpecific.FuncSetBit.fsAdd, new TMvFormItemMd(TMd.ClassName(TGenericCheckListModel.Metaclass.Instance), "covid19comp", "Tilskudd foretak med stort omsetningsfall, Korona-tilskudd", 0, "{DC2DB2C1-7414-4C91-B00A-C7FDB9E41FFF}", false, false, TItemType.itFormWithAddress, true, TVisible.vPinVisible), TAmountOfDocumentationSet.amFull), true);
 
 
             }
@@ -526,7 +530,7 @@ namespace AuditConversionNorUnit
             // Unlike Cnv2020_4_TO_2020_7, this adds the checklist without looking for its GUID
             // first. The new item gets amFull added to its documentation set.
             if (CheckListsItemMdTmp != null)
-                CheckListsItemMdTmp.AddModel(TBaseCountrySpecific.SetAmountOfDocumentation(TBaseCountrySpecific.FuncSetBit.fsAdd, new TMvFormItemMd(TMd.ClassName(TGenericCheckListModel.MetaClass.Instance), "covid19comp", "Tilskudd foretak med stort omsetningsfall, Korona-tilskudd", 0, "{DC2DB2C1-7414-4C91-B00A-C7FDB9E41FFF}", false, false, TItemType.itFormWithAddress, true, TVisible.vPinVisible), TAmountOfDocumentationSet.amFull), true);
+                CheckListsItemMdTmp.AddModel(TBaseCountrySpecific.SetAmountOfDocumentation(TBaseCountrySpecific.FuncSetBit.fsAdd, new TMvFormItemMd(TMd.ClassName(TGenericCheckListModel.Metaclass.Instance), "covid19comp", "Tilskudd foretak med stort omsetningsfall, Korona-tilskudd", 0, "{DC2DB2C1-7414-4C91-B00A-C7FDB9E41FFF}", false, false, TItemType.itFormWithAddress, true, TVisible.vPinVisible), TAmountOfDocumentationSet.amFull), true);
 
 
 

@@ -44,6 +44,18 @@ using PrintTreeUnit;
 using PrintDlgUnit;
 using NewYearDocumentationPdfUnit;
 using MvFundamentalDataUnit;
+using OptionsUnit;
+using SignatureFrameUnit;
+using CountrySpecificBaseUnit;
+using KeyRatioRowAttributeUnit;
+using MvKeyRatioTypesUnit;
+using MvAccountReferenceModelUnit;
+using AuditManagerUnit;
+using MvErrorNotationSummaryDocumentUnit;
+using MvAnalysisHeadUnit;
+using MvKeyRatioSummaryReviewUnit;
+using GenericCheckListDocumentUnit;
+using MvAssignmentEntryUnit;
 
 namespace AuditConversionUnit
 {
@@ -112,7 +124,7 @@ namespace AuditConversionUnit
             }
             TMvAccountReferenceModel.YearConvert(TMvAccountReferenceModel.id.brq, vAuditStorageUnit);
             TErrorOnPost.YearConvertAllPosts(vAuditStorageUnit);
-            TMvPlanningModel.ConvertYear(TMvPlanningModel.ne.bwn, vAuditStorageUnit);
+            TMvPlanningModel.ConvertYear(TMvPlanningModel.MetaTMvPlanningModel.Instance, vAuditStorageUnit);
             TMvAssignmentEntryModel.ConvertYear(AppStorageUnit);
             vAuditStorageUnit.AuditKeyRatioManager.YearConvert();
             TMvCompanyDescriptionModel.ConvertYear(vAuditStorageUnit);
@@ -777,7 +789,7 @@ namespace AuditConversionUnit
                 {
                     if (TargetStrMd == null)
                     {
-                        TRisk_Frame.EstablishControlRiskMd(AppStorageUnit, TargetStrMd);
+                        TRisk_Frame.EstablishControlRiskMd(TargetFormMd);
                         TargetStrMd = (TStrMd)(TargetFormMd.GetModelWithAddress("control-risk"));
                     }
                     if (Borland.Vcl.Units.SysUtils.Trim(TargetStrMd.Value) != "") TargetStrMd.Value = Borland.Vcl.Units.SysUtils.Trim(TargetStrMd.Value) + "\r\n" + Borland.Vcl.Units.SysUtils.Trim(SourceStrMd.Value);
@@ -1023,7 +1035,7 @@ namespace AuditConversionUnit
 
             vAuditStorageUnit = ( TAuditStorageUnit ) AppStorageUnit ;
 
-            FundamentalData = TMvFundamentalDataModel.GetFundamentalModel( TMvFundamentalDataModel.ge.bps , vAuditStorageUnit , "/root/years[1]/" );
+            FundamentalData = TMvFundamentalDataModel.GetFundamentalModel( TMvFundamentalDataModel.Meta.Instance , vAuditStorageUnit , "/root/years[1]/" );
             if ( FundamentalData != null )
             {
                 // The sum fields start at zero. This method does not compute them.
@@ -1325,16 +1337,16 @@ namespace AuditConversionUnit
                 ModelManager.DeleteModel("/root/years[1]/fundamentaldata/fundamental data");
                 ModelManager.DeleteModel("/root/years[1]/fundamentaldata/AssignmentEntry");
                 RemoveAllAccountsManagerData(AppStorageUnit);
-                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioModel.nw.bxf.GroupString() + "/" + TMvKeyRatioModel.nw.bxf.HardCodedFormId());
-                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioSummaryReviewModel.qd.bzj.GroupString() + "/" + TMvKeyRatioSummaryReviewModel.qd.bzj.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioModel.Metaclass.Instance.GroupString() + "/" + TMvKeyRatioModel.Metaclass.Instance.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioSummaryReviewModel.Metaclass.Instance.GroupString() + "/" + TMvKeyRatioSummaryReviewModel.Metaclass.Instance.HardCodedFormId());
                 vAuditStorageUnit.AuditManager.ClearImportHistory();
-                ModelManager.DeleteModel("/root/years[1]/" + TMvAnalysisHeadModel.qe.bzk.GroupString() + "/" + TMvAnalysisHeadModel.qe.bzk.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvAnalysisHeadModel.Metaclass.Instance.GroupString() + "/" + TMvAnalysisHeadModel.Metaclass.Instance.HardCodedFormId());
                 if (Options.ClearSigning) TSignatureFrame.ClearSignAndDateOnAllForms(AppStorageUnit);
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph1");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph2");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph3");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph4");
-                ModelManager.DeleteModel("/root/years[1]/" + TMvMaterialityNumberModel.lt.bvd.GroupString() + "/" + TMvMaterialityNumberModel.lt.bvd.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvMaterialityNumberModel.Metaclass.Instance.GroupString() + "/" + TMvMaterialityNumberModel.Metaclass.Instance.HardCodedFormId());
                 // Only the first years entry is kept, and the financial year text is blanked with
                 // index 1.
                 RemoveAllYears_ButNotCurrentYearsPageData(AppStorageUnit);
@@ -1345,7 +1357,7 @@ namespace AuditConversionUnit
                 // posts.
                 ClearRisksOnPlan_5(AppStorageUnit, true);
                 TErrorOnPost.ClearAllErrorNotationModels(AppStorageUnit);
-                ModelManager.DeleteModel("/root/years[1]/" + TMvErrorNotationSummaryModel.lo.buy.GroupString() + "/" + TMvErrorNotationSummaryModel.lo.buy.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvErrorNotationSummaryModel.Metaclass.Instance.GroupString() + "/" + TMvErrorNotationSummaryModel.Metaclass.Instance.HardCodedFormId());
                 ClearNotesStatusAndDateOnWorkpapers(AppStorageUnit, Options);
                 RemoveAccountsReferences(AppStorageUnit);
                 RemoveAllPM(AppStorageUnit, Options);

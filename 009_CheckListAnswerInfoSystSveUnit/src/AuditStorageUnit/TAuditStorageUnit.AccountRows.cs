@@ -8,6 +8,26 @@ namespace AuditStorageUnit
             get { return (AccountRowModelManagerUnit.TAccountRowModelManager)StorageUnit.InsertModelManager(typeof(AccountRowModelManagerUnit.TAccountRowModelManager)); }
         }
 
+        /// <summary>The ids of the row managers of the document's balance sheet and income statement.</summary>
+        public const string cBalanceSheet = "BalanceSheet";
+        public const string cIncomeStatement = "IncomeStatement";
+
+        public AccountRows.TDataRowManager BalanceSheetDataRowManager
+        {
+            get { return AccountRowModelManager.FindRowManager(cBalanceSheet) as AccountRows.TDataRowManager; }
+        }
+
+        public AccountRows.TDataRowManager IncomeStatementDataRowManager
+        {
+            get { return AccountRowModelManager.FindRowManager(cIncomeStatement) as AccountRows.TDataRowManager; }
+        }
+
+        /// <summary>The accounts of the document's posts (the rows of its balance sheet and income statement).</summary>
+        public AccountUnit.IPostAccountList PostAccountList
+        {
+            get { return new AccountUnit.TPostAccountList(this); }
+        }
+
         /// <summary>
         /// Opens aAccountsManager over a database in the temporary folder (a new one when aCreateDb) and gives the account
         /// row managers the accounts as their main account list.

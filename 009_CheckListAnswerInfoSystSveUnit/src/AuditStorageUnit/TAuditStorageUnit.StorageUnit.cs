@@ -22,6 +22,16 @@ namespace AuditStorageUnit
             }
         }
 
+        public WordProcessorModelManagerUnit.TWordProcessorModelManager WpModelManager
+        {
+            get { return (WordProcessorModelManagerUnit.TWordProcessorModelManager)StorageUnit.InsertModelManager(typeof(WordProcessorModelManagerUnit.TWordProcessorModelManager)); }
+        }
+
+        public DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager DgdModelManager
+        {
+            get { return (DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager)StorageUnit.InsertModelManager(typeof(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager)); }
+        }
+
         /// <summary>The audit document whose model managers aStorageUnit holds; null for another storage unit.</summary>
         public static TAuditStorageUnit FindOwner(PelviZo.TMEPStorageUnit aStorageUnit)
         {

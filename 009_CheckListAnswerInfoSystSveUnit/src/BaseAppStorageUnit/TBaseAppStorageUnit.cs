@@ -30,6 +30,7 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TPostMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TWorkpaperItemMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
         }
 

@@ -144,6 +144,9 @@ namespace MvNavigationTreeUnit
             AppendTextNode(TMd.Meta.Instance, Node, "visible", ((int)FVisible).ToString());
             AppendTextNode(TMd.Meta.Instance, Node, "menu", FIsMenu ? "1" : "0");
             AppendTextNode(TMd.Meta.Instance, Node, "stage", FActiveStageStr);
+            AppendTextNode(TMd.Meta.Instance, Node, "amount-of-documentation", ((int)FAmountOfDocumentation).ToString());
+            AppendTextNode(TMd.Meta.Instance, Node, "small-documentation", FSmallDocumentation ? "1" : "0");
+            AppendTextNode(TMd.Meta.Instance, Node, "signable", FSignable ? "1" : "0");
         }
 
         protected internal override void ReadData(Borland.Vcl.IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
@@ -153,6 +156,9 @@ namespace MvNavigationTreeUnit
             FVisible = (TVisible)Number(Node, "visible");
             FIsMenu = Text(Node, "menu") == "1";
             FActiveStageStr = Text(Node, "stage");
+            FAmountOfDocumentation = (TAmountOfDocumentationSet)Number(Node, "amount-of-documentation");
+            FSmallDocumentation = Text(Node, "small-documentation") == "1";
+            FSignable = Text(Node, "signable") == "1";
         }
 
         /// <summary>The text of the data node Name (empty when the file has none).</summary>

@@ -40,6 +40,7 @@ namespace MvNavigationTreeUnit
         public string FormId
         {
             get { return FFormId; }
+            set { FFormId = value ?? ""; }
         }
 
         /// <summary>The number of the guide text shown at the top of the form.</summary>
@@ -61,7 +62,7 @@ namespace MvNavigationTreeUnit
         /// (as the form classes address their own models: year + GroupString + "/" + HardCodedFormId; a group is
         /// written with or without its leading "/").
         /// </summary>
-        public string GetMvAddress()
+        public override string GetMvAddress()
         {
             AuditFormMdUnit.TAuditFormMd.MetaClass FormClass = GetFormMetaClass();
             string Group = FormClass != null ? FormClass.GroupString() : "";
@@ -80,7 +81,7 @@ namespace MvNavigationTreeUnit
         /// The form's model, made from this item by the form's class (and placed at GetMvAddress) when the file
         /// has none yet.
         /// </summary>
-        public AuditFormMdUnit.TAuditFormMd FormDataNeeded()
+        public override AuditFormMdUnit.TAuditFormMd FormDataNeeded()
         {
             AuditFormMdUnit.TAuditFormMd Result = GetAuditFormMd();
             if (Result != null || ModelManager == null)

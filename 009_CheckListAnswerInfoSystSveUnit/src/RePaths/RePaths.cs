@@ -43,6 +43,15 @@ namespace RePaths.Units
             return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cPathsSection, "MultYearTransfer", false, false);
         }
 
+        /// <summary>
+        /// Whether the user lets a new financial year's conversion do the task (setting "YearConvTask" and the task's
+        /// number, in the section "Options"; on unless turned off).
+        /// </summary>
+        public static bool GetYearConvTask(OptionsUnit.TConvType ConvType)
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "YearConvTask" + ((int)ConvType).ToString(), true, false);
+        }
+
         /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>
         public static bool GetIfPageBreaks()
         {

@@ -10,7 +10,7 @@ namespace RiskFrameUnit
     /// "accountclaimconnection-str" what it is connected to, as 062's risk dialog keeps them).
     /// </summary>
     [Borland.Delphi.TUnitName("RiskFrameUnit")]
-    public class TRisk_Frame
+    public partial class TRisk_Frame
     {
         public const string cInherentRiskGrid = "inherentrisk-grid";
         public const string cNotation = "inherentrisknot-str";

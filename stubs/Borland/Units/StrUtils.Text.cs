@@ -1,4 +1,4 @@
-// Stand-in for Borland.Vcl.Units.StrUtils' case-insensitive text tests.
+// Stand-in for Borland.Vcl.Units.StrUtils' text tests (case-insensitive, and the case-counting AnsiStartsStr).
 using System;
 using System.Globalization;
 
@@ -9,6 +9,12 @@ namespace Borland.Vcl.Units
         public static bool AnsiStartsText(string ASubText, string AText)
         {
             return (AText ?? "").StartsWith(ASubText ?? "", true, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>Whether AText starts with ASubText, case counting.</summary>
+        public static bool AnsiStartsStr(string ASubText, string AText)
+        {
+            return (AText ?? "").StartsWith(ASubText ?? "", StringComparison.CurrentCulture);
         }
 
         public static bool AnsiContainsText(string AText, string ASubText)

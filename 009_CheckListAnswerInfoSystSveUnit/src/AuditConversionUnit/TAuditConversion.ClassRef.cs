@@ -1,0 +1,10 @@
+namespace AuditConversionUnit
+{
+    public partial class TAuditConversion
+    {
+        public partial class MetaTAuditConversion
+        {
+            public static MetaTAuditConversion Instance;
+        }
+    }
+}

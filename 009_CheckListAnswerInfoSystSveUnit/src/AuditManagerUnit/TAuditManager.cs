@@ -1,0 +1,26 @@
+namespace AuditManagerUnit
+{
+    /// <summary>
+    /// The audit document's model manager (one of the storage unit's model managers): the models the program's views show
+    /// of the document, made the first time they are asked for.
+    /// </summary>
+    [Borland.Delphi.TUnitName("AuditManagerUnit")]
+    public partial class TAuditManager : TorvaVio.TMEPModelManager
+    {
+        private ImportControlModelUnit.TImportControlModel FImportControlModel;
+
+        /// <summary>The document's import control (its import history), made the first time.</summary>
+        public ImportControlModelUnit.TImportControlModel InsertImportControlModel()
+        {
+            if (FImportControlModel == null)
+                FImportControlModel = new ImportControlModelUnit.TImportControlModel(this);
+            return FImportControlModel;
+        }
+
+        /// <summary>Forgets the document's imports (a converted document starts without them).</summary>
+        public void ClearImportHistory()
+        {
+            InsertImportControlModel().ImportHistory.Clear();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Borland.Delphi;
+
+namespace CyveviaSystemTypes
+{
+	/// <summary>
+	/// What the customer's licence allows, as the program's units read it; no option is on until a licence says so.
+	/// </summary>
+	[TUnitName("CyveviaSystemTypes")]
+	public class TCustomerInfo
+	{
+		/// <summary>Whether the licence is a network licence (documents and templates are shared).</summary>
+		public bool NetWorkActive { get; set; }
+	}
+}
