@@ -7,7 +7,7 @@ namespace AuditManagerUnit
         /// <summary>The navigation tree of the document whose model manager this is (inserted when Force and it has none).</summary>
         public TItemMd GetTreeModel(bool Force)
         {
-            AuditStorageUnit.TAuditStorageUnit Document = AuditStorageUnit.TAuditStorageUnit.FindOwner(StorageUnit);
+            AuditStorageUnit.TAuditStorageUnit Document = (StorageUnit == null ? null : StorageUnit.Owner as AuditStorageUnit.TAuditStorageUnit);
             return Document == null ? null : Document.GetTreeModel(Force);
         }
 

@@ -1,3 +1,4 @@
+using System.IO;
 using AccountsManagerInterfaceUnit;
 
 namespace AuditStorageUnit
@@ -7,12 +8,23 @@ namespace AuditStorageUnit
         private DataProviderInterfaceUnit.IDataProvider FDataProvider;
 
         /// <summary>
-        /// The document's accounts database: the accounts manager among the storage unit's model managers (the document
-        /// opens its database on it).
+        /// The document's accounts database: the accounts manager among the storage unit's model managers (written into the
+        /// storage file with the document). A document whose manager has no database yet gets a new SQLite database in a
+        /// working folder of its own, made the first time it is asked for.
         /// </summary>
         public IAccountsManager AccountsManager
         {
-            get { return (IAccountsManager)StorageUnit.InsertModelManager(typeof(AccountsManagerUnit.TAccountsManager)); }
+            get
+            {
+                AccountsManagerUnit.TAccountsManager Manager = (AccountsManagerUnit.TAccountsManager)StorageUnit.InsertModelManager(typeof(AccountsManagerUnit.TAccountsManager));
+                if (Manager.GetDatabaseFilename() == "")
+                {
+                    string Dir = Path.Combine(Path.Combine(CyveviaSystemUtils.TFileUtils.GetTempPath(), "AuditDocuments"), System.Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(Dir);
+                    ((IAccountsManager)Manager).Init(Path.Combine(Dir, "accounts.db"), true, 1053, AMConstantsUnit.TAMDbType.adtSQLite);
+                }
+                return Manager;
+            }
         }
 
         /// <summary>The source the document's reports read their field values from.</summary>

@@ -15,13 +15,13 @@ namespace SieImportUnit
     }
 
     /// <summary>
-    /// Imports an SIE file into a document's accounts database.
+    /// Imports an SIE file into a document's accounts database, and takes the SIE file out of a closing-of-books export.
     /// </summary>
     public partial class TSieFileReader
     {
         /// <summary>
         /// Reads the SIE file (any SIE type) and transfers its years, accounts, balances and journal entries into the
-        /// document's accounts database; the file's name and the date are kept in the fundamental data. False,
+        /// document's accounts database; the file's name, check sum and the date are kept in the fundamental data. False,
         /// with the reader's critical errors shown, when the file cannot be imported. Flag is handed on by nothing (what it
         /// switches stands nowhere).
         /// </summary>
@@ -42,7 +42,7 @@ namespace SieImportUnit
                 for (int i = 0; i < Messages.MessageCount; i++)
                     if (Messages.MessageTypeByMessageItemId(i) == (SieReaderMessagesUnit.TSieMessageType)4)
                         Text.Append("\r\n" + Messages.MessageTextByMessageItemId(i));
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ekInformation, 0, Text.ToString(), "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 0, Text.ToString(), "", "");
                 return false;
             }
             AccountsManagerInterfaceUnit.IAccountsManager AccountsManager = AuditStorageUnit.AccountsManager;
@@ -62,8 +62,54 @@ namespace SieImportUnit
                 AccountsManager.StartObservers();
             }
             CompDataUnit.TCompData.SetFileImport_FileName(AuditStorageUnit, FileName);
+            CompDataUnit.TCompData.SetFileImport_CheckSum(AuditStorageUnit, Cyvevia.Security.Crc32.Crc(FileName));
             CompDataUnit.TCompData.SetFileImport_DateOfFileImport(AuditStorageUnit, Borland.Vcl.Units.SysUtils.Now());
+            AuditStorageUnit.AnythingChanged = true;
             return true;
+        }
+
+        /// <summary>
+        /// A closing-of-books export (a storage file) holds the SIE file it was made with as the data of one of its
+        /// entries: the entry whose data is an SIE file (its first tag "#FLAGGA") is written to a temporary file, which
+        /// FileName then names (the caller deletes it). False when the export holds none.
+        /// </summary>
+        public static bool ExtractSieFromClosingOfBooks(ref string FileName)
+        {
+            IReadManager ReadManager = StorageManagerUnit.TStorageManager.GetReadManager(FileName);
+            try
+            {
+                StorageXmlIndexUnit.IXMLFileType Index;
+                ReadManager.CreateEntriesWithClass("", typeof(TStorageReadEntry), new TObjectList(), out Index);
+                if (Index == null)
+                    return false;
+                foreach (System.Xml.XmlNode N in ((System.Xml.XmlNode)Index.GetDOMNode()).SelectNodes("//" + StorageXmlIndexUnit.TXMLFileType.EntryTag))
+                {
+                    TStorageReadEntry Entry = new TStorageReadEntry(new StorageXmlIndexUnit.TXMLEntryType(N, Index as TXMLNode, null), ReadManager.GetMetaData());
+                    TMemoryStream Data = new TMemoryStream();
+                    try
+                    {
+                        if (!ReadManager.ReadEntryData(Entry, Data))
+                            continue;
+                        byte[] Bytes = Data.Memory;
+                        string Start = Encoding.ASCII.GetString(Bytes, 0, Math.Min(Bytes.Length, 64)).TrimStart('\uFEFF', ' ', '\t', '\r', '\n');
+                        if (!Start.StartsWith("#FLAGGA", StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        string TempFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".00A");
+                        File.WriteAllBytes(TempFile, Bytes);
+                        FileName = TempFile;
+                        return true;
+                    }
+                    finally
+                    {
+                        Data.Free();
+                    }
+                }
+                return false;
+            }
+            finally
+            {
+                ReadManager.Close();
+            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace TransferAnnualAccountUnit
         /// <summary>Reads the fields into the audit document whose storage unit aInfo is; false when the entry holds no data.</summary>
         public override bool ReadChildren(IReadManager aReadManager, object aInfo)
         {
-            AuditStorageUnit.TAuditStorageUnit Document = AuditStorageUnit.TAuditStorageUnit.FindOwner(aInfo as PelviZo.TMEPStorageUnit);
+            AuditStorageUnit.TAuditStorageUnit Document = (aInfo is PelviZo.TMEPStorageUnit ? ((PelviZo.TMEPStorageUnit)aInfo).Owner as AuditStorageUnit.TAuditStorageUnit : null);
             TMemoryStream Data = new TMemoryStream();
             try
             {

@@ -8,13 +8,12 @@ namespace ViewUtils
     [TUnitName("ViewUtils")]
     public class TViewUtils
     {
-        /// <summary>Closes the view the main form's view manager shows (the open document's view), as a cancel.</summary>
+        /// <summary>Closes the main form's views (the open document's view).</summary>
         public static void CloseAllViews()
         {
             MvMainFormUnit.TMvMainForm MainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
-            ValsaRen.TMEPViewManager Manager = MainForm == null ? null : MainForm.ViewManager as ValsaRen.TMEPViewManager;
-            if (Manager != null && Manager.View != null)
-                Manager.View.ViewClose(DataModelTypes.TViewResult.vrCancel);
+            if (MainForm != null)
+                MainForm.CloseAllViews();
         }
     }
 }

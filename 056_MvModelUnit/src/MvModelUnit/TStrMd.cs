@@ -16,7 +16,7 @@ namespace MvModelUnit
             FValue = Value ?? "";
         }
 
-        protected TStrMd() : base()
+        public TStrMd() : base()
         {
             FValue = "";
         }
