@@ -1,52 +1,15 @@
 namespace AuditConversionDanUnit {
   using Borland.Delphi;
   using Borland.Vcl;
-  using Borland.Delphi.Classes;
-  using Borland.Delphi.Forms;
-  using Borland.Delphi.RtlConsts;
   using Borland.Delphi.Units;
   using AuditConversionUnit;
-  using AddressManagerUnit;
-  using AchievementsUnit;
   using AccountsManagerUnit;
-  using AccountRowManagerUnit;
-  using ApplicationModelManagerUnit;
-  using MvUserInfoUnit;
   using MvFundamentalDataUnit;
   using MvModelUnit;
-  using MvModelNavigatorUnit;
-  using MvModelStreamingUnit;
   using MvCompanyDescriptionUnit;
   using MvNavigationTreeUnit;
-  using MvNavigationTreeNodeUnit;
-  using MvWorkpageUnit;
-  using WorkpageApplicationUnit;
-  using WorkpageRowAttributeUnit;
-  using WorkpageRowAttributesUnit;
-  using WorkpageRowDefinitionUnit;
-  using WorkpageAddressUnit;
-  using WorkpageState;
-  using SelectableUnit;
-  using StagesUnit;
-  using AuditNavTreeExtUnit;
-  using AuditNavigationTreeUnit;
   using AuditStorageUnit;
   using StructuredInfoUnit;
-  using SisTableUnit;
-  using SisRowUnit;
-  using AccountsManager_sve;
-  using Cyvevia.Security;
-  using Cyvevia.System;
-  using Cyvevia.Utils.Exchange.NET;
-  using Cyvevia.Utils.Exchange.CyveviaDotNetXml;
-  using Borland.Vcl.Forms;
-  using SNAU_u;
-  using Rep_Amounts_u;
-  using Vers_val_u;
-  using Lager_sam_u;
-  using Foretag_u;
-  using ComClasses;
-  using MvValidationReportUnit;
 
 
   public partial class TAuditConversionDan : AuditConversionUnit.TAuditConversion {
@@ -59,7 +22,7 @@ namespace AuditConversionDanUnit {
       TGridMd vGmd;
       TMvFundamentalDataModel vFundMod;
       TAuditStorageUnit AStore = (TAuditStorageUnit)this.AppStorageUnit;
-      vFundMod = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.ge.bps, AStore, "/root/years[1]/");
+      vFundMod = TMvFundamentalDataModel.GetFundamentalModel(TMvFundamentalDataModel.Meta.Instance, AStore, "/root/years[1]/");
       if (vFundMod != null) {
         vGmd = (TGridMd)vFundMod.GetModelWithAddress("realowners");
         if (vGmd != null) {
@@ -152,7 +115,7 @@ namespace AuditConversionDanUnit {
       TAuditStorageUnit AStore = (TAuditStorageUnit)this.AppStorageUnit;
       // Adds an empty "usedxclid" field to the company description, for recording which checklist
       // it used; nothing happens when no description model exists.
-      vmod = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AStore, "/root/years[1]/", TCustomerKnowledgeDescriptionModel.je.bso.HardCodedFormId());
+      vmod = TMvCompanyDescriptionModel.GetCompanyDescriptionModel(AStore, "/root/years[1]/", TCustomerKnowledgeDescriptionModel.je.bso.HardCodedFormId()) as TMvCompanyDescriptionModel;
       if (vmod != null)
         vmod.AddModel(new TStrMd("usedxclid", ""));
     }

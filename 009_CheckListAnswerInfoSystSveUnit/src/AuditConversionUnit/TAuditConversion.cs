@@ -4,14 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using Borland.Delphi.System;
-using Borland.Vcl.Units.DB;
-using Borland.Vcl.Db;
-using Borland.Vcl.Types;
 using CyveviaSystemTypes;
-using PersistAndNotifyUnit;
 using VersionUnit;
-using OptionsUnit;
 using BaseAppStorageUnit;
 using AccountsManagerInterfaceUnit;
 using AccountsManagerUnit;
@@ -25,73 +19,55 @@ using MvNavigationTreeUnit;
 using MvAuditStepModelsUnit;
 using NavigationViewTypesUnit;
 using CustomDataRows;
-using KeyRatioRowAttributeUnit;
 using AuditAppUnit.Units;
 using static AuditAppUnit.Units.AuditAppUnit;
 using AuditBasicUnit;
 using MvUtilsUnit;
 using ExternalDocumentUnit;
-using MvKeyRatioTypesUnit;
-using MvAccountReferenceModelUnit;
-using AccountsManagerUtilsUnit;
 using DocumentGeneratorModelUnit;
-using AuditManagerUnit;
 using CompDataUnit;
-using MvModelMapUnit;
 using AuditWpRoutinesUnit;
 using WordProcessorModelManagerUnit;
 using MvErrorOnPostUnit;
-using MvErrorNotationSummaryDocumentUnit;
 using MvCompanyDescriptionUnit;
 using MvPlanningUnit;
 using MvDocumentationGuideUnit;
-using MvAnalysisHeadUnit;
-using MvKeyRatioSummaryReviewUnit;
-using SignatureFrameUnit;
-using FinancialYearsUnit;
-using ReSimpleTypesUnit;
-using MvInternalControlModelUnit;
-using AuditWpUtilsUnit;
-using AuditWpInterfaceTypesUnit;
-using AuditWpAttributeUnit;
-using AuditWpTemplateAttributeUnit;
 using AMUtilitiesUnit;
-using MvModelManagerUtilsUnit;
-using FilterConditionUnit;
 using AuditFormHelperUnit;
-using GenericCheckListDocumentUnit;
-using StorageUnit;
-using ModelExtenderUnit;
-using AuditStepModelUnit;
-using MvAssignmentEntryUnit;
-using MvViewUtilsUnit;
-using MvTreeHelperUnit;
 using MvConversionUnit;
 using AuditTreeHelperUnit;
 using RemFileOptionsUnit;
 using RiskFrameUnit;
 using AttachedFileExtenderUnit;
-using OwnReportOptionsFormUnit;
 using BuildPrintTreeUnit.Units;
 using PrintTreeUnit;
 using PrintDlgUnit;
 using NewYearDocumentationPdfUnit;
-using Cyvevia.Utils.Exchange.Net2;
-using AuditMvViewUnit;
-using CountrySpecificBaseUnit;
 using MvFundamentalDataUnit;
+using OptionsUnit;
+using SignatureFrameUnit;
+using CountrySpecificBaseUnit;
+using KeyRatioRowAttributeUnit;
+using MvKeyRatioTypesUnit;
+using MvAccountReferenceModelUnit;
+using AuditManagerUnit;
+using MvErrorNotationSummaryDocumentUnit;
+using MvAnalysisHeadUnit;
+using MvKeyRatioSummaryReviewUnit;
+using GenericCheckListDocumentUnit;
+using MvAssignmentEntryUnit;
 
 namespace AuditConversionUnit
 {
     [TUnitNameAttribute("AuditConversionUnit")]
-    public class TAuditConversion : IDisposable
+    public partial class TAuditConversion : IDisposable
     {
         private struct TClearCheckListDataRecord
         {
             public TBaseAppStorageUnit AppStorageUnit;
         }
         internal bool FInitCalled;
-        internal TBuildVersion FFileVersion;
+        internal Core.BuildVersion FFileVersion;
         internal TBaseAppStorageUnit FAppStorageUnit;
         protected internal bool Disposed_ = false;
         /// <summary>
@@ -100,7 +76,7 @@ namespace AuditConversionUnit
         /// </summary>
         internal void ExecuteCnv()
         {
-            TBuildVersion AppVersion;
+            Core.BuildVersion AppVersion;
             if (FInitCalled)
             {
                 // Both versions are truncated to drop the release part, so files that differ only
@@ -110,10 +86,10 @@ namespace AuditConversionUnit
                 AppVersion.TruncRelease();
                 switch (FFileVersion.Compare(AppVersion))
                 {
-                    case TCmpValue.cvLessThan:
+                    case Core.BuildVersionCompareResult.LessThan:
                         FileNeedsConversion(FFileVersion, AppVersion);
                         break;
-                    case TCmpValue.cvEqual:
+                    case Core.BuildVersionCompareResult.EqualTo:
                         SameVersion(AppVersion);
                         break;
                 }
@@ -148,7 +124,7 @@ namespace AuditConversionUnit
             }
             TMvAccountReferenceModel.YearConvert(TMvAccountReferenceModel.id.brq, vAuditStorageUnit);
             TErrorOnPost.YearConvertAllPosts(vAuditStorageUnit);
-            TMvPlanningModel.ConvertYear(TMvPlanningModel.ne.bwn, vAuditStorageUnit);
+            TMvPlanningModel.ConvertYear(TMvPlanningModel.MetaTMvPlanningModel.Instance, vAuditStorageUnit);
             TMvAssignmentEntryModel.ConvertYear(AppStorageUnit);
             vAuditStorageUnit.AuditKeyRatioManager.YearConvert();
             TMvCompanyDescriptionModel.ConvertYear(vAuditStorageUnit);
@@ -653,7 +629,7 @@ namespace AuditConversionUnit
                 }
             }
         }
-        protected internal void InsertConversionHistory(TBaseAppStorageUnit AppStorageUnit, TBuildVersion FileVersion, TBuildVersion AppVersion)
+        protected internal void InsertConversionHistory(TBaseAppStorageUnit AppStorageUnit, Core.BuildVersion FileVersion, Core.BuildVersion AppVersion)
         {
             TStrMd vHistoryMd;
             TAuditStorageUnit vAuditStorageUnit;
@@ -672,10 +648,10 @@ namespace AuditConversionUnit
                 vHistoryMd.Value = vHistoryMd.Value + "\r\n" + NewHistory;
             }//if
         }
-        protected internal virtual void SameVersion(TBuildVersion AppVersion)
+        protected internal virtual void SameVersion(Core.BuildVersion AppVersion)
         {
         }
-        protected internal virtual void FileNeedsConversion(TBuildVersion FileVersion, TBuildVersion AppVersion)
+        protected internal virtual void FileNeedsConversion(Core.BuildVersion FileVersion, Core.BuildVersion AppVersion)
         {
         }
         /// <summary>
@@ -813,7 +789,7 @@ namespace AuditConversionUnit
                 {
                     if (TargetStrMd == null)
                     {
-                        TRisk_Frame.EstablishControlRiskMd(AppStorageUnit, TargetStrMd);
+                        TRisk_Frame.EstablishControlRiskMd(TargetFormMd);
                         TargetStrMd = (TStrMd)(TargetFormMd.GetModelWithAddress("control-risk"));
                     }
                     if (Borland.Vcl.Units.SysUtils.Trim(TargetStrMd.Value) != "") TargetStrMd.Value = Borland.Vcl.Units.SysUtils.Trim(TargetStrMd.Value) + "\r\n" + Borland.Vcl.Units.SysUtils.Trim(SourceStrMd.Value);
@@ -1059,7 +1035,7 @@ namespace AuditConversionUnit
 
             vAuditStorageUnit = ( TAuditStorageUnit ) AppStorageUnit ;
 
-            FundamentalData = TMvFundamentalDataModel.GetFundamentalModel( TMvFundamentalDataModel.ge.bps , vAuditStorageUnit , "/root/years[1]/" );
+            FundamentalData = TMvFundamentalDataModel.GetFundamentalModel( TMvFundamentalDataModel.Meta.Instance , vAuditStorageUnit , "/root/years[1]/" );
             if ( FundamentalData != null )
             {
                 // The sum fields start at zero. This method does not compute them.
@@ -1282,7 +1258,7 @@ namespace AuditConversionUnit
             // This only marks the object; no resources are released here.
             if (!Disposed_) Disposed_ = true;
         }
-        public void InitCnv(TBuildVersion FileVersion, TBaseAppStorageUnit AppStorageUnit)
+        public void InitCnv(Core.BuildVersion FileVersion, TBaseAppStorageUnit AppStorageUnit)
         {
             FFileVersion = FileVersion;
             // The release part is dropped here as well, so the comparison in ExecuteCnv uses
@@ -1361,16 +1337,16 @@ namespace AuditConversionUnit
                 ModelManager.DeleteModel("/root/years[1]/fundamentaldata/fundamental data");
                 ModelManager.DeleteModel("/root/years[1]/fundamentaldata/AssignmentEntry");
                 RemoveAllAccountsManagerData(AppStorageUnit);
-                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioModel.nw.bxf.GroupString() + "/" + TMvKeyRatioModel.nw.bxf.HardCodedFormId());
-                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioSummaryReviewModel.qd.bzj.GroupString() + "/" + TMvKeyRatioSummaryReviewModel.qd.bzj.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioModel.Metaclass.Instance.GroupString() + "/" + TMvKeyRatioModel.Metaclass.Instance.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvKeyRatioSummaryReviewModel.Metaclass.Instance.GroupString() + "/" + TMvKeyRatioSummaryReviewModel.Metaclass.Instance.HardCodedFormId());
                 vAuditStorageUnit.AuditManager.ClearImportHistory();
-                ModelManager.DeleteModel("/root/years[1]/" + TMvAnalysisHeadModel.qe.bzk.GroupString() + "/" + TMvAnalysisHeadModel.qe.bzk.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvAnalysisHeadModel.Metaclass.Instance.GroupString() + "/" + TMvAnalysisHeadModel.Metaclass.Instance.HardCodedFormId());
                 if (Options.ClearSigning) TSignatureFrame.ClearSignAndDateOnAllForms(AppStorageUnit);
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph1");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph2");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph3");
                 ModelManager.DeleteModel("/root/years[1]/company-description/graph4");
-                ModelManager.DeleteModel("/root/years[1]/" + TMvMaterialityNumberModel.lt.bvd.GroupString() + "/" + TMvMaterialityNumberModel.lt.bvd.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvMaterialityNumberModel.Metaclass.Instance.GroupString() + "/" + TMvMaterialityNumberModel.Metaclass.Instance.HardCodedFormId());
                 // Only the first years entry is kept, and the financial year text is blanked with
                 // index 1.
                 RemoveAllYears_ButNotCurrentYearsPageData(AppStorageUnit);
@@ -1381,7 +1357,7 @@ namespace AuditConversionUnit
                 // posts.
                 ClearRisksOnPlan_5(AppStorageUnit, true);
                 TErrorOnPost.ClearAllErrorNotationModels(AppStorageUnit);
-                ModelManager.DeleteModel("/root/years[1]/" + TMvErrorNotationSummaryModel.lo.buy.GroupString() + "/" + TMvErrorNotationSummaryModel.lo.buy.HardCodedFormId());
+                ModelManager.DeleteModel("/root/years[1]/" + TMvErrorNotationSummaryModel.Metaclass.Instance.GroupString() + "/" + TMvErrorNotationSummaryModel.Metaclass.Instance.HardCodedFormId());
                 ClearNotesStatusAndDateOnWorkpapers(AppStorageUnit, Options);
                 RemoveAccountsReferences(AppStorageUnit);
                 RemoveAllPM(AppStorageUnit, Options);
@@ -1605,9 +1581,9 @@ namespace AuditConversionUnit
                 if (vAuditStorageUnit.FinancialYears.ModelsCount != 0) vAuditStorageUnit.FinancialYears.DeleteLastFinancialYear();
             }
         }
-        public virtual TBuildVersion GetOldestConvertedVersion()
+        public virtual Core.BuildVersion GetOldestConvertedVersion()
         {
-            TBuildVersion Result = default(TBuildVersion);
+            Core.BuildVersion Result = default(Core.BuildVersion);
             Result.Init(-1, -1, -1, -1);
             return Result;
         }

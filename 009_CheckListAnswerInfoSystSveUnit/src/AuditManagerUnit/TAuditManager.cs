@@ -5,7 +5,7 @@ namespace AuditManagerUnit
     /// of the document, made the first time they are asked for.
     /// </summary>
     [Borland.Delphi.TUnitName("AuditManagerUnit")]
-    public class TAuditManager : TorvaVio.TMEPModelManager
+    public partial class TAuditManager : TorvaVio.TMEPModelManager
     {
         private ImportControlModelUnit.TImportControlModel FImportControlModel;
 

@@ -156,7 +156,7 @@ namespace MvModelUnit
         /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
-        public TMd AddModel(TMd Model, bool Notify)
+        public TMd AddModel(TMd Model, bool Notify = true)
         {
             if (Model.FOwner != null)
                 Model.FOwner.ExtractModel(Model);
