@@ -18,6 +18,9 @@ namespace AuditPrint
         afSmallBold,
         afTableHeader,
         afSumBold,
+        // the report generator's names: a table's header and its text
+        fatTableHeader = afTableHeader,
+        fatTableText = afNormal,
         faNormal = afNormal,
         faBold = afBold,
         Normal = afNormal,

@@ -25,6 +25,12 @@ namespace MemoTextSplitUnit
             return FLines[Index];
         }
 
+        /// <summary>The lines, indexed (Items[I]).</summary>
+        public System.Collections.Generic.IList<TMemoLine> Items
+        {
+            get { return FLines.AsReadOnly(); }
+        }
+
         public void Free()
         {
             Dispose();

@@ -11,6 +11,7 @@ namespace PrintReportGeneratorUnit {
   using MvModelUnit;
   using MvUtilsUnit;
   using ReportTypesUnit;
+  using TFrame = FrameTypesUnit.TFrame;
 
   /// <summary>
   /// The print report generator.

@@ -13,6 +13,9 @@ namespace ReportTypesUnit
         rsCompressed,
         rsOneAndHalf,
         rsDouble,
+        // the report generator's names: a row with no more spacing than its own, and one with the gap the caller gives
+        rsNone = rsNormal,
+        rsSpecifiedDist = 4,
         Normal = rsNormal,
         Compressed = rsCompressed,
         rsSingle = rsNormal,

@@ -8,7 +8,7 @@ namespace Borland.Vcl
 {
     public enum TDuplicates { dupIgnore, dupAccept, dupError }
 
-    public abstract class TStrings : IDisposable
+    public abstract partial class TStrings : IDisposable
     {
         public abstract int Count { get; }
         public abstract string get_Strings(int Index);
