@@ -26,7 +26,7 @@ using ExportToExcelUnit;
 using HelpSystemUnit;
 using IDelphiFormServiceUnit;
 using IImageBuilderUnit;
-//using IPdfRoutinesUnit;
+using IPdfRoutinesUnit;
 using ISaftImportControlServiceUnit;
 using ISieImportControlServiceUnit;
 using CYVEVIAMessagesUnit;
@@ -169,7 +169,7 @@ namespace WeltaTix
         {
             TDelphiUnity.GetInstance().RegisterType(typeof(IMergeExternalPdf), typeof(MergeExternalPdfImplementation));
             //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
-            //TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
+            TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
             TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
             //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
@@ -180,7 +180,7 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISQLiteFeature), new DelphiSQLiteFeature());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
-            //TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
+            TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
             //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
             //TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));

@@ -23,6 +23,18 @@ namespace RePaths.Units
                 Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
         }
+        /// <summary>
+        /// The folder PDF exports are written to (setting "PDFExportPath"; the save folder when none is set), with a trailing
+        /// delimiter when AddDelimiter.
+        /// </summary>
+        public static string GetPDFExportPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "PDFExportPath", "", false);
+            if (Result == "")
+                return GetSavePath(AddDelimiter, false);
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
         public const string cOptionsSection = "Options";
 
         /// <summary>

@@ -1,6 +1,3 @@
-using WeltaTix.Data.Mapping;
-using WeltaTix.Data.UnMapped;
-using WeltaTix.Modules.Data;
 using PrintTreeUnit;
 using WeltaTix.Modules.Imports.Sie;
 using MvNavigationTreeUnit;
