@@ -31,5 +31,17 @@ namespace CYVEVIAMessagesUnit
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }
+
+        /// <summary>A yes/no question under a message-box id (the 062 commands' form; "" at every call, so no id is handed on).</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text, string messageBoxID)
+        {
+            return AskMsg(HelpId, Text, TAskMsgBtn.ambYesNo);
+        }
+
+        /// <summary>AskMsg as the model manager's Ask function calls it, with a caption and a default button, which the interface does not carry.</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Caption, string Action, TAskMsgDefaultBtn Default)
+        {
+            return FInterface.AskMsg(HelpId, Text, Buttons, Action);
+        }
     }
 }

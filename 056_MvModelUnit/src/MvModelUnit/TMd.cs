@@ -21,7 +21,7 @@ namespace MvModelUnit
     /// its children) and tells the manager's observers when it changes.
     /// </summary>
     [TUnitName("MvModelUnit")]
-    public class TMd : IDisposable
+    public partial class TMd : IDisposable
     {
         public enum TYesNo : byte { No, Yes }
 
@@ -156,7 +156,7 @@ namespace MvModelUnit
         /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
-        public TMd AddModel(TMd Model, bool Notify)
+        public TMd AddModel(TMd Model, bool Notify = true)
         {
             if (Model.FOwner != null)
                 Model.FOwner.ExtractModel(Model);
@@ -166,14 +166,6 @@ namespace MvModelUnit
             if (Notify)
                 DoChanged(TObserverEvent.oeChanged);
             return Model;
-        }
-
-        /// <summary>
-        /// Takes Model out of this model's children and frees it.
-        /// </summary>
-        public void RemoveModel(TMd Model)
-        {
-            ExtractModel(Model).Dispose();
         }
 
         /// <summary>
@@ -246,7 +238,8 @@ namespace MvModelUnit
         }
 
         /// <summary>
-        /// Marks the model changed, tells the root's OnChanged and the observers of this address.
+        /// Marks the model changed, tells the OnChanged of the model and of each model above it (the
+        /// root's last) and the observers of this address.
         /// </summary>
         protected internal void DoChanged(TObserverEvent Event)
         {
@@ -257,8 +250,9 @@ namespace MvModelUnit
                 Root.FOwner.FChanged = true;
                 Root = Root.FOwner;
             }
-            if (Root.FOnChanged != null)
-                Root.FOnChanged(this);
+            for (TMd Md = this; Md != null; Md = Md.FOwner)
+                if (Md.FOnChanged != null)
+                    Md.FOnChanged(this);
             if (FModelManager != null)
                 FModelManager.NotifyModelChanged(this, Event);
         }
@@ -285,6 +279,7 @@ namespace MvModelUnit
             AppendTextNode(TMd.Meta.Instance, Node, "cs", TRegisteredModels.ClassSelector(GetType()));
             AppendTextNode(TMd.Meta.Instance, Node, "id", FId);
             WriteData(Node, Param);
+            WriteExtenders(Node);
             foreach (TMd Md in FModels)
                 Md.ToXmlElement(Node, Param);
         }
@@ -317,6 +312,8 @@ namespace MvModelUnit
             for (int I = 0; I < Nodes.GetCount(); I++)
             {
                 IXMLNode Child = Nodes.Get(I);
+                if (Child.GetNodeName() == ExtenderTag)
+                    ReadExtender(Child);
                 if (Child.GetNodeName() != "md")
                     continue;
                 TMd Md = ReadChild(Child, FileVersion);

@@ -1,14 +1,9 @@
 // Stand-in for Borland.Delphi.Units.System: the Delphi System unit's routines (strings, metaclasses, resource strings).
 using Borland.Delphi;
 
-namespace Borland.Delphi
-{
-    /// <summary>A unit's finalization (the units name it Borland.Delphi._FinalizeHandler).</summary>
-    public delegate void _FinalizeHandler();
-}
-
 namespace Borland.Delphi.Units
 {
+    public delegate void _FinalizeHandler();
 
     public sealed partial class System
     {
@@ -36,6 +31,12 @@ namespace Borland.Delphi.Units
         public static int __n5c13c701d68c16d38d30a747(string A, string B)
         {
             return string.CompareOrdinal(A ?? "", B ?? "");
+        }
+
+        /// <summary>The same compare under the name some units call it by.</summary>
+        public static int CompareStr(string A, string B)
+        {
+            return __n5c13c701d68c16d38d30a747(A, B);
         }
 
         /// <summary>The metaclass of an object (Delphi's ClassType as a class reference).</summary>
