@@ -144,8 +144,8 @@ namespace WeltaTix
             {
                 // The autotest hook is installed before init so it is active while the main
                 // application is created.
-                //if (AppArgs.Contains("/AutoTest"))
-                    //AutoTest.Services.AutoTestService.Instance.Hook();
+                if (AppArgs.Contains("/AutoTest"))
+                    AutoTest.Services.AutoTestService.Instance.Hook();
 
                 // initOk is read again in OnExit; if init throws, it stays false, the message box
                 // shows the exception and startup falls through to Shutdown below.
@@ -171,7 +171,7 @@ namespace WeltaTix
             //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
             //TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
             TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
+            TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IMEPGlobal), new TCyveviaGlobalSingelton());
@@ -181,8 +181,8 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
             //TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
+            TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
+            TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));
 
             TDelphiFormServiceMock.RegisterInUnity();
@@ -270,10 +270,10 @@ namespace WeltaTix
 
             // Updates are offered and AppDone runs only when init finished; after a failed start
             // only the teardown below runs.
-            //if (initOk && ApplicationUpdate.UpdatedVersionExists())
-            //{
-                //ApplicationUpdate.ShowApplicationUpdates();
-            //}
+            if (initOk && ApplicationUpdate.UpdatedVersionExists())
+            {
+                ApplicationUpdate.ShowApplicationUpdates();
+            }
 
             if (initOk)
                 appDone();

@@ -14,5 +14,15 @@ namespace CYVEVIASettingsUnit
 		{
 			return TMEPSettings.GetInstance().ReadInteger(cSection, Ident, Default, AllUsers);
 		}
+
+		public static bool Read([In] string Ident, bool Default, bool AllUsers)
+		{
+			return TMEPSettings.GetInstance().ReadBool(cSection, Ident, Default, AllUsers);
+		}
+
+		public static void Write([In] string Ident, bool Value, bool AllUsers)
+		{
+			TMEPSettings.GetInstance().WriteBool(cSection, Ident, Value, AllUsers);
+		}
 	}
 }

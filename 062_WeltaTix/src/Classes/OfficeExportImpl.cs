@@ -4,8 +4,6 @@ using System.Reflection;
 using Microsoft.Win32;
 using WeltaTix.Properties;
 using AlreVia;
-using DevExpress.Pdf;
-using DevExpress.Docs;
 using DevExpress.Spreadsheet;
 using Borland.Vcl;
 using System.IO;
@@ -17,6 +15,7 @@ using CYVEVIASettingsUnit;
 using CyveviaSystemUtils;
 using AlreVia.Units;
 using ReportGeneratorExportUnit;
+using FontStyle = System.Drawing.FontStyle;
 
 namespace WeltaTix.Classes
 {

@@ -32,6 +32,9 @@ namespace Borland.Vcl
             set { set_Items(Index, value); }
         }
 
+        /// <summary>The items as Delphi's Items array property reads them (Items[i]).</summary>
+        public TList Items { get { return this; } }
+
         public object get_Items(int Index)
         {
             if (Index < 0 || Index >= FList.Count)

@@ -13,5 +13,9 @@ namespace DevExpress.Spreadsheet {
         public int RowIndex { get; }
         public int ColumnIndex { get; }
         public void SetValue(object value) { sheet.SetValue(RowIndex, ColumnIndex, value); }
+        /// <summary>The cell's number format ("@" text); kept with the sheet.</summary>
+        public string NumberFormat { get { return sheet.GetFormat(RowIndex, ColumnIndex).NumberFormat; } set { sheet.GetFormat(RowIndex, ColumnIndex).NumberFormat = value; } }
+        public Alignment Alignment { get { return sheet.GetFormat(RowIndex, ColumnIndex).Alignment; } }
+        public SpreadsheetFont Font { get { return sheet.GetFormat(RowIndex, ColumnIndex).Font; } }
     }
 }

@@ -8,6 +8,7 @@ namespace DevExpress.Spreadsheet {
     public class CellValue {
         public bool IsText { get { return Value is string; } }
         public static implicit operator CellValue(string text) { return new CellValue(text); }
+        public static implicit operator CellValue(double number) { return new CellValue(number); }
         public bool IsEmpty { get { return Value == null || Value is string s && s.Length == 0; } }
         public CellValue(object value) { Value = value; }
         public object Value { get; }

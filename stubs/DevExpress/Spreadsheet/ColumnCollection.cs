@@ -9,5 +9,7 @@ namespace DevExpress.Spreadsheet {
         readonly Worksheet sheet;
         public ColumnCollection(Worksheet sheet) { this.sheet = sheet; }
         public int LastUsedIndex { get { return sheet.LastUsedColumnIndex; } }
+        /// <summary>Fits the columns' widths to their text; the stand-in lays nothing out, so there are no widths to fit.</summary>
+        public void AutoFit(int firstColumnIndex, int lastColumnIndex) { }
     }
 }

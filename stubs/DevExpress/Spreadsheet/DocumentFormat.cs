@@ -10,5 +10,6 @@ namespace DevExpress.Spreadsheet {
         public static readonly DocumentFormat Xlsm = new DocumentFormat(3);
         public static readonly DocumentFormat Csv = new DocumentFormat(4);
         public static readonly DocumentFormat Text = new DocumentFormat(5);
+        public static readonly DocumentFormat Xltx = new DocumentFormat(6);
     }
 }

@@ -9,6 +9,11 @@ namespace DevExpress.Spreadsheet {
     public class SpreadsheetFont {
         public Color Color { get; set; }
         public bool Bold { get; set; }
+        public bool Italic { get; set; }
+        public double Size { get; set; }
+        public string Name { get; set; }
+        public SpreadsheetFontStyle FontStyle { get; set; }
+        public UnderlineType UnderlineType { get; set; }
     }
     public class Fill {
         public Color BackgroundColor { get; set; }

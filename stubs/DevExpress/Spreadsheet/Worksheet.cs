@@ -32,6 +32,13 @@ namespace DevExpress.Spreadsheet {
         /// <summary>Copies the range's rows into the table when Export runs.</summary>
         public DevExpress.Spreadsheet.Export.DataTableExporter CreateDataTableExporter(Range range, System.Data.DataTable table, bool rangeHasHeaders) { return new DevExpress.Spreadsheet.Export.DataTableExporter(this, range, table, rangeHasHeaders); }
         readonly SortedDictionary<int, SortedDictionary<int, object>> rows = new SortedDictionary<int, SortedDictionary<int, object>>();
+        internal class CellFormat { public string NumberFormat = ""; public readonly Alignment Alignment = new Alignment(); public readonly SpreadsheetFont Font = new SpreadsheetFont(); }
+        readonly Dictionary<long, CellFormat> formats = new Dictionary<long, CellFormat>();
+        internal CellFormat GetFormat(int row, int column) {
+            long key = ((long)row << 32) | (uint)column;
+            if(!formats.TryGetValue(key, out var f)) formats[key] = f = new CellFormat();
+            return f;
+        }
         public Worksheet() { Rows = new RowCollection(this); Columns = new ColumnCollection(this); Cells = new CellCollection(this); Range = new RangeProvider(this); }
         public RowCollection Rows { get; }
         public ColumnCollection Columns { get; }
