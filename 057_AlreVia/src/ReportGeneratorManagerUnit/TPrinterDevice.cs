@@ -13,6 +13,12 @@ namespace ReportGeneratorManagerUnit
             get { return Printers.Printer(); }
         }
 
+        /// <summary>The name of the machine's printer (its default one; "" when it has none).</summary>
+        public string PrinterName
+        {
+            get { return new System.Drawing.Printing.PrinterSettings().PrinterName ?? ""; }
+        }
+
         public double PaperWidthMM
         {
             get { return Printer.PaperWidthMM; }
@@ -21,6 +27,19 @@ namespace ReportGeneratorManagerUnit
         public double PaperHeightMM
         {
             get { return Printer.PaperHeightMM; }
+        }
+
+        /// <summary>The paper's size in whole millimetres as it is turned now: X across, Y down.</summary>
+        public TPoint PrinterPaperSizeMM
+        {
+            get
+            {
+                bool Portrait = Orientation == TPrinterOrientation.poPortrait;
+                TPoint Result;
+                Result.X = (int)System.Math.Round(Portrait ? PaperWidthMM : PaperHeightMM);
+                Result.Y = (int)System.Math.Round(Portrait ? PaperHeightMM : PaperWidthMM);
+                return Result;
+            }
         }
 
         public TPrinterOrientation Orientation
