@@ -337,6 +337,7 @@ namespace WeltaTix
                     THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
 
                     WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
+                    WpfViewFactoryUnit.TWpfViewFactory.AddCreator(new WpfViewFactory());
 
                     MruList.Init();
 

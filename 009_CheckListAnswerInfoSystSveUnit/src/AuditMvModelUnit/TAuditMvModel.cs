@@ -20,10 +20,10 @@ namespace AuditMvModelUnit
         public string MvFormAddress { get; private set; }
 
         /// <summary>The form's data; nil while the document holds none at the address.</summary>
-        public AuditFormMdUnit.TAuditFormMd GetAuditFormMd()
+        public MvModelUnit.TMd GetAuditFormMd()
         {
             BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit = ((TAuditMvModelManager)ModelManager).AppStorageUnit;
-            return AppStorageUnit == null ? null : AppStorageUnit.ModelManager.GetModelWithAddress(MvFormAddress) as AuditFormMdUnit.TAuditFormMd;
+            return AppStorageUnit == null ? null : AppStorageUnit.ModelManager.GetModelWithAddress(MvFormAddress);
         }
     }
 
