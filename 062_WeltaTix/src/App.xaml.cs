@@ -14,7 +14,7 @@ using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
 using AuditPrint_FormToReport;
 using AuditWpRoutinesUnit;
-//using AuditWpTemplateFunctionsUnit;
+using AuditWpTemplateFunctionsUnit;
 using BVCommunicationUnit;
 using ConvertMdbToSQLiteUnit;
 using DataModelTypes;
@@ -53,6 +53,8 @@ namespace WeltaTix
         private const string ProgramIdForMultipleInstancesCheck = "{3AAD94CF-5265-47C3-BF97-6FCC5F3A223A}";
         public static AuditApp auditApp;
         public static String[] AppArgs;
+        /// <summary>The main window's content (the open document's views, the command panel ...), made when the program starts.</summary>
+        internal static ViewModel.AuditContentViewModel MainContent;
 
         //------------------------------------------
         // in C#, we start here in App.cs (.NET side)
@@ -330,6 +332,9 @@ namespace WeltaTix
             {
                 if (auditApp.Init())
                 {
+                    // the main window's content: its views register the navigation panel and the info panel with the units
+                    // and hand the main form its view manager
+                    MainContent = new ViewModel.AuditContentViewModel();
                     (auditApp.MainForm.ViewManager as ViewManager).ShowViewEvent += OnShowViewEvent;
 
                     // Both help files are expected in the program directory; the paths are built
