@@ -101,5 +101,19 @@ namespace WeltaTix.Tests
             Assert.Contains(9960, Answers.Shown);
             Assert.Same(Document, App.ActiveStorageUnit);
         }
+    
+        [Fact]
+        public void ALockedDocumentIsNotSaved()
+        {
+            Assert.True(App.NewAppDocument());
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            Document.FileName = Path.Combine(Dir, "Låst.wka");
+            Document.UserHasLockedFile = true;
+
+            Assert.False(App.WriteAll(true, false, Document, true));
+            Assert.Contains(8237, Answers.Shown);
+            Assert.False(File.Exists(Document.FileName));
+            Assert.True(App.AnythingChanged);
+        }
     }
 }
