@@ -62,12 +62,21 @@ namespace AuditAppUnit
                 Path.GetFullPath(RePaths.Units.RePaths.GetTemplatesPath(true)), StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>A model manager taken in by the open document: it belongs to the document's storage unit.</summary>
+        /// <summary>
+        /// Sets up a model manager a document's storage unit takes in: the account row model manager finds its row manager
+        /// templates in the template library and, for the program's own templates, in the program's folder.
+        /// </summary>
         public void InitModelManager(object ModelManager)
         {
-            TorvaVio.TMEPModelManager Manager = ModelManager as TorvaVio.TMEPModelManager;
-            if (Manager != null && Manager.StorageUnit == null && ActiveStorageUnit != null)
-                Manager.StorageUnit = ActiveStorageUnit.StorageUnit;
+            AccountRowModelManagerUnit.TAccountRowModelManager RowModelManager = ModelManager as AccountRowModelManagerUnit.TAccountRowModelManager;
+            if (RowModelManager != null)
+                RowModelManager.set_OnGetTemplatePaths(GetTemplatePaths);
+        }
+
+        void GetTemplatePaths(object Sender, Borland.Vcl.TStrings Paths)
+        {
+            Paths.Add(RePaths.Units.RePaths.GetTemplatesPath(false));
+            Paths.Add(CyveviaSystemTypes.TMEPGlobal.ProgramPath);
         }
 
         /// <summary>The fields kept for the open document go back to no document.</summary>
@@ -159,14 +168,14 @@ namespace AuditAppUnit
         }
 
         /// <summary>
-        /// The account row manager template the file was made from must be in the templates folder for the file's rows to
-        /// be updated from it; a missing one is logged.
+        /// The account row manager template the file was made from must be in a template folder for the file's rows to be
+        /// updated from it; a missing one is logged.
         /// </summary>
         protected void ValidateAccountRowManager(AuditStorageUnit.TAuditStorageUnit AuditStorageUnit)
         {
             string Template = AuditStorageUnit.GetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName);
-            if (Template != "" && !File.Exists(RePaths.Units.RePaths.GetTemplatesPath(true) + Template))
-                TLog.Msg(TLog.fb.bop, "{9B2F4C61-3E8D-4A7B-B1C5-6D0E2F8A4C33}", TLogLevel.llNormal, TLogType.ltInfo, "ValidateAccountRowManager: template " + Template + " is not in the templates folder");
+            if (Template != "" && AuditStorageUnit.AccountRowModelManager.FindTemplateFile(Template) == "")
+                TLog.Msg(TLog.fb.bop, "{9B2F4C61-3E8D-4A7B-B1C5-6D0E2F8A4C33}", TLogLevel.llNormal, TLogType.ltInfo, "ValidateAccountRowManager: template " + Template + " is in no template folder");
         }
 
         /// <summary>The open document is no longer a bureau client's file.</summary>

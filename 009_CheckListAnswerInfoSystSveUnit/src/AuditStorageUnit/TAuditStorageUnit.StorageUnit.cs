@@ -17,6 +17,8 @@ namespace AuditStorageUnit
         public TAuditStorageUnit()
         {
             FStorageUnit.Owner = this;
+            // the application sets up the model managers the document takes in (none outside the program: the storage unit does)
+            FStorageUnit.ModelManagerInitializator = AuditAppUnit.Units.AuditAppUnit.AuditApp;
             FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TAuditModelManagerWriteEntry(this));
             AuditAppUnit.TAuditMetaDataUtils MetaDataUtils = new AuditAppUnit.TAuditMetaDataUtils(this, false);
             FileStorageUnit.TFileStorageOptions Options = FStorageUnit.FileStorage.Options;
@@ -58,15 +60,34 @@ namespace AuditStorageUnit
         }
 
         /// <summary>
-        /// The account row manager template the document's rows are made from (a file of the templates folder: "AS_TOM.arm"
-        /// the empty one), kept in the document's metadata with its name; KeepIntervals keeps the account intervals the
-        /// document's rows have (the row manager that reads the template stands nowhere yet).
+        /// Makes the document's account rows from the row manager template (a storage file of the template folders: "AS_TOM.arm"
+        /// the empty one): its row managers replace the document's, and the template is kept in the document's metadata
+        /// with its name. KeepIntervals would keep the account intervals the document's rows have (no caller asks for it;
+        /// what it keeps stands nowhere). False when no template folder holds the file or it cannot be read.
         /// </summary>
-        public void UpdateRowManagerTemplate(string TemplateFileName, bool KeepIntervals)
+        public bool UpdateRowManagerTemplate(string TemplateFileName, bool KeepIntervals)
         {
+            string FileName = AccountRowModelManager.FindTemplateFile(TemplateFileName);
+            if (FileName == "")
+                return false;
+            StorageTypes.IReadManager ReadManager = StorageManagerUnit.TStorageManager.GetReadManager(FileName);
+            Borland.Vcl.TObjectList Entries = new Borland.Vcl.TObjectList();
+            try
+            {
+                StorageXmlIndexUnit.IXMLFileType FileType;
+                ReadManager.CreateEntriesWithClass("AccountRowModelManager", typeof(AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry), Entries, out FileType);
+                if (Entries.Count == 0 || !ReadManager.ReadEntry((StorageTypes.TStorageReadEntry)Entries.get_Items(0), FStorageUnit))
+                    return false;
+            }
+            finally
+            {
+                ReadManager.Close();
+                Entries.Free();
+            }
             SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName, TemplateFileName);
             SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerDescription, System.IO.Path.GetFileNameWithoutExtension(TemplateFileName));
             AnythingChanged = true;
+            return true;
         }
 
         /// <summary>The program version the document's models are written with (the program's internal version).</summary>
