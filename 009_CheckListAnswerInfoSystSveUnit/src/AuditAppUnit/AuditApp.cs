@@ -77,6 +77,9 @@ namespace AuditAppUnit
             {
                 if (Units.AuditAppUnit.NewMainForm == null)
                     Units.AuditAppUnit.NewMainForm = new TMvMainForm();
+                // the audit program's customer information: no licence option is on until a licence says so
+                if (TMEPGlobal.GetInstance().CustomerInfo == null)
+                    TMEPGlobal.GetInstance().CustomerInfo = new ReCustomerinfoUnit.TReCustomerInfo();
                 // no document is open yet: the main form starts on the start page
                 ShowStartPage = true;
                 TLog.Msg("{3C9E3E58-1D5A-4D0B-8B7A-0C6E2B9F4A20}", TLogLevel.llInfo, TLogType.ltBothLogs, "AuditApp.Init, program path " + TMEPGlobal.ProgramPath);
