@@ -24,9 +24,8 @@ namespace Cyvevia.Engines.ReportCompiler
         {
             using (var stylesStream = new MemoryStream())
             {
-                // Writes in ISO-8859-1, so characters outside that set become character
-                // references.
-                var writer = new XmlTextWriter(stylesStream, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                // Writes in UTF-8 (no byte order mark), the encoding the documents declare.
+                var writer = new XmlTextWriter(stylesStream, new UTF8Encoding(false));
                 writer.Formatting = Formatting.None;
 
                 compiledDocs.Styles.PreserveWhitespace = true;
@@ -40,7 +39,7 @@ namespace Cyvevia.Engines.ReportCompiler
 
             using (var contentStream = new MemoryStream())
             {
-                var writer = new XmlTextWriter(contentStream, System.Text.Encoding.GetEncoding("ISO-8859-1"));
+                var writer = new XmlTextWriter(contentStream, new UTF8Encoding(false));
                 writer.Formatting = Formatting.None;
                 compiledDocs.Content.PreserveWhitespace = true;
                 compiledDocs.Content.WriteContentTo(writer);
@@ -50,18 +49,29 @@ namespace Cyvevia.Engines.ReportCompiler
                 writer.Close();
             }
 
-            // Any document built with a package location throws here, before Save, so the zip is
-            // not written.
             MakeCopyOfPictures(compiledDocs.FileUrl);
 
             zf.Save();
             zf.Dispose();
         }
 
+        /// <summary>
+        /// Copies the pictures the documents refer to (the Pictures/ entries) from the package they
+        /// were read from into the output package.
+        /// </summary>
         private void MakeCopyOfPictures(Uri zipFileUrl)
         {
             if (zipFileUrl == null) return;
-            throw new Exception("OpenOfficeExportFilter.MakeCopyOfPictures not implemented.");
+            using (ZipFile source = ZipFile.Read(zipFileUrl.LocalPath))
+            {
+                foreach (ZipEntry entry in source)
+                {
+                    if (!entry.FileName.StartsWith("Pictures/") || zf.ContainsEntry(entry.FileName)) continue;
+                    var picture = new MemoryStream();
+                    entry.Extract(picture);
+                    zf.AddEntry(entry.FileName, picture.ToArray());
+                }
+            }
         }
     }
 }

@@ -44,6 +44,10 @@ namespace AuditApp.Tests
             public void SetEndDateAsFrom(TDateTime Value) { throw new NotSupportedException(); }
             public void SetSortOrder(TPeriodSortOrder Value) { SortOrder = Value; }
             public void SetSortDirection(TSortDirection Value) { }
+            public void SetAccountIdAsFrom(string Value) { }
+            public void SetAccountIdUpTo(string Value) { }
+            public void SetIncludeSubAccountsInInterval(bool Value) { }
+            public void SetAccountGroupId(string Value) { }
             public void SetPeriodUniqueId(int Value) { Id = Value; }
         }
 
@@ -117,6 +121,10 @@ namespace AuditApp.Tests
             public void SetFinancialYearUniqueId(int Value) { }
             public void SetSortOrder(TAccountSortOrder Value) { }
             public void SetSortDirection(TSortDirection Value) { }
+            public void SetAccountIdAsFrom(string Value) { }
+            public void SetAccountIdUpTo(string Value) { }
+            public void SetIncludeSubAccountsInInterval(bool Value) { }
+            public void SetAccountGroupId(string Value) { }
             public IFinancialYearList FinancialYearList { get; set; }
             public IPeriodList PeriodList { get; set; }
         }
@@ -132,6 +140,8 @@ namespace AuditApp.Tests
 
         class YearQuery : IFinancialYearQuery
         {
+            public void SetSortOrder(TFinancialYearSortOrder Value) { }
+            public void SetSortDirection(TSortDirection Value) { }
             public int Id = -1;
             public void SetFinancialYearUniqueId(int Value) { Id = Value; }
             public void SetBeginDate(TDateTime Value) { BeginDate = Value; }
@@ -190,6 +200,7 @@ namespace AuditApp.Tests
         // What the text import uses
         public void StopObservers() { ObserversStopped++; }
         public void StartObservers() { ObserversStopped--; }
+        public void ReadFromStream(Borland.Vcl.TStream Stream) { throw new NotSupportedException(); }
         public IFinancialYear NewFinancialYear(TDateTime ABeginDate, TDateTime AEndDate) { return new Year { Id = -1, Begin = ABeginDate, End = AEndDate }; }
         public void AddOrModifyFinancialYear(IFinancialYear AFinancialYear)
         {

@@ -5,7 +5,7 @@ namespace AuditManagerUnit
     /// of the document, made the first time they are asked for.
     /// </summary>
     [Borland.Delphi.TUnitName("AuditManagerUnit")]
-    public class TAuditManager : TorvaVio.TMEPModelManager
+    public partial class TAuditManager : TorvaVio.TMEPModelManager
     {
         private ImportControlModelUnit.TImportControlModel FImportControlModel;
 
@@ -15,6 +15,12 @@ namespace AuditManagerUnit
             if (FImportControlModel == null)
                 FImportControlModel = new ImportControlModelUnit.TImportControlModel(this);
             return FImportControlModel;
+        }
+
+        /// <summary>The model's view: the WPF view the program's view creators make of it.</summary>
+        protected internal override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
+        {
+            return WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, CurrentView);
         }
 
         /// <summary>Forgets the document's imports (a converted document starts without them).</summary>

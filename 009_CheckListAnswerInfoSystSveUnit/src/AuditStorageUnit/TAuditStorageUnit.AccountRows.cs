@@ -7,5 +7,35 @@ namespace AuditStorageUnit
         {
             get { return (AccountRowModelManagerUnit.TAccountRowModelManager)StorageUnit.InsertModelManager(typeof(AccountRowModelManagerUnit.TAccountRowModelManager)); }
         }
+
+        /// <summary>The ids of the row managers of the document's balance sheet and income statement.</summary>
+        public const string cBalanceSheet = "BalanceSheet";
+        public const string cIncomeStatement = "IncomeStatement";
+
+        public AccountRows.TDataRowManager BalanceSheetDataRowManager
+        {
+            get { return AccountRowModelManager.FindRowManager(cBalanceSheet) as AccountRows.TDataRowManager; }
+        }
+
+        public AccountRows.TDataRowManager IncomeStatementDataRowManager
+        {
+            get { return AccountRowModelManager.FindRowManager(cIncomeStatement) as AccountRows.TDataRowManager; }
+        }
+
+        /// <summary>The accounts of the document's posts (the rows of its balance sheet and income statement).</summary>
+        public AccountUnit.IPostAccountList PostAccountList
+        {
+            get { return new AccountUnit.TPostAccountList(this); }
+        }
+
+        /// <summary>
+        /// Opens aAccountsManager over a database in the temporary folder (a new one when aCreateDb) and gives the account
+        /// row managers the accounts as their main account list.
+        /// </summary>
+        public void InitAccountsManager(AccountsManagerUnit.TAccountsManager aAccountsManager, bool aCreateDb)
+        {
+            aAccountsManager.Init(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".db"), aCreateDb, (uint)System.Globalization.CultureInfo.CurrentCulture.LCID, AMConstantsUnit.TAMDbType.adtSQLite, "", false);
+            AccountRowModelManager.AccountList = new MainAccountListUnit.TMainAccountList(aAccountsManager);
+        }
     }
 }

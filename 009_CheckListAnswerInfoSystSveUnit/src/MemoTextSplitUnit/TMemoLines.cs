@@ -15,6 +15,17 @@ namespace MemoTextSplitUnit
                 FLines.Add(new TMemoLine(Line));
         }
 
+        /// <summary>No lines.</summary>
+        public TMemoLines()
+        {
+        }
+
+        /// <summary>Whether no line holds text.</summary>
+        public bool IsEmpty()
+        {
+            return FLines.TrueForAll(Line => string.IsNullOrEmpty(Line.JustGetText()));
+        }
+
         public int Count
         {
             get { return FLines.Count; }
@@ -23,6 +34,12 @@ namespace MemoTextSplitUnit
         public TMemoLine get_Items(int Index)
         {
             return FLines[Index];
+        }
+
+        /// <summary>The lines, indexed (Items[I]).</summary>
+        public System.Collections.Generic.IList<TMemoLine> Items
+        {
+            get { return FLines.AsReadOnly(); }
         }
 
         public void Free()
