@@ -152,7 +152,7 @@ namespace AuditConversionDanUnit
             if (((objAssignmentEntry) != null))
             {
                 MvModelUnit.TMd objModel = MvAssignmentEntryUnit.TMvAssignmentEntryModel.GetAssignmentEntryModel(objAssignmentEntry);
-                if (((objModel) != null)) ExtentEndlessFrameUnit.TExtentEndlessFrame.UpdateTemplateFile(ExtentEndlessFrameUnit.TExtentEndlessFrame.hm.bra, auditStorage, "AssignmentEntry.xcl", objModel);
+                if (((objModel) != null)) ExtentEndlessFrameUnit.TExtentEndlessFrame.UpdateTemplateFile(ExtentEndlessFrameUnit.TExtentEndlessFrame.MetaTExtentEndlessFrame.Instance, auditStorage, "AssignmentEntry.xcl", objModel);
             }
             objFundamental = MvFundamentalDataUnit.TMvFundamentalDataModel.GetFundamentalModel(MvFundamentalDataUnit.TMvFundamentalDataModel.Meta.Instance, auditStorage, "/root/years[1]/");
             MvModelUnit.TGridMd objInvestments = default(MvModelUnit.TGridMd);

@@ -17,6 +17,7 @@ using MvSummaryReviewUnit;
 using MvUtilsUnit;
 using NavigationViewTypesUnit;
 using CountrySpecificBaseUnit;
+using CountrySpecificNorUnit;
 using GenericCheckListDocumentUnit;
 using KeyRatioRowAttributeUnit;
 using MvAssignmentEntryUnit;
@@ -149,8 +150,8 @@ namespace AuditConversionNorUnit
             TMemoryStream ms = new TMemoryStream();
             try
             {
-                CYVEVIAZipFileUnit.IZipFile zippedFile = TZipFileFactory.GetZipFile(TMEPGlobal.GetInstance().ProgramPath + "ConvertAI.ztx");
-                AccountVisualRows.TVisualRow VR = (AccountVisualRows.TVisualRow)(AC.AuditStorageUnit.BalanceSheetVisualRowManager.GetNextRow(null));
+                CYVEVIAZipFileUnit.IZipFile zippedFile = TZipFileFactory.GetZipFile(TMEPGlobal.ProgramPath + "ConvertAI.ztx");
+                RowUnit.TRow VR = AC.AuditStorageUnit.BalanceSheetDataRowManager.GetNextRow(null);
                 if (VR != null)
                 {
                     zippedFile.UnZip(ms, "KRBalanceSheet.txt");
@@ -166,7 +167,7 @@ namespace AuditConversionNorUnit
                 // Drops the balance sheet definitions so the income statement pass reads only its
                 // own lines. Each pass runs only when its visual row manager has a first row.
                 AC.FileInfoList.Clear();
-                VR = (AccountVisualRows.TVisualRow)(AC.AuditStorageUnit.IncomeStatementVisualRowManager.GetNextRow(null));
+                VR = AC.AuditStorageUnit.IncomeStatementDataRowManager.GetNextRow(null);
                 if (VR != null)
                 {
                     zippedFile.UnZip(ms, "KRIncomeStatement.txt");
@@ -367,7 +368,7 @@ namespace AuditConversionNorUnit
         {
             TAuditStorageUnit AStorage = (TAuditStorageUnit)(AppStorageUnit);
 
-            CnvTreeItemAndFormModel(TMvSummaryReviewOneModel.MetaClass.Instance, TMvSummaryReviewOneModel.MetaClass.Instance.HardCodedFormId(), "", TMvSummaryReviewModel.Meta.Instance);
+            CnvTreeItemAndFormModel(TMvSummaryReviewOneModel.Meta.Instance, TMvSummaryReviewOneModel.Meta.Instance.HardCodedFormId(), "", TMvSummaryReviewModel.Meta.Instance);
 
             // The summary page GUID is looked up only under the Conclusion stage item.
             TItemMd ItemMd = TItemMd.FindProgramOrStageItemFromText(((TAuditStorageUnit)(AppStorageUnit)).AuditManager.GetTreeModel(true), TNavigationViewTypesConverter.ConvertToStr(TActiveStage.asConclusion));

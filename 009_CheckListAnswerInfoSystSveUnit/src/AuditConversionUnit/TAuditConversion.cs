@@ -56,6 +56,10 @@ using MvAnalysisHeadUnit;
 using MvKeyRatioSummaryReviewUnit;
 using GenericCheckListDocumentUnit;
 using MvAssignmentEntryUnit;
+using OwnReportOptionsFormUnit;
+using AuditWpUtilsUnit;
+using AuditWpAttributeUnit;
+using AuditWpTemplateAttributeUnit;
 
 namespace AuditConversionUnit
 {
@@ -111,7 +115,7 @@ namespace AuditConversionUnit
             try
             {
                 ConversionManager.OnConversionTag = ReConvertionTag;
-                ConversionManager.ConvertTag(vAuditStorageUnit.ModelManager, TMEPGlobal.GetInstance().ProgramPath + "YearCnv.xml", "convert-financial-year");
+                ConversionManager.ConvertTag(vAuditStorageUnit.ModelManager, TMEPGlobal.ProgramPath + "YearCnv.xml", "convert-financial-year");
                 // This flag is set before ConvertFinancialYear runs, and this method does not
                 // reset it afterwards.
                 AuditBasicUnit.Units.AuditBasicUnit.FromYearConvert = true;
@@ -307,7 +311,7 @@ namespace AuditConversionUnit
             if (theFormNode != null)
             {
                 aFormTagtype = theFormNode.GetText();
-                var aForm = TAuditMvView.GetFormMdType(aFormTagtype);
+                var aForm = TAuditFormMd.MetaClass.FindFormClass(aFormTagtype);
                 if (aForm != null)
                 {
                     // Requesting form data makes the form's model exist in the file if its tree
@@ -1436,7 +1440,7 @@ namespace AuditConversionUnit
             TAuditStorageUnit vAuditStorageUnit = (TAuditStorageUnit)(AppStorageUnit);
             // Accounts data is reset by closing the database and reinitialising with observers
             // stopped. The import form is then blanked.
-            AccountsManager = (TAccountsManager)(vAuditStorageUnit.StorageUnit.InsertModelManager(TAccountsManager.__n7637a04e546ea30f51ddca94.__nb235c1e93c71e7796b98d39c));
+            AccountsManager = (TAccountsManager)(vAuditStorageUnit.StorageUnit.InsertModelManager(typeof(TAccountsManager)));
             AccountsManager.StopObservers();
             AccountsManager.CloseDB();
             vAuditStorageUnit.InitAccountsManager(AccountsManager, true);
@@ -1600,12 +1604,12 @@ namespace AuditConversionUnit
             OptionsXml.Data = StrToAnsi(vAuditStorageUnit.GetMetadataValue(TReMetaData.mdLastOwnReportOptions));
             if (Borland.Vcl.Units.SysUtils.Trim(AnsiToStr(OptionsXml.Data)) != "")
             {
-                IXMLDocument XmlDocument = new TXMLDocument(null);
+                IXMLDocument XmlDocument = new TXMLDocument((System.ComponentModel.Component)null);
                 XmlDocument.SetOptions(default(TXMLDocOptions));
                 XmlDocument.SetActive(true);
                 XmlDocument.SetParseOptions(XmlDocument.GetParseOptions() | TParseOptions.poPreserveWhiteSpace);
                 ((IDOMParseOptions)XmlDocument.GetDOMDocument()).preserveWhiteSpace = true;
-                XmlDocument.LoadFromXML(OptionsXml);
+                XmlDocument.LoadFromXML(AnsiToStr(OptionsXml.Data));
                 OwnReportOptions = new TOwnReportOptions();
                 OwnReportOptions.Load(XmlDocument.GetDocumentElement());
                 TOwnReportOptionsForm.SaveToRootProperty(vAuditStorageUnit, OwnReportOptions);

@@ -3,14 +3,9 @@
 using System;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
-using ReplaceMe.Generics;
 using Borland.Vcl.Units;
-using SimpleCheckoutConduitUnit;
-using GeneralSettingsTypes;
 using CYVEVIAMessagesUnit.Interface;
-using StorageStaticsUnit;
 #endregion
 
 namespace AuditWpUtilsUnit{

@@ -10,7 +10,7 @@ namespace DocumentGeneratorModelManagerUnit
     /// The document generator templates of a storage unit, each under its identifier, with the settings they share.
     /// </summary>
     [TUnitName("DocumentGeneratorModelManagerUnit")]
-    public class TDocumentGeneratorModelManager : TMEPModelManager
+    public partial class TDocumentGeneratorModelManager : TMEPModelManager
     {
         /// <summary>
         /// Class reference of TDocumentGeneratorModelManager (a storage unit makes and finds its managers by class).
@@ -33,7 +33,6 @@ namespace DocumentGeneratorModelManagerUnit
             get { return FSettings; }
         }
 
-        [IndexerName("Models")]
         public TDocumentGeneratorModel this[int Index]
         {
             get { return (TDocumentGeneratorModel)FModels[Index]; }

@@ -21,7 +21,6 @@ namespace WordProcessorModelManagerUnit
 			get { return FSettings; }
 		}
 
-		[IndexerName("Models")]
 		public TWordProcessorModel this[int Index]
 		{
 			get { return (TWordProcessorModel)FModels[Index]; }

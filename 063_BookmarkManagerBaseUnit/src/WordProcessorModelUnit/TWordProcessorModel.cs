@@ -13,7 +13,7 @@ namespace WordProcessorModelUnit
 	/// edited by the user (DoNotCompile), and what the view tells of its changes.
 	/// </summary>
 	[TUnitName("WordProcessorModelUnit")]
-	public class TWordProcessorModel : TMEPModel
+	public partial class TWordProcessorModel : TMEPModel
 	{
 		internal int FIdentifier;
 		internal string FTitle = "";

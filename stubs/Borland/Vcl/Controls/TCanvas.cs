@@ -88,6 +88,26 @@ namespace Borland.Vcl
                 G.DrawString(Text ?? "", F, B, X, Y);
         }
 
+        public int TextHeight(string Text)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+                return (int)Math.Ceiling(G.MeasureString(string.IsNullOrEmpty(Text) ? "X" : Text, F).Height);
+        }
+
+        /// <summary>Fills Rect with the brush and writes Text at X, Y, cut to Rect.</summary>
+        public void TextRect(TRect Rect, int X, int Y, string Text)
+        {
+            FillRect(Rect);
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+            using (SolidBrush B = new SolidBrush(Color.Black))
+            {
+                G.SetClip(new Rectangle(Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top));
+                G.DrawString(Text ?? "", F, B, X, Y);
+            }
+        }
+
         public int TextWidth(string Text)
         {
             using (Graphics G = Graphics.FromImage(FBitmap))
