@@ -184,6 +184,8 @@ namespace WeltaTix
             //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
             //TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));
+            // the conversion of files of earlier versions (TAuditStorageUnit.ConvertReadFile resolves it)
+            TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(WeltaTix.Classes.AuditConversionSve));
 
             TDelphiFormServiceMock.RegisterInUnity();
         }

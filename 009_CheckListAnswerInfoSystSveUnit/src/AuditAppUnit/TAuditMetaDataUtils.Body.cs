@@ -43,7 +43,11 @@ namespace AuditAppUnit
         {
             AuditStorageUnit.TAuditStorageUnit AuditStorageUnit = FAppStorageUnit as AuditStorageUnit.TAuditStorageUnit;
             if (AuditStorageUnit != null)
+            {
                 AuditStorageUnit.AnythingChanged = !ReadingOk;
+                if (ReadingOk)
+                    AuditStorageUnit.ConvertReadFile();
+            }
         }
 
         public void Validate(TStorageMetaData MetaData, bool Reading)

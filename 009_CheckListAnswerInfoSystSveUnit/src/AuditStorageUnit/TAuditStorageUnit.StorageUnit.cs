@@ -17,6 +17,7 @@ namespace AuditStorageUnit
         public TAuditStorageUnit()
         {
             FStorageUnit.Owner = this;
+            ModelManager.OnManagerLoaded += ModelsLoaded;
             FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TAuditModelManagerWriteEntry(this));
             AuditAppUnit.TAuditMetaDataUtils MetaDataUtils = new AuditAppUnit.TAuditMetaDataUtils(this, false);
             FileStorageUnit.TFileStorageOptions Options = FStorageUnit.FileStorage.Options;

@@ -13,7 +13,7 @@ namespace WeltaTix.Classes
             AuditStorageUnit.TAuditStorageUnit auditStorage = (AuditStorageUnit.TAuditStorageUnit)appStorageUnit;
             for (int i = 0; i < auditStorage.WpModelManager.ModelsCount; i++)
             {
-                WordProcessorModelUnit.TWordProcessorModel model = auditStorage.WpModelManager.Models[i];
+                WordProcessorModelUnit.TWordProcessorModel model = auditStorage.WpModelManager[i];
                 if (!model.RTFFileName.Equals(""))
                 {
                     Cyvevia.Engines.ReportCompiler.ReportCompilerManager.RemoveBookmarksParser(model.RTFFileName);
