@@ -344,6 +344,10 @@ namespace WeltaTix
 
                     Cyvevia.Engines.ReportCompiler.ReportCompilerManager.RemoveBookmarks = true;
 
+                    // Started by the annual accounts program to hand over last year's accounts (its command line says
+                    // so): the transfer runs once the main window is up.
+                    Dispatcher.BeginInvoke(new Action(() => auditApp.TransferFromAnnualAccountProgram()), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
+
                     return true;
                 }
                 else
