@@ -4,28 +4,6 @@ namespace MvModelUnit
 {
     public partial class TMd
     {
-        /// <summary>Makes Model a child of this model at Index (as AddModel does at the end).</summary>
-        public TMd InsertModel(int Index, TMd Model, bool Notify = true)
-        {
-            AddModel(Model, false);
-            FModels.Remove(Model);
-            FModels.Insert(Index, Model);
-            if (Notify)
-                DoChanged(TObserverEvent.oeChanged);
-            return Model;
-        }
-
-        /// <summary>Takes the child at Index out of this model and frees it.</summary>
-        public void DeleteModel(int Index, bool Notify)
-        {
-            TMd Model = FModels[Index];
-            FModels.RemoveAt(Index);
-            Model.FOwner = null;
-            Model.Free();
-            if (Notify)
-                DoChanged(TObserverEvent.oeChanged);
-        }
-
         /// <summary>The child with this id (as FindModel) in Found; false when there is none.</summary>
         public bool FindModel(string Id, ref TMd Found, bool Recursive)
         {

@@ -6,7 +6,7 @@ namespace Borland.Vcl.Units
 {
     public sealed class DateUtils
     {
-        /// <summary>Today's date (no time of day).</summary>
+        /// <summary>Today's date, at midnight.</summary>
         public static TDateTime Today() { return DateTime.Today; }
 
         public static ushort YearOf(TDateTime AValue) { return (ushort)((DateTime)AValue).Year; }
