@@ -28,11 +28,11 @@ namespace AuditConversionDanUnit {
         if (vGmd != null) {
           // Positions 2 to 6 place the new text columns directly after the first two existing
           // columns; "pep" is appended at the end instead.
-          vGmd.InsertModel(2, new TColMd("ssn", new TStrMd("", "")));
-          vGmd.InsertModel(3, new TColMd("adr", new TStrMd("", "")));
-          vGmd.InsertModel(4, new TColMd("pnr", new TStrMd("", "")));
-          vGmd.InsertModel(5, new TColMd("city", new TStrMd("", "")));
-          vGmd.InsertModel(6, new TColMd("country", new TStrMd("", "")));
+          vGmd.InsertModel(2, new TColMd("ssn", new TStrMd("", "")), true);
+          vGmd.InsertModel(3, new TColMd("adr", new TStrMd("", "")), true);
+          vGmd.InsertModel(4, new TColMd("pnr", new TStrMd("", "")), true);
+          vGmd.InsertModel(5, new TColMd("city", new TStrMd("", "")), true);
+          vGmd.InsertModel(6, new TColMd("country", new TStrMd("", "")), true);
           vGmd.AddModel(new TColMd("pep", new TBoolMd("", false, true)));
 
           TColMd vcmd = (TColMd)vGmd.GetModelWithAddress("name");
