@@ -24,7 +24,7 @@ namespace AuditApp.Tests
         {
             public Tree(TCustomVisualRowManager Manager) : base(Manager) { }
 
-            protected override void PreBuildTree()
+            protected internal override void PreBuildTree()
             {
                 foreach (string Term in new[] { "Liquidity", "Solvency" })
                     ((TKeyRatioAttributeTreeGridNode)RootNode.AddChild()).Term = Term;

@@ -83,7 +83,7 @@ namespace Cyvevia.Engines.Delf.Api
             lock (FDebugLogs)
                 if (!FDebugLogs.TryGetValue(Package ?? "", out FileName))
                     return;
-            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(FileName)));
+            Directory.CreateDirectory(global::System.IO.Path.GetDirectoryName(global::System.IO.Path.GetFullPath(FileName)));
             File.AppendAllText(FileName, DateTime.Now.ToString("s", CultureInfo.InvariantCulture) + " " + Line + Environment.NewLine);
         }
 

@@ -27,13 +27,5 @@ namespace MvModelUnit
             if (Notify)
                 DoChanged(TObserverEvent.oeDelete);
         }
-
-        /// <summary>Takes the child out and frees it.</summary>
-        public void RemoveModel(TMd Model)
-        {
-            int Index = FModels.IndexOf(Model);
-            if (Index >= 0)
-                DeleteModel(Index, true);
-        }
     }
 }

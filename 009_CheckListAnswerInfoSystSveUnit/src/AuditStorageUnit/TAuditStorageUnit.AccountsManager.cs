@@ -1,0 +1,50 @@
+using System.IO;
+using AccountsManagerInterfaceUnit;
+
+namespace AuditStorageUnit
+{
+    public partial class TAuditStorageUnit
+    {
+        private DataProviderInterfaceUnit.IDataProvider FDataProvider;
+
+        /// <summary>
+        /// The document's accounts database: the accounts manager among the storage unit's model managers (written into the
+        /// storage file with the document). A document whose manager has no database yet gets a new SQLite database in a
+        /// working folder of its own, made the first time it is asked for.
+        /// </summary>
+        public IAccountsManager AccountsManager
+        {
+            get
+            {
+                AccountsManagerUnit.TAccountsManager Manager = (AccountsManagerUnit.TAccountsManager)StorageUnit.InsertModelManager(typeof(AccountsManagerUnit.TAccountsManager));
+                if (Manager.GetDatabaseFilename() == "")
+                {
+                    string Dir = Path.Combine(Path.Combine(CyveviaSystemUtils.TFileUtils.GetTempPath(), "AuditDocuments"), System.Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(Dir);
+                    ((IAccountsManager)Manager).Init(Path.Combine(Dir, "accounts.db"), true, 1053, AMConstantsUnit.TAMDbType.adtSQLite);
+                }
+                return Manager;
+            }
+        }
+
+        /// <summary>The source the document's reports read their field values from.</summary>
+        public DataProviderInterfaceUnit.IDataProvider GetDataProvider()
+        {
+            if (FDataProvider == null)
+                FDataProvider = new DataProviderUnit.TDataProvider();
+            return FDataProvider;
+        }
+
+        /// <summary>
+        /// The accounts database's unique id of the document's financial year with this index (0 the current year, 1 the
+        /// one before ...); -1 when the document has no such year or the accounts database does not hold it.
+        /// </summary>
+        public int GetFinancialYearUniqueId(int Index)
+        {
+            if (Index < 0 || Index >= FinancialYears.Count)
+                return -1;
+            FinancialYearsManagerUnit.TFinancialYear Year = FinancialYears.get_FinancialYears(Index);
+            return AMUtilitiesUnit.TAMUtilities.GetFinancialYearUniqueIdByDates(Year.GetStartDate(), Year.GetEndDate(), AccountsManager);
+        }
+    }
+}
