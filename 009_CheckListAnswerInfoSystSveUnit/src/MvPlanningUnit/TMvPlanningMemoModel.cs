@@ -2,10 +2,8 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 
-using Internal;
 
 using PrintOwnReportUnit;
-using ReportListUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
 using MvNavigationTreeUnit;

@@ -3,20 +3,14 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 
-using AccountsManager_sveUnit;
 using AuditAppUnit.Units;
 using AuditMvViewUnit;
 using AuditStorageUnit;
 using AuditBasicUnit;
 using AuditFormMdUnit;
 using BaseAppStorageUnit;
-using CheckListItemFrameUnit;
 using CompDataUnit;
-using ControlHandlingUnit;
-using CalculationUnit;
 using ColorStyleUnit;
-using MvAuditSummaryModelUnit;
-using MvCheckListItemModelUnit;
 using MvModelViewControlsUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
@@ -25,7 +19,6 @@ using MvRichEditFormUnit;
 using MvSummaryReviewUnit;
 using MvViewUnit;
 using ScaleUtilsUnit;
-using StorageComponentsUnit;
 using TopPanelFrameUnit;
 
 namespace MvPlanning_EventsAndObservationsPlanningViewUnit

@@ -1,28 +1,19 @@
 using System;
 using Borland.Delphi;
 using Borland.Vcl;
-using Internal;
 
-using Font = FormsUnit.Font;
 using CompDataUnit;
-using MvPlanningBaseCallUnit;
 using MvViewUnit;
 using MvModelUnit;
 using MvModelViewControlsUnit;
-using VclBehaviorUnit;
-using ReportListUnit;
 using AuditFormMdUnit;
-using RadioGroup = CheckLstUnit.RadioGroup;
 using ColorStyleUnit;
 using BaseAppStorageUnit;
 using TopPanelFrameUnit;
 using MvPlanningUnit;
 using AuditStorageUnit;
-using NavigationTreeBaseUnit;
 using AuditBasicUnit;
 
-using AcceptTypes = MvModelManagerGuiTypes.AcceptTypes;
-using MvModelTypes;
 
 namespace MvPlanning_PlanningMemoViewUnit
 {

@@ -2,22 +2,15 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 
-using Internal;
 
-using Font = FormsUnit.Font;
 using CompDataUnit;
-using MvPlanningBaseCallUnit;
 using MvViewUnit;
 using MvModelUnit;
 using MvModelViewControlsUnit;
-using VclBehaviorUnit;
-using ReportListUnit;
 using AuditFormMdUnit;
-using RadioGroup = CheckLstUnit.RadioGroup;
 using BaseAppStorageUnit;
 using ColorStyleUnit;
 using TopPanelFrameUnit;
-using NavigationTreeBaseUnit;
 using AuditBasicUnit;
 
 namespace MvPlanning_ReevaluationViewUnit

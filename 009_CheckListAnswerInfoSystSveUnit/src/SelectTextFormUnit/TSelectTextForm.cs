@@ -1,45 +1,14 @@
 using System;
 
 //SelectTextFormUnit
-using AptaQueryManager;
-using AuditAccessHandlingUnit;
 using AuditAppRes.Properties;
-using AuditResourcesController;
 using BaseAppStorageUnit;
-using BaseAppStorageUtilUnit;
 using Borland.Delphi;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using Borland.VclUpgradeHelpers;
-using BroadcastUnit;
-using CNixApi;
-using DifferentialEquationExpressionCreatorUnit;
-using GlobalUtilsUnit;
-using IBC2010_functions;
-using IBC2010_functions_cigerror;
-using IBDSS;
-using KeyRatioDefinitionXmlUnit;
-using KeyRatioRowAttribute;
-using Loc64;
-using Localization;
-using LocateManagerUnit;
 using Cyvevia.System;
-using Cyvevia.Utils.Exchange.Net2.Migration;
-using MvAllowableValuesForm;
-using MvAllowableValuesFormUnit;
-using MvApiUnit;
-using MvArchiveUnit;
-using MvControls;
-using MvDialogs;
-using MvExpressionConverter;
-using MvExpressionConverterUnit;
 using MvModelUnit;
-using MvMultiPageUnit;
 using MvNavigationTreeUnit;
-using MvPostIt;
 using MvUtilsUnit;
-using NinoxClient;
-using StoreServices_FormUnit;
 
 namespace SelectTextFormUnit
 {

@@ -7,14 +7,14 @@ namespace Attrarr
     {
     }
 
-    public class TFieldInfoObj
+    public partial class TFieldInfoObj
     {
     }
 
     /// <summary>
     /// Inherits ordering and lookup from TSortedObjectList.
     /// </summary>
-    public class TArrInfoList : TSortedObjectList
+    public partial class TArrInfoList : TSortedObjectList
     {
     }
 

@@ -95,23 +95,23 @@ namespace Attrarr
 			TStream sRUStream = SRUStream;
 			ShortString s;
 			s.Data = SRUInfo.FormID;
-			TStreamHelper.WriteShortString(sRUStream, s);
+			CyveviaSystemUtils.TStreamHelper.WriteShortString(sRUStream, s);
 			SRUStream.WriteBuffer(SRUInfo.SruCode, 4);
 			SRUStream.WriteBuffer(SRUInfo.PageIndex, 1);
 			SRUStream.WriteBuffer(SRUInfo.FieldNo, 4);
 			TStream sRUStream2 = SRUStream;
 			ShortString s2 = default(ShortString);
 			s2.Data = SRUInfo.SruFormatType.Data;
-			TStreamHelper.WriteShortString(sRUStream2, s2);
+			CyveviaSystemUtils.TStreamHelper.WriteShortString(sRUStream2, s2);
 			SRUStream.WriteBuffer(SRUInfo.TypeTag, 4);
 		}
 		internal void WriteString(string S)
 		{
-			TStreamHelper.WriteString(FFS, S);
+			CyveviaSystemUtils.TStreamHelper.WriteString(FFS, S);
 		}
 		internal string ReadString()
 		{
-			string result = TStreamHelper.ReadString(FFS);
+			string result = CyveviaSystemUtils.TStreamHelper.ReadString(FFS);
 			return result;
 		}
 		/// <summary>

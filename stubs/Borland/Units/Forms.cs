@@ -21,6 +21,16 @@ namespace Borland.Vcl
         /// <summary>The application's window handle; no window is made here.</summary>
         public IntPtr Handle { get { return IntPtr.Zero; } }
 
+        /// <summary>The program's file (the entry assembly's, else the process's).</summary>
+        public string ExeName
+        {
+            get
+            {
+                System.Reflection.Assembly Entry = System.Reflection.Assembly.GetEntryAssembly();
+                return Entry != null ? Entry.Location : System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+            }
+        }
+
         /// <summary>True once the program is ending (the message loop has stopped).</summary>
         public bool Terminated;
 

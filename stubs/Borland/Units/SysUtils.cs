@@ -242,6 +242,7 @@ namespace Borland.Vcl.Units
         public static string ExtractFilePath(string FileName) { int I = LastDelimiter(FileName); return I < 0 ? "" : FileName.Substring(0, I + 1); }
         public static string ExtractFileName(string FileName) { int I = LastDelimiter(FileName); return (FileName ?? "").Substring(I + 1); }
         public static string ExtractFileExt(string FileName) { string N = ExtractFileName(FileName); int I = N.LastIndexOf('.'); return I < 0 ? "" : N.Substring(I); }
+        public static string ChangeFileExt(string FileName, string Extension) { string Ext = ExtractFileExt(FileName); return (FileName ?? "").Substring(0, (FileName ?? "").Length - Ext.Length) + Extension; }
 
         public static bool DeleteFile(string FileName) { try { File.Delete(FileName); return true; } catch (IOException) { return false; } }
         public static void Sleep(int Milliseconds) { System.Threading.Thread.Sleep(Milliseconds); }

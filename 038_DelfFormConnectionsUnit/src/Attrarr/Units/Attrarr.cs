@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;
+using CtlSru;
 #pragma warning disable 1591
 
 namespace Attrarr.Units
