@@ -132,6 +132,8 @@ namespace AuditApp.Tests
 
         class YearQuery : IFinancialYearQuery
         {
+            public void SetSortOrder(TFinancialYearSortOrder Value) { }
+            public void SetSortDirection(TSortDirection Value) { }
             public int Id = -1;
             public void SetFinancialYearUniqueId(int Value) { Id = Value; }
             public void SetBeginDate(TDateTime Value) { BeginDate = Value; }
@@ -190,6 +192,7 @@ namespace AuditApp.Tests
         // What the text import uses
         public void StopObservers() { ObserversStopped++; }
         public void StartObservers() { ObserversStopped--; }
+        public void ReadFromStream(Borland.Vcl.TStream Stream) { throw new NotSupportedException(); }
         public IFinancialYear NewFinancialYear(TDateTime ABeginDate, TDateTime AEndDate) { return new Year { Id = -1, Begin = ABeginDate, End = AEndDate }; }
         public void AddOrModifyFinancialYear(IFinancialYear AFinancialYear)
         {

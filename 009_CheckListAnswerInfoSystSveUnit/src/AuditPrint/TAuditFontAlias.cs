@@ -18,11 +18,22 @@ namespace AuditPrint
         afSmallBold,
         afTableHeader,
         afSumBold,
+        // the report generator's names: a table's header and its text
+        fatTableHeader = afTableHeader,
+        fatTableText = afNormal,
         faNormal = afNormal,
         faBold = afBold,
         Normal = afNormal,
         Bold = afBold,
         fontNormalText = afNormal,
-        fontBoldText = afBold
+        fontBoldText = afBold,
+        apNormal = afNormal,
+        faIndent1 = afBold,
+        fontBoldBiggerText = afSubHeader,
+        afmNormal = afNormal,
+        afmComplimentingLabel = afBold,
+        afmCaptionRow = afBold,
+        afHeading = afHeadline,
+        afStandard = afNormal
     }
 }

@@ -12,5 +12,8 @@ namespace ReCustomerinfoUnit
 		public bool PrintOutVersion { get; set; }
 
 		public bool SimpleCheckOut { get; set; }
+
+		/// <summary>Whether the licence allows the documentation to be made with Apta (the analysis tool).</summary>
+		public bool AptaDocumentation { get; set; }
 	}
 }

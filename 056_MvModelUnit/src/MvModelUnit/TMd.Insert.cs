@@ -27,5 +27,11 @@ namespace MvModelUnit
             if (Notify)
                 DoChanged(TObserverEvent.oeDelete);
         }
+
+        /// <summary>Takes Model out of this model's children and frees it.</summary>
+        public void RemoveModel(TMd Model)
+        {
+            ExtractModel(Model).Dispose();
+        }
     }
 }

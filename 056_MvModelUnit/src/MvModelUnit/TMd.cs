@@ -156,7 +156,7 @@ namespace MvModelUnit
         /// <summary>
         /// Makes Model a child of this model; with Notify the observers under its address hear of it.
         /// </summary>
-        public TMd AddModel(TMd Model, bool Notify)
+        public TMd AddModel(TMd Model, bool Notify = true)
         {
             if (Model.FOwner != null)
                 Model.FOwner.ExtractModel(Model);
@@ -166,14 +166,6 @@ namespace MvModelUnit
             if (Notify)
                 DoChanged(TObserverEvent.oeChanged);
             return Model;
-        }
-
-        /// <summary>
-        /// Takes Model out of this model's children and frees it.
-        /// </summary>
-        public void RemoveModel(TMd Model)
-        {
-            ExtractModel(Model).Dispose();
         }
 
         /// <summary>

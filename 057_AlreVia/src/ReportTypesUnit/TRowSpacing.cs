@@ -13,13 +13,24 @@ namespace ReportTypesUnit
         rsCompressed,
         rsOneAndHalf,
         rsDouble,
+        // the report generator's names: a row with no more spacing than its own, and one with the gap the caller gives
+        rsNone = rsNormal,
+        rsSpecifiedDist = 4,
         Normal = rsNormal,
         Compressed = rsCompressed,
         rsSingle = rsNormal,
         rsSingleSpace = rsNormal,
         rsOneAndHalfSpace = rsOneAndHalf,
+        rsThreeHalf = rsOneAndHalf,
+        rsSingel = rsNormal,
+        rsDoubleSpace = rsDouble,
+        rsAuto = rsNormal,
+        rsEmpty = rsNormal,
+        rspAllignTop = rsNormal,
         rsCustom = 4,
         rsFixed = rsCustom,
-        RowSpacingFat = rsOneAndHalf
+        RowSpacingFat = rsOneAndHalf,
+        rsValue = rsCustom,
+        rspDottedLine = rsCustom
     }
 }
