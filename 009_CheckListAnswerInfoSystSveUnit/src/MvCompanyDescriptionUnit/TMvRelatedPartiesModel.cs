@@ -8,7 +8,7 @@ using Borland.Vcl;
 namespace MvCompanyDescriptionUnit
 {
 	[Borland.Delphi.TUnitName("MvCompanyDescriptionUnit")]
-	public class TMvRelatedPartiesModel : TMvCompanyDescriptionModel
+	public partial class TMvRelatedPartiesModel : TMvCompanyDescriptionModel
 	{
 		public override void PageFactory(MvNavigationTreeUnit.TMvFormItemMd ItemMd, [In] string FormCaption)
 		{
@@ -83,6 +83,6 @@ namespace MvCompanyDescriptionUnit
 			return Result;
 		}
 		public TMvRelatedPartiesModel(MvNavigationTreeUnit.TMvFormItemMd ItemMd) : base(ItemMd) { }
-		[TIdentifier("CreateXml")] public TMvRelatedPartiesModel(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [In] MvModelUnit.TMd.TCreateXmlOptions Options = default) : base(ModelElement, FileVersion, Options) { }
+		[TIdentifier("CreateXml")] public TMvRelatedPartiesModel(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [In] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa Options = default) : base(ModelElement, FileVersion, Options) { }
 	}
 }

@@ -8,7 +8,7 @@ using Borland.Vcl;
 namespace MvCompanyDescriptionUnit
 {
   [global::Borland.Delphi.TUnitName("MvCompanyDescriptionUnit")]
-  public class TMvUnderstandingTheClientModel : TMvCompanyDescriptionModel
+  public partial class TMvUnderstandingTheClientModel : TMvCompanyDescriptionModel
   {
     /// <summary>
     /// The four sub-model names are the keys that AddOwnReportData reads back. Renaming any of them
@@ -57,7 +57,7 @@ namespace MvCompanyDescriptionUnit
     {
     }
     [global::Borland.Delphi.TIdentifier("CreateXml")]
-    public TMvUnderstandingTheClientModel(Borland.Vcl.IXMLNode ModelElement, System.String FileVersion, MvModelUnit.TMd.TCreateXmlOption Option = default(MvModelUnit.TMd.TCreateXmlOption)) : base(ModelElement, FileVersion, Option)
+    public TMvUnderstandingTheClientModel(Borland.Vcl.IXMLNode ModelElement, System.String FileVersion, MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa Option = default(MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa)) : base(ModelElement, FileVersion, Option)
     {
     }
   }

@@ -14,7 +14,7 @@ using ReTypes;
 namespace MvPlanningUnit
 {
     [TUnitName("MvPlanningUnit")]
-    public class TMvEventsAndObservationsPlanningModel : MvPlanningUnit.TMvPlanningModel
+    public partial class TMvEventsAndObservationsPlanningModel : MvPlanningUnit.TMvPlanningModel
     {
         /// <summary>
         /// The model addresses added here are the names that the report code and the view look up,

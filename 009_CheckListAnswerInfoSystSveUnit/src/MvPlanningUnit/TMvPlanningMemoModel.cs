@@ -13,7 +13,7 @@ using ReTypes;
 namespace MvPlanningUnit
 {
     [TUnitName("MvPlanningUnit")]
-    public class TMvPlanningMemoModel : TMvPlanningModel
+    public partial class TMvPlanningMemoModel : TMvPlanningModel
     {
         /// <summary>
         /// Runs the unit's class constructor before any instance of this model is built.
@@ -24,7 +24,7 @@ namespace MvPlanningUnit
         }
 
         [TIdentifier("CreateXml")]
-        public TMvPlanningMemoModel(IXMLNode ModelElement, string FileVersion, CreateReason aCreateReason = default(CreateReason)) : base(ModelElement, FileVersion, aCreateReason)
+        public TMvPlanningMemoModel(IXMLNode ModelElement, string FileVersion, TMd.__n61fe8b8c67aa6043a72eb7fa aCreateReason = default(TMd.__n61fe8b8c67aa6043a72eb7fa)) : base(ModelElement, FileVersion, aCreateReason)
         {
         }
 

@@ -16,7 +16,7 @@ using MvPlanning_ReevaluationViewUnit;
 namespace MvPlanningUnit
 {
     [TUnitName("MvPlanningUnit")]
-    public class TMvReevaluationPlanningModel : TMvPlanningModel
+    public partial class TMvReevaluationPlanningModel : TMvPlanningModel
     {
         /// <summary>
         /// The static constructor forces the unit's class constructor to run first, so unit-level
@@ -28,7 +28,7 @@ namespace MvPlanningUnit
         }
 
         [TIdentifier("CreateXml")]
-        public TMvReevaluationPlanningModel(IXMLNode ModelElement, string FileVersion, CreateReason aCreateReason = default(CreateReason)) : base(ModelElement, FileVersion, aCreateReason)
+        public TMvReevaluationPlanningModel(IXMLNode ModelElement, string FileVersion, TMd.__n61fe8b8c67aa6043a72eb7fa aCreateReason = default(TMd.__n61fe8b8c67aa6043a72eb7fa)) : base(ModelElement, FileVersion, aCreateReason)
         {
         }
 

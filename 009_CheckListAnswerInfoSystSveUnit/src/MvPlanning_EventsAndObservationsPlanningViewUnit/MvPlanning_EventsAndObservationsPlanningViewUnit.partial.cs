@@ -171,7 +171,7 @@ namespace MvPlanning_EventsAndObservationsPlanningViewUnit
             }
         }
 
-        protected override void ChangeScale(int M, int D)
+        protected internal override void ChangeScale(int M, int D)
         {
             double d_M = M;
             double d_D = D;

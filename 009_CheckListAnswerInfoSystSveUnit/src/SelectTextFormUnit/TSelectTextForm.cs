@@ -59,7 +59,7 @@ public class TSelectTextForm : TForm
     internal void Init(TStrings aStrList)
     {
         // Copies the strings into the list box, so the caller keeps its own list.
-        ListBox.Items.Assign((System.MarshalByRefObject) aStrList);
+        ListBox.Items.Assign(aStrList);
         ((TCustomListControl) ListBox).ItemIndex = 0;
     }
 

@@ -10,6 +10,8 @@ namespace Borland.Vcl.Units
 
         public static TFontData DefFontData = new TFontData();
 
+        public const TColor clBtnFace = TColor.clBtnFace;
+
         /// <summary>
         /// The RGB value (0x00BBGGRR) of a color; a system color (0xFF000000 + the system color
         /// index) is looked up.

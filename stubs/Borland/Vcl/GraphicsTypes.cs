@@ -13,6 +13,13 @@ namespace Borland.Vcl
     {
         public string Name = "Tahoma";
         public int Size = 8;
+
+        /// <summary>The height in pixels at 96 dots per inch, negative as the VCL gives it (the point size, turned).</summary>
+        public int Height
+        {
+            get { return -(Size * 96 + 36) / 72; }
+            set { Size = (System.Math.Abs(value) * 72 + 48) / 96; }
+        }
         public TFontStyles Style;
         public TFontCharset Charset = (TFontCharset)1;
         public int Color;

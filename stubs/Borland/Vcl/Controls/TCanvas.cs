@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace Borland.Vcl
 {
-    public class TCanvas : IDisposable
+    public partial class TCanvas : IDisposable
     {
         static readonly Dictionary<IntPtr, TCanvas> Handles = new Dictionary<IntPtr, TCanvas>();
         static int NextHandle = 0x10000;
@@ -65,7 +65,7 @@ namespace Borland.Vcl
             return Color.FromArgb(V & 0xFF, (V >> 8) & 0xFF, (V >> 16) & 0xFF);
         }
 
-        Font MakeFont()
+        internal Font MakeFont()
         {
             FontStyle S = FontStyle.Regular;
             if ((Font.Style & TFontStyles.fsBold) != 0) S |= FontStyle.Bold;
@@ -86,6 +86,26 @@ namespace Borland.Vcl
             using (Font F = MakeFont())
             using (SolidBrush B = new SolidBrush(Color.Black))
                 G.DrawString(Text ?? "", F, B, X, Y);
+        }
+
+        public int TextHeight(string Text)
+        {
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+                return (int)Math.Ceiling(G.MeasureString(string.IsNullOrEmpty(Text) ? "X" : Text, F).Height);
+        }
+
+        /// <summary>Fills Rect with the brush and writes Text at X, Y, cut to Rect.</summary>
+        public void TextRect(TRect Rect, int X, int Y, string Text)
+        {
+            FillRect(Rect);
+            using (Graphics G = Graphics.FromImage(FBitmap))
+            using (Font F = MakeFont())
+            using (SolidBrush B = new SolidBrush(Color.Black))
+            {
+                G.SetClip(new Rectangle(Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top));
+                G.DrawString(Text ?? "", F, B, X, Y);
+            }
         }
 
         public int TextWidth(string Text)

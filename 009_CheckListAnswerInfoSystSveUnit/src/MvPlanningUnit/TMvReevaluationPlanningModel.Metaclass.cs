@@ -1,0 +1,37 @@
+using System.Runtime.InteropServices;
+using Borland.Vcl;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+
+namespace MvPlanningUnit
+{
+    public partial class TMvReevaluationPlanningModel
+    {
+        /// <summary>
+        /// The form's class reference: the form list names the class, and the form's model is made through it
+        /// (from the form item, or read back from the file through the XML factory).
+        /// </summary>
+        [System.CLSCompliant(false)]
+        [ComVisible(false)]
+        public class Metaclass : TMvPlanningModel.MetaTMvPlanningModel
+        {
+            public static readonly new Metaclass Instance = new Metaclass();
+
+            public Metaclass()
+            {
+                FInstanceTypeHandle = typeof(TMvReevaluationPlanningModel).TypeHandle;
+                FClassParent = TMvPlanningModel.MetaTMvPlanningModel.Instance;
+            }
+
+            public override object __n44d8890f883820620ec58307(TMvFormItemMd ItemMd)
+            {
+                return new TMvReevaluationPlanningModel(ItemMd);
+            }
+
+            public override object __n566f5a29dca06cb94da5635f(IXMLNode ModelElement, string FileVersion, [Optional] TMd.__n61fe8b8c67aa6043a72eb7fa Options)
+            {
+                return new TMvReevaluationPlanningModel(ModelElement, FileVersion, Options);
+            }
+        }
+    }
+}
