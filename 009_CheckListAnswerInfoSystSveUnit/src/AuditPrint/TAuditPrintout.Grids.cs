@@ -68,6 +68,15 @@ namespace AuditPrint
             NewRow(TRowSpacing.rsNormal);
         }
 
+        /// <summary>
+        /// The audit actions of a form, each with its answer and the note on how it was carried out (below the action),
+        /// as a checklist's questions are printed.
+        /// </summary>
+        public void PrintAuditActionControlledByNoteTable(TColMd CaptionCol, TColMd AnswerCol, TColMd NoteCol, int RowCount)
+        {
+            PrintQuestionYesNoCommentTable(CaptionCol, AnswerCol, NoteCol, RowCount);
+        }
+
         /// <summary>A column's texts under its caption (in bold), a row each; the empty ones left out.</summary>
         public void PrintColumn(string Caption, TColMd Column, int RowCount)
         {
