@@ -27,6 +27,7 @@ namespace ReportTypesUnit
         rsCustom = 4,
         rsFixed = rsCustom,
         rsValue = rsCustom,
-        rspDottedLine = rsCustom
+        rspDottedLine = rsCustom,
+        RowSpacingFat = rsOneAndHalf
     }
 }
