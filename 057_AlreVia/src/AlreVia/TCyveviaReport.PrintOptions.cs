@@ -12,12 +12,6 @@ namespace AlreVia
             AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, aTreatAsLabel, aTextWidth, aFrame, false, TTextObjType.ttString, ""));
         }
 
-        /// <summary>TextPrint aligned left (the alignment Delphi gives when none is passed).</summary>
-        public void TextPrint(string aText, [Extended] double aXPos, string aFont)
-        {
-            TextPrint(aText, aXPos, aFont, TTabAlignment.taLeft);
-        }
-
         /// <summary>NumberPrint in the frame it stands in; aTreatAsLabel exports the number as a label instead of a value.</summary>
         public void NumberPrint([Extended] double aValue, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, FormatListUnit.TFormatFieldData aFormatData, CyveviaFrameUnit.TCyveviaFrame aFrame, bool aTreatAsLabel = false)
         {
