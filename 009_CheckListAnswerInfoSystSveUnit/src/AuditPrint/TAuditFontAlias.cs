@@ -31,6 +31,8 @@ namespace AuditPrint
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
         afHeading = afHeadline,
-        afStandard = afNormal
+        afStandard = afNormal,
+        TMvFontAlias_Bold = afBold,
+        TMvFontAlias_Normal = afNormal
     }
 }

@@ -10,7 +10,7 @@ namespace MvSummaryReviewUnit
     /// No file shows its form id or group: its id is taken from the class name, directly under the year.
     /// </summary>
     [Borland.Delphi.TUnitName("MvSummaryReviewUnit")]
-    public class TMvSummaryReviewModel : AuditFormMdUnit.TAuditFormMd
+    public partial class TMvSummaryReviewModel : AuditFormMdUnit.TAuditFormMd
     {
         public TMvSummaryReviewModel(TMvFormItemMd ItemMd) : base(ItemMd)
         {

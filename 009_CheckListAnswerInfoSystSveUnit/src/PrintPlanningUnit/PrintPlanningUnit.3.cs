@@ -23,7 +23,7 @@ namespace PrintPlanningUnit
 		/// record so the framework can create the printout and call its class-level virtuals
 		/// without an instance.
 		/// </summary>
-		public new class Meta : TAuditMvPrintout.Meta
+		public new class Meta : TAuditMvPrintout.gm
 		{
 			public static new Meta Instance;
 			public Meta()
@@ -31,7 +31,7 @@ namespace PrintPlanningUnit
 				this.FInstanceTypeHandle = typeof(TPrintSummaryPlanning).TypeHandle;
 				// This links to the parent record so lookups that walk the class chain reach
 				// TAuditMvPrintout.
-				this.FClassParent = TAuditMvPrintout.Meta.Instance;
+				this.FClassParent = TAuditMvPrintout.gm.biu;
 			}
 			/// <summary>
 			/// The Instance field is assigned before the outer type's class constructor runs, so
@@ -64,14 +64,14 @@ namespace PrintPlanningUnit
 					 && texts.Count > 11)
 					{
 						// Hämta årsbedömning
-						TStrMd StrMd = ((TStrMd)(Report.MM.GetModelWithAddress("/root/years[1]/" + TMvKeyRatioModel.Meta.Instance.GroupString() + "/" + TMvKeyRatioModel.Meta.Instance.HardCodedFormId() + "/" + "annotations")));
+						TStrMd StrMd = ((TStrMd)(Report.MM.GetModelWithAddress("/root/years[1]/" + MvKeyRatioTypesUnit.TMvKeyRatioModel.Metaclass.Instance.GroupString() + "/" + MvKeyRatioTypesUnit.TMvKeyRatioModel.Metaclass.Instance.HardCodedFormId() + "/" + "annotations")));
 						// The annual assessment is read from the first year (years[1]) at an
 						// absolute address, not from BasicAddress.
 						if (StrMd != null && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(StrMd.Value, "") != 0)
 							Report.PrintMemo(texts.get_Strings(1), StrMd.Value);
 						// Hämta väsentlighet
-						TMd AMd = Report.MM.GetModelWithAddress("/root/years[1]/" + TMvCompanyDescriptionModel.Meta.Instance.GroupString() + "/"
-						 + TMvMaterialityNumberModel.Meta.Instance.HardCodedFormId());
+						TMd AMd = Report.MM.GetModelWithAddress("/root/years[1]/" + TMvCompanyDescriptionModel.ij.brv.GroupString() + "/"
+						 + TMvMaterialityNumberModel.Metaclass.Instance.HardCodedFormId());
 						// The whole materiality block, including its heading and trailing spacing,
 						// is printed only when the materiality form exists. Each figure inside it
 						// is printed only when its own model is found.
@@ -133,8 +133,8 @@ namespace PrintPlanningUnit
 							Report.NewRow(TRowSpacing.TRS_Medium, 23);
 						} // slut if
 						// Summering av vad vi hittat, "kärnsynpunkter"
-						StrMd = ((TStrMd)(Report.MM.GetModelWithAddress("/root/years[1]/" + TMvCompanyDescriptionModel.Meta.Instance.GroupString() + "/"
-						 + TItEnvironmentCompanyDescriptionModel.Meta.Instance.HardCodedFormId() + "/" + "summary-memo")));
+						StrMd = ((TStrMd)(Report.MM.GetModelWithAddress("/root/years[1]/" + TMvCompanyDescriptionModel.ij.brv.GroupString() + "/"
+						 + TItEnvironmentCompanyDescriptionModel.Metaclass.Instance.HardCodedFormId() + "/" + "summary-memo")));
 						if (StrMd != null && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(StrMd.Value, "") != 0)
 							Report.PrintMemo(texts.get_Strings(7), StrMd.Value);
 						// Slutsatser om processen för att göra riskbedömningar
@@ -147,13 +147,13 @@ namespace PrintPlanningUnit
 						// same caption list.
 						PrintInherentRisk(this, texts, Report);
 						// Egen bedömning av risken att det föreligger fel p.g.g. av oriktigheter i årsredovisningen
-						TCaptionValueBox CVB = TMvCompanyDescriptionModel.GetConclusionText(TMvCompanyDescriptionModel.Meta.Instance, Report.AppStorageUnit, TInregularityAndErrorsCompanyDescriptionModel.Meta.Instance.HardCodedFormId(),
+						TCaptionValueBox CVB = TMvCompanyDescriptionModel.GetConclusionText(TMvCompanyDescriptionModel.ij.brv, Report.AppStorageUnit, TInregularityAndErrorsCompanyDescriptionModel.Metaclass.Instance.HardCodedFormId(),
 						 "Vurdering af risiko for besvigelse" + "\r\n" + "- Konklusion på vurderingen af risikoen for besvigelser");
 						if (CVB != null && Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(CVB.StrValue, "") != 0)
 							Report.PrintMemo(CVB.Caption, CVB.StrValue);
 						Report.NewRow(TRowSpacing.TRS_Smaller);
 						// em-fritext
-						string controlEM = TItEnvironmentCompanyDescriptionModel.GetControl_EndlessText(TItEnvironmentCompanyDescriptionModel.Meta.Instance, Report.AppStorageUnit);
+						string controlEM = TItEnvironmentCompanyDescriptionModel.GetControl_EndlessText(TItEnvironmentCompanyDescriptionModel.Metaclass.Instance, Report.AppStorageUnit);
 						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(controlEM, "") != 0)
 							Report.PrintMemo(texts.get_Strings(10), controlEM);
 						Report.NewRow(TRowSpacing.TRS_Smaller);
@@ -220,13 +220,13 @@ namespace MvRoutineDescriptionUnit
 	public partial class TMvRoutineDescriptionConsiderModel : TMvRoutineDescriptionModel
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TMvRoutineDescriptionModel.Meta
+		public new class Meta : TMvRoutineDescriptionModel.jn
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TMvRoutineDescriptionConsiderModel).TypeHandle;
-				this.FClassParent = TMvRoutineDescriptionModel.Meta.Instance;
+				this.FClassParent = TMvRoutineDescriptionModel.jn.blr;
 			}
 			static Meta()
 			{
@@ -323,13 +323,13 @@ namespace MvPlanningUnit
 	public partial class TMvRiskAnalysisPlanningModel : TMvPlanningModel
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TMvPlanningModel.Meta
+		public new class Meta : TMvPlanningModel.MetaTMvPlanningModel
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TMvRiskAnalysisPlanningModel).TypeHandle;
-				this.FClassParent = TMvPlanningModel.Meta.Instance;
+				this.FClassParent = TMvPlanningModel.MetaTMvPlanningModel.Instance;
 			}
 			static Meta()
 			{
@@ -384,13 +384,13 @@ namespace PrintPlanningUnit
 	public partial class TPrintRiskAnalysisPlanning : TAuditMvPrintout
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TAuditMvPrintout.Meta
+		public new class Meta : TAuditMvPrintout.gm
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TPrintRiskAnalysisPlanning).TypeHandle;
-				this.FClassParent = TAuditMvPrintout.Meta.Instance;
+				this.FClassParent = TAuditMvPrintout.gm.biu;
 			}
 			static Meta()
 			{
@@ -453,13 +453,13 @@ namespace MvPlanningUnit
 	public partial class TMvEvalOfInternalControlPlanningModel : TMvPlanningModel
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TMvPlanningModel.Meta
+		public new class Meta : TMvPlanningModel.MetaTMvPlanningModel
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TMvEvalOfInternalControlPlanningModel).TypeHandle;
-				this.FClassParent = TMvPlanningModel.Meta.Instance;
+				this.FClassParent = TMvPlanningModel.MetaTMvPlanningModel.Instance;
 			}
 			static Meta()
 			{
@@ -517,13 +517,13 @@ namespace PrintPlanningUnit
 	public partial class TPrintEventsAndObservationsPlanning : TAuditMvPrintout
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TAuditMvPrintout.Meta
+		public new class Meta : TAuditMvPrintout.gm
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TPrintEventsAndObservationsPlanning).TypeHandle;
-				this.FClassParent = TAuditMvPrintout.Meta.Instance;
+				this.FClassParent = TAuditMvPrintout.gm.biu;
 			}
 			static Meta()
 			{
@@ -630,13 +630,13 @@ namespace PrintPlanningUnit
 	public partial class TPrintEventsAndObservationsPlanning2 : TAuditMvPrintout
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TAuditMvPrintout.Meta
+		public new class Meta : TAuditMvPrintout.gm
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TPrintEventsAndObservationsPlanning2).TypeHandle;
-				this.FClassParent = TAuditMvPrintout.Meta.Instance;
+				this.FClassParent = TAuditMvPrintout.gm.biu;
 			}
 			static Meta()
 			{
@@ -696,13 +696,13 @@ namespace PrintPlanningUnit
 	public partial class TPrintPreparationMeeting : TAuditMvPrintout
 	{
 		#region System.Type ClassInfo support
-		public new class Meta : TAuditMvPrintout.Meta
+		public new class Meta : TAuditMvPrintout.gm
 		{
 			public static new Meta Instance;
 			public Meta()
 			{
 				this.FInstanceTypeHandle = typeof(TPrintPreparationMeeting).TypeHandle;
-				this.FClassParent = TAuditMvPrintout.Meta.Instance;
+				this.FClassParent = TAuditMvPrintout.gm.biu;
 			}
 			static Meta()
 			{

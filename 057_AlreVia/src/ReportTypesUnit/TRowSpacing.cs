@@ -28,6 +28,8 @@ namespace ReportTypesUnit
         rsFixed = rsCustom,
         rsValue = rsCustom,
         rspDottedLine = rsCustom,
+        TRS_Smaller = rsNormal,
+        TRS_Medium = rsOneAndHalf,
         RowSpacingFat = rsOneAndHalf
     }
 }

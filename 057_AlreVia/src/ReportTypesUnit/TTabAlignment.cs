@@ -21,6 +21,7 @@ namespace ReportTypesUnit
         rtaLeft = taLeft,
         talLeft = taLeft,
         talRight = taRight,
+        TA_Left = taLeft,
         Tab_RIGHT = taRight,
         toLeft = taLeft,
         toRight = taRight
