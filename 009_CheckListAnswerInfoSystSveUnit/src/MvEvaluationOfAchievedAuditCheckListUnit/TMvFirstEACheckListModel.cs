@@ -1,0 +1,47 @@
+using System.Runtime.InteropServices;
+using Borland.Vcl;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+
+namespace MvEvaluationOfAchievedAuditCheckListUnit
+{
+    /// <summary>
+    /// The first checklist evaluating the achieved audit (no file holds it; the form list of the printouts names it): its fields are the ones its form's view and
+    /// printout add.
+    /// </summary>
+    [Borland.Delphi.TUnitName("MvEvaluationOfAchievedAuditCheckListUnit")]
+    public partial class TMvFirstEACheckListModel : AuditFormMdUnit.TAuditFormMd
+    {
+        public TMvFirstEACheckListModel(TMvFormItemMd ItemMd) : base(ItemMd)
+        {
+        }
+
+        [Borland.Delphi.TIdentifier("CreateXml")]
+        public TMvFirstEACheckListModel(IXMLNode ModelElement, string FileVersion, [Optional] TMd.__n61fe8b8c67aa6043a72eb7fa Options) : base(ModelElement, FileVersion, Options)
+        {
+        }
+
+        [System.CLSCompliant(false)]
+        [ComVisible(false)]
+        public class Metaclass : AuditFormMdUnit.TAuditFormMd.MetaClass
+        {
+            public static readonly new Metaclass Instance = new Metaclass();
+
+            public Metaclass()
+            {
+                FInstanceTypeHandle = typeof(TMvFirstEACheckListModel).TypeHandle;
+                FClassParent = AuditFormMdUnit.TAuditFormMd.MetaClass.Instance;
+            }
+
+            public override object __n44d8890f883820620ec58307(TMvFormItemMd ItemMd)
+            {
+                return new TMvFirstEACheckListModel(ItemMd);
+            }
+
+            public override object __n566f5a29dca06cb94da5635f(IXMLNode ModelElement, string FileVersion, [Optional] TMd.__n61fe8b8c67aa6043a72eb7fa Options)
+            {
+                return new TMvFirstEACheckListModel(ModelElement, FileVersion, Options);
+            }
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Runtime.InteropServices;
+using Borland.Vcl;
+using MvModelUnit;
+using MvNavigationTreeUnit;
+
+namespace MvIncommingBalanceUnit
+{
+    /// <summary>
+    /// The incoming balances form (no file holds it; the form list of the printouts names it): its fields are the ones its form's view and
+    /// printout add.
+    /// </summary>
+    [Borland.Delphi.TUnitName("MvIncommingBalanceUnit")]
+    public partial class TMvIncommingBalanceModel : AuditFormMdUnit.TAuditFormMd
+    {
+        public TMvIncommingBalanceModel(TMvFormItemMd ItemMd) : base(ItemMd)
+        {
+        }
+
+        [Borland.Delphi.TIdentifier("CreateXml")]
+        public TMvIncommingBalanceModel(IXMLNode ModelElement, string FileVersion, [Optional] TMd.__n61fe8b8c67aa6043a72eb7fa Options) : base(ModelElement, FileVersion, Options)
+        {
+        }
+
+        [System.CLSCompliant(false)]
+        [ComVisible(false)]
+        public class Metaclass : AuditFormMdUnit.TAuditFormMd.MetaClass
+        {
+            public static readonly new Metaclass Instance = new Metaclass();
+
+            public Metaclass()
+            {
+                FInstanceTypeHandle = typeof(TMvIncommingBalanceModel).TypeHandle;
+                FClassParent = AuditFormMdUnit.TAuditFormMd.MetaClass.Instance;
+            }
+
+            public override object __n44d8890f883820620ec58307(TMvFormItemMd ItemMd)
+            {
+                return new TMvIncommingBalanceModel(ItemMd);
+            }
+
+            public override object __n566f5a29dca06cb94da5635f(IXMLNode ModelElement, string FileVersion, [Optional] TMd.__n61fe8b8c67aa6043a72eb7fa Options)
+            {
+                return new TMvIncommingBalanceModel(ModelElement, FileVersion, Options);
+            }
+        }
+    }
+}
