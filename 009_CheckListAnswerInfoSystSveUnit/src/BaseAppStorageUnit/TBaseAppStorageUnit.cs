@@ -31,6 +31,8 @@ namespace BaseAppStorageUnit
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TMvFormItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TCommandItemMd).TypeHandle));
             Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TStepMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvAuditStepModelsUnit.TPostMd).TypeHandle));
+            Models.RegisterModel(new MvModelUnit.TMd.Meta(typeof(MvNavigationTreeUnit.TWorkpaperItemMd).TypeHandle));
             AuditFormMdUnit.TAuditFormMd.MetaClass.RegisterFormModels();
             MvModelUnit.TMd.RegisterExtender(AttachedFileExtenderUnit.TAttachedFilesExtender.UniqueId, new AttachedFileExtenderUnit.TAttachedFilesExtender.TFactory());
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(ExternalDocumentUnit.TExternalDocumentManager.EntryType, ExternalDocumentUnit.TExternalDocumentManagerStorageReadEntry.ClassRef.Instance, false);

@@ -23,6 +23,18 @@ namespace RePaths.Units
                 Result = Path.Combine(CyveviaSystemTypes.TMEPGlobal.GetProgramDataPathFromLocale(), "Templates");
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
         }
+        /// <summary>
+        /// The folder PDF exports are written to (setting "PDFExportPath"; the save folder when none is set), with a trailing
+        /// delimiter when AddDelimiter.
+        /// </summary>
+        public static string GetPDFExportPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "PDFExportPath", "", false);
+            if (Result == "")
+                return GetSavePath(AddDelimiter, false);
+            return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
         public const string cOptionsSection = "Options";
 
         /// <summary>
@@ -35,6 +47,34 @@ namespace RePaths.Units
             if (Result == "")
                 Result = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             return AddDelimiter ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(Result);
+        }
+
+        /// <summary>
+        /// The folder the annual accounts program's files (closing of books, SIE) are imported from (setting
+        /// "BokslutImportPath"; "" when none is set), with a trailing delimiter when AddDelimiter and a folder is set.
+        /// </summary>
+        public static string GetBokslutImportPath(bool AddDelimiter)
+        {
+            string Result = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cPathsSection, "BokslutImportPath", "", false);
+            return AddDelimiter && Result != "" ? Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(Result) : Result;
+        }
+
+        /// <summary>
+        /// Whether a transfer from the annual accounts program takes all financial years from its closing of books
+        /// file (the accounts database it holds) rather than an SIE file (setting "MultYearTransfer"; off when none is set).
+        /// </summary>
+        public static bool GetMultYearTransfer()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cPathsSection, "MultYearTransfer", false, false);
+        }
+
+        /// <summary>
+        /// Whether the user lets a new financial year's conversion do the task (setting "YearConvTask" and the task's
+        /// number, in the section "Options"; on unless turned off).
+        /// </summary>
+        public static bool GetYearConvTask(OptionsUnit.TConvType ConvType)
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "YearConvTask" + ((int)ConvType).ToString(), true, false);
         }
 
         /// <summary>Whether the printouts start their parts on new pages (the user's setting; on unless turned off).</summary>

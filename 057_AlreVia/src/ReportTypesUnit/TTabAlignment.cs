@@ -18,12 +18,12 @@ namespace ReportTypesUnit
         taLeftJustify = taLeft,
         LeftAlign = taLeft,
         RightAlign = taRight,
+        Tab_RIGHT = taRight,
+        toLeft = taLeft,
+        toRight = taRight,
         rtaLeft = taLeft,
         talLeft = taLeft,
         talRight = taRight,
-        TA_Left = taLeft,
-        Tab_RIGHT = taRight,
-        toLeft = taLeft,
-        toRight = taRight
+        TA_Left = taLeft
     }
 }
