@@ -36,6 +36,8 @@ namespace AuditPrint
         afHeading = afHeadline,
         afStandard = afNormal,
         TMvFontAlias_Bold = afBold,
-        TMvFontAlias_Normal = afNormal
+        TMvFontAlias_Normal = afNormal,
+        faBold3 = afTableHeader,
+        ItalicBold = afSumBold
     }
 }

@@ -62,7 +62,7 @@ namespace AuditPrint
         /// Prints this printout's form into Report, with no headline or page break of its own (unless its class
         /// reference prints it in a way of its own).
         /// </summary>
-        public void PrintNoPageBreakReportPart(TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
+        public virtual void PrintNoPageBreakReportPart(TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
         {
             gm ClassReference = GetClassReference(GetType());
             if (ClassReference != null && ClassReference.GetType().GetMethod("PrintNoPageBreakReportPart").DeclaringType != typeof(gm))

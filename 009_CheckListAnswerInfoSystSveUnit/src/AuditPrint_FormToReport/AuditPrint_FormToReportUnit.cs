@@ -120,7 +120,7 @@ public partial class TReports {
         {
             Result = TPrintEngagementLetter.Metaclass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalOfMaterialityAndRiskPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalOfMaterialityAndRiskPlanningModel.rz.cbf))
         {
             Result = TPrintEvalOfMaterialityAndRiskPlanning.Metaclass.Instance;
         }

@@ -36,6 +36,11 @@ namespace MemoTextSplitUnit
             return FLines[Index];
         }
 
+        public TMemoLine this[int Index]
+        {
+            get { return FLines[Index]; }
+        }
+
         /// <summary>The lines, indexed (Items[I]).</summary>
         public System.Collections.Generic.IList<TMemoLine> Items
         {

@@ -23,14 +23,20 @@ namespace MvPlanningUnit
 
         [System.CLSCompliant(false)]
         [ComVisible(false)]
-        public class Metaclass : TMvPlanningModel.MetaTMvPlanningModel
+        public class rz : TMvPlanningModel.MetaTMvPlanningModel
         {
-            public static readonly new Metaclass Instance = new Metaclass();
+            public static readonly rz cbf = new rz();
 
-            public Metaclass()
+            public rz()
             {
                 FInstanceTypeHandle = typeof(TMvEvalOfMaterialityAndRiskPlanningModel).TypeHandle;
                 FClassParent = TMvPlanningModel.MetaTMvPlanningModel.Instance;
+            }
+
+            /// <summary>The form's id in model addresses under the planning node (read from the class name).</summary>
+            public override string HardCodedFormId()
+            {
+                return "EvalOfMaterialityAndRisk";
             }
 
             public override object __n44d8890f883820620ec58307(TMvFormItemMd ItemMd)

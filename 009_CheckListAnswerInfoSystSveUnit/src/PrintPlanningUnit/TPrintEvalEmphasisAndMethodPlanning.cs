@@ -1,11 +1,8 @@
 namespace PrintPlanningUnit {
-	using AuditBaseUnit;
 	using AuditPrint;
 	using BaseAppStorageUnit;
 	using Borland.Vcl;
-	using Borland.Vcl.Samples;
 	using Borland.Vcl.Units;
-	using CheckoutUnit;
 	using FormatListUnit;
 	using MemoTextSplitUnit;
 	using CyveviaRowFrameUnit;
@@ -24,11 +21,12 @@ namespace PrintPlanningUnit {
 		#endregion
 		#region Overrides
 		[CLSCompliant(false), ComVisible(false)]
-		public class ve : AuditPrint.TAuditMvPrintout.fe {
+		public class ve : AuditPrint.TAuditMvPrintout.gm {
+			public static ve cah;
 			#region ClassInfo
 			public ve() {
 				FInstanceTypeHandle = typeof(TPrintEvalEmphasisAndMethodPlanning).TypeHandle;
-				FClassParent = AuditPrint.TAuditMvPrintout.fe.bkp;
+				FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
 			}
 			static ve() {
 				cah = new TPrintEvalEmphasisAndMethodPlanning.ve();

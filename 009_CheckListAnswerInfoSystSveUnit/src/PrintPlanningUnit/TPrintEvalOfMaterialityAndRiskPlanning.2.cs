@@ -2,50 +2,12 @@ using Borland.Delphi;
 using ReTypes;
 using MvPlanningUnit;
 using MvModelUnit;
-using CommandUnit;
-using AccountsManagerUtilsUnit;
 using BaseAppStorageUnit;
-using Borland.Delphi.Arrays;
-using Borland.Delphi.Classes;
-using Borland.Delphi.SysUtils;
 using Borland.Vcl;
-using Borland.Vcl.Classes;
-using Borland.Vcl.Types;
-using Borland.Vcl.Controls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Interfaces;
-using Borland.Vcl.Messages;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.SysConst;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.TypInfo;
-using Borland.Vcl.UITypes;
-using Borland.Vcl.Variants;
-using Borland.Vcl.Containers;
-using Borland.VclRtl;
-using ProjObjFormatUnit;
 using AccountUnit;
-using AccountUnit.Units;
 using AuditPrint;
 using AuditPrint.Units;
 using BaseAppStorageUnit.Units;
-using CommandUnit.Units;
-using CYVEVIAConstUnit.Units;
-using Borland.CustomFormats;
-using CyveviaAbout2;
-using CyveviaFileData;
-using CyveviaAboutUnit;
-using Cyvevia.PostponedEvents;
-using CYVEVIAXmlClassesUnit;
-using Cyvevia.Utils.StringUtils;
-using CompanyDescriptionUnit.Units;
-using WordProcessorAssemblyUnit.Units;
-using Cyvevia.Utils.Exchange.Net.Units;
-using Borland.Vcl.Util;
-using XmlProcessorUnit.Units;
-using CyveviaContainerUnit;
 
 namespace PrintPlanningUnit
 {
@@ -80,9 +42,9 @@ namespace PrintPlanningUnit
 		private static TPostAccountTypeSet GetAccountTypeSet(ref TReportContext Context, string PostId)
 		{
 			TPostAccountTypeSet result = default;
-			if (((int) TAccountManager.GetPostAccountType(TAccountManager.ht.brh, Context.Report.AppStorageUnit, PostId)) == (int) TPostAccountType.pacBalance)
+			if (((int) MvWorkPaperUnit.TMvWorkPaperModel.GetPostAccountType(MvWorkPaperUnit.TMvWorkPaperModel.hz.brn, Context.Report.AppStorageUnit, PostId)) == (int) TPostAccountType.pacBalance)
 				result = TPostAccountTypeSet.pacBalance;
-			else if (TAccountManager.GetPostAccountType(TAccountManager.ht.brh, Context.Report.AppStorageUnit, PostId) == TPostAccountType.pacIncome)
+			else if (MvWorkPaperUnit.TMvWorkPaperModel.GetPostAccountType(MvWorkPaperUnit.TMvWorkPaperModel.hz.brn, Context.Report.AppStorageUnit, PostId) == TPostAccountType.pacIncome)
 				result = TPostAccountTypeSet.pacIncome;
 			return result;
 		}

@@ -1,31 +1,10 @@
 using System;
 using Borland.Delphi;
-using Borland.Delphi.Arrays;
-using Borland.Delphi.System;
-using Borland.Delphi.Classes;
 using Borland.Vcl;
-using Borland.Vcl.Classes;
-using Borland.Vcl.SysConst;
-using Borland.Vcl.Controls;
-using Borland.Vcl.Forms;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Interfaces;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.SysUtils;
-using Borland.Vcl.TypInfo;
-using Borland.Vcl.Variants;
-using Borland.VclRtl;
-using ProjObjFormatUnit;
-using CommandUnit;
 using BaseAppStorageUnit;
 using FormatListUnit;
-using ConstUnit;
-using ContatiningMvModelUnit;
 using MvModelUnit;
 using MvAuditStepModelsUnit;
-using MvRootUnit;
 using MvUtilsUnit;
 using CompDataUnit;
 using AccountUnit;
@@ -33,56 +12,23 @@ using AuditStorageUnit;
 using AuditPrint;
 using AuditPrint.Units;
 using static AuditPrint.Units.AuditPrint;
-using CompanyDescriptionUnit;
 using MvCompanyDescriptionUnit;
 using MvRoutineDescriptionUnit;
 using MvPlanningUnit;
 using Cyvevia.Security;
-using MvSimpleValueListUnit;
 using RendableReportUnit;
 using System.Runtime.CompilerServices;
 using CyveviaRowFrameUnit;
-using NJGlobTypesUnit;
-using Borland.Vcl.Util;
 using MemoTextSplitUnit;
-using MvSieUnit;
-using Borland.Vcl.Messages;
-using MvExceptionDefinitionsUnit;
 using CyveviaFormattingUnit;
 using ReportTypesUnit;
 using MvNavigationTreeUnit;
-using MvSruValueListUnit;
-using MvSruUnit;
-using SourceTypeUnit;
-using MvKeyRatioValueListUnit;
-using ProjObjFormatUnit.Units;
-using CommandUnit.Units;
-using ConstUnit.Units;
-using ContatiningMvModelUnit.Units;
 using BaseAppStorageUnit.Units;
 using FormatListUnit.Units;
-using MvSieUnit.Units;
-using MSysUtils;
 using MvModelUnit.Units;
-using MvUtilsUnit.Units;
-using MvAuditStepModelsUnit.Units;
 using AuditStorageUnit.Units;
-using MvRootUnit.Units;
-using CompDataUnit.Units;
-using AccountUnit.Units;
-using CompanyDescriptionUnit.Units;
-using MvRoutineDescriptionUnit.Units;
-using CyveviaRowFrameUnit.Units;
-using MemoTextSplitUnit.Units;
-using MvExceptionDefinitionsUnit.Units;
 using CyveviaFormattingUnit.Units;
-using MvNavigationTreeUnit.Units;
-using MvSruValueListUnit.Units;
-using MvSruUnit.Units;
-using SourceTypeUnit.Units;
-using MvKeyRatioValueListUnit.Units;
 using RiskFrameUnit;
-using MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units;
 using PostConnectionUnit;
 
 namespace PrintPlanningUnit
@@ -165,7 +111,7 @@ namespace PrintPlanningUnit
 					// From here on Header reprints the column header on every new page.
 					Context.Report.IsPrintingTable = true;
 					SortedFormMdGroupList = ((ISortedFormMdGroupList) (TMvCompanyDescriptionModel.GetGroupSortedFormList(Context.Report.AppStorageUnit)));
-					PostList = TAuditStepHandler.FindAuditPostList(Context.Report.AppStorageUnit, TAuditId.auEvalMaterialityRisk);
+					PostList = TAuditStepHandler.FindAuditPostList(Context.Report.AppStorageUnit, TAuditListKind.alTemplateType);
 					LShortCount = false;
 					// A zero ModelCount prints no rows, only the closing double spacing.
 					for (LItemIndex = 0; LItemIndex <= PostList.ModelCount() - 1; LItemIndex++)
@@ -215,7 +161,7 @@ namespace PrintPlanningUnit
 										;
 									Context.Report.NumberPrint(LSumRow1, (double) (RowFrame.Cells[2].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taRightAdjusted, FormatFloat)
 										;
-									Context.Report.TextPrint(TPostMd.MaterialityToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 										;
 									if (RiskFrameUnit.TRisk_Frame.HasWorkpaperInherentSpecRisk(SortedFormMdGroupList, APostMd.Id))
 									{
@@ -231,13 +177,13 @@ namespace PrintPlanningUnit
 									}
 									// The post's own risk texts. A claim row is printed only when
 									// at least one claim differs from them.
-									LInherent = TPostMd.InherentRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.InherentRisk);
-									LControl = TPostMd.ControlRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.ControlRisk);
-									Context.Report.TextPrint(TPostMd.InherentRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									LInherent = TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk);
+									LControl = TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk);
+									Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 										;
-									Context.Report.TextPrint(TPostMd.ControlRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 										;
-									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 										;
 									Context.Report.NewRow(TRowSpacing.rsSingle, RowFrame);
 									PostAccountClaimList = APostMd.AccountClaimList;
@@ -256,7 +202,7 @@ namespace PrintPlanningUnit
 											{
 												// A claim is considered only when its inherent or
 												// control risk gives a non-empty text.
-												if ((!(0 == ("".CompareTo(TPostMd.InherentRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItemIndex2].InherentRisk))))) || (!(0 == ("".CompareTo(TPostMd.ControlRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItemIndex2].ControlRisk))))))
+												if ((!(0 == ("".CompareTo(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk))))) || (!(0 == ("".CompareTo(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk))))))
 												{
 													int stop11;
 													// This scans all claims, not just the current one.
@@ -266,8 +212,8 @@ namespace PrintPlanningUnit
 													// printed.
 													for (LItem = 0, stop11 = PostAccountClaimList.Count - 1; LItem <= stop11; LItem++)
 													{
-														if ((0 != (LInherent.CompareTo(TPostMd.InherentRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItem].InherentRisk))))
-															|| (0 != (LControl.CompareTo(TPostMd.ControlRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItem].ControlRisk)))))
+														if ((0 != (LInherent.CompareTo(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItem].InherentRisk))))
+															|| (0 != (LControl.CompareTo(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItem].ControlRisk)))))
 														{
 															LIsPrintingPost = true;
 														}
@@ -308,9 +254,9 @@ namespace PrintPlanningUnit
 														{
 															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 																;
-															Context.Report.TextPrint(TPostMd.InherentRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 																;
-															Context.Report.TextPrint(TPostMd.ControlRiskToStr(((TPostMd.hp) (APostMd as TPostMd.hp)), PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 																;
 															Context.Report.NoPgBreakEnd();
 															Context.Report.NewRow(TRowSpacing.rsSimpleIfNotLastRowInPage, NestedRowFrame);

@@ -19,6 +19,7 @@ namespace MvModelUnit
         {
             RegisterModel(TMd.Meta.Instance);
             RegisterModel(new TMd.Meta(typeof(TStrMd).TypeHandle));
+            RegisterModel(new TMd.Meta(typeof(TShortStrMd).TypeHandle));
             RegisterModel(new TMd.Meta(typeof(TIntMd).TypeHandle));
             RegisterModel(new TMd.Meta(typeof(TBoolMd).TypeHandle));
             RegisterModel(new TMd.Meta(typeof(TFloatMd).TypeHandle));

@@ -8,6 +8,7 @@ namespace CyveviaFormattingUnit
     {
         dsDefault,
         dsNormalComma,
-        Comma = dsNormalComma
+        Comma = dsNormalComma,
+        fdsDefaultDecimalSeparator = dsDefault
     }
 }

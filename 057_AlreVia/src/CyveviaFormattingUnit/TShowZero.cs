@@ -9,6 +9,7 @@ namespace CyveviaFormattingUnit
         szShowZero,
         szNo,
         Hide = szNo,
-        szAll = szShowZero
+        szAll = szShowZero,
+        frfDefaultShowZero = szShowZero
     }
 }

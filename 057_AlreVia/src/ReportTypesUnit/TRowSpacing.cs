@@ -33,6 +33,9 @@ namespace ReportTypesUnit
         rsValue = rsCustom,
         rspDottedLine = rsCustom,
         TRS_Smaller = rsNormal,
-        TRS_Medium = rsOneAndHalf
+        TRS_Medium = rsOneAndHalf,
+        rsSimpleIfNotLastRowInPage = rsNormal,
+        ssHalfLine = rsNormal,
+        ssCustom = rsCustom
     }
 }

@@ -24,6 +24,9 @@ namespace ReportTypesUnit
         rtaLeft = taLeft,
         talLeft = taLeft,
         talRight = taRight,
-        TA_Left = taLeft
+        TA_Left = taLeft,
+        taLeftAdjusted = taLeft,
+        taRightAdjusted = taRight,
+        taLeftAdjust = taLeft
     }
 }
