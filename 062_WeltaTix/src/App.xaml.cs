@@ -14,7 +14,7 @@ using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
 using AuditPrint_FormToReport;
 using AuditWpRoutinesUnit;
-//using AuditWpTemplateFunctionsUnit;
+using AuditWpTemplateFunctionsUnit;
 using BVCommunicationUnit;
 using ConvertMdbToSQLiteUnit;
 using DataModelTypes;
@@ -53,6 +53,8 @@ namespace WeltaTix
         private const string ProgramIdForMultipleInstancesCheck = "{3AAD94CF-5265-47C3-BF97-6FCC5F3A223A}";
         public static AuditApp auditApp;
         public static String[] AppArgs;
+        /// <summary>The main window's content (the open document's views, the command panel ...), made when the program starts.</summary>
+        internal static ViewModel.AuditContentViewModel MainContent;
 
         //------------------------------------------
         // in C#, we start here in App.cs (.NET side)
@@ -144,8 +146,8 @@ namespace WeltaTix
             {
                 // The autotest hook is installed before init so it is active while the main
                 // application is created.
-                //if (AppArgs.Contains("/AutoTest"))
-                    //AutoTest.Services.AutoTestService.Instance.Hook();
+                if (AppArgs.Contains("/AutoTest"))
+                    AutoTest.Services.AutoTestService.Instance.Hook();
 
                 // initOk is read again in OnExit; if init throws, it stays false, the message box
                 // shows the exception and startup falls through to Shutdown below.
@@ -171,7 +173,7 @@ namespace WeltaTix
             //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
             TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
             TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
+            TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IAccountsManagerWorkerThreadFeature), new TAccountsManagerWorkerThreadFeatureMock(false));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IMEPGlobal), new TCyveviaGlobalSingelton());
@@ -181,8 +183,8 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ISruRowAttributeFeature), new DelphiSruRowAttributeFeature());
 
             TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
-            //TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
+            TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
+            TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));
 
             TDelphiFormServiceMock.RegisterInUnity();
@@ -270,10 +272,10 @@ namespace WeltaTix
 
             // Updates are offered and AppDone runs only when init finished; after a failed start
             // only the teardown below runs.
-            //if (initOk && ApplicationUpdate.UpdatedVersionExists())
-            //{
-                //ApplicationUpdate.ShowApplicationUpdates();
-            //}
+            if (initOk && ApplicationUpdate.UpdatedVersionExists())
+            {
+                ApplicationUpdate.ShowApplicationUpdates();
+            }
 
             if (initOk)
                 appDone();
@@ -330,6 +332,9 @@ namespace WeltaTix
             {
                 if (auditApp.Init())
                 {
+                    // the main window's content: its views register the navigation panel and the info panel with the units
+                    // and hand the main form its view manager
+                    MainContent = new ViewModel.AuditContentViewModel();
                     (auditApp.MainForm.ViewManager as ViewManager).ShowViewEvent += OnShowViewEvent;
 
                     // Both help files are expected in the program directory; the paths are built
@@ -337,6 +342,7 @@ namespace WeltaTix
                     THelpSystem.SetInterface(new HelpSystemMsHtmlHelp(TMEPGlobal.ProgramPath + "ReHelp.chm", TMEPGlobal.ProgramPath + "ReInf.arr"));
 
                     WpViewFactoryUnit.TWpViewFactory.AddFactory(new WpTextControlView.WpTxtControlFactory());
+                    WpfViewFactoryUnit.TWpfViewFactory.AddCreator(new WpfViewFactory());
 
                     MruList.Init();
 

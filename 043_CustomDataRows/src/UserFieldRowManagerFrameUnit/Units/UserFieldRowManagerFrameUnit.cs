@@ -1,5 +1,4 @@
 using Borland.Delphi;
-using Borland.Delphi.System;
 using Borland.Vcl;
 using UserFieldUnit.Units;
 using UserFieldManagerUnit.Units;
@@ -119,7 +118,7 @@ namespace UserFieldRowManagerFrameUnit.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(NjXMLFieldFormatManagerUnit.Units.NjXMLFieldFormatManagerUnit).TypeHandle);
             // Finalization is queued as an exit procedure before the factory is registered, so it
             // runs at shutdown to undo the registration.
-            Borland.Delphi.Units.System.AddExitProc(new _FinalizeHandler(Finalization));
+            Borland.Delphi.Units.System.AddExitProc(new Borland.Delphi.Units._FinalizeHandler(Finalization));
             initialization();
         }
 
