@@ -15,6 +15,9 @@ namespace CyveviaAddressInterfaceUnit
 
         string GetFactoryId();
 
+        /// <summary>A copy of the address.</summary>
+        ICyveviaAddress Duplicate();
+
         /// <summary>The address as readable text, for messages.</summary>
         string GetAsDebugString();
 

@@ -13,12 +13,39 @@ namespace CyveviaAddressUnit
     {
         public const string cFactoryAttribute = "factory";
 
+        private readonly string FFactoryId;
+
+        protected TCyveviaAddress()
+        {
+        }
+
+        /// <summary>An address of the factory's kind (its factory id kept: GetFactoryId).</summary>
+        protected TCyveviaAddress(string FactoryId)
+        {
+            FFactoryId = FactoryId;
+        }
+
         public object GetAsObject()
         {
             return this;
         }
 
-        public abstract string GetFactoryId();
+        public virtual string GetFactoryId()
+        {
+            return FFactoryId;
+        }
+
+        /// <summary>A copy of the address (a kind whose values are objects of their own copies them too).</summary>
+        public virtual ICyveviaAddress Duplicate()
+        {
+            return (ICyveviaAddress)MemberwiseClone();
+        }
+
+        /// <summary>Below 0 when this address sorts before the other, above when after: first by their factory ids (a kind compares its values).</summary>
+        public virtual int Compare(ICyveviaAddress CyveviaAddress)
+        {
+            return string.CompareOrdinal(GetFactoryId(), CyveviaAddress.GetFactoryId());
+        }
 
         public virtual string GetAsDebugString()
         {

@@ -27,6 +27,9 @@ namespace CYVEVIAMessagesUnit
         ticCautionInStatusBar = emsgWarning,
         // The audit application object's names (AuditAppUnit).
         erInfo = emsgInfo,
-        erInformation = emsgInfo
+        erInformation = emsgInfo,
+        // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
+        ek_Error = emsgError,
+        Warning = emsgWarning
     }
 }

@@ -43,10 +43,21 @@ namespace DocumentGeneratorModelUnit
         internal bool Compile(TReportCompilerSettings aSettings, int aWpDataId)
         {
             string TemplateFile = Path.ChangeExtension(Path.GetTempFileName(), ".sxw");
+            int ReferenceId = 0;
+            Cyvevia.Engines.ReportCompiler.AjReport.IXbrlDataApi XbrlDataApi = Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI;
             try
             {
                 WriteCompilerTemplate(TemplateFile);
                 TDocumentGeneratorModelManager Manager = FModelManager as TDocumentGeneratorModelManager;
+                // With an XBRL instance the document is compiled under a compilation reference of its own (its id the
+                // document's data id), which answers the report compiler's questions on the instance's tags.
+                if (aSettings.XBRLInstance != null)
+                {
+                    AuditStorageUnit.TAuditStorageUnit Document = Manager == null || Manager.StorageUnit == null ? null : Manager.StorageUnit.Owner as AuditStorageUnit.TAuditStorageUnit;
+                    ReferenceId = ReportCompilerReferenceUnit.TReportCompilerReferenceList.GetInstance().Add(Manager, Document != null ? Document.GetDataProvider() : new DataProviderUnit.TDataProvider(), aSettings.XBRLInstance);
+                    aWpDataId = ReferenceId;
+                    Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI = new ReportCompilerReferenceUnit.TReportCompilerXbrlDataApi();
+                }
                 bool UseSumFieldAddress = Manager != null && Manager.Settings.UseSumFieldAddress;
                 bool Result = ReportCompilerManager.INSTANCE.CompileFile(TemplateFile, aSettings.OutputFileName, ReportCompilerManager.iuCA | ReportCompilerManager.iuDC, 0, "", 0, "", aWpDataId, 1, "", UseSumFieldAddress, aSettings.Serialize());
                 aSettings.NewRtfFileGenerated = Result;
@@ -54,6 +65,11 @@ namespace DocumentGeneratorModelUnit
             }
             finally
             {
+                if (ReferenceId != 0)
+                {
+                    ReportCompilerReferenceUnit.TReportCompilerReferenceList.GetInstance().Delete(ReferenceId);
+                    Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI = XbrlDataApi;
+                }
                 File.Delete(TemplateFile);
             }
         }

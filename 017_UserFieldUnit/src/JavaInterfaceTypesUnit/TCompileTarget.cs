@@ -5,7 +5,7 @@ namespace JavaInterfaceTypesUnit {
     /// </summary>
     public enum TCompileTarget : byte {
         ctRTF = 1, ctHTML = 2,
-        // 009's XBRL export compiles for this target (BvExportXbrlUnit).
-        ctApplet = 3
+        // 009's XBRL export compiles for this target (BvExportXbrlUnit): the XHTML document the report compiler writes.
+        ctApplet = ctHTML
     }
 } // namespace JavaInterfaceTypesUnit

@@ -190,7 +190,7 @@ namespace ReportCompilerReferenceUnit
             TXbrlValueDefinition result = null;
             ValueDefs = null;
             XbrlTag = "";
-            if ((aValueDefs.ListType == TXbrlListType.xltField) && (aValueDefs.FieldReference != null))
+            if ((aValueDefs.ListType == TXbrlListType.tFields) && (aValueDefs.FieldReference != null))
             {
                 XbrlTag = DataProvider.ValueAsString(aValueDefs.FieldReference);
                 if (!string.IsNullOrEmpty(XbrlTag))
@@ -221,7 +221,7 @@ namespace ReportCompilerReferenceUnit
                 }
             }
 
-            ValueDefs.Free();
+            ValueDefs?.Free();
             return result;
         }
     
@@ -479,7 +479,7 @@ namespace ReportCompilerReferenceUnit
             if (XBRLInstance != null)
             {
                 td = TXbrlUtils.GetTupleValueDefinitionListFromStr(XbrlTupleDefStr);
-                if ((td.ListType == TXbrlListType.xltField) && (td.FieldReference != null))
+                if ((td.ListType == TXbrlListType.tFields) && (td.FieldReference != null))
                 {
                     string tdStr = DataProvider.ValueAsString(td.FieldReference);
                     // The field-reference list is freed before re-parsing. An empty field value
@@ -613,9 +613,9 @@ namespace ReportCompilerReferenceUnit
                                 }
                             }
 
-                            // Free is called on both results even when either is null.
-                            FieldDef.Free();
-                            ValueDef.Free();
+                            // Both results are freed; a nil one is skipped, as Delphi's Free skips nil.
+                            FieldDef?.Free();
+                            ValueDef?.Free();
                             i++;
                         }
                         while (i != ic);

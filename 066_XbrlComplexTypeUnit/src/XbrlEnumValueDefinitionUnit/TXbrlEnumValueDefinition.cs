@@ -41,6 +41,21 @@ namespace XbrlEnumValueDefinitionUnit
             return Result;
         }
 
+        /// <summary>
+        /// Reads the field from its node: the "caption" attribute, the field's definitions in a "field-definitions" child and
+        /// its values' in a "value-definitions" child.
+        /// </summary>
+        public void Load(Borland.Vcl.IXMLNode aNode)
+        {
+            FCaption = Convert.ToString(aNode.GetAttribute("caption"));
+            Borland.Vcl.IXMLNode Node = aNode.GetChildNodes().FindNode("field-definitions");
+            if (Node != null)
+                FFieldDefinitions.Load(Node);
+            Node = aNode.GetChildNodes().FindNode("value-definitions");
+            if (Node != null)
+                FValueDefinitions.Load(Node);
+        }
+
         public virtual void Dispose()
         {
             if (!Disposed_)

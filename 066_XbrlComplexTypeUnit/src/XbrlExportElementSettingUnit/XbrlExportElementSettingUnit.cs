@@ -32,7 +32,7 @@ namespace XbrlExportElementSettingUnit
             TNodeKind aCreate = TNodeKind.nkDefault)
             : base()
         {
-
+            Load(aNode, aPrimaryItem);
         }
 
         /// <summary>

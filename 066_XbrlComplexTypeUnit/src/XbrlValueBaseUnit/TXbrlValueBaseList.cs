@@ -47,12 +47,15 @@ namespace XbrlValueBaseUnit
         public void Assign(TXbrlValueBaseList Source)
         {
             Clear();
+            FListType = Source.FListType;
+            FFieldReference = Source.FFieldReference == null ? null : Source.FFieldReference.Duplicate();
             for (int I = 0; I < Source.Count; I++)
                 Add(Source[I], true);
         }
 
         public void Load([In] IXMLNode aNode)
         {
+            LoadFieldReference(aNode);
             IXMLNodeList Nodes = aNode.GetChildNodes();
             for (int I = 0; I < Nodes.GetCount(); I++)
             {
@@ -64,6 +67,7 @@ namespace XbrlValueBaseUnit
 
         public void Save([In] IXMLNode aNode)
         {
+            SaveFieldReference(aNode);
             for (int I = 0; I < Count; I++)
                 this[I].Save(aNode.AddChild("value", -1));
         }

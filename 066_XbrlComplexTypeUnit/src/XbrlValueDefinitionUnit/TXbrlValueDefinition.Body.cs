@@ -13,11 +13,12 @@ namespace XbrlValueDefinitionUnit
 
         public TXbrlValueDefinition([In] IXMLNode aNode, [In] TCopyMode aMode = TCopyMode.evDeepCopy) : base(aNode, aMode)
         {
+            LoadDefinition(aNode);
         }
     }
 
     [Borland.Delphi.TUnitName("XbrlValueDefinitionUnit")]
-    public class TXbrlValueDefinitionList : TXbrlValueBaseList
+    public partial class TXbrlValueDefinitionList : TXbrlValueBaseList
     {
         public TXbrlValueDefinitionList(bool aOwnsObjects) : base(aOwnsObjects)
         {

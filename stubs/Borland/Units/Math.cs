@@ -11,5 +11,8 @@ namespace Borland.Vcl.Units
 
         /// <summary>-1, 0 or 1 as A is less than, equal to or greater than B.</summary>
         public static int CompareValue(int A, int B) { return A < B ? -1 : A > B ? 1 : 0; }
+
+        /// <summary>Base raised to the whole power Exponent (a negative exponent gives 1 / Base^-Exponent).</summary>
+        public static double IntPower(double Base, int Exponent) { return global::System.Math.Pow(Base, Exponent); }
     }
 }

@@ -31,7 +31,7 @@ namespace ReportCompilerReferenceUnit.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             // Finalization is handed over as a _FinalizeHandler before Initialization runs, so the
             // handover happens even if Initialization later throws.
-            Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
+            Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi.Units._FinalizeHandler(Finalization));
             Initialization();
         }
         

@@ -1,0 +1,7 @@
+namespace DocumentGeneratorModelManagerUnit.Units
+{
+    [Borland.Delphi.TUnitName("DocumentGeneratorModelManagerUnit")]
+    public sealed class DocumentGeneratorModelManagerUnit
+    {
+    }
+}
