@@ -186,6 +186,8 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterType(typeof(WpTool32FrameUnit.IWpTool32FrameHelper), typeof(WpToolFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(XmlTable32FrameUnit.IXMLTable32FrameHelper), typeof(XMLTableFrameHelper));
             TDelphiUnity.GetInstance().RegisterType(typeof(PrintOutPdfUnit.IPrintOutPdf), typeof(PrintPdfImplementation));
+            // the conversion of files of earlier versions (TAuditStorageUnit.ConvertReadFile resolves it)
+            TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(WeltaTix.Classes.AuditConversionSve));
 
             TDelphiFormServiceMock.RegisterInUnity();
         }
@@ -347,6 +349,10 @@ namespace WeltaTix
                     MruList.Init();
 
                     Cyvevia.Engines.ReportCompiler.ReportCompilerManager.RemoveBookmarks = true;
+
+                    // Started by the annual accounts program to hand over last year's accounts (its command line says
+                    // so): the transfer runs once the main window is up.
+                    Dispatcher.BeginInvoke(new Action(() => auditApp.TransferFromAnnualAccountProgram()), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
 
                     return true;
                 }

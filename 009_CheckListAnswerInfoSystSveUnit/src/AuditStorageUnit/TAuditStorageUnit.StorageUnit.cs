@@ -17,6 +17,7 @@ namespace AuditStorageUnit
         public TAuditStorageUnit()
         {
             FStorageUnit.Owner = this;
+            ModelManager.OnManagerLoaded += ModelsLoaded;
             // the application sets up the model managers the document takes in (none outside the program: the storage unit does)
             FStorageUnit.ModelManagerInitializator = AuditAppUnit.Units.AuditAppUnit.AuditApp;
             FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TAuditModelManagerWriteEntry(this));
