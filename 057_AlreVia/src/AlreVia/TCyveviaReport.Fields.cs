@@ -34,6 +34,13 @@ namespace AlreVia
             AddObject(new TPrnDateTimeField(this, aAddress, aXPos, aFont, aTabAlignment, aFormatData, aTreatAsLabel, aFrame));
         }
 
+        /// <summary>Prints the expression's value (evaluated when the page is drawn) in the format; the object frees the expression and the frame.</summary>
+        public void ExprPrint(CyveviaReportExprEvalUnit.TCyveviaReportExprEval aExpr, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment,
+            TFormatFieldData aFormatData, [Extended] double aTextWidth, TCyveviaFrame aFrame)
+        {
+            AddObject(new TPrnExprObj(this, aExpr, aXPos, aFont, aTabAlignment, aFormatData, aTextWidth, aFrame));
+        }
+
         /// <summary>The value the data provider holds at the address (nil without a provider or value).</summary>
         internal object FieldValue(ICyveviaAddress aAddress)
         {
