@@ -14,7 +14,6 @@ using FormLayoutUnit;
 using ReportTypesUnit;
 using ReportGeneratorManagerUnit;
 using PageLayerUnit;
-using GraphicTypesUnit;
 namespace PdfPageLayerUnit
 {
     /// <summary>
@@ -22,7 +21,7 @@ namespace PdfPageLayerUnit
     /// instance and drawn straight into a GDI device context.
     /// </summary>
     [TUnitName("PdfPageLayerUnit")]
-    public class TPdfPageLayer : TPageLayer
+    public partial class TPdfPageLayer : TPageLayer
     {
         internal struct TRenderFrame
         {

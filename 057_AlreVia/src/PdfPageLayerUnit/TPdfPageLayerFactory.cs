@@ -5,10 +5,7 @@ namespace PdfPageLayerUnit {
     using Borland.Delphi;
     using Borland.Vcl;
     using Borland.Vcl.Units;
-    using Borland.VclRtl;
-    using Borland.VclXmlRtl;
     using FileArchiveInterface;
-    using CYVEVIAConvertInterface;
     using PageLayerFactoryInterface;
     using PageLayerUnit;
     using PdfPageLayerUnit;
@@ -19,7 +16,7 @@ namespace PdfPageLayerUnit {
     /// and write to, and either may be null until set.
     /// </summary>
     [TUnitNameAttribute("PdfPageLayerUnit")]
-    public class TPdfPageLayerFactory : IPageLayerFactory {
+    public partial class TPdfPageLayerFactory : IPageLayerFactory {
         internal IFileArchive FInputArchive;
         internal IFileArchive FOutputArchive;
         

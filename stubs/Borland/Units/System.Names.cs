@@ -9,6 +9,12 @@ namespace Borland.Delphi.Units
             return LoadResString(UnitType, Ident);
         }
 
+        /// <summary>The class reference of a type (as its handle names it).</summary>
+        public static __na21253d601aa31a4612b438b __nd4cd7ea24a2e75b168225417(global::System.RuntimeTypeHandle Handle)
+        {
+            return new __na21253d601aa31a4612b438b(Handle);
+        }
+
         /// <summary>Another name of __na72c6c8fc57917a5275fac75 (a unit's finalization, run when the program ends).</summary>
         public static void _AddFinalization(_FinalizeHandler Handler)
         {

@@ -49,11 +49,6 @@ namespace Borland.Vcl.Units
 
         public static IntPtr SelectObject(IntPtr DC, IntPtr Obj) { return IntPtr.Zero; }
 
-        /// <summary>The canvases keep the MM_TEXT mapping (one logical unit is one pixel), in which Windows ignores window and viewport extents.</summary>
-        public static bool SetWindowExtEx(IntPtr DC, int XExtent, int YExtent, IntPtr Size) { return true; }
-
-        public static bool SetViewportExtEx(IntPtr DC, int XExtent, int YExtent, IntPtr Size) { return true; }
-
         /// <summary>Text metrics of the default 8-point font at 96 pixels per inch (13 pixels high).</summary>
         public static bool GetTextMetrics(IntPtr DC, out tagTEXTMETRIC TM)
         {

@@ -17,6 +17,11 @@ namespace Borland.Vcl
             return New(ExceptClass, Borland.Vcl.Units.SysUtils.Format(Msg, Args));
         }
 
+        public static Exception CreateFmt(RuntimeTypeHandle ExceptClass, string Msg, object[] Args)
+        {
+            return CreateFmt(new TClass(ExceptClass), Msg, Args);
+        }
+
         public static Exception CreateHelp(TClass ExceptClass, string Msg, int AHelpContext)
         {
             Exception E = New(ExceptClass, Msg);

@@ -26,5 +26,12 @@ namespace Borland.Vcl
         public void Clear() { FList.Clear(); }
 
         public int GetCount() { return FList.Count; }
+
+        public int Count
+        {
+            get { return FList.Count; }
+        }
+
+        public object get_Items(int Index) { return FList[Index]; }
     }
 }

@@ -109,6 +109,11 @@ namespace Borland.Vcl
             return (TColor)(C.R | (C.G << 8) | (C.B << 16));
         }
 
+        /// <summary>Keeps other threads from drawing on the canvas until Unlock.</summary>
+        public void Lock() { System.Threading.Monitor.Enter(this); }
+
+        public void Unlock() { System.Threading.Monitor.Exit(this); }
+
         public void Free() { Dispose(); }
 
         public void Dispose()
