@@ -5,13 +5,13 @@ namespace AuditStorageUnit
         /// <summary>The document's key ratios (the key ratio model manager of its storage unit).</summary>
         public KeyRatioModelManagerClassUnit.TKeyRatioModelManager KeyRatioManager
         {
-            get { return (KeyRatioModelManagerClassUnit.TKeyRatioModelManager)StorageUnit.InsertModelManager(typeof(KeyRatioModelManagerClassUnit.TKeyRatioModelManager)); }
+            get { return AuditKeyRatioManager; }
         }
 
         /// <summary>The audit's key ratios: the document's key ratio model manager.</summary>
-        public KeyRatioModelManagerClassUnit.TKeyRatioModelManager AuditKeyRatioManager
+        public AuditKeyRatioUnit.TAuditKeyRatioManager AuditKeyRatioManager
         {
-            get { return KeyRatioManager; }
+            get { return (AuditKeyRatioUnit.TAuditKeyRatioManager)StorageUnit.InsertModelManager(typeof(AuditKeyRatioUnit.TAuditKeyRatioManager)); }
         }
 
         /// <summary>

@@ -23,6 +23,16 @@ namespace CompDataUnit
             return FinancialYear == null ? "" : ((System.DateTime)FinancialYear.GetEndDate()).ToString("yyyy-MM-dd");
         }
 
+        /// <summary>
+        /// The last day of financial year Year (1 the current one) in short form, "yy-MM-dd" (a chart's year label); "" when
+        /// the file has no such year.
+        /// </summary>
+        public static string GetEndFinancialYearShortFormat(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, int Year)
+        {
+            FinancialYearsManagerUnit.TFinancialYear FinancialYear = GetFinancialYear(AppStorageUnit, Year);
+            return FinancialYear == null ? "" : ((System.DateTime)FinancialYear.GetEndDate()).ToString("yy-MM-dd");
+        }
+
         /// <summary>The company's organisation number (the fundamental data's "corporate-idno-edit").</summary>
         public static string GetCompanyIdNo(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit)
         {

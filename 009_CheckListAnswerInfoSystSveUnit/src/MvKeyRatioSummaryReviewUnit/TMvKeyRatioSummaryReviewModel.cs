@@ -6,13 +6,20 @@ using MvNavigationTreeUnit;
 namespace MvKeyRatioSummaryReviewUnit
 {
     /// <summary>
-    /// The summary review of the key ratios, beside the key ratio form.
+    /// The summary review of the key ratios, beside the key ratio form: the key ratios are the audit's key ratio manager's,
+    /// the form holds the reviewer's "annotations" (which its printout prints).
     /// </summary>
     [Borland.Delphi.TUnitName("MvKeyRatioSummaryReviewUnit")]
     public partial class TMvKeyRatioSummaryReviewModel : AuditFormMdUnit.TAuditFormMd
     {
         public TMvKeyRatioSummaryReviewModel(TMvFormItemMd ItemMd) : base(ItemMd)
         {
+        }
+
+        public override void PageFactory(TMvFormItemMd ItemMd, string FormCaption)
+        {
+            base.PageFactory(ItemMd, FormCaption);
+            AddModel(new TStrMd("annotations", ""), true);
         }
 
         [Borland.Delphi.TIdentifier("CreateXml")]

@@ -82,5 +82,11 @@ namespace RePaths.Units
         {
             return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
+
+        /// <summary>Whether the printouts print their charts (the user's setting; on unless turned off).</summary>
+        public static bool GetIfGraphs()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "Graphs", true, false);
+        }
     }
 }

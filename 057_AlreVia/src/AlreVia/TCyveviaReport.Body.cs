@@ -134,6 +134,12 @@ namespace AlreVia
             }
         }
 
+        /// <summary>Prints a copy of the picture at aXPos, in the size (pixels at 300 dpi); its row is at least as high.</summary>
+        public void DrawPicture(TPicture aPicture, [Extended] double aXPos, int aWidth, int aHeight)
+        {
+            AddObject(new TPrnPictureObj(this, aPicture, aXPos, aWidth, aHeight));
+        }
+
         /// <summary>The width between the margins, in whole millimetres: the x position at the right margin.</summary>
         public int GlueToRightMargin()
         {
@@ -155,6 +161,7 @@ namespace AlreVia
                 string Font = "";
                 if (Obj.GetFont(ref Font))
                     Height = Math.Max(Height, FontHeightMM(Font));
+                Height = Math.Max(Height, Obj.HeightMM());
             }
             if (Height == 0)
                 Height = FontHeightMM(TFontList.cDefaultFont);
@@ -476,6 +483,14 @@ namespace AlreVia
                         Obj.Draw(Canvas, (ushort)GetPageNumber(PageSequenceId, PageIndex), (ushort)Pages.Count, 0, 0, 0, 0);
                     DrawRowFrame(Canvas, Row);
                 }
+        }
+
+        /// <summary>Draws a graphic on the row being rendered: at aXPos from the left margin, in the size (millimetres).</summary>
+        internal void DrawGraphic(TCanvas aCanvas, TGraphic aGraphic, double aXPos, double aWidthMM, double aHeightMM)
+        {
+            double X = FPageMarginsList.DefaultMargins.Left + aXPos;
+            aCanvas.StretchDraw(new TRect((int)Math.Round(X * FPixelsPerMM), (int)Math.Round(FRenderRowTop * FPixelsPerMM),
+                (int)Math.Round((X + aWidthMM) * FPixelsPerMM), (int)Math.Round((FRenderRowTop + aHeightMM) * FPixelsPerMM)), aGraphic);
         }
 
         /// <summary>Draws a text on the row being rendered: at aXPos from the left margin, aligned to it.</summary>

@@ -6,8 +6,8 @@ namespace AlreVia
 {
     public partial class TCyveviaReport
     {
-        /// <summary>TextPrint with the text's width (-1: its own), the frame it stands in and whether it is a label (not a value) for the export.</summary>
-        public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, [Extended] double aTextWidth, CyveviaFrameUnit.TCyveviaFrame aFrame, bool aTreatAsLabel)
+        /// <summary>TextPrint with the text's width (-1: its own), the frame it stands in and whether it is a label (not a value) for the export (as plain TextPrint: a label).</summary>
+        public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, [Extended] double aTextWidth, CyveviaFrameUnit.TCyveviaFrame aFrame, bool aTreatAsLabel = true)
         {
             AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, aTreatAsLabel, aTextWidth, aFrame, false, TTextObjType.ttString, ""));
         }

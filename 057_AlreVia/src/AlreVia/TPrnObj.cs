@@ -47,6 +47,12 @@ namespace AlreVia
             return false;
         }
 
+        /// <summary>The height the object needs on its row beside its font's (millimetres; a picture's).</summary>
+        public virtual double HeightMM()
+        {
+            return 0;
+        }
+
         public virtual CyveviaFrameUnit.TCyveviaFrame GetFrame()
         {
             return null;

@@ -11,6 +11,7 @@ namespace CyveviaFormattingUnit
         stoShowThousands = SP,
         stoShow = SP,
         stShowAll = SP,
+        stoSpace = SP,
         ZeroThousand = NO
     }
 }

@@ -103,6 +103,15 @@ namespace Borland.Vcl
                 G.DrawImageUnscaled(Graphic.Image, X, Y);
         }
 
+        /// <summary>Draws the graphic scaled into the rectangle.</summary>
+        public void StretchDraw(TRect Rect, TGraphic Graphic)
+        {
+            if (Graphic == null || Graphic.Empty)
+                return;
+            using (Graphics G = Graphics.FromImage(FBitmap))
+                G.DrawImage(Graphic.Image, Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
+        }
+
         public TColor get_Pixels(int X, int Y)
         {
             Color C = FBitmap.GetPixel(X, Y);

@@ -9,6 +9,11 @@ namespace Borland.Vcl
 
         public TGraphic Graphic { get { return FGraphic; } }
 
+        /// <summary>The graphic's size in pixels (0 without one).</summary>
+        public int Width { get { return FGraphic == null || FGraphic.Empty ? 0 : FGraphic.Image.Width; } }
+
+        public int Height { get { return FGraphic == null || FGraphic.Empty ? 0 : FGraphic.Image.Height; } }
+
         /// <summary>Loads the image file (bmp, png, jpeg, gif) into a bitmap; the file is not kept open.</summary>
         public void LoadFromFile(string FileName)
         {
