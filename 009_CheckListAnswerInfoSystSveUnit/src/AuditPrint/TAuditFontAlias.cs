@@ -34,6 +34,7 @@ namespace AuditPrint
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
         afHeading = afHeadline,
-        afStandard = afNormal
+        afStandard = afNormal,
+        afReg = afNormal
     }
 }

@@ -6,13 +6,13 @@ namespace PrintAuditReportSettingsSveUnit
     public partial class TPrintAuditReportSettingsSve : AuditPrint.TAuditMvPrintout
     {
         [ComVisibleAttribute(false)][CLSCompliantAttribute(false)]
-        new public partial class Meta : AuditPrint.TAuditMvPrintout.Meta
+        new public partial class Meta : AuditPrint.TAuditMvPrintout.gm
         {
             /// <summary>
-            /// Reading AuditPrint.TAuditMvPrintout.Meta.Instance forces the parent Meta to
+            /// Reading AuditPrint.TAuditMvPrintout.gm.biu forces the parent class reference to
             /// initialise, so the parent link is set here.
             /// </summary>
-            public Meta() : base() { FInstanceTypeHandle = typeof(TPrintAuditReportSettingsSve).TypeHandle; FClassParent = AuditPrint.TAuditMvPrintout.Meta.Instance; }
+            public Meta() : base() { FInstanceTypeHandle = typeof(TPrintAuditReportSettingsSve).TypeHandle; FClassParent = AuditPrint.TAuditMvPrintout.gm.biu; }
             static Meta()
             {
                 // Instance is stored before the printout class's static constructor is forced to
@@ -44,7 +44,7 @@ namespace PrintAuditReportSettingsSveUnit
 
                 Frame.Report.TextPrint("Företagsform:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.Meta.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 

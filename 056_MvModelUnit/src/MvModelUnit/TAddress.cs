@@ -32,6 +32,14 @@ namespace MvModelUnit
             AddPath(SubPath);
         }
 
+        /// <summary>The third parameter's type under its compiled name (the audit report settings printout passes its default).</summary>
+        public enum __nfe5fc5a67987b8b69b9e7ad3 : byte { No, Yes }
+
+        public TAddress([In] string Address, [In] string SubPath, __nfe5fc5a67987b8b69b9e7ad3 Reserved)
+            : this(Address, SubPath, TYesNo.No)
+        {
+        }
+
         static IEnumerable<string> Split(string PathStr)
         {
             foreach (string S in (PathStr ?? "").Split('/'))

@@ -23,6 +23,7 @@ namespace ReportTypesUnit
         toRight = taRight,
         rtaLeft = taLeft,
         talLeft = taLeft,
-        talRight = taRight
+        talRight = taRight,
+        taLeftAlignment = taLeft
     }
 }
