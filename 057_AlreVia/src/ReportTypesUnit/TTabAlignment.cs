@@ -27,6 +27,7 @@ namespace ReportTypesUnit
         TA_Left = taLeft,
         taLeftAdjusted = taLeft,
         taRightAdjusted = taRight,
-        taLeftAdjust = taLeft
+        taLeftAdjust = taLeft,
+        taLeftAlignment = taLeft
     }
 }
