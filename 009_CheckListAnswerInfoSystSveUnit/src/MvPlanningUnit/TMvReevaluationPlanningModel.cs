@@ -2,33 +2,10 @@ using System;
 using Borland.Delphi;
 using Borland.Vcl;
 
-using Internal;
 
 using CompDataUnit;
-using RTLConsts;
-using SysUtils;
-using TypInfo;
-using Classes;
-using SqlExpr;
-using QMNetLibraryUnit;
-using NJEngineIF;
-using NJServerConnectionUnit;
 using StorageTypes;
-using NJEngineConfig;
-using ProgressDialogUnit;
-using NJEngineIFTypes;
-using NJEngine;
 using AuditStorageUnit;
-using BaseApplicationConnectionUnit;
-using VersionValidationUnit;
-using ClientSqlConnectionUnit;
-using LicenseSetting;
-using ACMAskForCredentialsFormUnit;
-using NJServerConnectionSettingsUnit;
-using NJURLConsts;
-using NJConst;
-using NJServerConnectionTypes;
-using ApplicationConnectionUnit;
 using MvNavigationTreeUnit;
 using MvModelUnit;
 using ReTypes;
@@ -39,7 +16,7 @@ using MvPlanning_ReevaluationViewUnit;
 namespace MvPlanningUnit
 {
     [TUnitName("MvPlanningUnit")]
-    public class TMvReevaluationPlanningModel : TMvPlanningModel
+    public partial class TMvReevaluationPlanningModel : TMvPlanningModel
     {
         /// <summary>
         /// The static constructor forces the unit's class constructor to run first, so unit-level
@@ -51,7 +28,7 @@ namespace MvPlanningUnit
         }
 
         [TIdentifier("CreateXml")]
-        public TMvReevaluationPlanningModel(IXMLNode ModelElement, string FileVersion, CreateReason aCreateReason = default(CreateReason)) : base(ModelElement, FileVersion, aCreateReason)
+        public TMvReevaluationPlanningModel(IXMLNode ModelElement, string FileVersion, TMd.__n61fe8b8c67aa6043a72eb7fa aCreateReason = default(TMd.__n61fe8b8c67aa6043a72eb7fa)) : base(ModelElement, FileVersion, aCreateReason)
         {
         }
 

@@ -28,12 +28,10 @@ namespace MvModelUnit
                 DoChanged(TObserverEvent.oeDelete);
         }
 
-        /// <summary>Takes the child out and frees it.</summary>
+        /// <summary>Takes Model out of this model's children and frees it.</summary>
         public void RemoveModel(TMd Model)
         {
-            int Index = FModels.IndexOf(Model);
-            if (Index >= 0)
-                DeleteModel(Index, true);
+            ExtractModel(Model).Dispose();
         }
     }
 }
