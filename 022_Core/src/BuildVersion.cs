@@ -119,6 +119,21 @@ namespace Core
             return BuildVersionCompareResult.GreaterThan;
         }
 
+        /// <summary>
+        /// The same version in every part that both give: a part not given (-1) on either side is not compared, so a
+        /// version cut with TruncRelease equals every build of its major and minor version.
+        /// </summary>
+        public bool Equal(BuildVersion version)
+        {
+            return SamePart(majorVersion, version.MajorVersion) && SamePart(minorVersion, version.MinorVersion)
+                && SamePart(release, version.Release) && SamePart(build, version.Build);
+        }
+
+        static bool SamePart(int part, int otherPart)
+        {
+            return part == -1 || otherPart == -1 || part == otherPart;
+        }
+
         public BuildVersionCompareResult Compare(string version)
         {
             BuildVersion v = new BuildVersion();

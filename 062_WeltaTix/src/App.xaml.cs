@@ -320,7 +320,7 @@ namespace WeltaTix
 
             auditApp.AppConnectionServerConnector = new Cyvevia.Utils.ApplicationConnection.AppConnectionServerConnector();
             TModelManager.ReadMdFilter = new ReadMvClassFilter();
-            //TWpTemplateFunctions.Init(new TemplateFunctions());
+            TWpTemplateFunctions.Init(new TemplateFunctions());
             TWpDlg.Init(new Dialogs.WpDialogs.AuditWpDlg());
 
             TMruListHandler.Init(new Cyvevia.Storage.Mru.DelphiMruList());

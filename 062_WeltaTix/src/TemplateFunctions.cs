@@ -83,7 +83,7 @@ namespace WeltaTix
                             // sees the final values.
                             DGDTemplate.CompileDoc(wordProcess, null);
 
-                            appStorageUnit.AnythingChanged = true; // To enable save dialog.
+                            AppStorageUnit.AnythingChanged = true; // To enable save dialog.
                             return wordProcess.Identifier;
                         }
                     }
@@ -209,8 +209,8 @@ namespace WeltaTix
 
                 TWpSelectionList docSelect = new TWpSelectionList();
 
-                TBuildVersion currentVersion = default(TBuildVersion);
-                TTemplateType currentTemplateType = new TTemplateType();
+                Core.BuildVersion currentVersion = default(Core.BuildVersion);
+                string currentTemplateType = "";
                 string templateName = "", displayName = "";
                 // Reports the version and type of the templates already loaded so the dialog knows
                 // whether the archive matches them.
@@ -279,7 +279,7 @@ namespace WeltaTix
             string templateFileName, bool masterFile, TTemplateTypes templateTypes)
         {
 			// System templates come from the program folder, all others from the templates folder.
-			string Path = systemTemplate ? CyveviaSystemTypes.TMEPGlobal.ProgramPath : AuditPaths.GetTemplatesPath(true);
+			string Path = systemTemplate ? CyveviaSystemTypes.TMEPGlobal.ProgramPath : RePaths.Units.RePaths.GetTemplatesPath(true);
             string[] files = System.IO.Directory.GetFiles(Path, templateFileName + ".*");
             foreach (string tempStr in files)
             {
@@ -295,8 +295,8 @@ namespace WeltaTix
                     {
                         // An unreadable archive throws here and is silently left out of the list.
                         templateArchive.LoadMetadata(tempStr);
-                        TTemplateType templateType = templateArchive.Metadata.TemplateType;
-                        TBuildVersion version = templateArchive.Metadata.Version;
+                        string templateType = templateArchive.Metadata.TemplateType;
+                        Core.BuildVersion version = templateArchive.Metadata.Version;
                         if (TTemplateTypesHelper.InSet(templateType, ref templateTypes))
                         {
                             string fileName = templateArchive.Metadata.Name;
@@ -319,7 +319,7 @@ namespace WeltaTix
             // here.
             TAuditStorageUnit AppStorageUnit = (TAuditStorageUnit)appStorageUnit;
             string DocName;
-            TTemplateType TemplateType;
+            string TemplateType;
             TWpSelectionList docSelect = new TWpSelectionList();
             docSelect.AllFiles = true;
 

@@ -10,7 +10,7 @@ namespace AuditWpRoutinesUnit
     /// identifier in the document's storage unit.
     /// </summary>
     [TUnitName("AuditWpRoutinesUnit")]
-    public static class TWpRoutines
+    public static partial class TWpRoutines
     {
         /// <summary>The audit attribute of the document (a new empty one kept with it when it has none).</summary>
         public static AuditWpAttributeUnit.TAuditWpAttribute GetWpAttribute(TWordProcessorModel WpModel)

@@ -20,6 +20,8 @@ namespace CYVEVIAMessagesUnit
         rYes = amrYes,
         rNo = amrNo,
         rOK = mrOK,
-        rCancel = mrCancel
+        rCancel = mrCancel,
+        // The word-processor model selection dialog's name (062).
+        Yes = amrYes
     }
 }

@@ -27,7 +27,8 @@ namespace CYVEVIAMessagesUnit
             ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
-        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action = "")
+        /// <summary>Asks the user; without buttons named, a yes/no question (062's form).</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons = TAskMsgBtn.ambYesNo, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }

@@ -15,5 +15,20 @@ namespace ViewUtils
             if (MainForm != null)
                 MainForm.CloseAllViews();
         }
+
+        /// <summary>
+        /// Closes the view of the main form before word-processor documents are made, replaced or taken away (the main
+        /// form shows one view at a time, which may show one of them).
+        /// </summary>
+        public static void CloseWp()
+        {
+            CloseAllViews();
+        }
+
+        /// <summary>Closes the view of the main form before templates are replaced (it may show one of them).</summary>
+        public static void CloseDgd()
+        {
+            CloseAllViews();
+        }
     }
 }

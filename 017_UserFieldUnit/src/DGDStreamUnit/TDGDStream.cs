@@ -9,7 +9,7 @@ namespace DGDStreamUnit
     /// as an object and cast it to TTreeNodeData.
     /// </summary>
     [TUnitName("DGDStreamUnit")]
-    public class TDGDStream
+    public partial class TDGDStream
     {
         internal TTreeNodeData FRootTreeNodeData = new TTreeNodeData("");
         internal bool FExtendedEdit;

@@ -1,11 +1,7 @@
 using BaseAppStorageUnit;
 using MvControls1_0_R_Assembly;
-using MvFormulasUnit;
 using MvNavigationTreeUnit;
-using MvUserControls1_0_R_Assembly;
-using Mv_ExceptionsUnit;
 using RePaths.Units;
-using TemplatesAssembly;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Dialogs.TemplateGuideWPFDlg

@@ -1,0 +1,10 @@
+// Stand-in for Borland.Vcl's TControl (part): the help keyword and the help context the control's help page is found by.
+namespace Borland.Vcl
+{
+    public partial class TControl
+    {
+        public string HelpKeyword = "";
+
+        public int HelpContext;
+    }
+}
