@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading;
-using LogNetUnit;
 
 namespace AuditAppUnit
 {
@@ -10,7 +9,7 @@ namespace AuditAppUnit
     /// </summary>
     public abstract partial class TAuditApp
     {
-        readonly Queue<KeyValuePair<string, string>> FCommandQueue = new Queue<KeyValuePair<string, string>>();
+        readonly Queue<CommandQueueUnit.TQueueCommand> FCommandQueue = new Queue<CommandQueueUnit.TQueueCommand>();
 
         /// <summary>The name of the user running the program.</summary>
         public string UserName
@@ -20,12 +19,12 @@ namespace AuditAppUnit
 
         /// <summary>
         /// Queues the command: it runs after the caller is done (on the program's UI thread when there is one, else at
-        /// once). "ExecuteItemMdCommand" runs the navigation item at the address Param of the open document.
+        /// once), as a TQueueCommand ("ExecuteItemMdCommand" runs the navigation item at the address Param of the open document).
         /// </summary>
         public void EnqueueCommand(string CommandName, string Param)
         {
             lock (FCommandQueue)
-                FCommandQueue.Enqueue(new KeyValuePair<string, string>(CommandName, Param));
+                FCommandQueue.Enqueue(new CommandQueueUnit.TQueueCommand(this, CommandName, Param));
             SynchronizationContext Context = SynchronizationContext.Current;
             if (Context != null)
                 Context.Post(State => ExecuteQueuedCommands(), null);
@@ -37,21 +36,14 @@ namespace AuditAppUnit
         {
             while (true)
             {
-                KeyValuePair<string, string> Command;
+                CommandQueueUnit.TQueueCommand Command;
                 lock (FCommandQueue)
                 {
                     if (FCommandQueue.Count == 0)
                         return;
                     Command = FCommandQueue.Dequeue();
                 }
-                if (Command.Key == "ExecuteItemMdCommand" && ActiveStorageUnit != null)
-                {
-                    MvNavigationTreeUnit.TItemMd Item = ActiveStorageUnit.ModelManager.GetModelWithAddress(Command.Value) as MvNavigationTreeUnit.TItemMd;
-                    if (Item != null)
-                        Item.Execute();
-                }
-                else
-                    TLog.Msg(TLog.fb.bop, "{2A7D9C41-5E3B-4F80-B6A2-9D1C0E7F4B52}", TLogLevel.llNormal, TLogType.ltInfo, "EnqueueCommand: " + Command.Key + " (" + Command.Value + ") not run");
+                Command.Execute();
             }
         }
 

@@ -27,6 +27,8 @@ namespace CYVEVIAMessagesUnit
         ticCautionInStatusBar = emsgWarning,
         // The audit application object's names (AuditAppUnit).
         erInfo = emsgInfo,
-        erInformation = emsgInfo
+        erInformation = emsgInfo,
+        // 062's risk dialog's name.
+        msgError = emsgError
     }
 }

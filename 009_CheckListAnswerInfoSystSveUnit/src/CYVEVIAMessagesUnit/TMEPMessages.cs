@@ -21,6 +21,12 @@ namespace CYVEVIAMessagesUnit
             FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
+        /// <summary>ErrMsg without a caption or details (the 062 commands' form).</summary>
+        public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text)
+        {
+            ErrMsg(Kind, HelpId, Text, "", "");
+        }
+
         /// <summary>ErrMsg as 003's account selection calls it, with a flag after the text; the flag is handed on by nothing here (what it switches stands nowhere).</summary>
         public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, bool Flag, string Caption, string Details)
         {
@@ -30,6 +36,12 @@ namespace CYVEVIAMessagesUnit
         public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
+        }
+
+        /// <summary>A yes/no question (the 062 commands' form).</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text)
+        {
+            return AskMsg(HelpId, Text, TAskMsgBtn.ambYesNo);
         }
 
         /// <summary>A yes/no question under a message-box id (the 062 commands' form; "" at every call, so no id is handed on).</summary>

@@ -10,5 +10,8 @@ namespace CyveviaSystemTypes
 	{
 		/// <summary>Whether the licence is a network licence (documents and templates are shared).</summary>
 		public bool NetWorkActive { get; set; }
+
+		/// <summary>Whether the program runs on a demo licence (what is only for customers, the newsletter, is closed).</summary>
+		public bool DemoActive { get; set; }
 	}
 }

@@ -150,6 +150,13 @@ namespace MvViewUnit
             return null;
         }
 
+        /// <summary>The full address Control is bound to in this view; nil when it is not bound here.</summary>
+        public IAddress GetControlAddress(IMvControl Control)
+        {
+            TControlObserver O = Find(Control);
+            return O != null ? O.Address : null;
+        }
+
         TControlObserver Find(IMvControl Control)
         {
             foreach (TControlObserver O in FControls)

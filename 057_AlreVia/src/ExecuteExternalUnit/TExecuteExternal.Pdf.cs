@@ -15,7 +15,7 @@ namespace ExecuteExternalUnit
         {
             try
             {
-                Process.Start(new ProcessStartInfo(FileName, Parameters ?? "") { UseShellExecute = true, Verb = Operation ?? "", WorkingDirectory = Directory ?? "" });
+                StartProcess(new ProcessStartInfo(FileName, Parameters ?? "") { UseShellExecute = true, Verb = Operation ?? "", WorkingDirectory = Directory ?? "" });
                 return true;
             }
             catch (Exception)

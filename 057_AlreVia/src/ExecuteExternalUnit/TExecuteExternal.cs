@@ -9,10 +9,16 @@ namespace ExecuteExternalUnit
     [TUnitName("ExecuteExternalUnit")]
     public static partial class TExecuteExternal
     {
+        /// <summary>
+        /// The system's start of a program, document, folder or address (Process.Start), which every routine here goes
+        /// through; the tests put their own in place to see what is handed to the system.
+        /// </summary>
+        internal static System.Func<ProcessStartInfo, Process> StartProcess = Process.Start;
+
         /// <summary>Opens the page or HTML file in the system's browser (the program registered for it).</summary>
         public static void StartHtmlBrowser(string FileName)
         {
-            Process.Start(new ProcessStartInfo(FileName) { UseShellExecute = true });
+            StartProcess(new ProcessStartInfo(FileName) { UseShellExecute = true });
         }
 
         /// <summary>
@@ -24,11 +30,11 @@ namespace ExecuteExternalUnit
         {
             if (!AExplorerView && !ANewWindow)
             {
-                Process.Start(new ProcessStartInfo(Folder) { UseShellExecute = true });
+                StartProcess(new ProcessStartInfo(Folder) { UseShellExecute = true });
                 return;
             }
             string Switches = (ANewWindow ? "/n," : "") + (AExplorerView ? "/e," : "");
-            Process.Start(new ProcessStartInfo("explorer.exe", Switches + "\"" + Folder + "\"") { UseShellExecute = true });
+            StartProcess(new ProcessStartInfo("explorer.exe", Switches + "\"" + Folder + "\"") { UseShellExecute = true });
         }
     }
 }

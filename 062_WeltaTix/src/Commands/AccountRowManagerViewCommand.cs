@@ -1,7 +1,6 @@
 using AuditStorageUnit;
 using ReRowManagerDocumentUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

@@ -1,6 +1,5 @@
 using DocGenViewUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

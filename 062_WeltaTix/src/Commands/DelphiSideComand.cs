@@ -1,4 +1,3 @@
-using CommandQueueTypes;
 using CommandQueueUnit;
 using NavigationViewInterface;
 using System.Windows;

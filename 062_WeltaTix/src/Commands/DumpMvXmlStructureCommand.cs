@@ -1,12 +1,8 @@
 using AuditFormMdUnit;
 using DataModelTypes;
-using CyveviaMenuUnit;
-using MvExternalEventQueueUnit;
 using MvNavigationTreeUnit;
-using NJSystemUtil;
 using System.Windows;
 using System.Windows.Controls;
-using WeltaTix.AuditTypes;
 using WeltaTix.Properties;
 
 namespace WeltaTix.Commands

@@ -1,6 +1,5 @@
 using MailManagerUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

@@ -2,7 +2,6 @@ using CheckListEditorFormUnit;
 using CyveviaSystemTypes;
 using System;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

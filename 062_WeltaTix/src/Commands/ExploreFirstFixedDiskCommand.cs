@@ -1,8 +1,6 @@
 using ExecuteExternalUnit;
 using CyveviaSystemUtils;
-using NJSystemTypes;
 using System.Windows;
-using WeltaTix.AuditTypes;
 using WeltaTix.Properties;
 
 namespace WeltaTix.Commands

@@ -1,6 +1,5 @@
 using AuditBasicUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

@@ -1,7 +1,5 @@
 using AuditStorageUnit;
-using DataModelManagerUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

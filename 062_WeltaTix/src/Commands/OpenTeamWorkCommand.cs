@@ -1,6 +1,5 @@
 using System.Windows;
 using WK.Analytics;
-using WeltaTix.AuditTypes;
 using WeltaTix.Modules.TeamWork.Services;
 using WeltaTix.Properties;
 

@@ -9,8 +9,6 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
 using AccountClaimConnectionFormUnit;
-using AddressManager;
-using DocumentGenerator;
 using HelpSystemUnit;
 using LogNetUnit;
 using CYVEVIAMessagesUnit;
@@ -22,15 +20,10 @@ using OptionsUnit;
 using PostConnectionsFormUnit;
 using RiskFrameUnit;
 using WeltaTix.Commands;
-using WeltaTix.Controls.Cells.Interfaces;
-using WeltaTix.Controls.Cells.ViewModel;
 using WeltaTix.Controls.Helpers;
 using WeltaTix.Dialogs.TextEditDlg;
-using WeltaTix.Interfaces.DataSource;
 using WeltaTix.Model;
-using WeltaTix.Modules.LicenseManagerModule.Model.Impl;
 using WeltaTix.ViewModel;
-using WkConstantsUnit;
 
 namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
 {
