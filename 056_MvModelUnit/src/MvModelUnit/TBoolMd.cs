@@ -13,7 +13,13 @@ namespace MvModelUnit
             FDefined = Defined;
         }
 
-        protected TBoolMd() : base()
+        /// <summary>A yes/no model whose value is given as text ("true"/"1", any case, is yes).</summary>
+        public TBoolMd(string Id, string Value) : base(Id)
+        {
+            FValue = string.Equals(Value, "true", System.StringComparison.OrdinalIgnoreCase) || Value == "1";
+        }
+
+        public TBoolMd() : base()
         {
         }
 

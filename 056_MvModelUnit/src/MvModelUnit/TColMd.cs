@@ -60,6 +60,17 @@ namespace MvModelUnit
         }
 
         /// <summary>
+        /// Adds a row at the end of this column alone (a column added to a grid that has rows gets one per row).
+        /// </summary>
+        public void AddRow()
+        {
+            TMd Cell = NewCell();
+            FModels.Add(Cell);
+            Cell.FOwner = this;
+            Cell.ModelManager = FModelManager;
+        }
+
+        /// <summary>
         /// A new cell, copied from the prototype.
         /// </summary>
         protected internal TMd NewCell()

@@ -13,7 +13,7 @@ namespace MvModelUnit
             FValue = Value;
         }
 
-        protected TIntMd() : base()
+        public TIntMd() : base()
         {
         }
 

@@ -15,9 +15,10 @@ using CYVEVIAMessagesUnit;
 using MvModelUnit;
 using MvMemoEditFormUnit;
 using MvUtilsUnit;
-using MvVisualMemoFormUnit;
+using MvCompanyDescriptionUnit;
 using OptionsUnit;
 using PostConnectionsFormUnit;
+using ReTypes;
 using RiskFrameUnit;
 using WeltaTix.Commands;
 using WeltaTix.Controls.Helpers;
@@ -293,7 +294,7 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
         {
             FlowDocument flowDoc = new FlowDocument();
             IFormRiskList formRisk = TRisk_Frame.GetRisksByRiskTypeStrList(AuditStorageUnitFromModel,
-                TRiskTypes.rt_inherent_risk,
+                TRiskTypes.rtInherentRisk,
                 TMvCompanyDescriptionModel.GetGroupSortedFormList(AuditStorageUnitFromModel), "", true, Model.GetModelWithAddress("caption-label").ValueAsString());
 
             for (int i = 0; i < formRisk.FormRiskCount; i++)
@@ -350,9 +351,8 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
                 aGridModel.AddModel(new TColMd("inherentspecialrisk-toggel", new TBoolMd("", "false")), true);
                 aGridModel.AddModel(new TColMd("postconnectionlist-str", new TStrMd("", "")), true);
                 aGridModel.AddModel(new TColMd("accountclaimconnection-str", new TStrMd("", "")), true);
-                // The fresh grid is registered here, but _inherentRiskGrid set in the constructor
-                // is not reassigned.
                 TMvUtil.AddModel(AuditStorageUnitFromModel, ModelBase.Model, aGridModel);
+                _inherentRiskGrid = aGridModel;
 
                 Classes.Log.Msg("", TLogLevel.LogMoreDebug, TLogType.FrameDebug, "RiskDlgViewModel->EnsureModelAndFieldsExist() - Create DONE: 'inherentrisk-grid'");
             }
