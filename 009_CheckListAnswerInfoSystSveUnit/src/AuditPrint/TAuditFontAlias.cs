@@ -18,6 +18,9 @@ namespace AuditPrint
         afSmallBold,
         afTableHeader,
         afSumBold,
+        // the report generator's names: a table's header and its text
+        fatTableHeader = afTableHeader,
+        fatTableText = afNormal,
         faNormal = afNormal,
         faBold = afBold,
         Normal = afNormal,
@@ -31,6 +34,10 @@ namespace AuditPrint
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
         afHeading = afHeadline,
-        afStandard = afNormal
+        afStandard = afNormal,
+        TMvFontAlias_Bold = afBold,
+        TMvFontAlias_Normal = afNormal,
+        faBold3 = afTableHeader,
+        ItalicBold = afSumBold
     }
 }

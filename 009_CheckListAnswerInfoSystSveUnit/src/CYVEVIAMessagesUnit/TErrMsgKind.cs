@@ -29,6 +29,9 @@ namespace CYVEVIAMessagesUnit
         erInfo = emsgInfo,
         erInformation = emsgInfo,
         // 062's risk dialog's name.
-        msgError = emsgError
+        msgError = emsgError,
+        // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
+        ek_Error = emsgError,
+        Warning = emsgWarning
     }
 }
