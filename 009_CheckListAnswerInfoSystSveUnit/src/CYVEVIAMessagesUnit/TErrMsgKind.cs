@@ -28,6 +28,8 @@ namespace CYVEVIAMessagesUnit
         // The audit application object's names (AuditAppUnit).
         erInfo = emsgInfo,
         erInformation = emsgInfo,
+        // 062's risk dialog's name.
+        msgError = emsgError,
         // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
         ek_Error = emsgError,
         Warning = emsgWarning
