@@ -7,7 +7,7 @@ namespace FieldNoteListUnit
   /// where its form engine keeps them and makes the options the note dialog shows a note with.
   /// </summary>
   [Borland.Delphi.TUnitName("FieldNoteListUnit")]
-  public abstract class TFieldNoteList : System.IDisposable
+  public abstract partial class TFieldNoteList : System.IDisposable
   {
     internal readonly List<FieldNoteUnit.IFieldNote> FItems = new List<FieldNoteUnit.IFieldNote>();
     protected internal bool Disposed_;

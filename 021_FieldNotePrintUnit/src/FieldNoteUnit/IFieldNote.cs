@@ -13,5 +13,14 @@ namespace FieldNoteUnit
     int ItemsCount { get; }
     TFieldNoteItem this[int Index] { get; }
     IFieldNote Clone();
+
+    /// <summary>Whether the note is marked special (shown and printed as such).</summary>
+    bool Spes { get; }
+
+    /// <summary>The object behind the interface (the note itself).</summary>
+    object GetInstance();
+
+    /// <summary>Takes the title, place, comment, mark and lines of Source.</summary>
+    void Assign(IFieldNote Source);
   }
 }

@@ -51,6 +51,7 @@ namespace FieldNoteUnit
       Title = Source.Title;
       GeographicTitle = Source.GeographicTitle;
       Comment = Source.Comment;
+      Spes = Source.Spes;
       FItems.Clear();
       for (int I = 0; I < Source.ItemsCount; I++)
         FItems.Add(new TFieldNoteItem(Source[I].Text, Source[I].Value));

@@ -22,6 +22,15 @@ namespace DelfAddressUnit
 
         int Instance { get; }
 
+        /// <summary>The package (its id) the address lies in.</summary>
+        string Package { get; }
+
+        /// <summary>The root (the engine's document) of the form instance.</summary>
+        int Root { get; }
+
+        /// <summary>Whether Address points at the same node of the same form instance (and row).</summary>
+        bool Equal(IDelfAddress Address);
+
         /// <summary>
         /// The address of the named attribute (child node) of this address's node; when there is
         /// none, null, or an exception when MustExist is set.
@@ -34,6 +43,12 @@ namespace DelfAddressUnit
     [TUnitName("DelfAddressUnit")]
     public static class TDelfAddressFactory
     {
+        /// <summary>A new address on a copy of Address's path (nil for nil).</summary>
+        public static IDelfAddress New(IDelfAddress Address)
+        {
+            return Address == null ? null : new TDelfAddress(Address.BinPath.Clone());
+        }
+
         /// <summary>
         /// An address on BinPath; when its package, form instance or node does not exist, null, or
         /// an exception when MustExist is set.
@@ -153,6 +168,19 @@ namespace DelfAddressUnit
             }
 
             public int Instance { get { return FBinPath.Instance; } }
+
+            public string Package { get { return FBinPath.Package; } }
+
+            public int Root { get { return FBinPath.Root; } }
+
+            public bool Equal(IDelfAddress Address)
+            {
+                if (Address == null)
+                    return false;
+                TBinPathObj P = Address.BinPath;
+                return string.Equals(P.Package, FBinPath.Package, StringComparison.OrdinalIgnoreCase) && P.Root == FBinPath.Root
+                    && P.Form == FBinPath.Form && P.Instance == FBinPath.Instance && P.Attribute == FBinPath.Attribute && P.Row == FBinPath.Row;
+            }
 
             public IDelfAddress NewExtendWithAttribute(string AttributeName, bool MustExist)
             {

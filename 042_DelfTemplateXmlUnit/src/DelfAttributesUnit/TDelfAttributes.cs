@@ -47,6 +47,43 @@ namespace DelfAttributesUnit
             Set(Address, GetAttr(Address, out Engine).type.parseValue(Text), true);
         }
 
+        /// <summary>
+        /// The kind of values the attribute at Address holds, from its type in the engine: whole numbers (and the
+        /// kinds kept as them), decimal numbers (percent, currency and check boxes too), text, dates, personal
+        /// numbers, yes/no; akUnknown for any type or an address that is no attribute.
+        /// </summary>
+        public static TDelfAttributeKind GetKind(IDelfAddress Address)
+        {
+            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
+            int Node = Address.BinPath.Attribute;
+            Attr A = F != null && Node >= 0 && Node < F.node.Length ? F.node[Node] as Attr : null;
+            if (A == null)
+                return TDelfAttributeKind.akUnknown;
+            switch (A.type.TypeNo)
+            {
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_ONEWAY:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_HIDDEN:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_SEPARATOR:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_INT:
+                    return TDelfAttributeKind.akInteger;
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_BOOL:
+                    return TDelfAttributeKind.akBoolean;
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_DOUBLE:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_PERCENT:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_CURRENCY:
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_CHECKBOX:
+                    return TDelfAttributeKind.akFloat;
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_STRING:
+                    return TDelfAttributeKind.akString;
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_DATE:
+                    return TDelfAttributeKind.akDate;
+                case Cyvevia.Engines.Delf.Base.Type.TYPE_SSN:
+                    return TDelfAttributeKind.akSsn;
+                default:
+                    return TDelfAttributeKind.akUnknown;
+            }
+        }
+
         /// <summary>Whether the attribute holds a value (Nothing included).</summary>
         public static bool HasAttribute(IDelfAddress Address)
         {
