@@ -87,7 +87,7 @@ namespace SelectWpModelsFormUnit {
                 DocumentGeneratorModelUnit.TDocumentGeneratorModel DummyTemplateDgdModel;
                 DummyTemplateDgdModel = TemplateDgdModelManager.get_Models(0);
                 if (SameTemplateType) {
-                    VersionUnit.TBuildVersion DummyTemplateArchiveVersion;
+                    Core.BuildVersion DummyTemplateArchiveVersion;
                     AuditWpTemplateAttribute = AuditWpRoutinesUnit.TWpRoutines.GetWpTemplateAttribute(DummyTemplateDgdModel);
                     DummyTemplateArchiveVersion = AuditWpTemplateAttribute.TemplateArchiveVersion;
                     // The release part is dropped so that builds differing only in release still
@@ -157,21 +157,21 @@ namespace SelectWpModelsFormUnit {
                     else {
                         if (Template) {
                             Result = (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(868, "Den valgte skabelon er fra en tidligere version af programmet. Skabelonen vil " +
-                                        "blive erstattet. Vil du fortsætte?", CYVEVIAMessagesUnit.TAskMsgBtn.Btn_YesNoCancel) 
-                                        == CYVEVIAMessagesUnit.TAskMsgResult.Btn_Yes);
+                                        "blive erstattet. Vil du fortsætte?", CYVEVIAMessagesUnit.TAskMsgBtn.abYesNoCancel) 
+                                        == CYVEVIAMessagesUnit.TAskMsgResult.amrYes);
                         }
                         else {
                             Result = (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(867, "Dokumenterne findes allerede. Alle dokumenter vil blive opdateret og dine e" +
-                                        "gne tidligere ændringer vil blive slettet", CYVEVIAMessagesUnit.TAskMsgBtn.Btn_YesNoCancel) 
-                                        == CYVEVIAMessagesUnit.TAskMsgResult.Btn_Yes);
+                                        "gne tidligere ændringer vil blive slettet", CYVEVIAMessagesUnit.TAskMsgBtn.abYesNoCancel) 
+                                        == CYVEVIAMessagesUnit.TAskMsgResult.amrYes);
                         }
                     }
                 }
                 else {
                     if (Template) {
                         Result = (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(869, "Du kan ikke blande skabeloner af forskellig art. Skabelonen vil blive erst" +
-                                    "attet. Vil du fortsætte?", CYVEVIAMessagesUnit.TAskMsgBtn.Btn_YesNoCancel) 
-                                    == CYVEVIAMessagesUnit.TAskMsgResult.Btn_Yes);
+                                    "attet. Vil du fortsætte?", CYVEVIAMessagesUnit.TAskMsgBtn.abYesNoCancel) 
+                                    == CYVEVIAMessagesUnit.TAskMsgResult.amrYes);
                     }
                 }
             }
