@@ -23,6 +23,11 @@ namespace ReportTypesUnit
         toRight = taRight,
         rtaLeft = taLeft,
         talLeft = taLeft,
-        talRight = taRight
+        talRight = taRight,
+        TA_Left = taLeft,
+        taLeftAdjusted = taLeft,
+        taRightAdjusted = taRight,
+        taLeftAdjust = taLeft,
+        taLeftAlignment = taLeft
     }
 }
