@@ -152,5 +152,19 @@ namespace WeltaTix.Tests
             Archive.LoadMetadata(Path.Combine(Library, "RWMASTER.1"));
             Assert.Equal("Closing", Archive.Metadata.Name);
         }
+
+        [Fact]
+        public void AFileThatIsNoArchiveIsNotListedButItsNumberStaysTaken()
+        {
+            Directory.CreateDirectory(Library);
+            File.WriteAllText(Path.Combine(Library, "RWMASTER.0"), "not an archive");
+            string Name = "", FileName = "";
+            Assert.False(PickArchive(ref Name, ref FileName));
+
+            new TWpTemplateArchive().SaveAs(EditedTemplates("{G1}", "Engagement letter", "Dear client"), "Office letters");
+            Assert.Equal("not an archive", File.ReadAllText(Path.Combine(Library, "RWMASTER.0")));
+            Assert.True(PickArchive(ref Name, ref FileName));
+            Assert.Equal(Path.Combine(Library, "RWMASTER.1"), FileName);
+        }
     }
 }

@@ -45,8 +45,9 @@ namespace OpenDgdTemplatesUnit
 
         /// <summary>
         /// Closes every open template: the service tells its listeners of each one first. The flag is true when the
-        /// program closes its document and false when a new set of templates replaces the open one; no file shows how
-        /// an edited template would be saved, so both close the templates alike.
+        /// program closes its document and false when a new set of templates replaces the open one; no file shows that
+        /// closing saves edited templates (the save command does, through the template functions), so both close the
+        /// templates alike.
         /// </summary>
         public void Close(bool ASave)
         {
