@@ -20,6 +20,9 @@ namespace CYVEVIAMessagesUnit
         // The audit application object's names (AuditAppUnit).
         aYesNo = ambBtnYesNo,
         aSmallOKCancel = abOkCancel,
-        aYesNoCancel = abYesNoCancel
+        aYesNoCancel = abYesNoCancel,
+        // The update form's names (UpdateAuditFormUnit).
+        mbbYesNo = ambBtnYesNo,
+        mbbOkCancel = abOkCancel
     }
 }

@@ -20,6 +20,9 @@ namespace CYVEVIAMessagesUnit
         rYes = amrYes,
         rNo = amrNo,
         rOK = mrOK,
-        rCancel = mrCancel
+        rCancel = mrCancel,
+        // The update form's names (UpdateAuditFormUnit).
+        mrbYes = amrYes,
+        mrbOk = mrOK
     }
 }

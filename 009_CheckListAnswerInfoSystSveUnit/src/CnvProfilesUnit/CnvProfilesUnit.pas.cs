@@ -1,12 +1,5 @@
 namespace CnvProfilesUnit {
-    using System.Windows.Forms;
-    using Borland.VCL;
-    using MvCtrls;
-    using MvrGrid;
-    using CnvApplUnit;
-    using MvXml;
-    
-    
+
     [Borland.Delphi.TUnitNameAttribute("CnvProfilesUnit")]
     public partial class TActionProfileManager {
         
@@ -31,10 +24,5 @@ namespace CnvProfilesUnit {
         internal static TActionProfile[] NO_Regnsk_Complete;
         
         internal static TActionProfile[] NO_Rs_Complete;
-        
-        /// <summary>
-        /// Records whether the arrays above have been prepared. Nothing shown sets it.
-        /// </summary>
-        internal static bool Initialized;
     }
 }

@@ -46,6 +46,7 @@ namespace MvAuditStepModelsUnit
         public class hp : MvModelUnit.TMd.Meta
         {
             public static readonly hp Instance = new hp();
+            public static readonly hp brd = new hp();
 
             public hp() : base(typeof(TPostMd).TypeHandle)
             {

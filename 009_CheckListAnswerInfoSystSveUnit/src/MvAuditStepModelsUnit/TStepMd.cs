@@ -10,7 +10,7 @@ namespace MvAuditStepModelsUnit
     /// text, the post types (account claims) it covers as a comma list, and its "when" entries.
     /// </summary>
     [Borland.Delphi.TUnitName("MvAuditStepModelsUnit")]
-    public class TStepMd : TMd
+    public partial class TStepMd : TMd
     {
         internal string FHeader = "";
         internal string FText = "";
@@ -74,6 +74,10 @@ namespace MvAuditStepModelsUnit
             AppendTextNode(TMd.Meta.Instance, Node, "header", FHeader);
             AppendTextNode(TMd.Meta.Instance, Node, "text", FText);
             AppendTextNode(TMd.Meta.Instance, Node, "post-type-refs", FPostTypeRefs);
+            AppendTextNode(TMd.Meta.Instance, Node, "guid-ref", FGuidRef);
+            AppendTextNode(TMd.Meta.Instance, Node, "active", FActive ? "1" : "0");
+            AppendTextNode(TMd.Meta.Instance, Node, "vers-nr", FVersNr);
+            AppendTextNode(TMd.Meta.Instance, Node, "review-type", ReviewTypeToStr(fv.bpj, FReviewType));
             foreach (TWhen When in FWhenList)
             {
                 IXMLNode W = Node.AddChild("when");
@@ -93,6 +97,10 @@ namespace MvAuditStepModelsUnit
             FHeader = NodeText(Node, "header");
             FText = NodeText(Node, "text");
             FPostTypeRefs = NodeText(Node, "post-type-refs");
+            FGuidRef = NodeText(Node, "guid-ref");
+            FActive = NodeText(Node, "active") == "1";
+            FVersNr = NodeText(Node, "vers-nr");
+            FReviewType = StrToReviewType(NodeText(Node, "review-type"));
             FWhenList.Clear();
             IXMLNodeList Nodes = Node.GetChildNodes();
             for (int I = 0; I < Nodes.GetCount(); I++)

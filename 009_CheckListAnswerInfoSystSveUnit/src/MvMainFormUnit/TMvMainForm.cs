@@ -16,6 +16,9 @@ namespace MvMainFormUnit
         /// <summary>Whether the main form shows the start page rather than the open document's views.</summary>
         public bool ShowStartPage { get; set; }
 
+        /// <summary>Whether the main form's views are locked against editing (the update of the audit steps unlocks them).</summary>
+        public bool ViewLocked { get; set; }
+
         /// <summary>The main view's size, as the view that shows the main form last set it.</summary>
         public int Width { get; set; }
         public int Height { get; set; }

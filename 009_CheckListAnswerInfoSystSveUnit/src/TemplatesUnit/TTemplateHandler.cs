@@ -5,7 +5,7 @@ namespace TemplatesUnit
 {
     /// <summary>The audit program's template files: where they lie and what they hold.</summary>
     [Borland.Delphi.TUnitName("TemplatesUnit")]
-    public static class TTemplateHandler
+    public static partial class TTemplateHandler
     {
         /// <summary>
         /// The data of the template file FileName (a name without a folder is looked for in the template library, then

@@ -22,6 +22,7 @@ using CnvProfilesUnit;
 using static UpdateAuditFormUnit.Units.UpdateAuditFormUnit;
 using static AuditAppUnit.Units.AuditAppUnit;
 using static Borland.Vcl.Units.Forms;
+using Math = System.Math;
 
 namespace UpdateAuditFormUnit
 {
@@ -1034,9 +1035,9 @@ namespace UpdateAuditFormUnit
                     for (J = AuditStepListCurrentPostModelTemplate.ModelCount() - 1; J >= 0; J--)
                     {
                         GuidCurrentPost = ((TStepMd)AuditStepListCurrentPostModelTemplate.GetModel(J)).Guid;
-                        if (GuidList.Find(GuidCurrentPost, ref FoundIndex))
+                        if (GuidList.Find(GuidCurrentPost, out FoundIndex))
                         {
-                            if (!DoubleGuidList.Find(GuidCurrentPost, ref FoundIndex))
+                            if (!DoubleGuidList.Find(GuidCurrentPost, out FoundIndex))
                             {
                                 DoubleGuidList.Add(GuidCurrentPost);
                             }
@@ -1054,7 +1055,7 @@ namespace UpdateAuditFormUnit
                     for (J = AuditStepListCurrentPostModelTemplate.ModelCount() - 1; J >= LowestIndex; J--)
                     {
                         GuidCurrentPost = ((TStepMd)AuditStepListCurrentPostModelTemplate.GetModel(J)).Guid;
-                        if (DoubleGuidList.Find(GuidCurrentPost, ref FoundIndex))
+                        if (DoubleGuidList.Find(GuidCurrentPost, out FoundIndex))
                         {
                             AuditStepListCurrentPostModelTemplate.DeleteModel(J, true);
                         }
@@ -1208,7 +1209,7 @@ namespace UpdateAuditFormUnit
                         try
                         {
                             ManagerUsedTemplate.LoadFromStream("", Str);
-                            ptr_Model = ManagerUsedTemplate.LoadModel("", Str, ref bPost);
+                            ptr_Model = ManagerUsedTemplate.LoadModel("", Str, out bPost);
                         }
                         finally
                         {
@@ -1252,7 +1253,7 @@ namespace UpdateAuditFormUnit
                                         // Red marks a changed step in the client list.
                                         FList.Add(new TRow("", AuditStepModel, Graphics.clRed, CurrPost, FAppStorageUnit));
                                         StepsListBox.Items.Add("");
-                                        FListCommon.Add(new TRowCommon("", AuditStepModelCommon, CurrPost, FAppStorageUnit, TRowCommon.afs.dafNo));
+                                        FListCommon.Add(new TRowCommon("", AuditStepModelCommon, CurrPost, FAppStorageUnit, TRowCommon.CreateCommonTag.Default));
                                         MainListBox.Items.Add("");
                                     }
                                 }
@@ -1278,7 +1279,7 @@ namespace UpdateAuditFormUnit
                             // template list.
                             if (!TestIfGuidPair(AuditStepModelCommon.Guid, AuditStepListModelUnderPost))
                             {
-                                FListCommon.Add(new TRowCommon("", AuditStepModelCommon, CurrPost, FAppStorageUnit, TRowCommon.afs.dafNo));
+                                FListCommon.Add(new TRowCommon("", AuditStepModelCommon, CurrPost, FAppStorageUnit, TRowCommon.CreateCommonTag.Default));
                                 MainListBox.Items.Add("");
                             }
                         }
@@ -1371,12 +1372,12 @@ namespace UpdateAuditFormUnit
                 Result = (TStepMd)ModelCommon.GetModel(I);
                 if (ProgrammeComboBox.ItemIndex != 0)
                 {
-                    FListCommon.Add(new TRowCommon("", Result, CurrPost, FAppStorageUnit, TRowCommon.afs.dafNo));
+                    FListCommon.Add(new TRowCommon("", Result, CurrPost, FAppStorageUnit, TRowCommon.CreateCommonTag.Default));
                     MainListBox.Items.Add("");
                 }
                 else if (FListCommon != null)
                 {
-                    FListCommon.Add(new TRowCommon("", Result, CurrPost, FAppStorageUnit, TRowCommon.afs.dafNo));
+                    FListCommon.Add(new TRowCommon("", Result, CurrPost, FAppStorageUnit, TRowCommon.CreateCommonTag.Default));
                     MainListBox.Items.Add("");
                 }
             }
@@ -1508,7 +1509,7 @@ namespace UpdateAuditFormUnit
             }
             else
             {
-                Canv.Font.Color = CurrentRow.TestColor;
+                Canv.Font.Color = (int)CurrentRow.TestColor;
             }
 
             if (CurrentRow.StepModel == null)
@@ -2660,7 +2661,7 @@ namespace UpdateAuditFormUnit
                 try
                 {
                     MyManagerUsedTemplate.LoadFromStream("", Str);
-                    Model = MyManagerUsedTemplate.LoadModel("", Str, ref bPost);
+                    Model = MyManagerUsedTemplate.LoadModel("", Str, out bPost);
                     if (Model != null)
                     {
                         if (Model != null)
@@ -2720,7 +2721,7 @@ namespace UpdateAuditFormUnit
                 }
                 else
                 {
-                    First = TAccountManager.GetPostAccountType(TAccountManager.ht.brh, AppStorageUnit, Post) == ReTypes.TPostAccountType.pacIncome;
+                    First = MvWorkPaperUnit.TMvWorkPaperModel.GetPostAccountType(MvWorkPaperUnit.TMvWorkPaperModel.hz.brn, AppStorageUnit, Post) == ReTypes.TPostAccountType.pacIncome;
                 }
 
                 // Output order follows the checks below, not the input order. Example: "d7,d4"
@@ -2871,7 +2872,7 @@ namespace UpdateAuditFormUnit
                         UpdateAuditForm.ConvertToLatest(UpdateAuditForm.FAppStorageUnit);
                         bool PaymentAdvice;
                         PaymentAdvice = !(!UpdateAuditForm.FAuditStorageUnit.IsBureauFile && AuditApp.BurauIsConnected);
-                        if (AuditApp.WriteAll(true, false, UpdateAuditForm.FAppStorageUnit, PaymentAdvice))
+                        if (AuditApp.WriteAll(true, false, UpdateAuditForm.FAuditStorageUnit, PaymentAdvice))
                         {
                             UpdateAuditForm.Init(true);
                             NewMainForm.AnalyticSendSingleEvent("UpdateAuditstepTemplate", "", "", "");
@@ -3023,9 +3024,9 @@ namespace UpdateAuditFormUnit
                 for (J = _whileMain5; J <= _whileClient5; J++)
                 {
                     GuidCurrentPost = ((TStepMd)AuditStepListCurrentPostModelTemplate.GetModel(J)).Guid;
-                    if (GuidList.Find(GuidCurrentPost, ref FoundIndex))
+                    if (GuidList.Find(GuidCurrentPost, out FoundIndex))
                     {
-                        if (!DoubleGuidList.Find(GuidCurrentPost, ref FoundIndex))
+                        if (!DoubleGuidList.Find(GuidCurrentPost, out FoundIndex))
                         {
                             DoubleGuidList.Add(GuidCurrentPost);
                         }
@@ -3068,7 +3069,7 @@ namespace UpdateAuditFormUnit
                 PostListMd.AccountClaimList.Delete(0);
             }
 
-            if (TAccountManager.GetPostAccountType(TAccountManager.ht.brh, AppStorageUnit, PostListMd.Id) == ReTypes.TPostAccountType.pacIncome)
+            if (MvWorkPaperUnit.TMvWorkPaperModel.GetPostAccountType(MvWorkPaperUnit.TMvWorkPaperModel.hz.brn, AppStorageUnit, PostListMd.Id) == ReTypes.TPostAccountType.pacIncome)
             {
                 PostListMd.AccountClaimList.Add(new TAccountClaim(PostListMd, "d1", false, TInherentRisk.irNotChecked, TControlRisk.crNotChecked, ""));
                 PostListMd.AccountClaimList.Add(new TAccountClaim(PostListMd, "d2", false, TInherentRisk.irNotChecked, TControlRisk.crNotChecked, ""));

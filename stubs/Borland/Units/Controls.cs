@@ -10,6 +10,7 @@ namespace Borland.Vcl.Units
 
         public static bool NewStyleControls = true;
         public const Borland.Vcl.TCursor crHourGlass = Borland.Vcl.TCursor.crHourGlass;
+        public const Borland.Vcl.TCursor crDefault = Borland.Vcl.TCursor.crDefault;
 
         public const int mrNone = 0;
         public const int mrOk = 1;

@@ -11,6 +11,9 @@ namespace Borland.Vcl.Units
         public static TFontData DefFontData = new TFontData();
 
         public const TColor clBtnFace = TColor.clBtnFace;
+        public const TColor clWhite = TColor.clWhite;
+        public const TColor clRed = TColor.clRed;
+        public const TColor clBlue = TColor.clBlue;
 
         /// <summary>
         /// The RGB value (0x00BBGGRR) of a color; a system color (0xFF000000 + the system color

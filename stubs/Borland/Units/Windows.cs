@@ -57,8 +57,10 @@ namespace Borland.Vcl.Units
             return true;
         }
 
-        /// <summary>SM_CXBORDER (5), SM_CYBORDER (6) and the like: the standard one-pixel frame.</summary>
-        public static int GetSystemMetrics(int Index) { return Index == 5 || Index == 6 ? 1 : 0; }
+        public const int SM_CXVSCROLL = 2;
+
+        /// <summary>SM_CXBORDER (5), SM_CYBORDER (6) and the like: the standard one-pixel frame; SM_CXVSCROLL the standard vertical scroll bar (17 pixels).</summary>
+        public static int GetSystemMetrics(int Index) { return Index == 5 || Index == 6 ? 1 : Index == SM_CXVSCROLL ? 17 : 0; }
 
         public static IntPtr SendMessage(IntPtr Wnd, uint Msg, IntPtr WParam, IntPtr LParam) { return IntPtr.Zero; }
 

@@ -13,6 +13,7 @@ namespace Borland.Vcl
     public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
     public delegate void TStartDragEvent(object Sender, ref TDragObject DragObject);
     public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
+    public delegate void TMeasureItemEvent(TWinControl Control, int Index, ref int Height);
     public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
 
     public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }

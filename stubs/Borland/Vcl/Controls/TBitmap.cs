@@ -5,8 +5,15 @@ using System.Reflection;
 
 namespace Borland.Vcl
 {
+    public enum TTransparentMode { tmAuto, tmFixed }
+
     public class TBitmap : TGraphic
     {
+        /// <summary>How the bitmap is to be drawn: held only, the canvas here draws every bitmap opaque (as with Transparent false).</summary>
+        public bool Transparent;
+        public TColor TransparentColor;
+        public TTransparentMode TransparentMode;
+
         /// <summary>Loads the image resource ResName (a resource name ending in ResName.bmp or .png); no such resource leaves the bitmap empty.</summary>
         public void LoadFromResourceName(string ResName, string UnitName, Assembly AAssembly, Type AType)
         {

@@ -4,6 +4,8 @@ namespace Borland.Vcl
     public enum TColor
     {
         clBlack = 0x000000,
+        clRed = 0x0000FF,
+        clBlue = 0xFF0000,
         clWhite = 0xFFFFFF,
         clBtnFace = unchecked((int)0xFF00000F)
     }

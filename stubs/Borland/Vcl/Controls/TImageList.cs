@@ -26,5 +26,14 @@ namespace Borland.Vcl
             FImages.Add(Copy);
             return FImages.Count - 1;
         }
+
+        /// <summary>Copies the image at Index into Image; false (Image left as it is) when the list has no such image.</summary>
+        public bool GetBitmap(int Index, TBitmap Image)
+        {
+            if (Index < 0 || Index >= FImages.Count || FImages[Index].Image == null)
+                return false;
+            Image.Image = (System.Drawing.Image)FImages[Index].Image.Clone();
+            return true;
+        }
     }
 }

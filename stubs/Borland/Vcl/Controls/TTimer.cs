@@ -13,5 +13,7 @@ namespace Borland.Vcl
         {
             TComponentHelper.Create(this, AOwner);
         }
+
+        public void Free() { Borland.Delphi.TObjectHelper.Free(this); }
     }
 }

@@ -1,0 +1,14 @@
+namespace CnvProfilesUnit.Units
+{
+	public sealed class CnvProfilesUnit
+	{
+		static CnvProfilesUnit()
+		{
+			CnvProfilesUnit_init();
+		}
+
+		public static void CnvProfilesUnit_init()
+		{
+		}
+	}
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using AuditStorageUnit;
+using BaseAppStorageUnit;
+using CYVEVIAMessagesUnit;
+using MvAuditStepModelsUnit;
+using MvModelUnit;
+using UpdateAuditFormUnit;
+using Xunit;
+
+namespace AuditApp.Tests
+{
+    /// <summary>The update of a file's audit steps to an audit step template (009 UpdateAuditFormUnit).</summary>
+    public class UpdateAuditFormTests : IDisposable
+    {
+        class MessageRecorder : CYVEVIAMessagesUnit.Interface.IMEPMessages
+        {
+            public readonly List<int> Asked = new List<int>();
+            public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { }
+            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action)
+            {
+                Asked.Add(HelpId);
+                return Buttons == TAskMsgBtn.mbbOkCancel ? TAskMsgResult.mrbOk : TAskMsgResult.mrbYes;
+            }
+        }
+
+        readonly string FDir = Path.Combine(Path.GetTempPath(), "updateform" + Guid.NewGuid().ToString("N"));
+        readonly MessageRecorder FMessages = new MessageRecorder();
+        readonly MvMainFormUnit.TMvMainForm FOldMainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
+        readonly AuditAppUnit.TAuditApp FOldApp = AuditAppUnit.Units.AuditAppUnit.AuditApp;
+
+        public UpdateAuditFormTests()
+        {
+            Directory.CreateDirectory(FDir);
+            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", FDir, false);
+            AuditAppUnit.Units.AuditAppUnit.NewMainForm = new MvMainFormUnit.TMvMainForm();
+            TMEPMessages.SetInterface(FMessages);
+        }
+
+        public void Dispose()
+        {
+            TMEPMessages.SetInterface(null);
+            AuditAppUnit.Units.AuditAppUnit.NewMainForm = FOldMainForm;
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = FOldApp;
+            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", "", false);
+            Directory.Delete(FDir, true);
+        }
+
+        static TStepMd Step(string Guid, string Header, string Text, string PostTypeRefs, string VersNr)
+        {
+            TStepMd Result = new TStepMd(Guid, "", Header, Text, true, PostTypeRefs, VersNr, "", false, false, false);
+            Result.AddWhen(new TWhen(Result, "w1", "", "", "", default(ReTypes.TWhenStatusSet), "", false));
+            return Result;
+        }
+
+        /// <summary>
+        /// An audit step template of version Version in the template library, as the program writes it (its models'
+        /// file): the post 10 with the steps given.
+        /// </summary>
+        string WriteTemplate(string Version, params TStepMd[] Steps)
+        {
+            TMd Root = new TMd("audit-template");
+            TMd Metadata = Root.AddModel(new TMd("metadata"), false);
+            Metadata.AddModel(new TStrMd("file-version", Version), false);
+            Metadata.AddModel(new TStrMd("name", "Revisorforeningens handlinger"), false);
+            TMd StepList = Root.AddModel(new TMd("audit-programme-list"), false).AddModel(new TPostMd("10"), false).AddModel(new TMd("audit-step-list"), false);
+            foreach (TStepMd S in Steps)
+                StepList.AddModel(S, false);
+            string FileName = Path.Combine(FDir, "Handlinger.dat");
+            using (FileStream F = File.Create(FileName))
+                new TModelManager(null).SaveModel(Root, "2024.1", new Borland.Vcl.TStream(F));
+            return FileName;
+        }
+
+        /// <summary>A document of audit step template version Version made from the template: post 10 (Kasse) with the steps given.</summary>
+        static TAuditStorageUnit Document(string Version, out TMd Steps, params TStepMd[] StepsOfPost)
+        {
+            TAuditStorageUnit Unit = new TAuditStorageUnit();
+            Unit.ModelManager.Model = new TMd("root");
+            TMd Template = Unit.ModelManager.Model.AddModel(new TMd("years"), false).AddModel(new TMd("current"), false).AddModel(new TMd("audit-template"), false);
+            Template.AddModel(new TMd("metadata"), false).AddModel(new TStrMd("file-version", Version), false);
+            TPostMd Post = (TPostMd)Template.AddModel(new TMd("audit-programme-list"), false).AddModel(new TPostMd("10"), false);
+            Post.AddModel(new TStrMd("visual-post", "10"), false);
+            Post.AddModel(new TStrMd("name", "Kasse"), false);
+            Steps = Post.AddModel(new TMd("audit-step-list"), false);
+            foreach (TStepMd S in StepsOfPost)
+                Steps.AddModel(S, false);
+            Unit.SetMetadataValue(TReMetaData.mdAuditStepTemplateFileName, "Handlinger.dat");
+            return Unit;
+        }
+
+        [Fact]
+        public void TheCheckedStepsAreUpdatedAndTheTemplatesNewStepsAddedToTheFile()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen pr. statusdag.", "d7,d9", "3"), Step("{C}", "Kasseoptælling", "Deltag i kasseoptællingen.", "d7", "1"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps, Step("{A}", "Kasse", "Afstem kassen.", "d7", "1"), Step("{B}", "Egen handling", "Revisors egen handling.", "d9", "1"));
+
+            // The form as the update opens it, on post 10; it lists the differences of all posts: the changed step and the
+            // file's own step, the template's changed and new step.
+            TUpdateAuditForm Form = new TUpdateAuditForm(null);
+            Form.FAppStorageUnit = Unit;
+            Form.FAuditStorageUnit = Unit;
+            Form.CurrPost = "10";
+            Form.ShowModal();
+            Assert.Equal("Revisorforeningens handlinger", Form.TemplateSelectionComboBox.Items.get_Strings(Form.TemplateSelectionComboBox.ItemIndex));
+            Assert.Equal(new[] { "Alle poster", "10 Kasse" }, new[] { Form.ProgrammeComboBox.Items.get_Strings(0), Form.ProgrammeComboBox.Items.get_Strings(1) });
+            Assert.Equal(2, Form.StepsListBox.Count);
+            Assert.Equal(2, Form.MainListBox.Count);
+            Assert.False(Form.UpdateHeaderBitBtn.Enabled);
+
+            // Select all, update.
+            Form.SelectCheckBox.Checked = true;
+            Form.SelectCheckBoxClick(Form.SelectCheckBox);
+            Assert.True(Form.UpdateHeaderBitBtn.Enabled);
+            Form.UpdateHeaderBitBtnClick(Form.UpdateHeaderBitBtn);
+            Assert.Contains(4972, FMessages.Asked);
+
+            // Read back from the document as it is kept in its file.
+            MemoryStream Saved = new MemoryStream();
+            Unit.ModelManager.SaveToStream("2024.1", new Borland.Vcl.TStream(Saved));
+            Saved.Position = 0;
+            TModelManager Read = new TModelManager(null);
+            Read.LoadFromStream("2024.1", new Borland.Vcl.TStream(Saved));
+            TMd ReadSteps = Read.GetModelWithAddress("/root/years[1]/audit-template/audit-programme-list/10/audit-step-list");
+            Assert.Equal(3, ReadSteps.ModelCount());
+            TStepMd A = (TStepMd)ReadSteps.FindModel("{A}", false);
+            Assert.Equal(new[] { "Kasseafstemning", "Afstem kassen pr. statusdag.", "d7,d9", "2" }, new[] { A.Header, A.Text, A.PostTypeRefs, A.VersNr });
+            TStepMd B = (TStepMd)ReadSteps.FindModel("{B}", false);
+            Assert.Equal(new[] { "Egen handling", "Revisors egen handling." }, new[] { B.Header, B.Text });
+            TStepMd C = (TStepMd)ReadSteps.FindModel("{C}", false);
+            Assert.Equal(new[] { "Kasseoptælling", "Deltag i kasseoptællingen.", "d7", "", "w1" }, new[] { C.Header, C.Text, C.PostTypeRefs, C.VersNr, C[0].WhenRef });
+            Assert.True(C.Active);
+
+            // The checks are taken off after the update.
+            Assert.False(Form.UpdateHeaderBitBtn.Enabled);
+            Form.Free();
+        }
+
+        [Fact]
+        public void AFileOfTheFirstAssertionsIsConvertedAndSavedBeforeTheFormOpens()
+        {
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = new AuditAppUnit.AuditApp();
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen.", "d9", "1"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.0", out Steps, Step("{A}", "Kasseafstemning", "Afstem kassen.", "d4,d7", "1"));
+            TMd Template = Unit.ModelManager.GetModelWithAddress("/root/years[1]/audit-template");
+            Template.AddModel(new TMd("post-type-list"), false).AddModel(new TMd("p1"), false).AddModel(new TShortStrMd("d1", "Fuldstændighed", "Fu"), false);
+            Template.AddModel(new TMd("when-list"), false);
+            TPostMd Post = TAuditStepHandler.FindAuditPostModel(Unit, "10", 1);
+            Post.AccountClaimList.Add(new TAccountClaim(Post, "d4", true, TInherentRisk.irNotChecked, TControlRisk.crNotChecked, "Vurderet"));
+            // A risk of the customer knowledge form connected to the post's old completeness assertion.
+            MvNavigationTreeUnit.TMvFormItemMd Item = (MvNavigationTreeUnit.TMvFormItemMd)Unit.GetTreeModel(true).AddModel(new MvNavigationTreeUnit.TMvFormItemMd("TCustomerKnowledgeDescriptionModel", "customer-knowledge", "Kundekendskab", 0, "{K}", false, false, MvNavigationTreeUnit.TItemType.itFormWithAddress, true, MvNavigationTreeUnit.TVisible.vsAlways), false);
+            TGridMd Risks = (TGridMd)Item.FormDataNeeded().AddModel(new TGridMd("inherentrisk-grid"), false);
+            Risks.AddModel(new TColMd("inherentrisknot-str", new TStrMd("", "")), false);
+            Risks.AddModel(new TColMd("accountclaimconnection-str", new TStrMd("", "")), false);
+            int Row = Risks.AddRow();
+            ((TStrMd)Risks.GetCell(0, Row)).Value = "Kassebeholdning mangler";
+            ((TStrMd)Risks.GetCell(1, Row)).Value = "10.d4=d4";
+            Unit.FileName = Path.Combine(FDir, "Kunde.wka");
+
+            Assert.True(TUpdateAuditForm.ShowDlg(TUpdateAuditForm.oa.bxj, null, Unit, "10"));
+
+            // The old assertions of a balance sheet post: d4 (completeness) and d7 (classification, presentation).
+            Assert.Equal("d9,d11,d12", ((TStepMd)Steps.FindModel("{A}", false)).PostTypeRefs);
+            Assert.Equal(new[] { "d7", "d8", "d9", "d10", "d11", "d12" }, ClaimRefs(Post));
+            Assert.Equal("10.d9=d9", ((TStrMd)Risks.GetCell(1, Row)).Value);
+            Assert.False(Post.AccountClaimList[0].SpecialRisk);
+            Assert.Equal(12, Template.GetModelWithAddress("post-type-list/p1").ModelCount());
+            Assert.NotNull(Template.GetModelWithAddress("when-list/w3"));
+            Assert.Equal("1.0.1", TAuditStepHandler.FindAuditStepTemplateFileVersionMd(Unit).Value);
+            Assert.True(File.Exists(Unit.FileName));
+        }
+
+        static string[] ClaimRefs(TPostMd Post)
+        {
+            string[] Result = new string[Post.AccountClaimList.Count];
+            for (int I = 0; I < Result.Length; I++)
+                Result[I] = Post.AccountClaimList[I].PostTypeItemRef;
+            return Result;
+        }
+    }
+}
