@@ -22,6 +22,9 @@ namespace CYVEVIAMessagesUnit
         rOK = mrOK,
         rCancel = mrCancel,
         // The word-processor model selection dialog's name (062).
-        Yes = amrYes
+        Yes = amrYes,
+        // The update form's names (UpdateAuditFormUnit).
+        mrbYes = amrYes,
+        mrbOk = mrOK
     }
 }
