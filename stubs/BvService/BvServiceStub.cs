@@ -1,10 +1,11 @@
-// Stand-in for the BV token service and BV API (auth/core/connect/token, api/basicinformation, api/agreement, api/validation, api/annualreport), served on this machine.
+// Stand-in for the BV token service and BV API (auth/core/connect/token, api/basicinformation, api/agreement, api/validation, api/annualreport with its receipt), served on this machine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
@@ -17,7 +18,7 @@ namespace BvService
         private readonly string client;
         private readonly string secret;
         private readonly HashSet<string> tokens = new HashSet<string>();
-        private readonly Dictionary<string, string> companies = new Dictionary<string, string>();
+        private readonly Dictionary<string, JObject> companies = new Dictionary<string, JObject>();
         private readonly Dictionary<string, JObject> agreements = new Dictionary<string, JObject>();
         private readonly Thread thread;
 
@@ -41,8 +42,14 @@ namespace BvService
         /// <summary>Registers a company, so api/basicinformation knows its organisation number.</summary>
         public void RegisterCompany(string orgnr, string name)
         {
+            RegisterCompany(new JObject { ["orgnr"] = orgnr, ["namn"] = name });
+        }
+
+        /// <summary>Registers a company's basic information as api/basicinformation answers it (its "orgnr", representatives, financial periods ...).</summary>
+        public void RegisterCompany(JObject basicInformation)
+        {
             lock (companies)
-                companies[orgnr] = name;
+                companies[(string)basicInformation["orgnr"]] = basicInformation;
         }
 
         private void Serve()
@@ -113,19 +120,19 @@ namespace BvService
             switch (request.HttpMethod + " " + resource)
             {
                 case "GET basicinformation":
-                    string name;
+                    JObject company;
                     lock (companies)
-                        companies.TryGetValue(key, out name);
-                    if (name == null)
+                        companies.TryGetValue(key, out company);
+                    if (company == null)
                         Reply(context, 400, new JObject { ["kod"] = "4005", ["meddelande"] = "Organisationsnumret finns inte registrerat" });
                     else
-                        Reply(context, 200, new JObject { ["orgnr"] = key, ["namn"] = name });
+                        Reply(context, 200, company);
                     return;
                 case "POST agreement":
                     JObject agreement = JObject.Parse(body);
                     lock (agreements)
                         agreements[key] = agreement;
-                    Reply(context, 200, new JObject { ["pnr"] = agreement["pnr"], ["orgnr"] = agreement["orgnr"] });
+                    Reply(context, 200, new JObject { ["pnr"] = agreement["pnr"], ["orgnr"] = agreement["orgnr"], ["avtalstext"] = "Uppladdning av revisionsberättelse för " + agreement["orgnr"] });
                     return;
                 case "POST validation":
                 case "POST annualreport":
@@ -137,8 +144,24 @@ namespace BvService
                         Reply(context, 400, new JObject { ["kod"] = "4000", ["meddelande"] = "Okänt sessions-id" });
                         return;
                     }
-                    byte[] file = Convert.FromBase64String((string)JObject.Parse(body).SelectToken("report.handling.fil") ?? "");
-                    Reply(context, 200, new JObject { ["storlek"] = file.Length });
+                    JObject report = JObject.Parse(body);
+                    byte[] file = Convert.FromBase64String((string)report.SelectToken("report.handling.fil") ?? "");
+                    if (resource == "validation")
+                    {
+                        Reply(context, 200, new JObject { ["storlek"] = file.Length });
+                        return;
+                    }
+                    // The receipt of a filed report: who filed and signs it, and the document as received.
+                    string checksum;
+                    using (SHA256 sha = SHA256.Create())
+                        checksum = BitConverter.ToString(sha.ComputeHash(file)).Replace("-", "").ToLowerInvariant();
+                    Reply(context, 200, new JObject
+                    {
+                        ["orgnr"] = report.SelectToken("organization.orgnr"),
+                        ["avsandare"] = report.SelectToken("organization.pnr"),
+                        ["undertecknare"] = report.SelectToken("report.undertecknare"),
+                        ["handlingsinfo"] = new JObject { ["typ"] = report.SelectToken("report.handling.typ"), ["dokumentlangd"] = file.Length, ["idnummer"] = Guid.NewGuid().ToString("N"), ["sha256checksumma"] = checksum }
+                    });
                     return;
                 default:
                     Reply(context, 404, new JObject { ["kod"] = "404", ["meddelande"] = "Okänd resurs" });

@@ -132,7 +132,7 @@ namespace AuditApp.Tests
             IJsonObject Result = Bv.Upload("5566778899", "191212121212", "191212121212", "a@b.se", File_, "s1", true, "a@b.se");
 
             Assert.Equal("5566778899", Agreement.GetValue("orgnr"));
-            Assert.Equal(new FileInfo(File_).Length.ToString(), Result.GetValue("storlek"));
+            Assert.Equal(new FileInfo(File_).Length.ToString(), Result.GetObject("handlingsinfo").GetValue("dokumentlangd"));
         }
 
         [Fact]

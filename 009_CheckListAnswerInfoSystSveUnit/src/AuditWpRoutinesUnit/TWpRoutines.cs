@@ -56,6 +56,25 @@ namespace AuditWpRoutinesUnit
             return StorageUnit != null && FindTemplateConnectedToWp(StorageUnit, WpModel) != null;
         }
 
+        /// <summary>The storage unit's template made from the archive's template aTemplateDocIdGuid; nil when it has none.</summary>
+        public static TDocumentGeneratorModel GetTemplateFromTemplateDocIdGuid(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string aTemplateDocIdGuid)
+        {
+            AuditStorageUnit.TAuditStorageUnit StorageUnit = AppStorageUnit as AuditStorageUnit.TAuditStorageUnit;
+            return StorageUnit == null ? null : GetTemplateFromTemplateDocIdGuid(StorageUnit.DgdModelManager, aTemplateDocIdGuid);
+        }
+
+        /// <summary>The manager's template whose template attribute names aTemplateDocIdGuid (compared exactly); nil when it has none.</summary>
+        public static TDocumentGeneratorModel GetTemplateFromTemplateDocIdGuid(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager DgdModelManager, string aTemplateDocIdGuid)
+        {
+            for (int I = 0; I < DgdModelManager.ModelsCount; I++)
+            {
+                TDocumentGeneratorModel DgdModel = DgdModelManager.get_Models(I);
+                if (string.CompareOrdinal(GetWpTemplateAttribute(DgdModel).TemplateDocIdGuid, aTemplateDocIdGuid) == 0)
+                    return DgdModel;
+            }
+            return null;
+        }
+
         /// <summary>Deletes every template of the storage unit (the documents made from them stay).</summary>
         public static void DeleteAllDgdTemplates(AuditStorageUnit.TAuditStorageUnit StorageUnit)
         {

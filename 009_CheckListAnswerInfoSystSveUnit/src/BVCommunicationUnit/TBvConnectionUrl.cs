@@ -11,6 +11,8 @@ namespace BVCommunicationUnit
     public enum TBvConnectionUrl : byte
     {
         cuTest,
-        cuProduction
+        cuProduction,
+        // the names 062's XBRL filing dialog uses
+        Test = cuTest
     }
 }

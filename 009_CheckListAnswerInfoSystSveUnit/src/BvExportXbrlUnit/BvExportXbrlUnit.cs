@@ -265,7 +265,7 @@ namespace BvExportXbrlUnit
 				AEndDate.Free();
 				// Numbers use the dot/comma format and dates use ISO format. The company id number
 				// becomes the instance identifier.
-				aXbrlInstance = new XbrlInstanceUnit.TXbrlInstance(aTaxonomyIds, GetXbrlProject(), periodDates, XbrlPackageTypes.TXBRLNumFormat.xnfDotComma, XbrlPackageTypes.TXBRLDateFormat.xdfIsoFormat, CompDataUnit.TCompData.GetCompanyIdNo(FAppStorageUnit));
+				aXbrlInstance = new XbrlInstanceUnit.TXbrlInstance(aTaxonomyIds, GetXbrlProject(), periodDates, XbrlPackageTypes.TXBRLNumFormat.xnfNumDotComma, XbrlPackageTypes.TXBRLDateFormat.xdfNone, CompDataUnit.TCompData.GetCompanyIdNo(FAppStorageUnit));
 
 				// The "createxbrl" flag is set to true for the whole compile. The finally block
 				// resets it to false and frees the instance even when compiling or exporting

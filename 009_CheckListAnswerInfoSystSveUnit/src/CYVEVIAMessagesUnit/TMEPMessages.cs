@@ -21,6 +21,12 @@ namespace CYVEVIAMessagesUnit
             FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
+        /// <summary>ErrMsg with the text alone (062's XBRL filing dialog).</summary>
+        public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text)
+        {
+            ErrMsg(Kind, HelpId, Text, "", "");
+        }
+
         /// <summary>ErrMsg as 003's account selection calls it, with a flag after the text; the flag is handed on by nothing here (what it switches stands nowhere).</summary>
         public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, bool Flag, string Caption, string Details)
         {

@@ -26,7 +26,7 @@ namespace CyveviaSystemTypes
 		/// </summary>
 		public static string ProgramPath
 		{
-			get { return AppDomain.CurrentDomain.BaseDirectory; }
+			get { return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar; }
 		}
 	}
 }

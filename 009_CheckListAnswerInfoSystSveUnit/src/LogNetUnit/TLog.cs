@@ -12,7 +12,9 @@ namespace LogNetUnit
         Level0 = llNormal,
         LogInformation = llInfo,
         // the name 062's views use
-        ll_001 = llVerbose
+        ll_001 = llVerbose,
+        // the name 062's XBRL filing dialog uses
+        Debug = llVerbose
     }
 
     [Borland.Delphi.TUnitName("LogNetUnit")]
@@ -28,7 +30,9 @@ namespace LogNetUnit
         Normal = ltInfo,
         LogVerbose = ltCodeTracking,
         // the name 062's views use
-        lt_DelphiMethod = ltCodeTracking
+        lt_DelphiMethod = ltCodeTracking,
+        // the name 062's XBRL filing dialog uses
+        Trace = ltCodeTracking
     }
 
     public partial class TLog

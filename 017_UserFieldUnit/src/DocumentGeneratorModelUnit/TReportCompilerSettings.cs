@@ -76,6 +76,11 @@ namespace DocumentGeneratorModelUnit
             return result;
         }
     
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+
         private static void AddTextNode(IXMLNode ParentNode, [In] string NodeName, [In] string NodeText)
         {
             // Index -1 appends the node after any existing children, keeping the elements in the

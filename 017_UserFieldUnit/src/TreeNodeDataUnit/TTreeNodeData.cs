@@ -13,7 +13,7 @@ namespace TreeNodeDataUnit
     /// (TDgdMergeFileResult.RestoreVersions); exports look content nodes up by their fixed ids.
     /// </summary>
     [TUnitName("TreeNodeDataUnit")]
-    public class TTreeNodeData
+    public partial class TTreeNodeData
     {
         internal string FId;
         internal string FVersion = "";

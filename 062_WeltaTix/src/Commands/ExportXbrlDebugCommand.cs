@@ -1,6 +1,5 @@
 using ExportXbrlDebugFormUnit;
 using System.Windows;
-using WeltaTix.AuditTypes;
 
 namespace WeltaTix.Commands
 {

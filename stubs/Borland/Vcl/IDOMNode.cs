@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace Borland.Vcl
 {
-    public sealed class IDOMNode
+    public sealed partial class IDOMNode
     {
         readonly XmlNode FNode;
 

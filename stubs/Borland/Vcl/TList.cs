@@ -35,6 +35,9 @@ namespace Borland.Vcl
         /// <summary>The items as Delphi's Items array property reads them (Items[i]).</summary>
         public TList Items { get { return this; } }
 
+        /// <summary>The items as Delphi's List (the list's array of items) reads them (List[i]).</summary>
+        public TList List { get { return this; } }
+
         public object get_Items(int Index)
         {
             if (Index < 0 || Index >= FList.Count)

@@ -18,7 +18,8 @@ namespace Borland.Vcl
 
         public TXMLDocument(System.ComponentModel.Component AOwner) { }
 
-        public TXMLDocument(string AFileName) { FFileName = AFileName; }
+        /// <summary>The document of the file, read (made active) at once, as Delphi's TXMLDocument.Create(FileName).</summary>
+        public TXMLDocument(string AFileName) { FFileName = AFileName; SetActive(true); }
 
         internal XmlDocument DOM { get { return FDoc; } }
 

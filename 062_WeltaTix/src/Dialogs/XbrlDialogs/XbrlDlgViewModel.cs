@@ -1,4 +1,3 @@
-using BaseAppModelsUnit;
 using BaseAppStorageUnit;
 using BvBasicInformationUnit;
 using BvExportXbrlUnit;
@@ -23,16 +22,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Borland.Vcl;
 using WeltaTix.Commands;
-using WeltaTix.Dialogs.FilterListsDialogs;
-using WeltaTix.Utils;
 using WeltaTix.ViewModel;
 using static SSNNumberUnit.TValidationType;
 using static BvExportXbrlUnit.TBvExportXbrl;
-using Cyvevia.CyveviaHelpers.PathUtilities;
-using Cyvevia.CyveviaHelpers.WindowsApi;
 using AuditReportSveDocumentUnit;
 using WeltaTix.Classes;
-using Cyvevia.CyveviaHelpers.Telemetry.Telemetry;
 using WK.Analytics;
 
 namespace WeltaTix.Dialogs.XbrlDialogs

@@ -4,7 +4,6 @@ using BaseAppStorageUnit;
 using BvBasicInformationUnit;
 using BvExportXbrlUnit;
 using WeltaTix.Commands;
-using WeltaTix.DataModel;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Dialogs.XbrlDialogs
@@ -26,7 +25,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                                             TBvBasicInformation bvBasicInformation,
                                             TBvExportXbrl bvExportXbrl)
         {
-            // The company id is read once here, so the RegNrNotInBv message shows the number as it
+            // The company id is read once here, so the xeCompanyDontExistAtBV message shows the number as it
             // stood when the dialog opened.
             companyIdNo = CompDataUnit.TCompData.GetCompanyIdNo(baseAppStorageUnit);
             this.baseAppStorageUnit = baseAppStorageUnit;
@@ -63,7 +62,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
         {
             // HasFlag tests bits, so TXbrlErrors has to be a flags enum with a distinct bit per
             // error for these checks to be independent.
-            if (_delphiErrors.HasFlag(TXbrlErrors.NoConnectionToBv)){
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeNoConnectionWithBV)){
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
                     ErrorText = "Kan inte etablera kontakt med Bolagsverket. " +
@@ -73,7 +72,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
 
-            if (_delphiErrors.HasFlag(TXbrlErrors.ReportNotSaved))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeAuditFileNotSaved))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
@@ -82,7 +81,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
             
-            if (_delphiErrors.HasFlag(TXbrlErrors.RegNrIncorrect))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeCompanySSNIsWrong))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
@@ -92,7 +91,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
 
-            if (_delphiErrors.HasFlag(TXbrlErrors.RegNrNotInBv))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeCompanyDontExistAtBV))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
@@ -101,7 +100,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
 
-            if (_delphiErrors.HasFlag(TXbrlErrors.NoSignature))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeAuditReportSignatureDateMissing))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
@@ -111,7 +110,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
 
-            if (_delphiErrors.HasFlag(TXbrlErrors.DocumentLocked))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeAuditReportUnconnected))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {
@@ -121,7 +120,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                 });
             }
 
-            if (_delphiErrors.HasFlag(TXbrlErrors.UsingOldWpTemplate))
+            if (_delphiErrors.HasFlag(TXbrlErrors.xeOldAuditReport))
             {
                 xbrlPreparingErrors.Add(new XbrlPreparingError()
                 {

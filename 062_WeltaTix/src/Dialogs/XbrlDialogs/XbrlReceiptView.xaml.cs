@@ -1,5 +1,4 @@
 using System.Windows;
-using WeltaTix.Reports;
 using WeltaTix.ViewModel;
 
 namespace WeltaTix.Dialogs.XbrlDialogs

@@ -4,7 +4,6 @@ using BaseAppStorageUnit;
 using CompDataUnit;
 using Cyvevia.System;
 using WeltaTix.Commands;
-using WeltaTix.DataModel;
 using WeltaTix.Reports;
 using WeltaTix.ViewModel;
 using CyveviaSystemTypes;

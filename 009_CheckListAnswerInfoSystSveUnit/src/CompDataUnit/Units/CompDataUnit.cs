@@ -1,0 +1,7 @@
+namespace CompDataUnit.Units
+{
+    [Borland.Delphi.TUnitName("CompDataUnit")]
+    public sealed class CompDataUnit
+    {
+    }
+}
