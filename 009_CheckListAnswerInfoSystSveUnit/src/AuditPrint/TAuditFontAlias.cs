@@ -34,6 +34,10 @@ namespace AuditPrint
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
         afHeading = afHeadline,
-        afStandard = afNormal
+        afStandard = afNormal,
+        TMvFontAlias_Bold = afBold,
+        TMvFontAlias_Normal = afNormal,
+        faBold3 = afTableHeader,
+        ItalicBold = afSumBold
     }
 }

@@ -31,6 +31,11 @@ namespace ReportTypesUnit
         rsFixed = rsCustom,
         RowSpacingFat = rsOneAndHalf,
         rsValue = rsCustom,
-        rspDottedLine = rsCustom
+        rspDottedLine = rsCustom,
+        TRS_Smaller = rsNormal,
+        TRS_Medium = rsOneAndHalf,
+        rsSimpleIfNotLastRowInPage = rsNormal,
+        ssHalfLine = rsNormal,
+        ssCustom = rsCustom
     }
 }

@@ -23,6 +23,10 @@ namespace ReportTypesUnit
         toRight = taRight,
         rtaLeft = taLeft,
         talLeft = taLeft,
-        talRight = taRight
+        talRight = taRight,
+        TA_Left = taLeft,
+        taLeftAdjusted = taLeft,
+        taRightAdjusted = taRight,
+        taLeftAdjust = taLeft
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace Borland.Vcl
 {
-    public class TCanvas : IDisposable
+    public partial class TCanvas : IDisposable
     {
         static readonly Dictionary<IntPtr, TCanvas> Handles = new Dictionary<IntPtr, TCanvas>();
         static int NextHandle = 0x10000;
@@ -65,7 +65,7 @@ namespace Borland.Vcl
             return Color.FromArgb(V & 0xFF, (V >> 8) & 0xFF, (V >> 16) & 0xFF);
         }
 
-        Font MakeFont()
+        internal Font MakeFont()
         {
             FontStyle S = FontStyle.Regular;
             if ((Font.Style & TFontStyles.fsBold) != 0) S |= FontStyle.Bold;
