@@ -133,7 +133,7 @@ namespace DgdXbrlHiddenFieldFormUnit
                 for (int i2 = 0; i2 < taxonomyCount; i2++)
                 {
                     TXbrlProject.TProjectTaxonomy tax = archive.get_Items(i2);
-                    if (tax.ProjectType != TXbrlProjectType.sptNone)
+                    if (tax.ProjectType != TXbrlProjectType.xptNone)
                         FTaxonomies.AddObject(archive.Description + "/" + tax.Description, new TIntegerObject(tax.UniqueId));
                 }
             }
@@ -170,7 +170,7 @@ namespace DgdXbrlHiddenFieldFormUnit
                     def = new TXbrlValueDefinition(tax.UniqueId);
                     valueDefs.Add(def);
                 }
-                if (valueDefs.ListType == TXbrlListType.gdmtList)
+                if (valueDefs.ListType == TXbrlListType.tTags)
                     XbrlTagRadioButton.Checked = true;
                 else
                     XbrlFieldRadioButton.Checked = true;
@@ -203,12 +203,12 @@ namespace DgdXbrlHiddenFieldFormUnit
                 TXbrlValueDefinitionList valueDefs = GetCurrentValueDefs();
                 if (XbrlTagRadioButton.Checked)
                 {
-                    valueDefs.ListType = TXbrlListType.gdmtList;
+                    valueDefs.ListType = TXbrlListType.tTags;
                     valueDefs.FieldReference = null;
                 }
                 else
                 {
-                    valueDefs.ListType = TXbrlListType.gdmtElement;
+                    valueDefs.ListType = TXbrlListType.tFields;
                     TXMLAddress TempAddress = null;
                     XbrlFieldSettingFrame.GetData(ref TempAddress);
                     valueDefs.FieldReference = TempAddress.CaAddress.Duplicate();
@@ -224,7 +224,7 @@ namespace DgdXbrlHiddenFieldFormUnit
         /// </summary>
         void ClearValueDefs(TXbrlValueDefinitionList aValueDefs)
         {
-            if (aValueDefs.ListType == TXbrlListType.gdmtList)
+            if (aValueDefs.ListType == TXbrlListType.tTags)
             {
                 int i = aValueDefs.Count - 1;
                 if (i >= 0)
@@ -265,7 +265,7 @@ namespace DgdXbrlHiddenFieldFormUnit
             ClearValueDefs(FHiddenFieldDef.ValueDefinitions);
             // Ownership moves: the caller's old object is freed and replaced by the edited copy;
             // nulling the field keeps Destroy from freeing it.
-            aHiddenFieldDef.Free();
+            aHiddenFieldDef?.Free();
             aHiddenFieldDef = FHiddenFieldDef;
             FHiddenFieldDef = null;
             // Characters above 127 are dropped, then spaces trimmed: "Café " becomes "Caf".
@@ -318,7 +318,7 @@ namespace DgdXbrlHiddenFieldFormUnit
         {
             if (!Disposed_)
             {
-                FHiddenFieldDef.Free();
+                FHiddenFieldDef?.Free();
                 FTaxonomies.Free();
                 base.Destroy();
                 Disposed_ = true;

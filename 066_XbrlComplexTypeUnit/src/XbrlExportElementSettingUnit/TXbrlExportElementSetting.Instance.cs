@@ -23,10 +23,13 @@ namespace XbrlExportElementSettingUnit
         internal TXbrlPeriodType FPeriodType;
         internal string FUnit = "";
         internal TXbrlExportElementSetting FParent;
+        internal int FUniqueId;
+        internal static int FLastUniqueId;
 
         internal void Load(IXMLNode aNode, TXbrlExportElementSetting aPrimaryItem)
         {
             FParent = aPrimaryItem;
+            FUniqueId = aNode.HasAttribute("id") ? Borland.Vcl.Units.SysUtils.StrToInt(Convert.ToString(aNode.GetAttribute("id"))) : ++FLastUniqueId;
             FRefName = Convert.ToString(aNode.GetAttribute("ref"));
             FCaption = aNode.HasAttribute("caption") ? Convert.ToString(aNode.GetAttribute("caption")) : FRefName;
             FKind = (TXbrlExportElementKind)Math.Max(0, Array.IndexOf(cKindArr, Convert.ToString(aNode.GetAttribute("kind"))));
@@ -39,6 +42,12 @@ namespace XbrlExportElementSettingUnit
                 if (Nodes.Get(I).GetNodeName() == "element")
                     Children.FList.Add(new TXbrlExportElementSetting(Nodes.Get(I), this));
             }
+        }
+
+        /// <summary>The element's unique id (its node's "id"; a number of its own in this run when it has none).</summary>
+        public int UniqueId
+        {
+            get { return FUniqueId; }
         }
 
         /// <summary>The element's reference name, prefix and name: "se-gen-base:Foo".</summary>

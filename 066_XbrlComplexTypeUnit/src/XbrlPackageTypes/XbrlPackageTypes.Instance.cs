@@ -40,3 +40,15 @@ namespace XbrlPackageTypes
     {
     }
 }
+
+namespace XbrlPackageTypes
+{
+    /// <summary>The parts of a value definition a definition view leaves out: its tuple, its year, its joining of texts.</summary>
+    [System.Flags]
+    public enum TXbrlValueHideOptions : byte
+    {
+        xhoTuple = 1,
+        xhoPeriod = 2,
+        xhoJoinDuplicates = 4
+    }
+}

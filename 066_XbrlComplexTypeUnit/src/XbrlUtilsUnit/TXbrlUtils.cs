@@ -50,11 +50,11 @@ namespace XbrlUtilsUnit
         }
 
         /// <summary>
-        /// Gives each copy taxonomy of the project whose master has a definition in the list a definition too: a new one for
-        /// the master's element when it has none; it takes over the master's value (CopyFromOtherTaxonomy). The differences
-        /// a copy's definition gets are added to aChanges when one is given.
+        /// Gives each copy taxonomy of the project the definitions its master has in the lists (either may be nil): a
+        /// definition of the master's element, or tuple of the master's id, for the copy when it has none, which takes over
+        /// the master's value (CopyFromOtherTaxonomy).
         /// </summary>
-        public static void CopyTaxonomyDefinitionFromMasters(TXbrlValueDefinitionList aValueDefs, TStrings aChanges, TXbrlProject aXbrlProject)
+        public static void CopyTaxonomyDefinitionFromMasters(TXbrlValueDefinitionList aValueDefs, TXbrlTupleValueDefinitionList aTupleDefs, TXbrlProject aXbrlProject)
         {
             for (int I = 0; I < aXbrlProject.ArchiveCount; I++)
             {
@@ -62,22 +62,35 @@ namespace XbrlUtilsUnit
                 for (int J = 0; J < Archive.Count; J++)
                 {
                     TXbrlProject.TProjectTaxonomy Copy = Archive.get_Items(J);
-                    TXbrlValueDefinition Master = Copy.ProjectType == XbrlPackageTypes.TXbrlProjectType.xptCopy ? aValueDefs.FindByTaxonomy(Copy.MasterUniqueId) : null;
-                    if (Master == null)
+                    if (Copy.ProjectType != XbrlPackageTypes.TXbrlProjectType.xptCopy)
                         continue;
-                    TXbrlValueDefinition Definition = aValueDefs.FindByTaxonomy(Copy.UniqueId);
-                    if (Definition == null)
+                    TXbrlValueDefinition Master = aValueDefs == null ? null : aValueDefs.FindByTaxonomy(Copy.MasterUniqueId);
+                    if (Master != null)
                     {
-                        Definition = new TXbrlValueDefinition(Copy.UniqueId, null);
-                        Definition.FElementRef = Master.FElementRef;
-                        aValueDefs.Add(Definition);
+                        TXbrlValueDefinition Definition = aValueDefs.FindByTaxonomy(Copy.UniqueId);
+                        if (Definition == null)
+                        {
+                            Definition = new TXbrlValueDefinition(Copy.UniqueId, null);
+                            Definition.FElementRef = Master.FElementRef;
+                            aValueDefs.Add(Definition);
+                        }
+                        Definition.CopyFromOtherTaxonomy(Master);
                     }
-                    TXbrlValueDefinition Before = new TXbrlValueDefinition(Copy.UniqueId, null);
-                    Before.Assign(Definition);
-                    Definition.CopyFromOtherTaxonomy(Master);
-                    string Difference = Before.GetDifferenceAsText(Definition);
-                    if (aChanges != null && Difference != "")
-                        aChanges.Add(Copy.Description + ": " + Difference);
+                    for (int K = 0; aTupleDefs != null && K < aTupleDefs.Count; K++)
+                    {
+                        TXbrlTupleValueDefinition MasterTuple = aTupleDefs[K];
+                        if (MasterTuple.TaxonomyUniqueId != Copy.MasterUniqueId)
+                            continue;
+                        TXbrlTupleValueDefinition Tuple = aTupleDefs.FindItem(MasterTuple.TupleId, Copy.UniqueId);
+                        if (Tuple == null)
+                        {
+                            Tuple = new TXbrlTupleValueDefinition(MasterTuple.TupleId, Copy.UniqueId, null);
+                            Tuple.FElementRef = MasterTuple.FElementRef;
+                            aTupleDefs.Add(Tuple, false);
+                        }
+                        if (Tuple.ChildValues.Length == MasterTuple.ChildValues.Length)
+                            Tuple.CopyFromOtherTaxonomy(MasterTuple);
+                    }
                 }
             }
         }

@@ -43,9 +43,11 @@ namespace XbrlValueBaseUnit
             FElementRef = Convert.ToString(aNode.GetAttribute("element"));
         }
 
+        /// <summary>The element of the value (its reference name is what is saved); nil: no element.</summary>
         protected internal virtual void SetExportElementSetting([In] TXbrlExportElementSetting Value)
         {
             FExportElementSetting = Value;
+            FElementRef = Value != null ? Value.RefName : "";
         }
 
         public virtual void Save([In] IXMLNode aNode)
@@ -61,8 +63,8 @@ namespace XbrlValueBaseUnit
         {
             FTaxonomyUniqueId = Source.FTaxonomyUniqueId;
             FTupleId = Source.FTupleId;
-            FElementRef = Source.FElementRef;
             SetExportElementSetting(Source.FExportElementSetting);
+            FElementRef = Source.FElementRef;
         }
 
         /// <summary>
@@ -85,12 +87,23 @@ namespace XbrlValueBaseUnit
         }
 
         /// <summary>
-        /// Looks the element up in the taxonomy's export settings by the name saved with the value.
+        /// Looks the element up in the taxonomy's export settings by the name saved with the value (a name the taxonomy
+        /// does not have stays the value's).
         /// </summary>
         public void ResolveExportElementSetting(TXbrlExportSettings ExportSettings)
         {
-            if (ExportSettings != null)
-                SetExportElementSetting(ExportSettings.FindElementSetting(FElementRef));
+            TXbrlExportElementSetting Setting = ExportSettings != null ? ExportSettings.FindElementSetting(FElementRef) : null;
+            if (Setting != null)
+                SetExportElementSetting(Setting);
+        }
+
+        /// <summary>
+        /// The unique id of the value's element; -1 when the value has no element (0 while its element, named, is not yet
+        /// looked up in its taxonomy).
+        /// </summary>
+        public int ExportElementSettingUniqueId
+        {
+            get { return FElementRef == "" ? -1 : FExportElementSetting != null ? FExportElementSetting.UniqueId : 0; }
         }
 
         public int TaxonomyUniqueId

@@ -11,6 +11,11 @@ namespace XbrlValueDefinitionUnit
         {
         }
 
+        /// <summary>A definition of the taxonomy without an element yet.</summary>
+        public TXbrlValueDefinition(int aTaxonomyUniqueId) : this(aTaxonomyUniqueId, (TXbrlExportElementSetting)null)
+        {
+        }
+
         public TXbrlValueDefinition([In] IXMLNode aNode, [In] TCopyMode aMode = TCopyMode.evDeepCopy) : base(aNode, aMode)
         {
             LoadDefinition(aNode);

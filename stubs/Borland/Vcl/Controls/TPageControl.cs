@@ -1,10 +1,15 @@
-// Stand-in for Borland.Vcl's TPageControl: a windowed page control; its pages are not needed by the parts built.
+// Stand-in for Borland.Vcl's TPageControl: pages (TTabSheet) of which one is shown, the active page; OnChange when the user
+// picks another (setting ActivePage in code raises no event, as in the VCL).
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
     public class TPageControl : TWinControl
     {
+        public TNotifyEvent OnChange;
+
         public TPageControl(Component AOwner) : base(AOwner) { }
+
+        public TTabSheet ActivePage { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace DgdXbrlHiddenFieldUnit.Units
+{
+    [Borland.Delphi.TUnitName("DgdXbrlHiddenFieldUnit")]
+    public sealed class DgdXbrlHiddenFieldUnit
+    {
+    }
+}
