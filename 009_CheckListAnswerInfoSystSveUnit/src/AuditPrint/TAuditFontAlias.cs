@@ -38,6 +38,7 @@ namespace AuditPrint
         TMvFontAlias_Bold = afBold,
         TMvFontAlias_Normal = afNormal,
         faBold3 = afTableHeader,
-        ItalicBold = afSumBold
+        ItalicBold = afSumBold,
+        afReg = afNormal
     }
 }

@@ -39,6 +39,34 @@ namespace AuditReportSveDocumentUnit
             AddModel(new TStrMd("last-uploaded-bv-doc", ""), true);
             AddModel(new TStrMd("xbrl-delivered-by", ""), true);
             AddModel(new TStrMd("xbrl-latest-delivered-by", ""), true);
+            // The report's settings (its printout prints them): the company form and the content options it allows.
+            AddModel(new TIntMd("company-type", 0), true);
+            foreach (string Option in new[] { "author-singular", "the-board", "made-profit", "proposes-dividend", "articles-of-association-contain-dividends",
+                "CEO", "one-member", "firm-is-elected-auditor", "list-ABL-21-10", "cash-flow-statement-in-annual-report", "annual-report-in-printed-version",
+                "annual-report-was-not-revised-last", "other-committee", "regulations" })
+                AddModel(new TBoolMd(Option, false, true), true);
+            foreach (string Text in new[] { "print-pages", "date-of-auditors-report-last-year", "committee", "regulation-text", "sign-date" })
+                AddModel(new TStrMd(Text, ""), true);
+        }
+
+        /// <summary>The company form as the report names it.</summary>
+        [Borland.Delphi.TMethodAttribute(4u)]
+        public static string CompanyTypeToStr(MetaTMvAuditReportSveModel Self, TRbCompanyType CompanyType)
+        {
+            switch (CompanyType)
+            {
+                case TRbCompanyType.ctAB: return "Aktiebolag";
+                case TRbCompanyType.ctEF: return "Ekonomisk förening";
+                case TRbCompanyType.ctHB: return "Handelsbolag";
+                case TRbCompanyType.ctKB: return "Kommanditbolag";
+                case TRbCompanyType.ctFoundationAnnualReport: return "Stiftelse som upprättar årsredovisning";
+                case TRbCompanyType.ctFoundation: return "Stiftelse";
+                case TRbCompanyType.ctFoundationAffiliated: return "Stiftelse med anknuten förvaltning";
+                case TRbCompanyType.ctReligiousCommunity: return "Registrerat trossamfund";
+                case TRbCompanyType.ctReligiousParish: return "Församling i registrerat trossamfund";
+                case TRbCompanyType.ctReligiousOther: return "Annan organisatorisk del av registrerat trossamfund";
+                default: return "";
+            }
         }
 
         /// <summary>

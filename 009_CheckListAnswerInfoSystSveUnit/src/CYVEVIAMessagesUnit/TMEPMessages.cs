@@ -21,7 +21,7 @@ namespace CYVEVIAMessagesUnit
             FInterface.ErrMsg(Kind, HelpId, Text, Caption, Details);
         }
 
-        /// <summary>ErrMsg with the text alone (062's XBRL filing dialog).</summary>
+        /// <summary>ErrMsg without a caption or details (the 062 commands' form).</summary>
         public static void ErrMsg(TErrMsgKind Kind, int HelpId, string Text)
         {
             ErrMsg(Kind, HelpId, Text, "", "");
@@ -36,6 +36,12 @@ namespace CYVEVIAMessagesUnit
         public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
+        }
+
+        /// <summary>A yes/no question (the 062 commands' form).</summary>
+        public static TAskMsgResult AskMsg(int HelpId, string Text)
+        {
+            return AskMsg(HelpId, Text, TAskMsgBtn.ambYesNo);
         }
 
         /// <summary>A yes/no question under a message-box id (the 062 commands' form; "" at every call, so no id is handed on).</summary>

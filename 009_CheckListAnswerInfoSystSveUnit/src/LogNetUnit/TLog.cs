@@ -13,6 +13,8 @@ namespace LogNetUnit
         LogInformation = llInfo,
         // the name 062's views use
         ll_001 = llVerbose,
+        // the name 062's dialogs use
+        LogMoreDebug = llVerbose,
         // the name 062's XBRL filing dialog uses
         Debug = llVerbose
     }
@@ -31,6 +33,8 @@ namespace LogNetUnit
         LogVerbose = ltCodeTracking,
         // the name 062's views use
         lt_DelphiMethod = ltCodeTracking,
+        // the name 062's dialogs use
+        FrameDebug = ltDeveloper,
         // the name 062's XBRL filing dialog uses
         Trace = ltCodeTracking
     }

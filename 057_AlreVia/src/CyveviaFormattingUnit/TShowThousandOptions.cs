@@ -12,6 +12,7 @@ namespace CyveviaFormattingUnit
         stoShow = SP,
         stShowAll = SP,
         ZeroThousand = NO,
-        fthSpace = SP
+        fthSpace = SP,
+        stoSpace = SP
     }
 }

@@ -123,11 +123,25 @@ namespace Borland.Vcl
                 G.DrawImageUnscaled(Graphic.Image, X, Y);
         }
 
+        /// <summary>Draws the graphic scaled into the rectangle.</summary>
+        public void StretchDraw(TRect Rect, TGraphic Graphic)
+        {
+            if (Graphic == null || Graphic.Empty)
+                return;
+            using (Graphics G = Graphics.FromImage(FBitmap))
+                G.DrawImage(Graphic.Image, Rect.Left, Rect.Top, Rect.Right - Rect.Left, Rect.Bottom - Rect.Top);
+        }
+
         public TColor get_Pixels(int X, int Y)
         {
             Color C = FBitmap.GetPixel(X, Y);
             return (TColor)(C.R | (C.G << 8) | (C.B << 16));
         }
+
+        /// <summary>Keeps other threads from drawing on the canvas until Unlock.</summary>
+        public void Lock() { System.Threading.Monitor.Enter(this); }
+
+        public void Unlock() { System.Threading.Monitor.Exit(this); }
 
         public void Free() { Dispose(); }
 
