@@ -271,7 +271,7 @@ namespace SectionSettingFormUnit
 			// chosen.
 			FXmlAddress.Kind = TXMLAddressKind.xakAddressWithCondition;
 			XbrlFieldSettingFrame.SetUseOnlyCA(true);
-			if (FValueDefs.ListType == XbrlValueBaseUnit.TXbrlListType.ltTags)
+			if (FValueDefs.ListType == XbrlValueBaseUnit.TXbrlListType.tTags)
 			{
 				XbrlTagRadioButton.Checked = true;
 			}
@@ -302,7 +302,7 @@ namespace SectionSettingFormUnit
 			}
 			FXmlTupleAddress.Kind = TXMLAddressKind.xakAddressWithCondition;
 			XbrlTupleFieldSettingFrame.SetUseOnlyCA(true);
-			if (FSectionTupleDefs.ListType == XbrlValueBaseUnit.TXbrlListType.ltTags)
+			if (FSectionTupleDefs.ListType == XbrlValueBaseUnit.TXbrlListType.tTags)
 			{
 				XbrlTupleTagRadioButton.Checked = true;
 			}
@@ -419,7 +419,7 @@ namespace SectionSettingFormUnit
 			XbrlDefinitionView.SaveData();
 			if (XbrlTagRadioButton.Checked)
 			{
-				FValueDefs.ListType = XbrlValueBaseUnit.TXbrlListType.ltTags;
+				FValueDefs.ListType = XbrlValueBaseUnit.TXbrlListType.tTags;
 				FValueDefs.FieldReference = null;
 				// Runs backwards so Delete does not shift the entries still to be checked.
 				// Per-taxonomy definitions with no chosen element (ExportElementSettingUniqueId of
@@ -435,7 +435,7 @@ namespace SectionSettingFormUnit
 			}
 			else
 			{
-				FValueDefs.ListType = XbrlValueBaseUnit.TXbrlListType.ltFields;
+				FValueDefs.ListType = XbrlValueBaseUnit.TXbrlListType.tFields;
 				XbrlFieldSettingFrame.GetData(ref FXmlAddress);
 				FValueDefs.FieldReference = FXmlAddress.CaAddress;
 				// In field mode the list keeps only the field reference; any per-taxonomy tags
@@ -451,17 +451,17 @@ namespace SectionSettingFormUnit
 			}
 			// The caller's old list is freed before the reference is replaced, so a caller must
 			// not keep another reference to the list it passed in.
-			aValueDefs.Free();
+			aValueDefs?.Free();
 			aValueDefs = FValueDefs;
 			FValueDefs = null;
 			TupleXbrlDefinitionView.SaveData();
 			if (XbrlTupleTagRadioButton.Checked)
 			{
-				FSectionTupleDefs.ListType = XbrlValueBaseUnit.TXbrlListType.ltTags;
+				FSectionTupleDefs.ListType = XbrlValueBaseUnit.TXbrlListType.tTags;
 			}
 			else
 			{
-				FSectionTupleDefs.ListType = XbrlValueBaseUnit.TXbrlListType.ltFields;
+				FSectionTupleDefs.ListType = XbrlValueBaseUnit.TXbrlListType.tFields;
 				XbrlTupleFieldSettingFrame.GetData(ref FXmlTupleAddress);
 				FSectionTupleDefs.FieldReference = FXmlTupleAddress.CaAddress;
 				FSectionTupleDefs.Clear();
@@ -473,10 +473,10 @@ namespace SectionSettingFormUnit
 				SysUtils.FreeAndNil(ref TempObject_2);
 				FSectionTupleDefs = TempObject_2 as XbrlTupleValueDefinitionUnit.TXbrlTupleValueDefinitionList;
 			}
-			aSectionTupleDefs.Free();
+			aSectionTupleDefs?.Free();
 			aSectionTupleDefs = FSectionTupleDefs;
 			FSectionTupleDefs = null;
-			aHiddenFields.Free();
+			aHiddenFields?.Free();
 			if (FHiddenFields.Count == 0)
 			{
 				object TempObject_3;
@@ -511,7 +511,7 @@ namespace SectionSettingFormUnit
 		/// </summary>
 		internal XbrlTupleValueDefinitionUnit.TXbrlTupleValueDefinitionList RefreshTupleDefs()
 		{
-			FTupleDefs.Free();
+			FTupleDefs?.Free();
 			FTupleDefs = new XbrlTupleValueDefinitionUnit.TXbrlTupleValueDefinitionList(false);
 			FTupleDefs.AddList(FScoopTupleDefs);
 			FTupleDefs.AddList(FSectionTupleDefs);
@@ -597,7 +597,7 @@ namespace SectionSettingFormUnit
 				for (int Index = 0; Index <= stop_3; Index++)
 				{
 					Item = Archive.get_Items(Index);
-					if (Item.ProjectType != XbrlPackageTypes.TXbrlProjectType.ptSetsFile)
+					if (Item.ProjectType != XbrlPackageTypes.TXbrlProjectType.xptNone)
 					{
 						// Each display entry carries its taxonomy UniqueId, so GetCurrentTaxonomy
 						// can map a combo index back to a project taxonomy. Set files are left
@@ -637,7 +637,7 @@ namespace SectionSettingFormUnit
 				int stop = FSectionTupleDefs.Count - 1;
 				for (int Index = 0; Index <= stop; Index++)
 				{
-					TupleDef = FSectionTupleDefs.get_Items(Index);
+					TupleDef = FSectionTupleDefs[Index];
 					if (TupleDef.TaxonomyUniqueId == Taxonomy.UniqueId)
 					{
 						TupleComboBox.Items.AddObject(TupleDef.TupleId, TupleDef);
@@ -751,7 +751,7 @@ namespace SectionSettingFormUnit
 		/// </summary>
 		internal bool OnTupleValidation(XbrlExportElementSettingUnit.TXbrlExportElementSetting aElementSetting)
 		{
-			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.ekTuple;
+			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekTuple;
 			if (!Result)
 			{
 				TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "Only tuple elements can be selected.", "", "");
@@ -762,7 +762,7 @@ namespace SectionSettingFormUnit
 		internal bool OnValueElementValidation(XbrlExportElementSettingUnit.TXbrlExportElementSetting aElementSetting)
 		{
 			// Accepts value and hypercube elements only.
-			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.ekValue || aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.ekHyperCube;
+			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekElement || aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekHypercube;
 			if (!Result)
 			{
 				TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "Only standard elements can be selected.", "", "");
@@ -786,10 +786,10 @@ namespace SectionSettingFormUnit
 			{
 				ClearTaxonomyList();
 				FTaxonomies.Free();
-				FExpression.Free();
-				FTupleDefs.Free();
-				FValueDefs.Free();
-				FSectionTupleDefs.Free();
+				FExpression?.Free();
+				FTupleDefs?.Free();
+				FValueDefs?.Free();
+				FSectionTupleDefs?.Free();
 				FXmlAddress.Free();
 				FXmlTupleAddress.Free();
 				base.Destroy();

@@ -32,6 +32,14 @@ namespace XbrlEnumValueDefinitionUnit
             get { return FValueDefinitions; }
         }
 
+        /// <summary>Takes over the other field's caption and copies of its definitions.</summary>
+        public void Assign(TXbrlEnumValueDefinition Source)
+        {
+            FCaption = Source.FCaption;
+            FFieldDefinitions.Assign(Source.FFieldDefinitions);
+            FValueDefinitions.Assign(Source.FValueDefinitions);
+        }
+
         public TXbrlEnumValueDefinition CreateCopy()
         {
             TXbrlEnumValueDefinition Result = (TXbrlEnumValueDefinition)Activator.CreateInstance(GetType());

@@ -50,13 +50,13 @@ namespace XbrlUtilsUnit
         }
 
         /// <summary>
-        /// Gives each copy taxonomy of the project the definitions its master has in the lists (either may be nil): a
+        /// Gives each copy taxonomy of the project (nil: none) the definitions its master has in the lists (either may be nil): a
         /// definition of the master's element, or tuple of the master's id, for the copy when it has none, which takes over
         /// the master's value (CopyFromOtherTaxonomy).
         /// </summary>
         public static void CopyTaxonomyDefinitionFromMasters(TXbrlValueDefinitionList aValueDefs, TXbrlTupleValueDefinitionList aTupleDefs, TXbrlProject aXbrlProject)
         {
-            for (int I = 0; I < aXbrlProject.ArchiveCount; I++)
+            for (int I = 0; aXbrlProject != null && I < aXbrlProject.ArchiveCount; I++)
             {
                 TXbrlProject.TProjectArchive Archive = aXbrlProject.get_Archives(I);
                 for (int J = 0; J < Archive.Count; J++)

@@ -4,6 +4,6 @@ namespace Borland.Vcl
     public partial class TControl
     {
         public bool AlignWithMargins;
-        public TMargins Margins = new TMargins();
+        public TMargins Margins;
     }
 }

@@ -42,6 +42,7 @@ namespace Borland.Vcl
 
         public TControl(Component AOwner)
         {
+            Margins = new TMargins(this);
             TComponentHelper.Create(this, AOwner);
         }
 

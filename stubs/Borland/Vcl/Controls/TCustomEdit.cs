@@ -38,6 +38,19 @@ namespace Borland.Vcl
             set { FSelLength = System.Math.Max(0, System.Math.Min(value, Text.Length - FSelStart)); }
         }
 
+        /// <summary>The selected text; setting it replaces the selection and leaves the caret after the new text.</summary>
+        public string SelText
+        {
+            get { return Text.Substring(SelStart, SelLength); }
+            set
+            {
+                string S = Text;
+                int Start = SelStart;
+                Text = S.Substring(0, Start) + (value ?? "") + S.Substring(Start + SelLength);
+                SelStart = Start + (value ?? "").Length;
+            }
+        }
+
         public void SelectAll()
         {
             FSelStart = 0;

@@ -1,5 +1,5 @@
 // Stand-in for Borland.Vcl's TRichEdit (ComCtrls): a memo that holds the character attributes of its selection and default text
-// and replaces its selection through SelText; Lines load and save as plain text (no rich-text format is written or drawn).
+// and replaces its selection through SelText (TCustomEdit's); Lines load and save as plain text (no rich-text format is written or drawn).
 using System.ComponentModel;
 
 namespace Borland.Vcl
@@ -17,19 +17,6 @@ namespace Borland.Vcl
         public TTextAttributes SelAttributes { get { return FSelAttributes; } }
 
         public TTextAttributes DefAttributes { get { return FDefAttributes; } }
-
-        /// <summary>The selected text; setting it replaces the selection and leaves the caret after the new text.</summary>
-        public string SelText
-        {
-            get { return Text.Substring(SelStart, SelLength); }
-            set
-            {
-                string S = Text;
-                int Start = SelStart;
-                Text = S.Substring(0, Start) + (value ?? "") + S.Substring(Start + SelLength);
-                SelStart = Start + (value ?? "").Length;
-            }
-        }
 
         public void Clear()
         {
