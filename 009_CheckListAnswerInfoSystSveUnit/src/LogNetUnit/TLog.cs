@@ -14,7 +14,9 @@ namespace LogNetUnit
         // the name 062's views use
         ll_001 = llVerbose,
         // the name 062's dialogs use
-        LogMoreDebug = llVerbose
+        LogMoreDebug = llVerbose,
+        // the name 062's XBRL filing dialog uses
+        Debug = llVerbose
     }
 
     [Borland.Delphi.TUnitName("LogNetUnit")]
@@ -32,7 +34,9 @@ namespace LogNetUnit
         // the name 062's views use
         lt_DelphiMethod = ltCodeTracking,
         // the name 062's dialogs use
-        FrameDebug = ltDeveloper
+        FrameDebug = ltDeveloper,
+        // the name 062's XBRL filing dialog uses
+        Trace = ltCodeTracking
     }
 
     public partial class TLog
