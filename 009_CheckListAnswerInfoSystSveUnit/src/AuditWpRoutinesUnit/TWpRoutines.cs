@@ -63,18 +63,6 @@ namespace AuditWpRoutinesUnit
             return StorageUnit == null ? null : GetTemplateFromTemplateDocIdGuid(StorageUnit.DgdModelManager, aTemplateDocIdGuid);
         }
 
-        /// <summary>The manager's template whose template attribute names aTemplateDocIdGuid (compared exactly); nil when it has none.</summary>
-        public static TDocumentGeneratorModel GetTemplateFromTemplateDocIdGuid(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager DgdModelManager, string aTemplateDocIdGuid)
-        {
-            for (int I = 0; I < DgdModelManager.ModelsCount; I++)
-            {
-                TDocumentGeneratorModel DgdModel = DgdModelManager.get_Models(I);
-                if (string.CompareOrdinal(GetWpTemplateAttribute(DgdModel).TemplateDocIdGuid, aTemplateDocIdGuid) == 0)
-                    return DgdModel;
-            }
-            return null;
-        }
-
         /// <summary>Deletes every template of the storage unit (the documents made from them stay).</summary>
         public static void DeleteAllDgdTemplates(AuditStorageUnit.TAuditStorageUnit StorageUnit)
         {
