@@ -10,7 +10,7 @@ namespace MvAuditStepModelsUnit
     /// text, the post types (account claims) it covers as a comma list, and its "when" entries.
     /// </summary>
     [Borland.Delphi.TUnitName("MvAuditStepModelsUnit")]
-    public class TStepMd : TMd
+    public partial class TStepMd : TMd
     {
         internal string FHeader = "";
         internal string FText = "";

@@ -82,5 +82,14 @@ namespace RePaths.Units
         {
             return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
+
+        /// <summary>
+        /// Whether the work papers are kept as account specifications, which the printouts print without the post's
+        /// account compilation and assessment (setting "AccountSpec" in "Options"; off unless turned on).
+        /// </summary>
+        public static bool GetAccountSpec()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "AccountSpec", false, false);
+        }
     }
 }

@@ -28,16 +28,16 @@ namespace RePrintWorkPaperUnit
     /// prints the body content.
     /// </summary>
     [TUnitName("RePrintWorkPaperUnit")]
-    public class TPrintWorkPaper : TAuditMvPrintout
+    public partial class TPrintWorkPaper : TAuditMvPrintout
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class ut : TAuditMvPrintout.fe
+        public partial class ut : TAuditMvPrintout.gm
         {
             public ut()
             {
                 FInstanceTypeHandle = typeof(TPrintWorkPaper).TypeHandle;
-                FClassParent = TAuditMvPrintout.fe.bkp;
+                FClassParent = TAuditMvPrintout.gm.biu;
             }
             
             static ut()
@@ -95,23 +95,23 @@ namespace RePrintWorkPaperUnit
                         if ((TempList.Count > 37) && PostModel != null)
                         {
                             Report.TextPrint(TempList[6], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.gp.bma, PostModel.Materiality, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, PostModel.Materiality, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             Report.NewRow(TRowSpacing.ssHalfLine);
                             Report.TextPrint(TempList[7], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.gp.bma, PostModel.InherentRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostModel.InherentRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             Report.NewRow(TRowSpacing.ssHalfLine);
                             Report.TextPrint(TempList[8], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.gp.bma, PostModel.ControlRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostModel.ControlRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             Report.NewRow(TRowSpacing.ssHalfLine);
                             Report.TextPrint(TempList[37], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             // With local language "NOR" (case-insensitive), the risk lookup uses
                             // the form id converted by ConvertPostToCU; otherwise it uses FormId
                             // as is.
                             string PostId = StrUtils.IfThen(SysUtils.AnsiSameText(AuditAppUnit.AuditApp.ActiveStorageUnit.LocalLanguage, "NOR"), TBasicFunction.ConvertPostToCU(FormId, false), FormId);
-                            ISortedFormMdGroupList GroupTree = TMvCompanyDescriptionModel.GetGroupSortedFormList(TMvCompanyDescriptionModel.ho.bmz, Report.AppStorageUnit);
+                            ISortedFormMdGroupList GroupTree = TMvCompanyDescriptionModel.GetGroupSortedFormList(Report.AppStorageUnit);
                             // Prints "x" in the value column when a specific inherent risk exists
                             // for this post, and "-" when it does not.
-                            if (TRisk_Frame.HasWorkpaperInherentSpecRisk(TRisk_Frame.hb.bmm, GroupTree, PostId) == true)
+                            if (TRisk_Frame.HasWorkpaperInherentSpecRisk(GroupTree, PostId) == true)
                             {
                                 Report.TextPrint("x", 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             }
@@ -122,7 +122,7 @@ namespace RePrintWorkPaperUnit
                             
                             Report.NewRow(TRowSpacing.ssHalfLine);
                             Report.TextPrint(TempList[9], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.gp.bma, PostModel.CombinedRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, PostModel.CombinedRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.Normal), TTabAlignment.taLeftAdjust);
                             // A custom gap of 23 separates the assessment block from the risk list
                             // below it.
                             Report.NewRow(TRowSpacing.ssCustom, 23, null);
@@ -135,7 +135,7 @@ namespace RePrintWorkPaperUnit
                     bool ExFlag = false;
                     // Gathers both inherent and specific inherent risks for this form; an empty
                     // list prints nothing here.
-                    IFormRiskList RiskItemMdList = TRisk_Frame.GetRisksByRiskTypeStrList(TRisk_Frame.hb.bmm, Report.AppStorageUnit, TRiskTypes.rtInherentRisk | TRiskTypes.rtInherentSpecRisk, TMvCompanyDescriptionModel.GetGroupSortedFormList(TMvCompanyDescriptionModel.ho.bmz, Report.AppStorageUnit), FormId, false, "");
+                    IFormRiskList RiskItemMdList = TRisk_Frame.GetRisksByRiskTypeStrList(Report.AppStorageUnit, TRiskTypes.rtInherentRisk | TRiskTypes.rtInherentSpecRisk, TMvCompanyDescriptionModel.GetGroupSortedFormList(Report.AppStorageUnit), FormId, false, "");
                     {
                         int tmpStep = 0;
                         int tmp = RiskItemMdList.FormRiskCount - 1;

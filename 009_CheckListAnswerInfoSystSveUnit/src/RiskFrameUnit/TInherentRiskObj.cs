@@ -29,6 +29,12 @@ namespace RiskFrameUnit
             get { return FSpecialRisk; }
         }
 
+        /// <summary>What kind of risk it is, as the work paper prints it: a significant (special) risk or an inherent risk.</summary>
+        public string TypeOfRisk
+        {
+            get { return FSpecialRisk ? "Betydande risk" : "Inneboende risk"; }
+        }
+
         public string PostConnections
         {
             get { return FPostConnections; }
