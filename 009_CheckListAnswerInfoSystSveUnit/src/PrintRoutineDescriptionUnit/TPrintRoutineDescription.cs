@@ -20,7 +20,7 @@ namespace PrintRoutineDescriptionUnit
         /// </summary>
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class qr : gm
+        public partial class qr : gm
         {
 
             /// <summary>
@@ -414,7 +414,7 @@ namespace PrintRoutineDescriptionUnit
                                                     .TAccountRowModelCollect
                                                     .CreateAccountGridModel
                                                     (AccountRowModelCollectUnit
-                                                    .TAccountRowModelCollect.jw.bma,
+                                                    .TAccountRowModelCollect.ic.brp,
                                                     l.Report.AppStorageUnit,
                                                     TPrintRoutineDescription
                                                     .GetAccountRowManager(ref l, post),
@@ -456,14 +456,11 @@ namespace PrintRoutineDescriptionUnit
                                     {
                                         RiskFrameUnit.TRisk_Frame
                                             .GetRisksByRiskTypeStrList(
-                                            RiskFrameUnit.TRisk_Frame.hg.bjo,
                                             l.Report.AppStorageUnit,
                                             ReTypes.TRiskTypes.rtInherentSpecRisk,
                                             MvCompanyDescriptionUnit
                                             .TMvCompanyDescriptionModel
                                             .GetGroupSortedFormList(
-                                            MvCompanyDescriptionUnit
-                                            .TMvCompanyDescriptionModel.ho.bjw,
                                             l.Report.AppStorageUnit),
                                             MvRoutineDescriptionUnit
                                             .TMvRoutineDescriptionModel

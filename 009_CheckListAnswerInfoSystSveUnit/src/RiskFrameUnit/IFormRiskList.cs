@@ -8,5 +8,7 @@ namespace RiskFrameUnit
         TFormRisks this[int Index] { get; }
 
         TFormRisks get_FormRisks(int Index);
+
+        void FillControl(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, Borland.Vcl.TStrings List, bool WithControlRisks, bool WithAccountClaims, bool WithCaptions, bool WithNotes, bool WithPostConnections);
     }
 }

@@ -28,6 +28,32 @@ namespace RiskFrameUnit
             public TFormRisks this[int Index] { get { return FForms[Index]; } }
 
             public TFormRisks get_FormRisks(int Index) { return FForms[Index]; }
+
+            /// <summary>
+            /// Lists the risks in List, form by form: the form's caption marked "** " (WithCaptions), then a line a risk,
+            /// its note (WithNotes) followed by the posts (WithPostConnections) and the assertions (WithAccountClaims) it is
+            /// connected to in brackets; a form's control risk only WithControlRisks.
+            /// </summary>
+            public void FillControl(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, Borland.Vcl.TStrings List, bool WithControlRisks, bool WithAccountClaims, bool WithCaptions, bool WithNotes, bool WithPostConnections)
+            {
+                foreach (TFormRisks Form in FForms)
+                {
+                    if (WithCaptions)
+                        List.Add("** " + Form.Caption);
+                    for (int I = 0; I < Form.RiskCount; I++)
+                    {
+                        TInherentRiskObj Risk = Form[I] as TInherentRiskObj;
+                        if (Risk == null && !WithControlRisks)
+                            continue;
+                        string Line = WithNotes ? Form[I].RiskNote : "";
+                        if (Risk != null && WithPostConnections && Risk.PostConnections != "")
+                            Line += " (" + Risk.PostConnections + ")";
+                        if (Risk != null && WithAccountClaims && Risk.AccountClaimConnections != "")
+                            Line += " [" + Risk.AccountClaimConnections + "]";
+                        List.Add(Line);
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -24,5 +24,16 @@ namespace FormatListUnit
             this.MinDec = MinDec;
             this.MaxDec = MaxDec;
         }
+
+        /// <summary>The format's last option as the key ratio printouts name it (its class under its compiled name; the default only).</summary>
+        public enum __nee0afb030fe0274152779b8c : byte
+        {
+            ffDefault
+        }
+
+        public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, __nee0afb030fe0274152779b8c Format)
+            : this(ShowZero, ShowThousandOptions, aId, aFlag, DecimalSeparator, MinDec, MaxDec)
+        {
+        }
     }
 }
