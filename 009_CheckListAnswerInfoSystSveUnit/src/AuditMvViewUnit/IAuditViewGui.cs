@@ -1,11 +1,16 @@
 namespace AuditMvViewUnit
 {
     /// <summary>
-    /// The view of an audit form (issue19 holds this unit; only the interface the routine description consideration
-    /// frame implements is written here, with no member: the frame's file names none).
+    /// The view of an audit form (a frame): InitGui puts it in its parent and shows the form's
+    /// model of the storage unit; DoneGui ends it; GetHelpId names its help page (nil: none).
     /// </summary>
     [Borland.Delphi.TUnitName("AuditMvViewUnit")]
     public interface IAuditViewGui
     {
+        void InitGui(Borland.Vcl.TWinControl ParentGui, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, AuditFormMdUnit.TAuditFormMd AuditFormMd);
+
+        void DoneGui();
+
+        string GetHelpId();
     }
 }

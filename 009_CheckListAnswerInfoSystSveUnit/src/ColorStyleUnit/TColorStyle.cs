@@ -1,18 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
 using Borland.Vcl;
 
 namespace ColorStyleUnit
 {
     /// <summary>
-    /// The colours the audit program's forms and frames are drawn in: the panels in the button face colour, a disabled
-    /// cell in it too, a grid's cells white. (Written by issue15 for the frames it builds; ColorStyleUnit is issue19's.)
+    /// The colours the audit forms' frames are drawn in: the main panel (the window colour), the
+    /// top panel and what cannot be edited (the button face), and the endless grids in them.
     /// </summary>
-    [Borland.Delphi.TUnitName("ColorStyleUnit")]
+    [TUnitName("ColorStyleUnit")]
     public class TColorStyle
     {
-        /// <summary>Class reference of TColorStyle (the Self of its class methods).</summary>
-        [System.CLSCompliant(false)]
-        [System.Runtime.InteropServices.ComVisible(false)]
-        public class MetaTColorStyle : Borland.Delphi.__na21253d601aa31a4612b438b
+        /// <summary>The class reference of TColorStyle (the forms name it also as hk and hs).</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public class MetaTColorStyle : __na21253d601aa31a4612b438b
         {
             public static readonly MetaTColorStyle Instance = new MetaTColorStyle();
 
@@ -22,16 +24,24 @@ namespace ColorStyleUnit
             }
         }
 
-        /// <summary>The class reference under the name the forms use for it.</summary>
-        [System.CLSCompliant(false)]
+        [CLSCompliant(false), ComVisible(false)]
         public class hk : MetaTColorStyle
         {
             public static readonly hk bqy = new hk();
         }
 
+        [CLSCompliant(false), ComVisible(false)]
+        public class hs : MetaTColorStyle
+        {
+            public static readonly hs buh = new hs();
+        }
+
+        /// <summary>The VCL's window colour (system colour 5).</summary>
+        static readonly TColor clWindow = (TColor)unchecked((int)0xFF000005);
+
         public static TColor GetMainPanelColor(MetaTColorStyle Self)
         {
-            return TColor.clBtnFace;
+            return clWindow;
         }
 
         public static TColor GetTopPanelColor(MetaTColorStyle Self)
@@ -44,10 +54,10 @@ namespace ColorStyleUnit
             return TColor.clBtnFace;
         }
 
-        /// <summary>Gives the grid its cells' colour.</summary>
-        public static void InitEndless(MetaTColorStyle Self, MvEndlessControlUnit.TMvEndless Endless)
+        /// <summary>Gives an endless grid the main panel's colour.</summary>
+        public static void InitEndless(MetaTColorStyle Self, TControl AEndless)
         {
-            Endless.Color = TColor.clWhite;
+            AEndless.Color = GetMainPanelColor(Self);
         }
     }
 }

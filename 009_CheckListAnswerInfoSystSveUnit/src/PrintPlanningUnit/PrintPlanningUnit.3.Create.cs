@@ -133,5 +133,21 @@ namespace MvRoutineDescriptionConsiderFrameUnit
         public TMvRoutineDescriptionConsiderFrame(Component AOwner) : base(AOwner)
         {
         }
+
+        // IAuditViewGui (issue19's): the frame's body stands nowhere, so it only takes its place in the parent.
+        public void InitGui(TWinControl ParentGui, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, AuditFormMdUnit.TAuditFormMd AuditFormMd)
+        {
+            Parent = ParentGui;
+            Align = TAlign.alClient;
+        }
+
+        public void DoneGui()
+        {
+        }
+
+        public string GetHelpId()
+        {
+            return null;
+        }
     }
 }
