@@ -31,7 +31,8 @@ namespace FormatListUnit
             ffDefault
         }
 
-        public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, __nee0afb030fe0274152779b8c Format)
+        // The option is taken as an Enum, so that a call passing a bare 0 (the planning printouts) picks the rounding overload.
+        public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, System.Enum Format)
             : this(ShowZero, ShowThousandOptions, aId, aFlag, DecimalSeparator, MinDec, MaxDec)
         {
         }
