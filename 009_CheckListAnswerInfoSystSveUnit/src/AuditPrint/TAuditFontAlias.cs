@@ -39,6 +39,9 @@ namespace AuditPrint
         TMvFontAlias_Normal = afNormal,
         faBold3 = afTableHeader,
         ItalicBold = afSumBold,
-        afReg = afNormal
+        afReg = afNormal,
+        FFetFet = afHeader,
+        FFfetBigPost = afBold,
+        FFtetBigPost = afNormal
     }
 }

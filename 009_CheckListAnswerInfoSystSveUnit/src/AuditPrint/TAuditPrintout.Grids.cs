@@ -119,6 +119,27 @@ namespace AuditPrint
             PrintQuestionYesNoCommentTable((TColMd)Grid.FindModel("question", false), Answers, Grid.FindModel("comment", false) as TColMd, Grid.RowCount());
         }
 
+        /// <summary>
+        /// A checklist of check boxes under the caption (in bold): each of the first RowCount rows' text, dotted out to the
+        /// right margin, with an X at the margin when its box is checked (the text "yes" or a toggle that is on).
+        /// </summary>
+        public void PrintCheckListGridWithDots(string Caption, TColMd TextCol, TColMd CheckCol, int RowCount)
+        {
+            TextPrint(Caption, 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
+            NewRow(TRowSpacing.rsNormal);
+            double Right = GlueToRightMargin();
+            for (int Row = 0; Row < RowCount; Row++)
+            {
+                TMd Check = Row < CheckCol.ModelCount() ? CheckCol.get_Value(Row) : null;
+                bool Checked = Check is TBoolMd ? ((TBoolMd)Check).Value : Check != null && Check.ValueAsString() == "yes";
+                string Text = Row < TextCol.ModelCount() ? CellText(TextCol.get_Value(Row)) : "";
+                TextPrint(Text + " " + new string('.', System.Math.Max(0, 80 - Text.Length)), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, Right - 8);
+                TextPrint(Checked ? "X" : "", Right, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight);
+                NewRow(TRowSpacing.rsNormal);
+            }
+            NewRow(TRowSpacing.rsNormal);
+        }
+
         static string CellText(TMd Cell)
         {
             if (Cell is TBoolMd)

@@ -7,7 +7,7 @@ namespace PrintCompanyDescriptionUnit
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class MetaClass : TPrintCompanyDescriptionBase.MetaClass
+        public new partial class MetaClass : TPrintCompanyDescriptionBase.CompanyDescriptionBaseMeta
         {
             /// <summary>
             /// Links this meta class to its described type and to its parent meta class, forming
@@ -16,7 +16,7 @@ namespace PrintCompanyDescriptionUnit
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintKeyRatio).TypeHandle;
-                FClassParent = TPrintCompanyDescriptionBase.MetaClass.Instance;
+                FClassParent = TPrintCompanyDescriptionBase.CompanyDescriptionBaseMeta.bsv;
             }
             /// <summary>
             /// Creates the shared Instance and then forces the class constructor of the described
@@ -260,7 +260,7 @@ namespace PrintCompanyDescriptionUnit
             /// The factory returns a new print object for the given report, storage, form item and
             /// address.
             /// </summary>
-            public override object CreateInstance(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintKeyRatio(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintKeyRatio(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
         }
     }
 }
@@ -296,8 +296,8 @@ namespace MvAptaTestUnit
                 return "apta-test";
             }
 
-            public override object CreateInstance(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TMvAptaTestModel(ItemMd); }
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelKind.mcForm)] MvModelUnit.TMd.TModelKind ModelKind) { return new TMvAptaTestModel(ModelElement, FileVersion, ModelKind); }
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TMvAptaTestModel(ItemMd); }
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa))] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa ModelKind) { return new TMvAptaTestModel(ModelElement, FileVersion, ModelKind); }
         }
     }
 }
@@ -309,12 +309,12 @@ namespace PrintMvAptaTestUnit
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class MetaClass : AuditPrint.TAuditMvPrintout.MetaClass
+        public new partial class MetaClass : AuditPrint.TAuditMvPrintout.gm
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintMvAptaTest).TypeHandle;
-                FClassParent = AuditPrint.TAuditMvPrintout.MetaClass.Instance;
+                FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
             }
             static MetaClass()
             {
@@ -354,7 +354,7 @@ namespace PrintMvAptaTestUnit
                                 // Each question and the spacing after it are kept in one
                                 // no-page-break block, so a question is not split across pages.
                                 l.Report.NoPgBreakBegin();
-                                TPrintMvAptaTest.PrintQuestion(ref l, TestQuestions.get_Items(Counter));
+                                TPrintMvAptaTest.PrintQuestion(ref l, TestQuestions[Counter]);
                                 l.Report.NewRow(ReportTypesUnit.TRowSpacing.rsShort);
                                 l.Report.NoPgBreakEnd();
                                 Counter += 1;
@@ -385,7 +385,7 @@ namespace PrintMvAptaTestUnit
                 l.Report.NewRow(ReportTypesUnit.TRowSpacing.rsShort);
                 l.Report.PrintAttachmentList(MvFormItemMd);
             }
-            public override object CreateInstance(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintMvAptaTest(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintMvAptaTest(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
         }
     }
 }
@@ -397,12 +397,12 @@ namespace MvDescriptionListUnit
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class MetaClass : TMvDescriptionListModel.MetaClass
+        public new partial class MetaClass : TMvDescriptionListModel.mx
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TAI_SummaryJudgement).TypeHandle;
-                FClassParent = TMvDescriptionListModel.MetaClass.Instance;
+                FClassParent = TMvDescriptionListModel.mx.bpa;
             }
             static MetaClass()
             {
@@ -415,8 +415,8 @@ namespace MvDescriptionListUnit
                 return "AnalyseIndependent 8";
             }
 
-            public override object CreateInstance(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_SummaryJudgement(ItemMd); }
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelKind.mcForm)] MvModelUnit.TMd.TModelKind ModelKind) { return new TAI_SummaryJudgement(ModelElement, FileVersion, ModelKind); }
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_SummaryJudgement(ItemMd); }
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa))] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa ModelKind) { return new TAI_SummaryJudgement(ModelElement, FileVersion, ModelKind); }
         }
     }
 }
@@ -428,12 +428,12 @@ namespace PrintDescriptionListUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class MetaClass : TPrintAI_Base.MetaClass
+        public new partial class MetaClass : TPrintAI_Base.rj
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintAI_SummaryJudgement).TypeHandle;
-                FClassParent = TPrintAI_Base.MetaClass.Instance;
+                FClassParent = TPrintAI_Base.rj.btj;
             }
             static MetaClass()
             {
@@ -479,7 +479,7 @@ namespace PrintDescriptionListUnit
                 // threw.
                 Report.PrintAttachmentList(MvFormItemMd);
             }
-            public override object CreateInstance(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintAI_SummaryJudgement(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintAI_SummaryJudgement(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
         }
     }
 }
@@ -491,12 +491,12 @@ namespace PrintDescriptionListUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class MetaClass : AuditPrint.TAuditMvPrintout.MetaClass
+        public new partial class MetaClass : AuditPrint.TAuditMvPrintout.gm
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintAI_Base).TypeHandle;
-                FClassParent = AuditPrint.TAuditMvPrintout.MetaClass.Instance;
+                FClassParent = AuditPrint.TAuditMvPrintout.gm.biu;
             }
             static MetaClass()
             {
@@ -506,7 +506,7 @@ namespace PrintDescriptionListUnit
             /// <summary>
             /// This is the base print class, so it builds no instance and returns null.
             /// </summary>
-            public override object CreateInstance(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return null; }
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return null; }
         }
     }
 }
@@ -518,12 +518,12 @@ namespace MvDescriptionListUnit
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class MetaClass : TMvDescriptionListModel.MetaClass
+        public new partial class MetaClass : TMvDescriptionListModel.mx
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TAI_VestedInterest).TypeHandle;
-                FClassParent = TMvDescriptionListModel.MetaClass.Instance;
+                FClassParent = TMvDescriptionListModel.mx.bpa;
             }
             static MetaClass()
             {
@@ -536,8 +536,8 @@ namespace MvDescriptionListUnit
                 return "AnalyseIndependent 1";
             }
 
-            public override object CreateInstance(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_VestedInterest(ItemMd); }
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelKind.mcForm)] MvModelUnit.TMd.TModelKind ModelKind) { return new TAI_VestedInterest(ModelElement, FileVersion, ModelKind); }
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_VestedInterest(ItemMd); }
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa))] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa ModelKind) { return new TAI_VestedInterest(ModelElement, FileVersion, ModelKind); }
         }
     }
 }
@@ -549,12 +549,12 @@ namespace PrintDescriptionListUnit
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public new partial class MetaClass : TPrintAI_Base.MetaClass
+        public new partial class MetaClass : TPrintAI_Base.rj
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TPrintAI_VestedInterest).TypeHandle;
-                FClassParent = TPrintAI_Base.MetaClass.Instance;
+                FClassParent = TPrintAI_Base.rj.btj;
             }
             static MetaClass()
             {
@@ -574,7 +574,7 @@ namespace PrintDescriptionListUnit
                     AuditPrint.Units.AuditPrint.FillStringListFromFile(StrList, "AI_VestedInterest.txt");
                     // The checklist grid comes from the vested interest extent, not from this
                     // form's address.
-                    MvModelUnit.TGridMd Grid = ExtentEndlessFrameUnit.TExtentEndlessFrame.GetExtentGrid(ExtentEndlessFrameUnit.TExtentEndlessFrame.TExtentType.tceAI_VestedInterest, Report.AppStorageUnit);
+                    MvModelUnit.TGridMd Grid = ExtentEndlessFrameUnit.TExtentEndlessFrame.GetExtentGrid(ExtentEndlessFrameUnit.TExtentEndlessFrame.MetaTExtentEndlessFrame.Instance, Report.AppStorageUnit);
                     // The checklist grid is skipped when the caption line or the grid is missing.
                     if (StrList.Count > 0 && Grid != null)
                     {
@@ -599,7 +599,7 @@ namespace PrintDescriptionListUnit
                 };
                 Report.PrintAttachmentList(MvFormItemMd);
             }
-            public override object CreateInstance(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintAI_VestedInterest(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
+            public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress) { return new TPrintAI_VestedInterest(ReportName, AppStorageUnit, MvFormItemMd, FormAddress); }
         }
     }
 }
@@ -611,12 +611,12 @@ namespace MvDescriptionListUnit
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class MetaClass : TMvDescriptionListModel.MetaClass
+        public new partial class MetaClass : TMvDescriptionListModel.mx
         {
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TAI_InternalScrutiny).TypeHandle;
-                FClassParent = TMvDescriptionListModel.MetaClass.Instance;
+                FClassParent = TMvDescriptionListModel.mx.bpa;
             }
             static MetaClass()
             {
@@ -629,8 +629,8 @@ namespace MvDescriptionListUnit
                 return "AnalyseIndependent 2";
             }
 
-            public override object CreateInstance(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_InternalScrutiny(ItemMd); }
-            public override object CreateFromXml(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(MvModelUnit.TMd.TModelKind.mcForm)] MvModelUnit.TMd.TModelKind ModelKind) { return new TAI_InternalScrutiny(ModelElement, FileVersion, ModelKind); }
+            public override object __n44d8890f883820620ec58307(MvNavigationTreeUnit.TMvFormItemMd ItemMd) { return new TAI_InternalScrutiny(ItemMd); }
+            public override object __n566f5a29dca06cb94da5635f(Borland.Vcl.IXMLNode ModelElement, string FileVersion, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa))] MvModelUnit.TMd.__n61fe8b8c67aa6043a72eb7fa ModelKind) { return new TAI_InternalScrutiny(ModelElement, FileVersion, ModelKind); }
         }
     }
 }

@@ -9,6 +9,7 @@ namespace CyveviaFormattingUnit
         dsDefault,
         dsNormalComma,
         Comma = dsNormalComma,
-        fdsDefaultDecimalSeparator = dsDefault
+        fdsDefaultDecimalSeparator = dsDefault,
+        DecimalComma = dsNormalComma
     }
 }

@@ -13,6 +13,7 @@ namespace CyveviaFormattingUnit
         stShowAll = SP,
         ZeroThousand = NO,
         fthSpace = SP,
-        stoSpace = SP
+        stoSpace = SP,
+        ShowThousandAlways = SP
     }
 }

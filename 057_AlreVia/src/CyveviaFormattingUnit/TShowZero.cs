@@ -10,6 +10,7 @@ namespace CyveviaFormattingUnit
         szNo,
         Hide = szNo,
         szAll = szShowZero,
-        frfDefaultShowZero = szShowZero
+        frfDefaultShowZero = szShowZero,
+        ShowZero = szShowZero
     }
 }

@@ -31,6 +31,12 @@ namespace FormatListUnit
             ffDefault
         }
 
+        /// <summary>The same option under the name the key ratio printout of the company description gives it.</summary>
+        public enum TFloatFormat : byte
+        {
+            ffGeneral
+        }
+
         // The option is taken as an Enum, so that a call passing a bare 0 (the planning printouts) picks the rounding overload.
         public TFormatFloat(TShowZero ShowZero, TShowThousandOptions ShowThousandOptions, string aId, bool aFlag, TDecimalSeparator DecimalSeparator, short MinDec, short MaxDec, System.Enum Format)
             : this(ShowZero, ShowThousandOptions, aId, aFlag, DecimalSeparator, MinDec, MaxDec)

@@ -36,6 +36,8 @@ namespace ReportTypesUnit
         TRS_Medium = rsOneAndHalf,
         rsSimpleIfNotLastRowInPage = rsNormal,
         ssHalfLine = rsNormal,
-        ssCustom = rsCustom
+        ssCustom = rsCustom,
+        rsShort = rsCompressed,
+        rsMedium = rsOneAndHalf
     }
 }
