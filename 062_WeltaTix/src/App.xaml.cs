@@ -170,7 +170,7 @@ namespace WeltaTix
         private void SetupUnityContainer()
         {
             TDelphiUnity.GetInstance().RegisterType(typeof(IMergeExternalPdf), typeof(MergeExternalPdfImplementation));
-            //TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
+            TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
             TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
             TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
             TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));

@@ -28,6 +28,7 @@ using MvFollowUpCheckListUnit;
 using MvDescriptionListUnit;
 using MvAssessmentUnit;
 using MvKeyRatioSummaryReviewUnit;
+using MvKeyRatioTypesUnit;
 using MvAssignmentEntryUnit;
 using MvAptaTestUnit;
 using MvCompanyDescriptionUnit;
@@ -69,32 +70,32 @@ public partial class TReports {
     /// a listed model does not match its parent's entry and falls through to null. Null means no
     /// report exists for the form, and callers skip printing.
     /// </summary>
-    protected internal virtual TAuditMvPrintout.Metaclass GetReportType(TAuditFormMd AuditFormMd) {
-        TAuditMvPrintout.Metaclass Result = default(TAuditMvPrintout.Metaclass);
+    protected internal virtual TAuditMvPrintout.gm GetReportType(TAuditFormMd AuditFormMd) {
+        TAuditMvPrintout.gm Result = default(TAuditMvPrintout.gm);
         Result = null;
         // The chain is tested top to bottom and the first match wins, so a new model only needs
         // one more branch; its position matters only if the same class were listed twice.
-        if (System.Object.Equals(AuditFormMd.ClassType(), TMvFundamentalDataModel.Metaclass.Instance))
+        if (System.Object.Equals(AuditFormMd.ClassType(), TMvFundamentalDataModel.Meta.Instance))
         {
-            Result = TPrintFundamentalData.Metaclass.Instance;
+            Result = TPrintFundamentalData.TClassRef.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvWorkPaperModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvWorkPaperModel.hz.brn))
         {
-            Result = TPrintWorkPaper.Metaclass.Instance;
+            Result = TPrintWorkPaper.ut.bzw;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvErrorNotationSummaryModel.Metaclass.Instance))
         {
-            Result = TPrintErrorNotationSummary.Metaclass.Instance;
+            Result = TPrintErrorNotationSummary.uu.bzx;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryPlanningModel.Metaclass.Instance))
         {
-            Result = TPrintSummaryPlanning.Metaclass.Instance;
+            Result = TPrintSummaryPlanning.Meta.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRiskAnalysisPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRiskAnalysisPlanningModel.Meta.Instance))
         {
-            Result = TPrintRiskAnalysisPlanning.Metaclass.Instance;
+            Result = TPrintRiskAnalysisPlanning.Meta.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalOfInternalControlPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalOfInternalControlPlanningModel.Meta.Instance))
         {
             // This model is matched on purpose yet yields null, so it gets no report even though
             // it is recognised; removing the branch gives the same result.
@@ -102,15 +103,15 @@ public partial class TReports {
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEventsAndObservationsPlanningModel.Metaclass.Instance))
         {
-            Result = TPrintEventsAndObservationsPlanning.Metaclass.Instance;
+            Result = TPrintEventsAndObservationsPlanning.Meta.Instance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEventsAndObservationsPlanning2Model.Metaclass.Instance))
         {
-            Result = TPrintEventsAndObservationsPlanning2.Metaclass.Instance;
+            Result = TPrintEventsAndObservationsPlanning2.Meta.Instance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvPreparationMeetingModel.Metaclass.Instance))
         {
-            Result = TPrintPreparationMeeting.Metaclass.Instance;
+            Result = TPrintPreparationMeeting.Meta.Instance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRelationLetterModel.Metaclass.Instance))
         {
@@ -122,23 +123,23 @@ public partial class TReports {
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalOfMaterialityAndRiskPlanningModel.rz.cbf))
         {
-            Result = TPrintEvalOfMaterialityAndRiskPlanning.Metaclass.Instance;
+            Result = TPrintEvalOfMaterialityAndRiskPlanning.pe.bre;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalEmphasisAndMethodPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvalEmphasisAndMethodPlanningModel.pf.brf))
         {
-            Result = TPrintEvalEmphasisAndMethodPlanning.Metaclass.Instance;
+            Result = TPrintEvalEmphasisAndMethodPlanning.ve.cah;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvBudgetPlanningModel.Metaclass.Instance))
         {
-            Result = TPrintBudgetPlanning.Metaclass.Instance;
+            Result = TPrintBudgetPlanning.bqy;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvInstructionsPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvInstructionsPlanningModel.MetaTMvInstructionsPlanningModel.Instance))
         {
-            Result = TPrintInstructionsPlanning.Metaclass.Instance;
+            Result = TPrintInstructionsPlanning.bqz;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSelectionPlanningModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSelectionPlanningModel.MetaTMvSelectionPlanningModel.Instance))
         {
-            Result = TPrintSelectionPlanning.Metaclass.Instance;
+            Result = TPrintSelectionPlanning.bra;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TGenericCheckListModel.Metaclass.Instance))
         {
@@ -146,186 +147,186 @@ public partial class TReports {
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvClosingAuditHeadModel.Metaclass.Instance))
         {
-            Result = TPrintClosingAuditHead.Metaclass.Instance;
+            Result = TPrintClosingAuditHead.PrintClosingAuditHeadClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAdministrationCACheckListModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAdministrationCACheckListModel.MvAdministrationCACheckListModelClassInstance))
         {
-            Result = TPrintAdministrationCACheckList.Metaclass.Instance;
+            Result = TPrintAdministrationCACheckList.PrintAdministrationCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvBookkeepingCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintBookkeepingCACheckList.Metaclass.Instance;
+            Result = TPrintBookkeepingCACheckList.PrintBookkeepingCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvMoneyCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintMoneyCACheckList.Metaclass.Instance;
+            Result = TPrintMoneyCACheckList.PrintMoneyCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvUsingCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintUsingCACheckList.Metaclass.Instance;
+            Result = TPrintUsingCACheckList.PrintUsingCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEventCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintEventCACheckList.Metaclass.Instance;
+            Result = TPrintEventCACheckList.PrintEventCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvStatementCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintStatementCACheckList.Metaclass.Instance;
+            Result = TPrintStatementCACheckList.PrintStatementCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvEvaluationCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintEvaluationCACheckList.Metaclass.Instance;
+            Result = TPrintEvaluationCACheckList.PrintEvaluationCACheckListClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvCommunicationCACheckListModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvCommunicationCACheckListModel.MvCommunicationCACheckListModelClassInstance))
         {
-            Result = TPrintCommunicationCACheckList.Metaclass.Instance;
+            Result = TPrintCommunicationCACheckList.PrintCommunicationCACheckListClassInstance;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRelatedCACheckListModel.Metaclass.Instance))
         {
-            Result = TPrintRelatedCACheckList.Metaclass.Instance;
+            Result = TPrintRelatedCACheckList.PrintRelatedCACheckListClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvServiceCACheckListModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvServiceCACheckListModel.bsk))
         {
-            Result = TPrintServiceCACheckList.Metaclass.Instance;
+            Result = TPrintServiceCACheckList.PrintServiceCACheckListClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvGoingCACheckListModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvGoingCACheckListModel.bsm))
         {
-            Result = TPrintGoingCACheckList.Metaclass.Instance;
+            Result = TPrintGoingCACheckList.PrintGoingCACheckListClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescriptionHeadModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescriptionHeadModel.bso))
         {
-            Result = TPrintRoutineDescriptionHead.Metaclass.Instance;
+            Result = TPrintRoutineDescriptionHead.PrintRoutineDescriptionHeadClassInstance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescription_Model.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescription_Model.jj.bst))
         {
-            Result = TPrintRoutineDescription.Metaclass.Instance;
+            Result = TPrintRoutineDescription.qr.bsr;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescriptionConsiderModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvRoutineDescriptionConsiderModel.Meta.Instance))
         {
-            Result = TPrintRoutineDescriptionConsider.Metaclass.Instance;
+            Result = TPrintRoutineDescriptionConsider.bss;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvDocumentationGuideModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvDocumentationGuideModel.hy.brm))
         {
-            Result = TPrintDocumentationGuide.Metaclass.Instance;
+            Result = TPrintDocumentationGuide.DocumentationGuideMeta.bst;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TSummaryCompanyDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintSummaryCompanyDescription.Metaclass.Instance;
+            Result = TPrintSummaryCompanyDescription.bsu;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TBusinessDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintBusinessDescription.Metaclass.Instance;
+            Result = TPrintBusinessDescription.bsw;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TOwnerManagementDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintOwnerManagementDescription.Metaclass.Instance;
+            Result = TPrintOwnerManagementDescription.bsx;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TPlainCompanyDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintPlainCompanyDescription.Metaclass.Instance;
+            Result = TPrintPlainCompanyDescription.bsy;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TBookkeepingPrinciplesCompanyDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintBookkeepingPrinciplesCompanyDescription.Metaclass.Instance;
+            Result = TPrintBookkeepingPrinciplesCompanyDescription.bsz;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TInformationSystemCompanyDescriptionModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TInformationSystemCompanyDescriptionModel.MetaTInformationSystemCompanyDescriptionModel.Instance))
         {
-            Result = TPrintInformationSystemCompanyDescription.Metaclass.Instance;
+            Result = TPrintInformationSystemCompanyDescription.bta;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvMaterialityNumberModel.Metaclass.Instance))
         {
-            Result = TPrintMaterialityNumber.Metaclass.Instance;
+            Result = TPrintMaterialityNumber.btb;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TItEnvironmentCompanyDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintItEnvironmentCompanyDescription.Metaclass.Instance;
+            Result = TPrintItEnvironmentCompanyDescription.btc;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TInregularityAndErrorsCompanyDescriptionModel.Metaclass.Instance))
         {
-            Result = TPrintInregularityAndErrorsCompanyDescription.Metaclass.Instance;
+            Result = TPrintInregularityAndErrorsCompanyDescription.btd;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvKeyRatioModel.Metaclass.Instance))
         {
-            Result = TPrintKeyRatio.Metaclass.Instance;
+            Result = TPrintKeyRatio.MetaClass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAptaTestModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAptaTestModel.MetaClass.Instance))
         {
-            Result = TPrintMvAptaTest.Metaclass.Instance;
+            Result = TPrintMvAptaTest.MetaClass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_SummaryJudgement.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_SummaryJudgement.MetaClass.Instance))
         {
-            Result = TPrintAI_SummaryJudgement.Metaclass.Instance;
+            Result = TPrintAI_SummaryJudgement.MetaClass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_VestedInterest.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_VestedInterest.MetaClass.Instance))
         {
-            Result = TPrintAI_VestedInterest.Metaclass.Instance;
+            Result = TPrintAI_VestedInterest.MetaClass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_InternalScrutiny.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_InternalScrutiny.MetaClass.Instance))
         {
-            Result = TPrintAI_InternalScrutiny.Metaclass.Instance;
+            Result = TPrintAI_InternalScrutiny.btn;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_PartnerStanding.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_PartnerStanding.ro.bto))
         {
-            Result = TPrintAI_PartnerStanding.Metaclass.Instance;
+            Result = TPrintAI_PartnerStanding.btp;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Friendship.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Friendship.rq.btq))
         {
-            Result = TPrintAI_Friendship.Metaclass.Instance;
+            Result = TPrintAI_Friendship.btr;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Fright.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Fright.rs.bts))
         {
-            Result = TPrintAI_Fright.Metaclass.Instance;
+            Result = TPrintAI_Fright.btt;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_SelfInterest.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_SelfInterest.ru.btu))
         {
-            Result = TPrintAI_SelfInterest.Metaclass.Instance;
+            Result = TPrintAI_SelfInterest.btv;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Other.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TAI_Other.rw.btw))
         {
-            Result = TPrintAI_Other.Metaclass.Instance;
+            Result = TPrintAI_Other.btx;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryJudgementListModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryJudgementListModel.bty))
         {
-            Result = TPrintSummaryJudgement.Metaclass.Instance;
+            Result = TPrintSummaryJudgement.bua;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAssignmentEntryModel.Metaclass.Instance))
         {
-            Result = TPrintAssignmentEntry.Metaclass.Instance;
+            Result = TPrintAssignmentEntry.zy.cje;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAssessMModel.Metaclass.Instance))
         {
-            Result = TPrintAssessM.Metaclass.Instance;
+            Result = TPrintAssessM.sc.buc;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAccountingNoteModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAccountingNoteModel.se.bue))
         {
-            Result = TPrintAccountingNote.Metaclass.Instance;
+            Result = TPrintAccountingNote.sf.buf;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvNoteModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvNoteModel.sg.bug))
         {
-            Result = TPrintNote.Metaclass.Instance;
+            Result = TPrintNote.sh.buh;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvCashFlowModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvCashFlowModel.si.bui))
         {
-            Result = TPrintCashFlow.Metaclass.Instance;
+            Result = TPrintCashFlow.sj.buj;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvKoncernModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvKoncernModel.sk.buk))
         {
-            Result = TPrintKoncern.Metaclass.Instance;
+            Result = TPrintKoncern.sl.bul;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvAssessmentHeadModel.Metaclass.Instance))
         {
-            Result = TPrintAssessmentHead.Metaclass.Instance;
+            Result = TPrintAssessmentHead.sm.bum;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryReviewHeadModel.Metaclass.Instance))
         {
-            Result = TPrintSummaryReviewHead.Metaclass.Instance;
+            Result = TPrintSummaryReviewHead.sn.bun;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryReviewOneModel.Metaclass.Instance))
         {
             // Both summary review models share one printout class, so they print identically.
             Result = TPrintSummaryReviewOneDoc.Metaclass.Instance;
         }
-        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryReviewModel.Metaclass.Instance))
+        else if (System.Object.Equals(AuditFormMd.ClassType(), TMvSummaryReviewModel.Meta.Instance))
         {
             Result = TPrintSummaryReviewOneDoc.Metaclass.Instance;
         }
@@ -343,7 +344,7 @@ public partial class TReports {
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvKeyRatioSummaryReviewModel.Metaclass.Instance))
         {
-            Result = TPrintKeyRatioSummaryReview.Metaclass.Instance;
+            Result = TPrintKeyRatioSummaryReview.bvb;
         }
         else if (System.Object.Equals(AuditFormMd.ClassType(), TMvFirstEACheckListModel.Metaclass.Instance))
         {
@@ -374,9 +375,9 @@ public partial class TReports {
     /// Resolves the form item to its stored model by address and then picks the report type. It
     /// returns null when no model exists at that address.
     /// </summary>
-    protected internal TAuditMvPrintout.Metaclass GetReportType(TMvFormItemMd MvFormItemMd) {
+    protected internal TAuditMvPrintout.gm GetReportType(TMvFormItemMd MvFormItemMd) {
         TAuditStorageUnit AppStorageUnit = default(TAuditStorageUnit);
-        TAuditMvPrintout.Metaclass Result = default(TAuditMvPrintout.Metaclass);
+        TAuditMvPrintout.gm Result = default(TAuditMvPrintout.gm);
         TAuditFormMd AuditFormMd = default(TAuditFormMd);
         System.String FAddress = default(System.String);
         Result = null;
@@ -408,7 +409,7 @@ public partial class TReports {
     /// time.
     /// </summary>
     protected internal virtual ReportTypesUnit.IRendableReportData GetReport(TMvFormItemMd MvFormItemMd) {
-        TAuditMvPrintout.Metaclass ReportType = default(TAuditMvPrintout.Metaclass);
+        TAuditMvPrintout.gm ReportType = default(TAuditMvPrintout.gm);
         TAuditStorageUnit AppStorageUnit = default(TAuditStorageUnit);
         TAuditFormMd AuditFormMd = default(TAuditFormMd);
         System.String FNodeName = default(System.String);
@@ -427,7 +428,7 @@ public partial class TReports {
             // The created object is cast with "as", so a type that is not a TAuditMvPrintout gives
             // null instead of throwing.
             Result =
-              ReportType.Create(FNodeName, AppStorageUnit, MvFormItemMd, FAddress) as TAuditMvPrintout;
+              ReportType.__n44d8890f883820620ec58307(FNodeName, AppStorageUnit, MvFormItemMd, FAddress) as TAuditMvPrintout;
         };
         return Result;
     }
@@ -490,7 +491,7 @@ public partial class TReports {
     /// new page. Forms without a report type add nothing.
     /// </summary>
     public void PrintNoPageBreakReportPart(TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report) {
-        TAuditMvPrintout.Metaclass ReportType = default(TAuditMvPrintout.Metaclass);
+        TAuditMvPrintout.gm ReportType = default(TAuditMvPrintout.gm);
         TAuditStorageUnit AppStorageUnit = default(TAuditStorageUnit);
         ReportType = GetReportType(MvFormItemMd);
         if ((ReportType != null))
@@ -504,12 +505,12 @@ public partial class TReports {
     /// Default print options turn on help text, header, footer, attachment lists (also when empty),
     /// empty headlines and approval with signature.
     /// </summary>
-    public virtual IAuditPrintSettings GetSettings(TAuditPrintout.Metaclass AnyAuditPrintout) {
+    public virtual IAuditPrintSettings GetSettings(TAuditPrintout.Meta AnyAuditPrintout) {
         IAuditPrintSettings Result = new TAuditPrintSettings();
         Result.Options = TAuditPrintOptions.apoPrintHelpAtTop | TAuditPrintOptions.apoPrintHeader | TAuditPrintOptions.apoPrintFooter | TAuditPrintOptions.apoPrintAttachmentList | TAuditPrintOptions.apoPrintEmptyAttachmentList | TAuditPrintOptions.apoPrintEmptyHeadlines | TAuditPrintOptions.apoPrintApprovedAndSignature;
         // The class name is compared to "TPrintReportGenerator", and only a result of 0, meaning
         // equal, clears the extra bit below.
-        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(RendableReportUnit.TRendableReport.ClassName(AnyAuditPrintout), "TPrintReportGenerator") == 0))
+        if ((Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.TObjectHelper.ClassName(AnyAuditPrintout), "TPrintReportGenerator") == 0))
         {
             // Clears bit 0x40 of the options byte for that printout class only; every other option
             // set above stays on.
@@ -528,19 +529,19 @@ public partial class TReports {
 
     public Borland.Delphi.__na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
 
-    public static string ClassName(TReports.Metaclass Self) => TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+    public static string ClassName(TReports.Meta Self) => TObjectHelper.ClassName((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
 
-    public static bool ClassNameIs(TReports.Metaclass Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b) Self, Name);
+    public static bool ClassNameIs(TReports.Meta Self, [System.Runtime.InteropServices.In] string Name) => TObjectHelper.ClassNameIs((Borland.Delphi.__na21253d601aa31a4612b438b) Self, Name);
 
-    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TReports.Metaclass Self) => TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+    public static Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TReports.Meta Self) => TObjectHelper.ClassParent((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
 
-    public static System.Type ClassInfo(TReports.Metaclass Self) => TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
+    public static System.Type ClassInfo(TReports.Meta Self) => TObjectHelper.ClassInfo((Borland.Delphi.__na21253d601aa31a4612b438b) Self);
 
-    public static bool InheritsFrom(TReports.Metaclass Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AClass);
+    public static bool InheritsFrom(TReports.Meta Self, Borland.Delphi.__na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AClass);
 
-    public static System.Reflection.MemberInfo MethodAddress(TReports.Metaclass Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AName);
+    public static System.Reflection.MemberInfo MethodAddress(TReports.Meta Self, [System.Runtime.InteropServices.In] string AName) => TObjectHelper.MethodAddress((Borland.Delphi.__na21253d601aa31a4612b438b) Self, AName);
 
-    public static string MethodName(TReports.Metaclass Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b) Self, ACode);
+    public static string MethodName(TReports.Meta Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((Borland.Delphi.__na21253d601aa31a4612b438b) Self, ACode);
 
     public object FieldAddress([System.Runtime.InteropServices.In] string AName) => TObjectHelper.FieldAddress(this, AName);
 
@@ -553,13 +554,13 @@ namespace AuditPrint_FormToReportSveUnit {
 /// Swedish variant that adds its own audit report model and always keeps every default print
 /// option.
 /// </summary>
-public class TReportsSve : AuditPrint_FormToReport.TReports {
-    protected internal override TAuditMvPrintout.Metaclass GetReportType(TAuditFormMd AuditFormMd) {
+public partial class TReportsSve : AuditPrint_FormToReport.TReports {
+    protected internal override TAuditMvPrintout.gm GetReportType(TAuditFormMd AuditFormMd) {
         // Checked before the base mapping so the Swedish audit report model is resolved here, and
         // all other forms fall through to the shared list.
-        if (System.Object.Equals(AuditFormMd.ClassType(), AuditReportSveDocumentUnit.TMvAuditReportSveModel.Metaclass.Instance))
+        if (System.Object.Equals(AuditFormMd.ClassType(), AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance))
         {
-            return PrintAuditReportSettingsSveUnit.TPrintAuditReportSettingsSve.Metaclass.Instance;
+            return PrintAuditReportSettingsSveUnit.TPrintAuditReportSettingsSve.Meta.Instance;
         };
         return base.GetReportType(AuditFormMd);
     }
@@ -568,7 +569,7 @@ public class TReportsSve : AuditPrint_FormToReport.TReports {
     /// Unlike the base version, this override never clears the 0x40 bit, whatever the printout
     /// class is.
     /// </summary>
-    public override IAuditPrintSettings GetSettings(TAuditPrintout.Metaclass AnyAuditPrintout) {
+    public override IAuditPrintSettings GetSettings(TAuditPrintout.Meta AnyAuditPrintout) {
         IAuditPrintSettings Result = new TAuditPrintSettings();
         Result.Options = TAuditPrintOptions.apoPrintHelpAtTop | TAuditPrintOptions.apoPrintHeader | TAuditPrintOptions.apoPrintFooter | TAuditPrintOptions.apoPrintAttachmentList | TAuditPrintOptions.apoPrintEmptyAttachmentList | TAuditPrintOptions.apoPrintEmptyHeadlines | TAuditPrintOptions.apoPrintApprovedAndSignature;
         return Result;

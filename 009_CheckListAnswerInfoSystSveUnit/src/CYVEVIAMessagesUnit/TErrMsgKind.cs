@@ -30,6 +30,9 @@ namespace CYVEVIAMessagesUnit
         erInformation = emsgInfo,
         // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
         ek_Error = emsgError,
-        Warning = emsgWarning
+        Warning = emsgWarning,
+        // the form list of printouts (009 TReports, 062 Reports).
+        msgError = emsgError,
+        emkErrMsg = emsgError
     }
 }

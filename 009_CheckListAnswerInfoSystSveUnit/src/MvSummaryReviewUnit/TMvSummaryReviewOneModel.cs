@@ -16,7 +16,7 @@ using RiskFrameUnit;
 namespace MvSummaryReviewUnit
 {
     [TUnitName("MvSummaryReviewUnit")]
-    public class TMvSummaryReviewOneModel : MvSummaryReviewUnit.TMvSummaryReviewModel
+    public partial class TMvSummaryReviewOneModel : MvSummaryReviewUnit.TMvSummaryReviewModel
     {
         /// <summary>
         /// Refreshes both warnings on the form on every call. Each GUID keys its own entry, so

@@ -1,7 +1,7 @@
 namespace PrintAssessmentUnit
 {
 	[Borland.Delphi.TUnitName("PrintAssessmentUnit")]
-	public abstract partial class TPrintAssessM : TPrintBaseAssessment
+	public partial class TPrintAssessM : TPrintBaseAssessment
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
@@ -25,13 +25,10 @@ namespace PrintAssessmentUnit
 				PrintAssessmentUnit.TPrintAssessM.sc.buc = new TPrintAssessM.sc();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrintAssessmentUnit.TPrintAssessM).TypeHandle);
 			}
-			/// <summary>
-			/// This class is abstract, so the factory returns null and never builds an instance.
-			/// The callers must handle a null printout.
-			/// </summary>
+			/// <summary>Makes the printout of a form.</summary>
 			public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
 			{
-				return null;
+				return new TPrintAssessM(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
 			}
 		}
 	}
@@ -112,7 +109,7 @@ namespace MvAssessmentUnit
 namespace PrintAssessmentUnit
 {
 	[Borland.Delphi.TUnitName("PrintAssessmentUnit")]
-	public abstract partial class TPrintAccountingNote : TPrintBaseAssessment
+	public partial class TPrintAccountingNote : TPrintBaseAssessment
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
@@ -128,12 +125,10 @@ namespace PrintAssessmentUnit
 				PrintAssessmentUnit.TPrintAccountingNote.sf.buf = new TPrintAccountingNote.sf();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrintAssessmentUnit.TPrintAccountingNote).TypeHandle);
 			}
-			/// <summary>
-			/// The accounting note printout is abstract, so no instance is created here.
-			/// </summary>
+			/// <summary>Makes the printout of a form.</summary>
 			public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
 			{
-				return null;
+				return new TPrintAccountingNote(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
 			}
 		}
 	}
@@ -181,7 +176,7 @@ namespace MvAssessmentUnit
 namespace PrintAssessmentUnit
 {
 	[Borland.Delphi.TUnitName("PrintAssessmentUnit")]
-	public abstract partial class TPrintNote : TPrintBaseAssessment
+	public partial class TPrintNote : TPrintBaseAssessment
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
@@ -197,12 +192,10 @@ namespace PrintAssessmentUnit
 				PrintAssessmentUnit.TPrintNote.sh.buh = new TPrintNote.sh();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrintAssessmentUnit.TPrintNote).TypeHandle);
 			}
-			/// <summary>
-			/// The note printout is abstract, so the factory returns null.
-			/// </summary>
+			/// <summary>Makes the printout of a form.</summary>
 			public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
 			{
-				return null;
+				return new TPrintNote(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
 			}
 		}
 	}
@@ -249,7 +242,7 @@ namespace MvAssessmentUnit
 namespace PrintAssessmentUnit
 {
 	[Borland.Delphi.TUnitName("PrintAssessmentUnit")]
-	public abstract partial class TPrintCashFlow : TPrintBaseAssessment
+	public partial class TPrintCashFlow : TPrintBaseAssessment
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
@@ -265,12 +258,10 @@ namespace PrintAssessmentUnit
 				PrintAssessmentUnit.TPrintCashFlow.sj.buj = new TPrintCashFlow.sj();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrintAssessmentUnit.TPrintCashFlow).TypeHandle);
 			}
-			/// <summary>
-			/// The cash flow printout is abstract, so the factory returns null.
-			/// </summary>
+			/// <summary>Makes the printout of a form.</summary>
 			public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
 			{
-				return null;
+				return new TPrintCashFlow(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
 			}
 		}
 	}
@@ -317,7 +308,7 @@ namespace MvAssessmentUnit
 namespace PrintAssessmentUnit
 {
 	[Borland.Delphi.TUnitName("PrintAssessmentUnit")]
-	public abstract partial class TPrintKoncern : TPrintBaseAssessment
+	public partial class TPrintKoncern : TPrintBaseAssessment
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
@@ -333,12 +324,10 @@ namespace PrintAssessmentUnit
 				PrintAssessmentUnit.TPrintKoncern.sl.bul = new TPrintKoncern.sl();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PrintAssessmentUnit.TPrintKoncern).TypeHandle);
 			}
-			/// <summary>
-			/// The group printout is abstract, so the factory returns null.
-			/// </summary>
+			/// <summary>Makes the printout of a form.</summary>
 			public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
 			{
-				return null;
+				return new TPrintKoncern(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
 			}
 		}
 	}

@@ -166,7 +166,7 @@ namespace PrintClosingAuditCheckListUnit
     using System.Runtime.InteropServices;
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintAdministrationCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintAdministrationCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public partial class TPrintAdministrationCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -192,13 +192,10 @@ namespace PrintClosingAuditCheckListUnit
                 return "ClosingAuditAdministrationCACheckList.txt";
             }
         
-            /// <summary>
-            /// This class is abstract, so its class object returns null instead of an instance.
-            /// Callers must handle a null result.
-            /// </summary>
+            /// <summary>Makes the printout of a form.</summary>
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintAdministrationCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
@@ -240,7 +237,7 @@ namespace PrintClosingAuditCheckListUnit
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintBookkeepingCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintBookkeepingCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintBookkeepingCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -267,13 +264,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintBookkeepingCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintMoneyCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintMoneyCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintMoneyCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -300,13 +297,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintMoneyCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintUsingCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintUsingCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintUsingCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -333,13 +330,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintUsingCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintEventCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintEventCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintEventCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -367,13 +364,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintEventCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintStatementCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintStatementCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public partial class TPrintStatementCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -401,13 +398,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintStatementCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintEvaluationCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintEvaluationCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public partial class TPrintEvaluationCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -435,7 +432,7 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintEvaluationCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
@@ -506,7 +503,7 @@ namespace PrintClosingAuditCheckListUnit
     using System.Runtime.InteropServices;
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintCommunicationCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintCommunicationCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintCommunicationCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -533,13 +530,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintCommunicationCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintRelatedCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintRelatedCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public partial class TPrintRelatedCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -566,13 +563,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintRelatedCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintServiceCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintServiceCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public partial class TPrintServiceCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -599,13 +596,13 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintServiceCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }
 
     [Borland.Delphi.TUnitName("PrintClosingAuditCheckListUnit")]
-    public abstract partial class TPrintGoingCACheckList : TPrintBaseClosingAuditCheckList
+    public partial class TPrintGoingCACheckList : TPrintBaseClosingAuditCheckList
     {
         [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
         public partial class TPrintGoingCACheckListClass : TPrintBaseClosingAuditCheckList.TPrintBaseClosingAuditCheckListClass
@@ -632,7 +629,7 @@ namespace PrintClosingAuditCheckListUnit
         
             public override object __n44d8890f883820620ec58307(string ReportName, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, MvNavigationTreeUnit.TMvFormItemMd MvFormItemMd, string FormAddress)
             {
-                return null;
+                return new TPrintGoingCACheckList(ReportName, AppStorageUnit, MvFormItemMd, FormAddress);
             }
         }
     }

@@ -33,3 +33,14 @@ namespace AlreVia
         }
     }
 }
+
+namespace AlreVia
+{
+    public partial class TCyveviaReport
+    {
+        public override List<string> OutlinePath
+        {
+            get { return FOutlinePath; }
+        }
+    }
+}
