@@ -126,5 +126,36 @@ namespace AuditApp.Tests
                 Assert.Equal(new[] { "Reevaluation", "Overall risk", "Risk is lower", "Groups", "Groups unchanged" }, Printed.ToArray());
             }
         }
+
+        [Fact]
+        public void TheMaterialityAndRiskPrintoutLeavesOutThePostsWithoutBalanceWhenTheFormHidesThem()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            TMvFormItemMd Materiality = Item("TMvEvalOfMaterialityAndRiskPlanningModel", "EvalOfMaterialityAndRisk", "Materiality and risk");
+            TAuditStorageUnit Unit = NewUnit(Materiality);
+            TMd Hide = Materiality.GetAuditFormMd().AddModel(new TBoolMd("hide-posts-without-balance", true, true), false);
+            // the year's audit programme: one post, highly material, with no accounts (no balance)
+            TMd Programme = Unit.ModelManager.Model.FindModel("years", false).GetModel(0).AddModel(new TMd("audit-template"), false).AddModel(new TMd("audit-programme-list"), false);
+            MvAuditStepModelsUnit.TPostMd Post = new MvAuditStepModelsUnit.TPostMd("3010");
+            Post.Materiality = MvAuditStepModelsUnit.TMateriality.mtHigh;
+            Programme.AddModel(Post, false);
+            Post.AddModel(new TStrMd("visual-post", "3010"), false);
+            Post.AddModel(new TStrMd("name", "Sales"), false);
+            using (new TTextFile("EvalOfMaterialityAndRiskPlanning.txt", Enumerable.Range(0, 27).Select(I => "Caption " + I).ToArray()))
+            {
+                PrintPlanningUnit.TPrintEvalOfMaterialityAndRiskPlanning Report = new PrintPlanningUnit.TPrintEvalOfMaterialityAndRiskPlanning("Materiality", Unit, Materiality, Materiality.GetMvAddress());
+                Manager.Print(Report);
+                List<string> Printed = Texts(Report);
+                Assert.Contains("Caption 16", Printed);
+                Assert.DoesNotContain("3010 Sales", Printed);
+
+                ((TBoolMd)Hide).Value = false;
+                Report = new PrintPlanningUnit.TPrintEvalOfMaterialityAndRiskPlanning("Materiality", Unit, Materiality, Materiality.GetMvAddress());
+                Manager.Print(Report);
+                Printed = Texts(Report);
+                Assert.Contains("3010 Sales", Printed);
+                Assert.Contains("Hög", Printed);
+            }
+        }
     }
 }
