@@ -28,11 +28,12 @@ namespace CYVEVIAMessagesUnit
         // The audit application object's names (AuditAppUnit).
         erInfo = emsgInfo,
         erInformation = emsgInfo,
+        // 062's risk dialog's name.
+        msgError = emsgError,
         // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
         ek_Error = emsgError,
         Warning = emsgWarning,
-        // the form list of printouts (009 TReports, 062 Reports).
-        msgError = emsgError,
+        // the form list of printouts (062 Reports).
         emkErrMsg = emsgError
     }
 }
