@@ -32,6 +32,8 @@ namespace CYVEVIAMessagesUnit
         msgError = emsgError,
         // 009's XBRL export (BvExportXbrlUnit) and 062's XBRL filing dialog.
         ek_Error = emsgError,
-        Warning = emsgWarning
+        Warning = emsgWarning,
+        // the form list of printouts (062 Reports).
+        emkErrMsg = emsgError
     }
 }

@@ -83,6 +83,15 @@ namespace RePaths.Units
             return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "PageBreaks", true, false);
         }
 
+        /// <summary>
+        /// Whether the work papers are kept as account specifications, which the printouts print without the post's
+        /// account compilation and assessment (setting "AccountSpec" in "Options"; off unless turned on).
+        /// </summary>
+        public static bool GetAccountSpec()
+        {
+            return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadBool(cOptionsSection, "AccountSpec", false, false);
+        }
+
         /// <summary>Whether the printouts print their charts (the user's setting; on unless turned off).</summary>
         public static bool GetIfGraphs()
         {
