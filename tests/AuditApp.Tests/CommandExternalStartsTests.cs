@@ -28,10 +28,13 @@ namespace AuditApp.Tests
         readonly Func<ProcessStartInfo, Process> SystemStart = TExecuteExternal.StartProcess;
         readonly TMessages Messages = new TMessages();
         readonly string Dir = Path.Combine(Path.GetTempPath(), "starts_" + Guid.NewGuid().ToString("N"));
+        readonly string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public CommandExternalStartsTests()
         {
             Directory.CreateDirectory(Dir);
+            // the settings file goes to the test's folder, not the user's
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
             TExecuteExternal.StartProcess = Info => { Started.Add(Info); return null; };
             TMEPMessages.SetInterface(Messages);
         }
@@ -40,7 +43,7 @@ namespace AuditApp.Tests
         {
             TExecuteExternal.StartProcess = SystemStart;
             TMEPMessages.SetInterface(null);
-            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Bureau", "ClientProgram", "", false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
             Directory.Delete(Dir, true);
         }
 

@@ -76,17 +76,13 @@ namespace AuditApp.Tests
         }
 
         [Fact]
-        public void Rows_are_sorted_by_a_column_and_each_row_keeps_its_values()
+        public void Rows_are_sorted_by_a_column_and_each_row_keeps_its_values_and_a_later_criterion_decides_ties()
         {
             Assert.True(Sort("[(\"1\",\"true\")]"));
             Assert.Equal("a,b,c", Column("Name"));
             Assert.Equal("3,2,2", Column("Count"));
             Assert.Equal("2020-05-01,2021-03-01,2019-01-01", Column("Day"));
-        }
 
-        [Fact]
-        public void A_later_criterion_decides_between_rows_the_first_finds_equal()
-        {
             // Count descending, then the date ascending: the two rows of count 2 are ordered by their day.
             Assert.True(Sort("[(\"2\",\"false\"),(\"3\",\"true\")]"));
             Assert.Equal("a,c,b", Column("Name"));

@@ -28,7 +28,7 @@ namespace AuditApp.Tests
             Tree.SelectAll(1);
 
             TPdfExportSettings Settings = new TPdfExportSettings();
-            Settings.FileName = Path.Combine(Path.GetTempPath(), "issue13-export-" + System.Guid.NewGuid() + ".pdf");
+            Settings.FileName = Path.Combine(Path.GetTempPath(), "pdf-export-" + System.Guid.NewGuid() + ".pdf");
             List<string> Messages = new List<string>();
             Settings.OverrideErrorMessage = (Kind, Code, Msg) => { Messages.Add(Kind + ":" + Msg); return true; };
             TPdfExportOptions Options = new TPdfExportOptions(Settings, null);

@@ -33,9 +33,12 @@ namespace AuditApp.Tests
         readonly StorageFolder FFolder = new StorageFolder();
         readonly MessageRecorder FMessages = new MessageRecorder();
         readonly MvMainFormUnit.TMvMainForm FOldMainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
+        readonly string FOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public TransferAnnualAccountTests()
         {
+            // the settings file goes to the test's folder, not the user's
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", FFolder.Dir);
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = new MvMainFormUnit.TMvMainForm();
             TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(true);
             TMEPMessages.SetInterface(FMessages);
@@ -45,7 +48,7 @@ namespace AuditApp.Tests
         public void Dispose()
         {
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = FOldMainForm;
-            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteBool("Paths", "MultYearTransfer", false, false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", FOldConfig);
             TMEPMessages.SetInterface(null);
             TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             FFolder.Dispose();

@@ -30,10 +30,13 @@ namespace AuditApp.Tests
         readonly MessageRecorder FMessages = new MessageRecorder();
         readonly MvMainFormUnit.TMvMainForm FOldMainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
         readonly AuditAppUnit.TAuditApp FOldApp = AuditAppUnit.Units.AuditAppUnit.AuditApp;
+        readonly string FOldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public UpdateAuditFormTests()
         {
             Directory.CreateDirectory(FDir);
+            // the settings file goes to the test's folder, not the user's
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", FDir);
             CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", FDir, false);
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = new MvMainFormUnit.TMvMainForm();
             TMEPMessages.SetInterface(FMessages);
@@ -44,7 +47,7 @@ namespace AuditApp.Tests
             TMEPMessages.SetInterface(null);
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = FOldMainForm;
             AuditAppUnit.Units.AuditAppUnit.AuditApp = FOldApp;
-            CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", "", false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", FOldConfig);
             Directory.Delete(FDir, true);
         }
 

@@ -165,7 +165,10 @@ namespace WeltaTix.Tests
             Assert.Equal(0, Unit.ExternalDocumentManager.Count);
             Assert.False(File.Exists(TempFile));
 
-            // DeleteExtFileCommand, a reference answered "yes": the file goes through the audit document list
+            // DeleteExtFileCommand, a reference answered "yes": the file goes through the audit document list (the
+            // settings file in the test's folder, not the user's)
+            string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
             CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Options", "AttachmentPath", Dir, false);
             try
             {
@@ -174,7 +177,7 @@ namespace WeltaTix.Tests
             }
             finally
             {
-                CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Options", "AttachmentPath", "", false);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
             }
             Assert.False(File.Exists(Referenced));
             Assert.Equal(0, TMvUtil.GetAttachedFilesExtender(OtherForm).Count);

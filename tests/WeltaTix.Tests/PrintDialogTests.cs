@@ -47,7 +47,7 @@ namespace WeltaTix.Tests
             TDelphiUnity.GetInstance().RegisterType(typeof(IPdfRoutines), typeof(WeltaTix.Dialogs.PrintDlg.PdfFunctions));
 
             TAuditStorageUnit Unit = new TAuditStorageUnit();
-            Unit.FileName = Path.Combine(Path.GetTempPath(), "issue13print" + Guid.NewGuid().ToString("N") + ".wka");
+            Unit.FileName = Path.Combine(Path.GetTempPath(), "printdialog" + Guid.NewGuid().ToString("N") + ".wka");
             TItemMd Tree = Unit.GetTreeModel(true);
             TItemMd Stage = (TItemMd)Tree.AddModel(new TItemMd("{S1}", "Planering", TItemType.itemStandard, TVisible.vsAlways), false);
             Stage.AddModel(new TMvFormItemMd("TMvFundamentalDataModel", "fundamental data", "Grunddata", 3, "{F0D}", false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways), false);
