@@ -20,7 +20,7 @@ namespace Borland.Vcl
         public object Pop()
         {
             object Result = PeekItem();
-            FList.Remove(Result);
+            FList.RemoveAt(FList.Count - 1);
             return Result;
         }
 

@@ -42,13 +42,13 @@ namespace Borland.Vcl
 
         public void EndUpdate() { FUpdateCount--; }
 
-        /// <summary>Replaces the lines with the text from the stream's position to its end; a null Encoding is taken from a byte-order mark (else the system code page).</summary>
         /// <summary>Reads the lines from the stream's position on, in the system's code page (or as its byte order mark says).</summary>
         public void LoadFromStream(TStream Stream)
         {
             LoadFromStream(Stream, null);
         }
 
+        /// <summary>Replaces the lines with the text from the stream's position to its end; a null Encoding is taken from a byte-order mark (else the system code page).</summary>
         public virtual void LoadFromStream(TStream Stream, Encoding Encoding)
         {
             byte[] B = new byte[Stream.Size - Stream.Position];

@@ -17,10 +17,5 @@ namespace Borland.Vcl
         public TTextAttributes SelAttributes { get { return FSelAttributes; } }
 
         public TTextAttributes DefAttributes { get { return FDefAttributes; } }
-
-        public void Clear()
-        {
-            Text = "";
-        }
     }
 }
