@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Globalization;
 using PatchVCL_NetUnit;
 using WeltaTix.Classes;
-// Lines commented out with "//" wait for units not built yet (listed in the notes of issue33).
 using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
 using AuditPrint_FormToReport;

@@ -3,7 +3,8 @@ using Borland.Delphi;
 namespace CyveviaSystemTypes
 {
 	/// <summary>
-	/// What the customer's licence allows, as the program's units read it; no option is on until a licence says so.
+	/// What the customer's licence allows, as the program's units read it; no option is on, and the program is a demo,
+	/// until a licence says otherwise.
 	/// </summary>
 	[TUnitName("CyveviaSystemTypes")]
 	public class TCustomerInfo
@@ -12,6 +13,6 @@ namespace CyveviaSystemTypes
 		public bool NetWorkActive { get; set; }
 
 		/// <summary>Whether the program runs on a demo licence (what is only for customers, the newsletter, is closed).</summary>
-		public bool DemoActive { get; set; }
+		public bool DemoActive { get; set; } = true;
 	}
 }
