@@ -229,7 +229,7 @@ namespace DelfFieldNoteUnit
 			FieldNoteUnit.IFieldNote FieldNote;
 			string EncodedStr = DelfAttributesUnit.TDelfAttributes.GetEncodedAttribute(FAddress);
 			// An empty attribute leaves the list empty but still returns true.
-			if (!((EncodedStr ?? "") == ""))
+			if (!Borland.Delphi.Units.System.__op_Equality(EncodedStr, ""))
 			{
 				TStringList StrList = DelfEncodedUnit.TEncodedParser.ParseAsStringList(EncodedStr, false, false);
 				try
@@ -317,7 +317,7 @@ namespace DelfFieldNoteUnit
 				{
 					if (!(this[i].IsEmpty()))
 					{
-						if (!((TupleText ?? "") == "["))
+						if (!Borland.Delphi.Units.System.__op_Equality(TupleText, "["))
 						{
 							TupleText = TupleText + ",";
 						}
@@ -398,23 +398,25 @@ namespace DelfFieldNoteUnit
 				// Title, item expression, comment and flag are stored quoted. Copy from position 2
 				// with length minus 2 strips the first and last character.
 				this.Title = Borland.Delphi.Units.System.Copy(this.Title, 2, (this.Title != null ? this.Title.Length : 0) - 2);
+				Borland.Delphi.AnsiString NumExpr;
 				string TempStr = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TStrings)StrList).get_Strings(2));
 				TempStr = Borland.Delphi.Units.System.Copy(TempStr, 2, (TempStr != null ? TempStr.Length : 0) - 2);
-				ParseNumExpr(TempStr);
+				NumExpr.Data = Borland.Delphi.Units.System.StringToByteArray(TempStr);
+				ParseNumExpr(NumExpr);
 				this.Comment = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TStrings)StrList).get_Strings(3));
 				this.Comment = Borland.Delphi.Units.System.Copy(this.Comment, 2, (this.Comment != null ? this.Comment.Length : 0) - 2);
 				string SpesStr = Borland.Vcl.Units.SysUtils.Trim(((Borland.Vcl.TStrings)StrList).get_Strings(4));
 				SpesStr = Borland.Delphi.Units.System.Copy(SpesStr, 2, (SpesStr != null ? SpesStr.Length : 0) - 2);
 				// The flag is true only for "-1" or "True". Any other text, including "0" and
 				// "False", gives false.
-				this.Spes = (!((SpesStr ?? "") == "-1") && !((SpesStr ?? "") == "True") ? false : true);
+				this.Spes = (!Borland.Delphi.Units.System.__op_Equality(SpesStr, "-1") && !Borland.Delphi.Units.System.__op_Equality(SpesStr, "True") ? false : true);
 			}
 			finally
 			{
 				((Borland.Vcl.TStrings)StrList).Free();
 			}
 		}
-		internal void ParseNumExpr(string NumExpr)
+		internal void ParseNumExpr(Borland.Delphi.AnsiString NumExpr)
 		{
 			int i;
 			bool LeftItem;
@@ -423,22 +425,22 @@ namespace DelfFieldNoteUnit
 			i = 1;
 			LeftItem = true;
 			Item = null;
-			NumExpr = NumExpr ?? "";
-			while (i <= NumExpr.Length)
+			while (i <= (NumExpr.Data != null ? NumExpr.Data.Length : 0))
 			{
 				// In the item expression '#' escapes a following '#' or ','. Any other character
 				// after '#' is dropped along with it. The extra increment skips the escaped
 				// character.
-				if (NumExpr[i - 1] == '#')
+				if (NumExpr.Data[i - 1] == 35)
 				{
-					char Ch = i < NumExpr.Length ? NumExpr[i] : '\0';
-					if (Ch == '#' || Ch == ',')
+					Borland.Delphi.AnsiChar Ch;
+					Ch = (Borland.Delphi.AnsiChar)NumExpr.Data[i + 1 - 1];
+					if (Ch == (Borland.Delphi.AnsiChar)35 || Ch == (Borland.Delphi.AnsiChar)44)
 					{
-						Temp += Ch;
+						Temp += Borland.Delphi.Units.System.__op_Implicit((Borland.Delphi.AnsiChar)NumExpr.Data[i + 1 - 1]);
 					}
 					i++;
 				}
-				else if (NumExpr[i - 1] == ',')
+				else if (NumExpr.Data[i - 1] == 44)
 				{
 					if (LeftItem)
 					{
@@ -446,14 +448,16 @@ namespace DelfFieldNoteUnit
 					}
 					else
 					{
-						AddNumItem(this, Item, Temp);
+						Borland.Delphi.AnsiString ValueStr = new Borland.Delphi.AnsiString();
+						ValueStr.Data = Borland.Delphi.Units.System.StringToByteArray(Temp);
+						AddNumItem(this, Item, ValueStr);
 					}
 					Temp = "";
 					LeftItem = !(LeftItem);
 				}
 				else
 				{
-					Temp += NumExpr[i - 1];
+					Temp += Borland.Delphi.Units.System.__op_Implicit((Borland.Delphi.AnsiChar)NumExpr.Data[i - 1]);
 				}
 				i++;
 			}
@@ -461,7 +465,9 @@ namespace DelfFieldNoteUnit
 			// left out.
 			if (!(LeftItem))
 			{
-				AddNumItem(this, Item, Temp);
+				Borland.Delphi.AnsiString ValueStr = new Borland.Delphi.AnsiString();
+				ValueStr.Data = Borland.Delphi.Units.System.StringToByteArray(Temp);
+				AddNumItem(this, Item, ValueStr);
 			}
 		}
 		internal string CreateNumExpr()
@@ -478,15 +484,13 @@ namespace DelfFieldNoteUnit
 				{
 					// Items with empty text and a zero value are skipped, so a blank row is not
 					// saved.
-					if (((this.get_Items(i).Text ?? "") != "") || (double)this.get_Items(i).Value != (double)0.0)
+					if (!Borland.Delphi.Units.System.__op_Equality(this.get_Items(i).Text, "") || (double)this.get_Items(i).Value != (double)0.0)
 					{
-						if (!((Result ?? "") == ""))
+						if (!Borland.Delphi.Units.System.__op_Equality(Result, ""))
 						{
 							Result = Result + ",";
 						}
-						// Written with a decimal point whatever the locale, as AddNumItem reads it back (the
-						// value is not escaped, so a decimal comma would split it).
-						string ValueStr = ((double)this.get_Items(i).Value).ToString("G15", System.Globalization.CultureInfo.InvariantCulture);
+						string ValueStr = Borland.Delphi.Units.System.FloatToStr((double)this.get_Items(i).Value);
 						Result = Result + EscapeNumExprText(this.get_Items(i).Text) + "," + ValueStr;
 					}
 					i++;
@@ -529,7 +533,7 @@ namespace DelfFieldNoteUnit
 			{
 				// Empty notes give an empty string, which Save also skips. The item expression is
 				// escaped once for items and once more for the tuple.
-				Result = "(" + Borland.Vcl.Units.SysUtils.IntToStr(FieldNo) + ",\"" + EscapeTupleText(this.Title) + "\",\"" + EscapeTupleText(CreateNumExpr()) + "\",\"" + EscapeTupleText(this.Comment) + "\",\"" + (this.Spes ? "-1" : "0") + "\")";
+				Result = "(" + Borland.Vcl.Units.SysUtils.IntToStr(FieldNo) + ",\"" + EscapeTupleText(this.Title) + "\",\"" + EscapeTupleText(CreateNumExpr()) + "\",\"" + EscapeTupleText(this.Comment) + "\",\"" + Borland.Vcl.Units.SysUtils.BoolToStr(this.Spes, false) + "\")";
 			}
 			return Result;
 		}
@@ -642,7 +646,7 @@ namespace DelfFieldNoteUnit
 					{
 						// Each ',' or '#' gets a '#' before it. The extra increment steps over the
 						// inserted character so it is not escaped twice.
-						Result = Result.Insert(i - 1, "#");
+						Borland.Delphi.Units.System.Insert("#", ref Result, i);
 						i++;
 					}
 					i++;
@@ -650,12 +654,13 @@ namespace DelfFieldNoteUnit
 			}
 			return Result;
 		}
-		private static void AddNumItem([System.Runtime.InteropServices.In] TDelfFieldNote Self, FieldNoteUnit.TFieldNoteItem Item, string ValueStr)
+		private static void AddNumItem([System.Runtime.InteropServices.In] TDelfFieldNote Self, FieldNoteUnit.TFieldNoteItem Item, Borland.Delphi.AnsiString ValueStr)
 		{
 			double Value;
-			// The value is read as Delphi's Val reads it (a point for decimals); bad text gives 0.
-			if (!double.TryParse((ValueStr ?? "").Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Value))
-				Value = 0;
+			int Code = 0;
+			// The value is parsed through Val. The error code is ignored, so bad text leaves
+			// whatever value Val returns.
+			Value = Borland.Delphi.Units.System._ValExt(Borland.Delphi.Units.System.ByteArrayToString(ValueStr.Data), ref Code);
 			Item.Value = Value;
 			Self.AddItem(Item);
 		}
@@ -677,7 +682,7 @@ namespace DelfFieldNoteUnit
 				// a double quote again, undoing the substitution made by EscapeTupleText.
 				if (Tuple[i - 1] == '#')
 				{
-					Tuple = Tuple.Remove(i - 1, 1);
+					Borland.Delphi.Units.System.Delete(ref Tuple, i, 1);
 					if (Tuple[i - 1] == '\'')
 					{
 						Tuple = Tuple.Substring(0, i - 1) + "\"" + Tuple.Substring(i);
@@ -697,7 +702,7 @@ namespace DelfFieldNoteUnit
 				else if (Tuple[i - 1] == ',')
 				{
 					StrList.Add(Borland.Delphi.Units.System.Copy(Tuple, 1, i - 1));
-					Tuple = Tuple.Remove(0, System.Math.Min(i, Tuple.Length));
+					Borland.Delphi.Units.System.Delete(ref Tuple, 1, i);
 					i = 0;
 				}
 				i++;
@@ -727,7 +732,7 @@ namespace DelfFieldNoteUnit
 							// a field early when parsed. '#' becomes "##".
 							Result = Result.Substring(0, i - 1) + "'" + Result.Substring(i);
 						}
-						Result = Result.Insert(i - 1, "#");
+						Borland.Delphi.Units.System.Insert("#", ref Result, i);
 						i++;
 					}
 					i++;

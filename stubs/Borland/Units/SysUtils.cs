@@ -30,6 +30,8 @@ namespace Borland.Vcl.Units
 
         public static string IntToStr(int Value) { return Value.ToString(CultureInfo.InvariantCulture); }
         public static string IntToStr(long Value) { return Value.ToString(CultureInfo.InvariantCulture); }
+        /// <summary>"-1" or "0" (as Delphi writes a boolean), with UseBoolStrs "True" or "False".</summary>
+        public static string BoolToStr(bool B, bool UseBoolStrs) { return UseBoolStrs ? (B ? "True" : "False") : (B ? "-1" : "0"); }
 
         public static int StrToInt(string S)
         {
