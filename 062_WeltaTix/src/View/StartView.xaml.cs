@@ -149,7 +149,8 @@ namespace WeltaTix.View
         }
         private string GetZalviNorClient(string File)
         {
-            string basicUrl_adress = "https://startpage.example/StartPage/main/" + Properties.Resources.StartView_WebService_Language + "/"+Properties.Resources.StartMasterPage_ApplicationName + "/" + File;
+            // The start page's web service: the setting [StartPage] Url, this machine when unset.
+            string basicUrl_adress = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString("StartPage", "Url", "http://127.0.0.1/StartPage/main/", false) + Properties.Resources.StartView_WebService_Language + "/"+Properties.Resources.StartMasterPage_ApplicationName + "/" + File;
             
             return DownloadFile(basicUrl_adress);
         }
