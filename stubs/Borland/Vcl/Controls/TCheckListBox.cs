@@ -13,8 +13,6 @@ namespace Borland.Vcl
 
         public TCheckListBox(Component AOwner) : base(AOwner) { }
 
-        public int Count { get { return Items.Count; } }
-
         Tuple<string, object, bool, bool> GetState(int Index)
         {
             if (Index < 0 || Index >= Items.Count)

@@ -42,7 +42,5 @@ namespace Borland.Vcl
             get { return FSelLength; }
             set { FSelLength = Math.Max(0, Math.Min(value, Text.Length - FSelStart)); }
         }
-
-        public virtual void AddItem(string Item, object AObject) { base.Items.AddObject(Item, AObject); }
     }
 }

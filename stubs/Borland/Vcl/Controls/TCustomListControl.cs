@@ -25,7 +25,7 @@ namespace Borland.Vcl
         }
 
         /// <summary>Adds the item with the object it stands for.</summary>
-        public void AddItem(string Item, object AObject)
+        public virtual void AddItem(string Item, object AObject)
         {
             FItems.AddObject(Item, AObject);
         }
