@@ -36,8 +36,9 @@ namespace WeltaTix.Commands
                 {
                     // The query is always prefixed with "Revision AND", and the user's operators
                     // are translated first. The whole query is URL-encoded, while the count and
-                    // paging parameters stay fixed.
-                    String url = "http://www.support.example/faq/SearchResult?ReadForm&query=" + HttpUtility.UrlEncode("Revision" + " " + "AND" + " " + TStrUtils.TransformOurLogicalOperatorsToSql(text.Trim())) + "&count=10&st=0&fr=0";
+                    // paging parameters stay fixed. The FAQ's page is the setting [Support] FaqUrl, this
+                    // machine when unset.
+                    String url = CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString("Support", "FaqUrl", "http://127.0.0.1/faq/SearchResult", false) + "?ReadForm&query=" + HttpUtility.UrlEncode("Revision" + " " + "AND" + " " + TStrUtils.TransformOurLogicalOperatorsToSql(text.Trim())) + "&count=10&st=0&fr=0";
                     try
                     {
                         Process.Start(url);
