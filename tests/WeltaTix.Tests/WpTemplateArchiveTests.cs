@@ -33,11 +33,14 @@ namespace WeltaTix.Tests
         }
 
         readonly string Library = Path.Combine(Path.GetTempPath(), "templates_" + Guid.NewGuid().ToString("N"));
-        readonly string OldLibrary = TMEPSettings.GetInstance().ReadString("Paths", "TemplatesPath", "", false);
+        readonly string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly AuditApp App;
 
         public WpTemplateArchiveTests()
         {
+            // the settings file goes to the test's folder, not the user's
+            Directory.CreateDirectory(Library);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Library);
             TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Library, false);
             TMEPMessages.SetInterface(new TAnswers());
             NavigationViewInterface.TNavigationViewServices.NavigationView = new WeltaTix.ViewModel.NavigationViewModel();
@@ -56,7 +59,7 @@ namespace WeltaTix.Tests
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
             NavigationViewInterface.TNavigationViewServices.NavigationView = null;
             TMEPMessages.SetInterface(null);
-            TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", OldLibrary, false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
             if (Directory.Exists(Library))
                 Directory.Delete(Library, true);
         }

@@ -134,7 +134,7 @@ namespace MvRoutineDescriptionConsiderFrameUnit
         {
         }
 
-        // IAuditViewGui (issue19's): the frame's body stands nowhere, so it only takes its place in the parent.
+        // IAuditViewGui: the frame's body stands nowhere, so it only takes its place in the parent.
         public void InitGui(TWinControl ParentGui, BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, AuditFormMdUnit.TAuditFormMd AuditFormMd)
         {
             Parent = ParentGui;
