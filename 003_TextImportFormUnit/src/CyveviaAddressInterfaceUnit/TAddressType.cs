@@ -1,10 +1,19 @@
 namespace CyveviaAddressInterfaceUnit
 {
-    /// <summary>The kind of value an address holds (003's account field names the number kFloat, 043's row manager field atFloat).</summary>
+    /// <summary>
+    /// The kind of value an address holds, as a data provider item tells it (IDataProviderItem.ValueType), in the order of
+    /// the report compiler's CA type codes (0 unknown ... 5 date and time). 003's account field names the number kFloat,
+    /// 043's row manager field atFloat.
+    /// </summary>
     [Borland.Delphi.TUnitName("CyveviaAddressInterfaceUnit")]
     public enum TAddressType
     {
-        kFloat,
-        atFloat = kFloat
+        atUnknown,
+        atBoolean,
+        atInteger,
+        atFloat,
+        atString,
+        atDateTime,
+        kFloat = atFloat
     }
 }

@@ -27,11 +27,15 @@ namespace AuditStorageUnit
             }
         }
 
-        /// <summary>The source the document's reports read their field values from.</summary>
+        /// <summary>The source the document's reports read their field values from: the values of its models (model addresses).</summary>
         public DataProviderInterfaceUnit.IDataProvider GetDataProvider()
         {
             if (FDataProvider == null)
-                FDataProvider = new DataProviderUnit.TDataProvider();
+            {
+                DataProviderUnit.TDataProvider Provider = new DataProviderUnit.TDataProvider();
+                Provider.AddDataProviderItem(new MvDataProviderItemUnit.TMvDataProviderItem(ModelManager));
+                FDataProvider = Provider;
+            }
             return FDataProvider;
         }
 
