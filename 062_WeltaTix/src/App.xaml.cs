@@ -102,6 +102,8 @@ namespace WeltaTix
             TMEPMessages.SetInterface(new NetMessages());
 
             GraphDotNetImplementationAssembly.GraphModule.NewGraphInstance = new GraphFactory();
+            // the address plug-in of the model addresses: report fields address the document's models by them
+            new MvCyveviaAddressFactoryUnit.TMvCyveviaAddressPlugin().RegisterAddress();
             UpdateAllegationsUnit.TUpdateAllegations.SetInterface(new Dialogs.AskUpdateAllegationsDlg.UpdateAllegations());
             NewYearDocumentationPdfUnit.TNewYearDocumentationPdf.SetInterface(new Dialogs.AskNewYearDocumentationPdfDlg.NewYearDocumentationPdf());
             ITaServices taService = new TaServices();

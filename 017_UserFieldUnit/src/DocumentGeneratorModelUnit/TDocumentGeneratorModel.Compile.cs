@@ -16,8 +16,7 @@ namespace DocumentGeneratorModelUnit
 
         /// <summary>
         /// Compiles the template into the document aWpModel: the document's RTF file (a new temporary file when it has
-        /// none yet) is written by the report compiler with the document's identifier as its data id. No settings: RTF,
-        /// no XBRL.
+        /// none yet) is written by the report compiler. No settings: RTF, no XBRL.
         /// </summary>
         public void CompileDoc(TWordProcessorModel aWpModel, TReportCompilerSettings aSettings)
         {
@@ -28,7 +27,7 @@ namespace DocumentGeneratorModelUnit
                     aWpModel.RTFFileName = Path.ChangeExtension(Path.GetTempFileName(), ".rtf");
                 Settings.OutputFileName = aWpModel.RTFFileName;
             }
-            Compile(Settings, aWpModel.Identifier);
+            Compile(Settings);
         }
 
         /// <summary>
@@ -37,10 +36,10 @@ namespace DocumentGeneratorModelUnit
         /// </summary>
         public bool CompileDoc(TReportCompilerSettings aSettings)
         {
-            return Compile(aSettings, 0);
+            return Compile(aSettings);
         }
 
-        internal bool Compile(TReportCompilerSettings aSettings, int aWpDataId)
+        internal bool Compile(TReportCompilerSettings aSettings)
         {
             string TemplateFile = Path.ChangeExtension(Path.GetTempFileName(), ".sxw");
             int ReferenceId = 0;
@@ -49,27 +48,28 @@ namespace DocumentGeneratorModelUnit
             {
                 WriteCompilerTemplate(TemplateFile);
                 TDocumentGeneratorModelManager Manager = FModelManager as TDocumentGeneratorModelManager;
-                // With an XBRL instance the document is compiled under a compilation reference of its own (its id the
-                // document's data id), which answers the report compiler's questions on the instance's tags.
+                // The document is compiled under a compilation reference of its own (its id the document's data id), which
+                // answers the report compiler's questions on the document's values (CA addresses through the document's
+                // data provider, DC addresses from its forms) and, with an XBRL instance, on the instance's tags. A data
+                // API a caller has handed the compiler already stays.
+                AuditStorageUnit.TAuditStorageUnit Document = Manager == null || Manager.StorageUnit == null ? null : Manager.StorageUnit.Owner as AuditStorageUnit.TAuditStorageUnit;
+                ReferenceId = ReportCompilerReferenceUnit.TReportCompilerReferenceList.GetInstance().Add(Manager, Document != null ? Document.GetDataProvider() : new DataProviderUnit.TDataProvider(), aSettings.XBRLInstance);
+                if (CaCompilerAddress.DataAPI == null)
+                    CaCompilerAddress.DataAPI = new ReportCompilerReferenceUnit.TReportCompilerCaDataApi();
+                if (DcCompileAddress.DataAPI == null)
+                    DcCompileAddress.DataAPI = new ReportCompilerReferenceUnit.TReportCompilerDcDataApi();
                 if (aSettings.XBRLInstance != null)
-                {
-                    AuditStorageUnit.TAuditStorageUnit Document = Manager == null || Manager.StorageUnit == null ? null : Manager.StorageUnit.Owner as AuditStorageUnit.TAuditStorageUnit;
-                    ReferenceId = ReportCompilerReferenceUnit.TReportCompilerReferenceList.GetInstance().Add(Manager, Document != null ? Document.GetDataProvider() : new DataProviderUnit.TDataProvider(), aSettings.XBRLInstance);
-                    aWpDataId = ReferenceId;
                     Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI = new ReportCompilerReferenceUnit.TReportCompilerXbrlDataApi();
-                }
                 bool UseSumFieldAddress = Manager != null && Manager.Settings.UseSumFieldAddress;
-                bool Result = ReportCompilerManager.INSTANCE.CompileFile(TemplateFile, aSettings.OutputFileName, ReportCompilerManager.iuCA | ReportCompilerManager.iuDC, 0, "", 0, "", aWpDataId, 1, "", UseSumFieldAddress, aSettings.Serialize());
+                bool Result = ReportCompilerManager.INSTANCE.CompileFile(TemplateFile, aSettings.OutputFileName, ReportCompilerManager.iuCA | ReportCompilerManager.iuDC, 0, "", 0, "", ReferenceId, 1, "", UseSumFieldAddress, aSettings.Serialize());
                 aSettings.NewRtfFileGenerated = Result;
                 return Result;
             }
             finally
             {
                 if (ReferenceId != 0)
-                {
                     ReportCompilerReferenceUnit.TReportCompilerReferenceList.GetInstance().Delete(ReferenceId);
-                    Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI = XbrlDataApi;
-                }
+                Cyvevia.Engines.ReportCompiler.AjReport.AjHtmlOutputer.DataAPI = XbrlDataApi;
                 File.Delete(TemplateFile);
             }
         }
