@@ -17,15 +17,4 @@ namespace TemplateGuideTypeUnit
     public enum TAuditStepOptions
     {
     }
-
-    /// <summary>
-    /// The template guide: the user chooses the templates a document is made from (chart of accounts, audit steps,
-    /// word-processor documents) and the guide sets them in the document. The program hands its guide in at start.
-    /// </summary>
-    [TUnitName("TemplateGuideTypeUnit")]
-    public interface ITemplateGuide
-    {
-        /// <summary>Runs the guide on the document; false when the user cancels it.</summary>
-        bool Execute(AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, bool LockToNewestChartOfAccount, TCalledFromType CalledFromType, string TemplateName);
-    }
 }
