@@ -30,13 +30,8 @@ namespace MvModelUnit
         {
             int Rows = RowCount();
             InsertModel(Index, Col, false);
-            while (Col.FModels.Count < Rows)
-            {
-                TMd Cell = Col.NewCell();
-                Col.FModels.Add(Cell);
-                Cell.FOwner = Col;
-                Cell.ModelManager = FModelManager;
-            }
+            while (Col.RowCount() < Rows)
+                Col.AddRow();
             DoChanged(TObserverEvent.oeChanged);
         }
 
