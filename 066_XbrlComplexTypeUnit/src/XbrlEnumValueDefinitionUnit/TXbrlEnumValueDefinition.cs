@@ -43,9 +43,7 @@ namespace XbrlEnumValueDefinitionUnit
         public TXbrlEnumValueDefinition CreateCopy()
         {
             TXbrlEnumValueDefinition Result = (TXbrlEnumValueDefinition)Activator.CreateInstance(GetType());
-            Result.FCaption = FCaption;
-            Result.FFieldDefinitions.Assign(FFieldDefinitions);
-            Result.FValueDefinitions.Assign(FValueDefinitions);
+            Result.Assign(this);
             return Result;
         }
 
