@@ -236,17 +236,19 @@ namespace XbrlInstanceUnit
             return Result.Append("</hidden>").ToString();
         }
 
+        static string SchemaRefXml(string aSchemaRef)
+        {
+            return "<link:schemaRef xlink:type=\"simple\" xlink:href=\"" + SecurityElement.Escape(aSchemaRef) + "\"/>";
+        }
+
         /// <summary>The schema references of the instance's taxonomies, one row each, rows separated by ';'.</summary>
         public string GetXbrlReferences()
         {
-            List<string> Result = new List<string>();
-            foreach (string SchemaRef in FSchemaRefs)
-                Result.Add("<link:schemaRef xlink:type=\"simple\" xlink:href=\"" + SecurityElement.Escape(SchemaRef) + "\"/>");
-            return string.Join(";", Result.ToArray());
+            return string.Join(";", FSchemaRefs.ConvertAll(SchemaRefXml).ToArray());
         }
 
-        /// <summary>The contexts and units the facts use, one row each, rows separated by ';'.</summary>
-        public string GetXbrlResources()
+        /// <summary>The contexts and units the facts use, one row each.</summary>
+        List<string> ResourceRows()
         {
             List<string> Result = new List<string>();
             string Segment = FContextSegments.GetSegmentNodes();
@@ -254,7 +256,13 @@ namespace XbrlInstanceUnit
                 Result.Add(FContextList.get_Items(I).GetAsXml(cIdentifierScheme, FIdentifier, Segment));
             for (int I = 0; I < FUnits.Count; I++)
                 Result.Add(FUnits.get_Items(I).GetAsXml());
-            return string.Join(";", Result.ToArray());
+            return Result;
+        }
+
+        /// <summary>The contexts and units the facts use, one row each, rows separated by ';'.</summary>
+        public string GetXbrlResources()
+        {
+            return string.Join(";", ResourceRows().ToArray());
         }
 
         /// <summary>
@@ -336,13 +344,10 @@ namespace XbrlInstanceUnit
         {
             FValues.CheckDuplicates(aHandleDuplicates);
             AddDefaultNamespaces();
-            StringBuilder Xml = new StringBuilder("<xbrli:xbrl");
-            for (int I = 0; I < FNameSpaceList.Count; I++)
-                Xml.Append(" xmlns:" + FNameSpaceList.get_Prefixes(I) + "=\"" + SecurityElement.Escape(FNameSpaceList.get_Uris(I)) + "\"");
-            Xml.Append(">");
+            StringBuilder Xml = new StringBuilder("<xbrli:xbrl " + FNameSpaceList.GetNSHtmlAttributes() + ">");
             foreach (string SchemaRef in string.IsNullOrEmpty(aSchemaRef) ? FSchemaRefs : new List<string> { aSchemaRef })
-                Xml.Append("<link:schemaRef xlink:type=\"simple\" xlink:href=\"" + SecurityElement.Escape(SchemaRef) + "\"/>");
-            Xml.Append(GetXbrlResources().Replace(";", ""));
+                Xml.Append(SchemaRefXml(SchemaRef));
+            Xml.Append(string.Concat(ResourceRows().ToArray()));
             List<string> TuplesWritten = new List<string>();
             for (int I = 0; I < FValues.Count; I++)
             {
