@@ -82,24 +82,21 @@ namespace PdfGeneratorUnit
                 int Count = Report.GetPageCount(PageSequenceId);
                 for (int I = 0; I < Count; I++)
                 {
-                    bool Portrait = Report.GetPageOrientation(PageSequenceId, I) == TPrinterOrientation.poPortrait;
+                    TPrinterOrientation Orientation = Report.GetPageOrientation(PageSequenceId, I);
                     bool AddOutline = I == 0 && FExportOptions.ExportWithIndex;
-                    DoRenderPage(Report.GetPageSize(PageSequenceId, I), Report.GetPageMargins(PageSequenceId, I), Report.GetPageOrientation(PageSequenceId, I), Report, PageSequenceId, FCountedPageNo, ref AddOutline);
+                    DoRenderPage(Report.GetPageSize(PageSequenceId, I), Report.GetPageMargins(PageSequenceId, I), Orientation, Report, PageSequenceId, FCountedPageNo, ref AddOutline);
                     TEmfSize Size;
                     Size.Dpi = cPageDpi;
-                    Size.Width = (int)Math.Round((Portrait ? FManager.PrinterDevice.PaperWidthMM : FManager.PrinterDevice.PaperHeightMM) * cPageDpi / 25.4);
-                    Size.Height = (int)Math.Round((Portrait ? FManager.PrinterDevice.PaperHeightMM : FManager.PrinterDevice.PaperWidthMM) * cPageDpi / 25.4);
                     string PageFile = Path.GetTempFileName();
                     try
                     {
-                        using (TCanvas Canvas = new TCanvas(Size.Width, Size.Height))
+                        using (TCanvas Canvas = FManager.RenderPage(Report, PageSequenceId, I, cPageDpi))
                         {
-                            Canvas.Brush.Color = TColor.clWhite;
-                            Canvas.FillRect(new TRect(0, 0, Size.Width, Size.Height));
-                            Report.RenderPage(PageSequenceId, I, Canvas, 100);
+                            Size.Width = Canvas.FBitmap.Width;
+                            Size.Height = Canvas.FBitmap.Height;
                             Canvas.FBitmap.Save(PageFile, System.Drawing.Imaging.ImageFormat.Png);
                         }
-                        AddPage(PageFile, Portrait, AddOutline ? Report.GetReportName() : "", Size);
+                        AddPage(PageFile, Orientation == TPrinterOrientation.poPortrait, AddOutline ? Report.GetReportName() : "", Size);
                     }
                     finally
                     {

@@ -10,9 +10,15 @@ namespace ReportGeneratorManagerUnit
         /// <summary>The page drawn at the screen's resolution (96 dpi) on a white sheet of the paper's size.</summary>
         public TCanvas RenderPreviewPage(IRendableReportData Report, string PageSequenceId, int PageIndex)
         {
+            return RenderPage(Report, PageSequenceId, PageIndex, 96);
+        }
+
+        /// <summary>The page drawn at Dpi on a white sheet of the paper's size, turned as the page is.</summary>
+        public TCanvas RenderPage(IRendableReportData Report, string PageSequenceId, int PageIndex, int Dpi)
+        {
             bool Portrait = Report.GetPageOrientation(PageSequenceId, PageIndex) == TPrinterOrientation.poPortrait;
-            int Width = (int)Math.Round((Portrait ? FPrinterDevice.PaperWidthMM : FPrinterDevice.PaperHeightMM) * 96 / 25.4);
-            int Height = (int)Math.Round((Portrait ? FPrinterDevice.PaperHeightMM : FPrinterDevice.PaperWidthMM) * 96 / 25.4);
+            int Width = (int)Math.Round((Portrait ? FPrinterDevice.PaperWidthMM : FPrinterDevice.PaperHeightMM) * Dpi / 25.4);
+            int Height = (int)Math.Round((Portrait ? FPrinterDevice.PaperHeightMM : FPrinterDevice.PaperWidthMM) * Dpi / 25.4);
             TCanvas Canvas = new TCanvas(Width, Height);
             Canvas.Brush.Color = TColor.clWhite;
             Canvas.FillRect(new TRect(0, 0, Width, Height));
