@@ -71,7 +71,7 @@ namespace Attrarr
             for (int I = 0; I < FArrInfoList.Count; I++)
             {
                 TFieldInfoRec R = FArrInfoList.GetFieldInfo(I);
-                if (Attrarr.Units.Attrarr.Formcomp(FormId, ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(Borland.Vcl.Units.SysUtils.Trim(R.FormName)))) == 0
+                if (Attrarr.Units.Attrarr.Formcomp(FormId, TArrInfoList.Key(R.FormName)) == 0
                     && string.Equals(R.PageName, Page, StringComparison.OrdinalIgnoreCase) && R.FieldNo == FieldNo)
                 {
                     R.jx();
@@ -82,14 +82,6 @@ namespace Attrarr
                 }
             }
             return -1;
-        }
-
-        static ShortString ToShortString(string S)
-        {
-            ShortString Result;
-            Result.Data = new byte[256];
-            Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref Result.Data, 255, S);
-            return Result;
         }
     }
 
@@ -112,7 +104,8 @@ namespace Attrarr
             return Attrarr.Units.Attrarr.Formcomp(Key(((TFieldInfoObj)Item1).FieldInfo.FormName), Key(((TFieldInfoObj)Item2).FieldInfo.FormName));
         }
 
-        static ShortString Key(string FormName)
+        /// <summary>The form name as the list compares it: trimmed and upper-cased, as a short string.</summary>
+        internal static ShortString Key(string FormName)
         {
             ShortString Result;
             Result.Data = new byte[256];
