@@ -14,14 +14,21 @@ namespace DelfAttributesUnit
     [TUnitName("DelfAttributesUnit")]
     public static class TDelfAttributes
     {
+        /// <summary>The attribute node at Address in the engine; nil when the address names no attribute.</summary>
+        internal static Attr FindAttr(IDelfAddress Address)
+        {
+            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
+            int Node = Address.BinPath.Attribute;
+            return F != null && Node >= 0 && Node < F.node.Length ? F.node[Node] as Attr : null;
+        }
+
         static Attr GetAttr(IDelfAddress Address, out DomKnow Engine)
         {
             Engine = EngineApi.GetEngine(Address.BinPath.Package);
-            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
-            int Node = Address.BinPath.Attribute;
-            if (F == null || Node < 0 || Node >= F.node.Length || !(F.node[Node] is Attr))
-                throw new InvalidOperationException("Not a Delf attribute: " + Address.BinPath.Package + " " + Address.BinPath.Form + " " + Node);
-            return (Attr)F.node[Node];
+            Attr A = FindAttr(Address);
+            if (A == null)
+                throw new InvalidOperationException("Not a Delf attribute: " + Address.BinPath.Package + " " + Address.BinPath.Form + " " + Address.BinPath.Attribute);
+            return A;
         }
 
         static BParam Get(IDelfAddress Address)
@@ -54,9 +61,7 @@ namespace DelfAttributesUnit
         /// </summary>
         public static TDelfAttributeKind GetKind(IDelfAddress Address)
         {
-            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
-            int Node = Address.BinPath.Attribute;
-            Attr A = F != null && Node >= 0 && Node < F.node.Length ? F.node[Node] as Attr : null;
+            Attr A = FindAttr(Address);
             if (A == null)
                 return TDelfAttributeKind.akUnknown;
             switch (A.type.TypeNo)

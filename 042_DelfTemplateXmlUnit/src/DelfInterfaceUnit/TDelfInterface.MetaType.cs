@@ -14,9 +14,7 @@ namespace DelfInterfaceUnit
         /// </summary>
         public TBinTypeTag GetMetaBinTypeTag(IDelfAddress Address)
         {
-            Form F = TDelfAddressFactory.GetForm(Address.BinPath);
-            int Node = Address.BinPath.Attribute;
-            Attr A = F != null && Node >= 0 && Node < F.node.Length ? F.node[Node] as Attr : null;
+            Attr A = DelfAttributesUnit.TDelfAttributes.FindAttr(Address);
             if (A == null)
                 return TBinTypeTag.TypetagEncoded;
             switch (A.type.TypeNo)
