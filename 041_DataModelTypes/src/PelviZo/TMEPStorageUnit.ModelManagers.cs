@@ -15,10 +15,10 @@ namespace PelviZo {
 		public IMEPModelManagerInitializator ModelManagerInitializator;
 
 		public TMEPModelManager InsertModelManager(Type aModelManagerClass) {
-			foreach (TMEPModelManager Manager in FModelManagers)
-				if (Manager.GetType() == aModelManagerClass)
-					return Manager;
-			TMEPModelManager Result = (TMEPModelManager)Activator.CreateInstance(aModelManagerClass);
+			TMEPModelManager Result = FindModelManager(aModelManagerClass);
+			if (Result != null)
+				return Result;
+			Result = (TMEPModelManager)Activator.CreateInstance(aModelManagerClass);
 			Result.StorageUnit = this;
 			FModelManagers.Add(Result);
 			Result.Init(ModelManagerInitializator ?? this);
