@@ -132,11 +132,12 @@ namespace TreeNodeDataUnit
         }
 
         /// <summary>
-        /// A copy of this node and the nodes below it (ids, versions, page bounds and content).
+        /// A copy of this node and the nodes below it, each of its own class (a text node's copy is a text node, as the
+        /// frames that edit it take it): ids, versions, page bounds and content.
         /// </summary>
         public virtual TTreeNodeData CreateCopy()
         {
-            TTreeNodeData copy = new TTreeNodeData(FId);
+            TTreeNodeData copy = (TTreeNodeData)Activator.CreateInstance(GetType(), FId);
             copy.FVersion = FVersion;
             copy.FPageBounds = FPageBounds;
             copy.FNodeElement = FNodeElement?.CloneNode(true);

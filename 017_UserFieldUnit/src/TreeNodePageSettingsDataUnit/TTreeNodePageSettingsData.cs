@@ -65,17 +65,5 @@ namespace TreeNodePageSettingsDataUnit
         {
             return new[] { aBounds.PageWidthAsCM, aBounds.PageHeightAsCM, aBounds.LeftMarginAsCM, aBounds.RightMarginAsCM, aBounds.TopMarginAsCM, aBounds.BottomMarginAsCM };
         }
-
-        /// <summary>A copy of this page settings node and the nodes below it.</summary>
-        public override TTreeNodeData CreateCopy()
-        {
-            TTreeNodePageSettingsData Copy = new TTreeNodePageSettingsData(FId);
-            Copy.FVersion = FVersion;
-            Copy.FPageBounds = FPageBounds;
-            Copy.FNodeElement = FNodeElement != null ? FNodeElement.CloneNode(true) : null;
-            foreach (TTreeNodeData Child in FChildren)
-                Copy.AddChild(Child.CreateCopy());
-            return Copy;
-        }
     }
 }
