@@ -88,17 +88,9 @@ namespace DocumentGeneratorModelUnit
             WriteNode(Root, Body);
             XmlDocument Styles = NewOfficeDocument("document-styles");
             Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "styles", cOfficeNamespaceURI));
-            XmlElement PageMaster = (XmlElement)Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "automatic-styles", cOfficeNamespaceURI))
-                .AppendChild(Styles.CreateElement("style", "page-master", TNjXMLStyleManager.StyleNamespaceURI));
+            XmlElement PageMaster = TreeNodePageSettingsDataUnit.TTreeNodePageSettingsData.WritePageMaster(
+                Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "automatic-styles", cOfficeNamespaceURI)), Root.GetCurrentBounds());
             PageMaster.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "pm1");
-            XmlElement PageProperties = (XmlElement)PageMaster.AppendChild(Styles.CreateElement("style", "properties", TNjXMLStyleManager.StyleNamespaceURI));
-            DocumentGeneratorTypes.TXMLPageBounds Bounds = Root.GetCurrentBounds();
-            SetCm(PageProperties, "page-width", Bounds.PageWidthAsCM);
-            SetCm(PageProperties, "page-height", Bounds.PageHeightAsCM);
-            SetCm(PageProperties, "margin-left", Bounds.LeftMarginAsCM);
-            SetCm(PageProperties, "margin-right", Bounds.RightMarginAsCM);
-            SetCm(PageProperties, "margin-top", Bounds.TopMarginAsCM);
-            SetCm(PageProperties, "margin-bottom", Bounds.BottomMarginAsCM);
             XmlElement MasterPage = (XmlElement)Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "master-styles", cOfficeNamespaceURI))
                 .AppendChild(Styles.CreateElement("style", "master-page", TNjXMLStyleManager.StyleNamespaceURI));
             MasterPage.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "Standard");
@@ -127,11 +119,6 @@ namespace DocumentGeneratorModelUnit
             foreach (XmlAttribute Declaration in NameSpaces.DocumentElement.Attributes)
                 Root.SetAttributeNode((XmlAttribute)Result.ImportNode(Declaration, true));
             return Result;
-        }
-
-        internal static void SetCm(XmlElement aProperties, string aName, double aValue)
-        {
-            aProperties.SetAttribute(aName, TNjXMLStyleManager.FoNamespaceURI, aValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "cm");
         }
 
         internal static void WriteNode(TTreeNodeData aNode, XmlElement aBody)

@@ -33,13 +33,19 @@ namespace TreeNodePageSettingsDataUnit
         /// <summary>Adds the page settings to aParent as a style:page-master element.</summary>
         public void WriteXML(IXMLNode aParent)
         {
-            XmlNode Parent = aParent.GetDOMNode();
-            XmlDocument Doc = Parent.OwnerDocument ?? (XmlDocument)Parent;
-            XmlElement Master = (XmlElement)Parent.AppendChild(Doc.CreateElement("style", "page-master", TNjXMLStyleManager.StyleNamespaceURI));
+            WritePageMaster(aParent.GetDOMNode(), PageSettings);
+        }
+
+        /// <summary>Adds the page as a style:page-master element to aParent (the report compiler reads a page so); the element.</summary>
+        internal static XmlElement WritePageMaster(XmlNode aParent, TXMLPageBounds aBounds)
+        {
+            XmlDocument Doc = aParent.OwnerDocument ?? (XmlDocument)aParent;
+            XmlElement Master = (XmlElement)aParent.AppendChild(Doc.CreateElement("style", "page-master", TNjXMLStyleManager.StyleNamespaceURI));
             XmlElement Properties = (XmlElement)Master.AppendChild(Doc.CreateElement("style", "properties", TNjXMLStyleManager.StyleNamespaceURI));
-            double[] Values = ToArray(PageSettings);
+            double[] Values = ToArray(aBounds);
             for (int I = 0; I < cPropertyNames.Length; I++)
                 Properties.SetAttribute(cPropertyNames[I], TNjXMLStyleManager.FoNamespaceURI, Values[I].ToString(CultureInfo.InvariantCulture) + "cm");
+            return Master;
         }
 
         /// <summary>Takes the page settings from a style:page-master element (a measure it lacks reads as 0).</summary>
