@@ -102,14 +102,13 @@ namespace AlreVia
 
         public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment)
         {
-            AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, true, -1.0, null, false, TTextObjType.ttString, ""));
+            TextPrint(aText, aXPos, aFont, aTabAlignment, -1.0, null);
         }
 
         /// <summary>Prints the number as the format shows it (without a format: as the value's own text).</summary>
         public void NumberPrint([Extended] double aValue, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, FormatListUnit.TFormatFieldData aFormatData)
         {
-            string Text = aFormatData != null ? aFormatData.FormatValue(aValue) : aValue.ToString();
-            AddObject(new TPrnTextObj(this, Text, aXPos, aFont, aTabAlignment, false, -1.0, null, true, TTextObjType.ttFloat, aValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            NumberPrint(aValue, aXPos, aFont, aTabAlignment, aFormatData, null);
         }
 
         /// <summary>Prints the page number in the format (%P the page, %T the number of pages); the number is made when the page is drawn.</summary>

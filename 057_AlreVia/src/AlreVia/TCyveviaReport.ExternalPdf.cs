@@ -29,7 +29,7 @@ namespace AlreVia
         /// <summary>TextPrint with the text's width (-1: its own).</summary>
         public void TextPrint(string aText, [Extended] double aXPos, string aFont, TTabAlignment aTabAlignment, [Extended] double aTextWidth)
         {
-            AddObject(new TPrnTextObj(this, aText, aXPos, aFont, aTabAlignment, true, aTextWidth, null, false, TTextObjType.ttString, ""));
+            TextPrint(aText, aXPos, aFont, aTabAlignment, aTextWidth, null);
         }
     }
 }
