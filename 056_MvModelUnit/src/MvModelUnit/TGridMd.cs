@@ -33,12 +33,7 @@ namespace MvModelUnit
         {
             int Row = RowCount();
             foreach (TMd Col in FModels)
-            {
-                TMd Cell = ((TColMd)Col).NewCell();
-                Col.FModels.Add(Cell);
-                Cell.FOwner = Col;
-                Cell.ModelManager = FModelManager;
-            }
+                ((TColMd)Col).AddRow();
             DoChanged(TObserverEvent.oeAddRow);
             return Row;
         }
