@@ -21,7 +21,7 @@ namespace MvAuditStepModelsUnit
         /// <summary>The post type PostTypeRef of the list kind's year; nil when the file has no such post type.</summary>
         public static TMd FindPostTypeModelFromRef(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string PostTypeRef, TAuditListKind ListKind)
         {
-            TMd List = AppStorageUnit.ModelManager.GetModelWithAddress(CompDataUnit.TCompData.MakeYearsStr((int)ListKind) + "/" + cPostTypeList);
+            TMd List = FindPostTypeList(AppStorageUnit, (int)ListKind);
             return List == null ? null : List.FindModel(PostTypeRef, false);
         }
     }

@@ -17,7 +17,7 @@ namespace MvAuditStepModelsUnit
         /// <summary>The "when" entry WhenRef of year Year; nil when the year has no such entry.</summary>
         public static TShortStrMd FindWhenRef(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string WhenRef, int Year)
         {
-            TMd WhenList = AppStorageUnit.ModelManager.GetModelWithAddress(CompDataUnit.TCompData.MakeYearsStr(Year) + "/" + cWhenList);
+            TMd WhenList = FindWhenList(AppStorageUnit, Year);
             return WhenList == null ? null : WhenList.FindModel(WhenRef, false) as TShortStrMd;
         }
 
