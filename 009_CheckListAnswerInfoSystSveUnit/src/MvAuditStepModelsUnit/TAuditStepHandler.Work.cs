@@ -28,16 +28,7 @@ namespace MvAuditStepModelsUnit
         public static string GetPostTypeListText(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Post, TStepMd StepModel)
         {
             TPostMd PostMd = FindAuditPostModel(AppStorageUnit, Post, 1);
-            Borland.Vcl.TStringList Refs = new Borland.Vcl.TStringList();
-            Refs.CommaText = StepModel.PostTypeRefs;
-            string Result = "";
-            for (int I = 0; PostMd != null && I < Refs.Count; I++)
-            {
-                TShortStrMd Item = FindPostTypeItemModel(AppStorageUnit, PostMd, Refs.get_Strings(I), 1);
-                if (Item != null)
-                    Result += (Result == "" ? "" : ", ") + Item.ShortValue;
-            }
-            return Result;
+            return PostMd == null ? "" : GetPostTypeListText(AppStorageUnit, PostMd.PostTypeRef, StepModel.PostTypeRefs);
         }
     }
 }
