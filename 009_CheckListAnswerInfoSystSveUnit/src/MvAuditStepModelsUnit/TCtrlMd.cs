@@ -64,17 +64,11 @@ namespace MvAuditStepModelsUnit
 
         protected internal override void ReadData(IXMLNode Node, [In] string FileVersion)
         {
-            Text = ChildText(Node, "text");
-            IsOn = ChildText(Node, "on") == "1";
-            SpecialRisk = ChildText(Node, "special-risk") == "1";
+            Text = TStepMd.NodeText(Node, "text");
+            IsOn = TStepMd.NodeText(Node, "on") == "1";
+            SpecialRisk = TStepMd.NodeText(Node, "special-risk") == "1";
             int Type;
-            TypeOfControl = int.TryParse(ChildText(Node, "type-of-control"), NumberStyles.Integer, CultureInfo.InvariantCulture, out Type) ? (TTypeOfControl)Type : TTypeOfControl.tocBlank;
-        }
-
-        internal static string ChildText(IXMLNode Node, string Name)
-        {
-            IXMLNode Child = Node.GetChildNodes().FindNode(Name);
-            return Child != null ? Child.GetText() : "";
+            TypeOfControl = int.TryParse(TStepMd.NodeText(Node, "type-of-control"), NumberStyles.Integer, CultureInfo.InvariantCulture, out Type) ? (TTypeOfControl)Type : TTypeOfControl.tocBlank;
         }
 
         /// <summary>The class reference of TCtrlMd (its class methods take it as Self).</summary>

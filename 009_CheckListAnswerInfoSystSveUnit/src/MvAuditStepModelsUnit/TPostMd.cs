@@ -85,38 +85,32 @@ namespace MvAuditStepModelsUnit
             SubstantiveTesting = (TSubstantiveTesting)Number(Node, "substantive-testing");
             InherentRisk = (TInherentRisk)Number(Node, "inherent-risk");
             ControlRisk = (TControlRisk)Number(Node, "control-risk");
-            LockInherentRisk = Text(Node, "lock-inherent-risk") == "1";
-            LockControlRisk = Text(Node, "lock-control-risk") == "1";
-            EvaluationText = Text(Node, "evaluation-text");
-            PostTypeRef = Text(Node, "post-type-ref");
+            LockInherentRisk = TStepMd.NodeText(Node, "lock-inherent-risk") == "1";
+            LockControlRisk = TStepMd.NodeText(Node, "lock-control-risk") == "1";
+            EvaluationText = TStepMd.NodeText(Node, "evaluation-text");
+            PostTypeRef = TStepMd.NodeText(Node, "post-type-ref");
             IXMLNodeList Nodes = Node.GetChildNodes();
             for (int I = 0; I < Nodes.GetCount(); I++)
             {
                 IXMLNode C = Nodes.Get(I);
                 if (C.GetNodeName() != "account-claim")
                     continue;
-                TAccountClaim Claim = new TAccountClaim(this, Text(C, "post-type-item-ref"), Text(C, "special-risk") == "1", (TInherentRisk)Number(C, "inherent-risk"), (TControlRisk)Number(C, "control-risk"), Text(C, "evaluation-text"));
-                Claim.LockInherentRisk = Text(C, "lock-inherent-risk") == "1";
-                Claim.LockControlRisk = Text(C, "lock-control-risk") == "1";
+                TAccountClaim Claim = new TAccountClaim(this, TStepMd.NodeText(C, "post-type-item-ref"), TStepMd.NodeText(C, "special-risk") == "1", (TInherentRisk)Number(C, "inherent-risk"), (TControlRisk)Number(C, "control-risk"), TStepMd.NodeText(C, "evaluation-text"));
+                Claim.LockInherentRisk = TStepMd.NodeText(C, "lock-inherent-risk") == "1";
+                Claim.LockControlRisk = TStepMd.NodeText(C, "lock-control-risk") == "1";
                 double Date;
-                double.TryParse(Text(C, "date"), NumberStyles.Float, CultureInfo.InvariantCulture, out Date);
+                double.TryParse(TStepMd.NodeText(C, "date"), NumberStyles.Float, CultureInfo.InvariantCulture, out Date);
                 Claim.Date = Date;
-                Claim.Signature = Text(C, "signature");
-                Claim.Reference = Text(C, "reference");
+                Claim.Signature = TStepMd.NodeText(C, "signature");
+                Claim.Reference = TStepMd.NodeText(C, "reference");
                 FAccountClaimList.Add(Claim);
             }
-        }
-
-        static string Text(IXMLNode Node, string Name)
-        {
-            IXMLNode Child = Node.GetChildNodes().FindNode(Name);
-            return Child != null ? Child.GetText() : "";
         }
 
         static int Number(IXMLNode Node, string Name)
         {
             int Result;
-            return int.TryParse(Text(Node, Name), NumberStyles.Integer, CultureInfo.InvariantCulture, out Result) ? Result : 0;
+            return int.TryParse(TStepMd.NodeText(Node, Name), NumberStyles.Integer, CultureInfo.InvariantCulture, out Result) ? Result : 0;
         }
     }
 }

@@ -67,8 +67,7 @@ namespace MvAuditStepModelsUnit
 
         protected internal override void ReadData(IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
         {
-            IXMLNode Child = Node.GetChildNodes().FindNode("post-type-ref");
-            PostTypeRef = Child != null ? Child.GetText() : "";
+            PostTypeRef = TStepMd.NodeText(Node, "post-type-ref");
         }
     }
 }

@@ -118,7 +118,7 @@ namespace MvAuditStepModelsUnit
             }
         }
 
-        static string NodeText(IXMLNode Node, string Name)
+        internal static string NodeText(IXMLNode Node, string Name)
         {
             IXMLNode Child = Node.GetChildNodes().FindNode(Name);
             return Child != null ? Child.GetText() : "";

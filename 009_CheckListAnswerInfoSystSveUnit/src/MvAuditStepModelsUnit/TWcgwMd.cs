@@ -37,10 +37,10 @@ namespace MvAuditStepModelsUnit
 
         protected internal override void ReadData(IXMLNode Node, [System.Runtime.InteropServices.In] string FileVersion)
         {
-            Text = TCtrlMd.ChildText(Node, "text");
-            IsOn = TCtrlMd.ChildText(Node, "on") == "1";
-            AccountClaimRefs = TCtrlMd.ChildText(Node, "account-claim-refs");
-            CtrlRefs.CommaText = TCtrlMd.ChildText(Node, "ctrl-refs");
+            Text = TStepMd.NodeText(Node, "text");
+            IsOn = TStepMd.NodeText(Node, "on") == "1";
+            AccountClaimRefs = TStepMd.NodeText(Node, "account-claim-refs");
+            CtrlRefs.CommaText = TStepMd.NodeText(Node, "ctrl-refs");
         }
     }
 }
