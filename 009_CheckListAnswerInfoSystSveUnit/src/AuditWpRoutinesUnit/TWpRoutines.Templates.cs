@@ -19,12 +19,6 @@ namespace AuditWpRoutinesUnit
             return null;
         }
 
-        /// <summary>The template of the document's storage unit with the id TemplateDocIdGuid; nil without a storage unit.</summary>
-        public static TDocumentGeneratorModel GetTemplateFromTemplateDocIdGuid(AuditStorageUnit.TAuditStorageUnit StorageUnit, string TemplateDocIdGuid)
-        {
-            return StorageUnit == null ? null : GetTemplateFromTemplateDocIdGuid(StorageUnit.DgdModelManager, TemplateDocIdGuid);
-        }
-
         /// <summary>
         /// The document titled Title (case ignored) that is bound to a financial year, and then to the one of the index,
         /// as asked; nil when there is none.
