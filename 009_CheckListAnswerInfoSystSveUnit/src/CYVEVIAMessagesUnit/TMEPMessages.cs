@@ -39,12 +39,6 @@ namespace CYVEVIAMessagesUnit
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }
 
-        /// <summary>A yes/no question (the 062 commands' form).</summary>
-        public static TAskMsgResult AskMsg(int HelpId, string Text)
-        {
-            return AskMsg(HelpId, Text, TAskMsgBtn.ambYesNo);
-        }
-
         /// <summary>A yes/no question under a message-box id (the 062 commands' form; "" at every call, so no id is handed on).</summary>
         public static TAskMsgResult AskMsg(int HelpId, string Text, string messageBoxID)
         {
