@@ -19,7 +19,7 @@ namespace CountrySpecificNorUnit
                 if (Existing != null && Existing.ModelClassName == ClassName)
                     return Existing;
             }
-            TMvFormItemMd Item = new TMvFormItemMd(ClassName, MvAnalysisHeadUnit.TMvAnalysisHeadModel.Metaclass.Instance.HardCodedFormId(), "Analyse", 0, System.Guid.NewGuid().ToString("B").ToUpperInvariant(), false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways);
+            TMvFormItemMd Item = new TMvFormItemMd(ClassName, MvAnalysisHeadUnit.TMvAnalysisHeadModel.Metaclass.Instance.HardCodedFormId(), "Analyse", 0, AuditBasicUnit.TAuditBasic.CreateGUID(false), false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways);
             if (aFirst)
                 aParent.InsertModel(0, Item, true);
             else
@@ -36,7 +36,7 @@ namespace CountrySpecificNorUnit
                 if (Existing != null && Existing.CommandName == "ShowImportControlView")
                     return;
             }
-            aItem.AddModel(new TCommandItemMd(System.Guid.NewGuid().ToString("B").ToUpperInvariant(), "Importkontroll", "ShowImportControlView"), true);
+            aItem.AddModel(new TCommandItemMd(AuditBasicUnit.TAuditBasic.CreateGUID(false), "Importkontroll", "ShowImportControlView"), true);
         }
     }
 }
