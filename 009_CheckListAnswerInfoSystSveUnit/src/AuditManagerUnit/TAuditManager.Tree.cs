@@ -14,23 +14,8 @@ namespace AuditManagerUnit
         /// <summary>The form item of the document's tree that opens the form FormId of the form class FormClass; nil when none does.</summary>
         public TMvFormItemMd FindTreeItemMd(AuditFormMdUnit.TAuditFormMd.MetaClass FormClass, string FormId)
         {
-            return FindFormItem(GetTreeModel(false), MvModelUnit.TMd.ClassName(FormClass), FormId);
-        }
-
-        static TMvFormItemMd FindFormItem(MvModelUnit.TMd Item, string ClassName, string FormId)
-        {
-            if (Item == null)
-                return null;
-            TMvFormItemMd FormItem = Item as TMvFormItemMd;
-            if (FormItem != null && FormItem.ModelClassName == ClassName && Borland.Vcl.Units.SysUtils.AnsiSameText(FormItem.FormId, FormId))
-                return FormItem;
-            for (int I = 0; I < Item.ModelCount(); I++)
-            {
-                TMvFormItemMd Found = FindFormItem(Item.GetModel(I), ClassName, FormId);
-                if (Found != null)
-                    return Found;
-            }
-            return null;
+            string ClassName = MvModelUnit.TMd.ClassName(FormClass);
+            return TMvFormItemMd.Find(GetTreeModel(false), Item => Item.ModelClassName == ClassName && Borland.Vcl.Units.SysUtils.AnsiSameText(Item.FormId, FormId));
         }
     }
 }

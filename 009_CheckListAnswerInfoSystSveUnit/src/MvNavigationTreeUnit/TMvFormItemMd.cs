@@ -170,7 +170,7 @@ namespace MvNavigationTreeUnit
             return FindMvForm_FromModelClass(Root, ModelClassName);
         }
 
-        static TMvFormItemMd Find(TMd Root, System.Predicate<TMvFormItemMd> Match)
+        internal static TMvFormItemMd Find(TMd Root, System.Predicate<TMvFormItemMd> Match)
         {
             if (Root == null)
                 return null;
