@@ -69,26 +69,33 @@ namespace AuditStorageUnit
         public bool UpdateRowManagerTemplate(string TemplateFileName, bool KeepIntervals)
         {
             string FileName = AccountRowModelManager.FindTemplateFile(TemplateFileName);
-            if (FileName == "")
+            if (FileName == "" || !ReadRowManagerTemplate(FileName, FStorageUnit))
                 return false;
+            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName, TemplateFileName);
+            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerDescription, System.IO.Path.GetFileNameWithoutExtension(TemplateFileName));
+            AnythingChanged = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Reads the account row managers of the row manager template FileName into aStorageUnit; false when the file holds
+        /// none or not all of them could be read.
+        /// </summary>
+        internal static bool ReadRowManagerTemplate(string FileName, PelviZo.TMEPStorageUnit aStorageUnit)
+        {
             StorageTypes.IReadManager ReadManager = StorageManagerUnit.TStorageManager.GetReadManager(FileName);
             Borland.Vcl.TObjectList Entries = new Borland.Vcl.TObjectList();
             try
             {
                 StorageXmlIndexUnit.IXMLFileType FileType;
                 ReadManager.CreateEntriesWithClass("AccountRowModelManager", typeof(AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry), Entries, out FileType);
-                if (Entries.Count == 0 || !ReadManager.ReadEntry((StorageTypes.TStorageReadEntry)Entries.get_Items(0), FStorageUnit))
-                    return false;
+                return Entries.Count > 0 && ReadManager.ReadEntry((StorageTypes.TStorageReadEntry)Entries.get_Items(0), aStorageUnit);
             }
             finally
             {
                 ReadManager.Close();
                 Entries.Free();
             }
-            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName, TemplateFileName);
-            SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerDescription, System.IO.Path.GetFileNameWithoutExtension(TemplateFileName));
-            AnythingChanged = true;
-            return true;
         }
 
         /// <summary>The program version the document's models are written with (the program's internal version).</summary>

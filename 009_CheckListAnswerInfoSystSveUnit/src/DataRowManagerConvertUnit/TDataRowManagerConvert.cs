@@ -2,10 +2,7 @@ using System;
 using AccountRowIntervalUnit;
 using AccountRowModelManagerUnit;
 using AccountRows;
-using Borland.Vcl;
 using RowUnit;
-using StorageTypes;
-using StorageXmlIndexUnit;
 
 namespace DataRowManagerConvertUnit
 {
@@ -62,21 +59,8 @@ namespace DataRowManagerConvertUnit
             if (aTemplateFile == "")
                 return null;
             PelviZo.TMEPStorageUnit Template = new PelviZo.TMEPStorageUnit();
-            IReadManager ReadManager = StorageManagerUnit.TStorageManager.GetReadManager(aTemplateFile);
-            TObjectList Entries = new TObjectList();
-            try
-            {
-                IXMLFileType FileType;
-                ReadManager.CreateEntriesWithClass("AccountRowModelManager", typeof(TAccountRowModelManagerReadEntry), Entries, out FileType);
-                if (Entries.Count == 0)
-                    return null;
-                ReadManager.ReadEntry((TStorageReadEntry)Entries.get_Items(0), Template);
-            }
-            finally
-            {
-                ReadManager.Close();
-                Entries.Free();
-            }
+            // a template read only in part still gives the row managers that were read
+            AuditStorageUnit.TAuditStorageUnit.ReadRowManagerTemplate(aTemplateFile, Template);
             return ((TAccountRowModelManager)Template.InsertModelManager(typeof(TAccountRowModelManager))).FindRowManager(FRowManager.Id) as TDataRowManager;
         }
 
