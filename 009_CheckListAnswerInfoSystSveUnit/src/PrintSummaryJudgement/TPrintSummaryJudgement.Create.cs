@@ -43,10 +43,10 @@ namespace PrintSummaryJudgement
             }
         }
 
-        /// <summary>The list below the form's memos, headed by line StartIndex of Strings.</summary>
+        /// <summary>The list below the form's memos, headed by line StartIndex of Strings (as the description lists print it).</summary>
         public static void PrintBottomListEndless(string BasicAddress, TStringList Strings, int StartIndex, TAuditMvPrintout Report)
         {
-            Report.PrintListEndless(Report.MM.GetModelWithAddress(BasicAddress + "/" + PrintDescriptionListUnit.TPrintAI_Base.cBottomList) as TGridMd, Strings, StartIndex);
+            PrintDescriptionListUnit.TPrintAI_Base.PrintBottomListEndless(bua, BasicAddress, Strings, StartIndex, Report);
         }
     }
 }
