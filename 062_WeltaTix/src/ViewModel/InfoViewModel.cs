@@ -16,7 +16,6 @@ namespace WeltaTix.ViewModel
     private AttachedFile selectedAttachedFile;
     private bool hasAccess;
     private MvModelUnit.TMd item;
-    private MvModelUnit.TMd root;
 
     public ObservableCollection<AttachedFile> AttachedFiles
     {
@@ -64,20 +63,17 @@ namespace WeltaTix.ViewModel
     }
 
     /// <summary>
-    /// Shows the files attached to the item's form (by their descriptions) and follows their changes (the item's
-    /// models tell their root); the commands have access while an item of a document the user has not locked is
+    /// Shows the files attached to the item's form (by their descriptions) and follows their changes (the attached
+    /// files tell the item); the commands have access while an item of a document the user has not locked is
     /// shown. Nil shows none.
     /// </summary>
     public void ShowAttachedFiles(MvModelUnit.TMd Item)
     {
-      if (root != null)
-        root.OnChanged -= ModelChanged;
+      if (item != null)
+        item.OnChanged -= ModelChanged;
       item = Item;
-      root = Item;
-      while (root != null && root.Owner != null)
-        root = root.Owner;
-      if (root != null)
-        root.OnChanged += ModelChanged;
+      if (item != null)
+        item.OnChanged += ModelChanged;
       AuditStorageUnit.TAuditStorageUnit document = MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(item) as AuditStorageUnit.TAuditStorageUnit;
       HasAccess = item != null && !(document != null && document.UserHasLockedFile);
       ModelChanged(item);
