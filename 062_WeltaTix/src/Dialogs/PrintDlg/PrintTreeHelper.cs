@@ -48,7 +48,6 @@ namespace WeltaTix.Dialogs.PrintDlg
         public static void CreateFullDocPDF(TAuditStorageUnit auditStorageUnit, TPrintTreeRoot printTree, bool embeddAttachments)
         {
             TPdfExportSettings pdfExportSettings = new TPdfExportSettings();
-            InitPdfSettings(pdfExportSettings);
             pdfExportSettings.ViewFile = false;
             pdfExportSettings.AttachmentOptions = embeddAttachments ? TAttachmentOptions.AllSelected : TAttachmentOptions.aoAttachmentsNotUsed;
             string fileName = Path.GetFileName(auditStorageUnit.FileName);
