@@ -7,7 +7,7 @@ using TorvaVio;
 namespace AuditApp.Tests
 {
     /// <summary>
-    /// A test accounts manager held in memory (the program's TAccountsManager waits for the accounts object layer): accounts,
+    /// A test accounts manager held in memory: accounts,
     /// financial years and one balance per account and year, as the text import and the account graph read and write them;
     /// database calls (ExecuteDelegate) run on Db. Other members are not used by the tests and refuse.
     /// </summary>
