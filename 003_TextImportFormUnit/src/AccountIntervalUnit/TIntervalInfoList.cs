@@ -143,6 +143,7 @@ namespace AccountIntervalUnit
             return string.Join(", ", FItems);
         }
 
+        /// <summary>Account ids compare as numbers where both are numbers, else as text.</summary>
         internal static int Compare(string A, string B)
         {
             long NA, NB;

@@ -1,3 +1,4 @@
+using AccountIntervalUnit;
 using AccountsManagerInterfaceUnit;
 using Borland.Vcl;
 
@@ -21,19 +22,10 @@ namespace MainAccountListUnit
             for (int I = 0; I < Accounts.GetCount(); I++)
             {
                 IAccount Account = Accounts.GetAccount(I);
-                if ((aFromAccountId == "" || Compare(Account.AccountId, aFromAccountId) >= 0) && (aToAccountId == "" || Compare(Account.AccountId, aToAccountId) <= 0))
+                if ((aFromAccountId == "" || TIntervalInfoList.Compare(Account.AccountId, aFromAccountId) >= 0) && (aToAccountId == "" || TIntervalInfoList.Compare(Account.AccountId, aToAccountId) <= 0))
                     Result.Add(Account);
             }
             return Result;
-        }
-
-        /// <summary>Account ids compare as numbers where both are numbers, else as text (as the account intervals do).</summary>
-        static int Compare(string A, string B)
-        {
-            long NA, NB;
-            if (long.TryParse(A, out NA) && long.TryParse(B, out NB))
-                return NA.CompareTo(NB);
-            return string.CompareOrdinal(A, B);
         }
     }
 }
