@@ -62,16 +62,9 @@ namespace FileStorageUnit
                 IXMLFileType Index;
                 ReadManager.CreateEntriesWithClass("", typeof(TStorageReadEntry), new TObjectList(), out Index);
                 Result = true;
-                foreach (System.Xml.XmlNode N in ((System.Xml.XmlNode)Index.GetDOMNode()).ChildNodes)
-                {
-                    if (!Result)
+                foreach (TStorageReadEntry Entry in StorageEntryFactoryUnit.TStorageEntryFactory.CreateEntries(Index, FMetaData, null))
+                    if (!(Result = ReadManager.ReadEntry(Entry, FOwner)))
                         break;
-                    if (N.NodeType != System.Xml.XmlNodeType.Element || N.Name != TXMLFileType.EntryTag)
-                        continue;
-                    TStorageReadEntry Entry = StorageEntryFactoryUnit.TStorageEntryFactory.CreateEntry(new TXMLEntryType(N, Index as TXMLNode, null), FMetaData, null);
-                    if (Entry != null)
-                        Result = ReadManager.ReadEntry(Entry, FOwner);
-                }
                 FOptions.DoPostRead(ReadManager, FOwner, Result);
             }
             finally

@@ -47,18 +47,8 @@ namespace StorageTypes
             get
             {
                 if (FChildEntries == null)
-                {
-                    FChildEntries = new List<TStorageReadEntry>();
-                    if (FIndexNode != null)
-                        foreach (System.Xml.XmlNode N in ((System.Xml.XmlNode)FIndexNode.GetDOMNode()).ChildNodes)
-                        {
-                            if (N.NodeType != System.Xml.XmlNodeType.Element || N.Name != TXMLFileType.EntryTag)
-                                continue;
-                            TStorageReadEntry entry = TStorageEntryFactory.CreateEntry(new TXMLEntryType(N, FIndexNode as Borland.Vcl.TXMLNode, null), FMetaData, FCloudAssignmentId);
-                            if (entry != null)
-                                FChildEntries.Add(entry);
-                        }
-                }
+                    FChildEntries = FIndexNode == null ? new List<TStorageReadEntry>()
+                        : new List<TStorageReadEntry>(TStorageEntryFactory.CreateEntries(FIndexNode, FMetaData, FCloudAssignmentId));
                 return FChildEntries;
             }
         }

@@ -40,5 +40,21 @@ namespace StorageEntryFactoryUnit
                 return null;
             return (TStorageReadEntry)entryClass.__n44d8890f883820620ec58307(aIndexNode, MetaData, aCloudAssignmentId);
         }
+
+        /// <summary>
+        /// The entries nested in aParentNode (the index, or an entry's index node), in its order, each made by the kind
+        /// registered for its type as it is reached; nested entries of a type no kind is registered for are left out.
+        /// </summary>
+        public static IEnumerable<TStorageReadEntry> CreateEntries(Borland.Vcl.IXMLNode aParentNode, TStorageMetaData MetaData, int? aCloudAssignmentId)
+        {
+            foreach (System.Xml.XmlNode N in ((System.Xml.XmlNode)aParentNode.GetDOMNode()).ChildNodes)
+            {
+                if (N.NodeType != System.Xml.XmlNodeType.Element || N.Name != TXMLFileType.EntryTag)
+                    continue;
+                TStorageReadEntry Entry = CreateEntry(new TXMLEntryType(N, aParentNode as Borland.Vcl.TXMLNode, null), MetaData, aCloudAssignmentId);
+                if (Entry != null)
+                    yield return Entry;
+            }
+        }
     }
 }
