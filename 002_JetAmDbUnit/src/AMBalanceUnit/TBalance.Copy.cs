@@ -22,7 +22,6 @@ namespace AMBalanceUnit
             {
                 TPeriodBalance Copy = new TPeriodBalance(Period.FClosing, Period.FLedgerEntriesDebit, Period.FLedgerEntriesCredit, Period.FUnknownLedgerEntries);
                 Copy.FReadClosing = Period.FReadClosing;
-                Copy.FReadUnknownLedgerEntries = Period.FReadUnknownLedgerEntries;
                 Result.FPeriods.Add(Copy);
             }
             return Result;

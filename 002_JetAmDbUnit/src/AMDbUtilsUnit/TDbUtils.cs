@@ -11,14 +11,10 @@ namespace AMDbUtilsUnit
     public class TDbUtils
     {
         readonly IAccountsManager FAccountsManager;
-        readonly uint FLocaleId;
-        readonly string FExtendedDbDescriptionFile;
 
         public TDbUtils(IAccountsManager AAccountsManager, uint ALocaleId, string AExtendedDbDescriptionFile)
         {
             FAccountsManager = AAccountsManager;
-            FLocaleId = ALocaleId;
-            FExtendedDbDescriptionFile = AExtendedDbDescriptionFile;
         }
 
         /// <summary>The stage the repair reached: rdFinished when the database was rebuilt.</summary>

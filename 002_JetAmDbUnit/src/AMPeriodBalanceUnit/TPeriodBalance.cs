@@ -16,7 +16,6 @@ namespace AMPeriodBalanceUnit
         internal Currency FLedgerEntriesDebit;
         internal Currency FLedgerEntriesCredit;
         internal Currency FUnknownLedgerEntries;
-        internal Currency FReadUnknownLedgerEntries;
 
         public TPeriodBalance(Currency AClosing, Currency ADebit, Currency ACredit, Currency AUnknown)
         {
@@ -25,7 +24,6 @@ namespace AMPeriodBalanceUnit
             FLedgerEntriesDebit = ADebit;
             FLedgerEntriesCredit = ACredit;
             FUnknownLedgerEntries = AUnknown;
-            FReadUnknownLedgerEntries = AUnknown;
         }
 
         public Currency GetClosing() { return FClosing; }
