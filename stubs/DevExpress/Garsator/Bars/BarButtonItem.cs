@@ -6,7 +6,6 @@ using System.Windows;
 namespace DevExpress.Garsator.Bars {
     /// <summary>A button on a bar.</summary>
     public class BarButtonItem : BarItem {
-        public bool IsVisible { get; set; } = true;
         /// <summary>Raised on a click before the item's command runs.</summary>
         public event ItemClickEventHandler BeforeCommandExecute;
         public override void Execute(DependencyObject context) {
