@@ -16,7 +16,7 @@ namespace DevExpress.Garsator.Spreadsheet {
         /// <summary>The ribbon that shows the control's commands (a control of the ribbon assembly, which builds on this one).</summary>
         public Control Ribbon { get { return (Control)GetValue(RibbonProperty); } set { SetValue(RibbonProperty, value); } }
         public IWorkbook Document { get; }
-        public Worksheet ActiveWorksheet { get { return ((Workbook)Document).Worksheet; } }
+        public Worksheet ActiveWorksheet { get { return Document.Sheets[0]; } }
         public int UpdateLevel { get; private set; }
         public void BeginUpdate() { UpdateLevel++; }
         public void EndUpdate() { if(UpdateLevel > 0) UpdateLevel--; }
@@ -54,14 +54,5 @@ namespace DevExpress.Garsator.Spreadsheet {
         /// <summary>In-cell editor: not part of the stand-in, so there is nothing to open or close.</summary>
         public void OpenCellEditor(DevExpress.XtraSpreadsheet.CellEditorMode mode) { }
         public void CloseCellEditor(DevExpress.XtraSpreadsheet.CellEditorEnterValueMode mode) { }
-        class Workbook : IWorkbook {
-            public Workbook() { Sheets.Add(Worksheet); }
-            public Worksheet Worksheet { get; private set; } = new Worksheet();
-            public WorksheetCollection Sheets { get; } = new WorksheetCollection();
-            public void LoadDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-            public void SaveDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-            public void SaveDocument(string fileName, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-            public void ExportToPdf(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-        }
     }
 }
