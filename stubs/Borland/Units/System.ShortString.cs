@@ -26,16 +26,10 @@ namespace Borland.Delphi.Units
                 Target[I] = Source[I];
         }
 
-        /// <summary>Delphi's ShortString to string: the characters after the length byte.</summary>
+        /// <summary>Delphi's ShortString to string: the characters after the length byte (ReadOf).</summary>
         public static string __n433a4fb8f6cf7cb9320e9275(byte[] Data)
         {
-            if (Data == null || Data.Length == 0)
-                return "";
-            int Len = global::System.Math.Min((int)Data[0], Data.Length - 1);
-            char[] Chars = new char[Len];
-            for (int I = 0; I < Len; I++)
-                Chars[I] = (char)Data[I + 1];
-            return new string(Chars);
+            return ReadOf(Data);
         }
     }
 }
