@@ -7,25 +7,15 @@ namespace DebenuPDFLibraryDLL1511
 {
     public class PDFLibrary : IDisposable
     {
-        readonly string FDllFileName;
-        bool FUnlocked;
-
         /// <summary>The wrapper over the native library in DllFileName (which is not on these machines).</summary>
         public PDFLibrary(string DllFileName)
         {
-            FDllFileName = DllFileName;
         }
 
         /// <summary>1 when the key unlocks the library; no key does here.</summary>
         public int UnlockKey(string LicenseKey)
         {
-            FUnlocked = false;
             return 0;
-        }
-
-        public int Unlocked()
-        {
-            return FUnlocked ? 1 : 0;
         }
 
         public int SetPageSize(string PaperName) { return 0; }
