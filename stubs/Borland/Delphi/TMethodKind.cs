@@ -3,6 +3,6 @@ namespace Borland.Delphi
 {
     public static class TMethodKind
     {
-        public const uint Static = 4;
+        public const uint Static = MethodKind.ClassProcedure;
     }
 }

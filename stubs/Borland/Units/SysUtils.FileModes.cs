@@ -3,7 +3,7 @@ namespace Borland.Vcl.Units
 {
     public sealed partial class SysUtils
     {
-        public const ushort fmOpenRead = 0x0000;
+        public const ushort fmOpenRead = Borland.Vcl.TFileStream.fmOpenRead;
         public const ushort fmShareDenyWrite = 0x0020;
     }
 }
