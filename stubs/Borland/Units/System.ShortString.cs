@@ -15,27 +15,16 @@ namespace Borland.Delphi.Units
                 Dest[I + 1] = (byte)S[I];
         }
 
-        /// <summary>Delphi's ShortString assignment: Target takes Source's length byte and characters.</summary>
+        /// <summary>Delphi's ShortString assignment: Target takes Source's length byte and characters (the assignment with a maximum length, at the longest ShortString).</summary>
         public static void __n09688b0716ad84475c4fbc4d(ref byte[] Target, byte[] Source)
         {
-            int Len = Source == null || Source.Length == 0 ? 0 : global::System.Math.Min((int)Source[0], Source.Length - 1);
-            if (Target == null || Target.Length < Len + 1)
-                Target = new byte[Len + 1];
-            Target[0] = (byte)Len;
-            for (int I = 1; I <= Len; I++)
-                Target[I] = Source[I];
+            __n11de0bb93e63e39de11bec31(ref Target, Source, 255);
         }
 
-        /// <summary>Delphi's ShortString to string: the characters after the length byte.</summary>
+        /// <summary>Delphi's ShortString to string: the characters after the length byte (ReadOf).</summary>
         public static string __n433a4fb8f6cf7cb9320e9275(byte[] Data)
         {
-            if (Data == null || Data.Length == 0)
-                return "";
-            int Len = global::System.Math.Min((int)Data[0], Data.Length - 1);
-            char[] Chars = new char[Len];
-            for (int I = 0; I < Len; I++)
-                Chars[I] = (char)Data[I + 1];
-            return new string(Chars);
+            return ReadOf(Data);
         }
     }
 }
