@@ -15,10 +15,15 @@ namespace Borland.Delphi.Units
                 Dest[I + 1] = (byte)S[I];
         }
 
-        /// <summary>Delphi's ShortString assignment: Target takes Source's length byte and characters (the assignment with a maximum length, at the longest ShortString).</summary>
+        /// <summary>Delphi's ShortString assignment: Target takes Source's length byte and characters.</summary>
         public static void __n09688b0716ad84475c4fbc4d(ref byte[] Target, byte[] Source)
         {
-            __n11de0bb93e63e39de11bec31(ref Target, Source, 255);
+            int Len = Source == null || Source.Length == 0 ? 0 : global::System.Math.Min((int)Source[0], Source.Length - 1);
+            if (Target == null || Target.Length < Len + 1)
+                Target = new byte[Len + 1];
+            Target[0] = (byte)Len;
+            for (int I = 1; I <= Len; I++)
+                Target[I] = Source[I];
         }
 
         /// <summary>Delphi's ShortString to string: the characters after the length byte (ReadOf).</summary>
