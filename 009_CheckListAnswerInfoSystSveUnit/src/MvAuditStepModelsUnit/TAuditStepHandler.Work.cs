@@ -17,7 +17,7 @@ namespace MvAuditStepModelsUnit
         /// <summary>The "when" entry WhenRef of year Year; nil when the year has no such entry.</summary>
         public static TShortStrMd FindWhenRef(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string WhenRef, int Year)
         {
-            TMd WhenList = AppStorageUnit.ModelManager.GetModelWithAddress(CompDataUnit.TCompData.MakeYearsStr(Year) + "/" + cWhenList);
+            TMd WhenList = FindWhenList(AppStorageUnit, Year);
             return WhenList == null ? null : WhenList.FindModel(WhenRef, false) as TShortStrMd;
         }
 
@@ -28,16 +28,7 @@ namespace MvAuditStepModelsUnit
         public static string GetPostTypeListText(BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit, string Post, TStepMd StepModel)
         {
             TPostMd PostMd = FindAuditPostModel(AppStorageUnit, Post, 1);
-            Borland.Vcl.TStringList Refs = new Borland.Vcl.TStringList();
-            Refs.CommaText = StepModel.PostTypeRefs;
-            string Result = "";
-            for (int I = 0; PostMd != null && I < Refs.Count; I++)
-            {
-                TShortStrMd Item = FindPostTypeItemModel(AppStorageUnit, PostMd, Refs.get_Strings(I), 1);
-                if (Item != null)
-                    Result += (Result == "" ? "" : ", ") + Item.ShortValue;
-            }
-            return Result;
+            return PostMd == null ? "" : GetPostTypeListText(AppStorageUnit, PostMd.PostTypeRef, StepModel.PostTypeRefs);
         }
     }
 }
