@@ -47,6 +47,15 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
+        public void TheProgramFileCarriesTheVersionAFileOfAnEarlierVersionIsConvertedTo()
+        {
+            // as TAuditApp.Version reads it when the program is the entry assembly
+            System.Diagnostics.FileVersionInfo Info = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(LogFunctionCount).Assembly.Location);
+            VersionUnit.TCyveviaAppVersion Version = new VersionUnit.TCyveviaAppVersion(Info.FileVersion, Info.ProductVersion);
+            Assert.NotEqual(Core.BuildVersionCompareResult.LessThan, Version.Internal.Compare(new Core.BuildVersion(2024, 1)));
+        }
+
+        [Fact]
         public void FunctionUseCountsAreKeptAcrossStarts()
         {
             string Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
