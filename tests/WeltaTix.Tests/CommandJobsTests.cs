@@ -148,5 +148,28 @@ namespace WeltaTix.Tests
             App.EnqueueCommand("ExecuteItemMdCommand", Found.GetAddress().GetAsString());
             Assert.NotNull(Item.GetAuditFormMd());
         }
+
+        class TShownViews : DataModelTypes.IViewManager
+        {
+            public readonly List<object> Models = new List<object>();
+            public void ShowView(DataModelTypes.IMEPModel AModel, object AOptions) { Models.Add(AModel); }
+            public void CloseView(DataModelTypes.TViewResult AResult) { }
+        }
+
+        [Fact]
+        public void TheRiskDialogsQueuedAuditStepViewShowsTheStepsOfItsPostOrOfTheLastVisited()
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            TShownViews Views = new TShownViews();
+            App.MainForm.ViewManager = Views;
+
+            // RiskDlgVM queues the first post of the chosen row; without a row, an empty post
+            App.EnqueueCommand("AuditStepViewCommand", "P7");
+            App.EnqueueCommand("AuditStepViewCommand", "");
+
+            Assert.Equal(new[] { "P7", "P7" }, Views.Models.Cast<MvAuditStepUnit.TMvAuditStepModel>().Select(m => m.Post).ToArray());
+            Assert.Equal("1", ((MvAuditStepUnit.TMvAuditStepModel)Views.Models[0]).Year);
+            Assert.Equal("P7", App.ActiveStorageUnit.LastVisitedPost);
+        }
     }
 }

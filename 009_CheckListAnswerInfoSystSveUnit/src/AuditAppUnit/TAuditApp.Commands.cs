@@ -19,7 +19,8 @@ namespace AuditAppUnit
 
         /// <summary>
         /// Queues the command: it runs after the caller is done (on the program's UI thread when there is one, else at
-        /// once), as a TQueueCommand ("ExecuteItemMdCommand" runs the navigation item at the address Param of the open document).
+        /// once), as a TQueueCommand ("ExecuteItemMdCommand" runs the navigation item at the address Param of the open document,
+        /// "AuditStepViewCommand" shows the audit steps of the post Param).
         /// </summary>
         public void EnqueueCommand(string CommandName, string Param)
         {
@@ -45,6 +46,19 @@ namespace AuditAppUnit
                 }
                 Command.Execute();
             }
+        }
+
+        /// <summary>
+        /// Shows the audit steps of the post (none given: the post last visited; the post last visited is then that one) of
+        /// the open document's current year (year "1", as the audit programme of the current year is found) in the main
+        /// form's view.
+        /// </summary>
+        public void ShowAuditStepView(string Post)
+        {
+            if (string.IsNullOrEmpty(Post))
+                Post = ActiveStorageUnit.LastVisitedPost;
+            ActiveStorageUnit.LastVisitedPost = Post;
+            Units.AuditAppUnit.NewMainForm.ViewManager.ShowView(new MvAuditStepUnit.TMvAuditStepModel(ActiveStorageUnit.AuditManager, "1", Post), null);
         }
 
         /// <summary>Shows the bureau's status of the open document's client (its operation).</summary>

@@ -4,7 +4,8 @@ namespace CommandQueueUnit
 {
     /// <summary>
     /// A command of the application object's queue (TAuditApp.EnqueueCommand): its name and parameter. Executed, it runs
-    /// on the open document: "ExecuteItemMdCommand" runs the navigation item at the address Param; a command of another
+    /// on the open document: "ExecuteItemMdCommand" runs the navigation item at the address Param, "AuditStepViewCommand" shows the audit steps
+    /// of the post Param (as the audit step view command does); a command of another
     /// name is logged as not run (no part holds it).
     /// </summary>
     [Borland.Delphi.TUnitName("CommandQueueUnit")]
@@ -31,6 +32,8 @@ namespace CommandQueueUnit
                 if (Item != null)
                     Item.Execute();
             }
+            else if (CommandName == "AuditStepViewCommand" && FAuditApp != null && FAuditApp.ActiveStorageUnit != null)
+                FAuditApp.ShowAuditStepView(Param);
             else
                 TLog.Msg(TLog.fb.bop, "{2A7D9C41-5E3B-4F80-B6A2-9D1C0E7F4B52}", TLogLevel.llNormal, TLogType.ltInfo, "EnqueueCommand: " + CommandName + " (" + Param + ") not run");
         }

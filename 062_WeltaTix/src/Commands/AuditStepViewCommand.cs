@@ -1,6 +1,3 @@
-using AuditStorageUnit;
-using MvAuditStepUnit;
-
 namespace WeltaTix.Commands
 {
     /// <summary>
@@ -17,13 +14,7 @@ namespace WeltaTix.Commands
         public override void Execute(object parameter)
         {
             Classes.Log.Msg("{6B1F0C2E-93D4-4A57-8E26-F1A7C3D5B904}", LogNetUnit.TLogLevel.Level0, LogNetUnit.TLogType.Normal, "=> AuditStepViewCommand");
-            TAuditStorageUnit auditStorageUnit = App.auditApp.ActiveStorageUnit;
-            string post = parameter as string;
-            if (string.IsNullOrEmpty(post))
-                post = GetCurrentAuditPost();
-            auditStorageUnit.LastVisitedPost = post;
-            TMvAuditStepModel model = new TMvAuditStepModel(auditStorageUnit.AuditManager, "1", post);
-            App.auditApp.MainForm.ViewManager.ShowView(model, null);
+            App.auditApp.ShowAuditStepView(parameter as string);
             Classes.Log.Msg("{0D8E4A73-2C6B-4F19-A5E0-7B3C9D1F6E28}", LogNetUnit.TLogLevel.Level0, LogNetUnit.TLogType.Normal, "AuditStepViewCommand =>");
         }
 
