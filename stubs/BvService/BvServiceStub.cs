@@ -42,7 +42,7 @@ namespace BvService
         /// <summary>Registers a company, so api/basicinformation knows its organisation number.</summary>
         public void RegisterCompany(string orgnr, string name)
         {
-            RegisterCompany(new JObject { ["orgnr"] = orgnr, ["namn"] = name });
+            RegisterCompany(new JObject { ["orgnr"] = orgnr, ["Namn"] = name });
         }
 
         /// <summary>Registers a company's basic information as api/basicinformation answers it (its "orgnr", representatives, financial periods ...).</summary>

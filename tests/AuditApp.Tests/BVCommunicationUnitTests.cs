@@ -79,7 +79,7 @@ namespace AuditApp.Tests
             IJsonObject Json = Bv.GetBasicInformation("556677-8899");
 
             Assert.Equal(TBvConnectionUrl.cuProduction, Bv.BVConnectionState);
-            Assert.Equal("Exempel AB", Json.GetValue("namn"));
+            Assert.Equal("Exempel AB", Json.GetValue("Namn"));
         }
 
         [Fact]
@@ -117,7 +117,7 @@ namespace AuditApp.Tests
             Bv.Init();
 
             Assert.Equal(TBvConnectionUrl.cuTest, Bv.BVConnectionState);
-            Assert.Equal("Exempel AB", Bv.GetBasicInformation("5566778899").GetValue("namn"));
+            Assert.Equal("Exempel AB", Bv.GetBasicInformation("5566778899").GetValue("Namn"));
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace dotNetHttph.Tests
                 int status = httph.SendRequest("GET", "api/basicinformation/5566778899", "", out string response);
 
                 Assert.Equal(200, status);
-                Assert.Equal("Exempel AB", (string)JObject.Parse(response)["namn"]);
+                Assert.Equal("Exempel AB", (string)JObject.Parse(response)["Namn"]);
             }
         }
 
