@@ -6,6 +6,7 @@ using DGDStreamUnit;
 using DocumentGeneratorModelManagerUnit;
 using NjXMLStyleManagerUnit;
 using TreeNodeDataUnit;
+using TreeNodeHeadFootGroupDataUnit;
 using WordProcessorModelUnit;
 
 namespace DocumentGeneratorModelUnit
@@ -77,7 +78,7 @@ namespace DocumentGeneratorModelUnit
         /// <summary>
         /// Writes the template as the report compiler reads it: a zip of content.xml (the content of every template
         /// node, depth first, in the office body) and styles.xml (the "Standard" master page on the page bounds of the
-        /// template's root).
+        /// template's root, with the header and footer of its header/footer group).
         /// </summary>
         public void WriteCompilerTemplate(string aFileName)
         {
@@ -95,6 +96,12 @@ namespace DocumentGeneratorModelUnit
                 .AppendChild(Styles.CreateElement("style", "master-page", TNjXMLStyleManager.StyleNamespaceURI));
             MasterPage.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "Standard");
             MasterPage.SetAttribute("page-master-name", TNjXMLStyleManager.StyleNamespaceURI, "pm1");
+            TTreeNodeHeadFootGroupData HeadFootGroup = TTreeNodeHeadFootGroupData.Find(Root);
+            if (HeadFootGroup != null)
+            {
+                WriteNode(HeadFootGroup.Header, (XmlElement)MasterPage.AppendChild(Styles.CreateElement("style", "header", TNjXMLStyleManager.StyleNamespaceURI)));
+                WriteNode(HeadFootGroup.Footer, (XmlElement)MasterPage.AppendChild(Styles.CreateElement("style", "footer", TNjXMLStyleManager.StyleNamespaceURI)));
+            }
             using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
             {
                 Zip.AddEntry("content.xml", Content.OuterXml, System.Text.Encoding.UTF8);
@@ -123,6 +130,9 @@ namespace DocumentGeneratorModelUnit
 
         internal static void WriteNode(TTreeNodeData aNode, XmlElement aBody)
         {
+            // the header/footer group's header and footer go to the master page, not the body
+            if (aNode is TTreeNodeHeadFootGroupData)
+                return;
             if (aNode.NodeElement != null)
             {
                 foreach (XmlNode child in ((XmlNode)aNode.NodeElement.GetDOMNode()).ChildNodes)
