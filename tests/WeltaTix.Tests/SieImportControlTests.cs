@@ -7,8 +7,11 @@ using AccountsManagerInterfaceUnit;
 using AccountsManagerWorkerThreadUnit;
 using AMConstantsUnit;
 using AuditStorageUnit;
+using BaseAppStorageUnit;
+using Borland.Delphi;
 using ISieImportControlServiceUnit;
 using ServiceProviderUnit;
+using SieImportUnit;
 using SieModelUnit;
 using SieReaderMessagesUnit;
 using SieReaderUnit;
@@ -119,6 +122,73 @@ namespace WeltaTix.Tests
             }
             finally
             {
+                AM.CloseDB();
+            }
+        }
+
+        /// <summary>The start's control with its dialogs answered (their WPF does not run here): the checks are SieImportControl's.</summary>
+        class AnsweredControl : ISieImportControlService
+        {
+            readonly SieImportControl Control = new SieImportControl();
+            public bool Answer;
+            public List<TSieImportError> Asked, Informed;
+            public void MoveErrorToTotal(List<TSieImportError> E, List<TSieImportError> T) => Control.MoveErrorToTotal(E, T);
+            public bool CheckSieModelBalance(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M) => Control.CheckSieModelBalance(T, A, M);
+            public bool CheckSIEModelKTYP(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M) => Control.CheckSIEModelKTYP(T, A, M);
+            public void CheckBalanceError(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M) => Control.CheckBalanceError(T, A, M);
+            public bool CheckSieFileAndAccountsManagerBalances(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M) => Control.CheckSieFileAndAccountsManagerBalances(T, A, M);
+            public void CheckDuplicateVouchers(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M, TDateTime B, TDateTime E) => Control.CheckDuplicateVouchers(T, A, M, B, E);
+            public bool CheckJournalEntriesBalances(List<TSieImportError> T, TBaseAppStorageUnit A, TSieModel M) => Control.CheckJournalEntriesBalances(T, A, M);
+            public bool ShowSieImportControlDialog(List<TSieImportError> E, TBaseAppStorageUnit A, string F, bool C, TSieImportControlTabIndex S) { Asked = new List<TSieImportError>(E); return Answer; }
+            public List<IJournalImportInfo> GetJournalInfoList(TSieModel M, int Y) => Control.GetJournalInfoList(M, Y);
+            public void ShowImportInfoDlg(TBaseAppStorageUnit A, List<TSieImportError> E, string F, List<IJournalImportInfo> V) { Informed = E; }
+            public IImportHistory NewImportHistory() => Control.NewImportHistory();
+            public IJournalImportInfo NewJournalImportInfo(string J) => Control.NewJournalImportInfo(J);
+        }
+
+        [Fact]
+        public void TheSieImportAsksTheRegisteredControlAndStopsWhenItsDialogIsCancelled()
+        {
+            AnsweredControl Control = new AnsweredControl();
+            TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(Control);
+            TAuditStorageUnit Document = new TAuditStorageUnit();
+            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            IAccountsManager AM = Document.AccountsManager;
+            AM.Init(Path.Combine(Dir, "accounts.db"), true, 1053, TAMDbType.adtSQLite);
+            try
+            {
+                IFinancialYear Year2023 = AM.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+                AM.AddOrModifyFinancialYear(Year2023);
+                IFinancialYear Year2024 = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+                AM.AddOrModifyFinancialYear(Year2024);
+                IAccount Cash = AddAccount(AM, "1910", "Kassa", TAccountType.atBalanceSheet);
+                SetBalance(AM, Cash, Year2023, 0m, 100m);
+                SetBalance(AM, Cash, Year2024, 100m, 100m);
+                // the file opens 2024 with 150 where last year closed with 100
+                string FileName = Path.Combine(Dir, "import.se");
+                File.WriteAllText(FileName,
+                    "#FLAGGA 0\r\n#SIETYP 4\r\n#RAR 0 20240101 20241231\r\n#RAR -1 20230101 20231231\r\n" +
+                    "#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#KONTO 3010 \"Forsaljning\"\r\n#KTYP 3010 I\r\n#IB 0 1910 150.00\r\n" +
+                    "#VER A 1 20240105 \"Forsaljning\"\r\n{\r\n#TRANS 1910 {} 200.00\r\n#TRANS 3010 {} -200.00\r\n}\r\n", new UTF8Encoding(true));
+
+                Assert.False(TSieFileReader.Import(Document, TSieImportType.sitDefault, FileName, false));
+                Assert.Equal("1910", Assert.IsType<SieOpeningDiffFinacialYearError>(Assert.Single(Control.Asked)).Account);
+                Assert.Null(AM.GetAccount("3010"));
+                Assert.Empty(Document.AuditManager.InsertImportControlModel().ImportHistory);
+
+                // answered "import": transferred, and the import with what its checks found is in the history
+                Control.Answer = true;
+                Assert.True(TSieFileReader.Import(Document, TSieImportType.sitDefault, FileName, false));
+                Assert.NotNull(AM.GetAccount("3010"));
+                IImportHistory History = Assert.Single(Document.AuditManager.InsertImportControlModel().ImportHistory);
+                Assert.Contains(History.Errors, E => E is SieOpeningDiffFinacialYearError);
+                Assert.Same(Control.Informed[0], History.Errors[0]);
+                Assert.Equal("A", Assert.Single(History.JournalInfos).JournalId);
+            }
+            finally
+            {
+                TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(null);
                 AM.CloseDB();
             }
         }

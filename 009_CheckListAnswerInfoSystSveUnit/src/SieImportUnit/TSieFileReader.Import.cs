@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Borland.Delphi;
 using Borland.Vcl;
+using ISieImportControlServiceUnit;
 using StorageTypes;
 
 namespace SieImportUnit
@@ -22,8 +24,9 @@ namespace SieImportUnit
         /// <summary>
         /// Reads the SIE file (any SIE type) and transfers its years, accounts, balances and journal entries into the
         /// document's accounts database; the file's name, check sum and the date are kept in the fundamental data. False,
-        /// with the reader's critical errors shown, when the file cannot be imported. Flag is handed on by nothing (what it
-        /// switches stands nowhere).
+        /// with the reader's critical errors shown, when the file cannot be imported, or when the user cancels at the
+        /// registered import control's dialog (its checks run before the transfer and after it). Flag is handed on by
+        /// nothing (what it switches stands nowhere).
         /// </summary>
         public static bool Import(AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, TSieImportType ImportType, string FileName, bool Flag)
         {
@@ -45,6 +48,12 @@ namespace SieImportUnit
                 CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 0, Text.ToString(), "", "");
                 return false;
             }
+            // the import control the program's start registers (none on a bare Delphi side): the file's checks before the
+            // transfer, each answered "cancel" (false) stops the import
+            ISieImportControlService Control = ServiceProviderUnit.TServiceProvider.GetInstance().GetServices<ISieImportControlService>();
+            List<TSieImportError> Errors = new List<TSieImportError>();
+            if (Control != null && !CheckBeforeTransfer(Control, Errors, AuditStorageUnit, Model))
+                return false;
             AccountsManagerInterfaceUnit.IAccountsManager AccountsManager = AuditStorageUnit.AccountsManager;
             AccountsManager.StopObservers();
             try
@@ -65,7 +74,44 @@ namespace SieImportUnit
             CompDataUnit.TCompData.SetFileImport_CheckSum(AuditStorageUnit, Cyvevia.Security.Crc32.Crc(FileName));
             CompDataUnit.TCompData.SetFileImport_DateOfFileImport(AuditStorageUnit, Borland.Vcl.Units.SysUtils.Now());
             AuditStorageUnit.AnythingChanged = true;
+            if (Control != null)
+                CheckAfterTransfer(Control, Errors, AuditStorageUnit, Model);
             return true;
+        }
+
+        /// <summary>
+        /// The file's opening balances against its years before, its account types, its balances against the document's
+        /// stored years and its vouchers' balances; false when the user cancelled at a dialog that showed what they found.
+        /// </summary>
+        static bool CheckBeforeTransfer(ISieImportControlService Control, List<TSieImportError> Errors, AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, SieModelUnit.TSieModel Model)
+        {
+            if (!Control.CheckSieModelBalance(Errors, AuditStorageUnit, Model) || !Control.CheckSIEModelKTYP(Errors, AuditStorageUnit, Model))
+                return false;
+            List<TSieImportError> YearErrors = new List<TSieImportError>();
+            if (!Control.CheckSieFileAndAccountsManagerBalances(YearErrors, AuditStorageUnit, Model) && YearErrors.Count > 0 &&
+                !Control.ShowSieImportControlDialog(YearErrors, AuditStorageUnit, Model.SourceFileName, false, TSieImportControlTabIndex.None))
+                return false;
+            Control.MoveErrorToTotal(YearErrors, Errors);
+            return Control.CheckJournalEntriesBalances(Errors, AuditStorageUnit, Model);
+        }
+
+        /// <summary>
+        /// The accounts database's checks of what was transferred (account sums that are not zero, vouchers stored twice in
+        /// the file's last year); the import with all that its checks found goes into the document's import history and is
+        /// shown.
+        /// </summary>
+        static void CheckAfterTransfer(ISieImportControlService Control, List<TSieImportError> Errors, AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, SieModelUnit.TSieModel Model)
+        {
+            SieModelPart2Unit.TFinancialYear LastYear = Model.FinancialYearCollection.GetLastFinancialYear();
+            Control.CheckBalanceError(Errors, AuditStorageUnit, Model);
+            Control.CheckDuplicateVouchers(Errors, AuditStorageUnit, Model, LastYear.BeginningDate, LastYear.EndDate);
+            IImportHistory History = Control.NewImportHistory();
+            History.FileName = Model.SourceFileName;
+            History.ImportDate = Borland.Vcl.Units.SysUtils.Now();
+            History.Errors.AddRange(Errors);
+            History.JournalInfos.AddRange(Control.GetJournalInfoList(Model, LastYear.UniqueId2));
+            AuditStorageUnit.AuditManager.InsertImportControlModel().ImportHistory.Add(History);
+            Control.ShowImportInfoDlg(AuditStorageUnit, Errors, Model.SourceFileName, History.JournalInfos);
         }
 
         /// <summary>
