@@ -109,4 +109,65 @@ namespace WeltaTix.Dialogs.SendToSupportDlg
 
 		#endregion
 	}
+
+	/// <summary>
+	/// The send-to-support dialog's model: the files to send (the open document's file first), the customer number, the
+	/// recipient at support and a comment. Send hands each listed file, its name and its content, to the support service
+	/// through SupportClient, at the address the settings give ([Support] ServiceUrl; this machine when unset).
+	/// </summary>
+	public class SendToSupportViewModel : ViewModelBase
+	{
+		public const string cSettingsSection = "Support";
+		const string cLocalServiceUrl = "http://127.0.0.1/soap/ISupport";
+
+		public SendToSupportViewModel(TBaseAppStorageUnit appStorageUnit)
+		{
+			// A document not yet saved has no file ("") and the list starts empty.
+			AuditStorageUnit.TAuditStorageUnit document = appStorageUnit as AuditStorageUnit.TAuditStorageUnit;
+			FileList = AuditSupportFile.GetFileList(document != null ? document.FileName : "", new ObservableCollection<AuditSupportFile>());
+		}
+
+		public ObservableCollection<AuditSupportFile> FileList { get; private set; }
+		public AuditSupportFile SelectedFile { get; set; }
+		public string Customer { get; set; }
+		public string Recipient { get; set; }
+		public string Comment { get; set; }
+
+		public static string ServiceUrl
+		{
+			get { return CYVEVIASettingsUnit.TMEPSettings.GetInstance().ReadString(cSettingsSection, "ServiceUrl", cLocalServiceUrl, false); }
+		}
+
+		public void AddFile(string fileName)
+		{
+			AuditSupportFile.AddToFileList(fileName, FileList);
+		}
+
+		public void RemoveSelectedFile()
+		{
+			if (SelectedFile != null)
+				FileList.Remove(SelectedFile);
+		}
+
+		/// <summary>
+		/// Uploads each listed file on its own (UploadStandaloneFile), the program's name as the system; a file that
+		/// cannot be read or a service that does not answer raises.
+		/// </summary>
+		public void Send()
+		{
+			var client = new WeltaTix.SupportService.SupportClient(new BasicHttpBinding(), new EndpointAddress(ServiceUrl));
+			try
+			{
+				foreach (AuditSupportFile file in FileList)
+					client.UploadStandaloneFile(Properties.Resources.StartMasterPage_ApplicationName, Customer, Recipient, Comment,
+						file.FileName, File.ReadAllBytes(Path.Combine(file.Directory, file.FileName)));
+				client.Close();
+			}
+			catch
+			{
+				client.Abort();
+				throw;
+			}
+		}
+	}
 }
