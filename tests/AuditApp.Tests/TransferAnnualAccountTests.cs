@@ -116,7 +116,6 @@ namespace AuditApp.Tests
             Years.AddModel(new TMd("current"), false);
             ((TMvFormItemMd)Document.GetTreeModel(true).AddModel(new TMvFormItemMd("TMvFundamentalDataModel", "fundamental data", "Grunddata", 3, "{6AC1E4B7-9A1F-4F57-8B8A-2D2D1E7B9C11}", false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways), false)).Execute();
             Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Document.InitAccountsManager((TAccountsManager)Document.AccountsManager, true);
             IAccountsManager AM = Document.AccountsManager;
             AM.AddOrModifyFinancialYear(AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31)));
             AddEntry(AM, new DateTime(2024, 3, 1), AddAccount(AM, "1510", "Kundfordringar"), AddAccount(AM, "3010", "Försäljning"), 10m);

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using AccountsManagerInterfaceUnit;
+using AccountsManagerWorkerThreadUnit;
 using AuditAppUnit;
 using AuditStorageUnit;
 using AuditWpRoutinesUnit;
@@ -48,6 +50,8 @@ namespace WeltaTix.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Library);
             TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Library, false);
             TMEPMessages.SetInterface(Answers);
+            // as App.init() registers it: the document's accounts database is set up before its row managers are read
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(true);
             NavigationViewInterface.TNavigationViewServices.NavigationView = new WeltaTix.ViewModel.NavigationViewModel();
             App = new AuditApp();
             AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
@@ -64,6 +68,7 @@ namespace WeltaTix.Tests
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
             NavigationViewInterface.TNavigationViewServices.NavigationView = null;
             TMEPMessages.SetInterface(null);
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
             if (Directory.Exists(Library))
                 Directory.Delete(Library, true);
@@ -135,6 +140,8 @@ namespace WeltaTix.Tests
 
             AccountRows.TDataRowManager BalanceSheet = (AccountRows.TDataRowManager)Document.AccountRowModelManager.FindRowManager("BalanceSheet");
             Assert.Equal("Cash", ((AccountRows.TDataRow)BalanceSheet.FindRow("{A1}")).Caption);
+            // made over the document's accounts (as yet none)
+            Assert.Equal(0, BalanceSheet.AccountList.GetAccounts("", "").Count);
             Assert.Equal("Kontoplan.arm", Document.GetMetadataValue(TReMetaData.mdAccountsManagerTemplateName));
 
             TStepMd Step = (TStepMd)TAuditStepHandler.FindAuditStepListModelUnderPost(Document, "10", 1).FindModel("{S1}", false);
@@ -146,6 +153,21 @@ namespace WeltaTix.Tests
             Assert.NotNull(TWpRoutines.GetTemplateFromTemplateDocIdGuid(Document, "{G1}"));
             Assert.Equal(1, ((TorvaVio.TMEPModelManager)Document.WpModelManager).ModelsCount);
             Assert.True(Document.AnythingChanged);
+        }
+
+        [Fact]
+        public void TheRowsOfARowManagerTemplateHoldTheAccountsOfTheDocumentsAccountsDatabaseInTheirIntervals()
+        {
+            FillLibrary();
+            Assert.True(NewDocument(Form => Form.CancelButton));
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            IAccount Account = Document.AccountsManager.NewAccount();
+            Account.AccountId = "1910";
+            Document.AccountsManager.AddOrModifyAccount(Account);
+
+            Assert.True(Document.UpdateRowManagerTemplate("Kontoplan.arm", false));
+            AccountRows.TDataRow Cash = (AccountRows.TDataRow)((AccountRows.TDataRowManager)Document.AccountRowModelManager.FindRowManager("BalanceSheet")).FindRow("{A1}");
+            Assert.Equal("1910", Cash.AccountIntervals[0].RowAccountList[0].AccountId);
         }
 
         [Fact]

@@ -29,12 +29,13 @@ namespace AuditStorageUnit
         }
 
         /// <summary>
-        /// Opens aAccountsManager over a database in the temporary folder (a new one when aCreateDb) and gives the account
-        /// row managers the accounts as their main account list.
+        /// Opens aAccountsManager over a SQLite database of its own in the temporary folder (a new one when aCreateDb; LCID
+        /// 1053, as the program's accounts databases are stored) and gives the account row managers the accounts as their
+        /// main account list.
         /// </summary>
         public void InitAccountsManager(AccountsManagerUnit.TAccountsManager aAccountsManager, bool aCreateDb)
         {
-            aAccountsManager.Init(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".db"), aCreateDb, (uint)System.Globalization.CultureInfo.CurrentCulture.LCID, AMConstantsUnit.TAMDbType.adtSQLite, "", false);
+            aAccountsManager.Init(System.IO.Path.Combine(CyveviaSystemUtils.TFileUtils.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".db"), aCreateDb, 1053, AMConstantsUnit.TAMDbType.adtSQLite, "", false);
             AccountRowModelManager.AccountList = new MainAccountListUnit.TMainAccountList(aAccountsManager);
         }
     }

@@ -1,4 +1,3 @@
-using System.IO;
 using AccountsManagerInterfaceUnit;
 
 namespace AuditStorageUnit
@@ -9,8 +8,8 @@ namespace AuditStorageUnit
 
         /// <summary>
         /// The document's accounts database: the accounts manager among the storage unit's model managers (written into the
-        /// storage file with the document). A document whose manager has no database yet gets a new SQLite database in a
-        /// working folder of its own, made the first time it is asked for.
+        /// storage file with the document). A document whose manager has no database yet is set up by InitAccountsManager
+        /// (a new database, the account row managers' account list) the first time it is asked for.
         /// </summary>
         public IAccountsManager AccountsManager
         {
@@ -18,11 +17,7 @@ namespace AuditStorageUnit
             {
                 AccountsManagerUnit.TAccountsManager Manager = (AccountsManagerUnit.TAccountsManager)StorageUnit.InsertModelManager(typeof(AccountsManagerUnit.TAccountsManager));
                 if (Manager.GetDatabaseFilename() == "")
-                {
-                    string Dir = Path.Combine(Path.Combine(CyveviaSystemUtils.TFileUtils.GetTempPath(), "AuditDocuments"), System.Guid.NewGuid().ToString("N"));
-                    Directory.CreateDirectory(Dir);
-                    ((IAccountsManager)Manager).Init(Path.Combine(Dir, "accounts.db"), true, 1053, AMConstantsUnit.TAMDbType.adtSQLite);
-                }
+                    InitAccountsManager(Manager, true);
                 return Manager;
             }
         }
