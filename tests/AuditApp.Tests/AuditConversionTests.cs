@@ -20,6 +20,13 @@ namespace AuditApp.Tests
         readonly AuditAppUnit.TAuditApp OldApp = AuditAppUnit.Units.AuditAppUnit.AuditApp;
         readonly TDelphiUnity OldUnity = TDelphiUnity.FInstance;
 
+        public AuditConversionTests()
+        {
+            // as the start registers it: a document's row managers are made over its accounts database
+            TDelphiUnity.FInstance = new TDelphiUnity();
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
+        }
+
         class MessageRecorder : CYVEVIAMessagesUnit.Interface.IMEPMessages
         {
             public readonly List<int> Shown = new List<int>();
@@ -105,7 +112,6 @@ namespace AuditApp.Tests
             const string NewRow = "{092823C5-2D81-471C-AC7D-BABCCCD49234}";
             const string Changed = "{77E19712-0912-45A7-ACA6-9521824C6C68}";
             SetProgramVersion("2024.1.0.0");
-            TDelphiUnity.FInstance = new TDelphiUnity();
             TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(TAuditConversionSve));
             using (BalanceSheetDocument D = new BalanceSheetDocument(2021, "2081"))
             {

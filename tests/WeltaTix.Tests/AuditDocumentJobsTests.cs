@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AccountRows;
+using AccountsManagerInterfaceUnit;
 using AuditAppUnit;
 using AuditStorageUnit;
 using BaseAppStorageUnit;
@@ -36,6 +38,8 @@ namespace WeltaTix.Tests
             TMEPMessages.SetInterface(Answers);
             // as the main window's content view model registers its navigation panel
             NavigationViewInterface.TNavigationViewServices.NavigationView = Navigation;
+            // as App.init() registers it: the accounts database's calls run on the caller's thread
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             // as App.init(): the application object is the units' one, then Init makes the main form on the start page
             App = new AuditApp();
             AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
@@ -81,6 +85,35 @@ namespace WeltaTix.Tests
             Assert.Equal(new[] { "Planering" }, Navigation.Items.Select(i => i.Caption).ToArray());
             Assert.Equal(Path.Combine(Dir, "Bolaget.wka"), Opened.FileName);
             Assert.False(App.ShowStartPage);
+            Assert.False(Opened.AnythingChanged);
+        }
+
+        [Fact]
+        public void ADocumentSavedIsOpenedAgainWithItsAccountsAndItsRowManagersHoldingThemInTheirIntervals()
+        {
+            Assert.True(App.NewAppDocument());
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            // the row managers taken in before the accounts (as the template guide does)
+            TDataRowManager BalanceSheet = new TDataRowManager(Document.AccountRowModelManager.AccountList, Document.AccountRowModelManager);
+            BalanceSheet.Id = TAuditStorageUnit.cBalanceSheet;
+            TDataRow Cash = new TDataRow(BalanceSheet);
+            Cash.Id = "{A1}";
+            Cash.Caption = "Kassa";
+            Cash.AddAccountInterval("1900-1999");
+            Document.AccountRowModelManager.AddModel(BalanceSheet);
+            IAccount Account = Document.AccountsManager.NewAccount();
+            Account.AccountId = "1910";
+            Document.AccountsManager.AddOrModifyAccount(Account);
+            Document.FileName = Path.Combine(Dir, "Bolaget.wka");
+            Assert.True(App.WriteAll(true, false, Document, true));
+            App.DeleteAll(true);
+
+            TAuditStorageUnit Opened = App.ReadAll(Path.Combine(Dir, "Bolaget.wka"));
+            Assert.Equal("1910", Opened.AccountsManager.GetAccount("1910").AccountId);
+            TDataRow Row = (TDataRow)((TDataRowManager)Opened.AccountRowModelManager.FindRowManager(TAuditStorageUnit.cBalanceSheet)).FindRow("{A1}");
+            Assert.Equal("Kassa", Row.Caption);
+            Assert.Equal("1900-1999", Row.AccountIntervals[0].Interval);
+            Assert.Equal("1910", Row.AccountIntervals[0].RowAccountList[0].AccountId);
             Assert.False(Opened.AnythingChanged);
         }
 

@@ -16,6 +16,19 @@ namespace AccountsManagerUnit
     {
         static readonly List<object> FReading = new List<object>();
 
+        /// <summary>The class reference the storage entry factory makes the entries of this kind by.</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class ClassRef : StorageTypes.TStorageReadEntry.__n7c7a6a82ae39d148cbf8c363
+        {
+            public static readonly ClassRef Instance = new ClassRef();
+
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TAMStorageReadEntry).TypeHandle;
+                FClassParent = __nb235c1e93c71e7796b98d39c;
+            }
+        }
+
         public TAMStorageReadEntry(IXMLEntryType aIndexNode, StorageTypes.TStorageMetaData MetaData) : base(aIndexNode, MetaData)
         {
         }

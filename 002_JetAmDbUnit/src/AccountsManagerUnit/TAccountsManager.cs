@@ -93,6 +93,8 @@ namespace AccountsManagerUnit
 					{
 						SysUtils.DeleteFile(AFileName);
 					}
+					// the database the storage file holds is written there (ReadFromStream_)
+					FAccountsDatabase.FDbPath = AFileName;
 				}
 			}
 			else

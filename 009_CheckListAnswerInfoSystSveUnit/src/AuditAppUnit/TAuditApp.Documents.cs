@@ -64,13 +64,18 @@ namespace AuditAppUnit
 
         /// <summary>
         /// Sets up a model manager a document's storage unit takes in: the account row model manager finds its row manager
-        /// templates in the template library and, for the program's own templates, in the program's folder.
+        /// templates in the template library and, for the program's own templates, in the program's folder; the accounts
+        /// manager gets the document's accounts database (InitAccountsManager: while the storage file is read, the one
+        /// the file holds is read into it).
         /// </summary>
         public void InitModelManager(object ModelManager)
         {
             AccountRowModelManagerUnit.TAccountRowModelManager RowModelManager = ModelManager as AccountRowModelManagerUnit.TAccountRowModelManager;
             if (RowModelManager != null)
                 RowModelManager.set_OnGetTemplatePaths(GetTemplatePaths);
+            AccountsManagerUnit.TAccountsManager AccountsManager = ModelManager as AccountsManagerUnit.TAccountsManager;
+            if (AccountsManager != null)
+                ((AuditStorageUnit.TAuditStorageUnit)AccountsManager.StorageUnit.Owner).InitAccountsManager(AccountsManager, true);
         }
 
         void GetTemplatePaths(object Sender, Borland.Vcl.TStrings Paths)

@@ -2,10 +2,18 @@ namespace AuditStorageUnit
 {
     public partial class TAuditStorageUnit
     {
-        /// <summary>The document's account row managers (balance sheet, income statement ...).</summary>
+        /// <summary>
+        /// The document's account row managers (balance sheet, income statement ...). They are made over the document's
+        /// accounts, which are taken in first: the storage file holds them before the row managers, whose intervals take
+        /// the accounts when they are read.
+        /// </summary>
         public AccountRowModelManagerUnit.TAccountRowModelManager AccountRowModelManager
         {
-            get { return (AccountRowModelManagerUnit.TAccountRowModelManager)StorageUnit.InsertModelManager(typeof(AccountRowModelManagerUnit.TAccountRowModelManager)); }
+            get
+            {
+                AccountsManagerInterfaceUnit.IAccountsManager Accounts = AccountsManager;
+                return (AccountRowModelManagerUnit.TAccountRowModelManager)StorageUnit.InsertModelManager(typeof(AccountRowModelManagerUnit.TAccountRowModelManager));
+            }
         }
 
         /// <summary>The ids of the row managers of the document's balance sheet and income statement.</summary>

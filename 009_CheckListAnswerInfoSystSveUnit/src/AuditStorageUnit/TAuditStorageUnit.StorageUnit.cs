@@ -12,6 +12,8 @@ namespace AuditStorageUnit
         static TAuditStorageUnit()
         {
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AuditModelManagerUnit.TAuditModelManagerReadEntry.EntryType, AuditModelManagerUnit.TAuditModelManagerReadEntry.__Class.cgc, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry("accounts-manager-package", AccountsManagerUnit.TAMStorageReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry.EntryType, AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry.ClassRef.Instance, false);
         }
 
         public TAuditStorageUnit()

@@ -11,6 +11,21 @@ namespace AccountRowModelManagerUnit
     [Borland.Delphi.TUnitName("AccountRowModelManagerUnit")]
     public class TAccountRowModelManagerReadEntry : TStorageReadEntry
     {
+        public const string EntryType = "AccountRowModelManager";
+
+        /// <summary>The class reference the storage entry factory makes the entries of this kind by.</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class ClassRef : __n7c7a6a82ae39d148cbf8c363
+        {
+            public static readonly ClassRef Instance = new ClassRef();
+
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TAccountRowModelManagerReadEntry).TypeHandle;
+                FClassParent = __nb235c1e93c71e7796b98d39c;
+            }
+        }
+
         static TAccountRowModelManagerReadEntry()
         {
             TStorageEntryFactory.RegisterEntry(AccountRows.TDataRowManager.MetaTDataRowManager.Instance.GetRMKind(), AccountRows.TDataRowManager.TReadEntry.MetaTReadEntry.Instance, false);
