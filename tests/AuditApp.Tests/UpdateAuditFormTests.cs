@@ -40,6 +40,8 @@ namespace AuditApp.Tests
             CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", FDir, false);
             AuditAppUnit.Units.AuditAppUnit.NewMainForm = new MvMainFormUnit.TMvMainForm();
             TMEPMessages.SetInterface(FMessages);
+            // the accounts database a saved document holds needs the worker-thread feature, which the start registers
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
         }
 
         public void Dispose()

@@ -43,6 +43,8 @@ namespace WeltaTix.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Library);
             TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Library, false);
             TMEPMessages.SetInterface(new TAnswers());
+            // the accounts database a saved document holds needs the worker-thread feature, which the start registers
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             NavigationViewInterface.TNavigationViewServices.NavigationView = new WeltaTix.ViewModel.NavigationViewModel();
             App = new AuditApp();
             AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
