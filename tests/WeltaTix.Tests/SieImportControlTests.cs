@@ -70,6 +70,24 @@ namespace WeltaTix.Tests
             return Model;
         }
 
+        /// <summary>A document of the years 2024 (current) and 2023, its accounts database holding both and the cash account 1910 closing both with 100.</summary>
+        TAuditStorageUnit CashDocument(out IAccountsManager AM)
+        {
+            TAuditStorageUnit Document = new TAuditStorageUnit();
+            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            AM = Document.AccountsManager;
+            AM.Init(Path.Combine(Dir, "accounts.db"), true, 1053, TAMDbType.adtSQLite);
+            IFinancialYear Year2023 = AM.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            AM.AddOrModifyFinancialYear(Year2023);
+            IFinancialYear Year2024 = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            AM.AddOrModifyFinancialYear(Year2024);
+            IAccount Cash = AddAccount(AM, "1910", "Kassa", TAccountType.atBalanceSheet);
+            SetBalance(AM, Cash, Year2023, 0m, 100m);
+            SetBalance(AM, Cash, Year2024, 100m, 100m);
+            return Document;
+        }
+
         [Fact]
         public void TheRegisteredControlListsTheFilesDuplicateVoucherAndItsAccountTheAccountsDatabaseDoesNotKnow()
         {
@@ -78,21 +96,10 @@ namespace WeltaTix.Tests
             ISieImportControlService Control = TServiceProvider.GetInstance().GetServices<ISieImportControlService>();
 
             // the document: its years 2024 (current) and 2023, its accounts database holding both
-            TAuditStorageUnit Document = new TAuditStorageUnit();
-            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
-            IAccountsManager AM = Document.AccountsManager;
-            AM.Init(Path.Combine(Dir, "accounts.db"), true, 1053, TAMDbType.adtSQLite);
+            TAuditStorageUnit Document = CashDocument(out IAccountsManager AM);
             try
             {
-                IFinancialYear Year2023 = AM.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
-                AM.AddOrModifyFinancialYear(Year2023);
-                IFinancialYear Year2024 = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-                AM.AddOrModifyFinancialYear(Year2024);
-                IAccount Cash = AddAccount(AM, "1910", "Kassa", TAccountType.atBalanceSheet);
                 AddAccount(AM, "3010", "Forsaljning", TAccountType.atIncomeStatement);
-                SetBalance(AM, Cash, Year2023, 0m, 100m);
-                SetBalance(AM, Cash, Year2024, 100m, 100m);
 
                 // voucher A 1 twice; the opening balance of 4010, which the chart of accounts lacks
                 TSieModel Model = ReadSie(
@@ -151,20 +158,9 @@ namespace WeltaTix.Tests
         {
             AnsweredControl Control = new AnsweredControl();
             TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(Control);
-            TAuditStorageUnit Document = new TAuditStorageUnit();
-            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
-            IAccountsManager AM = Document.AccountsManager;
-            AM.Init(Path.Combine(Dir, "accounts.db"), true, 1053, TAMDbType.adtSQLite);
+            TAuditStorageUnit Document = CashDocument(out IAccountsManager AM);
             try
             {
-                IFinancialYear Year2023 = AM.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
-                AM.AddOrModifyFinancialYear(Year2023);
-                IFinancialYear Year2024 = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-                AM.AddOrModifyFinancialYear(Year2024);
-                IAccount Cash = AddAccount(AM, "1910", "Kassa", TAccountType.atBalanceSheet);
-                SetBalance(AM, Cash, Year2023, 0m, 100m);
-                SetBalance(AM, Cash, Year2024, 100m, 100m);
                 // the file opens 2024 with 150 where last year closed with 100
                 string FileName = Path.Combine(Dir, "import.se");
                 File.WriteAllText(FileName,
