@@ -19,6 +19,8 @@ namespace AuditApp.Tests
         static TReportGeneratorManager GetManager()
         {
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
+            // the document's accounts database needs the worker-thread feature, which the start registers
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             return TReportGeneratorManager.GetInstance(null);
         }
 

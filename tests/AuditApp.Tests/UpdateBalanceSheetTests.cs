@@ -86,6 +86,12 @@ namespace AuditApp.Tests
         const string Changed = "{77E19712-0912-45A7-ACA6-9521824C6C68}";
         const string ChangedShort = "{BD4D13D1-8BBD-4054-9C0B-C021FF581FE9}";
 
+        public UpdateBalanceSheetTests()
+        {
+            // the document's accounts database needs the worker-thread feature, which the start registers
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
+        }
+
         [Fact]
         public void The2021_2UpdateAddsTheTemplatesNewRowsAndCaptionsOnceAndOnlyFrom2021()
         {

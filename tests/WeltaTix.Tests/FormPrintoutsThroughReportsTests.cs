@@ -74,6 +74,7 @@ namespace WeltaTix.Tests
             // as App.SetupUnityContainer
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
+            AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
 
             TAuditStorageUnit Unit = new TAuditStorageUnit();
             Unit.ModelManager.Model = new TMd("root");
