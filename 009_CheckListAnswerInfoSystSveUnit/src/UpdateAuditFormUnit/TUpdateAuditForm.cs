@@ -811,8 +811,8 @@ namespace UpdateAuditFormUnit
         /// </summary>
         public void FormDestroy(object Sender)
         {
-            FList.Free();
-            FListCommon.Free();
+            FList?.Free();
+            FListCommon?.Free();
         }
         public void FormShow(object Sender)
         {
