@@ -12,15 +12,13 @@ namespace AlreVia
     {
         protected internal List<string> FOutlinePath = new List<string>();
 
-        internal readonly RendableReportUnit.TRendableReport.TExternalDocumentList FExternalDocuments = new RendableReportUnit.TRendableReport.TExternalDocumentList();
-
         public string ReportName
         {
             get { return FReportName; }
             set { FReportName = value ?? ""; }
         }
 
-        /// <summary>The report stands for the external PDF file: its pages go in at page aPageNo of the page sequence.</summary>
+        /// <summary>The report stands for the external PDF file: its pages go in place of page aPageNo of the page sequence ("": any).</summary>
         public void SetDummyForExternalPdf(string aPageSequenceId, int aPageNo, string aExternalPdfFileName)
         {
             FExternalDocuments.Add(new RendableReportUnit.TRendableReport.TExternalDocumentList.TExternalDocumentObj(aPageSequenceId, aPageNo, aExternalPdfFileName));

@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.Text;
 
 namespace ExecuteExternalUnit
 {
@@ -25,28 +23,15 @@ namespace ExecuteExternalUnit
         }
 
         /// <summary>
-        /// Writes the text annotations (notes) of the PDF file as external documents: a CSV file beside it (FileName with
-        /// .csv), a line for each note with its page, title and text. False when the PDF could not be read; CsvFilePath is
-        /// the CSV file either way.
+        /// Puts the external documents into the PDF file in place of the pages whose notes name them, through the
+        /// IMergeExternalPdf the program registers (with none registered the file stays as it is). False when the merge
+        /// failed, ErrorMessage telling why ("" else).
         /// </summary>
-        public static bool ConvertAnnotationInPdfToExternalDocuments(string FileName, out string CsvFilePath)
+        public static bool ConvertAnnotationInPdfToExternalDocuments(string FileName, out string ErrorMessage)
         {
-            CsvFilePath = Path.ChangeExtension(FileName, ".csv");
-            try
-            {
-                StringBuilder Csv = new StringBuilder();
-                using (PdfSharp.Pdf.PdfDocument Document = PdfSharp.Pdf.IO.PdfReader.Open(FileName, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
-                    for (int P = 0; P < Document.Pages.Count; P++)
-                        foreach (PdfSharp.Pdf.Annotations.PdfAnnotation Annotation in Document.Pages[P].Annotations)
-                            if (Annotation.Elements.GetName("/Subtype") == "/Text")
-                                Csv.AppendLine((P + 1) + ";\"" + Annotation.Title.Replace("\"", "\"\"") + "\";\"" + Annotation.Contents.Replace("\"", "\"\"") + "\"");
-                File.WriteAllText(CsvFilePath, Csv.ToString(), Encoding.UTF8);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            ErrorMessage = "";
+            IMergeExternalPdf Merger = (IMergeExternalPdf)DelphiUnityUnit.TDelphiUnity.GetInstance().Resolve(typeof(IMergeExternalPdf));
+            return Merger == null || Merger.MergePdf(FileName, out ErrorMessage);
         }
     }
 }

@@ -9,9 +9,10 @@ namespace PdfGeneratorUnit
     /// <summary>
     /// The base of the PDF generators: the report generator manager's renderer that exports the reports it is handed
     /// into one PDF file. StartPrintJob opens the file (false: it could not), ExportReport draws each page of a report
-    /// as an image and adds it as a page of the PDF (bookmarked by the report's name on its first page), EndPrintJob
-    /// closes the file and ends the manager's export (EndExportJob). A generator on a PDF library writes the pages,
-    /// bookmarks, annotations and attachments (the abstract members).
+    /// as an image and adds it as a page of the PDF (bookmarked by the report's name on its first page; a page a placeholder
+    /// report holds for an external PDF gets a note naming that file), EndPrintJob closes the file (the external PDFs put in
+    /// place of their placeholder pages when notes were used) and ends the manager's export (EndExportJob). A generator on a
+    /// PDF library writes the pages, bookmarks, annotations and attachments (the abstract members).
     /// </summary>
     [TUnitName("PdfGeneratorUnit")]
     public abstract class TPdfGenerator : ReportGeneratorManagerUnit.IReportRenderer, IDisposable
@@ -31,6 +32,9 @@ namespace PdfGeneratorUnit
 
         /// <summary>The resolution pages are drawn at for the PDF, in dots per inch.</summary>
         public const int cPageDpi = 150;
+
+        /// <summary>The title of the note on a placeholder page; its text is the external PDF file that takes the page's place.</summary>
+        public const string cExternalPdfAnnotationTitle = "ExternalPdf";
 
         internal ReportGeneratorManagerUnit.TReportGeneratorManager FManager;
         internal TPdfExportOptions FExportOptions;
@@ -75,6 +79,7 @@ namespace PdfGeneratorUnit
         /// <summary>Adds the report's pages to the PDF of the job under way.</summary>
         public void ExportReport(IRendableReportData Report)
         {
+            RendableReportUnit.TRendableReport RendableReport = Report.GetAsObject() as RendableReportUnit.TRendableReport;
             string PageSequenceId = Report.InitReport();
             try
             {
@@ -97,6 +102,13 @@ namespace PdfGeneratorUnit
                             Canvas.FBitmap.Save(PageFile, System.Drawing.Imaging.ImageFormat.Png);
                         }
                         AddPage(PageFile, Orientation == TPrinterOrientation.poPortrait, AddOutline ? Report.GetReportName() : "", Size);
+                        if (RendableReport != null)
+                            foreach (RendableReportUnit.TRendableReport.TExternalDocumentList.TExternalDocumentObj ExternalDocument in RendableReport.FExternalDocuments)
+                                if (ExternalDocument.PageNo == I + 1 && (ExternalDocument.PageSequenceId == "" || ExternalDocument.PageSequenceId == PageSequenceId))
+                                {
+                                    SetAnnotation(cExternalPdfAnnotationTitle, ExternalDocument.ExternalPdfFileName);
+                                    FAnnotationUsed = true;
+                                }
                     }
                     finally
                     {

@@ -16,6 +16,8 @@ namespace RendableReportUnit
         protected internal DataProviderInterfaceUnit.IDataProvider FDataProvider;
         protected internal string FReportName = "";
         protected internal bool Disposed_;
+        /// <summary>The external PDF files the report's pages stand for (SetDummyForExternalPdf); a PDF export notes them on those pages.</summary>
+        internal readonly TExternalDocumentList FExternalDocuments = new TExternalDocumentList();
 
         protected TRendableReport(object ReportGeneratorManager, DataProviderInterfaceUnit.IDataProvider DataProvider)
         {
