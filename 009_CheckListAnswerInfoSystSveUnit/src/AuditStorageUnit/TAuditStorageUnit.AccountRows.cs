@@ -11,7 +11,7 @@ namespace AuditStorageUnit
         {
             get
             {
-                AccountsManagerInterfaceUnit.IAccountsManager Accounts = AccountsManager;
+                _ = AccountsManager;
                 return (AccountRowModelManagerUnit.TAccountRowModelManager)StorageUnit.InsertModelManager(typeof(AccountRowModelManagerUnit.TAccountRowModelManager));
             }
         }

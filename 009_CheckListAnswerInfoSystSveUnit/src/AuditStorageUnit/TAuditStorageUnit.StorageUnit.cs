@@ -71,9 +71,6 @@ namespace AuditStorageUnit
         public bool UpdateRowManagerTemplate(string TemplateFileName, bool KeepIntervals)
         {
             string FileName = AccountRowModelManager.FindTemplateFile(TemplateFileName);
-            // the rows' intervals take the document's accounts: its accounts database (with the row managers' account list)
-            // is set up before they are read
-            AccountsManagerInterfaceUnit.IAccountsManager Accounts = AccountsManager;
             if (FileName == "" || !ReadRowManagerTemplate(FileName, FStorageUnit))
                 return false;
             SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAccountsManagerTemplateName, TemplateFileName);
