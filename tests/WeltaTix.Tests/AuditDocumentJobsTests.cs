@@ -118,6 +118,87 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
+        public void ADocumentSavedIsOpenedAgainWithItsTemplatesAndWordProcessorDocumentsHoldingTheirText()
+        {
+            Assert.True(App.NewAppDocument());
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            // the audit report template, with a text node, and the document made from it
+            DocumentGeneratorModelUnit.TDocumentGeneratorModel Template = Document.DgdModelManager.InsertModel(1000);
+            Template.Title = "Revisionsberetning";
+            AuditWpRoutinesUnit.TWpRoutines.GetWpTemplateAttribute(Template).TemplateDocIdGuid = "{D82E8D5B-762A-485E-8CA5-D9269DF49EE7}";
+            Borland.Vcl.TXMLDocument Xml = new Borland.Vcl.TXMLDocument((System.ComponentModel.Component)null);
+            Xml.LoadFromXML("<text:p xmlns:text=\"http://openoffice.org/2000/text\">Vi har granskat</text:p>");
+            TreeNodeWpToolDataUnit.TTreeNodeWpToolData Node = new TreeNodeWpToolDataUnit.TTreeNodeWpToolData("{N1}");
+            Node.NodeElement = Xml.GetDocumentElement();
+            ((TreeNodeDataUnit.TTreeNodeData)Template.DGDStream.RootTreeNodeData).AddChild(Node);
+            WordProcessorModelUnit.TWordProcessorModel Report = Document.WpModelManager.InsertModel(1000);
+            Report.Title = "Revisionsberetning 2024";
+            Report.DoNotCompile = true;
+            Report.RTFFileName = Path.Combine(Dir, "report.rtf");
+            File.WriteAllText(Report.RTFFileName, @"{\rtf1 Vi har granskat}");
+            AuditWpRoutinesUnit.TWpRoutines.GetWpAttribute(Report).FinancialYearIndex = 1;
+            Document.FileName = Path.Combine(Dir, "Bolaget.wka");
+            Assert.True(App.WriteAll(true, false, Document, true));
+            App.DeleteAll(true);
+
+            TAuditStorageUnit Opened = App.ReadAll(Path.Combine(Dir, "Bolaget.wka"));
+            DocumentGeneratorModelUnit.TDocumentGeneratorModel OpenedTemplate = AuditWpRoutinesUnit.TWpRoutines.GetTemplateFromTemplateDocIdGuid(Opened, "{D82E8D5B-762A-485E-8CA5-D9269DF49EE7}");
+            Assert.Equal("Revisionsberetning", OpenedTemplate.Title);
+            Assert.Equal("Vi har granskat", ((TreeNodeDataUnit.TTreeNodeData)OpenedTemplate.DGDStream.RootTreeNodeData).FindNodeById("{N1}").NodeElement.GetText());
+            WordProcessorModelUnit.TWordProcessorModel OpenedReport = Opened.WpModelManager.FindModel(1000);
+            Assert.Equal("Revisionsberetning 2024", OpenedReport.Title);
+            Assert.True(OpenedReport.DoNotCompile);
+            Assert.NotEqual(Report.RTFFileName, OpenedReport.RTFFileName);
+            Assert.Equal(@"{\rtf1 Vi har granskat}", File.ReadAllText(OpenedReport.RTFFileName));
+            Assert.Equal(1, AuditWpRoutinesUnit.TWpRoutines.GetWpAttribute(OpenedReport).FinancialYearIndex);
+            Assert.False(Opened.AnythingChanged);
+        }
+
+        [Fact]
+        public void ADocumentSavedIsOpenedAgainWithItsImportHistory()
+        {
+            // as App.OnStartup registers it
+            WeltaTix.Modules.Imports.Sie.SieImportControl Control = new WeltaTix.Modules.Imports.Sie.SieImportControl();
+            ServiceProviderUnit.TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(Control);
+            try
+            {
+                Assert.True(App.NewAppDocument());
+                TAuditStorageUnit Document = App.ActiveStorageUnit;
+                // an import as the SIE import puts it into the history
+                ISieImportControlServiceUnit.IImportHistory Import = Control.NewImportHistory();
+                Import.FileName = "bolaget.se";
+                Import.ImportDate = new DateTime(2025, 2, 3, 10, 30, 0);
+                Import.Errors.Add(new WeltaTix.Modules.Imports.Sie.SieOpeningDiffFinacialYearError("Kassa", "1910", 100m, 150m, "2023-12-31", "2024-01-01"));
+                ISieImportControlServiceUnit.IJournalImportInfo Journal = Control.NewJournalImportInfo("A");
+                Journal.NoOfJournalEntries = 3;
+                Journal.SumDebit = 260.5;
+                Journal.DoubbleJournalEntryIds.Add("1");
+                Import.JournalInfos.Add(Journal);
+                Document.AuditManager.InsertImportControlModel().ImportHistory.Add(Import);
+                Document.FileName = Path.Combine(Dir, "Bolaget.wka");
+                Assert.True(App.WriteAll(true, false, Document, true));
+                App.DeleteAll(true);
+
+                TAuditStorageUnit Opened = App.ReadAll(Path.Combine(Dir, "Bolaget.wka"));
+                ISieImportControlServiceUnit.IImportHistory Read = Assert.Single(Opened.AuditManager.InsertImportControlModel().ImportHistory);
+                Assert.Equal("bolaget.se", Read.FileName);
+                Assert.Equal(new DateTime(2025, 2, 3, 10, 30, 0), (DateTime)Read.ImportDate);
+                WeltaTix.Modules.Imports.Sie.SieOpeningDiffFinacialYearError Error = Assert.IsType<WeltaTix.Modules.Imports.Sie.SieOpeningDiffFinacialYearError>(Assert.Single(Read.Errors));
+                Assert.Equal("1910", Error.Account);
+                Assert.Equal(150m, Error.OpeningBalanceAmount);
+                ISieImportControlServiceUnit.IJournalImportInfo ReadJournal = Assert.Single(Read.JournalInfos);
+                Assert.Equal("A", ReadJournal.JournalId);
+                Assert.Equal(3, ReadJournal.NoOfJournalEntries);
+                Assert.Equal(260.5, ReadJournal.SumDebit);
+                Assert.Equal(new[] { "1" }, ReadJournal.DoubbleJournalEntryIds);
+            }
+            finally
+            {
+                ServiceProviderUnit.TServiceProvider.GetInstance().RegisterServices<ISieImportControlServiceUnit.ISieImportControlService>(null);
+            }
+        }
+
+        [Fact]
         public void ClosingAChangedDocumentIsRefusedWhenTheUserCancelsAndAFileThatIsNotThereIsNotOpened()
         {
             Assert.True(App.NewAppDocument());

@@ -3,7 +3,8 @@ namespace AuditStorageUnit
     /// <summary>
     /// The audit document's storage unit (PelviZo's: its model managers and its file storage) and what the application
     /// reads of it: the word-processor and document-generator model managers, whether anything changed since the
-    /// document was read or saved, the program version its models are written with.
+    /// document was read or saved, the program version its models are written with. Its storage file holds the audit
+    /// models and the import history (the entries added here) and the model managers that write themselves.
     /// </summary>
     public partial class TAuditStorageUnit
     {
@@ -14,6 +15,11 @@ namespace AuditStorageUnit
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AuditModelManagerUnit.TAuditModelManagerReadEntry.EntryType, AuditModelManagerUnit.TAuditModelManagerReadEntry.__Class.cgc, false);
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry("accounts-manager-package", AccountsManagerUnit.TAMStorageReadEntry.ClassRef.Instance, false);
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry.EntryType, AccountRowModelManagerUnit.TAccountRowModelManagerReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(WordProcessorModelManagerUnit.TWordProcessorModelManager.EntryType, WordProcessorModelManagerUnit.TWordProcessorModelManagerReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(WordProcessorModelUnit.TWordProcessorModel.EntryType, WordProcessorModelManagerUnit.TWordProcessorModelReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager.EntryType, DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManagerReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(DocumentGeneratorModelUnit.TDocumentGeneratorModel.EntryType, DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelReadEntry.ClassRef.Instance, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AuditModelManagerUnit.TImportHistoryArchiveReadEntry.EntryType, AuditModelManagerUnit.TImportHistoryArchiveReadEntry.__Class.cgg, false);
         }
 
         public TAuditStorageUnit()
@@ -23,6 +29,7 @@ namespace AuditStorageUnit
             // the application sets up the model managers the document takes in (none outside the program: the storage unit does)
             FStorageUnit.ModelManagerInitializator = AuditAppUnit.Units.AuditAppUnit.AuditApp;
             FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TAuditModelManagerWriteEntry(this));
+            FStorageUnit.AddWriteEntry(new AuditModelManagerUnit.TImportHistoryArchiveWriteEntry(this));
             AuditAppUnit.TAuditMetaDataUtils MetaDataUtils = new AuditAppUnit.TAuditMetaDataUtils(this, false);
             FileStorageUnit.TFileStorageOptions Options = FStorageUnit.FileStorage.Options;
             Options.OnKeepOldValues = MetaDataUtils.KeepOldValues;
