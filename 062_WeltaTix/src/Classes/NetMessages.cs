@@ -17,11 +17,20 @@ namespace WeltaTix.Classes
         Kind == TErrMsgKind.emsgInfo ? MessageBoxImage.Information : MessageBoxImage.Error);
     }
 
+    /// <summary>Shows the buttons asked for (Yes/No, OK, OK/Cancel, Yes/No/Cancel) and answers the one pressed.</summary>
     public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action)
     {
-      return MessageBox.Show(Text, Action, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes
-        ? TAskMsgResult.amrYes
-        : TAskMsgResult.amrNo;
+      MessageBoxButton button = Buttons == TAskMsgBtn.abOk ? MessageBoxButton.OK
+        : Buttons == TAskMsgBtn.abOkCancel ? MessageBoxButton.OKCancel
+        : Buttons == TAskMsgBtn.abYesNoCancel ? MessageBoxButton.YesNoCancel
+        : MessageBoxButton.YesNo;
+      switch (MessageBox.Show(Text, Action, button, MessageBoxImage.Question))
+      {
+        case MessageBoxResult.Yes: return TAskMsgResult.amrYes;
+        case MessageBoxResult.No: return TAskMsgResult.amrNo;
+        case MessageBoxResult.OK: return TAskMsgResult.mrOK;
+        default: return TAskMsgResult.mrCancel;
+      }
     }
   }
 }
