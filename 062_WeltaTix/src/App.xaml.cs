@@ -173,6 +173,7 @@ namespace WeltaTix
             TDelphiUnity.GetInstance().RegisterType(typeof(IMergeExternalPdf), typeof(MergeExternalPdfImplementation));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReports), new ReportsSve());
             TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IFactoryPrintNode_Command), typeof(PrintNodeFactory));
+            TDelphiUnity.GetInstance().RegisterType(typeof(MvNavigationTreeUnit.IProgramCommands), typeof(ProgramCommands));
             TDelphiUnity.GetInstance().RegisterType(typeof(IImageBuilder), typeof(VectorImages));
             TDelphiUnity.GetInstance().RegisterType(typeof(IOfficeExport), typeof(OfficeExportImpl));
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IConvertMdbToSQLite), new TConvertMdbToSQLiteMock());

@@ -36,6 +36,7 @@ namespace WeltaTix.Tests
                 }
             }
             public void SetDefaultPage() { }
+            public void Activate(TItemMd Item) { ActiveItem = Item; }
         }
 
         readonly string Dir = Path.Combine(Path.GetTempPath(), "extdoc" + Guid.NewGuid().ToString("N"));

@@ -59,5 +59,11 @@ namespace AuditMvModelUnit
         {
             return WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, null);
         }
+
+        /// <summary>The form's view, as the view manager asks for it: its WPF view.</summary>
+        protected internal override IMEPView CreateView(System.ComponentModel.Component AOwner, IMEPModel Model, object Options, IMEPView CurrentView)
+        {
+            return CreateWpfView(AOwner, Model, Options);
+        }
     }
 }

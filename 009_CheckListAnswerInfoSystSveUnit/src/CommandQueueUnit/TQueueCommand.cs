@@ -4,7 +4,8 @@ namespace CommandQueueUnit
 {
     /// <summary>
     /// A command of the application object's queue (TAuditApp.EnqueueCommand): its name and parameter. Executed, it runs
-    /// on the open document: "ExecuteItemMdCommand" runs the navigation item at the address Param, "AuditStepViewCommand" shows the audit steps
+    /// on the open document: "ExecuteItemMdCommand" runs the navigation item at the address Param (a form item set to be
+    /// the active page is activated in the navigation panel), "AuditStepViewCommand" shows the audit steps
     /// of the post Param (as the audit step view command does); a command of another
     /// name is logged as not run (no part holds it).
     /// </summary>
@@ -29,7 +30,10 @@ namespace CommandQueueUnit
             if (CommandName == "ExecuteItemMdCommand" && FAuditApp != null && FAuditApp.ActiveStorageUnit != null)
             {
                 MvNavigationTreeUnit.TItemMd Item = FAuditApp.ActiveStorageUnit.ModelManager.GetModelWithAddress(Param) as MvNavigationTreeUnit.TItemMd;
-                if (Item != null)
+                MvNavigationTreeUnit.TMvFormItemMd FormItem = Item as MvNavigationTreeUnit.TMvFormItemMd;
+                if (FormItem != null && FormItem.SetActivePage && NavigationViewInterface.TNavigationViewServices.NavigationView != null)
+                    NavigationViewInterface.TNavigationViewServices.NavigationView.Activate(FormItem);
+                else if (Item != null)
                     Item.Execute();
             }
             else if (CommandName == "AuditStepViewCommand" && FAuditApp != null && FAuditApp.ActiveStorageUnit != null)

@@ -38,6 +38,14 @@ namespace MvNavigationTreeUnit
             FCommandName = Text(Node, "command");
         }
 
+        /// <summary>Runs the program's command named CommandName, through the commands the program registers (none: nothing).</summary>
+        public override void Execute()
+        {
+            IProgramCommands Commands = (IProgramCommands)DelphiUnityUnit.TDelphiUnity.GetInstance().Resolve(typeof(IProgramCommands));
+            if (Commands != null)
+                Commands.ExecuteCommand(FCommandName);
+        }
+
         /// <summary>
         /// The command item that runs CommandName (without case) in the storage unit's navigation tree; nil when none.
         /// </summary>

@@ -139,11 +139,20 @@ namespace MvNavigationTreeUnit
         }
 
         /// <summary>
-        /// Opens the form's data.
+        /// Opens the form's data and shows the form in the main form's view manager (read only when the item or the file
+        /// is); nothing is shown without a main form's view manager or outside a document.
         /// </summary>
         public override void Execute()
         {
             FormDataNeeded();
+            MvMainFormUnit.TMvMainForm MainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
+            AuditStorageUnit.TAuditStorageUnit Document = MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(this) as AuditStorageUnit.TAuditStorageUnit;
+            if (MainForm == null || MainForm.ViewManager == null || Document == null)
+                return;
+            AuditMvModelUnit.TAuditMvModelManager Manager = (AuditMvModelUnit.TAuditMvModelManager)Document.StorageUnit.InsertModelManager(typeof(AuditMvModelUnit.TAuditMvModelManager));
+            AuditMvViewUnit.TAuditMvViewOptions Options = new AuditMvViewUnit.TAuditMvViewOptions();
+            Options.ReadOnly = FReadOnly || Document.UserHasLockedFile;
+            MainForm.ViewManager.ShowView(Manager.GetModel(GetMvAddress()), Options);
         }
 
         /// <summary>

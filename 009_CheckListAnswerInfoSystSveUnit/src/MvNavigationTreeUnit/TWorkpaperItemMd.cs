@@ -37,6 +37,18 @@ namespace MvNavigationTreeUnit
             get { return FKind; }
         }
 
+        /// <summary>
+        /// Runs the work paper: the form of its post (the form item whose form id is the post) is shown, as when that item
+        /// is run; nothing when the tree has no such form.
+        /// </summary>
+        public override void Execute()
+        {
+            BaseAppStorageUnit.TBaseAppStorageUnit Document = MvUtilsUnit.TMvUtil.GetAppStorageUnitFromModel(this);
+            TMvFormItemMd Form = Document == null ? null : TMvFormItemMd.FindMvForm(Document.GetTreeModel(false), FPost);
+            if (Form != null)
+                Form.Execute();
+        }
+
         protected internal override void WriteData(Borland.Vcl.IXMLNode Node, MvModelUnit.TWriteXmlParam Param)
         {
             base.WriteData(Node, Param);

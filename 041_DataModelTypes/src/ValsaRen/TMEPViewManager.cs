@@ -8,7 +8,8 @@ using TorvaVio;
 namespace ValsaRen {
 	/// <summary>
 	/// Shows a model in a view on the form that owns the manager: the model's manager makes the view, which gets the model
-	/// and its options, fills the form and opens; a view shown before is closed and taken away, as CloseView does.
+	/// and its options, fills the form and opens; a view shown before is closed and taken away, as CloseView does. A model
+	/// its manager makes no view of shows none.
 	/// </summary>
 	[TUnitNameAttribute("ValsaRen")]
 	public class TMEPViewManager : Component, IViewManager {
@@ -32,6 +33,8 @@ namespace ValsaRen {
 				FView.Disembed();
 			}
 			FView = NewView;
+			if (FView == null)
+				return;
 			FView.SetModel(AModel, AOptions);
 			FView.Embed(FOwner as TWinControl);
 			FView.ViewOpen();

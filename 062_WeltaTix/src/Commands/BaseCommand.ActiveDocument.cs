@@ -16,8 +16,8 @@ namespace WeltaTix.Commands
     {
       if (App.auditApp == null || App.auditApp.MainForm == null)
         return null;
-      ValsaRen.TMEPViewManager ViewManager = App.auditApp.MainForm.ViewManager as ValsaRen.TMEPViewManager;
-      return ViewManager == null ? null : ViewManager.View;
+      Controls.AuditViewManager ViewManager = App.auditApp.MainForm.ViewManager as Controls.AuditViewManager;
+      return ViewManager == null || ViewManager.ContentFrame == null ? null : ViewManager.ContentFrame.CYVEVIAViewManager.View;
     }
 
     /// <summary>Runs the command once the program is idle (when it can then be executed).</summary>

@@ -11,6 +11,21 @@ namespace WeltaTix.Controls
 	public class AuditViewManager : ViewManager
 	{
 		/// <summary>
+		/// The models are shown, and closed, through the Delphi view manager of the content frame.
+		/// </summary>
+		public AuditViewManager()
+		{
+			ShowViewEvent += (model, options) => ContentFrame.CYVEVIAViewManager.ShowView(model, options);
+			ViewClosedEvent += sender => { if (ContentFrame != null) ContentFrame.CYVEVIAViewManager.CloseView(ViewResult); };
+		}
+
+		/// <summary>The frame the Delphi views are shown in; nil before the first model is shown.</summary>
+		public AuditDelphiContentViewFrameUnit.TAuditDelphiContentViewFrame ContentFrame
+		{
+			get { return DelphiViewContainer as AuditDelphiContentViewFrameUnit.TAuditDelphiContentViewFrame; }
+		}
+
+		/// <summary>
 		/// Returns an instance of the named Delphi frame
 		/// </summary>
 		/// <returns></returns>

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using AuditMvModelUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
 
@@ -7,8 +6,8 @@ namespace WeltaTix.ViewModel
 {
     /// <summary>
     /// View model of the navigation panel: the open document's navigation tree (its top items) and the item active in it.
-    /// Activating a form item opens its form's data and shows the form in the main form's view manager; the default page
-    /// is the tree's first form item. The start registers it as the units' navigation view.
+    /// Activating an item runs it (a form item shows its form in the main form's view manager); the default page is the
+    /// tree's first form item. The start registers it as the units' navigation view.
     /// </summary>
     public class NavigationViewModel : ViewModelBase, NavigationViewInterface.INavigationView
     {
@@ -23,26 +22,15 @@ namespace WeltaTix.ViewModel
         }
 
         /// <summary>
-        /// Shows the item: a form item opens its form's data and the form is shown (read only when the item or the file
-        /// is); another item runs its own action.
+        /// Makes the item the active one and runs it: a form item opens its form's data and the form is shown; another
+        /// item runs its own action.
         /// </summary>
         public void Activate(TItemMd item)
         {
             activeItem = item;
             NotifyPropertyChanged("ActiveItem");
-            if (item == null)
-                return;
-            item.Execute();
-            TMvFormItemMd formItem = item as TMvFormItemMd;
-            AuditAppUnit.TAuditApp app = AuditAppUnit.Units.AuditAppUnit.AuditApp;
-            AuditStorageUnit.TAuditStorageUnit document = app != null ? app.ActiveStorageUnit : null;
-            MvMainFormUnit.TMvMainForm mainForm = AuditAppUnit.Units.AuditAppUnit.NewMainForm;
-            if (formItem == null || document == null || mainForm == null || mainForm.ViewManager == null)
-                return;
-            TAuditMvModelManager manager = (TAuditMvModelManager)document.StorageUnit.InsertModelManager(typeof(TAuditMvModelManager));
-            AuditMvViewUnit.TAuditMvViewOptions options = new AuditMvViewUnit.TAuditMvViewOptions();
-            options.ReadOnly = formItem.ReadOnly || document.UserHasLockedFile;
-            mainForm.ViewManager.ShowView(manager.GetModel(formItem.GetMvAddress()), options);
+            if (item != null)
+                item.Execute();
         }
 
         /// <summary>Shows the open document's tree from its top and activates its first form item (none without a document).</summary>
