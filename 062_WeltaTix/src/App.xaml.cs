@@ -166,6 +166,12 @@ namespace WeltaTix
                 Log.Msg("{A091F2A1-A441-489D-AFA6-439C80BD2369}", LogNetUnit.TLogLevel.llInfo, LogNetUnit.TLogType.ltBothLogs, "Shutdown");
                 Shutdown();
             }
+            else
+            {
+                // the main window: the start page, the open document's panels and the menu; closing it ends the program
+                MainWindow = new View.MainWindow();
+                MainWindow.Show();
+            }
         }
 
         private void SetupUnityContainer()

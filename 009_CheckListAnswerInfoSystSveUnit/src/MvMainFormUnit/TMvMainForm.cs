@@ -6,15 +6,23 @@ namespace MvMainFormUnit
     /// The audit program's main form, as far as the units call it.
     /// </summary>
     [Borland.Delphi.TUnitName("MvMainFormUnit")]
-    public class TMvMainForm
+    public class TMvMainForm : System.ComponentModel.INotifyPropertyChanged
     {
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
         /// <summary>
         /// The view manager that shows models in the main form; the view that holds the main form sets it.
         /// </summary>
         public DataModelTypes.IViewManager ViewManager { get; set; }
 
-        /// <summary>Whether the main form shows the start page rather than the open document's views.</summary>
-        public bool ShowStartPage { get; set; }
+        private bool FShowStartPage;
+
+        /// <summary>Whether the main form shows the start page rather than the open document's views (the main window follows its change).</summary>
+        public bool ShowStartPage
+        {
+            get { return FShowStartPage; }
+            set { FShowStartPage = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("ShowStartPage")); }
+        }
 
         /// <summary>Whether the main form's views are locked against editing (the update of the audit steps unlocks them).</summary>
         public bool ViewLocked { get; set; }

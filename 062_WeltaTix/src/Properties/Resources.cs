@@ -18,6 +18,16 @@ namespace WeltaTix.Properties
         public static string InfoView_DeleteLinkQuestionFileSharde { get { return "InfoView_DeleteLinkQuestionFileSharde"; } }
         public static string InfoView_DeleteLinkQuestionNew { get { return "InfoView_DeleteLinkQuestionNew"; } }
         public static string InfoView_DeleteLinkQuestion_Caption { get { return "InfoView_DeleteLinkQuestion_Caption"; } }
+        public static string MainWindow_Tab_Audit { get { return "MainWindow_Tab_Audit"; } }
+        public static string MainWindow_Tab_Editable_Templates { get { return "MainWindow_Tab_Editable_Templates"; } }
+        public static string Menu_Close { get { return "Menu_Close"; } }
+        public static string Menu_Exit { get { return "Menu_Exit"; } }
+        public static string Menu_Files { get { return "Menu_Files"; } }
+        public static string Menu_Lock_File { get { return "Menu_Lock_File"; } }
+        public static string Menu_New_Financial_Year { get { return "Menu_New_Financial_Year"; } }
+        public static string Menu_Open { get { return "Menu_Open"; } }
+        public static string Menu_Recent_Files { get { return "Menu_Recent_Files"; } }
+        public static string Menu_Save_As_Template { get { return "Menu_Save_As_Template"; } }
         public static string Menu_Close_Wordprocessing_Templates_Hint { get { return "Menu_Close_Wordprocessing_Templates_Hint"; } }
         public static string Menu_Filename_Guide { get { return "Menu_Filename_Guide"; } }
         public static string Menu_Open_And_Show_Editable_Templates_Hint { get { return "Menu_Open_And_Show_Editable_Templates_Hint"; } }

@@ -3,6 +3,8 @@ using System.Windows.Controls;
 using System.Windows;
 using WeltaTix.View;
 using System.Media;
+using System.Windows.Input;
+using WeltaTix.Commands;
 
 namespace WeltaTix.ViewModel
 {
@@ -142,6 +144,32 @@ namespace WeltaTix.ViewModel
                     NotifyPropertyChanged("NavigationWidth");
                 }
             }
+        }
+
+        //Audit - the main window's menu binds these (the Files menu; the other menus' commands follow it here)
+        public ICommand CreateDocumentCommand { get; } = new CreateDocumentCommand();
+        public ICommand OpenDocumentCommand { get; } = new DelegateCommand(OpenDocument);
+        public ICommand SaveDocumentCommand { get; } = new DelegateCommand(() => App.auditApp.WriteAll(true, App.auditApp.IsClientTemplate(App.auditApp.ActiveStorageUnit), App.auditApp.ActiveStorageUnit, true), BaseCommand.IsOtherThanStartPageActive);
+        public ICommand SaveAsTemplateCommand { get; } = new DelegateCommand(() => App.auditApp.WriteAll(true, true, App.auditApp.ActiveStorageUnit, true), BaseCommand.IsOtherThanStartPageActive);
+        public ICommand CloseDocumentCommand { get; } = new DelegateCommand(CloseDocument, BaseCommand.IsOtherThanStartPageActive);
+        public ICommand LockFileCommand { get; } = new LockFileCommand(Properties.Resources.Menu_Lock_File);
+        public ICommand NewFinancialYearCommand { get; } = new DelegateCommand(() => App.auditApp.ConvertToNewFinancialYear(), BaseCommand.IsOtherThanStartPageActive);
+        public ICommand MruFileCommand { get; } = new MruFileCommand(Properties.Resources.Menu_Recent_Files);
+        public ICommand ExitCommand { get; } = new DelegateCommand(() => Application.Current.MainWindow.Close());
+
+        /// <summary>Opens the audit file the user picks (the open document is closed first, as ReadAll asks).</summary>
+        static void OpenDocument()
+        {
+            Microsoft.Win32.OpenFileDialog Dialog = new Microsoft.Win32.OpenFileDialog { Title = AuditAppRes.Properties.Resources.cFileDialogCaptionOpen, Filter = AuditAppRes.Properties.Resources.cFileOpenFilter };
+            if (Dialog.ShowDialog(Application.Current.MainWindow) == true)
+                App.auditApp.ReadAll(Dialog.FileName);
+        }
+
+        /// <summary>Closes the open document when the user lets it go (a changed one is offered to be saved first).</summary>
+        static void CloseDocument()
+        {
+            if (App.auditApp.OkToDeleteAll())
+                App.auditApp.DeleteAll(true);
         }
 
         /// <summary>
