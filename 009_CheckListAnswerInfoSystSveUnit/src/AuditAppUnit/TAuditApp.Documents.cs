@@ -129,9 +129,10 @@ namespace AuditAppUnit
 
         /// <summary>
         /// Saves the document: into its file, or into the templates folder (under its file's name) AsTemplate; a document
-        /// without a file gets the default name in the save folder. CheckFile refuses a document that may not be saved (a
-        /// print-out version's, or one the user has locked). PaymentAdvice is handed on by nothing (what it switches
-        /// stands nowhere). False, with the error shown, when the document was not saved.
+        /// without a file gets the default name in the save folder; a file saved (not as a template) goes to the top of the
+        /// recent files. CheckFile refuses a document that may not be saved (a print-out version's, or one the user has
+        /// locked). PaymentAdvice is handed on by nothing (what it switches stands nowhere). False, with the error shown,
+        /// when the document was not saved.
         /// </summary>
         public bool WriteAll(bool CheckFile, bool AsTemplate, AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, bool PaymentAdvice)
         {
@@ -159,6 +160,8 @@ namespace AuditAppUnit
                 return false;
             }
             AuditStorageUnit.AnythingChanged = false;
+            if (!AsTemplate)
+                DelphiMruListUnit.TMruListHandler.AddFile(FileName);
             return true;
         }
 

@@ -472,6 +472,7 @@ namespace AuditAppUnit
         FS.UpdatedTreeStatusNeeded = true;
         ShowStartPage = false;
         NavigationViewInterface.TNavigationViewServices.NavigationView.SetDefaultPage();
+        DelphiMruListUnit.TMruListHandler.AddFile(FS.FileName);
        }
        finally
        {

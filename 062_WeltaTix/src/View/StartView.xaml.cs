@@ -663,6 +663,8 @@ namespace WeltaTix.View
         private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             InitButtons();
+            // the recent files read at start (MruList.Init) are shown at once; later changes rebuild the list
+            MruList_CollectionChanged(this, null);
             PopulateLinks();
             PopulateCalendar();
             PopulateInformation();

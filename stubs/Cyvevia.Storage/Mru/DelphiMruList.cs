@@ -3,5 +3,9 @@ namespace Cyvevia.Storage.Mru
 {
     public class DelphiMruList
     {
+        public void AddFile(string AFileName)
+        {
+            MruList.Add(AFileName);
+        }
     }
 }

@@ -28,6 +28,18 @@ namespace Cyvevia.Storage.Mru
             ValidateMaxLimit();
         }
 
+        /// <summary>Puts the file at the top of the list (once) and keeps the list.</summary>
+        public static void Add(string AFullName)
+        {
+            MruFile LOld = Instance.FirstOrDefault(f => string.Equals(Path.Combine(f.FilePath, f.FileName), AFullName, StringComparison.OrdinalIgnoreCase));
+            if (LOld != null)
+                Instance.Remove(LOld);
+            Instance.Insert(0, new MruFile(AFullName));
+            ValidateMaxLimit();
+            Directory.CreateDirectory(Path.GetDirectoryName(ListFileName));
+            File.WriteAllLines(ListFileName, Instance.Select(f => Path.Combine(f.FilePath, f.FileName)));
+        }
+
         /// <summary>Drops the oldest files beyond MaxCount.</summary>
         public static void ValidateMaxLimit()
         {

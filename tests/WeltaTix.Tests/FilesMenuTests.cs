@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AccountsManagerInterfaceUnit;
+using AccountsManagerWorkerThreadUnit;
+using AuditAppUnit;
+using AuditStorageUnit;
+using Cyvevia.Storage.Mru;
+using CYVEVIAMessagesUnit;
+using CYVEVIASettingsUnit;
+using DelphiMruListUnit;
+using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
+using Xunit;
+
+namespace WeltaTix.Tests
+{
+    /// <summary>
+    /// The main window's Files menu on the AuditApp the start makes: each step is the application object's call its menu
+    /// command makes (the commands are WPF commands, which do not load under Mono); the user's answers come through the
+    /// registered message interface.
+    /// </summary>
+    public class FilesMenuTests : IDisposable
+    {
+        class TAnswers : IMEPMessages
+        {
+            public TAskMsgResult Answer = TAskMsgResult.rYes;
+            public readonly List<string> Shown = new List<string>();
+            public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { Shown.Add(Text); }
+            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Shown.Add(Text); return Answer; }
+        }
+
+        readonly TAnswers Answers = new TAnswers();
+        readonly string Dir = Path.Combine(Path.GetTempPath(), "filesmenu_" + Guid.NewGuid().ToString("N"));
+        readonly string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly AuditApp App;
+
+        public FilesMenuTests()
+        {
+            // the settings and the recent-files list go to the test's folder, not the user's
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Path.Combine(Dir, "Templates"), false);
+            TMEPMessages.SetInterface(Answers);
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(true);
+            NavigationViewInterface.TNavigationViewServices.NavigationView = new WeltaTix.ViewModel.NavigationViewModel();
+            // as App.init(): the recent-files list handed to the units, the application object made and started
+            TMruListHandler.Init(new DelphiMruList());
+            App = new AuditApp();
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
+            App.Init();
+            Assert.True(App.NewAppDocument());
+            App.ActiveStorageUnit.FileName = Path.Combine(Dir, "Bolaget.wka");
+        }
+
+        public void Dispose()
+        {
+            TMruListHandler.Init(null);
+            MruList.Instance.Clear();
+            App.Free();
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = null;
+            AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
+            NavigationViewInterface.TNavigationViewServices.NavigationView = null;
+            TMEPMessages.SetInterface(null);
+            TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+
+        string FileName { get { return Path.Combine(Dir, "Bolaget.wka"); } }
+
+        [Theory]
+        [InlineData(TAskMsgResult.rYes, true, true)]
+        [InlineData(TAskMsgResult.rNo, false, true)]
+        [InlineData(TAskMsgResult.rCancel, false, false)]
+        public void CloseAsksWhetherToSaveAChangedDocumentYesSavesNoDropsCancelKeepsIt(TAskMsgResult Answer, bool Saved, bool Closed)
+        {
+            Answers.Answer = Answer;
+            // the Files menu's close (the window's closing asks the same before Shutdown)
+            if (App.OkToDeleteAll())
+                App.DeleteAll(true);
+            Assert.Equal(Saved, File.Exists(FileName));
+            Assert.Equal(Closed, App.ActiveStorageUnit == null);
+            Assert.Equal(Closed, App.ShowStartPage);
+        }
+
+        [Fact]
+        public void SaveAsTemplateWritesTheDocumentIntoTheTemplatesFolder()
+        {
+            Assert.True(App.WriteAll(true, true, App.ActiveStorageUnit, true));
+            Assert.True(File.Exists(Path.Combine(Dir, "Templates", "Bolaget.wka")));
+            Assert.False(File.Exists(FileName));
+            Assert.Empty(MruList.Instance);
+        }
+
+        [Fact]
+        public void ASavedFileGoesToTheRecentFilesWhichMruListReadsBackAndItOpensFromThere()
+        {
+            // the Files menu's save
+            Assert.True(App.WriteAll(true, App.IsClientTemplate(App.ActiveStorageUnit), App.ActiveStorageUnit, true));
+            App.DeleteAll(true);
+            MruList.Instance.Clear();
+
+            // the next start reads the list (App.init: MruList.Init), the start page and the menu show it
+            MruList.Init();
+            MruFile Recent = Assert.Single(MruList.Instance);
+            Assert.Equal("Bolaget.wka", Recent.FileName);
+            Assert.True(Recent.IsValid);
+
+            // MruFileCommand opens it
+            Assert.NotNull(App.ReadAll(Path.Combine(Recent.FilePath, Recent.FileName)));
+            Assert.Equal(FileName, App.ActiveStorageUnit.FileName);
+            Assert.False(App.ShowStartPage);
+            Assert.Single(MruList.Instance);
+        }
+
+        [Fact]
+        public void ANewFinancialYearGoesThroughTheRegisteredConversion()
+        {
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            foreach (string Id in new[] { TAuditStorageUnit.cBalanceSheet, TAuditStorageUnit.cIncomeStatement })
+                Document.AccountRowModelManager.AddModel(new AccountRows.TDataRowManager(Document.AccountRowModelManager.AccountList, Document.AccountRowModelManager) { Id = Id });
+            IAccountsManager Accounts = Document.AccountsManager;
+            IFinancialYear Year = Accounts.NewFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
+            Accounts.AddOrModifyFinancialYear(Year);
+            IAccount Account = Accounts.NewAccount();
+            Account.AccountId = "1910";
+            Accounts.AddOrModifyAccount(Account);
+            IBalance Balance = Accounts.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId());
+            Balance.SetClosing(100m);
+            Accounts.AddOrModifyBalance(Balance);
+            // as App.init() registers it
+            DelphiUnityUnit.TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(WeltaTix.Classes.ReadMvClassFilter).Assembly.GetType("WeltaTix.Classes.AuditConversionSve"));
+
+            App.ConvertToNewFinancialYear();
+
+            Assert.Equal(0m, (decimal)Accounts.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId()).GetClosing());
+            Assert.Equal("F", Document.GetMetadataValue(BaseAppStorageUnit.TReMetaData.mdUseAptaDocPossibleOnInFinancialYear));
+        }
+    }
+}
