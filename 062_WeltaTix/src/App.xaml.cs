@@ -341,6 +341,11 @@ namespace WeltaTix
             {
                 if (auditApp.Init())
                 {
+                    // the user-name form, shown while the application starts (the /AutoTest hook clicks its OK button)
+                    UiUsernameDlgFormUnit.TUserNameDlgForm userNameForm = new UiUsernameDlgFormUnit.TUserNameDlgForm(null);
+                    TDelphiFormServiceHelper.ShowModal(userNameForm);
+                    TDelphiFormServiceHelper.FreeForm(userNameForm);
+
                     // the main window's content: its views register the navigation panel and the info panel with the units
                     // and hand the main form its view manager
                     MainContent = new ViewModel.AuditContentViewModel();

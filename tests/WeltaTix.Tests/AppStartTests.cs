@@ -47,6 +47,16 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
+        public async System.Threading.Tasks.Task TheAutoTestHookClicksTheOkButtonOfTheUserNameFormTheStartShows()
+        {
+            // the /AutoTest hook waits for the form before init, then init shows it modally (as App.init() does)
+            System.Threading.Tasks.Task<bool> Click = WeltaTix.AutoTest.Tools.UIEmulator.Instance.TryClickButtonAsync("TUserNameDlgForm.49972132");
+            UiUsernameDlgFormUnit.TUserNameDlgForm Form = new UiUsernameDlgFormUnit.TUserNameDlgForm(null);
+            Assert.Equal(Borland.Vcl.TModalResult.mrOk, IDelphiFormServiceUnit.TDelphiFormServiceHelper.ShowModal(Form));
+            Assert.True(await Click);
+        }
+
+        [Fact]
         public void TheProgramFileCarriesTheVersionAFileOfAnEarlierVersionIsConvertedTo()
         {
             // as TAuditApp.Version reads it when the program is the entry assembly

@@ -6,7 +6,8 @@ using Borland.Vcl;
 namespace UiUsernameDlgFormUnit
 {
     /// <summary>
-    /// The user-name dialog (the program's notices about a missing user name derive from it and add their images); nothing in the tree names more of it than its constructors.
+    /// The user-name dialog the audit program shows as it starts (its view: an OK button, tag 49972132, which the /AutoTest
+    /// hook clicks); the program's notices about a missing user name derive from it and add their images.
     /// </summary>
     [TUnitName("UiUsernameDlgFormUnit")]
     public class TUserNameDlgForm : TForm

@@ -53,7 +53,8 @@ namespace WeltaTix.AutoTest.Tools
 
         /// <summary>
         /// Clicks a button of a VCL form once it is the active form: "FormClass.Tag" names the form's class and the
-        /// button's tag. False when the form is not shown within Timeout or has no such button.
+        /// button's tag. A form shown modally holds the thread while it is shown, so it is clicked as it becomes the active
+        /// form. False when the form is not shown within Timeout or has no such button.
         /// </summary>
         public async Task<bool> TryClickButtonAsync(string formAndButton)
         {
@@ -61,23 +62,39 @@ namespace WeltaTix.AutoTest.Tools
             string formClass = formAndButton.Substring(0, dot);
             int tag = int.Parse(formAndButton.Substring(dot + 1));
             DateTime end = DateTime.Now + Timeout;
-            while (DateTime.Now < end)
+            bool? clicked = null;
+            TNotifyEvent onActiveFormChange = sender => clicked = clicked ?? TryClickButton(formClass, tag);
+            Borland.Vcl.Units.Forms.Screen.OnActiveFormChange += onActiveFormChange;
+            try
             {
-                TCustomForm form = Borland.Vcl.Units.Forms.Screen.ActiveForm;
-                if (form != null && form.GetType().Name == formClass)
+                while (clicked == null && DateTime.Now < end)
                 {
-                    for (int i = 0; i < TComponentHelper.get_ComponentCount(form); i++)
-                    {
-                        TButton button = TComponentHelper.get_Components(form, i) as TButton;
-                        if (button != null && Convert.ToInt32(TComponentHelper.GetTag(button)) == tag)
-                        {
-                            button.Click();
-                            return true;
-                        }
-                    }
-                    return false;
+                    clicked = TryClickButton(formClass, tag);
+                    if (clicked == null)
+                        await Task.Delay(100);
                 }
-                await Task.Delay(100);
+                return clicked == true;
+            }
+            finally
+            {
+                Borland.Vcl.Units.Forms.Screen.OnActiveFormChange -= onActiveFormChange;
+            }
+        }
+
+        /// <summary>Clicks the button of the active form: null while the form is not the active one, false when it has no such button.</summary>
+        private static bool? TryClickButton(string formClass, int tag)
+        {
+            TCustomForm form = Borland.Vcl.Units.Forms.Screen.ActiveForm;
+            if (form == null || form.GetType().Name != formClass)
+                return null;
+            for (int i = 0; i < TComponentHelper.get_ComponentCount(form); i++)
+            {
+                TButton button = TComponentHelper.get_Components(form, i) as TButton;
+                if (button != null && Convert.ToInt32(TComponentHelper.GetTag(button)) == tag)
+                {
+                    button.Click();
+                    return true;
+                }
             }
             return false;
         }

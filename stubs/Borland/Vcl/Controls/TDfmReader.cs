@@ -187,6 +187,12 @@ namespace Borland.Vcl
                 Target = GetPath(Target, Prop.Substring(0, Dot));
                 Prop = Prop.Substring(Dot + 1);
             }
+            // TComponent's Tag (kept beside the component)
+            if (Prop == "Tag" && Target is Component)
+            {
+                TComponentHelper.SetTag((Component)Target, int.Parse(Value, CultureInfo.InvariantCulture));
+                return;
+            }
             PropertyInfo P = Target.GetType().GetProperty(Prop, Members);
             FieldInfo F = P == null ? Target.GetType().GetField(Prop, Members) : null;
             if (P == null && F == null)
