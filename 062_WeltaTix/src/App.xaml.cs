@@ -166,6 +166,12 @@ namespace WeltaTix
                 Log.Msg("{A091F2A1-A441-489D-AFA6-439C80BD2369}", LogNetUnit.TLogLevel.llInfo, LogNetUnit.TLogType.ltBothLogs, "Shutdown");
                 Shutdown();
             }
+            else
+            {
+                // the main window: the start page, the open document's panels and the menu; closing it ends the program
+                MainWindow = new View.MainWindow();
+                MainWindow.Show();
+            }
         }
 
         private void SetupUnityContainer()
@@ -336,6 +342,11 @@ namespace WeltaTix
             {
                 if (auditApp.Init())
                 {
+                    // the user-name form, shown while the application starts (the /AutoTest hook clicks its OK button)
+                    UiUsernameDlgFormUnit.TUserNameDlgForm userNameForm = new UiUsernameDlgFormUnit.TUserNameDlgForm(null);
+                    TDelphiFormServiceHelper.ShowModal(userNameForm);
+                    TDelphiFormServiceHelper.FreeForm(userNameForm);
+
                     // the main window's content: its views register the navigation panel and the info panel with the units
                     // and hand the main form its view manager
                     MainContent = new ViewModel.AuditContentViewModel();
