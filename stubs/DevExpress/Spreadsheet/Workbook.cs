@@ -1,5 +1,6 @@
-// Stand-in for the DevExpress type DevExpress.Spreadsheet.Workbook (vendor library, not served): a workbook held in memory (its worksheets and their cells); the spreadsheet engine that reads and writes workbook files is not available.
+// Stand-in for the DevExpress type DevExpress.Spreadsheet.Workbook (vendor library, not served): a workbook held in memory (its worksheets and their cells), saved as xlsx through EPPlus or as CSV or text from its cells; the spreadsheet engine that reads workbook files and renders them (PDF) is not available.
 using System;
+using System.Linq;
 namespace DevExpress.Spreadsheet {
     public class Workbook : IWorkbook {
         public Workbook() { Worksheets.Add(new Worksheet()); }
@@ -11,8 +12,31 @@ namespace DevExpress.Spreadsheet {
         public void BeginUpdate() { }
         public void EndUpdate() { }
         public void LoadDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-        public void SaveDocument(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
-        public void SaveDocument(string fileName, DocumentFormat format) { throw new NotSupportedException("The spreadsheet engine is not available."); }
+        public void SaveDocument(string fileName) { SaveDocument(fileName, DocumentFormat.Xlsx); }
+        /// <summary>CSV (the first sheet's rows, values separated by commas and quoted where needed) and text (separated by tabs) from the cells; any other format as an xlsx package of every sheet's values.</summary>
+        public void SaveDocument(string fileName, DocumentFormat format) {
+            if(format.Value == DocumentFormat.Csv.Value || format.Value == DocumentFormat.Text.Value) {
+                var sheet = Worksheets[0];
+                var csv = format.Value == DocumentFormat.Csv.Value;
+                Func<object, string> text = v => {
+                    var t = Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "";
+                    return csv && t.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + t.Replace("\"", "\"\"") + "\"" : t;
+                };
+                var lines = Enumerable.Range(0, sheet.LastUsedRowIndex + 1)
+                    .Select(r => string.Join(csv ? "," : "\t", Enumerable.Range(0, sheet.LastUsedColumnIndex + 1).Select(c => text(sheet.GetValue(r, c)))));
+                System.IO.File.WriteAllLines(fileName, lines, new System.Text.UTF8Encoding(true));
+                return;
+            }
+            using(var package = new OfficeOpenXml.ExcelPackage()) {
+                foreach(var sheet in Worksheets) {
+                    var target = package.Workbook.Worksheets.Add(sheet.Name);
+                    for(int r = 0; r <= sheet.LastUsedRowIndex; r++)
+                        for(int c = 0; c <= sheet.LastUsedColumnIndex; c++)
+                            target.Cells[r + 1, c + 1].Value = sheet.GetValue(r, c);
+                }
+                package.SaveAs(new System.IO.FileInfo(fileName));
+            }
+        }
         public void ExportToPdf(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
     }
 }

@@ -6,7 +6,7 @@ using System.Windows;
 namespace DevExpress.Garsator.Spreadsheet {
     using System.Windows.Controls;
     using DevExpress.Spreadsheet;
-    /// <summary>Shows a workbook held in memory. An xlsx document is loaded as the cell values of its first sheet (through EPPlus); saving needs the spreadsheet engine (formats, styles), which the stand-in does not have.</summary>
+    /// <summary>Shows a workbook held in memory. An xlsx document is loaded as the cell values of its first sheet (through EPPlus), and its Document saves those values; saving the control itself to a stream needs the spreadsheet engine (formats, styles), which the stand-in does not have.</summary>
     public class SpreadsheetControl : Control {
         public SpreadsheetControl() { Document = new Workbook(); }
         public static readonly DependencyProperty BarManagerProperty = DependencyProperty.Register("BarManager", typeof(DevExpress.Garsator.Bars.BarManager), typeof(SpreadsheetControl), new PropertyMetadata(null));
