@@ -1,3 +1,8 @@
+using System;
+using System.Collections;
+using System.Linq;
+using ZALRIZA.AppBase.FrameCore;
+
 namespace ZALRIZA.AppBase
 {
     /// <summary>
@@ -6,9 +11,11 @@ namespace ZALRIZA.AppBase
     public static class GlobalConsts
     {
         /// <summary>
-        /// Whether the signed-in user is an administrator. No sign-in service grants that role here
-        /// (the QR-code sign-in is not available), so nobody is one.
+        /// Whether the signed-in user (UserManager.User) is an administrator: one of its Roles, a name or a list of
+        /// names as the server hands them, is "admin" (any case).
         /// </summary>
-        public static bool LoginAdmin => false;
+        public static bool LoginAdmin =>
+            (UserManager.User?.Roles is IEnumerable roles && !(roles is string) ? roles.Cast<object>() : new[] { UserManager.User?.Roles })
+            .Any(role => string.Equals(role?.ToString(), "admin", StringComparison.OrdinalIgnoreCase));
     }
 }

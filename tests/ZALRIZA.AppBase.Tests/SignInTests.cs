@@ -14,6 +14,7 @@ namespace ZALRIZA.AppBase.Tests
     /// The sign-in of the shell (UserLoginViewModel.Login through 068's UserManager) against the replacement server
     /// that Server.URl names.
     /// </summary>
+    [Collection("sign-in")]
     public class SignInTests
     {
         [Fact]
