@@ -16,6 +16,11 @@ namespace ZALRIZA.AppBase.Config
         {
             InitializeComponent();
             this.Container = Container;
+            // The page edits the general settings through their view model, whose SaveCommand the settings window runs.
+            var vm = new SlsdAppConfigViewModel(Container);
+            DataContext = vm;
+            Caption = vm.Caption;
+            Content = AlriVik.Frame.EditForm.EditPanel.ToDataLayout(Container, typeof(SlsdAppConfigModel), nameof(vm.Config));
         }
 
     }

@@ -86,13 +86,13 @@ namespace AlriVik.Frame
         /// <summary> 把视图模型的视图加入区域 </summary>
         public void ShowRegionView(string regionName, IViewModel viewModel) => RegionManager.AddToRegion(regionName, viewModel.View);
 
-        /// <summary> 打开设置窗体，其文档组为REGION_APPSETPAGE区域 </summary>
+        /// <summary> 打开设置窗体，其文档组为REGION_APPSETPAGE区域；关闭时保存各页（页或其数据上下文为IConfigViewModel时执行其SaveCommand） </summary>
         public void AppSetting()
         {
             var pages = new DocumentGroup();
             Prism.Regions.RegionManager.SetRegionManager(pages, RegionManager);
             Prism.Regions.RegionManager.SetRegionName(pages, REGION_APPSETPAGE);
-            new ThemedWindow
+            var window = new ThemedWindow
             {
                 Title = "设置",
                 Owner = MainWindow,
@@ -100,7 +100,13 @@ namespace AlriVik.Frame
                 Height = 600,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 Content = new DockLayoutManager { LayoutRoot = pages }
-            }.ShowDialog();
+            };
+            window.Closed += (s, e) =>
+            {
+                foreach (var page in pages.Items)
+                    ((page as IConfigViewModel) ?? page.DataContext as IConfigViewModel)?.SaveCommand.Execute(null);
+            };
+            window.ShowDialog();
         }
 
         /// <summary> pack://application:,,,/x;component/y 转为 LoadComponent 所需的 /x;component/y </summary>
