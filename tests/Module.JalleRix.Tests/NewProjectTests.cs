@@ -9,6 +9,7 @@ using Xunit;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
+using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
@@ -65,15 +66,43 @@ namespace Module.JalleRix.Tests
             ProjectBase.Instance.CreateProject(file, config, info);
             ProjectBase.Instance.OpenProject(file);
 
-            Assert.Equal(new[] { "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name));
+            Assert.Equal(new[] { "不取费不取税", "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name).OrderBy(m => m, StringComparer.Ordinal));
             Assert.Equal(new[] { "直接费" }, DbCache.Instance.Items<FeeItem>().Select(m => m.Name));
 
             ProjectBase.Instance.SaveProject();
             ProjectBase.Instance.OpenProject(file);
 
             Assert.Equal("新工程", ProjectBase.Instance.DbProject.PInfo.ProjectName);
-            Assert.Equal(new[] { "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name));
+            Assert.Equal(new[] { "不取费不取税", "建筑工程" }, DbCache.Instance.Items<Fee>().Select(m => m.Name).OrderBy(m => m, StringComparer.Ordinal));
             Assert.Equal(new[] { "F1" }, DbCache.Instance.Items<FeeItem>().Select(m => m.Fee_ID));
+        }
+
+        // 计算全部 (MainPageVM's Calculate: CalOnce.CalculatesAll) on a project made from the shipped files as they are:
+        // each supply station has its parameters, and a generator put on the power station is summed into them.
+        [Fact]
+        public void CalculatingAllRunsOnANewProjectFromTheShippedFiles()
+        {
+            var config = new ProjectConfig().Default;
+            Directory.CreateDirectory(AppDir.ResourceFounDLL);
+            File.Copy(Shipped(config.FoundationDBName), Path.Combine(AppDir.ResourceFounDLL, config.FoundationDBName), true);
+            var factor = Path.Combine(dir, "FactorSetting.db");
+            File.Copy(Shipped("FactorSetting.db"), factor);
+            DbFactorSetting.Factor(factor);
+            ProjectBase.Instance.Mapper = new MapperConfiguration(cfg => cfg.AddProfile(new AutoMapperProfile(new UnityContainer()))).CreateMapper();
+            var file = Path.Combine(dir, "计算.hs");
+            ProjectBase.Instance.CreateProject(file, config, new ProjectInfo().Default);
+            ProjectBase.Instance.OpenProject(file);
+            var power = DbCache.Instance.Items<DfsStation>().Single(m => m.Type == MMMSA.Electric);
+            DbCache.Instance.Add(new DfsMachine { ID = "M1", DFS_Station_ID = power.ID, Name = "柴油发电机", Price = 12.5m, Amount = 2, TotalAmout = 40 });
+
+            CalOnce.CalculatesAll();
+
+            Assert.Equal(new[] { 12, 6, 5 }, DbCache.Instance.Items<DfsStation>().OrderBy(m => m.Type)
+                .Select(s => DbCache.Instance.Items<DfsParameter>(m => m.DFS_Station_ID == s.ID).Count()));
+            var parameters = DbCache.Instance.Items<DfsParameter>(m => m.DFS_Station_ID == power.ID).ToDictionary(m => m.Name, m => m.Value);
+            Assert.Equal(25m, parameters["电_C_台时费用"]);
+            Assert.Equal(80m, parameters["电_C_发电机总量"]);
+            Assert.Equal(0m, power.Price);
         }
     }
 }
