@@ -137,8 +137,7 @@ namespace Module.JalleRix.Common.EdiAdper
 
         #region Create Menu
         /// <summary>
-        /// Returns null for formats with no adapter, and the import and export handlers below then
-        /// throw.
+        /// Returns null for formats with no adapter, which the menu below does not offer.
         /// </summary>
         public static ThirdItemBase EdiAdperFactor(ZALRIZA.EBidding.ThirdItem third)
         {
@@ -170,9 +169,9 @@ namespace Module.JalleRix.Common.EdiAdper
         public static void Append(DevExpress.Garsator.Bars.BarSubItem barSubItem)
         {
             barSubItem.Items.Clear();
-            // One submenu per ThirdItem value, each holding an import and an export button that
-            // carry the enum value in Tag.
-            var items = EnumUtil.ConvertTuple(typeof(ZALRIZA.EBidding.ThirdItem), typeof(ZALRIZA.EBidding.ThirdItem)).Select(m =>
+            // One submenu per ThirdItem value that an adapter serves, each holding an import and an
+            // export button that carry the enum value in Tag.
+            var items = EnumUtil.ConvertTuple(typeof(ZALRIZA.EBidding.ThirdItem), typeof(ZALRIZA.EBidding.ThirdItem)).Where(m => EdiAdperFactor((ZALRIZA.EBidding.ThirdItem)m.Item1) != null).Select(m =>
             {
                 var sub = new DevExpress.Garsator.Bars.BarSubItem();
                 sub.Content = m.Item2.ToString();

@@ -12,9 +12,10 @@ namespace ZALRIZA.AppBase.Component.EdiAdper
     /// </summary>
     public class AdperDataSet : DataSet
     {
+        /// <summary>The row as a model; none (null) for a row of a table the format maps nothing of, which the adapters skip.</summary>
         public T MapRow<T>(DataRow row, Dictionary<string, MapTable> config) where T : new()
         {
-            return MapRow(row, new T(), config);
+            return config.ContainsKey(row.Table.TableName) ? MapRow(row, new T(), config) : default(T);
         }
 
         public IEnumerable<T> MapTable<T>(string table, Dictionary<string, MapTable> config) where T : new()
