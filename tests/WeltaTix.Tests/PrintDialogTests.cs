@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Borland.Vcl;
 using AuditStorageUnit;
 using CYVEVIAMessagesUnit;
 using DelphiUnityUnit;
@@ -11,6 +13,7 @@ using PrintDlgUnit;
 using PrintTreeUnit;
 using ReportGeneratorManagerUnit;
 using WeltaTix.Classes;
+using WeltaTix.Dialogs.PrintDlg;
 using WeltaTix.Modules.Imports.Sie;
 using Xunit;
 
@@ -38,8 +41,8 @@ namespace WeltaTix.Tests
             }
         }
 
-        [Fact]
-        public void PrintTreeTakesTheImportControlAndTheWholeDocumentsPdfAnswersWithoutTheLibrarysLicence()
+        /// <summary>A document whose print tree has a stage with the fundamental data form and the import control (the start's registrations made).</summary>
+        static TAuditStorageUnit Document()
         {
             // as App.SetupUnityContainer
             TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IReportGeneratorManager), new TReportGeneratorManagerSingelton());
@@ -53,6 +56,52 @@ namespace WeltaTix.Tests
             Stage.AddModel(new TMvFormItemMd("TMvFundamentalDataModel", "fundamental data", "Grunddata", 3, "{F0D}", false, false, TItemType.itFormWithAddress, true, TVisible.vsAlways), false);
             Stage.AddModel(new TCommandItemMd("{C1}", "Importkontroll", "ShowImportControlView"), false);
             Stage.AddModel(new TCommandItemMd("{C2}", "Kontosaldon", "ShowAccountBalanceView"), false);
+            return Unit;
+        }
+
+        [Fact]
+        public void ThePrintDialogPrintsThePrintoutCheckedInItsTree()
+        {
+            TAuditStorageUnit Unit = Document();
+            // the settings (the user's options, the template library where the dialog's selections are kept) in a folder of the test
+            string Dir = Path.Combine(Path.GetTempPath(), "printdialog" + Guid.NewGuid().ToString("N"));
+            string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            try
+            {
+                CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Dir, false);
+
+                // as the Document menu's print opens its dialog (PrintDlgWindow.Execute)
+                PrintDlgViewModel Dialog = new PrintDlgViewModel(Unit, BuildPrintTreeUnit.Units.BuildPrintTreeUnit.BuildPrtTree(Unit));
+                PrintNode Stage = Assert.Single(Dialog.Source);
+                Assert.Equal(new[] { "Grunddata", "Importkontroll" }, Stage.Children.Select(N => N.Caption).ToArray());
+                Assert.False(Dialog.PrintCommand.CanExecute(null));
+
+                // the import control checked: its printout, and that only, goes to the printer
+                Stage.Children[1].IsChecked = true;
+                Assert.True(Stage.IsChecked);
+                Assert.False(Stage.Children[0].IsChecked);
+                Assert.True(Dialog.PrintCommand.CanExecute(null));
+                Dialog.PrintWithPageBreak = true;
+                Dialog.PrintCommand.Execute(null);
+
+                TPrinter Printer = TReportGeneratorManager.GetInstance(Unit.StorageUnit).PrinterDevice.Printer;
+                Assert.False(Printer.Printing);
+                Assert.NotEmpty(Printer.Pages);
+                Assert.Equal(WeltaTix.Properties.Resources.SieImportControlView_Title, Printer.Title);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
+                Directory.Delete(Dir, true);
+            }
+        }
+
+        [Fact]
+        public void PrintTreeTakesTheImportControlAndTheWholeDocumentsPdfAnswersWithoutTheLibrarysLicence()
+        {
+            TAuditStorageUnit Unit = Document();
 
             TPrintTreeRoot PrintTree = BuildPrintTreeUnit.Units.BuildPrintTreeUnit.BuildPrtTree(Unit);
             TPrintNode StageNode = (TPrintNode)PrintTree.get_Items(0);

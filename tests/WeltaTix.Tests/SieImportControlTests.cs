@@ -188,5 +188,52 @@ namespace WeltaTix.Tests
                 AM.CloseDB();
             }
         }
+
+        class Messages : CYVEVIAMessagesUnit.Interface.IMEPMessages
+        {
+            public void ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { }
+            public CYVEVIAMessagesUnit.TAskMsgResult AskMsg(int HelpId, string Text, CYVEVIAMessagesUnit.TAskMsgBtn Buttons, string Action) { return CYVEVIAMessagesUnit.TAskMsgResult.arYes; }
+        }
+
+        [Fact]
+        public void TheSieFileTheUserPicksIsImportedIntoTheOpenDocument_ItsBalancesInTheDocumentsAccounts()
+        {
+            CYVEVIAMessagesUnit.TMEPMessages.SetInterface(new Messages());
+            AnsweredControl Control = new AnsweredControl { Answer = true };
+            TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(Control);
+            AuditAppUnit.AuditApp App = new AuditAppUnit.AuditApp();
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = App;
+            App.Init();
+            try
+            {
+                Assert.True(App.NewAppDocument());
+                string FileName = Path.Combine(Dir, "bokslut.se");
+                File.WriteAllText(FileName,
+                    "#FLAGGA 0\r\n#SIETYP 4\r\n#RAR 0 20240101 20241231\r\n" +
+                    "#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#KONTO 2081 \"Aktiekapital\"\r\n#KTYP 2081 S\r\n#KONTO 3010 \"Forsaljning\"\r\n#KTYP 3010 I\r\n" +
+                    "#IB 0 1910 100.00\r\n#IB 0 2081 -100.00\r\n#UB 0 1910 300.00\r\n#UB 0 2081 -100.00\r\n#RES 0 3010 -200.00\r\n" +
+                    "#VER A 1 20240105 \"Forsaljning\"\r\n{\r\n#TRANS 1910 {} 200.00\r\n#TRANS 3010 {} -200.00\r\n}\r\n", new UTF8Encoding(true));
+
+                // as the Document menu's SIE import (AuditContentViewModel.ImportSie) imports the file picked in its dialog
+                Assert.True(TSieFileReader.Import(App.ActiveStorageUnit, TSieImportType.sitDefault, FileName, false));
+
+                IAccountsManager AM = App.ActiveStorageUnit.AccountsManager;
+                IFinancialYear Year = AM.GetLastXFinancialYearList(1)[0];
+                Assert.Equal(new DateTime(2024, 12, 31), (DateTime)Year.GetEndDate());
+                IBalance Cash = AM.GetFinancialYearBalance(AM.GetAccount("1910").UniqueId, Year.GetUniqueId());
+                Assert.Equal(100m, (decimal)Cash.GetOpening());
+                Assert.Equal(300m, (decimal)Cash.GetClosing());
+                Assert.Equal(-200m, (decimal)AM.GetFinancialYearBalance(AM.GetAccount("3010").UniqueId, Year.GetUniqueId()).GetClosing());
+                Assert.Equal("A", Assert.Single(Assert.Single(App.ActiveStorageUnit.AuditManager.InsertImportControlModel().ImportHistory).JournalInfos).JournalId);
+            }
+            finally
+            {
+                App.Free();
+                AuditAppUnit.Units.AuditAppUnit.AuditApp = null;
+                AuditAppUnit.Units.AuditAppUnit.NewMainForm = null;
+                TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(null);
+                CYVEVIAMessagesUnit.TMEPMessages.SetInterface(null);
+            }
+        }
     }
 }

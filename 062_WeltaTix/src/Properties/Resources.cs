@@ -110,5 +110,73 @@ namespace WeltaTix.Properties
         public static string UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers1 { get { return "UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers1"; } }
         public static string UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers2 { get { return "UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers2"; } }
         public static string Www_UserManual { get { return "Www_UserManual"; } }
+        // the main window's menus after Files (issue26): a caption each, and the files the help menu's commands open
+        public static string Menu_Document { get { return "Menu_Document"; } }
+        public static string Menu_Print { get { return "Menu_Print"; } }
+        public static string Menu_Full_Document_Pdf { get { return "Menu_Full_Document_Pdf"; } }
+        public static string Menu_Xbrl_Filing { get { return "Menu_Xbrl_Filing"; } }
+        public static string Menu_Import_Sie { get { return "Menu_Import_Sie"; } }
+        public static string Menu_Import_Saft { get { return "Menu_Import_Saft"; } }
+        public static string Menu_Import_Text_File { get { return "Menu_Import_Text_File"; } }
+        public static string Menu_Import_Csv { get { return "Menu_Import_Csv"; } }
+        public static string Menu_Send_To_Support { get { return "Menu_Send_To_Support"; } }
+        public static string Menu_Views { get { return "Menu_Views"; } }
+        public static string Menu_Account_Balance { get { return "Menu_Account_Balance"; } }
+        public static string Menu_Show_Account_Balance { get { return "Menu_Show_Account_Balance"; } }
+        public static string Menu_Income_Statement_Row_Manager { get { return "Menu_Income_Statement_Row_Manager"; } }
+        public static string Menu_Balance_Sheet_Row_Manager { get { return "Menu_Balance_Sheet_Row_Manager"; } }
+        public static string Menu_Show_Account_Row_Manager { get { return "Menu_Show_Account_Row_Manager"; } }
+        public static string Menu_RRB { get { return "Menu_RRB"; } }
+        public static string Menu_Audit_Steps { get { return "Menu_Audit_Steps"; } }
+        public static string Menu_Work_Paper { get { return "Menu_Work_Paper"; } }
+        public static string Menu_Import_Control { get { return "Menu_Import_Control"; } }
+        public static string Menu_Import_Data_Form { get { return "Menu_Import_Data_Form"; } }
+        public static string Menu_Update_Work_Pages { get { return "Menu_Update_Work_Pages"; } }
+        public static string Menu_Templates { get { return "Menu_Templates"; } }
+        public static string Menu_Add_Header_Footer_Group { get { return "Menu_Add_Header_Footer_Group"; } }
+        public static string Menu_Edit_Checklists { get { return "Menu_Edit_Checklists"; } }
+        public static string Menu_Template_Clear_Options { get { return "Menu_Template_Clear_Options"; } }
+        public static string Menu_Update_Audit_Form { get { return "Menu_Update_Audit_Form"; } }
+        public static string Menu_Help_And_Support { get { return "Menu_Help_And_Support"; } }
+        public static string Menu_News { get { return "Menu_News"; } }
+        public static string Menu_User_Manual { get { return "Menu_User_Manual"; } }
+        public static string Menu_Guide { get { return "Menu_Guide"; } }
+        public static string Menu_Show_Guide { get { return "Menu_Show_Guide"; } }
+        public static string Menu_Report_Info { get { return "Menu_Report_Info"; } }
+        public static string Menu_General_Terms { get { return "Menu_General_Terms"; } }
+        public static string Menu_Quality_Control { get { return "Menu_Quality_Control"; } }
+        public static string Menu_Int_Standards { get { return "Menu_Int_Standards"; } }
+        public static string Menu_Pdf_Reader { get { return "Menu_Pdf_Reader"; } }
+        public static string Menu_Faq { get { return "Menu_Faq"; } }
+        public static string Menu_Search_Faq { get { return "Menu_Search_Faq"; } }
+        public static string Menu_Www_Shortcut { get { return "Menu_Www_Shortcut"; } }
+        public static string Menu_Register_News { get { return "Menu_Register_News"; } }
+        public static string Menu_Update_Application { get { return "Menu_Update_Application"; } }
+        public static string Menu_Remote_Support { get { return "Menu_Remote_Support"; } }
+        public static string Menu_EMail { get { return "Menu_EMail"; } }
+        public static string Menu_EMail_Address { get { return "Menu_EMail_Address"; } }
+        public static string Menu_Team_Work { get { return "Menu_Team_Work"; } }
+        public static string Menu_Explore_Program_Path { get { return "Menu_Explore_Program_Path"; } }
+        public static string Menu_Qualified_Opinion { get { return "Menu_Qualified_Opinion"; } }
+        public static string Menu_Filename_UserManual { get { return "Menu_Filename_UserManual"; } }
+        public static string Menu_Filename_ReportInfo { get { return "Menu_Filename_ReportInfo"; } }
+        public static string Menu_Filename_GeneralTerms { get { return "Menu_Filename_GeneralTerms"; } }
+        public static string Menu_Filename_QualityControl { get { return "Menu_Filename_QualityControl"; } }
+        public static string Menu_Filename_IntStandards { get { return "Menu_Filename_IntStandards"; } }
+        public static string Menu_Filename_PdfReader { get { return "Menu_Filename_PdfReader"; } }
+        public static string Menu_Bureau { get { return "Menu_Bureau"; } }
+        public static string Menu_Operation_Status { get { return "Menu_Operation_Status"; } }
+        public static string Menu_Client_Register { get { return "Menu_Client_Register"; } }
+        public static string Menu_Administration { get { return "Menu_Administration"; } }
+        public static string Menu_Dump_Model { get { return "Menu_Dump_Model"; } }
+        public static string Menu_Flat_Model_File { get { return "Menu_Flat_Model_File"; } }
+        public static string Menu_Current_Model_Address { get { return "Menu_Current_Model_Address"; } }
+        public static string Menu_Xbrl_Debug_Export { get { return "Menu_Xbrl_Debug_Export"; } }
+        public static string Menu_Save_Db { get { return "Menu_Save_Db"; } }
+        public static string Menu_Repair_Db { get { return "Menu_Repair_Db"; } }
+        public static string Menu_Logging_Active { get { return "Menu_Logging_Active"; } }
+        public static string Menu_Log_Window { get { return "Menu_Log_Window"; } }
+        public static string Menu_Office_Export_Function_Version { get { return "Menu_Office_Export_Function_Version"; } }
+        public static string Menu_Diagnostic { get { return "Menu_Diagnostic"; } }
     }
 }

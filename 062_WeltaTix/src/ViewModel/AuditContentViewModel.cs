@@ -11,7 +11,7 @@ namespace WeltaTix.ViewModel
     /// <summary>
     /// The view model of the Audit UI (the main window)
     /// </summary>  
-    class AuditContentViewModel : ViewModelBase
+    partial class AuditContentViewModel : ViewModelBase
     {
         private UserControl navigationView = null;
         private NavigationViewModel navigationViewModel = null;
