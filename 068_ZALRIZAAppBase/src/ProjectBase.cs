@@ -96,7 +96,7 @@ namespace ZALRIZA.AppBase
         }
 
         /// <summary>
-        /// 打开项目文件：关闭当前项目，清空缓存与撤销记录，再读入要素设置（其取费模板等在缓存中）与新项目
+        /// 打开项目文件：关闭当前项目，清空缓存与撤销记录，再读入要素设置（其取费模板等在缓存中）、自编定额与新项目
         /// </summary>
         public void OpenProject(string dbFileName)
         {
@@ -106,6 +106,8 @@ namespace ZALRIZA.AppBase
             // The factor settings' rows were in the cache that CloseProject cleared; the project's fee templates are
             // taken from them, so they are read in again first.
             DbFactorSetting.Factor(DbFactorSetting.Instance.dbPath);
+            // So are the user's own foundations (自编定额), kept for every project beside the factor settings.
+            DbFoundCustom.Factor(Path.Combine(Path.GetDirectoryName(DbFactorSetting.Instance.dbPath), "FoundCustom.db"));
             var dbProject = new DbProject(dbFileName);
             dbProject.CreateDbConn(dbFileName);
             dbProject.LoadProject();

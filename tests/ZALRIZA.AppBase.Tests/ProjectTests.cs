@@ -39,7 +39,7 @@ namespace ZALRIZA.AppBase.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        private static void WriteFoundation(ProjectConfig config)
+        internal static void WriteFoundation(ProjectConfig config)
         {
             Directory.CreateDirectory(AppDir.ResourceFounDLL);
             var path = Path.Combine(AppDir.ResourceFounDLL, config.FoundationDBName);

@@ -1,3 +1,4 @@
+using System.Linq;
 using ToolBarFee = Module.JalleRix.Components.FetchFee.ToolBarFee;
 using ToolBarFeeItem = Module.JalleRix.Components.FetchFee.ToolBarFeeItem;
 using FeeItemCRUD = Module.JalleRix.Components.FetchFee.FeeItemCRUD;
@@ -52,6 +53,18 @@ namespace Module.JalleRix.Common
         /// one assigned is kept, so first access belongs on a single thread.
         /// </summary>
         public static VmUnity Instance => _instance ?? (_instance = new VmUnity(ModelFactory.StaticContainer));
+
+        /// <summary>
+        /// Drops the pages of the project opened before, their data views no longer listening, so that the next read of
+        /// Instance builds them over the project now open.
+        /// </summary>
+        public static void Reload()
+        {
+            if (_instance == null) return;
+            foreach (var data in typeof(VmUnity).GetProperties().Where(p => typeof(DbDataCore).IsAssignableFrom(p.PropertyType)))
+                (data.GetValue(_instance) as DbDataCore)?.Dispose();
+            _instance = null;
+        }
         IUnityContainer Container;
 
         public VmUnity(IUnityContainer Container)

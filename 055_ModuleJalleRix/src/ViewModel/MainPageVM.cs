@@ -58,6 +58,10 @@ namespace Module.JalleRix.ViewModel
             this.projectBase.RecentDocumentHelp.ItemClick = f => this.projectBase.OpenProject(f);
             this.projectBase.ProjectOpened+= (s, e) =>
             {
+                // The pages of the project before are closed, and built again over this one.
+                DocumentContainer.Items.Clear();
+                VmUnity.Reload();
+                this.projectBase.RecentDocumentHelp.Add(e.dbPath);
                 this.IsOpenProject = true;
                 // Selects the first item whose DataClass is Inventory, searching top-level items
                 // and their children, so that every opened project lands on that page. The command
