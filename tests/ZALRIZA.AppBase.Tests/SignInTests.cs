@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using AlriVik.Common.Config;
 using AlriVikServer;
 using Unity;
@@ -16,13 +18,74 @@ namespace ZALRIZA.AppBase.Tests
     /// </summary>
     public class SignInTests
     {
-        [Fact]
-        public void AHeldUserSignsInAndAWrongPasswordIsRefused()
+        private static string FreeUrl()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/app";
             probe.Stop();
+            return url;
+        }
+
+        /// <summary>
+        /// A message loop on one thread, as the window's dispatcher is: what is posted to it runs on that thread, after
+        /// the message running now.
+        /// </summary>
+        private class MessageLoop : SynchronizationContext
+        {
+            private readonly BlockingCollection<Action> messages = new BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => messages.Add(() => d(state));
+
+            public void Run()
+            {
+                foreach (var message in messages.GetConsumingEnumerable())
+                    message();
+            }
+
+            public void Quit() => messages.CompleteAdding();
+        }
+
+        [Fact]
+        public void SignInFromTheWindowsThreadReturns()
+        {
+            var url = FreeUrl();
+            var configured = AppSet.Instance.Server.URl;
+            AppSet.Instance.Server.URl = url;
+            try
+            {
+                using (var server = new RestServer(url + "/"))
+                {
+                    server.Start();
+                    var users = new UserManager(new UnityContainer());
+                    users.CreateUser(new UserInfo { UserName = "planner", UserPWD = "s3cret" });
+
+                    // the sign-in button's command: Login blocks the window's thread until the server answers
+                    var signedIn = false;
+                    var window = new Thread(() =>
+                    {
+                        var loop = new MessageLoop();
+                        SynchronizationContext.SetSynchronizationContext(loop);
+                        loop.Post(_ => { signedIn = users.Login("planner", "s3cret"); loop.Quit(); }, null);
+                        loop.Run();
+                    }) { IsBackground = true };
+                    window.Start();
+
+                    Assert.True(window.Join(TimeSpan.FromSeconds(30)), "the sign-in hangs the window's thread");
+                    Assert.True(signedIn);
+                }
+            }
+            finally
+            {
+                AppSet.Instance.Server.URl = configured;
+                UserManager.User = null;
+            }
+        }
+
+        [Fact]
+        public void AHeldUserSignsInAndAWrongPasswordIsRefused()
+        {
+            var url = FreeUrl();
             var settings = Path.GetTempFileName();
             File.WriteAllText(settings, "{\"Users\": [{\"UserName\": \"planner\", \"UserPWD\": \"s3cret\", \"DisplayName\": \"预算员\", \"CompanyName\": \"水利\"}]}");
             var configured = AppSet.Instance.Server.URl;
