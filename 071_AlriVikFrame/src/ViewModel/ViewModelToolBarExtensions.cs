@@ -29,6 +29,13 @@ namespace AlriVik.Frame.ViewModel
     public static class ViewModelToolBarExtensions
     {
         /// <summary>
+        /// The standard buttons, one of which a ViewModelToolBar property serves; a class's mask picks them.
+        /// </summary>
+        private const Operations Standard = Operations.Create | Operations.Remove | Operations.RemoveAll | Operations.Import | Operations.Export
+            | Operations.Print | Operations.Refresh | Operations.Copy | Operations.Past | Operations.Help | Operations.SearchGrid
+            | Operations.Undo | Operations.Redo | Operations.Search | Operations.TimeSpan;
+
+        /// <summary>
         /// Resolves T from the container, runs Action on it before returning, and gives back that
         /// same instance.
         /// </summary>
@@ -48,9 +55,9 @@ namespace AlriVik.Frame.ViewModel
             ///数据绑定字段
             FieldAttribute fieldAttribute = property.GetCustomAttributes<FieldAttribute>()
                    .FirstOrDefault(m => !(m is ToolBarAttribute)); ///只提取FieldAttribute信息，获取自键属性
-            // Throws NullReferenceException at the FieldName line when the property has neither
-            // attribute.
-            var barAttribute = property.GetCustomAttribute<ToolBarAttribute>();               
+            // A property with a FieldAttribute alone is an item of the bar's own, placed by a toolbar
+            // attribute of its own.
+            var barAttribute = property.GetCustomAttribute<ToolBarAttribute>() ?? new ToolBarAttribute();
             fieldAttribute = fieldAttribute ?? barAttribute;
             // This writes to the attribute object itself, so the names set here are seen by every
             // later reader of that attribute.
@@ -84,6 +91,8 @@ namespace AlriVik.Frame.ViewModel
             for (int i = 0; i < Enum.GetNames(typeof(Operations)).Length; i++)
             {
                 var op = (Operations)Enum.Parse(typeof(Operations), Enum.GetNames(typeof(Operations))[i]);
+                // A name that stands for several buttons makes none of its own: its single buttons are made once each.
+                if (((long)op & ((long)op - 1)) != 0) continue;
                 switch (vmbarinfo.Operations & op)
                 {
                     case Operations.Create:
@@ -161,9 +170,9 @@ namespace AlriVik.Frame.ViewModel
 
         /// <summary>
         /// Custom items come from properties that have a FieldAttribute but no ToolBarAttribute,
-        /// plus toolbar properties with Operations None or SingleSelect (the later frame's mark of a
-        /// bar's own buttons, as on the main page's toolbar); StartTime and EndTime are left out because
-        /// CreateTimeSpan handles them.
+        /// plus toolbar properties with Operations None or any other than one standard button (the later
+        /// frame's marks of a bar's own items: SingleSelect on the main page's toolbar, Node, Editable,
+        /// Edit ...); StartTime and EndTime are left out because CreateTimeSpan handles them.
         /// </summary>
         public static IEnumerable<IBarItemfAttribute> CreateCustomize(this AVToolBar vmbar)
         {
@@ -174,7 +183,7 @@ namespace AlriVik.Frame.ViewModel
             var attributeoOperations = vmbar.GetType().GetProperties().Where(
                       m => {
                           var toolbar = m.GetCustomAttribute<ToolBarAttribute>();
-                          return toolbar != null && (toolbar.Operations == Operations.None || toolbar.Operations == Operations.SingleSelect);
+                          return toolbar != null && ((toolbar.Operations & Standard) == Operations.None || ((long)toolbar.Operations & ((long)toolbar.Operations - 1)) != 0);
                       });
 
 
@@ -348,6 +357,10 @@ namespace AlriVik.Frame.ViewModel
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
                 case FieldControlType.BarSubItem:
+                case FieldControlType.SubMenu:
+                case FieldControlType.Manual:
+                case FieldControlType.Biaoge:
+                case FieldControlType.SubToolBars:
                     bar = new BarSubItem
                     {
                         Content = fAttribute.bar.DisplayName,

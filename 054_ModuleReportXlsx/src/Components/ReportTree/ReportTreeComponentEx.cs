@@ -306,6 +306,7 @@ namespace Module.ReportXlsx.Components.ReportTree
 		public DelegateCommand PushToGroupCommand { get; set; }
 		public DelegateCommand ShowPropertiesDialog => new DelegateCommand(() => { _Frame.ShowPropertiesDialog(); });
 
+		[ToolBar(DisplayName = "报表组...")]
 		public DelegateCommand GroupManagerCommand { get; set; }
 		
 		/// <summary>

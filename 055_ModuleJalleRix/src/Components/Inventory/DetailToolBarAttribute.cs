@@ -3,13 +3,13 @@ using AlriVik.Frame.ViewModel;
 namespace Module.JalleRix.Components.Inventory
 {
     /// <summary>
-    /// Class-level toolbar masks of the cost-row detail bars. Read from the names: Group is the
-    /// Operations member of that name; FFound and InvDetailReference name no Operations member and
-    /// add no standard button.
+    /// Class-level toolbar masks of the cost-row detail bars. FFound holds the buttons that the quota and quota-detail
+    /// bars look up and give commands to (add, delete, copy, paste, undo, redo); Group is the Operations member of that
+    /// name; InvDetailReference adds no standard button (its bar looks none up).
     /// </summary>
     public static class DetailToolBarAttribute
     {
-        public const Operations FFound = Operations.None;
+        public const Operations FFound = Operations.Create | Operations.Remove | Operations.Copy | Operations.Past | Operations.History;
         public const Operations Group = Operations.Group;
         public const Operations InvDetailReference = Operations.None;
     }
