@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
+using Prism.Commands;
 using ZALRIZA.Undo;
 
 namespace ZALRIZA.AppBase.DataView
@@ -19,8 +20,21 @@ namespace ZALRIZA.AppBase.DataView
         /// <summary>获取 框架的工具条（同一框架的 DataBar 组件）</summary>
         public DataBar DataBar => GetComponent<DataBar>();
 
+        /// <summary>
+        /// Gives the frame's toolbar (a DataBar) the commands of delete (the selected rows), undo and redo (of the data
+        /// view's changes); a bar's own ComponentInit, which runs after, may set its own.
+        /// </summary>
         public override void ComponentInit(params object[] args)
         {
+            var bar = DataBar;
+            if (bar == null)
+                return;
+            bar.UIRemoveCommand = new DelegateCommand(() => Remove());
+            var undo = new DelegateCommand(() => { DataView.Am.Undo(); Frame.DataSource.Refresh(); }, () => DataView.Am.CanUndo);
+            var redo = new DelegateCommand(() => { DataView.Am.Redo(); Frame.DataSource.Refresh(); }, () => DataView.Am.CanRedo);
+            DataView.Am.CollectionChanged += (s, e) => { undo.RaiseCanExecuteChanged(); redo.RaiseCanExecuteChanged(); };
+            bar.UIUndoCommand = undo;
+            bar.UIRedoCommand = redo;
         }
 
         /// <summary>新行（该框架的类型）</summary>
