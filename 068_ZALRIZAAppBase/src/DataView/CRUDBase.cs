@@ -30,11 +30,10 @@ namespace ZALRIZA.AppBase.DataView
             if (bar == null)
                 return;
             bar.UIRemoveCommand = new DelegateCommand(() => Remove());
-            var undo = new DelegateCommand(() => { DataView.Am.Undo(); Frame.DataSource.Refresh(); }, () => DataView.Am.CanUndo);
-            var redo = new DelegateCommand(() => { DataView.Am.Redo(); Frame.DataSource.Refresh(); }, () => DataView.Am.CanRedo);
-            DataView.Am.CollectionChanged += (s, e) => { undo.RaiseCanExecuteChanged(); redo.RaiseCanExecuteChanged(); };
-            bar.UIUndoCommand = undo;
-            bar.UIRedoCommand = redo;
+            // The ActionManager is read when the command runs: a detail frame is given its master's after this (机械明细,
+            // 中间单价定额明细, 配合比明细), and undo and redo do nothing while there is nothing to undo or redo.
+            bar.UIUndoCommand = new DelegateCommand(() => { DataView.Am.Undo(); Frame.DataSource.Refresh(); });
+            bar.UIRedoCommand = new DelegateCommand(() => { DataView.Am.Redo(); Frame.DataSource.Refresh(); });
         }
 
         /// <summary>新行（该框架的类型）</summary>
