@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Module.ReportXlsx.Tests
 {
-    /// <summary>A report's sheet saved as the report page's 另存为 saves it (ReportBodyPageViewModel.SaveAs: 0 xlsx, 4 CSV, 5 text).</summary>
+    /// <summary>A report's sheet saved as the report page's 另存为 saves it (ReportBodyPageViewModel.SaveAs: 2 Excel (.xlsx), 4 CSV, 5 text).</summary>
     public class ReportSaveAsTests
     {
         [Fact]
@@ -21,7 +21,7 @@ namespace Module.ReportXlsx.Tests
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             try
             {
-                report.SaveDocument(file + ".xlsx", new DocumentFormat(0));
+                report.SaveDocument(file + ".xlsx", new DocumentFormat(2));
                 using (var package = new ExcelPackage(new FileInfo(file + ".xlsx")))
                 {
                     var saved = package.Workbook.Worksheets[1];
