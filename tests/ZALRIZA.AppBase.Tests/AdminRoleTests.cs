@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using AlriVik.Common.Config;
 using AlriVikServer;
 using Unity;
@@ -19,10 +17,7 @@ namespace ZALRIZA.AppBase.Tests
         [Fact]
         public void AnAdministratorIsOneAndAnotherUserIsNot()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/app";
-            probe.Stop();
+            var url = SignInTests.FreeUrl();
             var settings = Path.GetTempFileName();
             File.WriteAllText(settings, "{\"Users\": [{\"UserName\": \"chief\", \"UserPWD\": \"a\", \"Roles\": [\"预算员\", \"Admin\"]}, " +
                 "{\"UserName\": \"planner\", \"UserPWD\": \"p\", \"Roles\": [\"预算员\"]}, {\"UserName\": \"root\", \"UserPWD\": \"r\", \"Roles\": \"admin\"}]}");

@@ -2,13 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using AlriVik.Frame.Common;
-using AutoMapper;
 using Xunit;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
-using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace ZALRIZA.AppBase.Tests
@@ -25,12 +23,7 @@ namespace ZALRIZA.AppBase.Tests
         public OpenProjectTests()
         {
             Directory.CreateDirectory(dir);
-            ProjectBase.Instance.Mapper = new MapperConfiguration(cfg =>
-            {
-                cfg.CreateMap<FacFee, Fee>();
-                cfg.CreateMap<FacFeeItem, FeeItem>();
-                cfg.CreateMap<FacFeeTemplateMid, FeeTemplateMid>();
-            }).CreateMapper();
+            ProjectTests.MapFeeTemplates();
             DbFactorSetting.Factor(Path.Combine(dir, "FactorSetting.db"));
         }
 

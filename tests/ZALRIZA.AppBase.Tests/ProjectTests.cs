@@ -24,14 +24,16 @@ namespace ZALRIZA.AppBase.Tests
         public ProjectTests()
         {
             Directory.CreateDirectory(dir);
-            // The maps the JalleRix module registers for the fee templates a project loads.
-            ProjectBase.Instance.Mapper = new MapperConfiguration(cfg =>
-            {
-                cfg.CreateMap<FacFee, Fee>();
-                cfg.CreateMap<FacFeeItem, FeeItem>();
-                cfg.CreateMap<FacFeeTemplateMid, FeeTemplateMid>();
-            }).CreateMapper();
+            MapFeeTemplates();
         }
+
+        /// <summary>The maps the JalleRix module registers for the fee templates a project loads.</summary>
+        internal static void MapFeeTemplates() => ProjectBase.Instance.Mapper = new MapperConfiguration(cfg =>
+        {
+            cfg.CreateMap<FacFee, Fee>();
+            cfg.CreateMap<FacFeeItem, FeeItem>();
+            cfg.CreateMap<FacFeeTemplateMid, FeeTemplateMid>();
+        }).CreateMapper();
 
         public void Dispose()
         {

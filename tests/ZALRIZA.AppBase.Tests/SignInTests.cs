@@ -19,7 +19,7 @@ namespace ZALRIZA.AppBase.Tests
     [Collection("sign-in")]
     public class SignInTests
     {
-        private static string FreeUrl()
+        internal static string FreeUrl()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
