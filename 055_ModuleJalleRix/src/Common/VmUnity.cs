@@ -70,7 +70,7 @@ namespace Module.JalleRix.Common
         public VmUnity(IUnityContainer Container)
         {
             // Keep the container stored before anything that reads it. The frame getters read it
-            // when they run, and lines 71 to 74 run them inside this constructor.
+            // when they run, and the four frame assignments at the end of this constructor run them.
             this.Container = Container;
 
             RcjMaterialData = new GridDataCore<RcjMaterial>("材料");
