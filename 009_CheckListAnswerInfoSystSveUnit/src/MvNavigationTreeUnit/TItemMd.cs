@@ -175,7 +175,8 @@ namespace MvNavigationTreeUnit
         }
 
         /// <summary>
-        /// Runs the item: a form item opens its form's data (see TMvFormItemMd); other items hold no action of their own.
+        /// Runs the item: a form item shows its form, a command item runs its command, a work paper item shows its post's
+        /// form (see their overrides); other items hold no action of their own.
         /// </summary>
         public virtual void Execute()
         {
