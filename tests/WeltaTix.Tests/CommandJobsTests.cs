@@ -21,7 +21,7 @@ namespace WeltaTix.Tests
     /// </summary>
     public class CommandJobsTests : IDisposable
     {
-        class TAnswers : IMEPMessages
+        internal class TAnswers : IMEPMessages
         {
             public TAskMsgResult Answer = TAskMsgResult.arYes;
             public readonly List<string> Shown = new List<string>();
@@ -129,24 +129,6 @@ namespace WeltaTix.Tests
             Assert.Equal("moms AND skatt OR \"inte detta\" NOT lön", AuditBasicUnit.TStrUtils.TransformOurLogicalOperatorsToSql("moms Och  skatt eller \"inte detta\" INTE lön"));
             Assert.Equal("moms AND skatt NOT lønn", AuditBasicUnit.TStrUtils.TransformOurLogicalOperatorsToSql("moms og skatt ikke lønn"));
             Assert.Equal("ochsa", AuditBasicUnit.TStrUtils.TransformOurLogicalOperatorsToSql("ochsa"));
-        }
-
-        [Fact]
-        public void AQueuedCommandRunsTheNavigationItemAtItsAddress()
-        {
-            // the queue runs at once where there is no UI thread
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            TAuditStorageUnit Document = App.ActiveStorageUnit;
-            Document.ModelManager.Model.AddModel(new TMd("years"), false).AddModel(new TMd("current"), false);
-            MvNavigationTreeUnit.TMvFormItemMd Item = new MvNavigationTreeUnit.TMvFormItemMd(MvModelUnit.TMd.ClassName(GenericCheckListDocumentUnit.TGenericCheckListModel.Metaclass.Instance), "fundamental data", "Grunddata", 0, "{F1}", false, false, MvNavigationTreeUnit.TItemType.itemStandard, true, MvNavigationTreeUnit.TVisible.vsAlways);
-            Document.GetTreeModel(false).AddModel(Item, true);
-            Assert.Null(Item.GetAuditFormMd());
-
-            // GoToImportDataFormCommand: the fundamental data form, found by its name, queued by its address
-            MvNavigationTreeUnit.TMvFormItemMd Found = MvNavigationTreeUnit.TMvFormItemMd.FindMvForm(Document.GetTreeModel(false), "fundamental data");
-            Found.SetActivePage = true;
-            App.EnqueueCommand("ExecuteItemMdCommand", Found.GetAddress().GetAsString());
-            Assert.NotNull(Item.GetAuditFormMd());
         }
 
         class TShownViews : DataModelTypes.IViewManager

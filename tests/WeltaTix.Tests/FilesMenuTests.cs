@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AccountsManagerInterfaceUnit;
@@ -10,7 +9,6 @@ using Cyvevia.Storage.Mru;
 using CYVEVIAMessagesUnit;
 using CYVEVIASettingsUnit;
 using DelphiMruListUnit;
-using IMEPMessages = CYVEVIAMessagesUnit.Interface.IMEPMessages;
 using Xunit;
 
 namespace WeltaTix.Tests
@@ -22,15 +20,7 @@ namespace WeltaTix.Tests
     /// </summary>
     public class FilesMenuTests : IDisposable
     {
-        class TAnswers : IMEPMessages
-        {
-            public TAskMsgResult Answer = TAskMsgResult.rYes;
-            public readonly List<string> Shown = new List<string>();
-            public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { Shown.Add(Text); }
-            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Shown.Add(Text); return Answer; }
-        }
-
-        readonly TAnswers Answers = new TAnswers();
+        readonly CommandJobsTests.TAnswers Answers = new CommandJobsTests.TAnswers();
         readonly string Dir = Path.Combine(Path.GetTempPath(), "filesmenu_" + Guid.NewGuid().ToString("N"));
         readonly string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly AuditApp App;

@@ -58,12 +58,6 @@ namespace WeltaTix.Tests
             }
         }
 
-        class TQuiet : CYVEVIAMessagesUnit.Interface.IMEPMessages
-        {
-            public void ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { }
-            public CYVEVIAMessagesUnit.TAskMsgResult AskMsg(int HelpId, string Text, CYVEVIAMessagesUnit.TAskMsgBtn Buttons, string Action) { return CYVEVIAMessagesUnit.TAskMsgResult.arYes; }
-        }
-
         static NavigationItemJobsTests()
         {
             WpfViewFactoryUnit.TWpfViewFactory.AddCreator(new TViews());
@@ -76,7 +70,7 @@ namespace WeltaTix.Tests
 
         public NavigationItemJobsTests()
         {
-            CYVEVIAMessagesUnit.TMEPMessages.SetInterface(new TQuiet());
+            CYVEVIAMessagesUnit.TMEPMessages.SetInterface(new CommandJobsTests.TAnswers());
             NavigationViewInterface.TNavigationViewServices.NavigationView = Navigation;
             AccountsManagerWorkerThreadUnit.TAccountsManagerWorkerThreadFeatureMock.RegisterInUnity(false);
             DelphiUnityUnit.TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(IProgramCommands), Commands);

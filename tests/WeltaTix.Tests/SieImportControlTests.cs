@@ -189,16 +189,10 @@ namespace WeltaTix.Tests
             }
         }
 
-        class Messages : CYVEVIAMessagesUnit.Interface.IMEPMessages
-        {
-            public void ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { }
-            public CYVEVIAMessagesUnit.TAskMsgResult AskMsg(int HelpId, string Text, CYVEVIAMessagesUnit.TAskMsgBtn Buttons, string Action) { return CYVEVIAMessagesUnit.TAskMsgResult.arYes; }
-        }
-
         [Fact]
         public void TheSieFileTheUserPicksIsImportedIntoTheOpenDocument_ItsBalancesInTheDocumentsAccounts()
         {
-            CYVEVIAMessagesUnit.TMEPMessages.SetInterface(new Messages());
+            CYVEVIAMessagesUnit.TMEPMessages.SetInterface(new CommandJobsTests.TAnswers());
             AnsweredControl Control = new AnsweredControl { Answer = true };
             TServiceProvider.GetInstance().RegisterServices<ISieImportControlService>(Control);
             AuditAppUnit.AuditApp App = new AuditAppUnit.AuditApp();
