@@ -81,10 +81,7 @@ namespace DocumentGeneratorModelManagerUnit
             TDocumentGeneratorModelManager Manager = aInfo as TDocumentGeneratorModelManager
                 ?? (TDocumentGeneratorModelManager)((PelviZo.TMEPStorageUnit)aInfo).InsertModelManager(typeof(TDocumentGeneratorModelManager));
             Manager.Settings.UseSumFieldAddress = Convert.ToString(IndexNode.GetAttribute("use-sum-field-address")) == "true";
-            bool Result = true;
-            foreach (TStorageReadEntry Child in ChildEntries)
-                Result = aReadManager.ReadEntry(Child, Manager) && Result;
-            return Result;
+            return ReadChildEntries(aReadManager, Manager);
         }
     }
 
@@ -111,20 +108,15 @@ namespace DocumentGeneratorModelManagerUnit
         {
         }
 
-        string Attribute(string aName)
-        {
-            return IndexNode.HasAttribute(aName) ? Convert.ToString(IndexNode.GetAttribute(aName)) : "";
-        }
-
         public override bool ReadChildren(IReadManager aReadManager, object aInfo)
         {
             TDocumentGeneratorModelManager Manager = (TDocumentGeneratorModelManager)aInfo;
-            int Identifier = int.Parse(Attribute("id"));
+            int Identifier = int.Parse(IndexAttribute("id"));
             TDocumentGeneratorModel Model = Manager.FindModel(Identifier) ?? Manager.InsertModel(Identifier);
-            Model.Title = Attribute("title");
-            Model.DoNotCompile = Attribute("do-not-compile") == "true";
-            Model.DGDStream.ExtendedEdit = Attribute("extended-edit") == "true";
-            Model.DGDStream.SystemTemplate = Attribute("system-template") == "true";
+            Model.Title = IndexAttribute("title");
+            Model.DoNotCompile = IndexAttribute("do-not-compile") == "true";
+            Model.DGDStream.ExtendedEdit = IndexAttribute("extended-edit") == "true";
+            Model.DGDStream.SystemTemplate = IndexAttribute("system-template") == "true";
             Model.Attributes.ReadFromXml((XmlNode)IndexNode.GetDOMNode());
             TMemoryStream Data = new TMemoryStream();
             if (!aReadManager.ReadEntryData(this, Data))

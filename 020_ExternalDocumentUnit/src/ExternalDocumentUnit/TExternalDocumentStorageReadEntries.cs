@@ -40,10 +40,7 @@ namespace ExternalDocumentUnit
         {
             TExternalDocumentManager Manager = aInfo as TExternalDocumentManager
                 ?? (TExternalDocumentManager)((PelviZo.TMEPStorageUnit)aInfo).InsertModelManager(typeof(TExternalDocumentManager));
-            bool Result = true;
-            foreach (TStorageReadEntry Child in ChildEntries)
-                Result = aReadManager.ReadEntry(Child, Manager) && Result;
-            return Result;
+            return ReadChildEntries(aReadManager, Manager);
         }
     }
 
@@ -75,11 +72,6 @@ namespace ExternalDocumentUnit
         {
         }
 
-        string Attribute(string aName)
-        {
-            return IndexNode.HasAttribute(aName) ? Convert.ToString(IndexNode.GetAttribute(aName)) : "";
-        }
-
         public override bool ReadChildren(IReadManager aReadManager, object aInfo)
         {
             TExternalDocumentManager Manager = (TExternalDocumentManager)aInfo;
@@ -90,7 +82,7 @@ namespace ExternalDocumentUnit
                     DocumentMetaData = new TXMLDocument((System.ComponentModel.Component)null);
                     DocumentMetaData.LoadFromXML(N.InnerXml);
                 }
-            TExternalDocument Document = new TExternalDocument(Manager, new Guid(Attribute("id")), Attribute("filename"), Attribute("description"), Attribute("group"), DocumentMetaData);
+            TExternalDocument Document = new TExternalDocument(Manager, new Guid(IndexAttribute("id")), IndexAttribute("filename"), IndexAttribute("description"), IndexAttribute("group"), DocumentMetaData);
             bool Result;
             using (FileStream Target = File.Create(Document.CompleteFileName))
                 Result = aReadManager.ReadEntryData(this, new TStream(Target));

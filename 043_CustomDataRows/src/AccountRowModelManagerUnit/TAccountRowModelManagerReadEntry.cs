@@ -43,10 +43,7 @@ namespace AccountRowModelManagerUnit
         {
             TAccountRowModelManager ModelManager = (TAccountRowModelManager)((PelviZo.TMEPStorageUnit)aInfo).InsertModelManager(typeof(TAccountRowModelManager));
             ModelManager.ClearRowManagers();
-            bool Result = true;
-            for (int I = 0; I < ChildCount; I++)
-                Result = aReadManager.ReadEntry(get_ChildEntries(I), aInfo) && Result;
-            return Result;
+            return ReadChildEntries(aReadManager, aInfo);
         }
     }
 }

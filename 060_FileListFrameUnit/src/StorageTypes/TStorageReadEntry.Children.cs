@@ -63,6 +63,21 @@ namespace StorageTypes
             return ChildEntries[Index];
         }
 
+        /// <summary>Reads each nested entry into aInfo (the rest too after one fails); false when one could not be read.</summary>
+        protected bool ReadChildEntries(IReadManager aReadManager, object aInfo)
+        {
+            bool Result = true;
+            foreach (TStorageReadEntry Child in ChildEntries)
+                Result = aReadManager.ReadEntry(Child, aInfo) && Result;
+            return Result;
+        }
+
+        /// <summary>The value of the index node's attribute aName; "" when the node has none.</summary>
+        protected string IndexAttribute(string aName)
+        {
+            return FIndexNode.HasAttribute(aName) ? Convert.ToString(FIndexNode.GetAttribute(aName)) : "";
+        }
+
         /// <summary>Leaves the nested entry out of this entry's children (so reading the entry does not read it).</summary>
         public void DeleteChildEntry(int Index)
         {

@@ -80,10 +80,7 @@ namespace WordProcessorModelManagerUnit
 		{
 			TWordProcessorModelManager Manager = aInfo as TWordProcessorModelManager
 				?? (TWordProcessorModelManager)((PelviZo.TMEPStorageUnit)aInfo).InsertModelManager(typeof(TWordProcessorModelManager));
-			bool Result = true;
-			foreach (TStorageReadEntry Child in ChildEntries)
-				Result = aReadManager.ReadEntry(Child, Manager) && Result;
-			return Result;
+			return ReadChildEntries(aReadManager, Manager);
 		}
 	}
 
@@ -111,19 +108,14 @@ namespace WordProcessorModelManagerUnit
 		{
 		}
 
-		string Attribute(string aName)
-		{
-			return IndexNode.HasAttribute(aName) ? Convert.ToString(IndexNode.GetAttribute(aName)) : "";
-		}
-
 		public override bool ReadChildren(IReadManager aReadManager, object aInfo)
 		{
 			TWordProcessorModelManager Manager = (TWordProcessorModelManager)aInfo;
-			int Identifier = int.Parse(Attribute("id"));
+			int Identifier = int.Parse(IndexAttribute("id"));
 			TWordProcessorModel Model = Manager.FindModel(Identifier) ?? Manager.InsertModel(Identifier);
-			Model.Title = Attribute("title");
-			Model.DoNotCompile = Attribute("do-not-compile") == "true";
-			Model.Watermark.Text = Attribute("watermark");
+			Model.Title = IndexAttribute("title");
+			Model.DoNotCompile = IndexAttribute("do-not-compile") == "true";
+			Model.Watermark.Text = IndexAttribute("watermark");
 			Model.Attributes.ReadFromXml((XmlNode)IndexNode.GetDOMNode());
 			if (!IndexNode.HasAttribute(StorageManagerUnit.TStorageManager.DataAttribute))
 				return true;
