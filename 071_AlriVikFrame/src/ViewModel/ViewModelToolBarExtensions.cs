@@ -35,6 +35,9 @@ namespace AlriVik.Frame.ViewModel
             | Operations.Print | Operations.Refresh | Operations.Copy | Operations.Past | Operations.Help | Operations.SearchGrid
             | Operations.Undo | Operations.Redo | Operations.Search | Operations.TimeSpan;
 
+        /// <summary>Whether the name stands for several buttons (more than one bit of the mask).</summary>
+        private static bool IsSet(Operations op) => ((long)op & ((long)op - 1)) != 0;
+
         /// <summary>
         /// Resolves T from the container, runs Action on it before returning, and gives back that
         /// same instance.
@@ -92,7 +95,7 @@ namespace AlriVik.Frame.ViewModel
             {
                 var op = (Operations)Enum.Parse(typeof(Operations), Enum.GetNames(typeof(Operations))[i]);
                 // A name that stands for several buttons makes none of its own: its single buttons are made once each.
-                if (((long)op & ((long)op - 1)) != 0) continue;
+                if (IsSet(op)) continue;
                 switch (vmbarinfo.Operations & op)
                 {
                     case Operations.Create:
@@ -183,7 +186,7 @@ namespace AlriVik.Frame.ViewModel
             var attributeoOperations = vmbar.GetType().GetProperties().Where(
                       m => {
                           var toolbar = m.GetCustomAttribute<ToolBarAttribute>();
-                          return toolbar != null && ((toolbar.Operations & Standard) == Operations.None || ((long)toolbar.Operations & ((long)toolbar.Operations - 1)) != 0);
+                          return toolbar != null && ((toolbar.Operations & Standard) == Operations.None || IsSet(toolbar.Operations));
                       });
 
 
