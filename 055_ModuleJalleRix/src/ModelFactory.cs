@@ -35,7 +35,9 @@ namespace Module.JalleRix
 			// The factor settings (the factory library beside the exe) that the new-project dialog and every
 			// opened project read through DbFactorSetting.Instance, the first of them in Entrance.
 			DbFactorSetting.Factor(Path.Combine(AppDir.FactorFile, "FactorSetting.db"));
-			Entrance(null);
+			// Signed in before the first page is made: its accordion offers the administrator 出厂库 (GlobalConsts.LoginAdmin).
+			if (Container.Resolve<BaseShell>().SignIn())
+				Entrance(null);
 		}
 
 		public override void RegisterTypes(IContainerRegistry containerRegistry)

@@ -37,13 +37,17 @@ namespace AlriVik.Frame
             DocumentGroup = MainWindow.FindName(nameof(DocumentGroup)) as DocumentGroup;
             ShellFlyout = MainWindow.FindName(nameof(ShellFlyout)) as FlyoutControl;
             Prism.Regions.RegionManager.SetRegionManager(MainWindow, RegionManager);
-            // 主窗体显示后登录：登录视图模型与用户管理都已注册时显示登录，登录未成功则退出
-            MainWindow.Loaded += (s, e) =>
-            {
-                if (!Container.IsRegistered<IUserLoginViewModel>() || !Container.IsRegistered<IUserManager>()) return;
-                if (Container.Resolve<IUserLoginViewModel>().ShowDialog() != DialogResult.OK)
-                    Application.Current.Shutdown();
-            };
+        }
+
+        /// <summary>
+        /// 登录（模块建首页之前调用）：登录视图模型与用户管理都已注册时显示登录；登录未成功则退出程序并返回false
+        /// </summary>
+        public bool SignIn()
+        {
+            if (!Container.IsRegistered<IUserLoginViewModel>() || !Container.IsRegistered<IUserManager>()) return true;
+            if (Container.Resolve<IUserLoginViewModel>().ShowDialog() == DialogResult.OK) return true;
+            Application.Current.Shutdown();
+            return false;
         }
 
         public IUnityContainer Container { get; }
