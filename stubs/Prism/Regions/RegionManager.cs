@@ -64,7 +64,8 @@ namespace Prism.Regions
                 var manager = GetRegionManager(current);
                 if (manager != null) return manager;
             }
-            return Default;
+            // An element not yet loaded may still be placed under a region manager: only a loaded one takes the default.
+            return target is FrameworkElement element && !element.IsLoaded ? null : Default;
         }
 
         public void AddRegion(IRegion region)
@@ -92,9 +93,10 @@ namespace Prism.Regions
             return this;
         }
 
-        /// <summary>Adds the view to the region of that name, now or once it is made.</summary>
+        /// <summary>Adds the view to the region of that name, now (its element's region is made first when this manager can be found above it, loaded or not) or once it is made.</summary>
         public IRegionManager AddToRegion(string regionName, object view)
         {
+            UpdateRegions();
             if (Regions.TryGetValue(regionName, out var region))
                 return region.Add(view);
             if (!pendingViews.TryGetValue(regionName, out var views))
