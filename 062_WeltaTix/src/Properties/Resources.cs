@@ -178,5 +178,29 @@ namespace WeltaTix.Properties
         public static string Menu_Log_Window { get { return "Menu_Log_Window"; } }
         public static string Menu_Office_Export_Function_Version { get { return "Menu_Office_Export_Function_Version"; } }
         public static string Menu_Diagnostic { get { return "Menu_Diagnostic"; } }
+        // the captions of the views that had none (issue37): the template clear options, the start page's panels, the word-processor models' buttons, the documentation guide's header and checklist, the SIE import control's year column
+        public static string TemplateClearOptionsWindow_ClearNotesOnAuditSteps { get { return "TemplateClearOptionsWindow_ClearNotesOnAuditSteps"; } }
+        public static string TemplateClearOptionsWindow_ClearStatusOnWorkpapers { get { return "TemplateClearOptionsWindow_ClearStatusOnWorkpapers"; } }
+        public static string TemplateClearOptionsWindow_ClearAttachments { get { return "TemplateClearOptionsWindow_ClearAttachments"; } }
+        public static string TemplateClearOptionsWindow_ClearNotConnectedWpFiles { get { return "TemplateClearOptionsWindow_ClearNotConnectedWpFiles"; } }
+        public static string TemplateClearOptionsWindow_ClearSigning { get { return "TemplateClearOptionsWindow_ClearSigning"; } }
+        public static string TemplateClearOptionsWindow_ClearToPm { get { return "TemplateClearOptionsWindow_ClearToPm"; } }
+        public static string TemplateClearOptionsWindow_ClearCheckList { get { return "TemplateClearOptionsWindow_ClearCheckList"; } }
+        public static string TemplateClearOptionsWindow_ClearInherentRisk_IfNotSR { get { return "TemplateClearOptionsWindow_ClearInherentRisk_IfNotSR"; } }
+        public static string TemplateClearOptionsWindow_ClearInherentRisk_IfSR { get { return "TemplateClearOptionsWindow_ClearInherentRisk_IfSR"; } }
+        public static string TemplateClearOptionsWindow_ClearControlRisk { get { return "TemplateClearOptionsWindow_ClearControlRisk"; } }
+        public static string TemplateClearOptionsWindow_Description { get { return "TemplateClearOptionsWindow_Description"; } }
+        public static string StartView_ClientsPanel_Title { get { return "StartView_ClientsPanel_Title"; } }
+        public static string StartView_InfoPanel_Title { get { return "StartView_InfoPanel_Title"; } }
+        public static string StartView_CalendarPanel_Title { get { return "StartView_CalendarPanel_Title"; } }
+        public static string StartView_LinksPanel_Title { get { return "StartView_LinksPanel_Title"; } }
+        public static string SelectWpModelsWindow_SelectAll { get { return "SelectWpModelsWindow_SelectAll"; } }
+        public static string SelectWpModelsWindow_Help { get { return "SelectWpModelsWindow_Help"; } }
+        public static string HelpTextAndSignatureHeaderView_HelpText { get { return "HelpTextAndSignatureHeaderView_HelpText"; } }
+        public static string SignaturePanelView_Edit { get { return "SignaturePanelView_Edit"; } }
+        public static string SignaturePanelView_Remove { get { return "SignaturePanelView_Remove"; } }
+        public static string YesNoChecklistView_Yes { get { return "YesNoChecklistView_Yes"; } }
+        public static string YesNoChecklistView_No { get { return "YesNoChecklistView_No"; } }
+        public static string SieImportControlView_ColumnYear { get { return "SieImportControlView_ColumnYear"; } }
     }
 }
