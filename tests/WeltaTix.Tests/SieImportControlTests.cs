@@ -153,6 +153,58 @@ namespace WeltaTix.Tests
             public IJournalImportInfo NewJournalImportInfo(string J) => Control.NewJournalImportInfo(J);
         }
 
+        static TabInfo[] Tabs(SieImportControlViewModel Dialog)
+        {
+            return new[] { Dialog.SieOpeningTestInfo, Dialog.SieClosingTestInfo, Dialog.SieFileYearTestInfo, Dialog.SieKTYPInfo, Dialog.DuplicatedVouchersInfo, Dialog.IncorrectBalanceInfo, Dialog.SieFileJournalEntryNotBalancedTestInfo };
+        }
+
+        /// <summary>The control's dialog (its view model as SieImportControlDlg.ShowDlg makes it): a tab a kind of error with its rows, the requested or first tab with rows selected, one kind alone shown without tabs; import and cancel, or only close.</summary>
+        [Fact]
+        public void TheControlsDialogShowsATabAKindOfErrorWithItsRows_OneKindAloneWithoutTabs()
+        {
+            // as the checks make them: a voucher twice (A 1), a voucher whose rows do not balance (A 2), accounts that do not sum to zero
+            DuplicateJournalEntryError Duplicate = new DuplicateJournalEntryError("A", "1", "Forsaljning igen", new DateTime(2024, 1, 6));
+            JournalEntryNotBalancedError NotBalanced = new JournalEntryNotBalancedError("A2 Hyra", 100m, 90m, 10m);
+            SieBalanceImportError Balance = new SieBalanceImportError(10m, "2024-01-01 - 2024-12-31");
+
+            // the duplicate vouchers, found after the transfer: only closing; the one list without tabs
+            SieImportControlViewModel Dialog = new SieImportControlViewModel(null, new List<TSieImportError> { Duplicate }, "import.se", true, TSieImportControlTabIndex.None);
+            Assert.Equal(WeltaTix.Properties.Resources.SieImportControlView_Title, Dialog.Title);
+            Assert.All(Tabs(Dialog), T => Assert.False(T.Visible));
+            Assert.Equal(4, Dialog.Selected);
+            Assert.Same(Duplicate, Assert.Single(Dialog.DuplicatedVouchersInfo.Source));
+            Assert.Equal("2024-01-06", Duplicate.JournalEntryDate);
+            Assert.False(Dialog.CancelButtonVisible);
+            Assert.Equal(WeltaTix.Properties.Resources.SieImportControlView_Close, Dialog.OkButtonCaption);
+
+            // several kinds before the transfer, the unbalanced vouchers' tab asked for: import or cancel
+            Dialog = new SieImportControlViewModel(null, new List<TSieImportError> { NotBalanced, Duplicate, Balance }, "import.se", false, TSieImportControlTabIndex.IntradaysSummaError);
+            Assert.Equal(new[] { false, false, false, false, true, true, true }, Tabs(Dialog).Select(T => T.Visible));
+            Assert.Equal(6, Dialog.Selected);
+            Assert.Same(NotBalanced, Assert.Single(Dialog.SieFileJournalEntryNotBalancedTestInfo.Source));
+            Assert.Same(Balance, Assert.Single(Dialog.IncorrectBalanceInfo.Source));
+            Assert.True(Dialog.CancelButtonVisible);
+            Assert.Equal(WeltaTix.Properties.Resources.SieImportControlView_Import, Dialog.OkButtonCaption);
+        }
+
+        /// <summary>The import history's control: an import a row (its date and file), and the selected import's tests over what its checks found.</summary>
+        [Fact]
+        public void TheImportHistoryListsEachImport_TheSelectedOnesTestsFailOnTheErrorsOfTheirKind()
+        {
+            ImportHistory Import = new ImportHistory { FileName = "import.se", ImportDate = new DateTime(2024, 3, 1) };
+            SieDiffAccountError YearDiff = new SieDiffAccountError("Kassa", "1910", 100m, 150m, "2023-12-31", "2024-01-01");
+            Import.Errors.Add(YearDiff);
+            Import.Errors.Add(new JournalEntryNotBalancedError("A2 Hyra", 100m, 90m, 10m));
+
+            ImportHistoryViewModel History = new ImportHistoryViewModel(null, new List<IImportHistory> { Import });
+            ImportInfoViewModel Row = Assert.Single(History.Imports);
+            Assert.Equal("2024-03-01 import.se", Row.ToString());
+            History.SelectedImportHistory = Row;
+            // the default tests: the year's accounts, the account types, the balance, the vouchers' balance
+            Assert.Equal(new[] { false, true, true, false }, History.SelectedImportHistory.TestResults.Select(R => R.Passed));
+            Assert.Same(YearDiff, History.SelectedImportHistory.TestResults[0].Trace);
+        }
+
         [Fact]
         public void TheSieImportAsksTheRegisteredControlAndStopsWhenItsDialogIsCancelled()
         {

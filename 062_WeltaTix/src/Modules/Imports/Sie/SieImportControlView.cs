@@ -23,9 +23,10 @@ namespace WeltaTix.Modules.Imports.Sie
   {
     bool cancelWhenError;
     ISieImportControlServiceUnit.TSieImportControlTabIndex startTab;
-    public bool CancelButtonVisible;
+    // the view binds the cancel button's visibility and the closing button's caption: properties, as bindings read no fields
+    public bool CancelButtonVisible { get; set; }
     public bool HelpButtonVisible;
-    public string OkButtonCaption;
+    public string OkButtonCaption { get; set; }
 
     public BaseAppStorageUnit.TBaseAppStorageUnit AppStorageUnit { get; private set; }
     public List<ISieImportControlServiceUnit.TSieImportError> ErrorList { get; private set; }
