@@ -36,12 +36,13 @@ namespace WeltaTix.Tests
             public void RemoveObserver(IMEPViewObserver Observer) { }
         }
 
-        // as the program's view creator: a view of each form and of the account balances (the audit steps get none)
+        // as the program's WPF view creator: a view of each form without a frame (the forms with one, the account balances
+        // and the audit steps get none)
         class TViews : WpfViewFactoryUnit.TWpfViewFactory.TCreator
         {
             public override bool CreateView(IMEPModel Model, object Options, IMEPView CurrentView, out IMEPView NewView)
             {
-                NewView = Model is MvAuditStepUnit.TMvAuditStepModel ? null : new TTestView();
+                NewView = Model is TAuditMvModel && !AuditMvViewUnit.TAuditMvView.HasFrame(((TAuditMvModel)Model).GetAuditFormMd()) ? new TTestView() : null;
                 return NewView != null;
             }
         }
@@ -101,6 +102,14 @@ namespace WeltaTix.Tests
             return AddForm(TMd.ClassName(GenericCheckListDocumentUnit.TGenericCheckListModel.Metaclass.Instance), FormId);
         }
 
+        static string[] Items(Borland.Vcl.TListItem Item)
+        {
+            string[] Result = new string[Item.SubItems.Count];
+            for (int I = 0; I < Result.Length; I++)
+                Result[I] = Item.SubItems.get_Strings(I);
+            return Result;
+        }
+
         TTestView Shown()
         {
             return (TTestView)Frame.CYVEVIAViewManager.View;
@@ -129,14 +138,70 @@ namespace WeltaTix.Tests
             Assert.Null(Frame.CYVEVIAViewManager.View);
         }
 
+        [Theory]
+        [InlineData("TMvPlanningMemoModel", "conclusion", "MvMemo1")]
+        [InlineData("TMvReevaluationPlanningModel", "reconsideration-of-acc-est", "MvMemo1")]
+        [InlineData("TMvEventsAndObservationsPlanningModel", "own-text", "OwnTextMvMemo")]
+        [InlineData("TMvRelatedPartiesModel", "descriptiontext-memo", "ConclusionMvMemo")]
+        [InlineData("TMvUnderstandingTheClientModel", "descriptiontext-memo", "ConclusionMvMemo")]
+        public void AFormItemWithAFrameIsShownInTheDelphiViewThatHoldsItsFrameShowingTheFormsValues(string ModelClassName, string Address, string MemoName)
+        {
+            TMvFormItemMd Item = AddForm(ModelClassName, ModelClassName);
+            ((TStrMd)Item.FormDataNeeded().GetModelWithAddress(Address)).Value = "Checked with the owner";
+            Navigation.Activate(Item);
+
+            AuditMvViewUnit.TAuditMvView View = Assert.IsType<AuditMvViewUnit.TAuditMvView>(Frame.CYVEVIAViewManager.View);
+            Assert.Equal(Item.GetMvAddress(), ((TAuditMvModel)((IMEPView)View).GetModel()).MvFormAddress);
+            Assert.Same(Frame, View.Parent);
+            Assert.Equal(1, View.ControlCount);
+            Borland.Vcl.TControl Gui = View.get_Controls(0);
+            Assert.IsAssignableFrom<AuditMvViewUnit.IAuditViewGui>(Gui);
+            Assert.True(Gui.Enabled);
+            Assert.Equal("Checked with the owner", ((MvModelViewControlsUnit.TMvMemo)Gui.GetType().GetField(MemoName).GetValue(Gui)).Text);
+        }
+
+        [Fact]
+        public void AReadOnlyFormItemsFrameTakesNoInput()
+        {
+            TMvFormItemMd Item = (TMvFormItemMd)App.ActiveStorageUnit.GetTreeModel(false).AddModel(new TMvFormItemMd("TMvPlanningMemoModel", "memo", "memo", 0, "{memo}", false, true, TItemType.itemStandard, true, TVisible.vsAlways), true);
+            Navigation.Activate(Item);
+            Assert.False(((AuditMvViewUnit.TAuditMvView)Frame.CYVEVIAViewManager.View).get_Controls(0).Enabled);
+        }
+
         [Fact]
         public void ACommandItemRunsItsNamedCommandAndAWorkPaperItemShowsTheFormOfItsPost()
         {
+            // the document's accounts database: two accounts with their balances of the document's year
+            AuditStorageUnit.TAuditStorageUnit Document = App.ActiveStorageUnit;
+            Document.FinancialYears.AddFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            AccountsManagerInterfaceUnit.IAccountsManager AM = Document.AccountsManager;
+            AccountsManagerInterfaceUnit.IFinancialYear Year = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            AM.AddOrModifyFinancialYear(Year);
+            foreach (var Row in new[] { Tuple.Create("1910", "Kassa", 60m, 100m), Tuple.Create("2440", "Leverantörsskulder", -20m, -300m) })
+            {
+                AccountsManagerInterfaceUnit.IAccount Account = AM.NewAccount();
+                Account.AccountId = Row.Item1;
+                Account.SetAccountName(Row.Item2);
+                AM.AddOrModifyAccount(Account);
+                AccountsManagerInterfaceUnit.IBalance Balance = AM.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId());
+                Balance.SetOpening(Row.Item3);
+                Balance.SetClosing(Row.Item4);
+                AM.AddOrModifyBalance(Balance);
+            }
+
             TMd Tree = App.ActiveStorageUnit.GetTreeModel(false);
             TCommandItemMd Balances = (TCommandItemMd)Tree.AddModel(new TCommandItemMd("{C1}", "Saldobalans", "ShowAccountBalanceView"), true);
             Navigation.Activate(Balances);
             Assert.Equal(new[] { "ShowAccountBalanceView" }, Commands.Run.ToArray());
-            Assert.IsType<AccountsBalancesModelUnit.TAccountsBalancesModel>(Shown().Model);
+            // the view the audit manager makes of the balances
+            AccountsBalancesViewUnit.TAccountsBalancesView View = Assert.IsType<AccountsBalancesViewUnit.TAccountsBalancesView>(Frame.CYVEVIAViewManager.View);
+            Assert.IsType<AccountsBalancesModelUnit.TAccountsBalancesModel>(((IMEPView)View).GetModel());
+            Assert.Same(Frame, View.Parent);
+            Assert.Equal(2, View.ListView.Items.Count);
+            Assert.Equal("1910", View.ListView.Items[0].Caption);
+            Assert.Equal(new[] { "Kassa", 60m.ToString("N2"), 100m.ToString("N2") }, Items(View.ListView.Items[0]));
+            Assert.Equal("2440", View.ListView.Items[1].Caption);
+            Assert.Equal(new[] { "Leverantörsskulder", (-20m).ToString("N2"), (-300m).ToString("N2") }, Items(View.ListView.Items[1]));
 
             // WorkPaperViewCommand runs the work paper of a post
             TMvFormItemMd Form = AddForm("TMvWorkPaperModel", "10a");

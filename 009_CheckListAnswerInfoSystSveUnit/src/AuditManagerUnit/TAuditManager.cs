@@ -17,10 +17,13 @@ namespace AuditManagerUnit
             return FImportControlModel;
         }
 
-        /// <summary>The model's view: the WPF view the program's view creators make of it.</summary>
+        /// <summary>The model's view: the WPF view the program's view creators make of it; else the account balances' own view.</summary>
         protected internal override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
         {
-            return WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, CurrentView);
+            DataModelTypes.IMEPView Result = WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, CurrentView);
+            if (Result == null && Model is AccountsBalancesModelUnit.TAccountsBalancesModel)
+                Result = new AccountsBalancesViewUnit.TAccountsBalancesView(AOwner);
+            return Result;
         }
 
         /// <summary>Forgets the document's imports (a converted document starts without them).</summary>

@@ -5,8 +5,7 @@ namespace AuditMvModelUnit
 {
     /// <summary>
     /// A form of the open document as the view manager shows it: the model of the form's data at MvFormAddress in the
-    /// document's models. Its model manager is the storage unit's TAuditMvModelManager, whose WPF views the program's
-    /// creators make.
+    /// document's models. Its model manager is the storage unit's TAuditMvModelManager, which makes its view.
     /// </summary>
     [TUnitName("AuditMvModelUnit")]
     public class TAuditMvModel : CYVEVIAModelUnit.TMEPModel
@@ -29,7 +28,7 @@ namespace AuditMvModelUnit
 
     /// <summary>
     /// The forms of a storage unit as models the view manager shows (TAuditMvModel); their views are the WPF views the
-    /// program's creators make (TWpfViewFactory).
+    /// program's creators make (TWpfViewFactory), or the Delphi view of the forms that have a frame (TAuditMvView).
     /// </summary>
     [TUnitName("AuditMvModelUnit")]
     public class TAuditMvModelManager : TorvaVio.TMEPModelManager
@@ -60,10 +59,16 @@ namespace AuditMvModelUnit
             return WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, null);
         }
 
-        /// <summary>The form's view, as the view manager asks for it: its WPF view.</summary>
+        /// <summary>
+        /// The form's view, as the view manager asks for it: its WPF view; else, for a form that has a frame, the Delphi view
+        /// that holds it (TAuditMvView); nil for any other form.
+        /// </summary>
         protected internal override IMEPView CreateView(System.ComponentModel.Component AOwner, IMEPModel Model, object Options, IMEPView CurrentView)
         {
-            return CreateWpfView(AOwner, Model, Options);
+            IMEPView Result = CreateWpfView(AOwner, Model, Options);
+            if (Result == null && AuditMvViewUnit.TAuditMvView.HasFrame(((TAuditMvModel)Model).GetAuditFormMd()))
+                Result = new AuditMvViewUnit.TAuditMvView(AOwner);
+            return Result;
         }
     }
 }
