@@ -5,7 +5,9 @@ namespace WeltaTix.Classes
 {
     /// <summary>
     /// The program's commands by name, as the navigation tree's command items name them: "ShowAccountBalanceView" runs
-    /// WeltaTix.Commands.ShowAccountBalanceViewCommand, when it can execute. The start registers it with the units.
+    /// WeltaTix.Commands.ShowAccountBalanceViewCommand. An item is clicked in an open document and runs its command
+    /// whether or not the command's menu item would be enabled now (the import control's asks for a view shown). The start
+    /// registers it with the units.
     /// </summary>
     public class ProgramCommands : MvNavigationTreeUnit.IProgramCommands
     {
@@ -15,8 +17,7 @@ namespace WeltaTix.Classes
             if (type == null)
                 return;
             ICommand command = (ICommand)Activator.CreateInstance(type, "");
-            if (command.CanExecute(null))
-                command.Execute(null);
+            command.Execute(null);
         }
     }
 }
