@@ -1,4 +1,5 @@
-// Stand-in for the maker's recent-files entry: one file of MruList, checked against the disk on Validate.
+// Stand-in for the maker's recent-files entry: one file of MruList, checked against the disk when it is made; it reports
+// its date (LastModified) to each listener that subscribes, as the start page's row shows "-" until it is reported.
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -20,7 +21,18 @@ namespace Cyvevia.Storage.Mru
                 LastModified = File.GetLastWriteTime(AFullName);
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        private PropertyChangedEventHandler FPropertyChanged;
+
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add
+            {
+                FPropertyChanged += value;
+                if (FIsValid && value != null)
+                    value(this, new PropertyChangedEventArgs("LastModified"));
+            }
+            remove { FPropertyChanged -= value; }
+        }
 
         public string FileName { get; private set; }
         public string FilePath { get; private set; }
@@ -41,7 +53,7 @@ namespace Cyvevia.Storage.Mru
 
         private void OnPropertyChanged(string AName)
         {
-            PropertyChangedEventHandler LHandler = PropertyChanged;
+            PropertyChangedEventHandler LHandler = FPropertyChanged;
             if (LHandler != null)
                 LHandler(this, new PropertyChangedEventArgs(AName));
         }
