@@ -75,12 +75,21 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
-        public void SaveAsTemplateWritesTheDocumentIntoTheTemplatesFolder()
+        public void SaveAsTemplateWritesACopyIntoTheTemplatesFolderAndTheNextSaveTheUsersFile()
         {
+            string Template = Path.Combine(Dir, "Templates", "Bolaget.wka");
             Assert.True(App.WriteAll(true, true, App.ActiveStorageUnit, true));
-            Assert.True(File.Exists(Path.Combine(Dir, "Templates", "Bolaget.wka")));
+            Assert.True(File.Exists(Template));
             Assert.False(File.Exists(FileName));
             Assert.Empty(MruList.Instance);
+            Assert.Equal(FileName, App.ActiveStorageUnit.FileName);
+
+            // a change, then the Files menu's save
+            byte[] TemplateBytes = File.ReadAllBytes(Template);
+            App.ActiveStorageUnit.SetMetadataValue(BaseAppStorageUnit.TReMetaData.mdUseAptaDocPossibleOnInFinancialYear, "T");
+            Assert.True(App.WriteAll(true, App.IsClientTemplate(App.ActiveStorageUnit), App.ActiveStorageUnit, true));
+            Assert.True(File.Exists(FileName));
+            Assert.Equal(TemplateBytes, File.ReadAllBytes(Template));
         }
 
         [Fact]
@@ -105,7 +114,7 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
-        public void ANewFinancialYearGoesThroughTheRegisteredConversion()
+        public void ANewFinancialYearOfALockedFileBecomesItsCurrentYearAndTheFileCanBeSaved()
         {
             TAuditStorageUnit Document = App.ActiveStorageUnit;
             Document.FinancialYears.AddFinancialYear(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31));
@@ -120,13 +129,24 @@ namespace WeltaTix.Tests
             IBalance Balance = Accounts.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId());
             Balance.SetClosing(100m);
             Accounts.AddOrModifyBalance(Balance);
+            // locked by its user: message 8237 sends the user to the new financial year
+            Document.UserHasLockedFile = true;
+            Assert.False(App.WriteAll(true, false, Document, true));
             // as App.init() registers it
             DelphiUnityUnit.TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(WeltaTix.Classes.ReadMvClassFilter).Assembly.GetType("WeltaTix.Classes.AuditConversionSve"));
 
             App.ConvertToNewFinancialYear();
 
-            Assert.Equal(0m, (decimal)Accounts.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId()).GetClosing());
+            Assert.Equal("2024-01-01 - 2024-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(Document, 1));
+            Assert.Equal("2023-01-01 - 2023-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(Document, 2));
+            Assert.Equal(2, Accounts.GetFinancialYearList(Accounts.NewFinancialYearQuery()).GetCount());
+            Assert.NotEqual(-1, AMUtilitiesUnit.TAMUtilities.GetFinancialYearUniqueIdByDates(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), Accounts));
+            Assert.Equal(100m, (decimal)Accounts.GetFinancialYearBalance(Account.UniqueId, Year.GetUniqueId()).GetClosing());
+            Assert.Equal(2, Document.KeyRatioManager.FinancialYears.Count);
             Assert.Equal("F", Document.GetMetadataValue(BaseAppStorageUnit.TReMetaData.mdUseAptaDocPossibleOnInFinancialYear));
+            Assert.False(Document.UserHasLockedFile);
+            Assert.True(App.WriteAll(true, false, Document, true));
+            Assert.True(File.Exists(FileName));
         }
     }
 }

@@ -289,8 +289,10 @@ namespace AuditConversionUnit
             }
         }
         internal void YearConvertEmptyPlan_5(TBaseAppStorageUnit AppStorageUnit) => ClearRisksOnPlan_5(AppStorageUnit, false);
+        /// <summary>The new financial year is open to changes: a file its user locked is no longer locked.</summary>
         internal void YearConvertLockFile(TBaseAppStorageUnit AppStorageUnit)
         {
+            ((TAuditStorageUnit)(AppStorageUnit)).UserHasLockedFile = false;
         }
         internal bool ReConvertionTag(TConversionManager Sender, TModelManager Data, IXMLNode Node)
         {
@@ -1305,6 +1307,7 @@ namespace AuditConversionUnit
             // from the accounts database.
             TAMUtilities.SetLastFinancialYearClosingBalancesToZero(vAuditStorageUnit.AccountsManager);
             RemoveTooOldYearsInAccountsDB(vAuditStorageUnit);
+            YearConvertLockFile(vAuditStorageUnit);
         }
         public TRemFileOptions ReadRemFileOptions(TBaseAppStorageUnit AppStorageUnit)
         {
