@@ -128,11 +128,11 @@ namespace AuditAppUnit
         }
 
         /// <summary>
-        /// Saves the document: into its file, or into the templates folder (under its file's name) AsTemplate; a document
-        /// without a file gets the default name in the save folder; a file saved (not as a template) goes to the top of the
-        /// recent files. CheckFile refuses a document that may not be saved (a print-out version's, or one the user has
-        /// locked). PaymentAdvice is handed on by nothing (what it switches stands nowhere). False, with the error shown,
-        /// when the document was not saved.
+        /// Saves the document: into its file, or AsTemplate a copy into the templates folder (under its file's name), the
+        /// document staying on its own file, unsaved; a document without a file gets the default name in the save folder; a
+        /// file saved (not as a template) goes to the top of the recent files. CheckFile refuses a document that may not be
+        /// saved (a print-out version's, or one the user has locked). PaymentAdvice is handed on by nothing (what it switches
+        /// stands nowhere). False, with the error shown, when the document was not saved.
         /// </summary>
         public bool WriteAll(bool CheckFile, bool AsTemplate, AuditStorageUnit.TAuditStorageUnit AuditStorageUnit, bool PaymentAdvice)
         {
@@ -151,7 +151,17 @@ namespace AuditAppUnit
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FileName)));
-                AuditStorageUnit.StorageUnit.FileStorage.Save(FileName, new StorageTypes.TWriteSettings());
+                FileStorageUnit.TFileStorage Storage = AuditStorageUnit.StorageUnit.FileStorage;
+                string OwnFileName = Storage.FileName;
+                bool Locking = Storage.UseLockingFile;
+                Storage.Save(FileName, new StorageTypes.TWriteSettings());
+                if (AsTemplate)
+                {
+                    // Save made the template the document's file (and held it open): the document goes back to its own
+                    Storage.UseLockingFile = false;
+                    Storage.FileName = OwnFileName;
+                    Storage.UseLockingFile = Locking;
+                }
             }
             catch (Exception E)
             {
@@ -159,9 +169,11 @@ namespace AuditAppUnit
                 TMEPMessages.ErrMsg(TErrMsgKind.erInformation, 1452, "The file could not be saved: " + E.Message, "", "");
                 return false;
             }
-            AuditStorageUnit.AnythingChanged = false;
             if (!AsTemplate)
+            {
+                AuditStorageUnit.AnythingChanged = false;
                 DelphiMruListUnit.TMruListHandler.AddFile(FileName);
+            }
             return true;
         }
 
