@@ -99,6 +99,29 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
+        public void ThePrintDialogOpensOnANewInstallationWithoutTheTemplatesFolder()
+        {
+            TAuditStorageUnit Unit = Document();
+            string Dir = Path.Combine(Path.GetTempPath(), "printdialog" + Guid.NewGuid().ToString("N"));
+            string OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            try
+            {
+                CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteString("Paths", "TemplatesPath", Path.Combine(Dir, "Templates"), false);
+
+                PrintDlgViewModel Dialog = new PrintDlgViewModel(Unit, BuildPrintTreeUnit.Units.BuildPrintTreeUnit.BuildPrtTree(Unit));
+                Assert.Empty(Dialog.SettingsList);
+                Assert.False(Dialog.SettingsListHasData);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", OldConfig);
+                if (Directory.Exists(Dir))
+                    Directory.Delete(Dir, true);
+            }
+        }
+
+        [Fact]
         public void PrintTreeTakesTheImportControlAndTheWholeDocumentsPdfAnswersWithoutTheLibrarysLicence()
         {
             TAuditStorageUnit Unit = Document();

@@ -420,8 +420,9 @@ namespace WeltaTix.Dialogs.PrintDlg
         {
             SettingsList.Clear();
             // Only the top level of the settings directory is scanned, and only the file names are
-            // kept, so the same names work when a preset is loaded by concatenation.
-            string[] files = Directory.GetFiles(saveSettingsDir, "*" + settingsExtension, SearchOption.TopDirectoryOnly);
+            // kept, so the same names work when a preset is loaded by concatenation. A folder not
+            // made yet (a new installation) holds none.
+            string[] files = Directory.Exists(saveSettingsDir) ? Directory.GetFiles(saveSettingsDir, "*" + settingsExtension, SearchOption.TopDirectoryOnly) : new string[0];
             foreach (string file in files)
                 SettingsList.Add(Path.GetFileName(file));
 
@@ -446,6 +447,7 @@ namespace WeltaTix.Dialogs.PrintDlg
                     // SaveSelectionAndSettings under the same file name.
                     if (!string.IsNullOrEmpty(answer))
                     {
+                        Directory.CreateDirectory(saveSettingsDir);
                         printTree.SaveSelectionAndSettings(Path.Combine(saveSettingsDir, answer + settingsExtension));
                         FillSettingsList(answer + settingsExtension);
                     }
