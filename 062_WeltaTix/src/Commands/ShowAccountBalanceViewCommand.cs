@@ -34,6 +34,11 @@ namespace WeltaTix.Commands
             Log.Msg("{DB25404E-268B-43F7-AB2B-F54BFF5F49D7}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltCodeTracking, "ShowAccountBalanceViewCommand =>");
         }
 
+        public override bool CanExecute(object parameter)
+        {
+            return IsOtherThanStartPageActive();
+        }
+
         #endregion
     }
 }

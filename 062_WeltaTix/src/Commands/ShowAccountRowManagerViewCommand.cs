@@ -34,6 +34,11 @@ namespace WeltaTix.Commands
             Log.Msg("{FAC587F3-7295-4691-B814-DB2B51ABD814}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltCodeTracking, "ShowAccountRowManagerViewCommand =>");
         }
 
+        public override bool CanExecute(object parameter)
+        {
+            return IsOtherThanStartPageActive();
+        }
+
         #endregion
     }
 }

@@ -39,6 +39,11 @@ namespace WeltaTix.Commands
             Enqueue();
         }
 
+        public override bool CanExecute(object parameter)
+        {
+            return IsOtherThanStartPageActive();
+        }
+
         #endregion
     }
 }
