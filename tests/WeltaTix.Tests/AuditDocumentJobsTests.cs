@@ -150,6 +150,8 @@ namespace WeltaTix.Tests
             Assert.True(OpenedReport.DoNotCompile);
             Assert.NotEqual(Report.RTFFileName, OpenedReport.RTFFileName);
             Assert.Equal(@"{\rtf1 Vi har granskat}", File.ReadAllText(OpenedReport.RTFFileName));
+            // its temporary file's name made without leaving an empty .tmp file beside it
+            Assert.False(File.Exists(Path.ChangeExtension(OpenedReport.RTFFileName, ".tmp")));
             Assert.Equal(1, AuditWpRoutinesUnit.TWpRoutines.GetWpAttribute(OpenedReport).FinancialYearIndex);
             Assert.False(Opened.AnythingChanged);
         }

@@ -119,7 +119,7 @@ namespace WordProcessorModelManagerUnit
 			Model.Attributes.ReadFromXml((XmlNode)IndexNode.GetDOMNode());
 			if (!IndexNode.HasAttribute(StorageManagerUnit.TStorageManager.DataAttribute))
 				return true;
-			Model.RTFFileName = Path.ChangeExtension(Path.GetTempFileName(), ".rtf");
+			Model.RTFFileName = CyveviaSystemUtils.TFileUtils.GetTempFileNameWithExtension(".rtf");
 			using (FileStream Target = File.Create(Model.RTFFileName))
 				return aReadManager.ReadEntryData(this, new TStream(Target));
 		}
