@@ -242,7 +242,7 @@ namespace Cyvevia.Engines.ReportCompiler
             }
 
             string attr = XbrlAttribute(xbrlTag, xbrlData, text, out bool continued);
-            if (attr == null)
+            if (string.IsNullOrEmpty(attr))
                 return doc.CreateTextNode(text);
             XmlElement xbrlField = doc.CreateElement("xbrl-field");
             xbrlField.SetAttribute("attr", attr);
@@ -254,7 +254,7 @@ namespace Cyvevia.Engines.ReportCompiler
             return xbrlField;
         }
 
-        /// <summary>The inline XBRL attributes of a tagged value from the XBRL data API; null when nothing is tagged.</summary>
+        /// <summary>The inline XBRL attributes of a tagged value from the XBRL data API; null or "" (the API's answer) when nothing is tagged.</summary>
         private string XbrlAttribute(string xbrlTag, XbrlData xbrlData, string text, out bool continued)
         {
             continued = false;

@@ -24,8 +24,8 @@ namespace AuditApp.Tests
     /// <summary>
     /// A document's template compiled by CompileDoc reads its fields from the document: CA addresses (model addresses) from
     /// its models, DC addresses from its Delf forms, in loops over a grid's rows and an endless table's rows. The values
-    /// are seen as the facts the compile tags into an XBRL instance (the compile's text output is laid out through
-    /// System.Drawing.Printing, which needs a printer: none under Mono).
+    /// are seen as the facts the compile tags into an XBRL instance, and in the word-processor document a printout makes
+    /// from its template.
     /// </summary>
     [Collection("PrintTexts")]
     public class CompileDocDataApiTests : IDisposable
@@ -35,6 +35,7 @@ namespace AuditApp.Tests
         readonly string FDir = Path.Combine(Path.GetTempPath(), "compiledocdata" + Guid.NewGuid().ToString("N"));
         readonly TAuditStorageUnit FUnit;
         readonly TDelfModelManager FForms;
+        readonly AuditAppUnit.TAuditApp FOldApp = AuditAppUnit.Units.AuditAppUnit.AuditApp;
 
         public CompileDocDataApiTests()
         {
@@ -44,7 +45,9 @@ namespace AuditApp.Tests
             CaCompilerAddress.DataAPI = null;
             DcCompileAddress.DataAPI = null;
 
-            // the document: its company (the fundamental data form) and the audit report's signers, the first row empty
+            // the document, in the program (its application object sets up the document's model managers): its company (the
+            // fundamental data form) and the audit report's signers, the first row empty
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = new AuditAppUnit.AuditApp();
             FUnit = XbrlExportTests.NewDocument("556677-8899", out TMvAuditReportSveModel AuditReport);
             ((TGridMd)AuditReport.FindModel("signer-list", false)).InsertRow(0);
 
@@ -66,9 +69,22 @@ namespace AuditApp.Tests
 
         public void Dispose()
         {
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = FOldApp;
             FForms.Destroy();
             EngineApi.UnloadPackage(Pkg);
             Directory.Delete(FDir, true);
+        }
+
+        /// <summary>A new template of the identifier in the document: one text node of the text (in text:p elements).</summary>
+        TDocumentGeneratorModel NewTemplate(int aIdentifier, string aText)
+        {
+            TDocumentGeneratorModel Result = FUnit.DgdModelManager.InsertModel(aIdentifier);
+            TTreeNodeData Root = (TTreeNodeData)Result.DGDStream.RootTreeNodeData;
+            Root.SetPageBounds(new DocumentGeneratorTypes.TXMLPageBounds { PageWidthAsCM = 21, PageHeightAsCM = 29.7, LeftMarginAsCM = 2.5, RightMarginAsCM = 2, TopMarginAsCM = 2, BottomMarginAsCM = 2 });
+            IXMLDocument Text = Borland.Vcl.Units.XmlDoc.NewXMLDocument("1.0");
+            Text.LoadFromXML("<text xmlns:text=\"http://openoffice.org/2000/text\">" + aText + "</text>");
+            Root.AddChild(new TTreeNodeData(Guid.NewGuid().ToString())).NodeElement = Text.GetDocumentElement();
+            return Result;
         }
 
         static string Tag(string aElement)
@@ -96,20 +112,8 @@ namespace AuditApp.Tests
             Dates[0][1] = CompDataUnit.TCompData.GetEndFinancialYearTDateTime(FUnit, 1);
             TXbrlInstance Instance = new TXbrlInstance(new[] { 64 }, new XbrlProjectUnit.TXbrlProject(ProjectFile), Dates, XbrlPackageTypes.TXBRLNumFormat.xnfNumDotComma, XbrlPackageTypes.TXBRLDateFormat.xdfNone, CompDataUnit.TCompData.GetCompanyIdNo(FUnit));
 
-            TDocumentGeneratorModel Template = FUnit.DgdModelManager.InsertModel(2);
-            TTreeNodeData Root = (TTreeNodeData)Template.DGDStream.RootTreeNodeData;
-            Root.SetPageBounds(new DocumentGeneratorTypes.TXMLPageBounds { PageWidthAsCM = 21, PageHeightAsCM = 29.7, LeftMarginAsCM = 2.5, RightMarginAsCM = 2, TopMarginAsCM = 2, BottomMarginAsCM = 2 });
-            IXMLDocument Text = Borland.Vcl.Units.XmlDoc.NewXMLDocument("1.0");
-            Text.LoadFromXML("<text xmlns:text=\"http://openoffice.org/2000/text\">" + aText + "</text>");
-            Root.AddChild(new TTreeNodeData(Guid.NewGuid().ToString())).NodeElement = Text.GetDocumentElement();
-            try
-            {
-                Template.CompileDoc(new TReportCompilerSettings(null, Instance, JavaInterfaceTypesUnit.TCompileTarget.ctApplet, Path.Combine(FDir, "report.xhtml"), false, 0));
-            }
-            catch (System.Drawing.Printing.InvalidPrinterException)
-            {
-                // the pages are laid out after the values are read and tagged
-            }
+            TDocumentGeneratorModel Template = NewTemplate(2, aText);
+            Template.CompileDoc(new TReportCompilerSettings(null, Instance, JavaInterfaceTypesUnit.TCompileTarget.ctApplet, Path.Combine(FDir, "report.xhtml"), false, 0));
             string InstanceFile = Path.Combine(FDir, "instance.xml");
             Instance.Export(InstanceFile, "", XbrlPackageTypes.TXbrlHandleDuplicates.dhValidateOnlyFlands);
             XmlDocument Result = new XmlDocument();
@@ -156,6 +160,26 @@ namespace AuditApp.Tests
             Assert.Empty(Facts(Instance, "Ort"));
             Assert.Empty(Facts(Instance, "Verksamhet"));
             Assert.Empty(Facts(Instance, "Undertecknare"));
+        }
+
+        [Fact]
+        public void AWordProcessorDocumentPrinted_IsMadeFromItsTemplate_ItsRtfFileHoldingTheTextAndTheFieldsValue()
+        {
+            DelphiUnityUnit.TDelphiUnity.GetInstance().RegisterTypeAsSingelton(typeof(ReportGeneratorManagerUnit.IReportGeneratorManager), new ReportGeneratorManagerUnit.TReportGeneratorManagerSingelton());
+            // the document made from the template of its identifier (the connected template): text and a DC field of form 1
+            NewTemplate(3, "<text:p>Revision i <field><address kind=\"DC\" form=\"1\" instance=\"0\" row=\"-1\" field=\"1\"/></field></text:p>");
+            WordProcessorModelUnit.TWordProcessorModel Document = FUnit.WpModelManager.InsertModel(3);
+            Document.Title = "Berättelse";
+            Document.RTFFileName = Path.Combine(FDir, "document.rtf");
+
+            WpReportUnit.TWpReport Report = new WpReportUnit.TWpReport(FUnit, Document);
+            ReportGeneratorManagerUnit.TReportGeneratorManager.GetInstance(null).Print(Report);
+
+            Assert.Contains("Revision i ", File.ReadAllText(Document.RTFFileName));
+            Assert.Contains("Stockholm", File.ReadAllText(Document.RTFFileName));
+            string[] Rows = Report.PageColl.Cast<AlreVia.TPage>().SelectMany(P => P.Body.Cast<AlreVia.TRowObj>())
+                .Select(R => string.Join("|", R.ColumnColl.Cast<AlreVia.TPrnTextObj>().Select(T => T.Text))).ToArray();
+            Assert.Equal(new[] { "Berättelse", "Revision i Stockholm" }, Rows.Where(R => R != "").ToArray());
         }
     }
 }

@@ -11,8 +11,7 @@ using Xunit;
 namespace AuditApp.Tests
 {
     /// <summary>
-    /// A template compiled by the report compiler (its output step prints through System.Drawing.Printing, which has no
-    /// printer under Mono: the compile step is run on the template CompileDoc writes).
+    /// A template compiled by the report compiler: the compile step, run on the template CompileDoc writes.
     /// </summary>
     public class CompileDocTests
     {
@@ -88,8 +87,7 @@ namespace AuditApp.Tests
                 ns.AddNamespace("text", TextNs);
                 string[] paragraphs = docs.Content.SelectNodes("/office:document-content/office:body/text:p", ns).Cast<XmlNode>().Select(n => n.InnerText).ToArray();
                 Assert.Equal(new[] { "Firma: Exempel AB", "Vinst 1500", "Slut" }, paragraphs);
-                // The report is laid out on the "Standard" master page, on the template's page bounds (the report's output step
-                // prints through System.Drawing.Printing: no printer here).
+                // The report is laid out on the "Standard" master page, on the template's page bounds.
                 ns.AddNamespace("style", "http://openoffice.org/2000/style");
                 XmlElement page = (XmlElement)docs.Styles.SelectSingleNode("//style:page-master[@style:name=//style:master-page[@style:name='Standard']/@style:page-master-name]/style:properties", ns);
                 Assert.Equal("2.5cm", page.GetAttribute("margin-left", "http://www.w3.org/1999/XSL/Format"));

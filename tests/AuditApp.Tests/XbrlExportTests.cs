@@ -6,20 +6,19 @@ using AuditStorageUnit;
 using Borland.Vcl;
 using BvExportXbrlUnit;
 using Cyvevia.Engines.ReportCompiler;
-using CyveviaSystemTypes;
 using DocumentGeneratorModelUnit;
 using MvFundamentalDataUnit;
 using MvModelUnit;
 using MvNavigationTreeUnit;
 using TreeNodeDataUnit;
-using XbrlInstanceUnit;
 using Xunit;
 
 namespace AuditApp.Tests
 {
     /// <summary>
     /// The XBRL annual report: a document filled in (its company, financial year, audit report data and the audit report's
-    /// template with a value tagged for the register) prepared as an XBRL instance.
+    /// template with a value tagged for the register) exported as the XBRL filing's report file and instance, in the program's
+    /// XBRL project (Sve_Xbrl.wkx beside the program).
     /// </summary>
     [Collection("PrintTexts")]
     public class XbrlExportTests
@@ -37,17 +36,6 @@ namespace AuditApp.Tests
             public string valueAsDateTimeDC(long wpDataId, string address) { return ""; }
             public int[] getFormInstancesDC(long wpDataId, string form) { return new[] { 0 }; }
             public int getNumberOfEndlessRowsDC(long wpDataId, string address) { return 0; }
-        }
-
-        /// <summary>The program's XBRL project: the annual report taxonomies (64, 65 for a parent company) with the company name.</summary>
-        internal static void WriteProject()
-        {
-            const string Taxonomy = "<namespace prefix=\"se-cd-base\" uri=\"http://www.taxonomier.se/se/fr/cd-base/2020-12-01\"/><element ref=\"se-cd-base:ForetagetsNamn\" type=\"string\" period=\"duration\"/>";
-            File.WriteAllText(Path.Combine(TMEPGlobal.ProgramPath, "Sve_Xbrl.wkx"), "<xbrl-project><archive description=\"Bolagsverket\">"
-                + "<taxonomy id=\"64\" description=\"RAR\" type=\"master\" schema-ref=\"http://www.taxonomier.se/se/fr/rar.xsd\">" + Taxonomy + "</taxonomy>"
-                + "<taxonomy id=\"65\" description=\"RARC\" type=\"master\" schema-ref=\"http://www.taxonomier.se/se/fr/rarc.xsd\">" + Taxonomy + "</taxonomy>"
-                + "</archive></xbrl-project>");
-            TBvExportXbrl.FXbrlProject = null;
         }
 
         /// <summary>
@@ -88,38 +76,32 @@ namespace AuditApp.Tests
         }
 
         [Fact]
-        public void TheAuditReportCompiledWithTheDocumentsInstance_TagsTheCompanyName_AndTheInstanceDocumentHoldsIt()
+        public void TheAuditReportExported_IsWrittenWithTheCompanyNameTagged_AndTheInstanceDocumentHoldsIt()
         {
-            WriteProject();
+            AuditAppUnit.TAuditApp OldApp = AuditAppUnit.Units.AuditAppUnit.AuditApp;
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = new AuditAppUnit.AuditApp();
             TAuditStorageUnit Unit = NewDocument("556677-8899", out TMvAuditReportSveModel AuditReport);
             DcCompileAddress.DataAPI = new DcData();
             TBvExportXbrl Export = new TBvExportXbrl(Unit);
-            Borland.Delphi.TDateTime[][] Dates = new Borland.Delphi.TDateTime[6][];
-            for (int I = 0; I < 6; I++)
-                Dates[I] = new Borland.Delphi.TDateTime[2];
-            Dates[0][0] = CompDataUnit.TCompData.GetStartFinancialYearTDateTime(Unit, 1);
-            Dates[0][1] = CompDataUnit.TCompData.GetEndFinancialYearTDateTime(Unit, 1);
-            // The instance as the export makes it: the document's taxonomy (not a parent company), the program's project,
-            // its financial year and its organisation number.
-            TXbrlInstance Instance = new TXbrlInstance(Export.GetTaxonomyIds(), TBvExportXbrl.GetXbrlProject(), Dates, XbrlPackageTypes.TXBRLNumFormat.xnfNumDotComma, XbrlPackageTypes.TXBRLDateFormat.xdfNone, CompDataUnit.TCompData.GetCompanyIdNo(Unit));
             string Xhtml = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xhtml");
             string InstanceFile = Path.ChangeExtension(Xhtml, ".xml");
             try
             {
-                try
-                {
-                    AuditWpRoutinesUnit.TWpRoutines.GetTemplateFromTemplateDocIdGuid(Unit, AuditReportTemplate).CompileDoc(new TReportCompilerSettings(null, Instance, JavaInterfaceTypesUnit.TCompileTarget.ctApplet, Xhtml, false, 0));
-                }
-                catch (System.Drawing.Printing.InvalidPrinterException)
-                {
-                    // The XHTML is laid out in pages through System.Drawing.Printing, which needs an installed printer under
-                    // Mono; the values are tagged before.
-                }
-                Instance.Export(InstanceFile, "", XbrlPackageTypes.TXbrlHandleDuplicates.dhValidateOnlyFlands);
+                // the export as the filing makes it: the document's taxonomy (not a parent company) in the program's project
+                Assert.True(Export.DoExport(Export.GetTaxonomyIds(), "SEK", Xhtml, InstanceFile));
+
+                XmlDocument Report = new XmlDocument();
+                Report.Load(Xhtml);
+                XmlNamespaceManager Ns = new XmlNamespaceManager(Report.NameTable);
+                Ns.AddNamespace("h", "http://www.w3.org/1999/xhtml");
+                Ns.AddNamespace("ix", "http://www.xbrl.org/2013/inlineXBRL");
+                // the report file: the template's text, its company name tagged for the register
+                Assert.Equal("Till bolagsstämman i Exempel AB", Report.SelectSingleNode("/h:html/h:body//h:p", Ns).InnerText);
+                Assert.Equal("Exempel AB", Report.SelectSingleNode("//h:p//ix:nonNumeric[@name='se-cd-base:ForetagetsNamn'][@contextRef='period0']", Ns).InnerText);
 
                 XmlDocument Doc = new XmlDocument();
                 Doc.Load(InstanceFile);
-                XmlNamespaceManager Ns = new XmlNamespaceManager(Doc.NameTable);
+                Ns = new XmlNamespaceManager(Doc.NameTable);
                 Ns.AddNamespace("xbrli", "http://www.xbrl.org/2003/instance");
                 Ns.AddNamespace("link", "http://www.xbrl.org/2003/linkbase");
                 Ns.AddNamespace("xlink", "http://www.w3.org/1999/xlink");
@@ -133,6 +115,7 @@ namespace AuditApp.Tests
             }
             finally
             {
+                AuditAppUnit.Units.AuditAppUnit.AuditApp = OldApp;
                 File.Delete(Xhtml);
                 File.Delete(InstanceFile);
             }

@@ -66,7 +66,8 @@ namespace AuditAppUnit
         /// Sets up a model manager a document's storage unit takes in: the account row model manager finds its row manager
         /// templates in the template library and, for the program's own templates, in the program's folder; the accounts
         /// manager gets the document's accounts database (InitAccountsManager: while the storage file is read, the one
-        /// the file holds is read into it).
+        /// the file holds is read into it); the word-processor documents are compiled from the templates they are
+        /// connected to (CompileWpDoc).
         /// </summary>
         public void InitModelManager(object ModelManager)
         {
@@ -76,6 +77,17 @@ namespace AuditAppUnit
             AccountsManagerUnit.TAccountsManager AccountsManager = ModelManager as AccountsManagerUnit.TAccountsManager;
             if (AccountsManager != null)
                 ((AuditStorageUnit.TAuditStorageUnit)AccountsManager.StorageUnit.Owner).InitAccountsManager(AccountsManager, true);
+            WordProcessorModelManagerUnit.TWordProcessorModelManager WpModelManager = ModelManager as WordProcessorModelManagerUnit.TWordProcessorModelManager;
+            if (WpModelManager != null)
+                WpModelManager.Settings.OnCompileDoc = CompileWpDoc;
+        }
+
+        /// <summary>A word-processor document made anew from the template it is connected to; one with none stays as it is.</summary>
+        void CompileWpDoc(WordProcessorModelUnit.TWordProcessorModel WpModel)
+        {
+            DocumentGeneratorModelUnit.TDocumentGeneratorModel Template = AuditWpRoutinesUnit.TWpRoutines.FindTemplateConnectedToWp((AuditStorageUnit.TAuditStorageUnit)WpModel.ModelManager.StorageUnit.Owner, WpModel);
+            if (Template != null)
+                Template.CompileDoc(WpModel, null);
         }
 
         void GetTemplatePaths(object Sender, Borland.Vcl.TStrings Paths)

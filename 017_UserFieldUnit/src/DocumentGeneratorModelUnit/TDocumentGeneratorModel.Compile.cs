@@ -14,6 +14,7 @@ namespace DocumentGeneratorModelUnit
     public partial class TDocumentGeneratorModel
     {
         internal const string cOfficeNamespaceURI = "http://openoffice.org/2000/office";
+        internal const string cTextNamespaceURI = "http://openoffice.org/2000/text";
 
         /// <summary>
         /// Compiles the template into the document aWpModel: the document's RTF file (a new temporary file when it has
@@ -78,7 +79,8 @@ namespace DocumentGeneratorModelUnit
         /// <summary>
         /// Writes the template as the report compiler reads it: a zip of content.xml (the content of every template
         /// node, depth first, in the office body) and styles.xml (the "Standard" master page on the page bounds of the
-        /// template's root, with the header and footer of its header/footer group).
+        /// template's root, with the header and footer of its header/footer group, and a plain style for each paragraph
+        /// and text style the text names).
         /// </summary>
         public void WriteCompilerTemplate(string aFileName)
         {
@@ -88,7 +90,7 @@ namespace DocumentGeneratorModelUnit
             XmlElement Body = (XmlElement)Content.DocumentElement.AppendChild(Content.CreateElement("office", "body", cOfficeNamespaceURI));
             WriteNode(Root, Body);
             XmlDocument Styles = NewOfficeDocument("document-styles");
-            Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "styles", cOfficeNamespaceURI));
+            XmlElement NamedStyles = (XmlElement)Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "styles", cOfficeNamespaceURI));
             XmlElement PageMaster = TreeNodePageSettingsDataUnit.TTreeNodePageSettingsData.WritePageMaster(
                 Styles.DocumentElement.AppendChild(Styles.CreateElement("office", "automatic-styles", cOfficeNamespaceURI)), Root.GetCurrentBounds());
             PageMaster.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, "pm1");
@@ -102,6 +104,8 @@ namespace DocumentGeneratorModelUnit
                 WriteNode(HeadFootGroup.Header, (XmlElement)MasterPage.AppendChild(Styles.CreateElement("style", "header", TNjXMLStyleManager.StyleNamespaceURI)));
                 WriteNode(HeadFootGroup.Footer, (XmlElement)MasterPage.AppendChild(Styles.CreateElement("style", "footer", TNjXMLStyleManager.StyleNamespaceURI)));
             }
+            WriteTextStyles(Content, NamedStyles);
+            WriteTextStyles(Styles, NamedStyles);
             using (Ionic.Zip.ZipFile Zip = new Ionic.Zip.ZipFile())
             {
                 Zip.AddEntry("content.xml", Content.OuterXml, System.Text.Encoding.UTF8);
@@ -126,6 +130,30 @@ namespace DocumentGeneratorModelUnit
             foreach (XmlAttribute Declaration in NameSpaces.DocumentElement.Attributes)
                 Root.SetAttributeNode((XmlAttribute)Result.ImportNode(Declaration, true));
             return Result;
+        }
+
+        /// <summary>
+        /// Adds to aStyles a plain style (no settings of its own) for each style name the paragraphs (family "paragraph")
+        /// and spans (family "text") of aDocument give that aStyles lacks: the report compiler looks up each by its name. A
+        /// paragraph that names none is given OpenOffice's default paragraph style, "Standard".
+        /// </summary>
+        internal static void WriteTextStyles(XmlDocument aDocument, XmlElement aStyles)
+        {
+            foreach (XmlElement Element in aDocument.GetElementsByTagName("*", cTextNamespaceURI))
+            {
+                string Family = Element.LocalName == "p" ? "paragraph" : Element.LocalName == "span" ? "text" : null;
+                string Name = Element.GetAttribute("style-name", cTextNamespaceURI);
+                if (Family == "paragraph" && Name == "")
+                    Element.SetAttribute("style-name", cTextNamespaceURI, Name = "Standard");
+                bool Found = Family == null;
+                foreach (XmlElement Style in aStyles.ChildNodes)
+                    Found = Found || Style.GetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI) == Name;
+                if (Found)
+                    continue;
+                XmlElement NewStyle = (XmlElement)aStyles.AppendChild(aStyles.OwnerDocument.CreateElement("style", "style", TNjXMLStyleManager.StyleNamespaceURI));
+                NewStyle.SetAttribute("name", TNjXMLStyleManager.StyleNamespaceURI, Name);
+                NewStyle.SetAttribute("family", TNjXMLStyleManager.StyleNamespaceURI, Family);
+            }
         }
 
         internal static void WriteNode(TTreeNodeData aNode, XmlElement aBody)
