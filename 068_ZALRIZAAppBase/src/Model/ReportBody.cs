@@ -10,7 +10,7 @@ namespace ZALRIZA.AppBase.Model
     /// 报表主体
     /// </summary>
     [Table("REP_Report")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportBody.tree.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportBody.tree.grid.xaml", null)]
     [DebuggerDisplay("{Name}-{ODR}")]
     public class ReportBody : FrameCore.ReportAModel, FrameCore.IReportTemplate
     {

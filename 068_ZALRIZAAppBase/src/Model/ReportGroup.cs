@@ -10,7 +10,7 @@ namespace ZALRIZA.AppBase.Model
     /// Groups are sorted by ODR and own their ReportBody rows through ReportBodys.
     /// </summary>
     [Table("REP_Group")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportGroup.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportGroup.grid.xaml", null)]
     public class ReportGroup : FrameCore.AModel, IODR
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace ZALRIZA.AppBase.Model
     /// </summary>
     [DebuggerDisplay("{SheetName}-{LinkType}")]
     [Table("REP_ReportLinkSheet")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "ReportLinkSheet.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "ReportLinkSheet.grid.xaml", null)]
     public class ReportLinkSheet : FrameCore.AModel, IODR
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace ZALRIZA.AppBase.Model
     /// 零星工程基价项目
     /// </summary>
     [Table("SEM_Semi_Found")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "SemiFound.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "SemiFound.grid.xaml", null)]
     public class SemFound : FrameCore.AModel, IFound
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace ZALRIZA.AppBase.Model
     /// 零星工程施工基价项目
     /// </summary>
     [Table("SEM_Semi_Found_Item")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "SemiFoundItem.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "SemiFoundItem.grid.xaml", null)]
     public class SemFoundItem : FrameCore.AModel, IFoundItem, IRefRCJ
     {
         /// <summary>

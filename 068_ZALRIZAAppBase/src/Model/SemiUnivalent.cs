@@ -15,7 +15,7 @@ namespace ZALRIZA.AppBase.Model
     /// relationships removes them too.
     /// </summary>
     [Table("SEM_Semi")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "Semi.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Semi/", "Semi.grid.xaml", null)]
     public class SemiUnivalent : FrameCore.AModel
     {
         /// <summary>

@@ -33,7 +33,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 定额数据模板
     /// </summary>
     [Table("FAC_Template")]//如果需要更改模块,必须添加项目键值
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "GLBTemplate.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "GLBTemplate.grid.xaml", null)]
     public class FACTemplate : AModel
     {
         /// <summary>
@@ -94,7 +94,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// </summary>
     [DebuggerDisplay("{Name} {Type} {Value}")]
     [Table("FEE_Tem_Deploy")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeTemDeploy.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeTemDeploy.grid.xaml", null)]
     public class FeeTemDeploy : AModel, IIdPid, IODR
     {
         public string PID { get; set; }
@@ -160,7 +160,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 取费表达式参数
     /// </summary>
     [DebuggerDisplay("{TargetName}")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeTemArgs.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeTemArgs.grid.xaml", null)]
     [Table("FEE_Tem_Args")]
     public class FeeTemArgs : AModel
     {
@@ -192,7 +192,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     }
 
     [Table("DIC_Fee")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "DICFee.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "DICFee.grid.xaml", null)]
     public class DIC : AModel
     {
         public string Code { get; set; }
@@ -206,7 +206,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 费用汇总表
     /// </summary>
     [Table("FEE_Fee")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "Fee.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "Fee.grid.xaml", null)]
     public class FacFee : AModel
     {
         /// <summary>
@@ -256,7 +256,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
 
     [DebuggerDisplay("{Name}")]
     [Table("FEE_FeeItem")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeItem.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FeeItem.grid.xaml", null)]
     public class FacFeeItem : AModel, IIdPid, IODR
     {
         /// <summary>
@@ -325,7 +325,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 费用模板-含费用列表
     /// </summary>
     [Table("FEE_Template_Mid")]//如果需要更改模块,必须添加项目键值
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FEE_Template_Mid.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "FEE_Template_Mid.grid.xaml", null)]
     public class FacFeeTemplateMid : AModel
     {
         /// <summary>

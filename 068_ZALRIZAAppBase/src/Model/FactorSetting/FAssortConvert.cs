@@ -8,7 +8,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 配比换算
     /// </summary>
     [Table("ASS_Convert")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "ASS_Convert.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "ASS_Convert.grid.xaml", null)]
     public class FAssortConvert : AModel
     {
         public string TemplateID { get; set; }

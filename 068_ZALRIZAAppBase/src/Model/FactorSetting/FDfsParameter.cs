@@ -12,7 +12,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// </summary>
     [Table("DFS_Parameter")]
     [DebuggerDisplay("{Name} - {Value}")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "DFS_Parameter.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "DFS_Parameter.grid.xaml", null)]
     public class FDfsParameter : AModel
     {
         public string Name { get; set; }

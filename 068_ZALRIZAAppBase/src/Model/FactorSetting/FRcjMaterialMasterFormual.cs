@@ -10,7 +10,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// ODRInChilds orders them among siblings.
     /// </summary>
     [Table("RCJ_Material_MasterFormual")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialFormual.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialFormual.grid.xaml", null)]
     public class FRcjMaterialMasterFormual : AModel, IIdPid, IODR
     {
         public string PID { get; set; }

@@ -8,7 +8,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// Manually chosen regions in table RCJ_ManualAre; Province, City and County narrow the area
     /// step by step.
     /// </summary>
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "ManualAre.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "ManualAre.grid.xaml", null)]
     [Table("RCJ_ManualAre")]
     public class ManualAre:AModel
     {

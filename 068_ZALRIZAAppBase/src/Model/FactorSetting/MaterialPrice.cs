@@ -28,7 +28,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     }
 
     [Table("RCJ_Material_Price")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialPrice.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialPrice.grid.xaml", null)]
     public class RcjMaterialPrice : AModel
     {
         /// <summary>

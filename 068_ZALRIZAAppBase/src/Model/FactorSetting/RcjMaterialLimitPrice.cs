@@ -9,7 +9,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 超限价
     /// </summary>
     [Table("RCJ_Material_LimitPrice")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialLimitPrice.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FactorSetting/", "MaterialLimitPrice.grid.xaml", null)]
     public class RcjMaterialLimitPrice : AModel
     {
         /// <summary>

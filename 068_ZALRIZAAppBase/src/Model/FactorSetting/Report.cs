@@ -14,7 +14,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
     /// 报表模板
     /// </summary>
     [Table("REP_Template")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportTemplate.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportTemplate.grid.xaml", null)]
     public class FReportTemplate : AModel, IODR
     {
         public string Tem_ID { get; set; }
@@ -34,7 +34,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
 
     [Table("REP_Report")]
     [DebuggerDisplay("{Name}-{ODR}")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportBody.tree.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportBody.tree.grid.xaml", null)]
     public class FReportBody : ReportAModel, IReportTemplate
     {
 

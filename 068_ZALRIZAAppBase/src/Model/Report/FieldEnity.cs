@@ -7,7 +7,7 @@ namespace ZALRIZA.AppBase.Model.Report
     /// One node of the report field tree, linked to its parent by PID and ordered by ODR.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("{Name}-{DisplayName}")]
-    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportConfiguraField.tree.grid.xaml")]
+    [Template("pack://application:,,,/Module.ReportXlsx;component/Resource/Template/", "reportConfiguraField.tree.grid.xaml", null)]
     public class FieldEnity: AModel, IIdPid, IODR
     {
         public string PID { get; set; }

@@ -11,7 +11,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// 工料机库-设备清单表
     /// </summary>
-    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Machine.Detail.grid.xaml")]
+    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Machine.Detail.grid.xaml", null)]
     [Table("RCJ_Machine_Detail")]
     public class RcjMachineDetail : AModel, IRefRCJ
     {

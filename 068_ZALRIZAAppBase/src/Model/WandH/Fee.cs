@@ -13,7 +13,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// Stored fee template in table FEE_Fee.
     /// </summary>
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Fee/", "Fee.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/Fee/", "Fee.grid.xaml", null)]
     [Table("FEE_Fee")]
     public class Fee : AModel
     {

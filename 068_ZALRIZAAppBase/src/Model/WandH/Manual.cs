@@ -12,7 +12,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// 工料机库-人工表
     /// </summary>
-    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Manual.grid.xaml")]
+    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Manual.grid.xaml", null)]
     [Table("RCJ_Manual")]
     public class RcjManual : AModel
     {

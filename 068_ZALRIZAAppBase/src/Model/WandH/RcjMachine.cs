@@ -14,7 +14,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// 工料机库-设备表
     /// </summary>
-    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Machine.grid.xaml")]
+    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Machine.grid.xaml", null)]
     [Table("RCJ_Machine")]
     public class RcjMachine : AModel
     {

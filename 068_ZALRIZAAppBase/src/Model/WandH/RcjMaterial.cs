@@ -15,7 +15,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// 工料机库-材料表
     /// </summary>
-    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.grid.xaml")]
+    [TemplateAttribute("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.grid.xaml", null)]
     [Table("RCJ_Material")]
     public class RcjMaterial : AModel
     {

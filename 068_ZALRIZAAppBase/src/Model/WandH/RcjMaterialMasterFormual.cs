@@ -10,7 +10,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// formula trees.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.masterFormual.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.masterFormual.grid.xaml", null)]
     [Table("RCJ_MaterialMasterFormual")]
     public class RcjMaterialMasterFormual : FrameCore.AModel, IIdPid, IODR
     {

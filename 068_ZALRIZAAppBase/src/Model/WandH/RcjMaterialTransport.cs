@@ -8,7 +8,7 @@ namespace ZALRIZA.AppBase.Model.WandH
     /// <summary>
     /// 材料运输属性
     /// </summary>
-    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.MaterialTransport.grid.xaml")]
+    [Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/RCJ/", "Material.MaterialTransport.grid.xaml", null)]
     [Table("RCJ_MaterialTransport")]
     public class RcjMaterialTransport : FrameCore.AModel
     {
