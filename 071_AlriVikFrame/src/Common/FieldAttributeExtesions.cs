@@ -113,6 +113,7 @@ namespace AlriVik.Frame.Common
                 case FieldControlType.CheckEdit: edit = new CheckEditSettings(); break;
                 case FieldControlType.DateEdit: edit = new DateEditSettings(); break;
                 case FieldControlType.MemoEdit: edit = new MemoEditSettings(); break;
+                case FieldControlType.ButtonEdit:
                 case FieldControlType.Button: edit = new ButtonEditSettings();
                     edit.EventToCommand("DefaultButtonClick", fAttribute.Command);
                     break;
@@ -139,6 +140,7 @@ namespace AlriVik.Frame.Common
                 case FieldControlType.CheckEdit: edit = new CheckEdit(); break;
                 case FieldControlType.DateEdit: edit = new DateEdit(); break;
                 case FieldControlType.MemoEdit: edit = CreateMemo(); break;
+                case FieldControlType.ButtonEdit:
                 case FieldControlType.Button: edit = new ButtonEdit();
 
                     // The command and ShowText are wired only for ButtonEditAttribute; a plain
