@@ -147,6 +147,12 @@ namespace WeltaTix.Tests
             Assert.False(Document.UserHasLockedFile);
             Assert.True(App.WriteAll(true, false, Document, true));
             Assert.True(File.Exists(FileName));
+
+            // closed and opened again (the Files menu's open): the years are the file's
+            App.DeleteAll(true);
+            Assert.NotNull(App.ReadAll(FileName));
+            Assert.Equal("2024-01-01 - 2024-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(App.ActiveStorageUnit, 1));
+            Assert.Equal("2023-01-01 - 2023-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(App.ActiveStorageUnit, 2));
         }
     }
 }

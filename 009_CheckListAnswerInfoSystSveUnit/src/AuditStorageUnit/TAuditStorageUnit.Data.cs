@@ -2,8 +2,6 @@ namespace AuditStorageUnit
 {
     public partial class TAuditStorageUnit
     {
-        private readonly FinancialYearsManagerUnit.TFinancialYearsManager FFinancialYears = new FinancialYearsManagerUnit.TFinancialYearsManager();
-
         /// <summary>
         /// The file the audit document is read from and saved to ("" while it has none).
         /// </summary>
@@ -14,11 +12,12 @@ namespace AuditStorageUnit
         }
 
         /// <summary>
-        /// The file's financial years (index 0 the current one).
+        /// The file's financial years (index 0 the current one): the years manager among the storage unit's model managers
+        /// (written into the storage file with the document), the one the text import takes.
         /// </summary>
         public FinancialYearsManagerUnit.TFinancialYearsManager FinancialYears
         {
-            get { return FFinancialYears; }
+            get { return (FinancialYearsManagerUnit.TFinancialYearsManager)StorageUnit.InsertModelManager(typeof(FinancialYearsManagerUnit.TFinancialYearsManager)); }
         }
     }
 }

@@ -20,6 +20,7 @@ namespace AuditStorageUnit
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManager.EntryType, DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelManagerReadEntry.ClassRef.Instance, false);
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(DocumentGeneratorModelUnit.TDocumentGeneratorModel.EntryType, DocumentGeneratorModelManagerUnit.TDocumentGeneratorModelReadEntry.ClassRef.Instance, false);
             StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(AuditModelManagerUnit.TImportHistoryArchiveReadEntry.EntryType, AuditModelManagerUnit.TImportHistoryArchiveReadEntry.__Class.cgg, false);
+            StorageEntryFactoryUnit.TStorageEntryFactory.RegisterEntry(FinancialYearsManagerUnit.TFinancialYearsManager.EntryType, FinancialYearsManagerUnit.TFinancialYearsManager.TReadEntry.ClassRef.Instance, false);
         }
 
         public TAuditStorageUnit()
