@@ -10,6 +10,7 @@ using AlriVik.Common.Attribute;
 using Xunit;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
+using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
@@ -120,6 +121,7 @@ namespace Module.JalleRix.Tests
             G<InvDetail>("Tree", "DrivePrice DriveTotal FixturePrice FixtureTotal"), G<InvFound>("Grid"), G<InvFoundItem>("Grid", "Name"),
             G<InvDetail>("Tree", path: AppDir.ResourceMVUriTemplate + "Inventory/InvDetailGroup.grid.xaml"),
             G<ProjAssort>("Grid"), G<ProjAssortDetail>("Grid", "Name"), G<AssortConvert>("Grid"), G<DfsMachine>("Grid"), G<DfsStation>("Grid"),
+            G<FCFoundationTree>("Tree"), G<FCFoundation>("Grid"), G<FCFoundationDetail>("Grid"),
             G<ReportBody>("Tree"), G<FReportBody>("Tree"), G<FReportTemplate>("Grid"), G<ReportGroup>("Grid"),
             G<ReportLinkSheet>("Grid"), G<ZALRIZA.AppBase.Model.Report.FieldEnity>("Tree"),
             new object[] { typeof(FrameMsg), "{clr-namespace:ZALRIZA.AppBase.FrameCore.Controls;assembly=ZALRIZA.AppBase}Grid", "", "pack://application:,,,/ZALRIZA.AppBase;component/FrameCore/OperateMsg/OperateMsg.grid.xaml" },

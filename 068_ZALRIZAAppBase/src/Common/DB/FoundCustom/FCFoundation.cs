@@ -8,6 +8,7 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// <summary>
     /// 自编定额
     /// </summary>
+    [AlriVik.Common.Attribute.Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FoundCustom/", "FCFoundation.grid.xaml", null)]
     public class FCFoundation : AModel
     {
         public string Name { get; set; }

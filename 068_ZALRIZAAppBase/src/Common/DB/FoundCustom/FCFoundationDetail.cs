@@ -6,6 +6,7 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// <summary>
     /// 自编定额的组成明细
     /// </summary>
+    [AlriVik.Common.Attribute.Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FoundCustom/", "FCFoundationDetail.grid.xaml", null)]
     public class FCFoundationDetail : AModel
     {
         /// <summary>人材机编码</summary>

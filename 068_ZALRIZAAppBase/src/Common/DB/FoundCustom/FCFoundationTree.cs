@@ -7,6 +7,7 @@ namespace ZALRIZA.AppBase.Common.DB.FoundCustom
     /// <summary>
     /// 自编定额目录
     /// </summary>
+    [AlriVik.Common.Attribute.Template("pack://application:,,,/Module.JalleRix;component/Resource/Template/FoundCustom/", "FCFoundationTree.grid.xaml", null)]
     public class FCFoundationTree : AModel
     {
         public string Name { get; set; }
