@@ -21,14 +21,17 @@ namespace ZALRIZA.AppBase.DataView
         public DataBar DataBar => GetComponent<DataBar>();
 
         /// <summary>
-        /// Gives the frame's toolbar (a DataBar) the commands of delete (the selected rows), undo and redo (of the data
-        /// view's changes); a bar's own ComponentInit, which runs after, may set its own.
+        /// Keeps the frame's parts (the frame, its data view and the other components) for GetComponent, and gives the
+        /// frame's toolbar (a DataBar) the commands of create (a new row), delete (the selected rows), undo and redo (of
+        /// the data view's changes); a bar's own ComponentInit, which runs after, may set its own.
         /// </summary>
         public override void ComponentInit(params object[] args)
         {
+            _args = args;
             var bar = DataBar;
             if (bar == null)
                 return;
+            bar.UICreateCommand = new DelegateCommand(() => CreateFromBar());
             bar.UIRemoveCommand = new DelegateCommand(() => Remove());
             // The ActionManager is read when the command runs: a detail frame is given its master's after this (机械明细,
             // 中间单价定额明细, 配合比明细), and undo and redo do nothing while there is nothing to undo or redo.
@@ -51,6 +54,9 @@ namespace ZALRIZA.AppBase.DataView
             Frame.DataSource.Refresh();
             Frame.SetFocused(item);
         }
+
+        /// <summary>工具条的新建：一条新行</summary>
+        protected virtual void CreateFromBar() => Create();
 
         protected virtual RollbackItem _Create(object value = null)
         {

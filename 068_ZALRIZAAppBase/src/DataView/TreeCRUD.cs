@@ -35,6 +35,9 @@ namespace ZALRIZA.AppBase.DataView
             Frame.SetFocused(node);
         }
 
+        /// <summary>工具条的新建：在焦点节点之后插入同级节点</summary>
+        protected override void CreateFromBar() => CreateNode();
+
         /// <summary>
         /// Appends a node (the given one or a new one) as the last child of the parent (the root when null).
         /// </summary>

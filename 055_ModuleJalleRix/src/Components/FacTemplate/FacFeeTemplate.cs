@@ -81,7 +81,7 @@ namespace Module.JalleRix.Components.FacTemplate
     {
         public TreeDataCore<FacFeeItem> _DataView => GetComponent<TreeDataCore<FacFeeItem>>();
 
-        FrameTreeViewModel<FacFee> _parentFrame => GetComponent<FrameTreeViewModel<FacFee>>();
+        FrameGridViewModel<FacFee> _parentFrame => GetComponent<ToolBarFeeItem>()._ParentFrame;
 
         /// <summary>
         /// Needs a focused fee. Both Fee_ID and FAC_Template_ID are copied from it so the item
@@ -200,6 +200,9 @@ namespace Module.JalleRix.Components.FacTemplate
                 () => {
                     CopyPastManager.PastFeeTemArgs(Frame, _FrameFeeTemDeploy.FocusedValue);
                 });
+            // A new argument belongs to the focused parameter, as pasted ones do.
+            UICreateCommand = new Prism.Commands.DelegateCommand(
+                () => Frame.CRUD.Create(new FeeTemArgs { Deploy_ID = _FrameFeeTemDeploy.FocusedValue.ID, FAC_Template_Type = _FrameFeeTemDeploy.FocusedValue.FAC_Template_Type }));
         }
 
 
@@ -290,6 +293,9 @@ namespace Module.JalleRix.Components.FacTemplate
                 () => {
                     CopyPastManager.PastFee(Frame, _parent.FocusedValue );
                 });
+            // A new fee belongs to the focused template, as pasted ones do.
+            UICreateCommand = new Prism.Commands.DelegateCommand(
+                () => Frame.CRUD.Create(new FacFee { Name = "请输入名称", FAC_Template_ID = _parent.FocusedValue.ID }));
         }
 
 
@@ -302,7 +308,7 @@ namespace Module.JalleRix.Components.FacTemplate
     [ToolBar(Operations.Create | Operations.Remove| Operations.Buffer)]
     public class ToolBarFeeItem : TreeToolBar
     {
-        FrameGridViewModel<FacFee> _ParentFrame;
+        internal FrameGridViewModel<FacFee> _ParentFrame;
 
         private FeeItemCRUD _CRUD => GetComponent<FeeItemCRUD>();
 
