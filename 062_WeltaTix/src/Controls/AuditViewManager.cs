@@ -11,12 +11,17 @@ namespace WeltaTix.Controls
 	public class AuditViewManager : ViewManager
 	{
 		/// <summary>
-		/// The models are shown, and closed, through the Delphi view manager of the content frame.
+		/// The models are shown, and closed, through the Delphi view manager of the content frame; the WPF view it makes
+		/// is shown as this manager's content until it is closed, a Delphi view stays in the content frame.
 		/// </summary>
 		public AuditViewManager()
 		{
-			ShowViewEvent += (model, options) => ContentFrame.CYVEVIAViewManager.ShowView(model, options);
-			ViewClosedEvent += sender => { if (ContentFrame != null) ContentFrame.CYVEVIAViewManager.CloseView(ViewResult); };
+			ShowViewEvent += (model, options) =>
+			{
+				ContentFrame.CYVEVIAViewManager.ShowView(model, options);
+				Content = ContentFrame.CYVEVIAViewManager.View == null ? null : ContentFrame.CYVEVIAViewManager.View.GetInstance() as UIElement;
+			};
+			ViewClosedEvent += sender => { if (ContentFrame != null) ContentFrame.CYVEVIAViewManager.CloseView(ViewResult); Content = null; };
 		}
 
 		/// <summary>The frame the Delphi views are shown in; nil before the first model is shown.</summary>

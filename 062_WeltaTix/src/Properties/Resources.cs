@@ -194,6 +194,7 @@ namespace WeltaTix.Properties
         public static string StartView_InfoPanel_Title { get { return "StartView_InfoPanel_Title"; } }
         public static string StartView_CalendarPanel_Title { get { return "StartView_CalendarPanel_Title"; } }
         public static string StartView_LinksPanel_Title { get { return "StartView_LinksPanel_Title"; } }
+        public static string StartView_BureauCatalogue_Button { get { return "StartView_BureauCatalogue_Button"; } }
         public static string SelectWpModelsWindow_SelectAll { get { return "SelectWpModelsWindow_SelectAll"; } }
         public static string SelectWpModelsWindow_Help { get { return "SelectWpModelsWindow_Help"; } }
         public static string HelpTextAndSignatureHeaderView_HelpText { get { return "HelpTextAndSignatureHeaderView_HelpText"; } }

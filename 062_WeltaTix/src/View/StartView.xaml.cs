@@ -61,6 +61,7 @@ namespace WeltaTix.View
 
         private void InitButtons()
         {
+            openFileInBureauButton.Text = ((DataContext as StartViewModel).BureauCatalogueCommand as BureauCatalogueCommand).CommandDesecription;
 	        if (((DataContext as StartViewModel).BureauCatalogueCommand as BureauCatalogueCommand).Visibility==Visibility.Visible)
             {
                 openFileInBureauButton.Visibility = Visibility.Visible;

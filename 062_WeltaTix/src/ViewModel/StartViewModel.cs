@@ -12,7 +12,7 @@ namespace WeltaTix.ViewModel
     {
         public StartViewModel()
         {
-            BureauCatalogueCommand bureauCatalogueCommand = new BureauCatalogueCommand("");
+            BureauCatalogueCommand bureauCatalogueCommand = new BureauCatalogueCommand(Properties.Resources.StartView_BureauCatalogue_Button);
             bureauCatalogueCommand.Visibility = tiTigerConnectionUnit.Units.tiTigerConnectionUnit.IsBureauUsed() ? Visibility.Visible : Visibility.Collapsed;
             BureauCatalogueCommand = bureauCatalogueCommand;
             MruFileCommand = new MruFileCommand("");

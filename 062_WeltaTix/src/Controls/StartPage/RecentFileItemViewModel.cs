@@ -26,7 +26,8 @@ namespace WeltaTix.Controls.StartPage
 			file = File;
 			// Shows "-" until the file reports LastModified.
 			fileDate = "-";
-			Validating = file.Validating;
+			validating = file.Validating;
+			SetPenColor();
 			fileName = file.FileName;
 			hint = GetHint(file);
 			this.Command = Command;
@@ -106,16 +107,21 @@ namespace WeltaTix.Controls.StartPage
 				if (validating != value)
 				{
 					validating = value;
-					// Gray while validating or when the file is invalid; black only when validated
-					// and valid.
-					if (validating || !file.IsValid)
-						PenColor = new SolidColorBrush(Color.FromRgb(174, 174, 174));
-					else
-						PenColor = new SolidColorBrush(Colors.Black);
+					SetPenColor();
 
 					NotifyPropertyChanged("Validating");
 				}
 			}
+		}
+
+		private void SetPenColor()
+		{
+			// Gray while validating or when the file is invalid; black only when validated
+			// and valid.
+			if (validating || !file.IsValid)
+				PenColor = new SolidColorBrush(Color.FromRgb(174, 174, 174));
+			else
+				PenColor = new SolidColorBrush(Colors.Black);
 		}
 		public Brush PenColor
 		{
