@@ -64,6 +64,19 @@ namespace ZALRIZA.AppBase.Tests
         }
 
         [Fact]
+        public void TheCompilationNotesAreKeptThroughSaveAndReopen()
+        {
+            var file = Project("甲", "JX001");
+            // 编制说明 as ProjInfoPageViewModel.Save hands it over from the page's rich edit (a WPF control: not run here)
+            ProjectBase.Instance.DbProject.PInfo.BianZhiShuoMing = "本工程按2021年定额编制。";
+
+            ProjectBase.Instance.SaveProject();
+            ProjectBase.Instance.OpenProject(file);
+
+            Assert.Equal("本工程按2021年定额编制。", ProjectBase.Instance.DbProject.PInfo.BianZhiShuoMing);
+        }
+
+        [Fact]
         public void ASecondProjectOpenedShowsItsOwnRows()
         {
             var first = Project("甲", "JX001");

@@ -9,6 +9,14 @@ namespace Module.JalleRix.Components.ProjInfo {
             // Builds the toolbars and richEditControl1; every toolbar command acts on that
             // control.
             InitializeComponent();
+            // 编制说明: the project's text goes into the rich edit when the page gets its view model,
+            // and back to the project (Save) when the user leaves the rich edit, so 保存 writes it.
+            DataContextChanged += (s, e) =>
+            {
+                if (e.NewValue is ProjInfoPageViewModel vm)
+                    richEditControl1.Text = vm.PInfo.BianZhiShuoMing;
+            };
+            richEditControl1.LostFocus += (s, e) => (DataContext as ProjInfoPageViewModel)?.Save(richEditControl1);
         }
     }
 }

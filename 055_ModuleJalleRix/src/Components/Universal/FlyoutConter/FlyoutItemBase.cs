@@ -63,8 +63,9 @@ namespace Module.JalleRix.Components.Universal.FlyoutConter
             _initFlyout(Target, id);
             Flyout.Settings = new FlyoutSettings();
             Flyout.PlacementTarget = Target;
-            // RefContent is read only to build the layout, and the layout binds to this item, not
-            // to that content.
+            // Set before the layout is built, whose first button shows it.
+            Title = name;
+            // RefContent is read once: the layout shows it under the item's buttons.
             Flyout.Content = LayoutStyle(RefContent);
             FlyoutCFactgor.Placement(Flyout, FlyoutPlacement.Top);
             Flyout.IsOpen = true;
@@ -72,14 +73,13 @@ namespace Module.JalleRix.Components.Universal.FlyoutConter
             // StaysOpen together with the cancelled Closing keeps the panel open until RemCurrent
             // or RemAll is called.
             Flyout.StaysOpen = true;
-            Title = name;
             Flyout.Closing += (s, e) =>
             {
                 e.Cancel = true;
             };
         }
         protected virtual void _initFlyout(FrameworkElement Target, string id) { }
-        protected virtual FrameworkElement LayoutStyle(FrameworkElement _content) => new FlyoutContentLyout() { DataContext = this, };
+        protected virtual FrameworkElement LayoutStyle(FrameworkElement _content) => new FlyoutContentLyout() { DataContext = this, Body = { Content = _content } };
 
         void _Dispose()
         {

@@ -6,7 +6,8 @@ using System.Windows;
 namespace DevExpress.Garsator.Editors.Settings {
     /// <summary>Settings of an editor that picks from ItemsSource.</summary>
     public class LookUpEditSettingsBase : ButtonEditSettings {
-        public object ItemsSource { get; set; }
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(LookUpEditSettingsBase), new PropertyMetadata(null));
+        public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public bool AutoComplete { get; set; }
