@@ -273,6 +273,13 @@ namespace ZALRIZA.AppBase.DataView
 
             if (fvcore.ToolBar?.Bar != null)
                 grid.Children.Add(fvcore.ToolBar?.Bar);
+            // The bar's items attached to the bottom go in a bar under the grid.
+            if (fvcore.ToolBar?.BottomBar is FrameworkElement bottom)
+            {
+                grid.RowDefinitions.Add(new System.Windows.Controls.RowDefinition() { Height = GridLength.Auto });
+                bottom.SetValue(System.Windows.Controls.Grid.RowProperty, 2);
+                grid.Children.Add(bottom);
+            }
             grid.DataContext = fvcore;
             fvcore.Content = grid;
             return grid;

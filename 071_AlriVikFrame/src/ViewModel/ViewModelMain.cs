@@ -299,8 +299,18 @@ namespace AlriVik.Frame.ViewModel
 
         private ObservableCollection<IBarItem> items { get; set; }
 
-        /// <summary> 菜单集合 </summary>
-        public override ObservableCollection<IBarItem> Items => items ?? (items = new ObservableCollection<IBarItem>(_bars.Where(m => (m.ToolBarAttribute.AttachWho & AttachType.ToolBar) == AttachType.ToolBar && string.IsNullOrEmpty(m.ToolBarAttribute.Parent)).OrderBy(m => m.ToolBarAttribute.ODR).Select(m => m.Bar)));
+        /// <summary> 菜单集合：附着于工具条的，及附着于右侧的（排在工具条右端） </summary>
+        public override ObservableCollection<IBarItem> Items => items ?? (items = new ObservableCollection<IBarItem>(AttachItems(AttachType.ToolBar | AttachType.Right)));
+
+        /// <summary> 附着于who之一的顶层菜单，按ODR排序 </summary>
+        private IEnumerable<BarItem> AttachItems(AttachType who) => _bars.Where(m => (m.ToolBarAttribute.AttachWho & who) != 0 && string.IsNullOrEmpty(m.ToolBarAttribute.Parent)).OrderBy(m => m.ToolBarAttribute.ODR)
+            .Select(m => { if ((m.ToolBarAttribute.AttachWho & AttachType.Right) != 0) m.Bar.Alignment = BarItemAlignment.Right; return m.Bar; });
+
+        private FrameworkElement bottomBar;
+
+        /// <summary> 底部菜单栏：附着于底部的菜单，框架放在表格之下（没有这样的菜单时为null） </summary>
+        public FrameworkElement BottomBar => bottomBar ?? (bottomBar = !AttachItems(AttachType.Bottom).Any() ? null
+            : new ToolBarControl { AllowQuickCustomization = false, ItemsSource = new ObservableCollection<IBarItem>(AttachItems(AttachType.Bottom)), DataContext = this, UseWholeRow = true });
 
         /// <summary> 字段菜单 </summary>
         public override Dictionary<string, IBarItemfAttribute> DicBarItemAttribute => _DicBarItemAttribute ?? (_DicBarItemAttribute = _bars.Where(m => !string.IsNullOrEmpty(m.ToolBarAttribute.FieldName)).ToDictionary(m => m.ToolBarAttribute.FieldName));

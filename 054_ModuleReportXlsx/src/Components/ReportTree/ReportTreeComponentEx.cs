@@ -73,7 +73,8 @@ namespace Module.ReportXlsx.Components.ReportTree
 			var item = NewRow();
 			Update(item.Value);
 
-			(FocusedItemNode.Parent ?? _DataView.Root).InsertChild(item);
+			// With nothing focused (an empty tree) the folder goes under the root.
+			(FocusedItemNode?.Parent ?? _DataView.Root).InsertChild(item);
 			Create(item);
 		}
 

@@ -28,7 +28,12 @@ namespace DevExpress.Garsator.Docking {
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e) {
             foreach(TabItem tab in tabs.Items) tab.Content = null;
             tabs.Items.Clear();
-            foreach(var item in Items) tabs.Items.Add(new TabItem { Header = item.TabCaption ?? item.Caption, Content = item });
+            foreach(var item in Items) {
+                var tab = new TabItem { Content = item };
+                // The header follows the caption, which XAML sets after the panel is added.
+                tab.SetBinding(HeaderedContentControl.HeaderProperty, new System.Windows.Data.Binding(item.TabCaption != null ? nameof(TabCaption) : nameof(Caption)) { Source = item });
+                tabs.Items.Add(tab);
+            }
         }
     }
 }
