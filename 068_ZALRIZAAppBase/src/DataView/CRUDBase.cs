@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
+using AlriVik.Infrastucture;
 using Prism.Commands;
 using ZALRIZA.Undo;
 
@@ -22,8 +23,8 @@ namespace ZALRIZA.AppBase.DataView
 
         /// <summary>
         /// Keeps the frame's parts (the frame, its data view and the other components) for GetComponent, and gives the
-        /// frame's toolbar (a DataBar) the commands of create (a new row), delete (the selected rows), undo and redo (of
-        /// the data view's changes); a bar's own ComponentInit, which runs after, may set its own.
+        /// frame's toolbar (a DataBar) the commands of create (a new row), delete (the selected rows), copy (the selected
+        /// rows), undo and redo (of the data view's changes); a bar's own ComponentInit, which runs after, may set its own.
         /// </summary>
         public override void ComponentInit(params object[] args)
         {
@@ -33,6 +34,7 @@ namespace ZALRIZA.AppBase.DataView
                 return;
             bar.UICreateCommand = new DelegateCommand(() => CreateFromBar());
             bar.UIRemoveCommand = new DelegateCommand(() => Remove());
+            bar.UICopyCommand = new DelegateCommand(Copy);
             // The ActionManager is read when the command runs: a detail frame is given its master's after this (机械明细,
             // 中间单价定额明细, 配合比明细), and undo and redo do nothing while there is nothing to undo or redo.
             bar.UIUndoCommand = new DelegateCommand(() => { DataView.Am.Undo(); Frame.DataSource.Refresh(); });
@@ -137,5 +139,11 @@ namespace ZALRIZA.AppBase.DataView
 
         /// <summary>删除选中的行</summary>
         protected virtual int Remove() => Removes(Frame.SelectedItems.Cast<RollbackItem>().ToList());
+
+        /// <summary>
+        /// Copies the selected rows, each with its child rows from the cache, into the copy store (MMF) that the pastes
+        /// (CopyPastManager.Past_*) read.
+        /// </summary>
+        public void Copy() => MMF.Push(DataView.dbCache.ItemsWidthChildren(Frame.SelectedItems.Cast<RollbackItem>().Select(m => m.Value)), false);
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using AlriVik.Frame.Common;
+using AlriVik.Frame.Controls;
+using Prism.Commands;
 using ZALRIZA.Undo;
 
 namespace ZALRIZA.AppBase.DataView
@@ -33,6 +35,36 @@ namespace ZALRIZA.AppBase.DataView
             _Create(node);
             Frame.DataSource.Refresh();
             Frame.SetFocused(node);
+        }
+
+        /// <summary>
+        /// Besides CRUDBase's commands, gives a tree bar (a TreeToolBar) 插下级 (a last child of the focused node), 上移 and
+        /// 下移, 升级 and 降级 (of the focused node) and the levels of 折叠; a bar's own ComponentInit, which runs after, may
+        /// set its own.
+        /// </summary>
+        public override void ComponentInit(params object[] args)
+        {
+            base.ComponentInit(args);
+            if (!(DataBar is TreeToolBar bar))
+                return;
+            bar.CreateChildCommand = new DelegateCommand(() => CreateChild(FocusedItemNode));
+            bar.OrderUp = new DelegateCommand(() => _OrderUp(Frame));
+            bar.OrderDown = new DelegateCommand(() => _OrderDown(Frame));
+            bar.LiveUPCommand = new DelegateCommand(LiveUp);
+            bar.LiveDownCommand = new DelegateCommand(LiveDown);
+            // 第N级 collapses the tree, then opens the levels above N; 展开所有 opens every node.
+            DelegateCommand Expand(int level) => new DelegateCommand(() =>
+            {
+                var tree = Frame.GridControl.View as TreeViewEx;
+                tree.CollapseAllNodes();
+                if (level >= 0)
+                    tree.ExpandToLevel(level);
+            });
+            bar.Expand1 = Expand(-1);
+            bar.Expand2 = Expand(0);
+            bar.Expand3 = Expand(1);
+            bar.Expand4 = Expand(2);
+            bar.ExpandAll = new DelegateCommand(() => (Frame.GridControl.View as TreeViewEx).ExpandAllNodes());
         }
 
         /// <summary>工具条的新建：在焦点节点之后插入同级节点</summary>

@@ -27,8 +27,8 @@ namespace ZALRIZA.AppBase.DataView
 
         /// <summary>
         /// ODR values 100.11 to 100.15 keep the five editing commands together in this order, after
-        /// a separator. The expand menu at 200.1 follows them. Nothing in this class assigns the
-        /// commands.
+        /// a separator. The expand menu at 200.1 follows them. The tree's CRUD (TreeCRUD.ComponentInit)
+        /// assigns the commands, unless the bar sets its own.
         /// </summary>
         [ToolBar(DisplayName = "插下级", Tip = "以当前条目做为父级，并在其下级插入一条新数据", DisplayMode = BarItemDisplayMode.ContentAndGlyph, Kind = PackIconMaterialKind.Plus, AddSeparator = true, ODR = 100.11)]
         public DelegateCommand CreateChildCommand { get; set; }

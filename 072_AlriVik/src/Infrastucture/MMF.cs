@@ -30,7 +30,10 @@ namespace AlriVik.Infrastucture
             }
         }
 
-        /// <summary>Stores the value as JSON; indented writes the text with line breaks.</summary>
+        /// <summary>
+        /// Stores the value as JSON; indented writes the text with line breaks. A copied row's child rows are kept, their
+        /// reference back to it (as the cache links them) is left out.
+        /// </summary>
         public static void Push(object value, bool indented = false)
         {
             Push(value, null, indented);
@@ -38,7 +41,7 @@ namespace AlriVik.Infrastucture
 
         public static void Push(object value, JsonSerializerSettings settings, bool indented = false)
         {
-            var text = JsonConvert.SerializeObject(value, indented ? Formatting.Indented : Formatting.None, settings ?? new JsonSerializerSettings());
+            var text = JsonConvert.SerializeObject(value, indented ? Formatting.Indented : Formatting.None, settings ?? new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
             PushString(text);
         }
 
