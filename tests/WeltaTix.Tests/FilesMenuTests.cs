@@ -154,5 +154,45 @@ namespace WeltaTix.Tests
             Assert.Equal("2024-01-01 - 2024-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(App.ActiveStorageUnit, 1));
             Assert.Equal("2023-01-01 - 2023-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(App.ActiveStorageUnit, 2));
         }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ANewFinancialYearOfADocumentWithoutAYearAsksForItsYearAndGoesOnFromItCancelLeavesIt(bool Ok)
+        {
+            TAuditStorageUnit Document = App.ActiveStorageUnit;
+            foreach (string Id in new[] { TAuditStorageUnit.cBalanceSheet, TAuditStorageUnit.cIncomeStatement })
+                Document.AccountRowModelManager.AddModel(new AccountRows.TDataRowManager(Document.AccountRowModelManager.AccountList, Document.AccountRowModelManager) { Id = Id });
+            DelphiUnityUnit.TDelphiUnity.GetInstance().RegisterType(typeof(AuditConversionUnit.TAuditConversion), typeof(WeltaTix.Classes.ReadMvClassFilter).Assembly.GetType("WeltaTix.Classes.AuditConversionSve"));
+            // the user gives the document's year 2023 in the dialog the form service shows, or cancels it
+            Borland.Vcl.TNotifyEvent User = delegate
+            {
+                UpdateFinancialYearFormUnit.TUpdateFinancialYearForm Form = Borland.Vcl.Units.Forms.Screen.ActiveForm as UpdateFinancialYearFormUnit.TUpdateFinancialYearForm;
+                if (Form == null)
+                    return;
+                Form.BeginDatePicker.DateTime = new DateTime(2023, 1, 1);
+                Form.EndDatePicker.DateTime = new DateTime(2023, 12, 31);
+                (Ok ? Form.OkButton : Form.CancelButton).Click();
+            };
+            Borland.Vcl.Units.Forms.Screen.OnActiveFormChange += User;
+            try
+            {
+                App.ConvertToNewFinancialYear();
+            }
+            finally
+            {
+                Borland.Vcl.Units.Forms.Screen.OnActiveFormChange -= User;
+            }
+
+            if (Ok)
+            {
+                Assert.Equal("2024-01-01 - 2024-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(Document, 1));
+                Assert.Equal("2023-01-01 - 2023-12-31", CompDataUnit.TCompData.GetWholeFinancialYear(Document, 2));
+                Assert.NotEqual(-1, AMUtilitiesUnit.TAMUtilities.GetFinancialYearUniqueIdByDates(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), Document.AccountsManager));
+            }
+            else
+                Assert.Equal(0, Document.AccountsManager.GetFinancialYearList(Document.AccountsManager.NewFinancialYearQuery()).GetCount());
+            Assert.Equal(Ok ? 2 : 0, Document.FinancialYears.Count);
+        }
     }
 }

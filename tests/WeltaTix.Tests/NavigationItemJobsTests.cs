@@ -212,6 +212,37 @@ namespace WeltaTix.Tests
         }
 
         [Fact]
+        public void ShowRowManagerShowsTheRowsOfTheRowManagerPickedInItsComboBox()
+        {
+            AuditStorageUnit.TAuditStorageUnit Document = App.ActiveStorageUnit;
+            foreach (var Rows in new[] { Tuple.Create(AuditStorageUnit.TAuditStorageUnit.cIncomeStatement, "{R1}", "Nettoomsättning"), Tuple.Create(AuditStorageUnit.TAuditStorageUnit.cBalanceSheet, "{B1}", "Kassa") })
+            {
+                AccountRows.TDataRowManager Manager = new AccountRows.TDataRowManager(Document.AccountRowModelManager.AccountList, Document.AccountRowModelManager) { Id = Rows.Item1 };
+                new AccountRows.TDataRow(Manager) { Id = Rows.Item2, Caption = Rows.Item3 };
+                Document.AccountRowModelManager.AddModel(Manager);
+            }
+            // Views -> show row manager (ShowAccountRowManagerViewCommand.Execute's call), the balance sheet last picked
+            ReRowManagerDocumentUnit.TReRowManagerModel Model = Document.AuditManager.InsertReRowManagerModel();
+            Model.LastSelectRowManagerComboBoxIndex = 1;
+            AuditAppUnit.Units.AuditAppUnit.NewMainForm.ViewManager.ShowView(Model, null);
+
+            ReRowManagerDocumentUnit.TReRowManagerView View = Assert.IsType<ReRowManagerDocumentUnit.TReRowManagerView>(Frame.CYVEVIAViewManager.View);
+            Assert.Same(Frame, View.Parent);
+            Assert.Equal(1, View.RowManagerComboBox.ItemIndex);
+            Assert.Equal(1, View.ListView.Items.Count);
+            Assert.Equal("{B1}", View.ListView.Items[0].Caption);
+            Assert.Equal(new[] { "Kassa" }, Items(View.ListView.Items[0]));
+
+            // the user picks the income statement
+            View.RowManagerComboBox.ItemIndex = 0;
+            View.RowManagerComboBox.OnChange(View.RowManagerComboBox);
+            Assert.Equal(1, View.ListView.Items.Count);
+            Assert.Equal("{R1}", View.ListView.Items[0].Caption);
+            Assert.Equal(new[] { "Nettoomsättning" }, Items(View.ListView.Items[0]));
+            Assert.Equal(0, Model.LastSelectRowManagerComboBoxIndex);
+        }
+
+        [Fact]
         public void AQueuedFormItemIsShownAndBecomesTheActivePageOnlyWhenSetToBe()
         {
             // the queue runs at once where there is no UI thread

@@ -13,11 +13,14 @@ namespace AuditAppUnit
         /// The Files menu's new financial year: the open document goes over to the year after its current one (twelve
         /// months, from the day after its last day). The year becomes the document's current year (the one before it its
         /// previous year) and a year of its accounts manager, as the imports add years, before the conversion the program
-        /// registers moves the document on; a file its user locked is open to changes after it (message 8237).
+        /// registers moves the document on; a file its user locked is open to changes after it (message 8237). A document
+        /// without a current year is asked for it first (as the text import asks for the years it lacks); Cancel leaves it.
         /// </summary>
         public void ConvertToNewFinancialYear()
         {
             AuditStorageUnit.TAuditStorageUnit FS = ActiveStorageUnit;
+            if (FS.FinancialYears.Count == 0 && !UpdateFinancialYearFormUnit.TUpdateFinancialYearForm.ShowDlg(FS.FinancialYears, false, false, AuditAppRes.Properties.Resources.cNoFinancialYearExistCaption))
+                return;
             System.DateTime Start = ((System.DateTime)CompDataUnit.TCompData.GetEndFinancialYearTDateTime(FS, 1)).AddDays(1);
             System.DateTime End = Start.AddYears(1).AddDays(-1);
             // the new year in front ("/root/years[1]"), each year held one place on

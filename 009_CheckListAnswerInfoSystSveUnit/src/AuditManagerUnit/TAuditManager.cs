@@ -17,12 +17,14 @@ namespace AuditManagerUnit
             return FImportControlModel;
         }
 
-        /// <summary>The model's view: the WPF view the program's view creators make of it; else the account balances' own view.</summary>
+        /// <summary>The model's view: the WPF view the program's view creators make of it; else the account balances' or the row managers' own view.</summary>
         protected internal override DataModelTypes.IMEPView CreateView(System.ComponentModel.Component AOwner, DataModelTypes.IMEPModel Model, object Options, DataModelTypes.IMEPView CurrentView)
         {
             DataModelTypes.IMEPView Result = WpfViewFactoryUnit.TWpfViewFactory.CreateView(Model, Options, CurrentView);
             if (Result == null && Model is AccountsBalancesModelUnit.TAccountsBalancesModel)
                 Result = new AccountsBalancesViewUnit.TAccountsBalancesView(AOwner);
+            else if (Result == null && Model is ReRowManagerDocumentUnit.TReRowManagerModel)
+                Result = new ReRowManagerDocumentUnit.TReRowManagerView(AOwner);
             return Result;
         }
 
