@@ -10,7 +10,8 @@ namespace DevExpress.Garsator.Editors {
         public ObservableCollection<ButtonInfo> Buttons { get; } = new ObservableCollection<ButtonInfo>();
         public bool ShowText { get; set; } = true;
         public bool AllowDefaultButton { get; set; } = true;
-        public bool IsTextEditable { get; set; } = true;
+        public static readonly DependencyProperty IsTextEditableProperty = DependencyProperty.Register("IsTextEditable", typeof(bool), typeof(ButtonEdit), new PropertyMetadata(true));
+        public bool IsTextEditable { get { return (bool)GetValue(IsTextEditableProperty); } set { SetValue(IsTextEditableProperty, value); } }
         public event RoutedEventHandler DefaultButtonClick;
         public void RaiseDefaultButtonClick() { DefaultButtonClick?.Invoke(this, new RoutedEventArgs()); }
     }

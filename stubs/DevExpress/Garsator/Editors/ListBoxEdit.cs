@@ -10,8 +10,8 @@ namespace DevExpress.Garsator.Editors {
         public BaseListBoxEditStyleSettings StyleSettings { get; set; }
         /// <summary>Raised when the selected index changes.</summary>
         public event RoutedEventHandler SelectedIndexChanged;
-        protected override void OnSelectionChanged(SelectionChangedEventArgs e) { base.OnSelectionChanged(e); SelectedIndexChanged?.Invoke(this, new RoutedEventArgs()); }
-        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(ListBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e) { base.OnSelectionChanged(e); SetCurrentValue(EditValueProperty, SelectedValue); SelectedIndexChanged?.Invoke(this, new RoutedEventArgs()); }
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(ListBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((ListBoxEdit)d).SetCurrentValue(SelectedValueProperty, e.NewValue)));
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public bool AllowItemHighlighting { get; set; } = true;
         public string DisplayMember { get { return DisplayMemberPath; } set { DisplayMemberPath = value; } }
