@@ -59,6 +59,8 @@ namespace Module.ReportXlsx.Common.Data.Pages
             set
             {
                 SetProperty(ref _CurrentGroup, value);
+                // The group grid's binding may set this after the grid's CurrentItemChanged has run.
+                RaisePropertyChanged(nameof(GroupItems));
             }
         }
         FrameworkElement _View;
@@ -199,6 +201,8 @@ namespace Module.ReportXlsx.Common.Data.Pages
             EndUserMaterials = data ?? new Dictionary<string, List<string>>();
             ConvertDataSource();
             Materials = dbCache.Items<RcjMaterial>().Select(f => f);
+            // The view got its data context before this load, so its grid re-reads the list.
+            RaisePropertyChanged(nameof(Materials));
             // The handler is attached before EditValue is set, so the assignment below also runs
             // the first filter.
             Page._barMaterialFilter.EditValueChanged += (s, e) =>
