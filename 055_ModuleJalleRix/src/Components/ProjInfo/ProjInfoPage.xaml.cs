@@ -10,13 +10,14 @@ namespace Module.JalleRix.Components.ProjInfo {
             // control.
             InitializeComponent();
             // 编制说明: the project's text goes into the rich edit when the page gets its view model,
-            // and back to the project (Save) when the user leaves the rich edit, so 保存 writes it.
+            // and back to the project (Save) as it is typed, so 保存 writes it even before the edit
+            // loses focus. The fill itself hands back the same text, which changes nothing.
             DataContextChanged += (s, e) =>
             {
                 if (e.NewValue is ProjInfoPageViewModel vm)
                     richEditControl1.Text = vm.PInfo.BianZhiShuoMing;
             };
-            richEditControl1.LostFocus += (s, e) => (DataContext as ProjInfoPageViewModel)?.Save(richEditControl1);
+            richEditControl1.TextChanged += (s, e) => (DataContext as ProjInfoPageViewModel)?.Save(richEditControl1);
         }
     }
 }
