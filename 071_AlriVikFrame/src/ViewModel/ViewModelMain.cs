@@ -299,8 +299,8 @@ namespace AlriVik.Frame.ViewModel
 
         private ObservableCollection<IBarItem> items { get; set; }
 
-        /// <summary> 菜单集合：附着于工具条的，及附着于右侧的（排在工具条右端） </summary>
-        public override ObservableCollection<IBarItem> Items => items ?? (items = new ObservableCollection<IBarItem>(AttachItems(AttachType.ToolBar | AttachType.Right)));
+        /// <summary> 菜单集合：附着于工具条、横向、竖向及Ribbon_ItemValue的，及附着于右侧的（排在工具条右端） </summary>
+        public override ObservableCollection<IBarItem> Items => items ?? (items = new ObservableCollection<IBarItem>(AttachItems(AttachType.ToolBar | AttachType.Right | AttachType.Horizontal | AttachType.Vertical | AttachType.Ribbon_ItemValue)));
 
         /// <summary> 附着于who之一的顶层菜单，按ODR排序 </summary>
         private IEnumerable<BarItem> AttachItems(AttachType who) => _bars.Where(m => (m.ToolBarAttribute.AttachWho & who) != 0 && string.IsNullOrEmpty(m.ToolBarAttribute.Parent)).OrderBy(m => m.ToolBarAttribute.ODR)
