@@ -13,6 +13,7 @@ namespace DevExpress.Garsator.Bars {
         public event DevExpress.Garsator.Editors.EditValueChangedEventHandler EditValueChanged;
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
         public double EditWidth { get; set; }
-        public BaseEditSettings EditSettings { get; set; }
+        public static readonly DependencyProperty EditSettingsProperty = DependencyProperty.Register("EditSettings", typeof(BaseEditSettings), typeof(BarEditItem), new PropertyMetadata(null));
+        public BaseEditSettings EditSettings { get { return (BaseEditSettings)GetValue(EditSettingsProperty); } set { SetValue(EditSettingsProperty, value); } }
     }
 }

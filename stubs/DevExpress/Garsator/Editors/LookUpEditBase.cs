@@ -5,9 +5,23 @@ using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Editors {
     using System.Linq;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Data;
     /// <summary>A drop-down editor over ItemsSource; ValueMember picks the edit value of an item, DisplayMember its text; SelectedItem is the item whose value is EditValue (null for typed text no item has).</summary>
     public class LookUpEditBase : PopupBaseEdit {
-        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(LookUpEditBase), new PropertyMetadata(null));
+        /// <summary>Drawn as a combo box over ItemsSource showing DisplayMember, its selected item SelectedItem; text typed where IsTextEditable, matching no item, is the edit value.</summary>
+        static LookUpEditBase() {
+            var combo = new FrameworkElementFactory(typeof(ComboBox));
+            foreach(var bound in new[] { (ItemsControl.ItemsSourceProperty, "ItemsSource"), (ItemsControl.DisplayMemberPathProperty, "DisplayMember"), (ComboBox.IsEditableProperty, "IsTextEditable"), (Selector.SelectedItemProperty, "SelectedItem") })
+                combo.SetBinding(bound.Item1, new Binding(bound.Item2) { RelativeSource = RelativeSource.TemplatedParent, Mode = bound.Item2 == "SelectedItem" ? BindingMode.TwoWay : BindingMode.OneWay });
+            combo.AddHandler(TextBoxBase.TextChangedEvent, new TextChangedEventHandler((s, e) => {
+                var box = (ComboBox)s;
+                if(box.IsEditable && box.SelectedItem == null) ((LookUpEditBase)box.TemplatedParent).SetCurrentValue(EditValueProperty, box.Text);
+            }));
+            TemplateProperty.OverrideMetadata(typeof(LookUpEditBase), new FrameworkPropertyMetadata(new ControlTemplate(typeof(LookUpEditBase)) { VisualTree = combo }));
+        }
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(LookUpEditBase), new PropertyMetadata(null, (d, e) => ((LookUpEditBase)d).SelectItemOf(((LookUpEditBase)d).EditValue)));
         public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(LookUpEditBase),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => { var edit = (LookUpEditBase)d; if(e.NewValue != null) edit.SetCurrentValue(EditValueProperty, edit.ValueOf(e.NewValue)); }));
@@ -15,8 +29,9 @@ namespace DevExpress.Garsator.Editors {
         object ValueOf(object item) { return string.IsNullOrEmpty(ValueMember) ? item : item.GetType().GetProperty(ValueMember)?.GetValue(item); }
         protected override void OnEditValueChanged(object oldValue, object newValue) {
             base.OnEditValueChanged(oldValue, newValue);
-            SetCurrentValue(SelectedItemProperty, (ItemsSource as IEnumerable)?.Cast<object>().FirstOrDefault(m => m != null && Equals(ValueOf(m), newValue)));
+            SelectItemOf(newValue);
         }
+        void SelectItemOf(object value) { SetCurrentValue(SelectedItemProperty, (ItemsSource as IEnumerable)?.Cast<object>().FirstOrDefault(m => m != null && Equals(ValueOf(m), value))); }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public bool AutoComplete { get; set; }

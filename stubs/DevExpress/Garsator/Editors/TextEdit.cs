@@ -4,8 +4,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Editors {
-    /// <summary>A text editor; its text is the edit value.</summary>
+    using System.Windows.Controls;
+    using System.Windows.Data;
+    /// <summary>A text editor; its text is the edit value, drawn as a text box.</summary>
     public class TextEdit : BaseEdit {
+        static TextEdit() {
+            TemplateProperty.OverrideMetadata(typeof(TextEdit), new FrameworkPropertyMetadata(new ControlTemplate(typeof(TextEdit)) { VisualTree = TemplateTextBox() }));
+        }
+        /// <summary>The text box of the template: its text the edit value, as it is typed.</summary>
+        protected static FrameworkElementFactory TemplateTextBox() {
+            var box = new FrameworkElementFactory(typeof(TextBox));
+            box.SetBinding(System.Windows.Controls.TextBox.TextProperty, new Binding("EditValue") { RelativeSource = RelativeSource.TemplatedParent, Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            box.SetValue(System.Windows.Controls.TextBox.TextWrappingProperty, new TemplateBindingExtension(TextWrappingProperty));
+            return box;
+        }
         int selectionStart, selectionLength;
         /// <summary>Caret position in Text (kept within the text).</summary>
         public int SelectionStart { get { return Math.Min(selectionStart, (Text ?? "").Length); } set { selectionStart = Math.Max(0, Math.Min(value, (Text ?? "").Length)); } }

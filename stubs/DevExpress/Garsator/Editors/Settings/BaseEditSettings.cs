@@ -6,8 +6,9 @@ using System.Windows;
 using DevExpress.Garsator.Editors;
 using DevExpress.Garsator.Editors.Helpers;
 namespace DevExpress.Garsator.Editors.Settings {
-    /// <summary>Settings from which a grid column or bar item builds its editor.</summary>
-    public class BaseEditSettings : DependencyObject {
+    /// <summary>Settings from which a grid column or bar item builds its editor (a Freezable, so that bindings in settings set on a bar item find its data context).</summary>
+    public class BaseEditSettings : System.Windows.Freezable {
+        protected override System.Windows.Freezable CreateInstanceCore() { return (System.Windows.Freezable)Activator.CreateInstance(GetType()); }
         public string NullText { get; set; }
         public string DisplayFormat { get; set; }
         public bool AllowNullInput { get; set; } = true;
