@@ -11,9 +11,9 @@ namespace DevExpress.Garsator.Grid {
         public CardLayout CardLayout { get; set; }
         public bool ShowCardExpandButton { get; set; } = true;
         public double SeparatorThickness { get; set; }
-        /// <summary>No card layout is drawn by the stand-in, so a point hits no row.</summary>
+        /// <summary>The row at a point of the view (the stand-in draws no card layout: the cards are table rows).</summary>
         public CardViewHitInfo CalcHitInfo(Point point) {
-            return new CardViewHitInfo(-1, true);
+            return new CardViewHitInfo(RowHandleAt(InputHitTest(point) as DependencyObject), true);
         }
     }
 }

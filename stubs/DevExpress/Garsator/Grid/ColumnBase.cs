@@ -8,7 +8,10 @@ using DevExpress.Garsator.Editors.Settings;
 
 namespace DevExpress.Garsator.Grid {
     public abstract class ColumnBase : BaseColumn {
-        public int VisibleIndex { get; set; }
+        internal int visibleIndex = -1;
+        internal bool visibleIndexSet;
+        /// <summary>Position among the shown columns (-1: not set, the column stands in declared order); setting it moves the column there, and the grid writes back each shown column's position.</summary>
+        public int VisibleIndex { get { return visibleIndex; } set { visibleIndex = value; visibleIndexSet = true; } }
         public GridColumnWidth Width { get; set; }
         public BaseEditSettings EditSettings { get; set; }
     }

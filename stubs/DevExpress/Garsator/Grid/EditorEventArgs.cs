@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace DevExpress.Garsator.Grid {
     public class EditorEventArgs : EventArgs {
-        /// <summary>The cell editor (none in the stand-in: no in-place editors are made).</summary>
+        /// <summary>The cell editor.</summary>
         public object Editor { get; set; }
         public EditorEventArgs(ColumnBase column) {
             Column = column;

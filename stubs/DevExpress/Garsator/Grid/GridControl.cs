@@ -6,8 +6,11 @@ using System.Windows;
 namespace DevExpress.Garsator.Grid {
     /// <summary>A data grid: ItemsSource shown through View (a table view by default), with its columns and filter.</summary>
     public class GridControl : DataControlBase {
-        /// <summary>Raised for the values of unbound columns; the stand-in draws no cells, so it is not raised.</summary>
+        /// <summary>Raised for the values of unbound columns (UnboundType set) of a table view: IsGetData to show a cell, IsSetData to post one.</summary>
         public event EventHandler<GridColumnDataEventArgs> CustomUnboundColumnData;
+        internal object RaiseCustomUnboundColumnData(GridColumnDataEventArgs e) { CustomUnboundColumnData?.Invoke(this, e); return e.Value; }
+        public GridControl() { Columns.CollectionChanged += (s, e) => OnColumnsChanged(); }
+        internal override IEnumerable<ColumnBase> ColumnList { get { return Columns; } }
         /// <summary>Row handle of a row of the source list (rows keep their list order: the handle is the index).</summary>
         public int GetRowHandleByListIndex(int listIndex) { return listIndex; }
         public GridColumnCollection Columns { get; } = new GridColumnCollection();

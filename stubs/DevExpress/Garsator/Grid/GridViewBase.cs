@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Grid {
-    /// <summary>Base of the table and card views.</summary>
+    /// <summary>Base of the table and card views: raises their editor, cell value and double-click events.</summary>
     public class GridViewBase : DataViewBase {
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
@@ -13,8 +13,11 @@ namespace DevExpress.Garsator.Grid {
         public event EditorEventHandler HiddenEditor;
         public event CellValueChangedEventHandler CellValueChanging;
         public event CellValueChangedEventHandler CellValueChanged;
-        protected void RaiseRowDoubleClick(int rowHandle) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(rowHandle)); }
-        /// <summary>Raised when the user changes a cell; a new row has a negative handle.</summary>
-        protected void RaiseCellValueChanged(int rowHandle, GridColumn column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); }
+        internal override void OnRowDoubleClick(object item) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(RowHandleOf(item))); }
+        internal override void OnShownEditor(object item, ColumnBase column, DevExpress.Garsator.Editors.BaseEdit editor) { ShownEditor?.Invoke(this, new EditorEventArgs(column) { Editor = editor }); }
+        internal override void OnHiddenEditor(object item, ColumnBase column, DevExpress.Garsator.Editors.BaseEdit editor) { HiddenEditor?.Invoke(this, new EditorEventArgs(column) { Editor = editor }); }
+        internal override void OnCellValueChanging(object item, ColumnBase column, object value) { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(RowHandleOf(item), column as GridColumn, value) { Row = RowOf(item) }); }
+        /// <summary>Raised when the user changed a cell: the row's handle and row, the column and the value.</summary>
+        internal override void OnCellValueChanged(object item, ColumnBase column, object value) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(RowHandleOf(item), column as GridColumn, value) { Row = RowOf(item) }); }
     }
 }

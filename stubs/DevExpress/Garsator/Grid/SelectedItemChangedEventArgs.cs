@@ -4,10 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 namespace DevExpress.Garsator.Grid {
-    /// <summary>The previous and the new selected item of a grid.</summary>
-    public class SelectedItemChangedEventArgs : RoutedEventArgs {
-        public object OldItem { get; }
-        public object NewItem { get; }
-        public SelectedItemChangedEventArgs(object oldItem, object newItem) { OldItem = oldItem; NewItem = newItem; }
+    /// <summary>The previous and the new selected item of a grid (the selected item is the current one, so these are also current-item change args).</summary>
+    public class SelectedItemChangedEventArgs : CurrentItemChangedEventArgs {
+        public SelectedItemChangedEventArgs(object oldItem, object newItem) : base(oldItem, newItem) { }
     }
 }

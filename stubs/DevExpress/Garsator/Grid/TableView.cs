@@ -7,15 +7,20 @@ namespace DevExpress.Garsator.Grid {
     using System.Linq;
     /// <summary>A view that shows the rows as a table.</summary>
     public class TableView : GridViewBase, ITableView {
-        /// <summary>Raised to validate an edited cell; no in-place editors here, so it is not raised.</summary>
+        /// <summary>Raised to validate a cell's new value before it is posted.</summary>
         public event EventHandler<GridCellValidationEventArgs> ValidateCell;
+        internal override GridCellValidationEventArgs RaiseValidateCell(object item, object row, ColumnBase column, object value) {
+            var e = new GridCellValidationEventArgs(value, row, column);
+            ValidateCell?.Invoke(this, e);
+            return e;
+        }
         public bool ShowCheckBoxSelectorColumn { get; set; }
         public bool ShowSearchPanelCloseButton { get; set; } = true;
         public bool AllowGrouping { get; set; } = true;
         public double CheckBoxSelectorColumnWidth { get; set; }
         public DataViewBase ViewBase { get { return this; } }
-        /// <summary>No rows are drawn by the stand-in, so an element hits no row.</summary>
-        public IDataViewHitInfo CalcHitInfo(DependencyObject d) { return new TableViewHitInfo(-1); }
+        /// <summary>The handle of the row drawn around the element (-1: none).</summary>
+        public IDataViewHitInfo CalcHitInfo(DependencyObject d) { return new TableViewHitInfo(RowHandleAt(d)); }
         public double IndicatorWidth { get; set; }
         public DataTemplate RowIndicatorContentTemplate { get; set; }
         public DataTemplate EditFormTemplate { get; set; }

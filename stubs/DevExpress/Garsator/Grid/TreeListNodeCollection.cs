@@ -7,8 +7,11 @@ using System.Windows;
 using System.Collections.ObjectModel;
 
 namespace DevExpress.Garsator.Grid {
+    /// <summary>The child nodes of a node, or the root nodes of a view.</summary>
     public class TreeListNodeCollection : Collection<TreeListNode> {
         readonly TreeListNode owner;
+        /// <summary>The view whose root nodes these are (null for a node's children).</summary>
+        internal TreeListView view;
         public TreeListNodeCollection() {
         }
         public TreeListNodeCollection(TreeListNode owner) {
@@ -16,6 +19,7 @@ namespace DevExpress.Garsator.Grid {
         }
         protected override void InsertItem(int index, TreeListNode item) {
             item.ParentNode = owner;
+            item.view = view;
             base.InsertItem(index, item);
         }
     }

@@ -10,15 +10,19 @@ namespace DevExpress.Garsator.Grid {
     using System.Linq;
     /// <summary>A view that shows the rows as a tree built from KeyFieldName and ParentFieldName, or the nodes added to Nodes when it has no rows.</summary>
     public class TreeListView : DataViewBase, ITableView {
-        /// <summary>Raised to validate an edited cell; no in-place editors here, so it is not raised.</summary>
+        /// <summary>Raised to validate a cell's new value before it is posted.</summary>
         public event EventHandler<TreeListCellValidationEventArgs> ValidateCell;
-        /// <summary>Raised for the values of unbound columns; no cells are drawn, so it is not raised.</summary>
+        /// <summary>Raised for the values of unbound columns (UnboundType set): IsGetData to show a cell, IsSetData to post one.</summary>
         public event EventHandler<TreeListUnboundColumnDataEventArgs> CustomUnboundColumnData;
-        /// <summary>Brings the row into view (nothing is drawn: no scrolling to do).</summary>
-        public void ScrollIntoView(int rowHandle) { }
+        /// <summary>Brings the node's row into view.</summary>
+        public void ScrollIntoView(int rowHandle) { ScrollTo(GetNodeByRowHandle(rowHandle)); }
         /// <summary>The node that shows the given row object (null when none does).</summary>
         public TreeListNode GetNodeByContent(object content) { foreach(var n in AllNodes()) if(Equals(n.Content, content)) return n; return null; }
-        readonly TreeListNodeCollection nodes = new TreeListNodeCollection();
+        readonly TreeListNodeCollection nodes;
+        bool nodesDirty = true, autoExpandAllNodes;
+        string keyFieldName, parentFieldName;
+        TreeListNode focusedNode;
+        public TreeListView() { nodes = new TreeListNodeCollection { view = this }; }
         public DataViewBase ViewBase { get { return this; } }
         public double IndicatorWidth { get; set; }
         public DataTemplate RowIndicatorContentTemplate { get; set; }
@@ -30,9 +34,10 @@ namespace DevExpress.Garsator.Grid {
         public int EditFormColumnCount { get; set; }
         public bool AutoWidth { get; set; }
         public bool UseEvenRowBackground { get; set; }
-        public string KeyFieldName { get; set; }
-        public string ParentFieldName { get; set; }
-        public bool AutoExpandAllNodes { get; set; }
+        public string KeyFieldName { get { return keyFieldName; } set { keyFieldName = value; OnDataChanged(); } }
+        public string ParentFieldName { get { return parentFieldName; } set { parentFieldName = value; OnDataChanged(); } }
+        /// <summary>Every node is expanded (set to true, and each new node as the rows are read).</summary>
+        public bool AutoExpandAllNodes { get { return autoExpandAllNodes; } set { autoExpandAllNodes = value; if(value) ExpandAllNodes(); } }
         public bool ShowCheckboxes { get; set; }
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool ExpandNodesOnFiltering { get; set; }
@@ -48,7 +53,8 @@ namespace DevExpress.Garsator.Grid {
         public TreeListLineStyle TreeLineStyle { get; set; }
         public ScrollBarVisibility VerticalScrollbarVisibility { get; set; }
         public double RowIndent { get; set; }
-        public TreeListNode FocusedNode { get; set; }
+        /// <summary>The node of the grid's current item; setting it makes its row current.</summary>
+        public TreeListNode FocusedNode { get { return focusedNode; } set { if(focusedNode == value) return; focusedNode = value; if(DataControl != null && value != null) DataControl.CurrentItem = value.Content; } }
         /// <summary>Chooses the image shown beside each node when ShowNodeImages is set.</summary>
         public TreeListNodeImageSelector NodeImageSelector { get; set; }
         public void CheckAllNodes() { foreach(var n in AllNodes()) n.IsChecked = true; }
@@ -59,17 +65,27 @@ namespace DevExpress.Garsator.Grid {
         public event TreeListCellValueChangedEventHandler CellValueChanging;
         public event TreeListCellValueChangedEventHandler CellValueChanged;
         public event RowDoubleClickEventHandler RowDoubleClick;
-        /// <summary>The root nodes. When the control has rows, they are built from them: a row whose parent key matches another row's key is that row's child.</summary>
+        /// <summary>The root nodes. When the control has rows, they are built from them after the rows change: a row whose parent key matches another row's key is that row's child; a row keeps its node (with its expanded and checked state), a new row's node is expanded under AutoExpandAllNodes.</summary>
         public TreeListNodeCollection Nodes {
             get {
-                if(DataControl?.ItemsSource != null) BuildNodes();
+                if(nodesDirty && DataControl?.ItemsSource != null) BuildNodes();
                 return nodes;
             }
         }
         void BuildNodes() {
+            nodesDirty = false;
+            var old = new Dictionary<object, TreeListNode>();
+            for(var it = new TreeListNodeIterator(nodes); it.MoveNext();)
+                if(it.Current.Content != null && !old.ContainsKey(it.Current.Content)) old[it.Current.Content] = it.Current;
             nodes.Clear();
-            var rows = Enumerable.Range(0, DataProviderBase.DataRowCount).Select(i => new TreeListNode(DataProviderBase.GetRowValue(i), i)).ToList();
-            Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : row?.GetType().GetProperty(name)?.GetValue(row);
+            var rows = new List<TreeListNode>();
+            foreach(var row in (IEnumerable)DataControl.ItemsSource) {
+                TreeListNode node;
+                if(row != null && old.TryGetValue(row, out node)) { old.Remove(row); node.RowHandle = rows.Count; node.Nodes.Clear(); }
+                else node = new TreeListNode(row, rows.Count) { isExpanded = AutoExpandAllNodes };
+                rows.Add(node);
+            }
+            Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : FieldValue(row, name);
             var byKey = rows.GroupBy(n => valueOf(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
             foreach(var node in rows) {
                 var parentKey = valueOf(node.Content, ParentFieldName);
@@ -95,20 +111,54 @@ namespace DevExpress.Garsator.Grid {
         protected virtual DataViewBehavior CreateViewBehavior() {
             return new TreeListViewBehavior(this);
         }
-        /// <summary>No rows are drawn by the stand-in, so a point hits no node.</summary>
+        /// <summary>The node's row at a point of the view (-1: none).</summary>
         public TreeListViewHitInfo CalcHitInfo(Point point) {
-            return new TreeListViewHitInfo(-1, false, true);
+            return new TreeListViewHitInfo(RowHandleAt(InputHitTest(point) as DependencyObject), false, true);
         }
-        /// <summary>No rows are drawn by the stand-in, so an element hits no node.</summary>
+        /// <summary>The node's row drawn around the element (-1: none).</summary>
         public IDataViewHitInfo CalcHitInfo(DependencyObject d) {
-            return new TreeListViewHitInfo(-1, false, true);
+            return new TreeListViewHitInfo(RowHandleAt(d), false, true);
         }
         public TreeListNode GetNodeByRowHandle(int rowHandle) {
             return AllNodes().FirstOrDefault(n => n.RowHandle == rowHandle);
         }
         public void BestFitColumns() {
         }
-        protected void RaiseCellValueChanged(TreeListNode node, GridColumn column, object value) { CellValueChanged?.Invoke(this, new TreeListCellValueChangedEventArgs(node, column, value)); }
-        protected void RaiseRowDoubleClick(int rowHandle) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(rowHandle)); }
+        internal override void OnDataChanged() { nodesDirty = true; base.OnDataChanged(); }
+        /// <summary>A node was expanded (NodeExpanded is raised) or collapsed: the rows are drawn again.</summary>
+        internal void OnNodeExpandedChanged(TreeListNode node) {
+            if(node.IsExpanded) NodeExpanded?.Invoke(this, new TreeListNodeEventArgs(node));
+            ScheduleRefresh();
+        }
+        /// <summary>The nodes in tree order, a child only under an expanded parent; while searching, each node that fits or has a child that fits.</summary>
+        internal override IEnumerable<object> ShownItems() {
+            var fits = CreateFilterFitPredicate();
+            if(fits != null) return AllNodes().Where(n => Fits(n, fits));
+            var shown = new List<object>();
+            for(var it = new TreeListNodeIterator(Nodes, true); it.MoveNext();) shown.Add(it.Current);
+            return shown;
+        }
+        static bool Fits(TreeListNode node, Func<int, bool> fits) { return fits(node.RowHandle) || node.Nodes.Any(n => Fits(n, fits)); }
+        internal override object RowOf(object item) { return (item as TreeListNode)?.Content; }
+        internal override object ItemOf(object row) { return row == null ? null : GetNodeByContent(row); }
+        internal override int RowHandleOf(object item) { return (item as TreeListNode)?.RowHandle ?? -1; }
+        internal override void OnCurrentRow(object row) { focusedNode = ItemOf(row) as TreeListNode; base.OnCurrentRow(row); }
+        internal override bool IsTreeColumn(ColumnBase column) { return column == (ShownColumns.FirstOrDefault(c => c.FieldName == TreeColumnFieldName) ?? ShownColumns.FirstOrDefault()); }
+        internal override object UnboundData(object item, ColumnBase column, bool isGetData, object value) {
+            if(!(item is TreeListNode node)) return value;
+            var e = new TreeListUnboundColumnDataEventArgs(node, column, isGetData, value);
+            CustomUnboundColumnData?.Invoke(this, e);
+            return e.Value;
+        }
+        internal override GridCellValidationEventArgs RaiseValidateCell(object item, object row, ColumnBase column, object value) {
+            var e = new TreeListCellValidationEventArgs(value, row, column, item as TreeListNode);
+            ValidateCell?.Invoke(this, e);
+            return e;
+        }
+        internal override void OnShownEditor(object item, ColumnBase column, DevExpress.Garsator.Editors.BaseEdit editor) { ShownEditor?.Invoke(this, new TreeListEditorEventArgs(item as TreeListNode, column) { Editor = editor }); }
+        internal override void OnHiddenEditor(object item, ColumnBase column, DevExpress.Garsator.Editors.BaseEdit editor) { HiddenEditor?.Invoke(this, new TreeListEditorEventArgs(item as TreeListNode, column) { Editor = editor }); }
+        internal override void OnCellValueChanging(object item, ColumnBase column, object value) { CellValueChanging?.Invoke(this, new TreeListCellValueChangedEventArgs(item as TreeListNode, column, value)); }
+        internal override void OnCellValueChanged(object item, ColumnBase column, object value) { CellValueChanged?.Invoke(this, new TreeListCellValueChangedEventArgs(item as TreeListNode, column, value)); }
+        internal override void OnRowDoubleClick(object item) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(RowHandleOf(item))); }
     }
 }
