@@ -15,8 +15,12 @@ namespace DevExpress.Garsator.Grid {
     using DevExpress.Garsator.Grid.EditForm;
     /// <summary>Base of the grid views: draws the grid's rows (a WPF DataGrid under the search box that ShowSearchPanel shows), one column per shown column, each cell a LightweightCellEditor; the current row and selection follow the grid's; search filtering, the edit form and the user's cell edits.</summary>
     public class DataViewBase : Control {
+        static readonly ControlTemplate searchTemplate = new ControlTemplate(typeof(SearchControl));
         static DataViewBase() {
             TemplateProperty.OverrideMetadata(typeof(DataViewBase), new FrameworkPropertyMetadata(new ControlTemplate(typeof(DataViewBase)) { VisualTree = new FrameworkElementFactory(typeof(DockPanel), "PART_Rows") }));
+            var box = new FrameworkElementFactory(typeof(TextBox));
+            box.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("SearchText") { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent, Mode = System.Windows.Data.BindingMode.TwoWay, UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
+            searchTemplate.VisualTree = box;
         }
         /// <summary>Raised before a cell editor opens (also before a check box cell changes); Cancel keeps the cell closed.</summary>
         public event EventHandler<ShowingEditorEventArgs> ShowingEditor;
@@ -49,7 +53,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>The text searched for: the rows shown are those CreateFilterFitPredicate fits; the search box shows it.</summary>
         public string SearchString {
             get { return searchString; }
-            set { searchString = value; if (search != null && search.Text != (value ?? "")) search.Text = value ?? ""; ScheduleRefresh(); }
+            set { searchString = value; if (SearchControl != null && SearchControl.SearchText != value) SearchControl.SearchText = value; ScheduleRefresh(); }
         }
         public ShowSearchPanelMode ShowSearchPanelMode { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
@@ -57,11 +61,18 @@ namespace DevExpress.Garsator.Grid {
         public object DetailHeaderContent { get; set; }
         public FormatConditionCollection FormatConditions { get; } = new FormatConditionCollection();
         public bool IsEditFormVisible { get; private set; }
-        /// <summary>The search box of the search panel (the stand-in's search panel is a plain text box: this stays null).</summary>
+        /// <summary>The search box of the search panel (drawn as a text box editing SearchString), once the rows are drawn.</summary>
         public DevExpress.Garsator.Editors.SearchControl SearchControl { get; protected set; }
         internal IEditFormManager EditFormManager { get { return new EditFormManagerImpl(this); } }
         /// <summary>Shows the search box above the rows.</summary>
-        public void ShowSearchPanel(bool moveFocus) { IsSearchPanelVisible = true; if (search != null) { search.Visibility = Visibility.Visible; if (moveFocus) search.Focus(); } }
+        public void ShowSearchPanel(bool moveFocus) {
+            IsSearchPanelVisible = true;
+            if (SearchControl == null) return;
+            SearchControl.Visibility = Visibility.Visible;
+            if (!moveFocus) return;
+            SearchControl.ApplyTemplate();
+            if (VisualTreeHelper.GetChildrenCount(SearchControl) > 0) (VisualTreeHelper.GetChild(SearchControl, 0) as UIElement)?.Focus();
+        }
         /// <summary>Posts the open cell editor's value.</summary>
         public void CommitEditing() { activeCell?.Commit(); }
         /// <summary>Opens the editor of the current cell.</summary>
@@ -97,7 +108,6 @@ namespace DevExpress.Garsator.Grid {
             public void HideEditForm() { view.HideEditForm(); }
         }
 
-        TextBox search;
         DataGrid rows;
         readonly ShownRows shown = new ShownRows();
         bool refreshQueued, syncing, selecting;
@@ -109,9 +119,9 @@ namespace DevExpress.Garsator.Grid {
             base.OnApplyTemplate();
             var panel = GetTemplateChild("PART_Rows") as DockPanel;
             if (panel == null) return;
-            search = new TextBox { Text = SearchString ?? "", Visibility = IsSearchPanelVisible ? Visibility.Visible : Visibility.Collapsed };
-            DockPanel.SetDock(search, Dock.Top);
-            search.TextChanged += (s, e) => SearchString = search.Text;
+            SearchControl = new SearchControl { Template = searchTemplate, SearchText = SearchString, Visibility = IsSearchPanelVisible ? Visibility.Visible : Visibility.Collapsed };
+            DockPanel.SetDock(SearchControl, Dock.Top);
+            DependencyPropertyDescriptor.FromProperty(SearchControl.SearchTextProperty, typeof(SearchControl)).AddValueChanged(SearchControl, (s, e) => SearchString = SearchControl.SearchText);
             rows = new DataGrid { ItemsSource = shown, IsSynchronizedWithCurrentItem = false, AutoGenerateColumns = false, IsReadOnly = true, CanUserAddRows = false, CanUserDeleteRows = false, CanUserSortColumns = false,
                 ClipboardCopyMode = DataGridClipboardCopyMode.None, HeadersVisibility = ShowColumnHeaders ? DataGridHeadersVisibility.Column : DataGridHeadersVisibility.None };
             rows.SelectionChanged += OnRowsSelectionChanged;
@@ -125,7 +135,7 @@ namespace DevExpress.Garsator.Grid {
                 if (item != null && Up<ButtonBase>(source) == null) OnRowDoubleClick(item);
             };
             rows.PreviewKeyDown += (s, e) => { if (e.Key == Key.F2 && activeCell == null) ShowEditor(true); };
-            panel.Children.Add(search);
+            panel.Children.Add(SearchControl);
             panel.Children.Add(rows);
             RefreshRows();
         }
@@ -164,7 +174,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>The drawn row that shows a data row.</summary>
         internal virtual object ItemOf(object row) { return row; }
         /// <summary>A drawn row's handle: the index of its row in ItemsSource.</summary>
-        internal virtual int RowHandleOf(object item) { return item == null ? -1 : (DataControl?.ItemsSource as IList)?.IndexOf(item) ?? -1; }
+        internal virtual int RowHandleOf(object item) { return item == null ? -1 : (DataControl?.ItemsSource as IList)?.IndexOf(item) ?? (DataControl?.ItemsSource as IEnumerable)?.Cast<object>().ToList().IndexOf(item) ?? -1; }
         /// <summary>The handle of the row drawn around an element (-1: none).</summary>
         protected int RowHandleAt(DependencyObject d) { return RowHandleOf(Up<DataGridRow>(d)?.Item); }
         internal static T Up<T>(DependencyObject d) where T : DependencyObject {
