@@ -53,7 +53,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>The text searched for: the rows shown are those CreateFilterFitPredicate fits; the search box shows it.</summary>
         public string SearchString {
             get { return searchString; }
-            set { searchString = value; if (SearchControl != null && SearchControl.SearchText != value) SearchControl.SearchText = value; ScheduleRefresh(); }
+            set { searchString = value; if (SearchControl != null && SearchControl.SearchText != value) SearchControl.SearchText = value; UpdateFilterGrid(); ScheduleRefresh(); }
         }
         public ShowSearchPanelMode ShowSearchPanelMode { get; set; }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
@@ -100,6 +100,7 @@ namespace DevExpress.Garsator.Grid {
                 });
             };
         }
+        /// <summary>Called when the search changes (the views that cache the rows it fits take them again).</summary>
         protected virtual void UpdateFilterGrid() { }
         class EditFormManagerImpl : IEditFormManager {
             readonly DataViewBase view;
