@@ -57,13 +57,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>The focused column.</summary>
         public ColumnBase CurrentColumn { get; set; }
         /// <summary>Value of the focused cell: the current item's field of the focused column.</summary>
-        public object CurrentCellValue {
-            get {
-                var fieldName = CurrentColumn?.FieldName;
-                if(CurrentItem == null || string.IsNullOrEmpty(fieldName)) return null;
-                return CurrentItem.GetType().GetProperty(fieldName)?.GetValue(CurrentItem);
-            }
-        }
+        public object CurrentCellValue { get { return DataViewBase.FieldValue(CurrentItem, CurrentColumn?.FieldName); } }
         /// <summary>Raised before the grid copies its selection to the clipboard; the stand-in has no copy command, so it is not raised.</summary>
         public event EventHandler<CopyingToClipboardEventArgs> CopyingToClipboard;
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
@@ -133,7 +127,7 @@ namespace DevExpress.Garsator.Grid {
             return visibleIndex >= 0 && item != null ? View.RowHandleOf(item) : int.MinValue;
         }
         public object GetRow(int rowHandle) {
-            IList list = ItemsSource as IList;
+            IList list = View.DataProviderBase.Rows;
             return list != null && rowHandle >= 0 && rowHandle < list.Count ? list[rowHandle] : null;
         }
     }

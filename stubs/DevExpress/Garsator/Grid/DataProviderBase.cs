@@ -11,7 +11,7 @@ namespace DevExpress.Garsator.Grid {
         public DataProviderBase() { }
         public DataProviderBase(Func<IList> rows) { this.rows = rows; }
         public object DataSource { get; set; }
-        IList Rows { get { return rows?.Invoke() ?? DataSource as IList ?? (DataSource as IEnumerable)?.Cast<object>().ToList(); } }
+        internal IList Rows { get { return rows?.Invoke() ?? DataSource as IList ?? (DataSource as IEnumerable)?.Cast<object>().ToList(); } }
         public int DataRowCount { get { return Rows?.Count ?? 0; } }
         public object GetRowValue(int listIndex) { return Rows[listIndex]; }
     }

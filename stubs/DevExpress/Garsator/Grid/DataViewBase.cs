@@ -175,7 +175,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>The drawn row that shows a data row.</summary>
         internal virtual object ItemOf(object row) { return row; }
         /// <summary>A drawn row's handle: the index of its row in ItemsSource.</summary>
-        internal virtual int RowHandleOf(object item) { return item == null ? -1 : (DataControl?.ItemsSource as IList)?.IndexOf(item) ?? (DataControl?.ItemsSource as IEnumerable)?.Cast<object>().ToList().IndexOf(item) ?? -1; }
+        internal virtual int RowHandleOf(object item) { return item == null ? -1 : DataProviderBase.Rows?.IndexOf(item) ?? -1; }
         /// <summary>The handle of the row drawn around an element (-1: none).</summary>
         protected int RowHandleAt(DependencyObject d) { return RowHandleOf(Up<DataGridRow>(d)?.Item); }
         internal static T Up<T>(DependencyObject d) where T : DependencyObject {
