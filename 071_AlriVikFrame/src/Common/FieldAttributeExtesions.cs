@@ -198,9 +198,10 @@ namespace AlriVik.Frame.Common
                 case MetaFieldAttribute mf:
                     if (mf.ReferenceModel.IsEnum)
                     {
-                        // An EnumMetaTo outside these three leaves items null.
+                        // An EnumMetaTo outside these leaves items null.
                         switch (mf.EnumMetaTo)
                         {
+                            case MetaFieldAttribute.EnumMetaType.NotMetaAttribute_Right:
                             case MetaFieldAttribute.EnumMetaType.EunmCode: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
                             case MetaFieldAttribute.EnumMetaType.IntCode: items = mf.ReferenceModel.EnumToIntCodeName(); break;
                             case MetaFieldAttribute.EnumMetaType.StrCode: items = mf.ReferenceModel.EnumToCodeName(); break;

@@ -292,6 +292,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.Tag = fAttribute;
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
+                case FieldControlType.ToggleSwitch:
                 case FieldControlType.CheckEdit:
                     bar = new BarEditItem
                     {
@@ -343,6 +344,7 @@ namespace AlriVik.Frame.ViewModel
                     bar.SetBinding(BarEditItem.EditValueProperty, fAttribute.f.FieldName);
                     toolbars.Add(new IBarItemfAttribute { Bar = bar, ToolBarAttribute = fAttribute.bar });
                     break;
+                case FieldControlType.三态开关:
                 case FieldControlType.ComboBoxEdit:
                     setting = fAttribute.f.ToComboBoxEditSettings(vmbar.Container);
                     // SelectItemWithNullValue lets the user pick the padded null text, which

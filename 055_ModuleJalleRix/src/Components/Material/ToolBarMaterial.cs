@@ -74,7 +74,7 @@ namespace Module.JalleRix.Components.Material
         bool _FilterUsed;
 
         [ToolBarAttribute(Kind = PackIconMaterialKind.Filter)]
-        [MetaFieldAttribute(typeof(MaterialFilter), EnumMetaTo = MetaFieldAttribute.EnumMetaType.NotMetaAttribute_Right, FieldControlType = FieldControlType.三态开关)]
+        [MetaFieldAttribute(typeof(MaterialFilter), ValueMember = "EnumCode", EnumMetaTo = MetaFieldAttribute.EnumMetaType.NotMetaAttribute_Right, FieldControlType = FieldControlType.三态开关)]
         public MaterialFilter MaterialFilter
         {
             get => _MaterialFilter;
