@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Garsator.Bars.ToolBarControl (DevExpress is not served): a bar that lists bar items,
-// each drawn as a plain control (a button, a drop-down menu, a labelled editor, a text or a separator line);
-// items aligned right stand at its right end.
+// each drawn as a plain control (a button, a drop-down menu, a labelled editor (the one its settings make where they
+// make their own), a text or a separator line); items aligned right stand at its right end.
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -47,8 +47,10 @@ namespace DevExpress.Garsator.Bars
             return element;
         }
 
-        /// <summary>A button runs the item (its ItemClick, then its command with its parameter); an editor's value is the item's EditValue.</summary>
-        static FrameworkElement Draw(BarItem item)
+        /// <summary>A button runs the item (its ItemClick, then its command with its parameter); an editor's value is the item's EditValue.
+        /// Settings that make their own editor (CreateEditor overridden) give that editor, in the item's data context (the bar's for an item of
+        /// ItemsSource, which is no logical child of the bar), the item's EditValue bound two-way to the editor's (so the editor's own binding stays).</summary>
+        FrameworkElement Draw(BarItem item)
         {
             switch (item)
             {
@@ -59,14 +61,20 @@ namespace DevExpress.Garsator.Bars
                 case BarEditItem edit:
                     var value = new Binding("EditValue") { Source = edit, Mode = BindingMode.TwoWay };
                     Control editor = new TextBox();
-                    if (edit.EditSettings is LookUpEditSettingsBase list)
+                    if (edit.EditSettings != null && edit.EditSettings.GetType().GetMethod(nameof(BaseEditSettings.CreateEditor)).DeclaringType != typeof(BaseEditSettings))
+                    {
+                        editor = (Control)edit.EditSettings.CreateEditor(false, null, Editors.EditorOptimizationMode.Disabled);
+                        editor.SetBinding(DataContextProperty, new Binding("DataContext") { Source = edit.Parent == null ? this : (object)edit });
+                        edit.SetBinding(BarEditItem.EditValueProperty, new Binding("EditValue") { Source = editor, Mode = BindingMode.TwoWay });
+                    }
+                    else if (edit.EditSettings is LookUpEditSettingsBase list)
                     {
                         editor = new ComboBox { DisplayMemberPath = list.DisplayMember, SelectedValuePath = list.ValueMember };
                         editor.SetBinding(ItemsControl.ItemsSourceProperty, new Binding("ItemsSource") { Source = list });
                         editor.SetBinding(Selector.SelectedValueProperty, value);
                     }
                     else if (edit.EditSettings is CheckEditSettings) editor = new CheckBox();
-                    if (!(editor is ComboBox)) editor.SetBinding(editor is CheckBox ? ToggleButton.IsCheckedProperty : TextBox.TextProperty, value);
+                    if (!(editor is ComboBox || editor is Editors.BaseEdit)) editor.SetBinding(editor is CheckBox ? ToggleButton.IsCheckedProperty : TextBox.TextProperty, value);
                     if (edit.EditWidth > 0) editor.Width = edit.EditWidth;
                     var label = Bound(new TextBlock { VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(3) }, TextBlock.TextProperty, item, "Content");
                     return new StackPanel { Orientation = Orientation.Horizontal, Children = { label, editor } };
