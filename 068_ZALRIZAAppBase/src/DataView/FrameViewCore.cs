@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Prism.Mvvm;
+using Prism.Commands;
 using System.Windows;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Notify;
@@ -95,6 +96,20 @@ namespace ZALRIZA.AppBase.DataView
             set => SetProperty(ref _focusedRow, value);
         }
         public object FocusedValue => FocusedRow?.Value;
+
+        protected DelegateCommand<object> _UpdateCommand;
+        /// <summary>
+        /// Bound by the frame's grid (its data context is this frame), which runs it when a cell of a row is changed:
+        /// the edited row, FocusedRow, is saved through the frame's CRUD component; a frame without one does nothing.
+        /// </summary>
+        public virtual DelegateCommand<object> UpdateCommand
+        {
+            get => _UpdateCommand ?? (_UpdateCommand = new DelegateCommand<object>(o =>
+            {
+                if (FocusedRow != null) CRUD?.Update(FocusedRow);
+            }));
+            set => _UpdateCommand = value;
+        }
 
         /// <summary>
         /// 框架的属性变更时执行（参数为新值）
