@@ -7,11 +7,13 @@ namespace DevExpress.Data.Filtering {
     /// <summary>Base of filter criteria.</summary>
     public abstract class CriteriaOperator {
         public abstract bool Fit(string value);
-        /// <summary>Reads a "Field = Value" criterion (brackets and quotes around the parts are dropped).</summary>
+        /// <summary>The criterion's value for a row whose fields the function gives by name (a condition's is true or false); null for one that reads no row (a search's).</summary>
+        internal virtual object Evaluate(Func<string, object> field) { return null; }
+        /// <summary>Whether a row, whose fields the function gives by name, fits: the criterion is true for it.</summary>
+        internal bool Fit(Func<string, object> field) { return Evaluate(field) is bool fits && fits; }
+        /// <summary>Reads a criterion in the forms CriteriaParser reads; null or blank text gives null (no criterion), another form throws FormatException.</summary>
         public static CriteriaOperator Parse(string criteria) {
-            var parts = (criteria ?? "").Split(new[] { '=' }, 2);
-            if(parts.Length != 2) throw new System.FormatException("Only 'Field = Value' criteria are read: " + criteria);
-            return new BinaryOperator(parts[0].Trim().Trim('[', ']'), parts[1].Trim().Trim('\'', '"'));
+            return string.IsNullOrWhiteSpace(criteria) ? null : CriteriaParser.Parse(criteria);
         }
     }
 }

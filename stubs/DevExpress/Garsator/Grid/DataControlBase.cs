@@ -91,8 +91,9 @@ namespace DevExpress.Garsator.Grid {
         }
         /// <summary>Raised when the selection changes (raised with SelectedItemChanged).</summary>
         public event EventHandler SelectionChanged;
-        /// <summary>The filter of the rows (kept; the stand-in does not filter the rows by it).</summary>
-        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
+        DevExpress.Data.Filtering.CriteriaOperator filterCriteria;
+        /// <summary>The filter of the rows: the view shows those that fit it and the search (GridControl's FilterString is its text); setting it redraws them.</summary>
+        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get { return filterCriteria; } set { filterCriteria = value; view?.OnFilterChanged(); } }
         protected virtual void OnCurrentItemChanged(object oldItem, object newItem) { OnCurrentRow(SelectedItemProperty, newItem); CurrentItemChanged?.Invoke(this, new CurrentItemChangedEventArgs(oldItem, newItem)); }
         /// <summary>The view follows the rows of a new ItemsSource and, when it is observable, its changes.</summary>
         void OnItemsSourceChanged(object oldValue, object newValue) {
@@ -119,7 +120,7 @@ namespace DevExpress.Garsator.Grid {
         public void RefreshData() {
             OnDataChanged();
         }
-        /// <summary>Rows shown by the view: those of ItemsSource that fit the search (a tree's under expanded nodes).</summary>
+        /// <summary>Rows shown by the view: those of ItemsSource that fit the filter and the search (a tree's under expanded nodes).</summary>
         public int VisibleRowCount { get { return View.ShownItems().Count(); } }
         /// <summary>The handle of the row shown at a visible index.</summary>
         public int GetRowHandleByVisibleIndex(int visibleIndex) {

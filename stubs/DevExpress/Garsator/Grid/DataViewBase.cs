@@ -13,7 +13,7 @@ namespace DevExpress.Garsator.Grid {
     using System.Windows.Threading;
     using DevExpress.Garsator.Editors;
     using DevExpress.Garsator.Grid.EditForm;
-    /// <summary>Base of the grid views: draws the grid's rows (a WPF DataGrid under the search box that ShowSearchPanel shows), one column per shown column, each cell a LightweightCellEditor; the current row and selection follow the grid's; search filtering, the edit form and the user's cell edits.</summary>
+    /// <summary>Base of the grid views: draws the grid's rows (a WPF DataGrid under the search box that ShowSearchPanel shows), one column per shown column, each cell a LightweightCellEditor; the current row and selection follow the grid's; the filter and the search, the edit form and the user's cell edits.</summary>
     public class DataViewBase : Control {
         static readonly ControlTemplate searchTemplate = new ControlTemplate(typeof(SearchControl));
         static DataViewBase() {
@@ -87,21 +87,25 @@ namespace DevExpress.Garsator.Grid {
         public void ShowEditForm() { editFormOwner = editFormOwner ?? CreateEditFormOwner(); IsEditFormVisible = true; }
         public void ShowDialogEditForm() { ShowEditForm(); }
         public void HideEditForm() { IsEditFormVisible = false; }
-        /// <summary>Rows fit when the search string is found in the text of one of the visible columns.</summary>
+        /// <summary>Rows (by index in ItemsSource) fit when they fit the grid's filter (FilterCriteria, reading the rows' fields) and the search string is found in the text of one of the grid's visible columns; null when there is neither.</summary>
         protected Func<int, bool> CreateFilterFitPredicate() {
+            var filter = DataControl?.FilterCriteria;
             var text = SearchString;
-            if(string.IsNullOrEmpty(text) || Grid == null) return null;
-            var fields = Grid.Columns.Where(c => c.Visible && !string.IsNullOrEmpty(c.FieldName)).Select(c => c.FieldName).ToList();
+            var fields = string.IsNullOrEmpty(text) || Grid == null ? null : Grid.Columns.Where(c => c.Visible && !string.IsNullOrEmpty(c.FieldName)).Select(c => c.FieldName).ToList();
+            if(filter == null && fields == null) return null;
+            var list = DataProviderBase.Rows;
             return i => {
-                var row = DataProviderBase.GetRowValue(i);
-                return row != null && fields.Any(f => {
+                var row = list != null && i >= 0 && i < list.Count ? list[i] : null;
+                return row != null && (filter == null || filter.Fit(name => FieldValue(row, name))) && (fields == null || fields.Any(f => {
                     var value = FieldValue(row, f);
                     return value != null && value.ToString().IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0;
-                });
+                }));
             };
         }
-        /// <summary>Called when the search changes (the views that cache the rows it fits take them again).</summary>
+        /// <summary>Called when the search or the filter changes (the views that cache the rows they fit take them again).</summary>
         protected virtual void UpdateFilterGrid() { }
+        /// <summary>The grid's filter changed: the views that cache the fitting rows take them again, and the rows are drawn again.</summary>
+        internal void OnFilterChanged() { UpdateFilterGrid(); ScheduleRefresh(); }
         class EditFormManagerImpl : IEditFormManager {
             readonly DataViewBase view;
             public EditFormManagerImpl(DataViewBase view) { this.view = view; }
@@ -161,7 +165,7 @@ namespace DevExpress.Garsator.Grid {
             CellsChanged?.Invoke();
             ShowCurrent();
         }
-        /// <summary>The rows shown: those of ItemsSource that the search fits.</summary>
+        /// <summary>The rows shown: those of ItemsSource that fit the filter and the search.</summary>
         internal virtual IEnumerable<object> ShownItems() {
             var fits = CreateFilterFitPredicate();
             int i = 0;

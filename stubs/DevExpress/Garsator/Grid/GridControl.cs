@@ -15,7 +15,8 @@ namespace DevExpress.Garsator.Grid {
         public int GetRowHandleByListIndex(int listIndex) { return listIndex; }
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public ClipboardCopyMode ClipboardCopyMode { get; set; }
-        public string FilterString { get; set; }
+        /// <summary>The text of FilterCriteria ("" when none); setting it sets FilterCriteria to the criterion read (CriteriaOperator.Parse: null or "" clears it, a form not read throws FormatException).</summary>
+        public string FilterString { get { return FilterCriteria?.ToString() ?? ""; } set { FilterCriteria = DevExpress.Data.Filtering.CriteriaOperator.Parse(value); } }
         protected override DataViewBase CreateDefaultView() {
             return new TableView();
         }

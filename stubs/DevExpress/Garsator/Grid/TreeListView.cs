@@ -130,7 +130,7 @@ namespace DevExpress.Garsator.Grid {
             if(node.IsExpanded) NodeExpanded?.Invoke(this, new TreeListNodeEventArgs(node));
             ScheduleRefresh();
         }
-        /// <summary>The nodes in tree order, a child only under an expanded parent; while searching, each node that fits or has a child that fits.</summary>
+        /// <summary>The nodes in tree order, a child only under an expanded parent; while filtering or searching, each node that fits or has a child that fits.</summary>
         internal override IEnumerable<object> ShownItems() {
             var fits = CreateFilterFitPredicate();
             if(fits != null) return AllNodes().Where(n => Fits(n, fits));
