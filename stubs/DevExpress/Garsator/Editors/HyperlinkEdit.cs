@@ -8,7 +8,7 @@ namespace DevExpress.Garsator.Editors {
     using System.Windows.Data;
     using System.Windows.Input;
     using System.Windows.Media;
-    /// <summary>A link editor, drawn as underlined link text showing DisplayText, else the edit value; a left click opens the edit value's address where AllowAutoNavigate (so unless set False).</summary>
+    /// <summary>A link editor, drawn as underlined link text showing DisplayText, else the edit value; a left press opens the edit value's address where AllowAutoNavigate (so unless set False).</summary>
     public class HyperlinkEdit : BaseEdit {
         static HyperlinkEdit() {
             var text = new FrameworkElementFactory(typeof(TextBlock), "text");

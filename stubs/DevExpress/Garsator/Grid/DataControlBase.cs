@@ -106,7 +106,7 @@ namespace DevExpress.Garsator.Grid {
         internal virtual IEnumerable<ColumnBase> ColumnList { get { return Enumerable.Empty<ColumnBase>(); } }
         /// <summary>A column was added or removed: the positions are taken again and the view redraws.</summary>
         internal void OnColumnsChanged() { OrderedColumns(); view?.ScheduleRefresh(); }
-        /// <summary>The shown columns (GridColumn.Visible) in order: a column whose VisibleIndex was set goes to that position (before a column already there), the others keep their declared order; each then gets its position as VisibleIndex.</summary>
+        /// <summary>The shown columns (GridColumn.Visible) in order: a column whose VisibleIndex was set goes to that position (before a column already there; past the last, it goes last), the others keep their declared order; each then gets its position as VisibleIndex.</summary>
         internal List<ColumnBase> OrderedColumns() {
             var shown = ColumnList.Select((c, i) => new { c, i }).Where(a => (a.c as GridColumn)?.Visible != false)
                 .OrderBy(a => a.c.visibleIndex >= 0 ? a.c.visibleIndex : a.i).ThenBy(a => a.c.visibleIndexSet ? 0 : 1).ThenBy(a => a.i).Select(a => a.c).ToList();

@@ -145,9 +145,9 @@ namespace DevExpress.Garsator.Grid {
         internal void ScheduleRefresh() {
             if (refreshQueued || rows == null) return;
             refreshQueued = true;
-            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(RefreshRows));
+            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => { if (refreshQueued) RefreshRows(); }));
         }
-        /// <summary>Draws the shown columns and rows (unless a data update is under way), has every cell read its value again and shows the current row.</summary>
+        /// <summary>Draws the shown columns and rows (unless a data update is under way; a queued redraw is then not done again), has every cell read its value again, selects the grid's SelectedItems still drawn and shows the current row.</summary>
         internal void RefreshRows() {
             refreshQueued = false;
             if (rows == null || DataControl == null || DataControl.DataUpdateLevel > 0) return;
@@ -156,9 +156,12 @@ namespace DevExpress.Garsator.Grid {
                 rows.Columns.Clear();
                 foreach (var c in columns) rows.Columns.Add(new CellColumn(this, c) { Header = c.Header ?? c.FieldName, Width = c.Width.Value > 0 ? new DataGridLength(c.Width.Value) : DataGridLength.Auto });
             }
-            shown.ResetTo(ShownItems().ToList());
+            selecting = syncing = true;
+            try { shown.ResetTo(ShownItems().ToList()); } finally { selecting = syncing = false; }
             rows.SelectionMode = DataControl.SelectionMode == MultiSelectMode.None ? DataGridSelectionMode.Single : DataGridSelectionMode.Extended;
             CellsChanged?.Invoke();
+            if (rows.SelectionMode != DataGridSelectionMode.Single) SelectRows();
+            DataControl.SetSelectedItems(rows.SelectedItems.Cast<object>().Select(RowOf).ToList());
             ShowCurrent();
         }
         /// <summary>The rows shown: those of ItemsSource that the search fits.</summary>
@@ -176,19 +179,22 @@ namespace DevExpress.Garsator.Grid {
         internal virtual object ItemOf(object row) { return row; }
         /// <summary>A drawn row's handle: the index of its row in ItemsSource.</summary>
         internal virtual int RowHandleOf(object item) { return item == null ? -1 : DataProviderBase.Rows?.IndexOf(item) ?? -1; }
-        /// <summary>The handle of the row drawn around an element (-1: none).</summary>
-        protected int RowHandleAt(DependencyObject d) { return RowHandleOf(Up<DataGridRow>(d)?.Item); }
+        /// <summary>The handle of this view's row drawn around an element (-1: none, also for another grid's row).</summary>
+        protected int RowHandleAt(DependencyObject d) { var row = Up<DataGridRow>(d); return row != null && ItemsControl.ItemsControlFromItemContainer(row) == rows ? RowHandleOf(row.Item) : -1; }
         internal static T Up<T>(DependencyObject d) where T : DependencyObject {
             while (d != null && !(d is T)) d = d is Visual ? VisualTreeHelper.GetParent(d) : LogicalTreeHelper.GetParent(d);
             return d as T;
         }
-        /// <summary>The user made a row current: it becomes the grid's current and selected item.</summary>
+        /// <summary>The user made a row current: an open editor of another row is posted, then the row becomes the grid's current and selected item.</summary>
         void FocusRow(object item) {
+            PostOpenEditor(item);
             syncing = true;
             try { DataControl.CurrentItem = RowOf(item); } finally { syncing = false; }
         }
-        /// <summary>Makes the row of a cell current before it is edited.</summary>
-        internal void MakeCurrent(object item) { if (DataControl != null && !Equals(DataControl.CurrentItem, RowOf(item))) DataControl.CurrentItem = RowOf(item); }
+        /// <summary>Makes the row of a cell current before it is edited (an open editor of another row is posted first).</summary>
+        internal void MakeCurrent(object item) { PostOpenEditor(item); if (DataControl != null && !Equals(DataControl.CurrentItem, RowOf(item))) DataControl.CurrentItem = RowOf(item); }
+        /// <summary>Posts and closes an open editor of a row other than the drawn row given (a refused value is dropped), so the post goes with its own row.</summary>
+        void PostOpenEditor(object item) { if (activeCell != null && activeCell.DataContext != item) { activeCell.Commit(); activeCell?.Close(); } }
         void OnRowsSelectionChanged(object sender, SelectionChangedEventArgs e) {
             if (e.OriginalSource != rows || DataControl == null) return;
             if (!selecting) DataControl.SetSelectedItems(rows.SelectedItems.Cast<object>().Select(RowOf).ToList());
@@ -211,13 +217,17 @@ namespace DevExpress.Garsator.Grid {
                 }
             } finally { syncing = false; }
         }
-        /// <summary>Selects the grid's SelectedItems set by code.</summary>
+        /// <summary>Selects the grid's SelectedItems set by code among the rows as they will be drawn: a queued redraw is done first (and selects them).</summary>
         internal void ShowSelection() {
-            if (rows == null || rows.SelectionMode == DataGridSelectionMode.Single) return;
+            if (refreshQueued) RefreshRows();
+            else if (rows != null && rows.SelectionMode != DataGridSelectionMode.Single) SelectRows();
+        }
+        void SelectRows() {
             selecting = syncing = true;
             try {
                 rows.SelectedItems.Clear();
-                foreach (var row in DataControl.SelectedItems) { var item = ItemOf(row); if (item != null && shown.Contains(item)) rows.SelectedItems.Add(item); }
+                var drawn = new HashSet<object>(shown);
+                foreach (var row in DataControl.SelectedItems) { var item = ItemOf(row); if (item != null && drawn.Contains(item)) rows.SelectedItems.Add(item); }
             } finally { selecting = syncing = false; }
         }
         /// <summary>Brings a drawn row into view.</summary>
@@ -265,7 +275,7 @@ namespace DevExpress.Garsator.Grid {
             return !e.Cancel;
         }
         internal void SetActiveEditor(LightweightCellEditor cell, BaseEdit editor) { activeCell = cell; ActiveEditor = editor; }
-        /// <summary>Posts a cell's new value: converted to the field's type, checked by ValidateCell (refused: the error is returned), then CellValueChanging, the row's field (an unbound column: CustomUnboundColumnData with IsSetData) and CellValueChanged; the cells read their values again.</summary>
+        /// <summary>Posts a cell's new value: converted to the field's type, checked by ValidateCell (refused: the error is returned), then CellValueChanging, the row's field (an unbound column: CustomUnboundColumnData with IsSetData; a row that is an IEditableObject between BeginEdit and EndEdit, CancelEdit and the error returned when setting throws) and CellValueChanged; the cells read their values again.</summary>
         internal object PostCell(object item, ColumnBase column, object value) {
             var row = RowOf(item);
             var old = GetCellValue(item, column);
@@ -274,12 +284,18 @@ namespace DevExpress.Garsator.Grid {
             var check = RaiseValidateCell(item, row, column, value);
             if (check != null && !check.IsValid) return check.ErrorContent ?? "The value is not valid.";
             OnCellValueChanging(item, column, value);
-            if (column is GridColumn g && g.UnboundType != DevExpress.Data.UnboundColumnType.Bound) UnboundData(item, column, false, value);
-            else SetFieldValue(row, column.FieldName, value);
+            var edit = row as IEditableObject;
+            edit?.BeginEdit();
+            try {
+                if (column is GridColumn g && g.UnboundType != DevExpress.Data.UnboundColumnType.Bound) UnboundData(item, column, false, value);
+                else SetFieldValue(row, column.FieldName, value);
+            } catch (Exception ex) { edit?.CancelEdit(); return ex.GetBaseException().Message; }
+            edit?.EndEdit();
             OnCellValueChanged(item, column, value);
             CellsChanged?.Invoke();
             return null;
         }
+        /// <summary>The type a cell's value is converted to: an unbound column's UnboundType, else the row's property; a field read through the row's string indexer takes the type of that property of the object the row holds in Value (as RollbackItem does), else of its old value.</summary>
         static Type ValueType(object row, ColumnBase column, object old) {
             switch ((column as GridColumn)?.UnboundType ?? DevExpress.Data.UnboundColumnType.Bound) {
                 case DevExpress.Data.UnboundColumnType.Integer: return typeof(int);
@@ -289,7 +305,8 @@ namespace DevExpress.Garsator.Grid {
                 case DevExpress.Data.UnboundColumnType.Boolean: return typeof(bool);
                 case DevExpress.Data.UnboundColumnType.Object: return null;
             }
-            return TypeDescriptor.GetProperties(row).Find(column.FieldName, false)?.PropertyType ?? old?.GetType();
+            var properties = TypeDescriptor.GetProperties(row);
+            return properties.Find(column.FieldName, false)?.PropertyType ?? properties.Find("Value", false)?.GetValue(row)?.GetType().GetProperty(column.FieldName)?.PropertyType ?? old?.GetType();
         }
         static object ConvertTo(object value, Type type) {
             if (value == null || type == null || type.IsInstanceOfType(value)) return value;

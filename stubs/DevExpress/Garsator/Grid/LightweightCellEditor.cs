@@ -66,7 +66,7 @@ namespace DevExpress.Garsator.Grid {
             }
             Content = item is TreeListNode node && view.IsTreeColumn(column) ? TreeParts(node, shown) : shown;
         }
-        /// <summary>The tree column: indent by level, a button that expands or collapses the node, the node's check box.</summary>
+        /// <summary>The tree column: indent by level, a button that expands or collapses the node, the node's check box (with the view's AllowRecursiveNodeChecking, the user's click sets its children and parents too).</summary>
         FrameworkElement TreeParts(TreeListNode node, FrameworkElement shown) {
             var panel = new DockPanel { Margin = new Thickness(node.Level * 16, 0, 0, 0) };
             var toggle = new Button { Content = node.IsExpanded ? "-" : "+", Width = 16, Visibility = node.HasChildren ? Visibility.Visible : Visibility.Hidden };
@@ -75,6 +75,7 @@ namespace DevExpress.Garsator.Grid {
             if ((view as TreeListView)?.ShowCheckboxes == true) {
                 var check = new CheckBox { IsEnabled = node.IsCheckBoxEnabled, VerticalAlignment = VerticalAlignment.Center };
                 check.SetBinding(ToggleButton.IsCheckedProperty, new Binding(nameof(TreeListNode.IsChecked)) { Source = node, Mode = BindingMode.TwoWay });
+                check.Click += (s, e) => ((TreeListView)view).OnUserChecked(node);
                 panel.Children.Add(check);
             }
             panel.Children.Add(shown);

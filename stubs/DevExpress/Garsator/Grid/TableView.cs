@@ -19,7 +19,7 @@ namespace DevExpress.Garsator.Grid {
         public bool AllowGrouping { get; set; } = true;
         public double CheckBoxSelectorColumnWidth { get; set; }
         public DataViewBase ViewBase { get { return this; } }
-        /// <summary>The handle of the row drawn around the element (-1: none).</summary>
+        /// <summary>The handle of this view's row drawn around the element (-1: none, also for another grid's row).</summary>
         public IDataViewHitInfo CalcHitInfo(DependencyObject d) { return new TableViewHitInfo(RowHandleAt(d)); }
         public double IndicatorWidth { get; set; }
         public DataTemplate RowIndicatorContentTemplate { get; set; }

@@ -39,6 +39,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>Every node is expanded (set to true, and each new node as the rows are read).</summary>
         public bool AutoExpandAllNodes { get { return autoExpandAllNodes; } set { autoExpandAllNodes = value; if(value) ExpandAllNodes(); } }
         public bool ShowCheckboxes { get; set; }
+        /// <summary>A node the user checks or unchecks sets its children alike, and each of its parents shows checked, unchecked or undetermined (null) from its children.</summary>
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool ExpandNodesOnFiltering { get; set; }
         public TreeListFilterMode FilterMode { get; set; }
@@ -93,6 +94,12 @@ namespace DevExpress.Garsator.Grid {
                 else nodes.Add(node);
             }
         }
+        /// <summary>The user checked or unchecked a node's check box (see AllowRecursiveNodeChecking).</summary>
+        internal void OnUserChecked(TreeListNode node) {
+            if(!AllowRecursiveNodeChecking) return;
+            for(var it = new TreeListNodeIterator(node.Nodes); it.MoveNext();) it.Current.IsChecked = node.IsChecked;
+            for(var p = node.ParentNode; p != null; p = p.ParentNode) p.IsChecked = p.Nodes.All(n => n.IsChecked == true) ? true : p.Nodes.All(n => n.IsChecked == false) ? (bool?)false : null;
+        }
         public void ExpandAllNodes() { foreach(var n in AllNodes()) n.IsExpanded = true; }
         public void CollapseAllNodes() { foreach(var n in AllNodes()) n.IsExpanded = false; }
         public void ExpandToLevel(int level) { foreach(var n in AllNodes()) if(n.Level <= level) n.IsExpanded = true; }
@@ -115,7 +122,7 @@ namespace DevExpress.Garsator.Grid {
         public TreeListViewHitInfo CalcHitInfo(Point point) {
             return new TreeListViewHitInfo(RowHandleAt(InputHitTest(point) as DependencyObject), false, true);
         }
-        /// <summary>The node's row drawn around the element (-1: none).</summary>
+        /// <summary>The node's row of this view drawn around the element (-1: none, also for another grid's row).</summary>
         public IDataViewHitInfo CalcHitInfo(DependencyObject d) {
             return new TreeListViewHitInfo(RowHandleAt(d), false, true);
         }
