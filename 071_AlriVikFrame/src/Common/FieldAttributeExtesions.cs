@@ -201,6 +201,7 @@ namespace AlriVik.Frame.Common
                         // An EnumMetaTo outside these leaves items null.
                         switch (mf.EnumMetaTo)
                         {
+                            case MetaFieldAttribute.EnumMetaType.None:
                             case MetaFieldAttribute.EnumMetaType.NotMetaAttribute_Right:
                             case MetaFieldAttribute.EnumMetaType.EunmCode: items = mf.ReferenceModel.EnumToEnumCodeName(); break;
                             case MetaFieldAttribute.EnumMetaType.IntCode: items = mf.ReferenceModel.EnumToIntCodeName(); break;

@@ -244,7 +244,7 @@ namespace Module.JalleRix.Components.Machine
         public DelegateCommand CalculateMachine { set; get; }
 
         MachineFilter _MachineFilter = MachineFilter.None;
-        [MetaField(typeof(MachineFilter), DisplayName = "过滤",
+        [MetaField(typeof(MachineFilter), ValueMember = "EnumCode", DisplayName = "过滤",
             FieldControlType = FieldControlType.ComboBoxEdit, EnumMetaTo = MetaFieldAttribute.EnumMetaType.None)]
         [ToolBar(Kind = PackIconMaterialKind.SortAscending)]
         public MachineFilter MachineFilter
