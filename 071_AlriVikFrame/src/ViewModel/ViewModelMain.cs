@@ -309,8 +309,19 @@ namespace AlriVik.Frame.ViewModel
         private FrameworkElement bottomBar;
 
         /// <summary> 底部菜单栏：附着于底部的菜单，框架放在表格之下（没有这样的菜单时为null） </summary>
-        public FrameworkElement BottomBar => bottomBar ?? (bottomBar = !AttachItems(AttachType.Bottom).Any() ? null
-            : new ToolBarControl { AllowQuickCustomization = false, ItemsSource = new ObservableCollection<IBarItem>(AttachItems(AttachType.Bottom)), DataContext = this, UseWholeRow = true });
+        public FrameworkElement BottomBar
+        {
+            get
+            {
+                if (bottomBar == null)
+                {
+                    var bottom = new ObservableCollection<IBarItem>(AttachItems(AttachType.Bottom));
+                    if (bottom.Count > 0)
+                        bottomBar = new ToolBarControl { AllowQuickCustomization = false, ItemsSource = bottom, DataContext = this, UseWholeRow = true };
+                }
+                return bottomBar;
+            }
+        }
 
         /// <summary> 字段菜单 </summary>
         public override Dictionary<string, IBarItemfAttribute> DicBarItemAttribute => _DicBarItemAttribute ?? (_DicBarItemAttribute = _bars.Where(m => !string.IsNullOrEmpty(m.ToolBarAttribute.FieldName)).ToDictionary(m => m.ToolBarAttribute.FieldName));

@@ -8,8 +8,6 @@ namespace DevExpress.Data.Filtering {
         public CriteriaOperator RightOperand { get; }
         /// <summary>=, &lt;&gt;, &gt;, &lt;, &gt;= or &lt;=.</summary>
         internal string Operator { get; }
-        /// <summary>Whether the comparison holds when every field holds the text.</summary>
-        public override bool Fit(string value) { return Fit(name => value); }
         /// <summary>Whether the operands' values compare so; values that cannot be compared are only unequal.</summary>
         internal override object Evaluate(Func<string, object> field) {
             var order = Compare(LeftOperand.Evaluate(field), RightOperand.Evaluate(field));

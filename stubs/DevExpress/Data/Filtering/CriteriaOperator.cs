@@ -6,7 +6,8 @@ using System.Windows;
 namespace DevExpress.Data.Filtering {
     /// <summary>Base of filter criteria.</summary>
     public abstract class CriteriaOperator {
-        public abstract bool Fit(string value);
+        /// <summary>Whether the criterion holds when every field holds the text.</summary>
+        public virtual bool Fit(string value) { return Fit(name => value); }
         /// <summary>The criterion's value for a row whose fields the function gives by name (a condition's is true or false); null for one that reads no row (a search's).</summary>
         internal virtual object Evaluate(Func<string, object> field) { return null; }
         /// <summary>Whether a row, whose fields the function gives by name, fits: the criterion is true for it.</summary>

@@ -145,8 +145,6 @@ namespace DevExpress.Data.Filtering {
             readonly string text;
             public Node(Func<Func<string, object>, object> evaluate, string text) { this.evaluate = evaluate; this.text = text; }
             internal override object Evaluate(Func<string, object> field) { return evaluate(field); }
-            /// <summary>Whether the criterion holds when every field holds the text.</summary>
-            public override bool Fit(string value) { return Fit(name => value); }
             public override string ToString() { return text; }
         }
     }

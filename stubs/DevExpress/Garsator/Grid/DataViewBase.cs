@@ -11,6 +11,7 @@ namespace DevExpress.Garsator.Grid {
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Threading;
+    using DevExpress.Garsator.Core.Native;
     using DevExpress.Garsator.Editors;
     using DevExpress.Garsator.Grid.EditForm;
     /// <summary>Base of the grid views: draws the grid's rows (a WPF DataGrid under the search box that ShowSearchPanel shows), one column per shown column, each cell a LightweightCellEditor; the current row and selection follow the grid's; the filter and the search, the edit form and the user's cell edits.</summary>
@@ -136,8 +137,8 @@ namespace DevExpress.Garsator.Grid {
             };
             rows.MouseDoubleClick += (s, e) => {
                 var source = e.OriginalSource as DependencyObject;
-                var item = Up<DataGridRow>(source)?.Item;
-                if (item != null && Up<ButtonBase>(source) == null) OnRowDoubleClick(item);
+                var item = LayoutHelper.FindParentObject<DataGridRow>(source)?.Item;
+                if (item != null && LayoutHelper.FindParentObject<ButtonBase>(source) == null) OnRowDoubleClick(item);
             };
             rows.PreviewKeyDown += (s, e) => { if (e.Key == Key.F2 && activeCell == null) ShowEditor(true); };
             panel.Children.Add(SearchControl);
@@ -184,11 +185,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>A drawn row's handle: the index of its row in ItemsSource.</summary>
         internal virtual int RowHandleOf(object item) { return item == null ? -1 : DataProviderBase.Rows?.IndexOf(item) ?? -1; }
         /// <summary>The handle of this view's row drawn around an element (-1: none, also for another grid's row).</summary>
-        protected int RowHandleAt(DependencyObject d) { var row = Up<DataGridRow>(d); return row != null && ItemsControl.ItemsControlFromItemContainer(row) == rows ? RowHandleOf(row.Item) : -1; }
-        internal static T Up<T>(DependencyObject d) where T : DependencyObject {
-            while (d != null && !(d is T)) d = d is Visual ? VisualTreeHelper.GetParent(d) : LogicalTreeHelper.GetParent(d);
-            return d as T;
-        }
+        protected int RowHandleAt(DependencyObject d) { var row = LayoutHelper.FindParentObject<DataGridRow>(d); return row != null && ItemsControl.ItemsControlFromItemContainer(row) == rows ? RowHandleOf(row.Item) : -1; }
         /// <summary>The user made a row current: an open editor of another row is posted, then the row becomes the grid's current and selected item.</summary>
         void FocusRow(object item) {
             PostOpenEditor(item);

@@ -10,6 +10,7 @@ namespace DevExpress.Garsator.Grid {
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Threading;
+    using DevExpress.Garsator.Core.Native;
     using DevExpress.Garsator.Editors;
     using DevExpress.Garsator.Editors.Helpers;
     using DevExpress.Garsator.Editors.Settings;
@@ -27,7 +28,7 @@ namespace DevExpress.Garsator.Grid {
             Unloaded += (s, e) => { view.CellsChanged -= Update; Close(); };
             DataContextChanged += (s, e) => { Close(); Update(); };
             PreviewMouseLeftButtonDown += (s, e) => {
-                if (e.ClickCount == 1 && editor == null && !InButton(e.OriginalSource as DependencyObject) && Equals(view.DataControl?.CurrentItem, view.RowOf(DataContext)))
+                if (e.ClickCount == 1 && editor == null && LayoutHelper.FindAmongParents<ButtonBase>(e.OriginalSource as DependencyObject, this) == null && Equals(view.DataControl?.CurrentItem, view.RowOf(DataContext)))
                     Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(ShowEditor));
             };
             PreviewKeyDown += (s, e) => {
@@ -35,11 +36,6 @@ namespace DevExpress.Garsator.Grid {
                 else if (e.Key == Key.Escape) { Close(); e.Handled = true; }
             };
             LostKeyboardFocus += (s, e) => Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(() => { if (editor != null && !IsKeyboardFocusWithin) Commit(); }));
-        }
-        bool InButton(DependencyObject d) {
-            for (; d != null && d != this; d = d is Visual ? VisualTreeHelper.GetParent(d) : LogicalTreeHelper.GetParent(d))
-                if (d is ButtonBase) return true;
-            return false;
         }
         /// <summary>Draws the cell's value again (not while its editor is open).</summary>
         void Update() {

@@ -86,10 +86,9 @@ namespace DevExpress.Garsator.Grid {
                 else node = new TreeListNode(row, rows.Count) { isExpanded = AutoExpandAllNodes };
                 rows.Add(node);
             }
-            Func<object, string, object> valueOf = (row, name) => string.IsNullOrEmpty(name) ? null : FieldValue(row, name);
-            var byKey = rows.GroupBy(n => valueOf(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
+            var byKey = rows.GroupBy(n => FieldValue(n.Content, KeyFieldName)).Where(g => g.Key != null).ToDictionary(g => g.Key, g => g.First());
             foreach(var node in rows) {
-                var parentKey = valueOf(node.Content, ParentFieldName);
+                var parentKey = FieldValue(node.Content, ParentFieldName);
                 if(parentKey != null && byKey.TryGetValue(parentKey, out var parent) && parent != node) parent.Nodes.Add(node);
                 else nodes.Add(node);
             }
