@@ -2084,8 +2084,8 @@ namespace AccountsManagerUnit
 		}
 
 		/// <summary>
-		/// The cached path checks every cached balance, both the year-level and the per-period
-		/// unknown entries, whatever AFinancialYearUniqueId is.
+		/// The cached path checks the cached balances of the requested year, or of all years for
+		/// -1, both the year-level and the per-period unknown entries.
 		/// </summary>
 		internal bool AnyUnknownLedgerEntriesBalancesExist_(int AFinancialYearUniqueId)
 		{
@@ -2102,6 +2102,10 @@ namespace AccountsManagerUnit
 						for (int i = 0; i <= FAccountsDatabase.Cache.Balances.Count - 1; i++)
 						{
 							Balance = FAccountsDatabase.Cache.Balances[i];
+							if ((AFinancialYearUniqueId != -1) && (Balance.FinancialYearUniqueId != AFinancialYearUniqueId))
+							{
+								continue;
+							}
 							if (Balance.UnknownLedgerEntries != 0)
 							{
 								Result = true;
@@ -2905,7 +2909,7 @@ namespace AccountsManagerUnit
 		/// <summary>
 		/// The database is closed, the other file is copied over the current one, and the database
 		/// is reopened even if the copy failed. Observers are paused and marked dirty; the source
-		/// file is deleted afterwards when requested, even after a failed copy.
+		/// file is deleted afterwards when requested, but only after a successful copy.
 		/// </summary>
 		public bool SwitchAMDatabase([In] string DatabasePath, bool DeleteDbAfterSwitch)
 		{
@@ -2916,6 +2920,7 @@ namespace AccountsManagerUnit
 				Result = false;
 				int ErrorCode;
 				string ErrorMessage;
+				bool Copied = false;
 				if (!SysUtils.FileExists(DatabasePath))
 				{
 					throw new Exception(SysUtils.Format("TAccountsManager.SwitchAMDatabase: Database not found %s.", new object[] { DatabasePath }));
@@ -2932,6 +2937,7 @@ namespace AccountsManagerUnit
 							ErrorMessage = SysUtils.SysErrorMessage(ErrorCode);
 							throw new Exception(SysUtils.Format("TAccountsManager.SwitchAMDatabase: Failed copy new database to current database !\r\nSource= %s\r\nDestination= %s\r\n\r\nErrormessage: %s", new object[] { DatabasePath, GetDatabaseFilename(), ErrorMessage }));
 						}
+						Copied = true;
 					}
 					finally
 					{
@@ -2945,7 +2951,7 @@ namespace AccountsManagerUnit
 						FAMNotifier.SetIsDirty();
 					}
 					StartObservers();
-					if (DeleteDbAfterSwitch)
+					if (DeleteDbAfterSwitch && Copied)
 					{
 						SysUtils.DeleteFile(DatabasePath);
 					}
