@@ -191,10 +191,10 @@ namespace JetAmDbUnit {
                 MiscellaneousDataSet = new DataSet();
                 try {
                     MiscellaneousDataAdapter.Fill(MiscellaneousDataSet);
-                    // Goes from the end backwards so that RemoveAt does not move rows that have
-                    // not been visited yet.
+                    // Goes from the end backwards and marks each row deleted, so that Update
+                    // removes it from the table.
                     for (i = MiscellaneousDataSet.Tables[0].Rows.Count - 1; i >= 0; i --) {
-                        MiscellaneousDataSet.Tables[0].Rows.RemoveAt(i);
+                        MiscellaneousDataSet.Tables[0].Rows[i].Delete();
                     }
                     MiscellaneousDataAdapter.Update(MiscellaneousDataSet);
                 }
