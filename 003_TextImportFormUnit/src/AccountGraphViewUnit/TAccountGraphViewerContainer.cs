@@ -136,14 +136,17 @@ namespace AccountGraphViewUnit
       string tempString2;
       // Resolves the missing half of the account identity first, because the series captions and
       // the day query use FAccountId while the opening balance uses FAccountUniqueId.
-      HoldAccountFromDB();
+      if (EnoughValues())
+      {
+        HoldAccountFromDB();
+      }
       GraphDGraphData = new GraphDotNetImplementationAssembly.GraphDataCarrier();
       tempValueList1 = null;
       tempStringList1 = null;
       {
         // With no account id, the carrier stays empty and the frame shows an empty chart rather
         // than keeping the old one.
-        if ((CompareStrings(FAccountId, "") != 0))
+        if ((EnoughValues() && CompareStrings(FAccountId, "") != 0))
         {
           tempStringList1 = LoadResourceString("AccountGraphViewUnit:AccountSerieCaption");
           object[] TempObjectArray0 = { AccountId };
@@ -238,12 +241,13 @@ namespace AccountGraphViewUnit
     internal void SetAccountId(string Value)
     {
       // Surrounding spaces are trimmed, so " 1000 " and "1000" count as the same account and do
-      // not trigger a redraw. The unique id is not reset here.
+      // not trigger a redraw. The unique id is reset so that it is looked up from the new id.
       Value = Borland.Vcl.Units.SysUtils.Trim(Value);
       if ((CompareStrings(FAccountId, Value) != 0))
       {
         bool PreChange_EnoughValues = EnoughValues();
         FAccountId = Value;
+        FAccountUniqueId = -1;
         CheckUpdateNeeded(PreChange_EnoughValues);
       }
     }
