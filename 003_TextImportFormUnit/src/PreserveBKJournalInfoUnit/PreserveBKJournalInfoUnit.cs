@@ -276,8 +276,8 @@ namespace PreserveBKJournalInfoUnit
     }
 
     /// <summary>
-    /// Matches when Date is after a year's begin date and no later than its end date, so a date
-    /// equal to a begin date does not match that year.
+    /// Matches when Date is no earlier than a year's begin date and no later than its end date, so
+    /// a date equal to a begin date matches that year.
     /// </summary>
     static private bool CheckDate([TDate]
       TDateTime Date,
@@ -288,7 +288,7 @@ namespace PreserveBKJournalInfoUnit
       Result = false;
       for (Y = 0; Y <= Years.GetCount() - 1; Y++)
       {
-        if (Date > Years.GetFinancialYear(Y).GetBeginDate() && Date <= Years.GetFinancialYear(Y).GetEndDate())
+        if (Date >= Years.GetFinancialYear(Y).GetBeginDate() && Date <= Years.GetFinancialYear(Y).GetEndDate())
         {
           Result = true;
           break;
