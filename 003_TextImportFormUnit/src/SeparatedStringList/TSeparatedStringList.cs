@@ -130,7 +130,7 @@ namespace SeparatedStringList
       {
         // A column that starts with QuoteChar is scanned to its closing quote first, so separators
         // inside the quotes do not end it.
-        if (QuoteChar != 0 && S[I - 1] == QuoteChar)
+        if (QuoteChar != 0 && I <= (S != null ? S.Length : 0) && S[I - 1] == QuoteChar)
         {
           while (I < (S != null ? S.Length : 0))
           {
