@@ -790,6 +790,11 @@ namespace TextImportFormUnit
 						}
 					}
 				}
+				else if (string.IsNullOrEmpty (AccountName))
+				{
+					AccountName = Account.GetAccountName ();
+					AccountType = Account.GetAccountType ();
+				}
 				// Writes only when name or type differs from what is stored.
 				if (((AccountName ?? "") != (Account.GetAccountName () ?? "")) || (AccountType != Account.GetAccountType ()))
 				{
