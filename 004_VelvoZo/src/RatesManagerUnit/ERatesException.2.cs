@@ -6,7 +6,7 @@ using System.Diagnostics;using Borland.Delphi;
 using Borland.Vcl;
 namespace RatesManagerUnit    {
 [TUnitNameAttribute("RatesManagerUnit")]
-public class ERatesException : Exception
+public partial class ERatesException : Exception
 {
   public ERatesException() : base() {}
   public ERatesException(string message) : base(message) {}
