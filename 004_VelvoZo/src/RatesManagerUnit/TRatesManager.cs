@@ -58,6 +58,12 @@ namespace RatesManagerUnit
                                     return;
                                 }
                             }
+                            catch (Exception __ex)
+                            {
+                                object E = __ex is RuntimeWrappedException ? ((RuntimeWrappedException) __ex).WrappedException : __ex;
+                                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                                Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+                            }
                             finally { CYVEVIASettingsUnit.TMEPSettings.GetInstance().WriteFloat("ZalviNor", "Next Rates Download", Borland.Vcl.Units.SysUtils.Date() + 1, false); }
                         }
                         FRates = new RatesXml.TRatesXml(null);
