@@ -94,6 +94,15 @@ namespace TrackingManagerUnit
                                             TempFile.Seek(-1L, Borland.Vcl.TSeekOrigin.soCurrent);
                                         }
                                         string Event = Tracking_event.Xml;
+                                        long InsertAt = TempFile.Position;
+                                        string Tail = string.Empty;
+                                        while (TempFile.Read(ref Token, 1) == 1)
+                                        {
+                                            Tail += Token;
+                                        }
+                                        byte[] Buffer = System.Text.Encoding.UTF8.GetBytes(Event + Tail);
+                                        TempFile.Seek(InsertAt, Borland.Vcl.TSeekOrigin.soBeginning);
+                                        TempFile.Write(Buffer, Buffer.Length);
                                     }
                                     finally
                                     {
