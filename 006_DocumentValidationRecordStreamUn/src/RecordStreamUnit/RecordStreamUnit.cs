@@ -145,6 +145,7 @@ namespace RecordStreamUnit
 			}
 			catch (Exception E)
 			{
+				Result = false;
 				Application.ShowException(E);
 			}
 			return Result;
@@ -349,13 +350,16 @@ namespace RecordStreamUnit
 			ushort L = 0;
 			byte[] Tmp = new byte[] { };
 
-			// The length is taken from the character count and truncated to 16 bits; key bytes
+			// The length is taken from the encoded byte count and truncated to 16 bits; key bytes
 			// written must match it for ReadData to stay aligned.
-			L = (ushort) (FIndexKey?.Length ?? 0);
+			if (FIndexKey != null)
+			{
+				Tmp = Borland.Delphi.Units.System.BytesOf(FIndexKey);
+			}
+			L = (ushort) Tmp.Length;
 			S.WriteBuffer(L, 2);
 			if (L > 0)
 			{
-				Tmp = Borland.Delphi.Units.System.BytesOf(FIndexKey);
 				S.WriteBuffer(Tmp, L);
 			}
 			S.WriteBuffer(FStreamPos, 4);
