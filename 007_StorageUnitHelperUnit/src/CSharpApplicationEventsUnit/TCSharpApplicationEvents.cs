@@ -53,10 +53,10 @@ namespace CSharpApplicationEventsUnit
 		}
 		/// <summary>
 		/// Adding a handler replaces the current one instead of combining with it, and removing a
-		/// handler does nothing. The second subscriber therefore silently displaces the first.
+		/// handler detaches it if it is held. The second subscriber therefore silently displaces the first.
 		/// </summary>
 		[event: Browsable(false)]
-		public event TIdleEvent OnIdle { [MethodImpl(MethodImplOptions.Synchronized)] add { set_OnIdle(value); } remove { } }
+		public event TIdleEvent OnIdle { [MethodImpl(MethodImplOptions.Synchronized)] add { set_OnIdle(value); } [MethodImpl(MethodImplOptions.Synchronized)] remove { set_OnIdle((TIdleEvent)Delegate.Remove(FOnIdle, value)); } }
 
 		/// <summary>
 		/// Every member below passes this instance to the VCL component helper, so this class keeps
