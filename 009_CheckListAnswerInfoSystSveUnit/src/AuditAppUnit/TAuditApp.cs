@@ -102,7 +102,7 @@ namespace AuditAppUnit
    }
    finally
    {
-    AppStatusSet = AppStatusSet & ~(TAppStatusSet.asNewDocumentFromCWConversion);
+    AppStatusSet = AppStatusSet & ~(TAppStatusSet.asNewDocument);
    }
 
    return Result;
