@@ -824,7 +824,7 @@ namespace AuditConversionUnit
             TMd DaddyMd;
             BudgetItemMd = TItemMd.FindItemMdFromGuid(OldBudegtTreeGuid, vAuditStorageUnit.GetTreeModel(false));
             TItemMd AssignmentEntryItemMd = TItemMd.FindItemMdFromGuid(AssignmentEntryTreeGuid, vAuditStorageUnit.GetTreeModel(false));
-            BudgetMd = (TMvBudgetPlanningModel)(vAuditStorageUnit.ModelManager.GetModelWithAddress(BudgetItemMd.GetMvAddress()));
+            BudgetMd = (BudgetItemMd != null) ? (TMvBudgetPlanningModel)(vAuditStorageUnit.ModelManager.GetModelWithAddress(BudgetItemMd.GetMvAddress())) : null;
             AssignmentEntryMd = TMvAssignmentEntryModel.GetAssignmentEntryModel(vAuditStorageUnit, "/root/years[1]/");
             TItemMd UnderBudgetItemMd;
             if (BudgetMd != null)
