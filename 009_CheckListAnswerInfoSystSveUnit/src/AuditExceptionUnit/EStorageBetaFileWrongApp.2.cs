@@ -10,7 +10,7 @@ namespace AuditExceptionUnit
     /// Storage exception type whose constructors all forward to EStorageException.
     /// </summary>
     [TUnitName("AuditExceptionUnit")]
-    public class EStorageBetaFileWrongApp : StorageTypes.EStorageException
+    public partial class EStorageBetaFileWrongApp : StorageTypes.EStorageException
     {
         static EStorageBetaFileWrongApp()
         {
