@@ -412,8 +412,10 @@ namespace BvExportXbrlUnit
 		{
 			TreeNodeDataUnit.TTreeNodeData ANode;
 			bool HasFields = false;
-			// Returns false when the node is absent or has no XBRL content fields, and
+			// Returns false when the model or node is absent or has no XBRL content fields, and
 			// PreCondition then flags an old audit report.
+			if ((DgdModel == null))
+				return HasFields;
 			ANode = ((TreeNodeDataUnit.TTreeNodeData)(DgdModel.DGDStream.RootTreeNodeData)).FindNodeById("{48A32182-16A8-47DD-BD34-56FB945629A4}");
 			if ((ANode != null))
 			{
