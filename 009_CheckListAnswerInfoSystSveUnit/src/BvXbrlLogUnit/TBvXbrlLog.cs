@@ -82,6 +82,8 @@ namespace BvXbrlLogUnit
                         // line, which is what LoadLogFile expects when it parses one entry per
                         // line.
                         aText = StrUtils.ReplaceStr(aText, "\r\n", " ");
+                        aText = StrUtils.ReplaceStr(aText, "\r", " ");
+                        aText = StrUtils.ReplaceStr(aText, "\n", " ");
                         // Example line: "2024-03-05 14:07:09 -- text"; the " -- " separator splits
                         // the timestamp from the message.
                         vText.WriteWideString(SysUtils.Format("%s -- %s", new object[] { SysUtils.FormatDateTime("yyyy-mm-dd hh:nn:ss", SysUtils.Now()), aText }), 0).WriteLn();
