@@ -89,10 +89,11 @@ namespace CheckListAnswer_InfoSystDanUnit2022_4
 						}
 						else
 						{
+							UpdateIndex = 10;
 							AnswerStr = "<i>Påstand</i> 8 skal besvares";
 							// Once statement 7 is answered, only rows 5 and 6 are disabled, the
 							// reverse of the result set above. If statement 8 is neither "yes" nor
-							// "no", UpdateIndex stays at its initial value.
+							// "no", UpdateIndex stays at 10.
 							result = (ARow >= 5) && (ARow < 7);
 							if (((AnswerColMd.get_Value(7) as MvModelUnit.TStrMd).Value) == "no")
 							{
