@@ -8,7 +8,7 @@ using System.Drawing.Design;
 namespace CheckListAnswer_InfoSystSveUnit
 {
 [TUnitName("CheckListAnswer_InfoSystSveUnit")]
-public class TChLiAnswer_InfoSysSve : CheckListAnswer_InfoSystBaseUnit.TChLiAnswer_InfoSysBase
+public partial class TChLiAnswer_InfoSysSve : CheckListAnswer_InfoSystBaseUnit.TChLiAnswer_InfoSysBase
 {
     [ComVisible(false)]
     [CLSCompliant(false)]
