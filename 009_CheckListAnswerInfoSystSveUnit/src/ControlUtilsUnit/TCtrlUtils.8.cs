@@ -21,7 +21,7 @@ using Borland.VCL;
 namespace ControlUtilsUnit
 {
 	[Borland.Delphi.TUnitNameAttribute("ControlUtilsUnit")]
-	public class TCtrlUtils
+	public partial class TCtrlUtils
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
