@@ -55,7 +55,7 @@ namespace JsonUnit
 
         /// <summary>
         /// Serializes items in list order, joined by commas; an empty array yields "[]". An item
-        /// that supports neither IJsonValue nor IJsonObject adds no text but still gets its comma.
+        /// that supports none of IJsonValue, IJsonObject or IJsonArray adds no text but still gets its comma.
         /// </summary>
         public override string ToString()
         {
@@ -69,6 +69,7 @@ namespace JsonUnit
                 object item;
                 IJsonValue o;
                 IJsonObject Obj;
+                IJsonArray Arr;
                 if (Borland.Vcl.Units.SysUtils.Supports(FList.Get(i), typeof(IJsonValue).TypeHandle, out item))
                 {
                     o = item as IJsonValue;
@@ -78,6 +79,11 @@ namespace JsonUnit
                 {
                     Obj = item as IJsonObject;
                     result += Obj.ToString();
+                }
+                else if (Borland.Vcl.Units.SysUtils.Supports(FList.Get(i), typeof(IJsonArray).TypeHandle, out item))
+                {
+                    Arr = item as IJsonArray;
+                    result += Arr.ToString();
                 }
 
                 // The comma test uses the current count, so the last item never gets a trailing
