@@ -190,8 +190,10 @@ namespace JsonUnit
                     FPos++;
                     break;
                 }
-                else
+                else if (FStr[FPos-1] == ',' || FStr[FPos-1] == '}' || char.IsWhiteSpace(FStr[FPos-1]))
                     FPos++;
+                else
+                    ParseValue(result);
             }
             return result;
         }
@@ -225,9 +227,42 @@ namespace JsonUnit
             ((TJsonObject)((IJsonObj)aOwner).GetInstance()).FList.Add(vValue);
         }
 
+        /// <summary>
+        /// Parses an unnamed array element starting at FPos: a quoted string, a nested array or
+        /// an unquoted value ending at the next separator.
+        /// </summary>
+        private IJsonValue DoParseElement()
+        {
+            TJsonValue vValue = new TJsonValue();
+            if (FStr[FPos-1] == '[')
+                vValue.FArray = DoParseArray();
+            else if (FStr[FPos-1] == '\"')
+            {
+                FPos++;
+                string vStr = "";
+                while (FPos <= FLen && FStr[FPos-1] != '\"')
+                {
+                    if (FStr[FPos-1] == '\\' && FPos + 1 <= FLen && (FStr[FPos + 1-1] == '\"' ||
+                        FStr[FPos + 1-1] == '/' || FStr[FPos + 1-1] == '\\'))
+                        FPos++;
+                    vStr += ((char)(FStr[FPos-1]));
+                    FPos++;
+                }
+                FPos++;
+                vValue.FValue = vStr;
+            }
+            else
+            {
+                int vStart = FPos;
+                DoParseToEnd();
+                vValue.FValue = SysUtils.Trim(FStr.Substring(vStart - 1, FPos - vStart));
+            }
+            return vValue;
+        }
+
         internal void ParseValue(IJsonArray aOwner)
         {
-            IJsonValue vValue = DoParseValue();
+            IJsonValue vValue = DoParseElement();
             ((TJsonArray)((IJsonObj)aOwner).GetInstance()).FList.Add(vValue);
         }
 
