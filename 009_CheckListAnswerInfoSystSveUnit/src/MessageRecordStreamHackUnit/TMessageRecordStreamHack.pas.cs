@@ -36,7 +36,7 @@ namespace MessageRecordStreamHackUnit
             /// <summary>
             /// Overrides the null-returning base overload and creates a stream from a file name.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(string FileName, bool KeepOpen, TRsOpenState RsOpenState)
+            public override object __n44d8890f883820620ec58307(string FileName, bool KeepOpen, TRsOpenState RsOpenState)
             {
                 return new TMessageRecordStreamHack(FileName, KeepOpen, RsOpenState);
             }
@@ -44,7 +44,7 @@ namespace MessageRecordStreamHackUnit
             /// <summary>
             /// Overload that creates a stream wrapping an existing TStream instead of a file.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(TStream Stream, TRsOpenState RsOpenState)
+            public override object __n44d8890f883820620ec58307(TStream Stream, TRsOpenState RsOpenState)
             {
                 return new TMessageRecordStreamHack(Stream, RsOpenState);
             }
@@ -52,7 +52,7 @@ namespace MessageRecordStreamHackUnit
             /// <summary>
             /// Overload that uses TMessageRecordStreamHack's constructor without arguments.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307()
+            public override object __n44d8890f883820620ec58307()
             {
                 return new TMessageRecordStreamHack();
             }
