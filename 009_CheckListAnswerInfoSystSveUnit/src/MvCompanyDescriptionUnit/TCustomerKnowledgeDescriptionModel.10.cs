@@ -12,7 +12,7 @@ namespace MvCompanyDescriptionUnit
 	/// the fixed form id.
 	/// </summary>
 	[TUnitNameAttribute("MvCompanyDescriptionUnit")]
-	public class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
+	public partial class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
