@@ -8,7 +8,7 @@ namespace MvCompanyDescriptionUnit
     using System.Runtime.InteropServices;
 
     [TUnitName("MvCompanyDescriptionUnit")]
-    public class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
+    public partial class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
     {
         [ComVisible(false), CLSCompliant(false)]
         public class jb : TMvCompanyDescriptionModel.ig
