@@ -20,7 +20,7 @@ using MvNavigationTreeUnit;
 namespace MvCompanyDescriptionUnit
 {
 	[Borland.Delphi.TUnitNameAttribute("MvCompanyDescriptionUnit")]
-	public class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
+	public partial class TCustomerKnowledgeDescriptionModel : TMvCompanyDescriptionModel
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
