@@ -74,7 +74,7 @@ namespace MvRelatedPartiesViewUnit
 						// Centres one line of text vertically within the default row height. For
 						// example, a row height of 24 and a text height of 14 give an offset of 5.
 						TopPart = (Related_Endless__MvEndless.DefaultRowHeight - TheCanvas.TextHeight(CellText)) / 2;
-						ARect.Left = 3;
+						ARect.Left = ARect.Left + 3;
 						ARect.Top = ARect.Top + TopPart;
 						// The first call with DT_CALCRECT only measures the wrapped text into
 						// ARect. The row height is then set from that measurement plus 3 before
