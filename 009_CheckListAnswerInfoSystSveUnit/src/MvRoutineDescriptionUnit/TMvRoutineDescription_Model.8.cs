@@ -23,7 +23,7 @@ using System.Runtime.InteropServices;
 namespace MvRoutineDescriptionUnit
 {
 	[Borland.Delphi.TUnitNameAttribute("MvRoutineDescriptionUnit")]
-	public class TMvRoutineDescription_Model : TMvRoutineDescriptionModel
+	public partial class TMvRoutineDescription_Model : TMvRoutineDescriptionModel
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
