@@ -15,7 +15,7 @@ namespace MvRoutineDescriptionUnit
 	/// description page.
 	/// </summary>
 	[TUnitName("MvRoutineDescriptionUnit")]
-	public class TMvRoutineDescription_Model : TMvRoutineDescriptionModel
+	public partial class TMvRoutineDescription_Model : TMvRoutineDescriptionModel
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
