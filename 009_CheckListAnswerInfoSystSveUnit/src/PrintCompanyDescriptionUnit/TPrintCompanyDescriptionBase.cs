@@ -141,9 +141,9 @@ namespace PrintCompanyDescriptionUnit
                                 MemosPostConnList = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
                                 try
                                 {
-                                    // The number of printed lines follows only the note and remark
-                                    // columns.
-                                    int lLineCount = Math.Max(Memos.Count, MemosRemark.Count);
+                                    // The number of printed lines follows the note, remark and
+                                    // account/claim columns.
+                                    int lLineCount = Math.Max(Memos.Count, Math.Max(MemosRemark.Count, MemosPostConnList.Count));
                                     for (j = 0; j <= lLineCount - 1; j++)
                                     {
                                         // When a column has run out of lines, an empty string is
@@ -182,7 +182,7 @@ namespace PrintCompanyDescriptionUnit
                                     // wrapped uses the frame without a top line, so the
                                     // continuation look is kept.
                                     if (k == lHeight + 1)
-                                        if (Memos.Count > 1 || MemosRemark.Count > 1)
+                                        if (Memos.Count > 1 || MemosRemark.Count > 1 || MemosPostConnList.Count > 1)
                                             TAuditPrintout.LastRowNoTopLineRowFrame(Self, ref CyveviaRowFrame, 4);
                                         else
                                             TAuditPrintout.LastRowRowFrame(Self, ref CyveviaRowFrame, 4);
@@ -810,6 +810,8 @@ namespace PrintCompanyDescriptionUnit
                             }
                         }
                     }
+                    else
+                        Report.NoPgBreakEnd();
                 }
             }
             finally
