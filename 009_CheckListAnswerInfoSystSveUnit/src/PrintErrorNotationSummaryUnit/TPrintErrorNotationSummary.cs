@@ -129,8 +129,14 @@ namespace PrintErrorNotationSummaryUnit
                         // with right alignment for the numeric columns.
                         Sender.TextPrint(ErrNotationLines[13], (double)MyPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
                         Sender.TextPrint(ErrNotationLines[14], (double)ValueDiffPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
-                        Sender.TextPrint(ErrNotationLines[23], (double)SelSizePos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
-                        Sender.TextPrint(ErrNotationLines[24], (double)PopulationPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
+                        if (ErrNotationLines.Count > 23)
+                        {
+                            Sender.TextPrint(ErrNotationLines[23], (double)SelSizePos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
+                        }
+                        if (ErrNotationLines.Count > 24)
+                        {
+                            Sender.TextPrint(ErrNotationLines[24], (double)PopulationPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
+                        }
                         Sender.TextPrint(ErrNotationLines[15], (double)DevPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
                         Sender.TextPrint(ErrNotationLines[16], (double)CorrDevPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
                         Sender.TextPrint(ErrNotationLines[17], (double)ClassPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight);
