@@ -95,6 +95,7 @@ namespace PrintOverallAuditPlanUnit {
                     // The table, headline included, is printed only when the first grid row has a
                     // description. An empty first row suppresses the whole section.
                     var description = MvUtilsUnit.TMvUtil.GetGridCellStrValue(Gr, "description-edit", 1);
+                    if (string.IsNullOrEmpty(description)) NoPgBreakEnd();
                     if (!string.IsNullOrEmpty(description)) {
                         TextPrint(aHeadline, 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afk_H2), ReportTypesUnit.TTabAlignment.taLeftJustify);
                         NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
@@ -225,7 +226,7 @@ namespace PrintOverallAuditPlanUnit {
             TextFieldPrint((CyveviaAddressInterfaceUnit.ICyveviaAddress)(new NaCyveviaAddressUnit.TNaCyveviaAddress(@"ssn")), 0, cFontSizeCaption, ReportTypesUnit.TTabAlignment.taLeftJustify, false, -1, (CyveviaFrameUnit.TCyveviaFrame)null);
             NewRow();
             NewRow();
-            string Caption = "Overordnet revisjonsplan for regnskapsåret ";
+            string Caption = "Overordnet revisjonsplan for regnskapsåret %s - %s";
             object[] Years = new object[2];
             Years[0] = CompDataUnit.TCompData.GetStartFinancialYear(FAppStorageUnit, 1);
             Years[1] = CompDataUnit.TCompData.GetEndFinancialYear(FAppStorageUnit, 1);
