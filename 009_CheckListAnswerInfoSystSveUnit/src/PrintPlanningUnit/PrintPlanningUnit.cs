@@ -476,6 +476,11 @@ namespace PrintPlanningUnit
 							Table3FourthColumn_Lines = Table3FourthColumn_Lines_temp as MemoTextSplitUnit.TMemoLines;
 						}
 					}
+					if (ContinueReport)
+					{
+						Report.NoPgBreakEnd();
+						ContinueReport = false;
+					}
 				}
 			}
 			finally
