@@ -246,12 +246,12 @@ namespace PrintPlanningUnit
 														}
 														LTypeItemRef = PostAccountClaimList[LItemIndex2].PostTypeItemRef;
 														LShortStrMd = TAuditStepHandler.FindPostTypeItemModel(Context.Report.AppStorageUnit, APostMd, LTypeItemRef, 1);
-														// This block is opened for every printed claim but
-														// closed only inside the branch below. The claims
-														// d8, d10 and d11 leave it open.
-														Context.Report.NoPgBreakBegin();
+														// This block is opened and closed only inside the
+														// branch below. The claims d8, d10 and d11 do not
+														// open it.
 														if ((0 != string.CompareOrdinal(LTypeItemRef, "d8")) && (0 != string.CompareOrdinal(LTypeItemRef, "d10")) && (0 != string.CompareOrdinal(LTypeItemRef, "d11")))
 														{
+															Context.Report.NoPgBreakBegin();
 															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
 																;
 															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
@@ -485,7 +485,7 @@ namespace PrintPlanningUnit
 		public override void Header(int aPage)
 		{
 			base.Header(aPage);
-			if (IsPrintingTable)
+			if (IsPrintingTable && (FPrintStrings != null))
 			{
 				PrintTableHeaderNoPageBreak(new TClassRef(this), this, FPrintStrings);
 			}
