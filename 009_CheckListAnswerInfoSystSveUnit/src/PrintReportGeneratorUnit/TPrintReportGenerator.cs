@@ -175,7 +175,9 @@ namespace PrintReportGeneratorUnit {
                       this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
                     }
                   }
-                  this.TextPrint(FormatClaim(this, ThisRisk.AccountClaimRefs), Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), ReportTypesUnit.TTabAlignment.taLeft);
+                  if (TestIfOwnDoc || ((ThisRisk.Posts + "") != "")) {
+                    this.TextPrint(FormatClaim(this, ThisRisk.AccountClaimRefs), Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), ReportTypesUnit.TTabAlignment.taLeft);
+                  }
                   // This condition reduces to "TestIfOwnDoc, or Posts is not empty". In an
                   // embedded document, risks without accounts print no text rows.
                   if (TestIfOwnDoc || (((ThisRisk.Posts + "") != "") && !TestIfOwnDoc)) {
@@ -314,7 +316,7 @@ namespace PrintReportGeneratorUnit {
           aMd = ((MvModelUnit.TGridMd)(((AuditStorageUnit.TAuditStorageUnit)(AppStorageUnit)).ModelManager.GetModelWithAddress(aGridAddress)));
           Frame = new CyveviaRowFrameUnit.TCyveviaRowFrame();
           // Only the description in grid row 1 decides whether the whole grid is printed. If it is
-          // empty, nothing is printed and the page-break block is left open.
+          // empty, nothing is printed and the page-break block is closed again.
           p = MvUtilsUnit.TMvUtil.GetGridCellStrValue(aMd, "description-edit", 1);
           string TmpMemoTextSplitUnitStr = p;
           if ((TmpMemoTextSplitUnitStr + "") != "") {
@@ -417,6 +419,8 @@ namespace PrintReportGeneratorUnit {
               Borland.Vcl.Units.SysUtils.FreeAndNil(ref tmp_m22);
               M2 = ((MemoTextSplitUnit.TMemoLines)(tmp_m22));
             }
+          } else {
+            this.NoPgBreakEnd();
           }
         }
       } finally {
