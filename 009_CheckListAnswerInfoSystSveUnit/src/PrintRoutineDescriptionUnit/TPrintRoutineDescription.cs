@@ -75,8 +75,7 @@ namespace PrintRoutineDescriptionUnit
                     .GetRoutineDescriptionModel(MvRoutineDescriptionUnit
                     .TMvRoutineDescriptionModel.jn.blr, MvFormItemMd);
                 // This may be null when no audit process model exists for the form. The "what
-                // could go wrong" table checks for that, but the normal-risk control section reads
-                // it without a check.
+                // could go wrong" table and the normal-risk control section both check for that.
                 MvAuditStepModelsUnit.TProcessMd processModel =
                     MvAuditStepModelsUnit.TAuditStepHandler.FindAuditProcessModel
                     (l.Report.AppStorageUnit, MvFormItemMd.FormId, 1);
@@ -337,10 +336,10 @@ namespace PrintRoutineDescriptionUnit
                                         FrameTypesUnit.TBorderSet)15;
                                     rowFrame.get_Cells(2).EndPosition = l
                                         .Report.GlueToRightMargin();
-                                    rowFrame.get_Cells(1).EndPosition = (int)
+                                    rowFrame.get_Cells(0).EndPosition = (int)
                                         global::System.Math.Round(rowFrame.get_Cells(2)
                                         .EndPosition * 0.6);
-                                    rowFrame.get_Cells(0).EndPosition = rowFrame
+                                    rowFrame.get_Cells(1).EndPosition = rowFrame
                                         .get_Cells(2).EndPosition - 33;
                                     l.Report.TextPrint(labels.get_Strings(17), 1d,
                                         AuditPrint.Units.AuditPrint.CnvFontAlias((
@@ -932,7 +931,7 @@ namespace PrintRoutineDescriptionUnit
                                         .IsInternalControlForNormalRiskPanelOn(
                                         MvRoutineDescriptionViewUnit
                                         .TMvRoutineDescriptionFrame.ki.bmm, l
-                                        .Report.AppStorageUnit, routineModel))
+                                        .Report.AppStorageUnit, routineModel) && processModel != null)
                                     {
                                         int lastProcessWcgw = processModel.WcgwCount - 1;
                                         for (int processWcgwIndex = 0;
