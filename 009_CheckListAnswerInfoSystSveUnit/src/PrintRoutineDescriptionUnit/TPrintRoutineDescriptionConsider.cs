@@ -62,7 +62,7 @@ namespace PrintRoutineDescriptionUnit
 
                         // FormCount - 1 is the last index, so a list with zero forms prints no
                         // entries and goes straight to the conclusion.
-                        for (I = 0; I <= MemoList.FormCount - 1; I++)
+                        for (I = 0; MemoList != null && I <= MemoList.FormCount - 1; I++)
                         {
                             FileText = MemoList[I];
                             // The double space goes between entries only, not before the first.
