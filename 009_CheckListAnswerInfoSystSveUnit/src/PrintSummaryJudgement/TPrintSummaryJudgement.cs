@@ -21,7 +21,7 @@ namespace PrintSummaryJudgement
     /// 3.
     /// </summary>
     [TUnitName("PrintSummaryJudgement")]
-    public class TPrintSummaryJudgement : AuditPrint.TAuditMvPrintout
+    public partial class TPrintSummaryJudgement : AuditPrint.TAuditMvPrintout
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
