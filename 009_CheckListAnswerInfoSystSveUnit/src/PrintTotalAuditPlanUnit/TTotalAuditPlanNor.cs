@@ -148,7 +148,7 @@ namespace PrintTotalAuditPlanUnit
 			this.TextFieldPrint(new NaCyveviaAddressUnit.TNaCyveviaAddress("ssn"), 0, cFontSizeCaption, ReportTypesUnit.TTabAlignment.LeftAlign, false);
 			NewRow();
 			NewRow();
-			TextPrint(Borland.Vcl.Units.SysUtils.Format("Totalkonklusjon for regnskapsåret ", new object[] { CompDataUnit.TCompData.GetStartFinancialYear(this.FAppStorageUnit, 1), CompDataUnit.TCompData.GetEndFinancialYear(this.FAppStorageUnit, 1) }), 0, "H2", ReportTypesUnit.TTabAlignment.LeftAlign);
+			TextPrint(Borland.Vcl.Units.SysUtils.Format("Totalkonklusjon for regnskapsåret %s - %s", new object[] { CompDataUnit.TCompData.GetStartFinancialYear(this.FAppStorageUnit, 1), CompDataUnit.TCompData.GetEndFinancialYear(this.FAppStorageUnit, 1) }), 0, "H2", ReportTypesUnit.TTabAlignment.LeftAlign);
 			NewRow();
 			NewRow();
 		} // Header
