@@ -81,7 +81,7 @@ public class TSelectTextForm : TForm
         try
         {
             fSelectTextForm.Init(aStrList);
-            r = fSelectTextForm.ShowModal() == TModalResult.mrOk;
+            r = fSelectTextForm.ShowModal() == TModalResult.mrOk && ((TCustomListControl) fSelectTextForm.ListBox).ItemIndex >= 0;
             if (r) 
                 fSelectTextForm.GetData(out aText);
         }
