@@ -545,18 +545,22 @@ namespace TransferAnnualAccountUnit
 
                                 TLog.Msg("{C23F5F7F-73CC-4712-B8C3-92D1A57E052C}", TLogLevel.llNormal, TLogType.ltInfo, "LAuditStorageUnit.AccountsManager 2");
                                 // While local year 0 ends before the last imported year ends, the
-                                // last local year is deleted. A failed delete is swallowed. If
-                                // year 0's end date never reaches that point, this loop does not
-                                // end.
+                                // last local year is deleted. The loop stops when a delete fails
+                                // or changes neither the year count nor year 0's end date.
                                 while (context.LAuditStorageUnit.FinancialYears.get_FinancialYears(0).GetEndDate() < yearList.GetFinancialYear(yearCount - 1).GetEndDate())
                                 {
+                                    int yearsBefore = CompDataUnit.TCompData.GetFinancialYearCount(context.LAuditStorageUnit);
+                                    Borland.Delphi.TDateTime endBefore = context.LAuditStorageUnit.FinancialYears.get_FinancialYears(0).GetEndDate();
                                     try
                                     {
                                         context.LAuditStorageUnit.FinancialYears.DeleteLastFinancialYear();
                                     }
                                     catch
                                     {
+                                        break;
                                     }
+                                    if (CompDataUnit.TCompData.GetFinancialYearCount(context.LAuditStorageUnit) == yearsBefore && context.LAuditStorageUnit.FinancialYears.get_FinancialYears(0).GetEndDate() == endBefore)
+                                        break;
                                 }
 
                                 TLog.Msg("{150EC30E-9A23-442C-B65C-8E52153BD05E}", TLogLevel.llNormal, TLogType.ltInfo, "LAuditStorageUnit.AccountsManager 3");
