@@ -307,7 +307,7 @@ namespace AvvikRB
 								StatusListSection2.Add("1UttR");
 								StatusListSection2.Add("Inga uttalanden görs");
 								StatusListSection2.Add("1UttRattvisande");
-								StatusListSection2.Add("Som en följd av hur betydelsefullt det förhållande som beskrivs i avsnittet \"DEL 1 GRUND RUBRIK\" är kan " + strJag_Vi + " inte uttala " + strMig_Oss + " om huruvida årsredovisningen upprättats i enlighet med årsredovisningslagen, eller om den ger en rättvisande bild  av " + strMbKc2 + " finansiella ställning per den " + txtYearEndDate.Text + " eller av dess finansiella resultat för året enligt årsredovisningslagen. Jag kan heller inte uttala mig om huruvida förvaltningsberättelsen är förenlig med årsredovisningens övriga delar.");
+								StatusListSection2.Add("Som en följd av hur betydelsefullt det förhållande som beskrivs i avsnittet \"DEL 1 GRUND RUBRIK\" är kan " + strJag_Vi + " inte uttala " + strMig_Oss + " om huruvida årsredovisningen upprättats i enlighet med årsredovisningslagen, eller om den ger en rättvisande bild  av " + strMbKc2 + " finansiella ställning per den " + txtYearEndDate.Text + " eller av " + strDess_Dessas + " finansiella resultat för året enligt årsredovisningslagen. " + strVersalJag_Vi + " kan heller inte uttala " + strMig_Oss + " om huruvida förvaltningsberättelsen är förenlig med årsredovisningens övriga delar.");
 								StatusListSection2.Add("1UttFaststallande");
 								StatusListSection2.Add("Som en följd av det förhållande som beskrivs i avsnittet \"DEL 1 GRUND RUBRIK\" kan " + strJag_Vi + " varken till- eller avstyrka att bolagsstämman fastställer resultaträkningen och balansräkningen" + strMbKc3 + ".");
 
