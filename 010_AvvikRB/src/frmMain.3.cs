@@ -360,7 +360,7 @@ namespace AvvikRB
                     text = "";
                     if (section2_del1_uttalanden_rubrik_arraylist[i].ToString() == "Uttalanden")
                     {
-                        if (i == section2_del1_uttalanden_rubrik_arraylist.Count - 1) text += " respektive uttalanden";
+                        if (i == section2_del1_uttalanden_rubrik_arraylist.Count - 1) text += " respektive uttalande";
                         else if (section2_del1_uttalanden_rubrik_arraylist[i].ToString() == "Uttalande med reservation")
                         {
                             if (i == section2_del1_uttalanden_rubrik_arraylist.Count - 1) text += " respektive uttalande med reservation";
@@ -802,16 +802,17 @@ namespace AvvikRB
                 // respektive uttalanden" becomes "... respektive mina uttalanden".
                 if (del2_uttalanden_rubrik.Contains("respektive uttalanden"))
                     innehallet = del2_uttalanden_rubrik.Insert(del2_uttalanden_rubrik.Length - 11, " " + strMina_Våra);
-                // Same as above for a heading ending in " uttalande": Length - 10 is the space
-                // before the 9-letter word.
+                // Singular case: as in Del 1, the offset puts the possessive just after the
+                // 10-letter word "respektive".
                 if (del2_uttalanden_rubrik.Contains("respektive uttalande") && !del2_uttalanden_rubrik.Contains("respektive uttalanden"))
-                    innehallet = del2_uttalanden_rubrik.Insert(del2_uttalanden_rubrik.Length - 10, " " + strMitt_Vårt);
+                    innehallet = del2_uttalanden_rubrik.Insert(del2_uttalanden_rubrik.IndexOf("respektive uttalande") + 10, " " + strMitt_Vårt);
 
                 if (wordList[0][wordList[0].Length - 1] == 'n')
                     del2_prolog = del2_prolog + strMina_Våra + " " + innehallet.ToLower() + ".";
                 else
                     del2_prolog = del2_prolog + strMitt_Vårt + " " + innehallet.ToLower() + ".";
             }
+            else del2_prolog = "";
 
             // This check runs even when the block above was skipped. A Del 2 prolog that mentions
             // "inget uttalande görs" is cleared, because no evidence sentence is given for an
