@@ -231,6 +231,10 @@ namespace ConvertMdbToSqlite
                         // Booleans are written as the quoted text '1' or '0'.
                         value = (bool)p ? "'1'" : "'0'";
                     }
+                    else if(p is DBNull)
+                    {
+                        value = "NULL";
+                    }
                     else
                     {
                         // Single quotes are doubled, so O'Neil is written as 'O''Neil'. The
