@@ -9,6 +9,7 @@ namespace ConvertMdbToSqlite
     public class SqliteHelper
     {
         private SQLiteConnection _conn;
+        private readonly HashSet<string> _indexNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
 
         public SqliteHelper(string filename, bool create)
@@ -316,7 +317,10 @@ namespace ConvertMdbToSqlite
 
                 // IF NOT EXISTS skips an index name that already exists in the SQLite file instead
                 // of failing.
-                var sql = $"CREATE {uniqueString}INDEX IF NOT EXISTS {(string)r.ItemArray[5]} on {table}({cols})";
+                // SQLite index names are database-wide, so a name another table's index already
+                // took gets the table name before it; every other index keeps its own name.
+                var name = _indexNames.Add((string)r.ItemArray[5]) ? (string)r.ItemArray[5] : table + "_" + (string)r.ItemArray[5];
+                var sql = $"CREATE {uniqueString}INDEX IF NOT EXISTS {name} on {table}({cols})";
                 ExecuteCommand(sql);
             }
         }
