@@ -277,12 +277,11 @@ namespace DevExpress.Garsator.Accordion {
 			IsMouseOverHeader = false;
 		}
 		/// <summary>
-		/// Assumes an accordion is present. GetAccordion() returns null when there is no view, and
-		/// this call would then throw.
+		/// GetAccordion() returns null when there is no view, and the key is then left unhandled.
 		/// </summary>
 		protected override void OnKeyDown(KeyEventArgs e) {
 			if(!e.Handled)
-				e.Handled = GetAccordion().HandleKey(this, e.Key);
+				e.Handled = GetAccordion().Return(x => x.HandleKey(this, e.Key), () => false);
 			base.OnKeyDown(e);
 		}
 		protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e) {
@@ -704,8 +703,8 @@ namespace DevExpress.Garsator.Accordion {
 		}
 		internal bool AllowFiltering() {
 			AccordionControl accordion = GetAccordion();
-			// The accordion is dereferenced before the null test on the next line, so the
-			// "accordion == null" branch can never be reached without an exception first.
+			// With no accordion, filtering is allowed.
+			if(accordion == null) return true;
 			object item = accordion.IsUnboundMode() ? this : AccordionHelper.GetItemFromContainer(this);
 			// Filtering applies to every item in the Standard view. In other views it applies only
 			// to items inside the tree of the selected root item.
