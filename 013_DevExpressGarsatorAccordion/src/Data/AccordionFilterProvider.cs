@@ -38,6 +38,8 @@ namespace DevExpress.Garsator.Accordion.Data {
 			return FilterPredicate == null || FilterPredicate(filterProvider);
 		}
 		Func<object, bool> GetFilterPredicate(CriteriaOperator filterCriteria) {
+			if(ReferenceEquals(filterCriteria, null))
+				return null;
 			return CriteriaCompiler.ToUntypedPredicate(filterCriteria, CriteriaCompilerDescriptor.Get<AccordionFilterPropertyProvider>());
 		}
 		void OnFilterPredicateChanged() {
