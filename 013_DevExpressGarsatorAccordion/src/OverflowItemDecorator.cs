@@ -80,7 +80,8 @@ namespace DevExpress.Garsator.Accordion {
 			this.hidePeekFormTimer.Stop();
 			// The container's tooltip is suppressed while hovering so it does not compete with the
 			// peek form, and CloseFlyout restores it.
-			storedToolTip = decoratorContainer.ToolTip;
+			if (decoratorContainer.ToolTip != null)
+				storedToolTip = decoratorContainer.ToolTip;
 			decoratorContainer.SetCurrentValue(FrameworkElement.ToolTipProperty, null);
 			if (!isFlyoutOpen) {
 				this.showPeekFormTimer.Interval = TimeSpan.FromMilliseconds(AccordionControl.GetPeekFormShowDelay(this.Accordion));
