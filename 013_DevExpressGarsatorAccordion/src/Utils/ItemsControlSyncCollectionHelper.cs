@@ -50,7 +50,7 @@ namespace DevExpress.Garsator.Accordion.Utils {
             syncLocker.DoLockedAction(() => {
                 // A virtualizing control is never mirrored, so in that case the collection stays
                 // as it was built at construction.
-                if(isUnboundMode || isVirtualizing)
+                if(isUnboundMode || (isVirtualizing && sender != null))
                     return;
                 SyncCollectionHelper.SyncCollection(e, collection, itemsControl.Items, item => item, null, null, null);
                 UpdateBindableItemsCallback.Do(x => x());
