@@ -8,14 +8,14 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 	public sealed class ContextMenuResources :DependencyObject {
 
 	    public static readonly DependencyProperty MenuBackgroudColorProperty =
-	    	DependencyProperty.Register("MenuBackgroudColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+	    	DependencyProperty.Register("MenuBackgroudColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 		 
 		public System.Windows.Media.Color  MenuBackgroudColor {
 		    get { return (System.Windows.Media.Color)GetValue(MenuBackgroudColorProperty); }
 		    set { SetValue(MenuBackgroudColorProperty, value); }
 	    }
         public static readonly DependencyProperty MenuItemGlyphColorProperty =
-            DependencyProperty.Register("MenuItemGlyphColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+            DependencyProperty.Register("MenuItemGlyphColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 
         public System.Windows.Media.Color MenuItemGlyphColor {
             get { return (System.Windows.Media.Color)GetValue(MenuItemGlyphColorProperty); }
@@ -23,7 +23,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
         }
 
         public static readonly DependencyProperty MenuItemColorProperty =
-	    	DependencyProperty.Register("MenuItemColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+	    	DependencyProperty.Register("MenuItemColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 		 
 		public System.Windows.Media.Color  MenuItemColor {
 		    get { return (System.Windows.Media.Color)GetValue(MenuItemColorProperty); }
@@ -31,7 +31,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 	    }
 
 		public static readonly DependencyProperty MenuItemHoverColorProperty =
-			DependencyProperty.Register("MenuItemHoverColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+			DependencyProperty.Register("MenuItemHoverColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 
 		public System.Windows.Media.Color MenuItemHoverColor {
 			get { return (System.Windows.Media.Color)GetValue(MenuItemHoverColorProperty); }
@@ -39,7 +39,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 		}
         
 		public static readonly DependencyProperty MenuItemDisabledColorProperty =
-			DependencyProperty.Register("MenuItemDisabledColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+			DependencyProperty.Register("MenuItemDisabledColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 
 		public System.Windows.Media.Color MenuItemDisabledColor {
 			get { return (System.Windows.Media.Color)GetValue(MenuItemDisabledColorProperty); }
@@ -110,7 +110,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
         /// Kept as a Color rather than a Brush, like the other colour entries here.
         /// </summary>
         public static readonly DependencyProperty MenuItemForegroundProperty =
-	    	DependencyProperty.Register("MenuItemForeground", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+	    	DependencyProperty.Register("MenuItemForeground", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 		 
 		public System.Windows.Media.Color  MenuItemForeground {
 		    get { return (System.Windows.Media.Color)GetValue(MenuItemForegroundProperty); }
@@ -118,7 +118,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 	    }
 
 		public static readonly DependencyProperty MenuSeparatorColorProperty =
-				DependencyProperty.Register("MenuSeparatorColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(null));
+				DependencyProperty.Register("MenuSeparatorColor", typeof(System.Windows.Media.Color), typeof(ContextMenuResources), new PropertyMetadata(default(System.Windows.Media.Color)));
 
 		public System.Windows.Media.Color MenuSeparatorColor {
 			get { return (System.Windows.Media.Color)GetValue(MenuSeparatorColorProperty); }
