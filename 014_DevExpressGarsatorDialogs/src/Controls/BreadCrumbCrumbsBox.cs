@@ -121,6 +121,8 @@ namespace DevExpress.Garsator.Dialogs.Controls {
             /// </summary>
             private void OnCollapsedCrumbsCountChanged() {
                 sourceLocker.DoIfNotLocked(() => {
+                    if(RootNode == null)
+                        return;
                     BreadCrumbNode[] nodes = BreadCrumbs.ToArray();
 
                     List<BreadCrumbNode> collapsedNodes = new List<BreadCrumbNode>();
