@@ -48,7 +48,7 @@ namespace DevExpress.Garsator.Dialogs {
             base.SearchTextChanged(oldValue, newValue);
             // The lock stops the loop: text pushed in from the navigation controller sets
             // SearchText, which lands here and would otherwise start the same search again.
-            searchLocker.DoIfNotLocked(() =>
+            searchLocker.DoLockedActionIfNotLocked(() =>
                 ShellModel.Do(x => x.NavigationController.Search(newValue))
             );
         }
