@@ -159,9 +159,9 @@ namespace DevExpress.Garsator.Dialogs {
             e.OldSourceItem.Do(x => ((IShellObjectFolder)x).Dispose());
         }
         void OnBreadCrumbPathBoxSourceChanged(object sender, BreadCrumbPathBoxSourceChangedEventArgs e) {
-            // The new source, not the old one, is passed in; nothing happens unless it supports
-            // disposing its items.
-            DisposeChildrenDataSource(e.NewSource as ISupportDisposeItemsCollection<IShellObjectFolder>);
+            // The replaced source is released; nothing happens unless it supports disposing its
+            // items.
+            DisposeChildrenDataSource(e.OldSource as ISupportDisposeItemsCollection<IShellObjectFolder>);
         }
 
         void OnWrongPathTyped(object sender, BreadCrumbWrongPathEventArgs e) {
@@ -198,7 +198,7 @@ namespace DevExpress.Garsator.Dialogs {
         public void Dispose() {
             // Clearing the current item first lets the breadcrumb release the folder it holds
             // before the child controls and the controller are let go.
-            BreadCrumbControl.CurrentItem = null;
+            BreadCrumbControl.Do(x => x.CurrentItem = null);
             SearchControl.Do(x => x.Dispose());
             this.ViewModeChooser.Do(x => x.Dispose());
             // Setting null runs OnDialogControllerChanged, which unhooks the shell model's folder

@@ -7,9 +7,9 @@ using System.Windows;
 
 namespace DevExpress.Garsator.Dialogs.Controls {
     public class BreadCrumbPathBoxSourceChangedEventArgs : EventArgs {
-        public BreadCrumbPathBoxSourceChangedEventArgs(object newSource) {
-            NewSource = newSource;
+        public BreadCrumbPathBoxSourceChangedEventArgs(object oldSource) {
+            OldSource = oldSource;
         }
-        public object NewSource { get; private set; }
+        public object OldSource { get; private set; }
     }
 }
