@@ -53,6 +53,8 @@ namespace DgdXbrlHiddenFieldFormUnit
 
         public void TaxonomyComboBoxChange(object Sender)
         {
+            if ((Sender == TaxonomyComboBox) && (XbrlDefinitionView.ValueDefinition != null))
+                SaveFields();
             InitFields();
         }
 
@@ -65,6 +67,8 @@ namespace DgdXbrlHiddenFieldFormUnit
         public void SelectElementButtonClick(object Sender)
         {
             TXbrlProject.TProjectTaxonomy tax = GetCurrentTaxonomy();
+            if (tax == null)
+                return;
             // The last argument is true on the value-definitions tab.
             TXbrlExportElementSetting NewSetting = TXbrlExportElementSettingsForm.Execute(tax.ExportSettings, OnValueElementValidation, (TabControl.TabIndex == 1));
             if (NewSetting != null)
