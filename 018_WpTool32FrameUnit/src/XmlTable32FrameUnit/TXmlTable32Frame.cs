@@ -167,6 +167,10 @@ namespace XmlTable32FrameUnit
 			if (!Disposed_)
 			{
 				FDocGenIsInitialized = false;
+				if (FStyleManager != null)
+				{
+					FStyleManager.RemoveObserver(DGDStyleEvent);
+				}
 				FHelper.Close();
 				base.Destroy();
 				Disposed_ = true;
