@@ -66,9 +66,7 @@ namespace dotNetHttph
         {
             HttpMethod method = new HttpMethod(verb);
             // A new token is fetched for every request, so each call costs two round trips; the
-            // header lives on the shared client, so concurrent calls overwrite each other's token.
-            _bvClient.DefaultRequestHeaders.Authorization =
-                new AuthenticationHeaderValue("Bearer", GetBVToken());
+            // header is set on each request message, not on the shared client.
 
             //Por default somente os verbos Post e Put possuem conteúdo.
             HttpRequestMessage request = new HttpRequestMessage(method, resource)
@@ -77,6 +75,8 @@ namespace dotNetHttph
                     new StringContent(requestContent, Encoding.UTF8, _contentType) :
                     null
             };
+            request.Headers.Authorization =
+                new AuthenticationHeaderValue("Bearer", GetBVToken());
             // Blocks on the async call with .Result, so failures surface as AggregateException and
             // a synchronization context can deadlock.
             HttpResponseMessage response = _bvClient.SendAsync(request).Result;
