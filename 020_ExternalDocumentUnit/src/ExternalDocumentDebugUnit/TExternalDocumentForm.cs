@@ -93,7 +93,8 @@ namespace ExternalDocumentDebugUnit
             PrintButton.Enabled = D.CanOpen();
             if(D.MetaData != null)
             {
-                MetaDataEdit.Text = D.MetaData.GetDocumentElement().GetText();
+                Borland.Vcl.IXMLNode info = D.MetaData.GetDocumentElement().GetChildNodes().FindNode("info");
+                MetaDataEdit.Text = info != null ? info.GetText() : "";
             }
             else MetaDataEdit.Clear();
         }
@@ -122,9 +123,10 @@ namespace ExternalDocumentDebugUnit
                     "Type the filename to store data in", 
                     ref FileName))
                 {
-                    // Assumes the selected document has metadata; documents added with an empty
-                    // edit box were added without it.
-                    D.MetaData.SaveToFile(FileName);     
+                    // Documents added with an empty edit box were added without metadata, so
+                    // there is nothing to save for them.
+                    if(D.MetaData != null)
+                        D.MetaData.SaveToFile(FileName);     
                 }
             }
         }
