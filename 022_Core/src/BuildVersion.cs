@@ -136,7 +136,7 @@ namespace Core
 
         public BuildVersionCompareResult Compare(string version)
         {
-            BuildVersion v = new BuildVersion();
+            BuildVersion v = new BuildVersion(-1, -1, -1, -1);
             v.Parse(version);
             return Compare(v);
         }
