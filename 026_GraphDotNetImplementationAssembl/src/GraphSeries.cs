@@ -40,9 +40,9 @@ namespace GraphDotNetImplementationAssembly
 			// Source is assumed to be a GraphSeries; any other TSerie gives a null reference.
 			GraphSeries source = SourceSerie as GraphSeries;
 			Opacity = source.Opacity;
-			// YData gets a fresh array copy, so the two series do not share values.
-			YData = new double[source.YData.Length];
-			source.YData.CopyTo(YData, 0);
+			// YData gets a fresh array copy when set, so the two series do not share values.
+			YData = source.YData == null ? null : new double[source.YData.Length];
+			if (YData != null) source.YData.CopyTo(YData, 0);
 			AxisX = source.AxisX;
 			AxisY = source.AxisY;
 			SymbolStrokeThickness = source.SymbolStrokeThickness;
@@ -95,7 +95,7 @@ namespace GraphDotNetImplementationAssembly
 		}
 		protected override void Assign(TSerie SourceSerie)
 		{
-			// Base Assign copies YData, which throws when the source YData is null, as the
+			// Base Assign copies YData, keeping it null when the source YData is null, as the
 			// constructor leaves it.
 			base.Assign(SourceSerie);
 			GraphSeriesCandle source = SourceSerie as GraphSeriesCandle;
