@@ -28,11 +28,11 @@ namespace C1.WPF.C1Chart
                         // get previous points
                         int n1 = origVals.Length;
                         Point[] pts1 = new Point[n1];
+                        _inverted = br.Inverted;
 
                         for (int i = 0; i < n1; i++)
                         {
-                            // _inverted here still holds the value from the previous Render,
-                            // because it is updated only below.
+                            // _inverted holds the current orientation of the renderer.
                             if (_inverted)
                                 pts1[i] = new Point(rc.ConvertX(origVals[i]), _pts[i].Y);
                             else
