@@ -73,7 +73,7 @@ namespace C1.WPF.C1Chart
             if (ptss == null || origins == null || ptss.Length != origins.Length)
                 return MeshInfo.Empty;
             double tx = 0.0;
-            double txx = 1.0 / (n - 1);
+            double txx = 1.0 / n;
             for (int j = 0; j < n; j++)
             {
                 Point3D pt1 = ptss[j * 2];
@@ -108,7 +108,7 @@ namespace C1.WPF.C1Chart
             if (n < 1)
                 return MeshInfo.Empty;
             double tx = 0.0;
-            double txx = 1.0 / (n - 1);
+            double txx = 1.0 / n;
             for (int k = 0; k < n; k++)
             {
                 Point3D pt0 = ptss[k * 4];
