@@ -480,7 +480,7 @@ namespace C1.WPF.C1Chart
                             {
                                 // Only Z-axis labels hide when they would stick out of the plane;
                                 // other axes leave them visible.
-                                if (x - 2 * offset < 0 || x + 2 * offset > this.Width)
+                                if (x - offset < 0 || x + offset > this.Width)
                                 {
                                     vis = System.Windows.Visibility.Collapsed;
                                 }
