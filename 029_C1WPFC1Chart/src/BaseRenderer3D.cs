@@ -213,14 +213,14 @@ namespace C1.WPF.C1Chart
                 else
                 {
                     // Separate rows: with 2 series and 6 points, X becomes 3. With 4 series and 2
-                    // points, Z becomes 0.5.
+                    // points, Z becomes 2.
                     if (x < y)
                     {
                         return new Size3D(Math.Min(maxratio, y / x), 1, 1);
                     }
                     else
                     {
-                        return new Size3D(1, 1, Math.Min(maxratio, y / x));
+                        return new Size3D(1, 1, Math.Min(maxratio, x / y));
                     }
                 }
             }
@@ -674,9 +674,9 @@ namespace C1.WPF.C1Chart
                         if (IsStacked)
                         {
                             double vl = vals[0, np];
-                            if (double.IsNaN(sy))
+                            if (double.IsNaN(vl))
                             {
-                                sy = 0;
+                                vl = 0;
                             }
                             double vp = vl >= 0 ? sp[np] : sn[np];
                             double vq = vl >= 0 ? sp[np] + vl : sn[np] + vl;
@@ -699,11 +699,11 @@ namespace C1.WPF.C1Chart
                             }
                             if (vl >= 0)
                             {
-                                sp[np] += vals[0, np];
+                                sp[np] += vl;
                             }
                             else
                             {
-                                sn[np] += vals[0, np];
+                                sn[np] += vl;
                             }
                         }
                         // Rect3D rejects negative sizes, so a downward element is described from
