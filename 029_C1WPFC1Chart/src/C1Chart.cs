@@ -865,6 +865,7 @@ namespace C1.WPF.C1Chart
                 if (resetNotify)
                 {
                     ds.notify = false;
+                    ds.DataContext = null;
                     ds.notify = true;
                 }
                 // Every series is handed to the renderer, bound or not.
