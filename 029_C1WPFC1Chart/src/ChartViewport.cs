@@ -161,11 +161,18 @@ namespace C1.WPF.C1Chart
             InitCamera();
             Children.Clear();
             Model.Children.Clear();
-            // Assumes the logical parent is a C1Chart; the forced rebuild is what repopulates the
-            // cleared children.
+            // The owning chart is the logical parent or, once hosted in the canvas, the chart of
+            // the view; the forced rebuild is what repopulates the cleared children.
             var ch = Parent as C1Chart;
-            ch.forceRebuild = true;
-            ch.InvalidateVisual();
+            if (ch == null && View != null && View.ChartView != null)
+            {
+                ch = View.ChartView.Chart;
+            }
+            if (ch != null)
+            {
+                ch.forceRebuild = true;
+                ch.InvalidateVisual();
+            }
         }
 
         /// <summary>
