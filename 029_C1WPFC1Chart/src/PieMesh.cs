@@ -110,10 +110,10 @@ namespace C1.WPF.C1Chart
                     outp[io++] = new Point3D(center.X, center.Y, center.Z - z);
                     outp[io++] = new Point3D(center.X, center.Y, center.Z + z);
                 }
-                else if (i == nparts - 2)
+                if (i == nparts - 2)
                 {
-                    // End face at the last rim point. It is reached only when nparts is at least
-                    // 3, because with 2 the single wedge takes the start branch.
+                    // End face at the last rim point. With nparts 2 the single wedge builds both
+                    // the start face and this one.
                     outp[io++] = pts[ip++] = new Point3D(x2, y2, center.Z - z);
                     outp[io++] = pts[ip++] = new Point3D(center.X, center.Y, center.Z - z);
                     pts[ip++] = new Point3D(x2, y2, center.Z + z);
@@ -286,7 +286,7 @@ namespace C1.WPF.C1Chart
                         pts[ip++] = new Point3D(center.X + rr * Math.Cos(ta), center.Y + rr * Math.Sin(ta), zzz);
                     }
                 }
-                else if (i == nparts - 2)
+                if (i == nparts - 2)
                 {
                     // End face at the last rim point, built like the start face but with each
                     // triangle's vertex order reversed, so it winds the opposite way.
