@@ -48,7 +48,7 @@ namespace C1.WPF.C1Chart
 		{
 			return new Transform3DGroup
 			{
-				Children = { _transformBack, base.TransformCenter(sx, sy, sz) }
+				Children = { _transformBack, base.TransformCenterBack(sx, sy, sz) }
 			};
 		}
 
