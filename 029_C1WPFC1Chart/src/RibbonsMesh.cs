@@ -60,7 +60,7 @@ namespace C1.WPF.C1Chart
             MeshInfo mesh = new MeshInfo();
             int n = pts.Length / 2;
             double tx = 0.0;
-            double txx = 1.0 / (n - 1);
+            double txx = 1.0 / n;
             for (int i = 0; i < n; i++)
             {
                 Point3D pt1 = pts[2 * i];
