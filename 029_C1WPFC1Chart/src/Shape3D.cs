@@ -25,7 +25,12 @@ namespace C1.WPF.C1Chart
             get
             {
                 if (_mi.IsEmpty && !_sz.IsEmpty)
+                {
                     _mi = CreateMeshInfo();
+                    // The transform is applied once, when the cached MeshInfo is rebuilt.
+                    if (!Transform.IsIdentity)
+                        _mi.Transform(Transform);
+                }
                 return _mi;
             }
         }
@@ -45,10 +50,6 @@ namespace C1.WPF.C1Chart
                 MeshInfo mi = MeshInfo;
                 if (!mi.IsEmpty)
                 {
-                    // Note that the transform is applied to the cached MeshInfo itself, so each
-                    // access to Geometry may apply it again.
-                    if(!Transform.IsIdentity)
-                        mi.Transform(Transform);
                     return mi.CreateMesh();
                 }
 				return null;
@@ -76,6 +77,7 @@ namespace C1.WPF.C1Chart
         {
             this._loc = rc.Bounds.Location;
             this._sz = rc.Bounds.Size;
+            this._mi.IsEmpty = true;
 
             Renderer3D rn = rc.Renderer as Renderer3D;
             Point3D center = this.Center;
@@ -110,8 +112,8 @@ namespace C1.WPF.C1Chart
                         // When part of the bar overlaps the view along its value axis, the centre
                         // is moved into the middle of the view, so the Contains test below checks
                         // only the other axes.
-                        if (_loc.X + _sz.X >= vml.Y && _loc.X < vml.Y + vms.Y)
-                            center.X = vml.Y + 0.5 * vms.Y;
+                        if (_loc.X + _sz.X >= vml.X && _loc.X < vml.X + vms.X)
+                            center.X = vml.X + 0.5 * vms.X;
                     }
                     else if (_loc.Y + _sz.Y >= vml.Y && _loc.Y < vml.Y + vms.Y)
                         center.Y = vml.Y + 0.5 * vms.Y;
