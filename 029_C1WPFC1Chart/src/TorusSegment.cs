@@ -43,7 +43,7 @@ namespace C1.WPF.C1Chart
 		{
 			return new Transform3DGroup
 			{
-				Children = { _transformBack, base.TransformCenter(sx, sy, sz) }
+				Children = { _transformBack, base.TransformCenterBack(sx, sy, sz) }
 			};
 		}
 
@@ -157,7 +157,7 @@ namespace C1.WPF.C1Chart
 						geometry.Normals.Add(norm);
 						geometry.Normals.Add(norm);
 					}
-					else if (i == n - 2)
+					if (i == n - 2)
 					{
 						Point3D p3 = new Point3D(x3, y3, z3);
 						Point3D p4 = new Point3D(x4, y4, z4);
