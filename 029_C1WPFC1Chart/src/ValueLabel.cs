@@ -31,6 +31,7 @@ namespace C1.WPF.C1Chart
         internal ValueLabel(double val, object s, AxisPlane axis, int index)
         {
             _axis = axis;
+            _index = index;
             
             _elem = axis.CreateAnno(val, s);
             if (_elem != null)
@@ -61,8 +62,8 @@ namespace C1.WPF.C1Chart
 
         int _index = -1;
         /// <summary>
-        /// _index stays -1 because the constructor never stores its index argument; -1 % 2 is -1 in
-        /// C#, so Text1 and Text2 both return "".
+        /// _index holds the constructor's index argument; an even index shows the text in Text1,
+        /// an odd index in Text2.
         /// </summary>
         public string Text1
         {
