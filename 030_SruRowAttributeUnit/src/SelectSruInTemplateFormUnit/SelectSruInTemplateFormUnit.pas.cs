@@ -211,9 +211,12 @@ namespace SelectSruInTemplateFormUnit
 				DialogForm.FStorageUnit = storageUnit;
 				
 				bool Result = DialogForm.ShowModal() == Borland.Vcl.Units.Controls.mrOk;
-				// This runs for every modal result, not only OK, so the caller's list is updated
-				// before the result is returned.
-				DialogForm.GetData(aSruDataList, aIsRow);
+				// This runs only for OK, so the caller's list is updated before the result is
+				// returned.
+				if( Result )
+				{
+					DialogForm.GetData(aSruDataList, aIsRow);
+				}
 				return Result;
 			}
 			finally
