@@ -368,11 +368,11 @@ namespace SruSiaManagerUnit
             }
             if (FEvent == null)
             {
-                // Returns the first entry in sorted order for the company type whose date is 0 or
+                // Returns the last entry in sorted order for the company type whose date is 0 or
                 // earlier than aDate. For example, with entries dated 2019-12-31 and 2020-12-31
-                // and aDate 2021-06-30, the earlier-sorted 2019 entry is returned because it is
+                // and aDate 2021-06-30, the later-sorted 2020 entry is returned because it is
                 // checked first.
-                for (int aIndex = 0; aIndex < FModelDataList.Count; aIndex++)
+                for (int aIndex = FModelDataList.Count - 1; aIndex >= 0; aIndex--)
                 {
                     TModelData tModelData = (TModelData)FModelDataList[aIndex];
                     if (tModelData.CompanyType == aCompanyType)
