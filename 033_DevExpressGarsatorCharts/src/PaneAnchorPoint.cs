@@ -242,7 +242,7 @@ namespace DevExpress.Garsator.Charts {
                 // X axis position is measured up from the bottom. The offsets follow the screen
                 // axes, not the chart axes.
                 if (ActualPane.Rotated)
-                    return new Point(yPos + offsetY, ActualPane.Viewport.Height - xPos + offsetX);
+                    return new Point(yPos + offsetX, ActualPane.Viewport.Height - xPos + offsetY);
                 else {
                     // Screen Y grows downward while axis values grow upward, so the position is
                     // flipped against the viewport height. For example, with a height of 300 and
