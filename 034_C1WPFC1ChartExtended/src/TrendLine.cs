@@ -186,12 +186,13 @@ namespace C1.WPF.C1Chart.Extended
         // returns line parallel to the axis for all Fit Types except Polynom, Exponent, Logarithmic, Power and Fourier
         private double[,] ProcessValuesSimple(double[,] values)
         {
-            // NaN values are not filtered here, so every point counts toward the min, max and
+            // NaN values never pass the min and max comparisons and are left out of the
             // averages.
             int count0 = values.GetLength(1);
             double minX = double.MaxValue, maxX = double.MinValue;
             double minY = double.MaxValue, maxY = double.MinValue;
             double avgX = 0, avgY = 0;
+            int countX = 0, countY = 0;
             
 
             for (int j = 0; j < count0; j ++ )
@@ -199,16 +200,16 @@ namespace C1.WPF.C1Chart.Extended
                 double val = values[1, j];
                 if (val < minX) minX = val;
                 if (val > maxX) maxX = val;
-                avgX += val;
+                if (!double.IsNaN(val)) { avgX += val; countX++; }
 
                 val = values[0, j];
                 if (val < minY) minY = val;
                 if (val > maxY) maxY = val;
-                avgY += val;
+                if (!double.IsNaN(val)) { avgY += val; countY++; }
             }
-            // With no points the sums are divided by zero, so both averages are NaN.
-            avgX /= count0;
-            avgY /= count0;
+            // With no valid values the sums are divided by zero, so the averages are NaN.
+            avgX /= countX;
+            avgY /= countY;
 
             // Column 0 and column 1 are the two ends of the line. Vertical lines run from minY to
             // maxY, and horizontal lines run from minX to maxX.
