@@ -208,7 +208,15 @@ namespace Attrarr
 					case TOpenType.otRead:
 						FFS = new TFileStream(text, (ushort)0);
 						FileIsOpen = true;
-						ReadAllFields();
+						try
+						{
+							ReadAllFields();
+						}
+						catch
+						{
+							CloseAttrArrFile();
+							throw;
+						}
 						if (Attrarr.Units.Attrarr.DebugOutPut)
 						{
 							Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(DebugFileHandle);
