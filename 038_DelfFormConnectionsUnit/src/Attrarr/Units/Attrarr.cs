@@ -95,6 +95,8 @@ namespace Attrarr.Units
                         {
                             Info = new TSRUInfoClass();
                             Info.SRUInfo = Rec;
+                            Rec.FormID = null;
+                            Rec.SruFormatType = new Borland.Delphi.ShortString();
                             StringList.AddObject(Borland.Vcl.Units.SysUtils.IntToStr(Rec.SruCode), Info);
                         }
                         while (ReadSRURec(Stream, ref Rec) && ShortStringToString(Rec.FormID) == FormName);
@@ -134,12 +136,12 @@ namespace Attrarr.Units
             }
             // A leading non-digit returns int.MaxValue, so an identifier with no number sorts
             // after any numbered one.
-            if (Value[0] > '9')
+            if (Value[0] < '0' || Value[0] > '9')
             {
                 return int.MaxValue;
             }
             int Index = 0;
-            while (Index < Value.Length && Value[Index] <= '9')
+            while (Index < Value.Length && Value[Index] >= '0' && Value[Index] <= '9')
             {
                 Index++;
             }
