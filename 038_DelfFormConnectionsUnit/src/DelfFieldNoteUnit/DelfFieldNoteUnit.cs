@@ -244,11 +244,11 @@ namespace DelfFieldNoteUnit
 						stop++;
 						do 
 						{
-							FieldNote = (FieldNoteUnit.IFieldNote)new TDelfFieldNote(((Borland.Vcl.TStrings)StrList).get_Strings(i));
 							// A tuple that fails to parse or address is skipped silently, so one
 							// bad note does not stop the others from loading.
 							try
 							{
+								FieldNote = (FieldNoteUnit.IFieldNote)new TDelfFieldNote(((Borland.Vcl.TStrings)StrList).get_Strings(i));
 								TempFieldNote = (TDelfFieldNote)(object)FieldNote.GetInstance();
 								TempFieldNote.Address = TDelfAddressFactory.New(Package, RootId, FormId, Instance, "sid" + Borland.Vcl.Units.SysUtils.IntToStr(PageIndex), "", "", -1, "F" + Borland.Vcl.Units.SysUtils.IntToStr(TempFieldNote.FieldNo), "value", true);
 								this.Add(FieldNote);
@@ -490,7 +490,7 @@ namespace DelfFieldNoteUnit
 						{
 							Result = Result + ",";
 						}
-						string ValueStr = Borland.Delphi.Units.System.FloatToStr((double)this.get_Items(i).Value);
+						string ValueStr = ((double)this.get_Items(i).Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
 						Result = Result + EscapeNumExprText(this.get_Items(i).Text) + "," + ValueStr;
 					}
 					i++;
