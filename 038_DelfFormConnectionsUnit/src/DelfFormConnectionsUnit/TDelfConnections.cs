@@ -685,7 +685,7 @@ namespace DelfFormConnectionsUnit
                             obj4 = null;
                             if (obj2.BinDataList.get_Items(num).Meta.BinPath.NewExtendWithAttribute("value", out obj4))
                             {
-                                encodedAttribute = TDelfAttributes.GetEncodedAttribute(TDelfAddressFactory.New(obj3, true));
+                                encodedAttribute = TDelfAttributes.GetEncodedAttribute(TDelfAddressFactory.New(obj4, true));
                                 str2 = TEncodedParser.RemoveListSyntax(encodedAttribute);
                                 if (!string.IsNullOrEmpty(str2))
                                 {
