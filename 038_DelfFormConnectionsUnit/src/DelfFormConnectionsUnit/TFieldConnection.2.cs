@@ -1,7 +1,7 @@
 namespace DelfFormConnectionsUnit {
     /// <summary>
-    /// Declares no fields or methods, so instances hold no data of their own.
+    /// This part declares no fields or methods of its own.
     /// </summary>
-    public class TFieldConnection {
+    public partial class TFieldConnection {
     }
 }
