@@ -5,7 +5,7 @@ namespace ModelManagerExtFuncUnit
     /// <summary>
     /// Holds the question-muting callback whose signature matches the model manager's ask hooks.
     /// </summary>
-    public class TAskFuncExternalFunction
+    public partial class TAskFuncExternalFunction
     {
         /// <summary>
         /// Always returns false, so no question is ever muted; anAnswer is left unchanged.
@@ -17,19 +17,19 @@ namespace ModelManagerExtFuncUnit
         }
     }
 
-    public class TModelManagerExternalFunctions
+    public partial class TModelManagerExternalFunctions
     {
     }
 
-    class TMessageExternalFunction
+    partial class TMessageExternalFunction
     {
     }
 
-    class TDateFromDatePanelExternalFunction : TDelfExternalFunction
+    partial class TDateFromDatePanelExternalFunction : TDelfExternalFunction
     {
     }
 
-    class TChangeCurrFldExternalFunction : TDelfExternalFunction
+    partial class TChangeCurrFldExternalFunction : TDelfExternalFunction
     {
     }
 }
