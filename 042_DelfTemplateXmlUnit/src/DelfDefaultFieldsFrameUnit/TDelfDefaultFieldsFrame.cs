@@ -169,8 +169,8 @@ namespace DelfDefaultFieldsFrameUnit
             FOnGetDefaultFields = Value;
         }
         /// <summary>
-        /// Adding a handler replaces the previous one instead of chaining it, and there is no
-        /// remove accessor.
+        /// Adding a handler replaces the previous one instead of chaining it, and removing the
+        /// current handler clears it.
         /// </summary>
         [Browsable(false)]
         public event global::DelfDefaultFieldsFrameUnit.TGetDefaultFieldsEvent OnGetDefaultFields
@@ -183,7 +183,8 @@ namespace DelfDefaultFieldsFrameUnit
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                set_OnGetDefaultFields(null);
+                if (FOnGetDefaultFields == value)
+                    set_OnGetDefaultFields(null);
             }
         }
         /// <summary>
@@ -211,7 +212,8 @@ namespace DelfDefaultFieldsFrameUnit
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                set_OnSetDefaultFields(null);
+                if (FOnSetDefaultFields == value)
+                    set_OnSetDefaultFields(null);
             }
         }
         static TDelfDefaultFieldsFrame()
