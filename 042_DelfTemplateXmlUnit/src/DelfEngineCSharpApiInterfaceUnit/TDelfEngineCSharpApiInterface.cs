@@ -168,7 +168,7 @@ namespace DelfEngineCSharpApiInterfaceUnit
             string Result = null;
             TDateTime Stamp = SysUtils.Now();
             Result = SysUtils.IncludeTrailingPathDelimiter(TFileUtils.GetSpecialFolder(26)) + "ZENTEVIA\\Studio\\Logs\\"; //CSIDL_APPDATA
-            return Result + SysUtils.DateToStr(Stamp) + "_" + Package + ".delf";
+            return Result + SysUtils.DateToStr(Stamp).Replace('/', '-').Replace('\\', '-') + "_" + Package + ".delf";
         }
 
             //Constructor
