@@ -462,6 +462,7 @@ namespace StandardExternalFunctionsUnit
 						TDelfAttributes.SetFloatAttribute(Address, aBinParamObj.AsDouble);
 						break;
 					}
+					case (ushort)TBinTypeTag.TypetagCurrency :
 					case (ushort)TBinTypeTag.TypetagDecimal :
 					{
 						// Decimal values are read as currency and stored through the float setter.
