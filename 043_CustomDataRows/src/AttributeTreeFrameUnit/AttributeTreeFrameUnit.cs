@@ -87,9 +87,12 @@ namespace AttributeTreeFrameUnit {
         }
         
         public void MvEndlessGetCellFont(object Sender, int ACol, int ARow, Borland.Vcl.TFont AFont) {
-            // This assumes every row asked for has a node; NodeFromRow can return null for a row
-            // with no node.
-            AFont.Style = this.NodeFromRow(ARow).FontStyle;
+            // NodeFromRow can return null for a fixed header row or a row with no node; such a
+            // row keeps the font it was given.
+            AttributeTreeGridMdUnit.TAttributeTreeGridNode Node1 = this.NodeFromRow(ARow);
+            if ((Node1 != null)) {
+                AFont.Style = Node1.FontStyle;
+            }
         }
         
         public void MvEndlessEndDrag(object Sender, object Target, int X, int Y) {
