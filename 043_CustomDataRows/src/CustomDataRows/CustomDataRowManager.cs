@@ -37,7 +37,7 @@ namespace CustomDataRows
 			{
 				return null;
 			}
-			public virtual System.String GetRMKind() { return GetRMKind(); }
+			public virtual System.String GetRMKind() { return null; }
 		}
 
 		// --- Event observer ---
