@@ -184,6 +184,7 @@ namespace GraphComponentAssembly {
 			if (dataCarrier.YAxisPosition == GraphUtilityTypesUnit.TYAxisPos.Right)
 				chart.View.AxisY.Position = AxisPosition.Far;
 
+			chart.Data.Children.Clear();
 			for (int i = 0; i < dataCarrier.NoOfSeries(); i++)
 			{
 				if (dataCarrier.GetSerie(i).GraphStyle == GraphUtilityTypesUnit.TGraphStyle.Bubble)
@@ -272,6 +273,12 @@ namespace GraphComponentAssembly {
 			gridMain.RowDefinitions.Add(rowDef2);
 
 			Canvas canv = GetChartAsCanvas() as Canvas;
+			Panel oldParent = canv.Parent as Panel;
+			int oldIndex = (oldParent != null) ? oldParent.Children.IndexOf(canv) : -1;
+			int oldRow = Grid.GetRow(canv);
+			int oldColumn = Grid.GetColumn(canv);
+			if (oldParent != null)
+				oldParent.Children.Remove(canv);
 			gridMain.Children.Add(canv);
 			Grid.SetColumn(canv, 0);
 			Grid.SetRow(canv, 0);
@@ -303,6 +310,11 @@ namespace GraphComponentAssembly {
 			wnd.Height = rowDef1.Height.Value + rowDef2.Height.Value + 20;
 			wnd.Content = gridMain;
 			wnd.ShowDialog();
+			gridMain.Children.Remove(canv);
+			Grid.SetRow(canv, oldRow);
+			Grid.SetColumn(canv, oldColumn);
+			if (oldParent != null)
+				oldParent.Children.Insert(oldIndex, canv);
 		}
 
 
