@@ -23,6 +23,8 @@ namespace GraphNetFrameUnit.Units
         Frame.Width  = Width;
         Frame.Height = Height;
         ((GraphDataCarrier)aDataCarrier).Dpi = ViewPortScale.DPI;
+        ((GraphDataCarrier)aDataCarrier).GraphWidth  = Width;
+        ((GraphDataCarrier)aDataCarrier).GraphHeight = Height;
         Frame.DataCarrier = (GraphDataCarrier)aDataCarrier;
         return Frame.GetImage(TColor.clWhite);
       }
