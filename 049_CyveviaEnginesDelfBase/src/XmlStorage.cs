@@ -106,6 +106,7 @@ namespace Cyvevia.Engines.Delf.Base
             this.writeUnLockedAttributes = writeUnLockedAttr;
 
             // dcxml
+            this.document.RemoveAll();
             XmlNode dcxmlNode = this.document.CreateNode(XmlNodeType.Element, DcXmlFile, this.xmlNamespaceUri);
             this.document.AppendChild(dcxmlNode);
 
@@ -143,6 +144,9 @@ namespace Cyvevia.Engines.Delf.Base
         public bool WriteXmlToRoot(int rootId, string xmlString, ref string version)
         {
             this.dcXmlArchiveMetadata.Clear();
+            this.readOneForm = false;
+            this.oneFormName = string.Empty;
+            this.actualFormInstance = BinMetaTop;
             this.document.LoadXml(xmlString);
             bool ret = this.InternalReadToDOM(rootId, ref version);
             return ret;
@@ -1087,11 +1091,13 @@ namespace Cyvevia.Engines.Delf.Base
             {
                 succeeded = false;
             }
-
-            this.engine.evalStopped = false;
-            if (this.engine.wakeup != null)
+            finally
             {
-                this.engine.wakeup.run();
+                this.engine.evalStopped = false;
+                if (this.engine.wakeup != null)
+                {
+                    this.engine.wakeup.run();
+                }
             }
             return succeeded;
         }
