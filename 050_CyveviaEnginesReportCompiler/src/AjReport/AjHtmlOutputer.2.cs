@@ -30,7 +30,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 output.AddImage(name);
             }
             // A4 portrait with zero margins.
-            PageSettings page = new PageSettings { Margins = new Margins(0, 0, 0, 0), PaperSize = new PaperSize("A4", 210, 297), Landscape = false };
+            PageSettings page = new PageSettings { Margins = new Margins(0, 0, 0, 0), PaperSize = new PaperSize("A4", 827, 1169), Landscape = false };
             outputReport(book, page);
         }
 
