@@ -405,7 +405,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 // offset from the page's own pageNo.
                 if (document.FirstPagenumber >= 0)
                 {
-                    pageNumber = 1;
+                    pageNumber = 0;
                     pageNumberOffset = document.FirstPagenumber - 1;
                 }
 
@@ -1828,7 +1828,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     // Entry levels are 1-based, and getFormatStyle is indexed from 0.
                     writeStyleName(toc.getFormatStyle(entry.level - 1).style);
                     write("\" style=\"text-decoration: none\">");
-                    write(entry.text);
+                    writeEscapedText(entry.text);
                     write("</a>");
                     writeLn("</li>");
                 }
@@ -1855,15 +1855,15 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 if ((pageToSearch.Body != null) && FindTableOfContentIndexField(pageToSearch.Body, tocNumberField))
                 {
                     // This local hides the field of the same name. With no explicit first page
-                    // number it is 1, so the page at index i is shown as i. With FirstPagenumber
-                    // 5, index 0 shows 3.
+                    // number it is 1, so the page at index i is shown as i + 1. With FirstPagenumber
+                    // 5, index 0 shows 5.
                     int pageNumberOffset = 1;
                     if (pageToSearch.FirstPagenumber >= 0)
                     {
-                        pageNumberOffset = pageToSearch.FirstPagenumber - 1;
+                        pageNumberOffset = pageToSearch.FirstPagenumber;
                     }
 
-                    tocNumberField.text = ((i + pageNumberOffset) - 1).ToString();
+                    tocNumberField.text = (i + pageNumberOffset).ToString();
                     return;
                 }
             }
