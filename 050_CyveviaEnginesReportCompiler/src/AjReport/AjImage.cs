@@ -26,7 +26,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     {
                         // The entry is copied into memory so the returned stream stays readable
                         // after the ZIP file is disposed.
-                        using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(new System.IO.FileInfo(imageUrl.PathAndQuery).ToString()))
+                        using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(new System.IO.FileInfo(imageUrl.LocalPath).ToString()))
                         {
                             System.IO.MemoryStream outStream = new System.IO.MemoryStream();
                             ((Ionic.Zip.ZipEntry)(zipFile[inZipFile])).Extract(outStream);
@@ -199,10 +199,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 				this.imageUrl = zipUrl;
 				this.inZipFile = inZipFile;
 
-                // Opened by local path here, while ImageAsStream opens by PathAndQuery.
+                // Opened by local path here, as in ImageAsStream.
                 using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(zipUrl.LocalPath))
                 {
-                    using (System.IO.MemoryStream outStream = new System.IO.MemoryStream())
+                    System.IO.MemoryStream outStream = new System.IO.MemoryStream();
                     {
                         ((Ionic.Zip.ZipEntry)zipFile[inZipFile]).Extract(outStream);
                         outStream.Position = 0;
