@@ -338,7 +338,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     this.imagePath = imagePath;
                     using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(zipUrl.LocalPath))
                     {
-                        using (System.IO.MemoryStream outStream = new System.IO.MemoryStream())
+                        System.IO.MemoryStream outStream = new System.IO.MemoryStream();
                         {
                             ((Ionic.Zip.ZipEntry)zipFile[imagePath]).Extract(outStream);
                             outStream.Position = 0;
@@ -445,9 +445,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		public virtual System.Object Clone()
 		{
 			// The constructor resets the font and character data for the type; the image object is
-			// shared, not duplicated, and resourceOwner is not copied.
+			// shared, not duplicated.
 			AjImageChar ai = new AjImageChar(imageType, fontTemplate.FontSize);
 			ai.imageUrl = this.imageUrl;
+			ai.resourceOwner = this.resourceOwner;
 			ai.inZipFile = this.inZipFile;
 			ai.image = this.image;
 			ai.widthCm_Renamed_Field = this.widthCm_Renamed_Field;
