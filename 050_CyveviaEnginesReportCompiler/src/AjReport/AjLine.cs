@@ -317,7 +317,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                                     if (firstPrinterLine() && lineWidthCm < widthFirstLineCm || !firstPrinterLine() && lineWidthCm < widthRestOfLinesCm)
                                     {
                                         tab = (AjTab)((AjTab)this[i]).Clone();
-                                        tab.PrinterInfoCm = currentTabWidth - lineWidthCm;
+                                        tab.PrinterInfoCm = currentTabWidth;
                                         CurrPrnLine.add(g, tab, i);
                                     }
                                     else
@@ -427,8 +427,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
 
         /// <summary>
-        /// Items other than page numbers are cast to AjText, so a row holding an image or a tab
-        /// would throw here.
+        /// Sums the widths of text, page numbers and images; tabs and invisible items add nothing.
         /// </summary>
         public virtual double getLineTotalWidthDpi(Graphics g, AjPrnLine pl)
         {
@@ -439,9 +438,13 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 {
                     widthDpi += ((AjPageNo)pl.get_Renamed(i)).getWidthDpi(g);
                 }
-                else
+                else if (pl.get_Renamed(i) is AjText)
                 {
                     widthDpi += ((AjText)pl.get_Renamed(i)).getWidthDpi();
+                }
+                else if (pl.get_Renamed(i) is AjImageChar)
+                {
+                    widthDpi += ((AjImageChar)pl.get_Renamed(i)).WidthDpi;
                 }
             }
 
@@ -716,11 +719,17 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             int i = 0;
             int sourceIndex = pl.getObjectNo(i);
             int stringIndex = pl.getStringIndex(i);
-            while (sourceIndex == -1 && i < pl.items.Count)
+            while (sourceIndex == -1 && i < pl.items.Count - 1)
             {
                 i++;
                 sourceIndex = pl.getObjectNo(i);
                 stringIndex = pl.getStringIndex(i);
+            }
+
+            if (sourceIndex == -1)
+            {
+                sourceIndex = Count;
+                stringIndex = 0;
             }
 
             // The row begins partway through a text run, so the run is cut at the stored character
