@@ -25,9 +25,9 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             get
             {
                 String retur = "";
-                for (int i = 0; i < DisplayLevels && (displayLevels - i - 1 > -1); i++)
+                for (int i = 0; i < DisplayLevels && (listLevel - i - 1 > -1); i++)
                 {
-                    retur = prevLevelNumbers[displayLevels - i - 1] + (i > 0 ? "." : "") + retur;
+                    retur = prevLevelNumbers[listLevel - i - 1] + (i > 0 ? "." : "") + retur;
                 }
 
                 return numPrefix + retur + numSuffix;
@@ -44,6 +44,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
         internal String numSuffix = "";
         internal int listLevel = 1;
         internal int displayLevels = 1;
+        internal int firstItemNo = 1;
         internal double spaceToTextCm = 0.7;
         internal ArrayList listItems;
         internal double heightDpi;
@@ -252,12 +253,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
         }
 
         /// <summary>
-        /// This variant subtracts 1 before its arithmetic, although callers have already subtracted
-        /// 1.
+        /// Lowercase variant of formatFieldType_A; 0 gives "a".
         /// </summary>
         private String formatFieldType_a(int number)
         {
-            return padChar((char)(97 + (number - 1) % 26), (number - 1) / 26 + 1);
+            return padChar((char)(97 + number % 26), number / 26 + 1);
         }
 
         private String getLevelString(int itemNo)
@@ -293,7 +293,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             heightDpi = 0;
             for (int i = 0; i < listItems.Count; i++)
             {
-                prevLevelNumbers[listLevel - 1] = getLevelString(i + 1);
+                prevLevelNumbers[listLevel - 1] = getLevelString(firstItemNo + i);
                 ((AjListItem)listItems[i]).setIndentAndFormats(this.indentLeftCm, this.spaceToTextCm, this.sequence, this.fontTemplate.FontSize, FormatedLevelNumbers, listLevel, prevLevelNumbers);
                 heightDpi += ((AjListItem)listItems[i]).getHeightDpi(g, leftCm, widthCm, page, noOfPages);
             }
@@ -338,7 +338,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
         /// <summary>
         /// Keeps the items that fit wholly within heightDpi and moves the rest into a new list,
-        /// which does not inherit format or level settings. Returns null when nothing needs
+        /// which keeps the format and level settings and continues the numbering. Returns null when nothing needs
         /// splitting.
         /// </summary>
         public virtual AjPrintObjectInterface splitVert(double heightDpi)
@@ -361,6 +361,17 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
                 this.heightDpi = totalHeightDpi;
                 AjList newList = new AjList();
+                newList.fontTemplate = this.fontTemplate;
+                newList.sequence = this.sequence;
+                newList.indentLeftCm = this.indentLeftCm;
+                newList.spaceToTextCm = this.spaceToTextCm;
+                newList.numFormat = this.numFormat;
+                newList.numPrefix = this.numPrefix;
+                newList.numSuffix = this.numSuffix;
+                newList.displayLevels = this.displayLevels;
+                newList.heightOfImagePT = this.heightOfImagePT;
+                newList.firstItemNo = this.firstItemNo + i;
+                newList.setListLevels(this.listLevel, this.prevLevelNumbers);
                 while (i < listItems.Count)
                 {
                     AjListItem li = (AjListItem)listItems[i];
