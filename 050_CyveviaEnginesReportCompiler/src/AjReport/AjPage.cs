@@ -290,7 +290,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             g.TranslateTransform((float)AjPaperSize.getDpiFromPt(pageFormat.Bounds.X), 
                 (float)AjPaperSize.getDpiFromPt(pageFormat.Bounds.Y));
 			yPos = 0.0;
-			enm = header.GetEnumerator();
+			enm = (useDifferentHeaderFooterOnFirstPage && headerFirstPage != null ? headerFirstPage : header).GetEnumerator();
 			while (enm.MoveNext())
 			{
 				// Each object returns the height it used, so the next one starts directly below
@@ -318,7 +318,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 (float)(AjPaperSize.getDpiFromPt(pageFormat.Bounds.Y + (pageFormat.Bounds.Height * 72/100))
                 - FooterSizeWithMarginDpi + AjPaperSize.getDpiFromCm(footerTopMarginCm)));
 			yPos = 0;
-			enm = footer.GetEnumerator();
+			enm = (useDifferentHeaderFooterOnFirstPage && footerFirstPage != null ? footerFirstPage : footer).GetEnumerator();
 			while (enm.MoveNext())
 			{
 				yPos += ((AjPrintObjectInterface) enm.Current).printToReport(g, 0, yPos, AjPaperSize.getCmFromPt(pageFormat.Bounds.Width * 72/100), pageNo, noOfPages);
