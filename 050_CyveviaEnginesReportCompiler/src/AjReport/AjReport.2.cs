@@ -671,9 +671,16 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		/// <param name="bookmark"> - Bookmark to be added. </param>
 		public virtual void addBookmark(AjBookmark bookmark)
 		{
-			// Bookmarks are added to the current list directly, without forwarding to a parent
-			// report or splitting pages.
-			CurrentInsertionList.Add(bookmark);
+			// Bookmarks are added to the current list directly, without splitting pages.
+			// Sub-reports forward them to the parent report.
+			if (parentReport == null)
+			{
+				CurrentInsertionList.Add(bookmark);
+			}
+			else
+			{
+				parentReport.addBookmark(bookmark);
+			}
 		}
 
 		public virtual void addTable(AjTable ajTable)
@@ -710,6 +717,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
 		public AjXbrlSection addXbrlSection(string xbrlAttrValue, string xbrlValue, bool isContinuedSection, AjXbrlSection startElement)
 		{
+			if (parentReport != null)
+			{
+				return parentReport.addXbrlSection(xbrlAttrValue, xbrlValue, isContinuedSection, startElement);
+			}
 			AjXbrlSection xbrlSection = new AjXbrlSection(xbrlAttrValue, xbrlValue, isContinuedSection, startElement);
 			CurrentInsertionList.Add(xbrlSection);
 			return xbrlSection;
@@ -717,6 +728,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
 		public AjXbrlTuple addXbrlTuple(string scopeData, AjXbrlTuple startElement)
 		{
+			if (parentReport != null)
+			{
+				return parentReport.addXbrlTuple(scopeData, startElement);
+			}
 			AjXbrlTuple xbrlTuple = new AjXbrlTuple(scopeData, startElement);
 			CurrentInsertionList.Add(xbrlTuple);
 			return xbrlTuple;
@@ -913,7 +928,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		/// </summary>
 		public virtual void addPageBreak()
 		{
-			if (outputer.splitReportBeforeOutput())
+			if (parentReport != null)
+			{
+				parentReport.addPageBreak();
+			}
+			else if (outputer.splitReportBeforeOutput())
 			{
 				// RTF
 				generateNewPage();
@@ -1431,6 +1450,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 							CurrentInsertionList.Add(poi);
 							poi = null;
 							usedPageSpaceDpi += height;
+							height = 0;
 						}
 					}
 
@@ -1472,7 +1492,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			while (iter.MoveNext())
 			{
 				AjPrintObjectInterface poi = (AjPrintObjectInterface) iter.Current;
-				height += poi.getHeightDpi(g2d, 0, AjPaperSize.getCmFromPt(pageSettings.Bounds.Width * 72 / 100), pagenoCalculateWidth, numberOfPagesCalculateWidth);
+				height += poi.getHeightDpi(g2d, currentPageLeftMargin, currentPageWidth, pagenoCalculateWidth, numberOfPagesCalculateWidth);
 			}
 
 			return height;
@@ -1497,7 +1517,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 				while (iter.MoveNext())
 				{
 					AjPrintObjectInterface poi = (AjPrintObjectInterface) iter.Current;
-					height = poi.getHeightDpi(g2d, 0, AjPaperSize.getCmFromPt(pageSettings.Bounds.Width * 72 / 100), pagenoCalculateWidth, numberOfPagesCalculateWidth);
+					height = poi.getHeightDpi(g2d, currentPageLeftMargin, currentPageWidth, pagenoCalculateWidth, numberOfPagesCalculateWidth);
 
 					if (height > leftOfPageDpi())
 					{
@@ -1602,9 +1622,6 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			initGraphicDevice(g2d);
 
 			generateReportPages();
-			// Objects still queued as keep-with-next at the end of the body would otherwise be
-			// lost.
-			finishKeepWithNextList();
 		}
 
 		/// <summary>
@@ -1765,6 +1782,9 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		{
 			generateNewPage();
 			body();
+			// Objects still queued as keep-with-next at the end of the body would otherwise be
+			// lost.
+			finishKeepWithNextList();
 			AddLeftOfPage();
 			// Removes a trailing page left empty by the final padding or by page breaks at the end
 			// of the body.
