@@ -435,10 +435,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
             verticalJustify = source.verticalJustify;
 
-            lines       = source.lines;
-            lineWidthPt = source.lineWidthPt;
-            pad         = source.pad;
-            padPt       = source.padPt;
+            lines       = (bool[])source.lines.Clone();
+            lineWidthPt = (double[])source.lineWidthPt.Clone();
+            pad         = (bool[])source.pad.Clone();
+            padPt       = (double[])source.padPt.Clone();
         }
 
         public virtual Color BgColor
