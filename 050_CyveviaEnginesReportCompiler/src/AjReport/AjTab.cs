@@ -55,9 +55,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		/// </summary>
 		public virtual object Clone()
 		{
-			// The clone carries no offset: both fields come back as zero, not copied from this
-			// instance.
+			// The clone carries the same offset: both fields are copied from this instance.
 			AjTab clone = new AjTab();
+			clone.leftSpaceCm = leftSpaceCm;
+			clone.leftSpaceDpi = leftSpaceDpi;
 			return clone;
 		}
 	}
@@ -138,9 +139,9 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 		/// </summary>
 		public virtual object Clone()
 		{
-			// The decimal character is not passed on, so a clone always has the null char whatever
-			// this instance holds.
+			// The decimal character is copied, so a clone holds the same char as this instance.
 			AjTabDefinition clone = new AjTabDefinition(tabType, positionCm); 
+			clone.decChar = decChar;
 			return clone;
 		}
 	}
