@@ -560,7 +560,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 					// keeps the break row and the rest.
 					AjTable rows = CloneToRow(row - 1);
 					rows.fixWidths();
-					report.addTable(rows);
+					if (rows.bodyRowData.Count > 0) report.addTable(rows);
 					// A break on the first body row gives a copy with no body rows.
 					this.bodyRowData = new ArrayList(this.bodyRowData.GetRange(row, this.bodyRowData.Count - row));
 					this.hardPageBreakBeforeObject = true;
