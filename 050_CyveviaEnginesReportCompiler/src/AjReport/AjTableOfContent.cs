@@ -265,9 +265,9 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 				int i=0;
 				XmlNodeList paragraphnodes = documentBody.SelectNodes("//text:p", manager);
 				// The outer loop is over build styles, so entries are grouped by level rather than
-				// kept in document order, and it stops after the first style that matched any
-				// paragraph.
-				for (; i < buildStylesSize() && !foundTOCEntry; i++)
+				// kept in document order. Styles registered below are not visited again.
+				int sourceStylesSize = buildStylesSize();
+				for (; i < sourceStylesSize; i++)
 				{
 					foreach (XmlElement paragraph in paragraphnodes)
 					{
