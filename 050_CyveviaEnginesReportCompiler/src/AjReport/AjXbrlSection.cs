@@ -151,12 +151,12 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 
 
         /// <summary>
-        /// Appends text to this piece and, on the first call for the whole section, allocates the
+        /// Appends text to the section and, on the first call for the whole section, allocates the
         /// first continuation id and redirects output.
         /// </summary>
         internal BinaryWriter TextStart(BinaryWriter os, ref int continuation, string content)
         {
-            this.content = string.IsNullOrEmpty(this.content) ? content : this.content + content;
+            StartElement.content = string.IsNullOrEmpty(StartElement.content) ? content : StartElement.content + content;
 
             if (StartElement.writeHelperStartText == null)
             {
