@@ -63,6 +63,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 				leftBorderPt = XmlToAjReport.getPt(border.Substring(0, (i) - (0)));
 				// Skips the last space and one more character before the colour number.
 				i = border.LastIndexOf(" ") + 2;
+				leftColor = System.Drawing.Color.FromArgb(System.Convert.ToInt32(border.Substring(i)));
 			}
 		}
 		
