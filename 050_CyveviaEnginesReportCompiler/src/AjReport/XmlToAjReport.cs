@@ -454,6 +454,12 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 						PageFormatTemplate pft = FindMasterPageWithName(tt.masterPageStyle).PageFormatTemplate;
 						report.addDocumentSection(tt.masterPageStyle, pft);
 					}
+					AjTable outerTable = table;
+					AjRowData outerRowData = rowData;
+					AjCellData outerCellData = cellData;
+					int outerHeaderRowCount = tableHeaderRowCount;
+					bool outerInTableHeader = inTableHeader;
+					inTableHeader = false;
 					tableHeaderRowCount = 0;
 					table = new AjTable();
 					table.HardPageBreakBeforeObject = tt.breakBefore;
@@ -473,8 +479,12 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 						}
 					}
 					table.SplitTableOnHardPagebreak(report);
-					// Cleared so that later elements never add to a finished table.
-					table = null;
+					// Restored so that later elements never add to a finished table.
+					table = outerTable;
+					rowData = outerRowData;
+					cellData = outerCellData;
+					tableHeaderRowCount = outerHeaderRowCount;
+					inTableHeader = outerInTableHeader;
 				}
 				else if (current.LocalName.Equals("page-number"))
 				{
@@ -910,7 +920,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 							System.Xml.XmlAttribute attr = (System.Xml.XmlAttribute) nnm.Item(j);
 							
 							string localName = attr.LocalName;
-							if (localName.Equals("font-style-name"))
+							if (localName.Equals("font-name"))
 							{
 								ft.FontName = attr.Value;
 							}
@@ -975,11 +985,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 							}
 							else if (localName.Equals("text-position"))
 							{
-								if (attr.Value.Equals("sub"))
+								if (attr.Value.StartsWith("sub"))
 								{
 									ft.setAttributes(true, 8);
 								}
-								else if (attr.Value.Equals("super"))
+								else if (attr.Value.StartsWith("super"))
 								{
 									ft.setAttributes(true, 16);
 								}
