@@ -409,6 +409,9 @@ namespace Cyvevia.Engines.ReportCompiler
 		    d = getDateFieldData(envlist, fldAddressElement);
 		
 		    format = fldFormatElement.GetAttribute("format");
+		    if (d.Ticks == 0L) {
+			return "";
+		    }
 		    return FormatCompilerValues.formatTime(d, format);
         }
 
