@@ -143,8 +143,8 @@ namespace Cyvevia.Engines.ReportCompiler
 						}
 						break;
 					case '<':
-						// A '<' or '>' as the last character adds no token and does not advance,
-						// so the loop never ends.
+						// A '<' or '>' as the last character is read as a plain comparison
+						// operator.
 						if (currPos < exprStr.Length - 1)
 						{
 							switch (exprStr[currPos + 1])
@@ -163,6 +163,11 @@ namespace Cyvevia.Engines.ReportCompiler
 									break;
 							}
 						}
+						else
+						{
+							elementList.Add(new ReportOperator(this, ReportOperator.LESS_OP, currPos + startPos));
+							currPos++;
+						}
 						break;
 					case '>':
 						if (currPos < exprStr.Length - 1)
@@ -178,6 +183,11 @@ namespace Cyvevia.Engines.ReportCompiler
 								elementList.Add(new ReportOperator(this, ReportOperator.GREATER_OP, currPos + startPos));
 								currPos++;
 							}
+						}
+						else
+						{
+							elementList.Add(new ReportOperator(this, ReportOperator.GREATER_OP, currPos + startPos));
+							currPos++;
 						}
 						break;
 					case '=':
@@ -251,9 +261,9 @@ namespace Cyvevia.Engines.ReportCompiler
 								}
 								if (k != currPos)
 								{
-									// double.Parse uses the current culture, so where the decimal
-									// separator is a comma "1.5" is not read as one and a half.
-									elementList.Add(new ReportValue(this, double.Parse(exprStr.Substring(currPos, (k) - (currPos))), currPos + startPos));
+									// double.Parse uses the invariant culture, so the dot is always
+									// the decimal separator.
+									elementList.Add(new ReportValue(this, double.Parse(exprStr.Substring(currPos, (k) - (currPos)), System.Globalization.CultureInfo.InvariantCulture), currPos + startPos));
 									currPos = k;
 								}
 								else
