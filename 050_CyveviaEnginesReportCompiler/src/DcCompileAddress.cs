@@ -73,8 +73,8 @@ namespace Cyvevia.Engines.ReportCompiler
 
         /// <summary>
         /// Returns a copy of the address with the instance filled in, or null if a required
-        /// attribute is missing or not numeric. For a loop row it rewrites the caller's "row"
-        /// attribute, not the copy.
+        /// attribute is missing or not numeric. For a loop row it rewrites the copy's "row"
+        /// attribute, not the caller's.
         /// </summary>
         private XmlElement getAddress(CompilerEnvironmentList envlist, XmlElement fldAddressElement)
         {
@@ -111,7 +111,7 @@ namespace Cyvevia.Engines.ReportCompiler
                         element.Attributes["instance"].Value = instance.ToString();
                         // An explicit row is 1-based in the template and stored 0-based, e.g. "3"
                         // becomes "2". A "-1" row takes the current endless-loop row as it stands.
-                        fldAddressElement.Attributes["row"].Value = Convert.ToString(
+                        element.Attributes["row"].Value = Convert.ToString(
                             field.Equals("-1") ? dcLoopEndless : Convert.ToInt32(field) - 1);
                     }
                 }
