@@ -249,14 +249,13 @@ public class SupportClass
         /// <returns>True if the operation was done or false if not.</returns>
         public static bool SetLastModified(System.IO.FileInfo file, long date)
         {
-            // Takes a count of milliseconds since the epoch; this base is a fixed local clock time
-            // with no time zone applied.
-            long millisecondsDiff = new DateTime(1969, 12, 31, 18, 0, 0).Ticks;
+            // Takes a count of milliseconds since the epoch; this base is the epoch in UTC.
+            long millisecondsDiff = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks;
             try
             {
                 // Milliseconds times 10000 gives ticks, since one tick is 100 nanoseconds; for
                 // example, 1000 ms gives 10,000,000 ticks.
-                file.LastWriteTime = new DateTime(date * 10000 + millisecondsDiff);
+                file.LastWriteTimeUtc = new DateTime(date * 10000 + millisecondsDiff, DateTimeKind.Utc);
                 return true;
             }
             catch (System.Exception ex)
