@@ -79,8 +79,8 @@ namespace UiBaseMsgDlgUnit
           if (BrPos > 0)
           {
             // Pos returns 1-based positions and 0 when not found, as CopyStr expects.
-            if (Borland.Delphi.Units.System.Pos("     ", FTitle) == 0)
-              FErrorCode = CopyStr(FTitle, P + 3, BrPos - 3 - (P + 2));
+            if (P > 0 && Borland.Delphi.Units.System.Pos("     ", FTitle) == 0)
+              FErrorCode = CopyStr(FTitle, P + 3, BrPos - (P + 3));
           }
           else if (P > 0)
             FErrorCode = CopyStr(FTitle, P + 3, FTitle.Length + 3 - (P + 2));
