@@ -147,7 +147,7 @@ namespace CalcDialogUnit {
                 TransferButtonClick(TransferButton);
               }
               // Only one decimal separator is allowed per entry.
-              if (Key == ',' && DelphiSystem.Pos(FDecSep.ToString(), LblResult.Caption) > 0) {
+              if (Key == ',' && !FClearOnNext && DelphiSystem.Pos(FDecSep.ToString(), LblResult.Caption) > 0) {
                 Key = '\0';
               }
               if (InCharSet(FBCDChar, Key)) {
