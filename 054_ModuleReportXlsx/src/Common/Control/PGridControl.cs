@@ -78,7 +78,7 @@ namespace Module.ReportXlsx.Common.Control
 
             foreach (var rc in list)
             {
-                if (dic.ContainsKey(rc.FieldName))
+                if (dic.ContainsKey(rc.BindingPath))
                 {
                     continue;
                 }
@@ -88,9 +88,9 @@ namespace Module.ReportXlsx.Common.Control
                     var pdef = FindDef(pname, cate_defs);
                     if (pdef == null)
                     {
-                        var _rc = list.First(m => m.FieldName == pname);
+                        var _rc = list.First(m => m.BindingPath == pname);
                         pdef = toDef(_rc);
-                        dic.Add(_rc.FieldName, _rc);
+                        dic.Add(_rc.BindingPath, _rc);
                         cate_defs.Add(pdef);
                     }
                     pdef.PropertyDefinitions.Add(toDef(rc));
@@ -100,7 +100,7 @@ namespace Module.ReportXlsx.Common.Control
                     cate_defs.Add(toDef(rc));
 
                 }
-                dic.Add(rc.FieldName, rc);
+                dic.Add(rc.BindingPath, rc);
             }
             return cate_defs;
 
@@ -136,7 +136,8 @@ namespace Module.ReportXlsx.Common.Control
                 {
                     fa.FieldName = property.Name;
                     fa.BindingPath = string.Join(".", new string[] { parentFieldName, property.Name }.Where(m => !string.IsNullOrWhiteSpace(m)));
-                    if (!fa.FieldControlType.Equals(FieldControlType.None))
+                    bool yieldedEarly = !fa.FieldControlType.Equals(FieldControlType.None);
+                    if (yieldedEarly)
                         yield return fa;
 
                     if (property.GetCustomAttribute<MetaFieldAttribute>(true) != null)
@@ -153,7 +154,7 @@ namespace Module.ReportXlsx.Common.Control
                         }
                         else
                         {
-                            switch (Type.GetTypeCode(propType))
+                            switch (Type.GetTypeCode(Nullable.GetUnderlyingType(propType) ?? propType))
                             {
                                 case TypeCode.SByte:
                                 case TypeCode.Byte:
@@ -181,8 +182,8 @@ namespace Module.ReportXlsx.Common.Control
                                 case TypeCode.Object:
                                     if (typeof(System.Collections.IEnumerable).IsAssignableFrom(property.PropertyType))
                                     {
-                                        Type elementType = property.PropertyType.GenericTypeArguments[0];
-                                        IEnumerable<FieldAttribute> attrs = GetFieldInfo(elementType, fa.BindingPath ?? fa.FieldName);
+                                        Type elementType = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType.GenericTypeArguments.FirstOrDefault();
+                                        IEnumerable<FieldAttribute> attrs = elementType == null ? Enumerable.Empty<FieldAttribute>() : GetFieldInfo(elementType, fa.BindingPath ?? fa.FieldName);
                                         foreach (FieldAttribute item in attrs)
                                         {
                                             yield return item;
@@ -213,7 +214,8 @@ namespace Module.ReportXlsx.Common.Control
                         }
 
                     }
-                    yield return fa;
+                    if (!yieldedEarly)
+                        yield return fa;
                 }
             }
         }
