@@ -59,7 +59,7 @@ namespace Module.ReportXlsx.Common
             else
             {
                 var f = Value.ToString();
-                var param = ValueParmas.Select(m => m.Value).ToArray();
+                var param = ValueParmas.Select(m => (object)m.Value.Value).ToArray();
                 var r=string.Format(f, param);
                 return (T)(object)r;
             }    
