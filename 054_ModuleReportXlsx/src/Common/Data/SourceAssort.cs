@@ -1,3 +1,4 @@
+using AlriVik.Infrastucture.Utility;
 using DevExpress.Spreadsheet;
 using System.Collections.Generic;
 using System.Linq;
@@ -93,12 +94,11 @@ namespace Module.ReportXlsx.Common.Data
                 var res = from f in jumpSourceRefBag
                            join b in data on f.ID equals b.DetailCode
                            select (f, b) into a
-                           let c =a.f.InvName = a.b.Name
-                           select a.f
+                           let c = a.f.Clone()
+                           let n = c.InvName = a.b.Name
+                           select c
                     ;
                 var resList = res.ToList();
-                // IndexOf returns the first occurrence, so a category that appears several times
-                // gets the same ODR on every row.
                 resList.ForEach(m => m.ODR = resList.IndexOf(m) + 1);
                 return resList;
             }
