@@ -29,6 +29,7 @@ namespace Module.ReportXlsx.Common.Data
                     SubLimitPrice = m.LimitPrice
                 });
                 var childs = m.Details?.ToList();
+                if (childs == null) continue;
                 // Children are numbered as decimals under the parent, e.g. parent 3 gives 3.1,
                 // 3.2. From the tenth child on they reach the next parent's number (3 + 10 × 0.1 =
                 // 4.0).
