@@ -317,11 +317,9 @@ namespace Module.ReportXlsx.Common.Data
                     // row.
                     var lc = abc.GroupBy(m => m.v).Count();
 
-                    // When there are more materials than cells per row, this is floor division, so
-                    // a remainder is dropped; e.g. 7 materials over 3 columns gives 2 rows of 3.
-                    // With 3 materials over 5 columns it gives 3 iterations, the first holding all
-                    // three and the others taking none from the skip.
-                    int like = invRcjAmounts.Length > lc ? invRcjAmounts.Length / lc : invRcjAmounts.Length;
+                    // The row count rounds up, so a remainder gets its own row; e.g. 7 materials
+                    // over 3 columns gives 3 rows, the last holding one.
+                    int like = (invRcjAmounts.Length + lc - 1) / lc;
 
                     for (int i = 0; i < like; i++)
                     {
