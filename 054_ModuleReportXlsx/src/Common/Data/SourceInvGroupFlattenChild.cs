@@ -232,10 +232,11 @@ namespace Module.ReportXlsx.Common.Data
             //清单合计
             if (p.TryPVFormat<InvDetailOption>(nameof(InvDetailOption.PerInvGroupSum), out var opt1) && opt1.PerInvGroupSum)
             {
+                var map = InvTree.TreeMap;
                 var list = source.Where(m => m.InvType == ZALRIZA.AppBase.Model.WandH.InvDetail.INVType.分类).ToList();
-                // The total sums every category row left in source after filtering, including the
-                // 本组合计/总合计 rows GroupBy added as 分类. With those options on, it can count the same
-                // amounts more than once.
+                list = list.Where(m => !map.TryGetValue(m.ID, out var node) || !list.Contains(node.Parent?.Value)).ToList();
+                // The total sums only the outermost category rows left in source after filtering;
+                // nested groups and the 本组合计/总合计 rows GroupBy added are not counted again.
                 source.Add(InvGrouipSumRow(null, opt1.PerInvGroupSumDisplay ?? "合计", list.Sum(m => m.Total)));
             }
 
