@@ -144,9 +144,9 @@ namespace Module.ReportXlsx.Common
         {
             var pb = ReportBody.PropBag<PropertyBag>() ?? new PropertyBag();
             pb.AttachDataSourceName(Entity);
-            // Sheet selector defaults to 1 and lists TmpSheets by Code and Name under the report
+            // Sheet selector defaults to 1 and lists TmpSheets by Index and Name under the report
             // info category.
-            pb.AddMetaDrowDownProperty(nameof(AdvancePropertyBag.ExcelSheet), new PropertyValue(1), this, nameof(TmpSheets), "Code", "Name", null, "报表信息", "样式", null, false, true);
+            pb.AddMetaDrowDownProperty(nameof(AdvancePropertyBag.ExcelSheet), new PropertyValue(1), this, nameof(TmpSheets), "Index", "Name", null, "报表信息", "样式", null, false, true);
             ReportBody.SetPropBag(pb);
             return pb;
         }
