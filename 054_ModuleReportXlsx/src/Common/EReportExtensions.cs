@@ -40,7 +40,7 @@ namespace Module.ReportXlsx.Common
             {
                 // The filter is a dynamic Where string; a null or empty filter returns the source
                 // unchanged.
-                r = !string.IsNullOrEmpty(filter) ? DataSource.AsQueryable().Where(filter).Cast<T>() : DataSource;
+                r = !string.IsNullOrEmpty(filter) ? DataSource.AsQueryable().Where(filter).Cast<T>().ToList() : DataSource;
             }
             catch (Exception e)
             {
