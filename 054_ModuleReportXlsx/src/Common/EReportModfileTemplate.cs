@@ -213,6 +213,10 @@ namespace Module.ReportXlsx.Common
         public byte[] ModfileTemplate(Dictionary<string, IEnumerable<object>> dcols)
         {
             DynamicCol = dcols;
+            if (TableDetail == null)
+            {
+                return Doc;
+            }
             ColumnGroups = _splitColumnGroups();
             return ModfileTemplate();
         }
