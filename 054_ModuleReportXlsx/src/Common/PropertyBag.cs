@@ -107,7 +107,7 @@ namespace Module.ReportXlsx.Common
 
         public PropertyDescriptorCollection GetProperties()
         {
-            return TypeDescriptor.GetProperties(this, true);
+            return GetProperties(new Attribute[0]);
         }
 
         public object GetPropertyOwner(PropertyDescriptor pd)
