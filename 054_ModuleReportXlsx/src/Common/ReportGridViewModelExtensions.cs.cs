@@ -97,7 +97,7 @@ namespace Module.ReportXlsx.Common
                             if (selectNodes.Any(mm => mm.ID == item.PID))
                             {
                                 var old_p = selectNodes.First(mm => mm.ID == item.PID);
-                                parent_node = tree.Root.FlattenNode().FirstOrDefault(m => m.Value.Name == old_p.Name);
+                                parent_node = tree.Root.FlattenNode().FirstOrDefault(m => m.Value.Name == old_p.Name) ?? parent_node;
                             }
                             tree.AddChild(parent_node, item);
                         }
