@@ -134,7 +134,9 @@ namespace Module.ReportXlsx.Components.Configuration
         {
             if (e.LeftButton != MouseButtonState.Pressed) return;
             //判断是不是点在节点上
-            if (this.GridControl.CurrentItem != null && !string.IsNullOrEmpty(this.FocusedRow.PID))
+            var hit = this.ViewTree.CalcHitInfo(e.OriginalSource as DependencyObject);
+            var row = hit.InRow ? this.GridControl.GetRow(hit.RowHandle) as FieldEnity : null;
+            if (row != null && !string.IsNullOrEmpty(row.PID))
             {
                 startDrag = true;
                 return;

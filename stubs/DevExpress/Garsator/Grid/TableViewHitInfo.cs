@@ -4,5 +4,6 @@ namespace DevExpress.Garsator.Grid {
     public class TableViewHitInfo : IDataViewHitInfo {
         public TableViewHitInfo(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
+        public bool InRow { get { return RowHandle >= 0; } }
     }
 }

@@ -13,6 +13,7 @@ namespace DevExpress.Garsator.Grid {
             IsDataArea = isDataArea;
         }
         public int RowHandle { get; private set; }
+        public bool InRow { get { return RowHandle >= 0; } }
         public bool InColumnPanel { get; private set; }
         public bool IsDataArea { get; private set; }
     }
