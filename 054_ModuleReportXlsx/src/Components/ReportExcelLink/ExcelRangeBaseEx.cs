@@ -100,7 +100,9 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
 
             // The total is a live formula adding the engineering total to DriveTotal, so later
             // edits flow through.
+            if (projectInfo.XiangMuZhongJia == null) return;
             projectInfo.XiangMuZhongJia.Formula = $"{inv.Total.FullAddress}+{inv.DriveTotal.FullAddress}";
+            if (projectInfo.XiangMuZhongJiaDX == null) return;
 
             // Writes the total in capital numerals, rounded to 2 places. Blank gives blank and 0
             // gives 零, and negatives get a 负 prefix. Example: 12.5 gives 壹拾贰元伍角整, and 0.5 gives
