@@ -56,13 +56,13 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
             // limit 80 against price 100 gives 80, while limit 0 keeps 100.
             var price = res.Modal.LimitPrice > 0 && res.Modal.LimitPrice < res.Modal.Price ? res.Modal.LimitPrice : res.Modal.Price;
             var sheetPrice = res.Modal.LimitPrice > 0 && res.Modal.LimitPrice < res.Modal.Price ? res.LimitPrice : res.Price;
-            // A scale factor is applied only when both the unit and the value differ. Truncating
-            // with (int) means that price 1000 over value 3 divides by 333, and a ratio below 1
-            // gives a divisor of 0.
+            // A scale factor is applied only when both the unit and the value differ. The ratio
+            // is written in full, so price 1000 over value 3 divides by 333.33..., and a ratio
+            // below 1 keeps its fraction.
             if ((res.Modal.Unit != unit && price != value))
             {
                 var flag = price / value;
-                return $"ROUND({sheetPrice.FullAddress}/{(int)flag},2)";
+                return $"ROUND({sheetPrice.FullAddress}/{flag.ToString(System.Globalization.CultureInfo.InvariantCulture)},2)";
             }
             return sheetPrice.FullAddress;
         }
