@@ -155,7 +155,8 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
         /// <summary>
         /// Turns the FormulaRes text into an Excel formula by putting each named row's SubPrice
         /// address in its placeholder. A name with no matching row becomes "无", and that token is
-        /// then removed together with the operator before it. Empty FormulaRes returns "".
+        /// then removed together with the operator before it (after it, for the first name). Empty
+        /// FormulaRes returns "".
         /// </summary>
         private string updateFormula(IEnumerable<RowCalculateView> fs, FeeFormula ff)
         {
@@ -168,7 +169,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                   .ToArray();
             var tmpStr = ff.FormulaRes.FormulaToPlaceholder();
             var tmpOutStr = string.Format(tmpStr, objs);
-            tmpOutStr = Regex.Replace(tmpOutStr, @"\W+无", "");
+            tmpOutStr = Regex.Replace(Regex.Replace(tmpOutStr, @"\W+无", ""), @"^无[+\-*/]?", "");
             return tmpOutStr;
         }
 
