@@ -63,7 +63,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                 {
                     machine.Price.Formula = $"{machine.OneTotol.Address}+{machine.TwoTotol.Address}";
                 }
-                else
+                else if (machine.Price != null)
                 {
                     // Fallback joins each detail's Format with "+", so an empty detail list leaves
                     // an empty formula.
