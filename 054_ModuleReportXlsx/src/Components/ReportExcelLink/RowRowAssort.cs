@@ -76,7 +76,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                         m.Value.TryGetValue("Price", out var p);
                         var f = "";
                         // A component without both an amount and a price cell adds an empty term,
-                        // which leaves a stray "+" in the joined formula.
+                        // which is left out of the joined formula.
                         if (a != null && p != null)
                         {
                             f = $"{a.Address}*{p.Address}";
@@ -88,7 +88,8 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                             matertial = item.Modal.Details.First(m1 => m1.DetailCode == m.Key)
                         };
                     });
-                item.Price.Formula = string.Join("+", fx.Select(m => m.format));
+                if (item.Price != null)
+                    item.Price.Formula = string.Join("+", fx.Select(m => m.format).Where(s => !string.IsNullOrEmpty(s)));
                 // fx is lazy and is evaluated again here, so its lambda runs twice for each
                 // component.
                 foreach (var f in fx)
