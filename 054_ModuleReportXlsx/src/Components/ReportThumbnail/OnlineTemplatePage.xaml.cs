@@ -16,7 +16,7 @@ namespace Module.ReportXlsx.Components.ReportThumbnail
         }
 
         public static readonly DependencyProperty ThumbnailZoomCommandProperty =
-            DependencyProperty.Register("ThumbnailZoomCommand", typeof(System.Windows.Input.ICommand), typeof(GridControl));
+            DependencyProperty.Register("ThumbnailZoomCommand", typeof(System.Windows.Input.ICommand), typeof(OnlineTemplatePage));
 
         private void Grid_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
