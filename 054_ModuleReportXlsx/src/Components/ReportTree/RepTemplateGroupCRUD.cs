@@ -46,9 +46,9 @@ namespace Module.ReportXlsx.Components.ReportTree
             }
             else if (typeof(T) == typeof(FReportTemplate))
             {
-                // FReportTemplate rows can be deleted only when the user is not the report
+                // FReportTemplate rows can be deleted only when the user is the report
                 // manager; any other type cannot be deleted.
-                return !EReportUnity.Instance.IsRptManager;
+                return EReportUnity.Instance.IsRptManager;
             }
             return false;
         }
