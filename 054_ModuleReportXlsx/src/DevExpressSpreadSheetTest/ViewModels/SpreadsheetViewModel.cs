@@ -37,12 +37,12 @@ namespace DevExpressSpreadSheetTest.ViewModels
             workbook.Worksheets[0].Cells["A1"].SetValue("Hello!!");
             // The edited workbook is saved to memory and rewound to position zero so the document
             // source reads it from the start, not from the end left by SaveDocument.
-            using (MemoryStream memoryStrem = new MemoryStream())
+            MemoryStream memoryStrem = new MemoryStream();
             {
                 workbook.SaveDocument(memoryStrem, DocumentFormat.Xlsx);
                 memoryStrem.Position = 0;
-                // The source is created while the stream is still open; disposal follows right
-                // after, so the source must finish reading it here.
+                // The stream stays open because the source reads it later, when the viewer or
+                // preview loads the document.
                 DocumentSource = new SpreadsheetDocumentSource(memoryStrem, DocumentFormat.Xlsx);
             }
         }
