@@ -163,15 +163,16 @@ namespace Module.JalleRix.Common.EdiAdper
         }
 
         /// <summary>
-        /// The child is matched by its absolute path from the document root, so the same path is
-        /// looked up in the other document; the copied node is shallow unless deep is true.
+        /// The child is looked up under this parent only; when missing, its absolute path from the
+        /// document root is looked up in the other document, and the copied node is shallow unless
+        /// deep is true.
         /// </summary>
         public static XmlNode GetOrCpoyCreate(this XmlNode parent, XmlDocument other, string otherNode, bool deep = false)
         {
             string path = $"{GetNodeXPath(parent)}/{otherNode}";
-            if (parent.OwnerDocument.SelectSingleNode(path) != null)
+            if (parent.SelectSingleNode(otherNode) != null)
             {
-                return parent.OwnerDocument.SelectSingleNode(path);
+                return parent.SelectSingleNode(otherNode);
             }
             else
             {
@@ -221,8 +222,8 @@ namespace Module.JalleRix.Common.EdiAdper
         public static void SetDefaultAttValue(this MapField mf, XmlNode node, object zy_filed)
         {
             // An enumerated value is stored as "code=label" and only the part before the first '='
-            // is kept, e.g. "2=Closed" becomes "2". A null value throws here.
-            if (mf.HasEnus)
+            // is kept, e.g. "2=Closed" becomes "2". A null value is left to the type default.
+            if (mf.HasEnus && zy_filed != null)
             {
                 zy_filed = zy_filed.ToString().Split('=').First();
             }
@@ -233,9 +234,13 @@ namespace Module.JalleRix.Common.EdiAdper
                     zy_filed = zy_filed ?? "0";
                     break;            
                 case "date":
-                    // Dates use the node's existing attribute, not the passed value, falling back
-                    // to today; the result is always reformatted as yyyy-MM-dd.
-                    var datet = node.Attributes[mf.FieldName]?.Value;
+                    // Dates use the passed value, falling back to the node's existing attribute and
+                    // then to today; the result is always reformatted as yyyy-MM-dd.
+                    var datet = zy_filed?.ToString();
+                    if (string.IsNullOrEmpty(datet))
+                    {
+                        datet = node.Attributes[mf.FieldName]?.Value;
+                    }
                     if (datet == null)
                     {
                         datet = DateTime.Now.ToString();
