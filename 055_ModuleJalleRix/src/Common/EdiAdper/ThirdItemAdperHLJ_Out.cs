@@ -235,11 +235,20 @@ namespace Module.JalleRix.Common.EdiAdper
             ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.doc.LoadXml(ProjectXml.Xml);
             var listsource = ProjectInvTreeFactor.Source.ToList();
             // Collects tender bill codes that no project item matches. Items with an empty
-            // ItemCode never match. The check runs only one way, so extra project items with new
-            // codes are not caught here.
+            // ItemCode never match. Items under the 建筑工程 group whose codes are not in the
+            // tender file are collected as well.
             var noDuplicates = dic_qdbtxm.ToList().Where(m => listsource.FirstOrDefault(mm => (!string.IsNullOrEmpty(mm.Value.ItemCode))&& mm.Value.ItemCode == m.Key) == null).Select(m => m.Key);
-            var s = string.Join(",", noDuplicates.ToArray());
-            if (!string.IsNullOrEmpty(s))
+            var qdgroup = ProjectInvTreeFactor.Tree.FlattenNode().FirstOrDefault(m => m.Value.Value.GroupType == "建筑工程");
+            var extraCodes = new List<string>();
+            qdgroup?.TraverseForChild(node =>
+            {
+                if (node.Value.Value.ItemCode == null || !dic_qdbtxm.ContainsKey(node.Value.Value.ItemCode))
+                {
+                    extraCodes.Add(node.Value.Value.ItemCode);
+                }
+            });
+            var s = string.Join(",", noDuplicates.Concat(extraCodes).ToArray());
+            if (!string.IsNullOrEmpty(s) || extraCodes.Count > 0)
             {
                 return s + "清单与导入的电子招标清单不一至,请不要对导入的清单进行增删改操作！";
             }
