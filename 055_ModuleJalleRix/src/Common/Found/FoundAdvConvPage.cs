@@ -220,7 +220,7 @@ namespace Module.JalleRix.Common.Found
                         favc.IrminA = FoundAdvConversionDataFactor.Factor(unionrs.First(), favc.AdvArgs);
                     }
                 }
-                else if (Number > unionrs.Max(m => m.Number))
+                else if (Number > unionrs.Max(m => m.Number) && (unionrs.Exists(m => m.NumberSort == "增运") || unionrs.Exists(m => m.Number < unionrs.Max(n => n.Number))))
                 {
                     if (unionrs.Exists(m => m.NumberSort == "增运"))
                     {
@@ -234,8 +234,8 @@ namespace Module.JalleRix.Common.Found
                     {
                         favc.IrminB = FoundAdvConversionDataFactor.Factor(unionrs.Last(), favc.AdvArgs);
                         // Without an increment item, IrminB is the last sub-rate and IrminA is the
-                        // one just below it. When only one sub-rate exists, LastOrDefault yields
-                        // null and Factor receives null.
+                        // one just below it. This branch is entered only when such a lower
+                        // sub-rate exists.
                         favc.IrminA = FoundAdvConversionDataFactor.Factor(unionrs.Where(m => m.Number < favc.IrminB.OriginRation.Number).LastOrDefault(), favc.AdvArgs);
                     }
 
@@ -251,8 +251,9 @@ namespace Module.JalleRix.Common.Found
                 }
                 else
                 {
-                    // This branch is reached only when Number equals the maximum, which the
-                    // exact-match test has already handled, so it only applies as a fallback.
+                    // This branch is reached when Number equals the maximum, which the
+                    // exact-match test has already handled, or when Number exceeds the only
+                    // regular sub-rate with no increment sibling, which is then used unscaled.
                     favc.IrminA = FoundAdvConversionDataFactor.Factor(unionrs.First(), favc.AdvArgs);
                 }
 
