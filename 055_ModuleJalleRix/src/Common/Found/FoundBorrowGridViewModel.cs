@@ -219,12 +219,15 @@ namespace Module.JalleRix.Common.Found
                 if (RDMap.TryGetValue(origin.UDetailCode, out string code))
                 {
                     // A mapped code that neither the project masters nor AllRcj can resolve gives
-                    // null, and the next lines then throw.
+                    // null, and the detail is then kept unmapped.
                     var item = query_rcj_masters(code);
-                    n.UDetailCode = code;
-                    n.Name = item.Name;
-                    n.Unit = item.Unit;
-                    n.Price = item.Price;
+                    if (item != null)
+                    {
+                        n.UDetailCode = code;
+                        n.Name = item.Name;
+                        n.Unit = item.Unit;
+                        n.Price = item.Price;
+                    }
                 }
                 return n;
             }
