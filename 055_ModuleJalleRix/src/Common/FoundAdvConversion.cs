@@ -88,20 +88,20 @@ namespace Module.JalleRix.Common
             }
 
             // The three 安装 rules can each overwrite the code an earlier rule set. They all pick
-            // the first fee whose name contains 安装 and throw if no such fee exists.
+            // the first fee whose name contains 安装 and leave the code null if no such fee exists.
             if (this.IsPercentSign)
             {
-                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装")).DIC_Code;
+                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装"))?.DIC_Code;
             }
 
             if (Is系统Sign && IsItmesHasPercentSign)
             {
-                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装")).DIC_Code;
+                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装"))?.DIC_Code;
             }
 
             if (name_jon.Contains("安装"))
             {
-                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装")).DIC_Code;
+                feeCode = this.Fees.FirstOrDefault(m => m.Name.Contains("安装"))?.DIC_Code;
             }
 
             if (!string.IsNullOrEmpty(feeCode))
