@@ -78,7 +78,7 @@ namespace Module.JalleRix.Components.Assort
                 string oldvalue = _CurrentFoundAdvFile;
                 try
                 {
-                    LoadDbFoundAdv(value);
+                    LoadDbFoundAdv(value).ContinueWith(t => LoadDbFoundAdv(oldvalue), TaskContinuationOptions.OnlyOnFaulted);
                     SetProperty(ref _CurrentFoundAdvFile, value);
                 }
                 catch (Exception e)
