@@ -39,7 +39,7 @@ namespace Module.JalleRix.Components.DFS
                 //dfs参数
                 var dfsParameter = DbFactorSetting.Instance.DfsParameter.Where(m => m.Type == dfsType).Select(m => new DfsParameter()
                 {
-                    ID = _Frame.dbProject.NewID<DfsStation>(),
+                    ID = _Frame.dbProject.NewID<DfsParameter>(),
                     DFS_Station_ID = dsf.ID,
                     Name = m.Name,
                     ODR = m.ODR,
