@@ -133,9 +133,9 @@ namespace Module.JalleRix.Components.FacTemplate
 					SourceViewEx.SetItemFilter(VmFEETemplateMid.DataSource, (FacFeeTemplateMid m) => m.FAC_Template_ID == (VmFACTemplate.FocusedValue?.ID));
 				}
 			};
-			// This runs on mouse-down, before the click moves focus, so FocusedValue may still be
-			// the earlier parameter and the argument list can lag one click behind.
-			VmFeeTemDeploy.TreeViewEx.PreviewMouseLeftButtonDown += delegate
+			// This runs on mouse-up, after the click has moved focus, so FocusedValue is the
+			// clicked parameter.
+			VmFeeTemDeploy.TreeViewEx.PreviewMouseLeftButtonUp += delegate
 			{
 				VmFeeTemArgs.DataView.DataBuffer.Clear();
 				// With no focused parameter the compared ID is null, so only arguments whose
