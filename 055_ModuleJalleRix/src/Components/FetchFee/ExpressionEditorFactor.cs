@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
@@ -55,7 +56,7 @@ namespace Module.JalleRix.Components.FetchFee
                     if (!string.IsNullOrEmpty(VMF.Formula))
                     {
                         checkF(VMF.Formula);
-                        CheckFormula(VmItem.DataService.DataSource.ToList(), VMF.Formula);
+                        CheckFormula(VmItem.DataService.DataSource.ToList(), VMF.Formula, new List<string>());
                     }
                 }
                 catch (Exception ex)
@@ -88,7 +89,7 @@ namespace Module.JalleRix.Components.FetchFee
             lNames.ForEach(m => { f = f.Replace(m.ToString(), "1"); });
             return f.Eval();
         }
-        static void CheckFormula(List<FeeItem> lsff, string Formula)
+        static void CheckFormula(List<FeeItem> lsff, string Formula, List<string> names)
         {
             // Splitting on operators and brackets leaves operands; adjacent operators produce
             // empty strings, which are skipped.
@@ -98,14 +99,17 @@ namespace Module.JalleRix.Components.FetchFee
             foreach (string sf in lsF)
             {
                 if (string.IsNullOrEmpty(sf)) continue;
-                if (!lsance.Contains(sf))
+                if (!decimal.TryParse(sf, NumberStyles.Number, CultureInfo.InvariantCulture, out _))
                 {
                     var fi = lsff.Where(m => m.Name == sf).FirstOrDefault();
                     if (fi == null)
                     {
                         throw new Exception("无法找到" + sf);
                     }
-                    CheckFormula(lsff, fi.Formula);
+                    // A name already being checked further up is not checked again, so formulas
+                    // that refer to each other end.
+                    if (!string.IsNullOrEmpty(fi.Formula) && !names.Contains(sf))
+                        CheckFormula(lsff, fi.Formula, names.Concat(new[] { sf }).ToList());
                 }
 
             }
