@@ -185,9 +185,9 @@ namespace Module.JalleRix.Components.FoundCustom
             {
                 // The index is re-read because each earlier Move shifts other items.
                 var index = IndexOf(node.node);
-                if (index != node.new_index)
+                if (index != node.old_index)
                 {
-                    Move(index, node.new_index);
+                    Move(index, node.old_index);
                 }
             }
         }
