@@ -53,7 +53,8 @@ namespace Module.JalleRix.Components.Foundation
                     // the new one.
                     ac.SelectFoundAdvChanged = new DelegateCommand(async () =>
                     {
-                        var a = this.FoundAdvSource.FoundDllFiles.First(m => m.Code == ac.SelectFoundAdvFile);
+                        var a = this.FoundAdvSource.FoundDllFiles.FirstOrDefault(m => m.Code == ac.SelectFoundAdvFile);
+                        if (a == null) return;
                         this.dbProject.DbFoundAdv = new DbFoundAdv(a.Path);
                         Ad(this.dbProject.DbFoundAdv);
                     });
