@@ -186,6 +186,11 @@ namespace Module.JalleRix.Components.Foundation
                     EditSettings = new SearchEditSettings()
                 };
                 Page._bar.Items.Add(searehEdit);
+                searehEdit.EditValueChanged += (ss, ee) =>
+                {
+                    SearchText = searehEdit.EditValue?.ToString();
+                    UISearchCommand.Execute();
+                };
 
                 Page._GridFoundItems.View.AllowEditing = false;
                 Page._GridChrose.View.AllowEditing = false;
