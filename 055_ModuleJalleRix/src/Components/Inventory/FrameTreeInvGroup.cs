@@ -79,12 +79,13 @@ namespace Module.JalleRix.Components.Inventory
 
             EditIitem edit = new EditIitem();
             edit.SetValue(FocusedNode);
-            // BeginEdit is paired with EndEdit only on save; closing leaves the node in edit
-            // state.
+            // BeginEdit is paired with EndEdit on save and with CancelEdit on close.
             FocusedNode.BeginEdit();
             edit.CreateCmd("关闭", res =>
             {
                 res.Close();
+                FocusedNode.CancelEdit();
+                this.DataSource.Refresh();
             })
             .CreateCmd("保存", res =>
             {
