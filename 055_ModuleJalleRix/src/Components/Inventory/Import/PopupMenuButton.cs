@@ -198,6 +198,7 @@ namespace Module.JalleRix.Components.Inventory.Import
                 // Conversion errors are only logged; export goes on for the remaining cells.
                 exporter.CellValueConversionError += (s, e) => {
                     Console.WriteLine(e);
+                    e.Action = DataTableExporterAction.Continue;
                 };
                 exporter.Export();
                 InvDetail group = parent.Value as InvDetail;
