@@ -210,7 +210,7 @@ namespace AuditApp.Tests
             Assert.Equal(7201, List.GetSru(1));
             Assert.Equal(7300, List.GetSru(2));
 
-            // In row mode there is no parent column and an uncoded file shows -1; the grid is written back even on Cancel.
+            // In row mode there is no parent column and an uncoded file shows -1; Cancel leaves the list as it was.
             List = Codes("1=-1,2=20");
             Seen = "";
             Button = "CancelButton";
@@ -227,7 +227,7 @@ namespace AuditApp.Tests
             }, () => Assert.False(TSelectSruInTemplateForm.ShowDlg(Files, List, null, true)));
 
             Assert.Equal("a.sia,-1;b.sia,20;", Seen);
-            Assert.Equal(10, List.GetSru(1));
+            Assert.Equal(-1, List.GetSru(1));
             Assert.Equal(20, List.GetSru(2));
         }
     
