@@ -320,7 +320,7 @@ namespace AuditApp.Tests
         }
 
         [Fact]
-        public void SiaManagerPicksTheFirstModelOfTheCompanyTypeDatedBeforeTheYearEnd()
+        public void SiaManagerPicksTheLatestModelOfTheCompanyTypeDatedBeforeTheYearEnd()
         {
             string Dir = Path.Combine(Path.GetTempPath(), "sru-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
@@ -344,19 +344,19 @@ namespace AuditApp.Tests
                 TSruSiaManager Manager = TSruSiaManager.GetInstance(Unit);
 
                 // Asked while the models load: the answer waits for the load.
-                Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2021, 6, 30)));
+                Assert.Equal("ab-2020.sia", Manager.GetFilename("AB", new DateTime(2021, 6, 30)));
                 Assert.Equal("ab-2019.sia", Manager.GetFilename("AB", new DateTime(2020, 6, 30)));
                 Assert.Equal("", Manager.GetFilename("AB", new DateTime(2019, 12, 31)));
                 Assert.Equal("hb.sia", Manager.GetFilename("HB", new DateTime(2019, 1, 1)));
                 Assert.Equal("", Manager.GetFilename("KB", new DateTime(2030, 1, 1)));
 
                 TSruRowAttributeMetaData MetaData = new TSruRowAttributeMetaData();
-                MetaData.ReadMetaData(MetaDataNode(@"1=C:\m\AB-2019.sia,2=C:\m\hb.sia", "2", ""), null);
+                MetaData.ReadMetaData(MetaDataNode(@"1=C:\m\AB-2020.sia,2=C:\m\hb.sia", "2", ""), null);
                 MetaData.SetActiveSIAFile("HB", new DateTime(2019, 12, 31), Unit);
                 Assert.Equal(2, MetaData.ActiveSIAFileId);
                 MetaData.SetActiveSIAFile("AB", new DateTime(2021, 12, 31), Unit);
                 Assert.Equal(1, MetaData.ActiveSIAFileId);
-                Assert.Equal("ab-2019.sia", MetaData.ActiveSIAFile);
+                Assert.Equal("ab-2020.sia", MetaData.ActiveSIAFile);
 
                 // Freed after the load, the manager leaves the storage unit uninitialised.
                 Manager.Dispose();
