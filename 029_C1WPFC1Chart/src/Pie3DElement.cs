@@ -123,9 +123,8 @@ namespace C1.WPF.C1Chart
 				geometry.Positions.Add(new Point3D(x2, y2, piecenter.Z + d));
 				geometry.Positions.Add(new Point3D(x1, y1, piecenter.Z + d));
 
-				// The first segment also closes the start edge with a radial wall. With n = 2 the
-				// single segment takes this branch only, so that slice gets no wall at its end
-				// edge.
+				// The first segment also closes the start edge with a radial wall and the last one
+				// the end edge; with n = 2 the single segment closes both.
 				if (i == 0)
 				{
 					geometry.Positions.Add(new Point3D(x1, y1, piecenter.Z - d));
@@ -136,7 +135,7 @@ namespace C1.WPF.C1Chart
 					geometry.Positions.Add(new Point3D(piecenter.X, piecenter.Y, piecenter.Z + d));
 					geometry.Positions.Add(new Point3D(piecenter.X, piecenter.Y, piecenter.Z - d));
 				}
-				else if (i == n - 2)
+				if (i == n - 2)
 				{
 					geometry.Positions.Add(new Point3D(x2, y2, piecenter.Z - d));
 					geometry.Positions.Add(new Point3D(piecenter.X, piecenter.Y, piecenter.Z - d));
