@@ -148,9 +148,9 @@ namespace C1.WPF.C1Chart
 				geometry.Positions.Add(new Point3D(x21, y21, piecenter.Z + d));
 				geometry.Positions.Add(new Point3D(x22, y22, piecenter.Z + d));
 
-				// Only the first segment gets the radial wall at the start angle, between the
-				// outer and inner radius. When n is 2 there is one segment and the end wall is
-				// skipped.
+				// The first segment gets the radial wall at the start angle, between the outer and
+				// inner radius, and the last one the wall at the end angle; with n 2 the single
+				// segment gets both.
 				if (i == 0)
 				{
 					geometry.Positions.Add(new Point3D(x11, y11, piecenter.Z - d));
@@ -161,7 +161,7 @@ namespace C1.WPF.C1Chart
 					geometry.Positions.Add(new Point3D(x21, y21, piecenter.Z + d));
 					geometry.Positions.Add(new Point3D(x21, y21, piecenter.Z - d));
 				}
-				else if (i == n - 2)
+				if (i == n - 2)
 				{
 					geometry.Positions.Add(new Point3D(x12, y12, piecenter.Z - d));
 					geometry.Positions.Add(new Point3D(x22, y22, piecenter.Z - d));
