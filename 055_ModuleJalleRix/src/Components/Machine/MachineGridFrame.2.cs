@@ -65,9 +65,9 @@ namespace Module.JalleRix.Components.Machine
                 // The index is read again before each move because earlier moves shift the other
                 // items.
                 int oldIndex = this.IndexOf(target.node);
-                if (oldIndex != target.new_index)
+                if (oldIndex != target.old_index)
                 {
-                    this.Move(oldIndex, target.new_index);
+                    this.Move(oldIndex, target.old_index);
                 }
             }
             frameView.GridControl.RefreshData();
