@@ -135,9 +135,9 @@ namespace Module.ReportXlsx.Components.ReportTree
             string resKeyBody = ResData.ResourceTemplate("reportBody.edit.xaml");
             EditIitem ctx = new EditIitem();
             ctx.SetValue(FocusedNode);
-            // The edit stays open until Save. Closing with Close does not call EndEdit here.
+            // BeginEdit is paired with EndEdit on save and with CancelEdit on close.
             FocusedNode.BeginEdit();
-            ctx.CreateCmd("关闭", res => { res.Close(); });
+            ctx.CreateCmd("关闭", res => { res.Close(); FocusedNode.CancelEdit(); DataSource.Refresh(); });
             ctx.CreateCmd("保存", res =>
                 {
                     res.Close();
