@@ -58,6 +58,11 @@ namespace Module.JalleRix.Components
                       EditSettings = new SearchEditSettings()
                   };
                   this.Page._bar.Items.Add(seaechEdit);
+                  seaechEdit.EditValueChanged += (ss, ee) =>
+                  {
+                      this.SearchText = seaechEdit.EditValue?.ToString();
+                      this.UISearchCommand.Execute();
+                  };
 
                   this.Page._GridRcj.View.AllowEditing = false;
                   this.Page._GridDestination.View.AllowEditing = false;
