@@ -75,5 +75,16 @@ namespace Module.JalleRix.Tests
                 File.Delete(file);
             }
         }
+
+        // the review grid writes a node back (UseProperySource): a choice the node lacks is written empty, as a number is written 0
+        [Fact]
+        public void TheReviewGridWritesBackANodeThatLacksAChoice()
+        {
+            ThirdItemBase.Adper = new ThirdDataAdper(ThirdItem.YSSZ);
+            var doc = new XmlDocument();
+            var info = (XmlElement)doc.AppendChild(doc.CreateElement("TenderInfo")).AttributeValue("Bidder", "水电公司");
+            info.ToENode().UseProperySource();
+            Assert.Equal(("水电公司", "", "0"), (info.GetAttribute("Bidder"), info.GetAttribute("SuretyKind"), info.GetAttribute("Deposit")));
+        }
     }
 }
