@@ -38,7 +38,6 @@ namespace CustomDataRows
       public virtual string GetRMKind()
       {
         string Result = default(string);
-        Result = GetRMKind();
         return Result;
       }
 
