@@ -97,6 +97,48 @@ namespace Cyvevia.Engines.Delf.Base.Tests
         }
 
         [Fact]
+        public void GetRootAsXml_CalledAgainOnTheSameStorage_GivesTheSameXml()
+        {
+            DomKnow engine = NewEngine();
+            engine.createForm(5, "B1", 0);
+            Set(engine, "5 B1 0 sid1 f2 value", new ValueString("text"));
+            XmlStorage storage = new XmlStorage(engine);
+            string first = null;
+            string second = null;
+
+            Assert.True(storage.GetRootAsXml(5, "2020", ref first));
+            Assert.True(storage.GetRootAsXml(5, "2020", ref second));
+
+            Assert.Equal(first, second);
+        }
+
+        [Fact]
+        public void WriteXmlToRoot_AfterOneFormRead_ReadsEveryInstance()
+        {
+            DomKnow engine = NewEngine();
+            engine.createForm(5, "B1", 0);
+            XmlStorage storage = new XmlStorage(engine);
+            string version = "2020";
+            int instance = 0;
+            Assert.True(storage.WriteOneFormXmlToRoot(5, FilledRootXml(), "1", ref instance, ref version));
+
+            Assert.True(storage.WriteXmlToRoot(5, FilledRootXml(), ref version));
+
+            Assert.Equal("text", BParam.getValueString(Get(engine, "5 B1 0 sid1 f2 value")));
+        }
+
+        [Fact]
+        public void WriteXmlToRoot_UnreadableNumber_LeavesEvaluationOn()
+        {
+            DomKnow engine = NewEngine();
+            string version = "2020";
+
+            Assert.ThrowsAny<Exception>(() => new XmlStorage(engine).WriteXmlToRoot(5, FilledRootXml().Replace("1234.5", "12x"), ref version));
+
+            Assert.False(engine.evalStopped);
+        }
+
+        [Fact]
         public void ReadOneField_FindsTheStoredValue()
         {
             FilePath path = new FilePath("5 B1 0 sid1 f2 value");
