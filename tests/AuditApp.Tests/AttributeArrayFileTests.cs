@@ -66,5 +66,28 @@ namespace AuditApp.Tests
                 Reader.SRUStream.Free();
             }
         }
+
+        [Fact]
+        public void Form_names_whose_numbers_go_on_with_a_point_are_read_and_ordered()
+        {
+            TArrFieldInfo Writer = new TArrFieldInfo();
+            Assert.True(Writer.OpenAttrArrFile(FDir, TOpenType.otWrite, false));
+            Write(Writer, "K4.2", "sid1", 1, 11, 0);
+            Write(Writer, "K4.1", "sid1", 2, 12, 0);
+            Writer.CloseAttrArrFile();
+            Writer.SRUStream.Free();
+
+            TArrFieldInfo Reader = new TArrFieldInfo();
+            Assert.True(Reader.OpenAttrArrFile(Path.Combine(FDir, "AttrArr.mbg"), TOpenType.otRead, false));
+            try
+            {
+                Assert.Equal("K4.1", Reader.ArrInfoList.GetFieldInfo(0).FormName);
+                Assert.True(Reader.FormExist("K4.2"));
+            }
+            finally
+            {
+                Reader.SRUStream.Free();
+            }
+        }
     }
 }
