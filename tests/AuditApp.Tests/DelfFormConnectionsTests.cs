@@ -107,6 +107,15 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void Disconnecting_takes_the_number_out_of_the_value_whatever_the_bilnr_holds()
+        {
+            TDelfAttributes.SetEncodedAttribute(Field("f5", "bilnr"), "[3]");
+            TDelfAttributes.SetEncodedAttribute(Field("f5", "value"), "[7,9]");
+            TDelfConnections.DisconnectForm(Pkg, Root, 7, "1", 0);
+            Assert.Equal("[9]", TDelfAttributes.GetEncodedAttribute(Field("f5", "value")));
+        }
+
+        [Fact]
         public void An_enclosure_number_finds_its_form_instance()
         {
             Assert.True(TDelfForms.CreateForm(Pkg, Root, "2", 3));
