@@ -116,6 +116,10 @@ namespace WpTool32FrameUnit
             if (!Disposed_)
             {
                 this.FDocGenIsInitialized = false;
+                if (this.FStyleManager != null)
+                {
+                    this.FStyleManager.RemoveObserver(new TNjXMLStyleManager.TDGDStyleEvent(DGDStyleEvent));
+                };
                 this.FHelper.Close();
                 base.Destroy();
                 Disposed_ = true;
