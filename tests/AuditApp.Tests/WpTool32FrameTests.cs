@@ -181,6 +181,17 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void ADestroyedFrameNoLongerAnswersStyleChanges()
+        {
+            TWpTool32Frame frame = MakeFrame();
+            frame.Free();
+            Helper.Modified = true;
+            Styles.LoadFromXML("<styles><style name=\"Heading\"/></styles>");
+            Assert.True(Helper.Modified);
+            Assert.Empty(Helper.Styles);
+        }
+
+        [Fact]
         public void AddressWalkGivesEachAddressToTheCallbackAndTakesTheChangedOnesBack()
         {
             TWpTool32Frame frame = MakeFrame();

@@ -137,6 +137,17 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void ADestroyedFrameNoLongerAnswersStyleChanges()
+        {
+            TXmlTable32Frame frame = MakeFrame();
+            frame.Free();
+            Helper.Modified = true;
+            Styles.LoadFromXML("<styles/>");
+            Assert.True(Helper.Modified);
+            Assert.False(Node.Modified);
+        }
+
+        [Fact]
         public void CellTextAndCellStyleReachTheEditorAsTheirXml()
         {
             TXmlTable32Frame frame = MakeFrame();
