@@ -119,5 +119,36 @@ namespace AuditApp.Tests
             Assert.NotEqual(-1, Field.FieldDefinitions.FindByTaxonomy(66).ExportElementSettingUniqueId);
             Assert.NotEqual(-1, Field.ValueDefinitions.FindByTaxonomy(66).ExportElementSettingUniqueId);
         }
+
+        [Fact]
+        public void TheFieldModeTheUserChoseStaysWhenAnotherTaxonomyIsPicked()
+        {
+            TXbrlProject Project = NewProject();
+            TXbrlEnumValueDefinition Field = null;
+            bool FieldMode = false;
+            TNotifyEvent Handler = delegate
+            {
+                TDgdXbrlHiddenFieldForm Form = Borland.Vcl.Units.Forms.Screen.ActiveForm as TDgdXbrlHiddenFieldForm;
+                if (Form == null)
+                    return;
+                Form.TaxonomyComboBox.ItemIndex = Form.TaxonomyComboBox.Items.IndexOf("BV/RAR");
+                Form.TaxonomyComboBoxChange(Form.TaxonomyComboBox);
+                Form.XbrlFieldRadioButton.Checked = true;
+                Form.TaxonomyComboBox.ItemIndex = Form.TaxonomyComboBox.Items.IndexOf("BV/RAR 2021");
+                Form.TaxonomyComboBoxChange(Form.TaxonomyComboBox);
+                FieldMode = Form.XbrlFieldRadioButton.Checked;
+                Form.ModalResult = TModalResult.mrCancel;
+            };
+            Borland.Vcl.Units.Forms.Screen.OnActiveFormChange += Handler;
+            try
+            {
+                Assert.False(TDgdXbrlHiddenFieldForm.Execute(Project, ref Field, null));
+            }
+            finally
+            {
+                Borland.Vcl.Units.Forms.Screen.OnActiveFormChange -= Handler;
+            }
+            Assert.True(FieldMode);
+        }
     }
 }
