@@ -140,6 +140,17 @@ namespace GraphDotNetImplementationAssembly.Tests
 		}
 
 		[Fact]
+		public void CopyTakesCandleAndGanttSeries()
+		{
+			var data = new GraphDataCarrier();
+			data.SetCandleSerie("k", "", new double[] { 1 }, new double[] { 4 }, new double[] { 1 }, new double[] { 2 }, new double[] { 3 });
+			data.SetGanttSerie("plan", "", new[] { new DateTime(2024, 3, 1) }, new[] { new DateTime(2024, 1, 1) });
+			var copy = (GraphDataCarrier)data.GetCopy();
+			Assert.Equal(4, ((GraphSeriesCandle)copy.GetSerie(0)).CandleHiData[0]);
+			Assert.Equal(new DateTime(2024, 3, 1), ((GraphSeriesGantt)copy.GetSerie(1)).GanttHiData[0]);
+		}
+
+		[Fact]
 		public void CopyHasOwnSeriesAndAxes()
 		{
 			var data = new GraphDataCarrier();
