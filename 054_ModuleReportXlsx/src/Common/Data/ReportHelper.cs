@@ -133,8 +133,8 @@ namespace Module.ReportXlsx.Common.Data
         public static void updateFormula(IEnumerable<FeeFormula> fs, FeeFormula ff)
         {
             if (string.IsNullOrEmpty(ff.Formula)) return;
-            // Names with no matching row become the marker "无", which the regex below strips
-            // together with its preceding operator.
+            // Names with no matching row become the marker "无", which the regexes below strip
+            // together with its preceding operator (its following one, for the first name).
             var enumerable = (ff.Formula?.SplitOperation()).Select(m =>
                 {
                     var ffCode = fs.FirstOrDefault(mm => mm.Name == m)?.Code;
@@ -154,8 +154,8 @@ namespace Module.ReportXlsx.Common.Data
                 });
             var formulaText = ff.Formula.FormulaToPlaceholder();
             // Example: "A+B" where only A has code F1 becomes "F1+无", then "F1".
-            ff.Formula = System.Text.RegularExpressions.Regex.Replace(string.Format(formulaText, enumerable.ToArray()),
-                @"\W+无", "");
+            ff.Formula = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(string.Format(formulaText, enumerable.ToArray()),
+                @"\W+无", ""), @"^无[+\-*/]?", "");
         }
     }
 
