@@ -67,7 +67,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                 {
                     // Fallback joins each detail's Format with "+", so an empty detail list leaves
                     // an empty formula.
-                    var formats = machine.MachineDetailInfo.Select(m => m.Format);
+                    var formats = machine.MachineDetailInfo.Select(m => m.Format).Where(s => !string.IsNullOrEmpty(s));
                     machine.Price.Formula = string.Join("+", formats);
                 }
             }
