@@ -43,5 +43,13 @@ namespace Module.ReportXlsx.Tests
             Assert.Equal(3, Rows.UseFilterJoin("ID ==== ").Count());
             Assert.Equal("", ContainsExpression.Expression("", new string[0].AsEnumerable()));
         }
+
+        [Fact]
+        public void FilterFailingOnARow_LeavesTheRowsAsTheyAre()
+        {
+            var rows = new[] { new Row { ID = "1", Name = "水泥" }, new Row { ID = "2" } };
+
+            Assert.Equal(new[] { "1", "2" }, rows.UseFilterJoin("Name.Length > 1").Select(r => r.ID));
+        }
     }
 }
