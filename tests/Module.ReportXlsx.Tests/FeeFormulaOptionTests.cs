@@ -67,5 +67,19 @@ namespace Module.ReportXlsx.Tests
             Assert.Equal("F1", rows[0].FeeKey);
             Assert.Equal("F2", rows[1].FeeKey);
         }
+
+        [Fact]
+        public void FormulaStartingWithAnUnknownName_DropsItWithTheOperatorAfterIt()
+        {
+            var rows = new List<FeeFormula>
+            {
+                new FeeFormula { Name = "人工费", Code = "F1" },
+                new FeeFormula { Name = "合计", Formula = "运输费+人工费" },
+            };
+
+            FeeFormulaOpreater.updateFormula(rows, rows[1]);
+
+            Assert.Equal("F1", rows[1].Formula);
+        }
     }
 }
