@@ -81,8 +81,8 @@ namespace PrintErrorNotationSummaryUnit {
           if (MyMemo.Count > 17) {
             Sender.TextPrint(MyMemo.get_Strings(13), char1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabLeft);
             Sender.TextPrint(MyMemo.get_Strings(14), char2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabLeft);
-            Sender.TextPrint(MyMemo.get_Strings(23), char3, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
-            Sender.TextPrint(MyMemo.get_Strings(24), char4, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
+            Sender.TextPrint(MyMemo.Count > 23 ? MyMemo.get_Strings(23) : "", char3, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
+            Sender.TextPrint(MyMemo.Count > 24 ? MyMemo.get_Strings(24) : "", char4, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
             Sender.TextPrint(MyMemo.get_Strings(15), char5, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
             Sender.TextPrint(MyMemo.get_Strings(16), char6, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
             Sender.TextPrint(MyMemo.get_Strings(17), char7, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TabRight);
