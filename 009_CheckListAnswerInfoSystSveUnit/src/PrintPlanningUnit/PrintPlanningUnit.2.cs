@@ -267,12 +267,9 @@ namespace PrintPlanningUnit
 
                                                             localPostTypeItemRef = localAccountClaimList[claimIndex].PostTypeItemRef;
                                                             localModelWithPostId = TAuditStepHandler.FindPostTypeItemModel(scope.Report.AppStorageUnit, post, localPostTypeItemRef, 1);
-                                                            // NoPgBreakBegin is called for every printed claim,
-                                                            // but the matching NoPgBreakEnd only runs inside the
-                                                            // branch that excludes d8, d10 and d11.
-                                                            scope.Report.NoPgBreakBegin();
                                                             if (localPostTypeItemRef != "d8" && localPostTypeItemRef != "d10" && localPostTypeItemRef != "d11")
                                                             {
+                                                                scope.Report.NoPgBreakBegin();
                                                                 scope.Report.TextPrint(localModelWithPostId.Value, 20d, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.taTable), TTabAlignment.taTabLeft);
                                                                 scope.Report.TextPrint(TPostMd.InherentRiskToStr(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(post) as TPostMd.fr, localAccountClaimList[claimIndex].InherentRisk, false), (double)(localTCyveviaRowFrame.get_Cells(4).EndPosition + 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.taTable), TTabAlignment.taTabLeft);
                                                                 scope.Report.TextPrint(TPostMd.ControlRiskToStr(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(post) as TPostMd.fr, localAccountClaimList[claimIndex].ControlRisk, false), (double)(localTCyveviaRowFrame.get_Cells(5).EndPosition + 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.taTable), TTabAlignment.taTabLeft);
