@@ -232,16 +232,14 @@ namespace PrintPlanningUnit {
 															}
 															PostTypeItemRef = AccountClaimList[iClaim].PostTypeItemRef;
 															PostItem = MvAuditStepModelsUnit.TAuditStepHandler.FindPostTypeItemModel(k.Report.AppStorageUnit, Post, PostTypeItemRef, 1);
-															k.Report.NoPgBreakBegin();
 															// Post-type items d8, d10 and d11 are never printed
 															// as claim rows, but they still flip the shading.
 															if (PostTypeItemRef != "d8" && PostTypeItemRef != "d10" && PostTypeItemRef != "d11") {
+																k.Report.NoPgBreakBegin();
 																k.Report.TextPrint(PostItem.Value, 20.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afaNormal), ReportTypesUnit.TTabAlignment.taAlignLeft);
 																k.Report.TextPrint(MvAuditStepModelsUnit.TPostMd.InherentRiskToStr(PostClass, AccountClaimList[iClaim].InherentRisk, false), (double)(TableFrame.get_Cells(4).EndPosition + 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afaNormal), ReportTypesUnit.TTabAlignment.taAlignLeft);
 																k.Report.TextPrint(MvAuditStepModelsUnit.TPostMd.ControlRiskToStr(PostClass, AccountClaimList[iClaim].ControlRisk, false), (double)(TableFrame.get_Cells(5).EndPosition + 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afaNormal), ReportTypesUnit.TTabAlignment.taAlignLeft);
-																// The end call sits inside the if so that it stays
-																// paired with the begin. A skipped item's begin is
-																// left unmatched.
+																// The end call sits inside the if, paired with the begin.
 																k.Report.NoPgBreakEnd();
 																k.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, CfCells);
 															}
