@@ -711,7 +711,7 @@ namespace PrintRoutineDescriptionUnit
                         Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
                     }
         
-                    for (int index = 0; index < memoList.FormCount; index++)
+                    for (int index = 0; memoList != null && index < memoList.FormCount; index++)
                     {
                         formName = memoList[index];
                         // The first form follows the heading directly. Every later form gets a
