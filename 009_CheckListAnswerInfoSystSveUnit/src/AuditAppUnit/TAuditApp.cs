@@ -148,7 +148,7 @@ namespace AuditAppUnit
    }
    finally
    {
-    AppStatusSet = AppStatusSet & ~(TAppStatusSet.asNewDocumentFromCWConversion);
+    AppStatusSet = AppStatusSet & ~(TAppStatusSet.asNewDocument);
    }
 
    return Result;
