@@ -20,6 +20,19 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void Parse_ReadsArraysOfStringsNumbersAndArrays()
+        {
+            IJsonObject json = TJsonParser.Parse("{\"funktioner\": [\"VD\", 12, [true]], \"kod\": \"0\"}");
+
+            IJsonArray items = json.GetArray("funktioner");
+            Assert.Equal(3, items.Count());
+            Assert.Equal("VD", ((IJsonValue)items.GetItem(0)).GetValue());
+            Assert.Equal("12", ((IJsonValue)items.GetItem(1)).GetValue());
+            Assert.Equal(1, ((IJsonValue)items.GetItem(2)).GetValueArray().Count());
+            Assert.Equal("0", json.GetValue("kod"));
+        }
+
+        [Fact]
         public void Parse_UnescapesQuoteSlashAndBackslashOnly()
         {
             IJsonObject json = TJsonParser.Parse("{\"t\": \"a\\\"b\\/c\\\\d\\ne\"}");
