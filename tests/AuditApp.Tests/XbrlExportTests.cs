@@ -132,6 +132,17 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void PreCondition_WithoutTheAuditReportTemplate_FlagsAnOldUnconnectedAuditReport()
+        {
+            TAuditStorageUnit Unit = NewDocument("556677-8899", out _);
+            AuditWpRoutinesUnit.TWpRoutines.DeleteAllDgdTemplates(Unit);
+
+            TXbrlErrors Errors = TBvExportXbrl.PreCondition(null, Unit, true, JsonUnit.TJsonParser.Parse("{\"orgnr\": \"5566778899\"}"));
+
+            Assert.Equal(TXbrlErrors.xeOldAuditReport | TXbrlErrors.xeAuditReportUnconnected, Errors);
+        }
+
+        [Fact]
         public void CheckSsn_TellsOrganisationAndPersonalNumbersByLengthAndCheckDigit()
         {
             string Number = "5566778899";
