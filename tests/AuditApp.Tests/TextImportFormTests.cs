@@ -200,6 +200,22 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void ABlankNameCellKeepsAnExistingAccountsNameAndType()
+        {
+            InMemoryAccountsManager.Account Account = (InMemoryAccountsManager.Account)AM.NewAccount();
+            Account.AccountId = "3010";
+            Account.Name = "Salg";
+            Account.Type = Am.TAccountType.atBalanceSheet;
+            AM.AddOrModifyAccount(Account);
+
+            Run("1920;Bank;100,00\r\n3010;;-500,00\r\n", Form => Form.ImportButton.Click());
+
+            Assert.Equal("Salg", AM.FindAccount("3010").Name);
+            Assert.Equal(Am.TAccountType.atBalanceSheet, AM.FindAccount("3010").Type);
+            Assert.Equal(-500m, (decimal)AM.ClosingOf("3010", 0));
+        }
+
+        [Fact]
         public void ImportStopsWhenTheMissingYearIsNotAdded()
         {
             AddYear = false;
