@@ -25,7 +25,8 @@ namespace AuditApp.Tests
         class TTestRegisterManager : TZalviNorManager
         {
             public override string GetTempPath(bool ACreate) { return Dir; }
-            public override TRatesXml GetRates(TDateTime ALastUpdate) { return null; }
+            public static bool Offline;
+            public override TRatesXml GetRates(TDateTime ALastUpdate) { if (Offline) throw new System.Net.WebException("No network"); return null; }
 
             public class Meta : TZalviNorManagerClass
             {
@@ -87,6 +88,25 @@ namespace AuditApp.Tests
             Assert.Equal(200.0, TRatesManager.GetValue(Self, "Limit", 2021, "b", 1.0));
             Assert.Equal(1.5, TRatesManager.GetValue(Self, "Nothing", 2021, 1.5));
             Assert.Throws<ERatesException>(() => TRatesManager.GetValue(Self, "Nothing", 2021, true));
+        }
+
+        [Fact]
+        public void RatesManagerLoadsTheSavedRatesWhenTheDownloadFails()
+        {
+            TMEPSettings.GetInstance().WriteFloat("ZalviNor", "Next Rates Download", 0.0, false);
+            TRatesXml Rates = new TRatesXml(null);
+            AddRate(new TRateGroupXml(Rates) { Name = "Tax" }, 2020, 0, "", "0.21");
+            Rates.SaveToFile(Path.Combine(Dir, "Rates.dat"));
+
+            TZalviNorManager.Init(new TTestRegisterManager.Meta());
+            TTestRegisterManager.Offline = true;
+            TRatesManager.FReady = false;
+            TRatesManager.TRatesManagerClass Self = TRatesManager.TRatesManagerClass.Instance;
+            Self.Init();
+            TTestRegisterManager.Offline = false;
+            Assert.True(TRatesManager.Ready(Self));
+            Assert.Equal(0.21, TRatesManager.GetValue(Self, "Tax", 2020, 1.0));
+            TRatesManager.FReady = false;
         }
 
         [Fact]
