@@ -279,6 +279,7 @@ namespace Cyvevia.Engines.ReportCompiler
             XmlElement fldFormatElement, XbrlData xbrldata)
         {
             DateTime date = getDateFieldData(envlist, fldAddressElement);
+            if (date == DateTime.MinValue) return "";
             string format = fldFormatElement.GetAttribute("format");
             return FormatCompilerValues.formatTime(date, format);
         }
