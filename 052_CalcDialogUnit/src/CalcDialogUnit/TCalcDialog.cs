@@ -340,7 +340,7 @@ namespace CalcDialogUnit {
         }
 
         public void DecButtonClick(object Sender) {
-            if (DelphiSystem.Pos(FDecSep.ToString(), LblResult.Caption) == 0) {
+            if (FClearOnNext || DelphiSystem.Pos(FDecSep.ToString(), LblResult.Caption) == 0) {
                 SendKeyPress(Sender, FDecSep);
             }
         }
