@@ -125,6 +125,35 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
         }
 
         [Fact]
+        public void ConditionLanguage_ReadsADotDecimalWhereTheCultureUsesAComma()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            try
+            {
+                using (ReportCompiler compiler = new ReportCompiler())
+                {
+                    Assert.True(new CompilerExpressionEvaluator().parseExpression(compiler, new CompilerEnvironmentList(), "1.5 * 2 = 3"));
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ConditionLanguage_RefusesAConditionEndingInAComparison()
+        {
+            using (ReportCompiler compiler = new ReportCompiler())
+            {
+                System.Threading.Tasks.Task<Exception> run = System.Threading.Tasks.Task.Run(() => Record.Exception(() => new CompilerExpressionEvaluator().parseExpression(compiler, new CompilerEnvironmentList(), "1 <")));
+                Assert.True(run.Wait(10000));
+                Assert.NotNull(run.Result);
+            }
+        }
+
+        [Fact]
         public void OpenOfficeExportFilter_WritesBothDocumentsIntoTheZip()
         {
             // The documents as the compiler gives them: read from a template package, whose pictures go along.
