@@ -15,13 +15,20 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
             values[form + "/" + instance + "/" + field] = value;
         }
 
+        /// <summary>A value of a table row (0-based), read by an address with an explicit row.</summary>
+        public void Set(string form, int instance, string field, int row, object value)
+        {
+            values[form + "/" + instance + "/" + field + "/" + row] = value;
+        }
+
         private object Get(string address)
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(address);
             XmlElement e = doc.DocumentElement;
             object value;
-            values.TryGetValue(e.GetAttribute("form") + "/" + e.GetAttribute("instance") + "/" + e.GetAttribute("field"), out value);
+            string row = e.GetAttribute("row") == "-1" ? "" : "/" + e.GetAttribute("row");
+            values.TryGetValue(e.GetAttribute("form") + "/" + e.GetAttribute("instance") + "/" + e.GetAttribute("field") + row, out value);
             return value;
         }
 

@@ -93,6 +93,32 @@ namespace Cyvevia.Engines.ReportCompiler.Tests
         }
 
         [Fact]
+        public void CompileWithNoExport_AFieldWithAnExplicitRowReadsThatRow()
+        {
+            string path = Path.Combine(dir, "row.sxw");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.AddEntry("content.xml", Fields.Replace("<office:body>", "<office:body><text:p>Second <c:field><c:address kind=\"DC\" form=\"B3\" instance=\"0\" row=\"2\" field=\"4\"/></c:field></text:p>"));
+                zip.AddEntry("styles.xml", Styles);
+                zip.Save(path);
+            }
+            DcData data = new DcData();
+            data.Set("B3", 0, "4", 1, "second row");
+            DcCompileAddress.DataAPI = data;
+
+            OpenOfficeCompiledDocuments docs;
+            using (ReportCompiler compiler = new ReportCompiler { XmlZipFile = new FileInfo(path) })
+            {
+                compiler.SetAddressInterface(new DcCompileAddress(1, "B1", 0, 7));
+                docs = compiler.CompileWithNoExport();
+            }
+
+            XmlNamespaceManager ns = new XmlNamespaceManager(docs.Content.NameTable);
+            ns.AddNamespace("text", "http://openoffice.org/2000/text");
+            Assert.Equal("Second second row", docs.Content.SelectSingleNode("//text:p", ns).InnerText);
+        }
+
+        [Fact]
         public void CompileFile_WithoutTheCaInterfaceBit_Throws()
         {
             Assert.Throws<Exception>(() => ReportCompilerManager.INSTANCE.CompileFile(Template(), Path.Combine(dir, "out.rtf"),
