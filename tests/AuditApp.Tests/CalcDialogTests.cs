@@ -95,6 +95,25 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void ASeparatorAfterAnOperatorStartsAFraction()
+        {
+            // The calculator's separator is the comma, as in the program's Swedish settings.
+            char DecSep = Borland.Vcl.Units.SysUtils.DecimalSeparator;
+            Borland.Vcl.Units.SysUtils.DecimalSeparator = ',';
+            TCalcDialog Calc = new TCalcDialog(null);
+            try
+            {
+                Type(Calc, "1,5+,5\r");
+                Assert.Equal("2", Calc.LblResult.Caption);
+            }
+            finally
+            {
+                Calc.Free();
+                Borland.Vcl.Units.SysUtils.DecimalSeparator = DecSep;
+            }
+        }
+
+        [Fact]
         public void PercentScalesTheProduct()
         {
             TCalcDialog Calc = new TCalcDialog(null);
