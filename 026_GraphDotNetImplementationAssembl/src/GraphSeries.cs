@@ -41,8 +41,7 @@ namespace GraphDotNetImplementationAssembly
 			GraphSeries source = SourceSerie as GraphSeries;
 			Opacity = source.Opacity;
 			// YData gets a fresh array copy when set, so the two series do not share values.
-			YData = source.YData == null ? null : new double[source.YData.Length];
-			if (YData != null) source.YData.CopyTo(YData, 0);
+			YData = source.YData == null ? null : (double[])source.YData.Clone();
 			AxisX = source.AxisX;
 			AxisY = source.AxisY;
 			SymbolStrokeThickness = source.SymbolStrokeThickness;

@@ -95,7 +95,6 @@ namespace PrintOverallAuditPlanUnit {
                     // The table, headline included, is printed only when the first grid row has a
                     // description. An empty first row suppresses the whole section.
                     var description = MvUtilsUnit.TMvUtil.GetGridCellStrValue(Gr, "description-edit", 1);
-                    if (string.IsNullOrEmpty(description)) NoPgBreakEnd();
                     if (!string.IsNullOrEmpty(description)) {
                         TextPrint(aHeadline, 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afk_H2), ReportTypesUnit.TTabAlignment.taLeftJustify);
                         NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
@@ -194,6 +193,8 @@ namespace PrintOverallAuditPlanUnit {
                             Borland.Vcl.Units.SysUtils.FreeAndNil(ref PostsObj);
                             tmpMemoPosts = ((MemoTextSplitUnit.TMemoLines)(PostsObj));
                         }
+                    } else {
+                        NoPgBreakEnd();
                     }
                 }
             } finally {

@@ -175,12 +175,10 @@ namespace PrintReportGeneratorUnit {
                       this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
                     }
                   }
-                  if (TestIfOwnDoc || ((ThisRisk.Posts + "") != "")) {
-                    this.TextPrint(FormatClaim(this, ThisRisk.AccountClaimRefs), Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), ReportTypesUnit.TTabAlignment.taLeft);
-                  }
                   // This condition reduces to "TestIfOwnDoc, or Posts is not empty". In an
-                  // embedded document, risks without accounts print no text rows.
+                  // embedded document, risks without accounts print no claim and no text rows.
                   if (TestIfOwnDoc || (((ThisRisk.Posts + "") != "") && !TestIfOwnDoc)) {
+                    this.TextPrint(FormatClaim(this, ThisRisk.AccountClaimRefs), Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), ReportTypesUnit.TTabAlignment.taLeft);
                     length = Borland.Vcl.Units.Math.Max(L.Count, M1.Count);
                     for (Index = 0; Index <= length - 1; Index++) {
                       if (Index < L.Count) {

@@ -94,7 +94,6 @@ namespace Module.JalleRix.Components.FetchFee
             // Splitting on operators and brackets leaves operands; adjacent operators produce
             // empty strings, which are skipped.
             List<string> lsF = Regex.Split(Formula, @"\+|\-|\*|\/|\(|\)").ToList();
-            var lsance = lsff.Select(m => m.Name).Distinct();
             lsF.Remove("");
             foreach (string sf in lsF)
             {
