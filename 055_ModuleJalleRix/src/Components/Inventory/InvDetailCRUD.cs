@@ -278,7 +278,7 @@ namespace Module.JalleRix.Components.Inventory
                                 // Looks the target up by name; First throws if no group has that
                                 // name.
                                 var target = frame.DataView.dbCache
-                                .Items<InvDetail>(m => m.InvType == InvDetail.INVType.清单分组 && m.Name == vm.InvGroupSelectValue)
+                                .Items<InvDetail>(m => m.InvType == InvDetail.INVType.清单分组 && m.Name == vm.InvGroupSelectValue && m.ID != row.ID)
                                 .First();
                                 var parent = node.MapDataBuffer[target.ID];
 
