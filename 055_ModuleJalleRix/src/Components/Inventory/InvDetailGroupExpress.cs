@@ -75,7 +75,7 @@ namespace Module.JalleRix.Components.Inventory
                                 return;
                             // First() throws if no group has the selected name. If several groups
                             // share the name, only the first one is used.
-                            var dest = frame.DataView.dbCache.Items<InvDetail>(m => m.InvType == InvDetail.INVType.Group && m.Name == vm.InvGroupSelectValue).First();
+                            var dest = frame.DataView.dbCache.Items<InvDetail>(m => m.InvType == InvDetail.INVType.Group && m.ID != row.ID && m.Name == vm.InvGroupSelectValue).First();
                             var newParent = node.MapDataBuffer[dest.ID];
 
                             if (vm.HowToMerg == 0)
