@@ -111,6 +111,7 @@ namespace Module.JalleRix.Components.Inventory
 
                 // This pastes into this frame against the bill item focused in the parent frame.
                 // That row is read at execution time, not when the command is built.
+                if (_Frame.ParentFrame.FocusedRow == null) return;
                 ZALRIZA.AppBase.DbCore.CopyPastManager.Past_InvFound(Frame,
                     _Frame.ParentFrame.FocusedRow.ItemValue<InvDetail>());
 
@@ -214,6 +215,7 @@ namespace Module.JalleRix.Components.Inventory
 
                 // This pastes into this frame against the quota focused in FrameGridInvFound, read
                 // when the command executes.
+                if (FrameGridInvFound.FocusedRow == null) return;
                 ZALRIZA.AppBase.DbCore.CopyPastManager.Past_InvFoundItem(Frame, FrameGridInvFound.FocusedRow.ItemValue<InvFound>());
 
             });
@@ -392,6 +394,7 @@ namespace Module.JalleRix.Components.Inventory
             Frame.SubscribeListeners<ItemNode>(()=>Frame.FocusedRow, focus => {
 
                 RaisePropertyChanged("FocusedRowNotNull");
+                RaisePropertyChanged("FocusedRow");
                 
             });
         }
