@@ -64,7 +64,7 @@ namespace Module.JalleRix.Components.Inventory
             Subscribe(m => m.FocusedRow, m =>
             {
                 setODR();
-                this.DataSource.Refresh();
+                FrameDetail.DataSource.Refresh();
                 FrameDetail.SetFocused(null);
             });
             GridControl.AddFormatConitionto("Amount");
