@@ -141,11 +141,11 @@ namespace Module.JalleRix.Components.Inventory
             List<object> keyValues = dataBase.PConfig.LimitFormat.SplitOperationIgnoreNumber().Select(m => Parent.GetType().GetProperty(m).GetValue(Parent)).ToList();
             var lmstr = dataBase.PConfig.LimitFormat.FormulaToPlaceholder();
             var formula = string.Format(lmstr, keyValues.ToArray());
-            // The evaluated result is scaled by 100 while the configured limits are scaled by
-            // 0.01. No arrow is shown unless both the limit price and the price are positive, and
+            // The evaluated result is scaled by 100 and compared with the configured percent
+            // limits. No arrow is shown unless both the limit price and the price are positive, and
             // never when the rate is zero.
-            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate > (decimal)(dataBase.PConfig.LimitPriceUp * 0.01); } return false; }, "↑", SolidColor.Red);
-            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate < (decimal)(dataBase.PConfig.LimitPriceDown * 0.01); } return false; }, "↓", SolidColor.Green);
+            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate > (decimal)(dataBase.PConfig.LimitPriceUp); } return false; }, "↑", SolidColor.Red);
+            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate < (decimal)(dataBase.PConfig.LimitPriceDown); } return false; }, "↓", SolidColor.Green);
         }
 
 
