@@ -27,7 +27,7 @@ namespace Module.JalleRix.Components.Inventory
                 _DisibleContinuous.IsReadOnly = _DisibleContinuous.IsEnabled = false;
                 if (value == EnumCodeRange.All)
                 {
-                    _DisibleContinuous.IsReadOnly = _DisibleContinuous.IsEnabled = true;
+                    _DisibleContinuous.IsEnabled = true;
                 }
             }
         }
