@@ -230,10 +230,10 @@ namespace Module.JalleRix.Components.Inventory
             {
                 ImportRowTempleRange.Worksheet.Rows.Remove(0);
             }
-            // The range is taken before the row is inserted. It shifts down with the data and so
-            // points at the real first row. The check for improwSettings is never made.
-            ImportRowTempleRange = Spreadsheet.ActiveWorksheet.Range["A1:Z1"];
+            // The range is taken after the row is inserted, so it points at the inserted header
+            // row. The check for improwSettings is never made.
             Spreadsheet.ActiveWorksheet.Rows.Insert(0);
+            ImportRowTempleRange = Spreadsheet.ActiveWorksheet.Range["A1:Z1"];
             Spreadsheet.ActiveWorksheet.FreezeRows(0);
             ImportRowTempleRange.Font.Color = System.Drawing.Color.Black;
             ImportRowTempleRange.Font.Bold = true;
@@ -281,7 +281,7 @@ namespace Module.JalleRix.Components.Inventory
                     {
                         ImportRowTempleRange[cell.ColumnIndex].Value = "设备单价";
                     }
-                    else if (new[] { "合价", "合"}.Any(m => indexof(r_text, m)))
+                    else if (new[] { "合价", "合"}.Any(m => indexof(r_text, m)) && !indexof(r_text, "单价"))
                     {
                         ImportRowTempleRange[cell.ColumnIndex].Value = "建安合价";
                     }
@@ -356,9 +356,9 @@ namespace Module.JalleRix.Components.Inventory
                 // never overwritten.
                 int tableRowIndex = Spreadsheet.ActiveCell.RowIndex == 0 ? 1 : Spreadsheet.ActiveCell.RowIndex;
                 var dt = new DataTable();
-                // The column count comes from the first line only. A later line with more
-                // tab-separated fields than that does not fit the table.
-                lineData[0].Split('\t').ToList().ForEach(_ =>
+                // The column count comes from the line with the most tab-separated fields, so
+                // every line fits the table.
+                Enumerable.Range(0, lineData.Max(l => l.Split('\t').Length)).ToList().ForEach(_ =>
                 {
                     dt.Columns.Add();
                 });
