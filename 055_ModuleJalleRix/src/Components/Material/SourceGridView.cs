@@ -188,6 +188,8 @@ namespace Module.JalleRix.Components.Material
                 this.Clear();
             else if (e.Action == NotifyCollectionChangedAction.Replace)
                 return;
+            else if (e.Action == NotifyCollectionChangedAction.Move)
+                this.Refresh();
             else
                 throw new Exception("");
         }
