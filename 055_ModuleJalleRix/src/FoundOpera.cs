@@ -11,7 +11,7 @@ public class FoundOpera
 {
 	
 	/// <summary>
-	/// Maps the dynamic row onto a record linked to its parent; only InvDetail and SemFound parents
+	/// Maps the dynamic row onto a record linked to its parent; only InvDetail and SemiUnivalent parents
 	/// are handled, others yield default(T). T must match the mapped type or the cast throws.
 	/// </summary>
 	public static T ConvertInvFound<T>(DbBase dbProject, AModel parent, FoundAdvConversionData fAvdc, dynamic Data)
@@ -25,7 +25,7 @@ public class FoundOpera
 				i.INV_Detail_ID = inv.ID;
 				i.Teams = teams;
 				return (T)(object)i;
-			case SemFound semi:
+			case SemiUnivalent semi:
 				var s = dbProject.Map<SemFound>(Data) as SemFound;
 				s.SEM_Semi_ID = semi.ID;
 				s.Teams = teams;
