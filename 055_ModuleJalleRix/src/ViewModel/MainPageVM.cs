@@ -86,9 +86,9 @@ namespace Module.JalleRix.ViewModel
                  // save. The command is enabled only while a project is open, and ObservesProperty
                  // re-evaluates it when IsOpenProject changes.
                  bar.btn_Save = new DelegateCommand(async () => { await Container.Resolve<IWaitBoxProvider>().ShowWaitBoxAsync(() => { this.projectBase.SaveProject(); }); }, () => this.IsOpenProject).ObservesProperty(() => this.IsOpenProject);
-                 // Copies the open project database file to the chosen path. File.Copy throws if
-                 // the target already exists, because overwrite is not requested.
-                 bar.btn_SaveAs = new DelegateCommand(() => AlriVik.Frame.Controls.FileDialog.SaveFileDialog("项目文件", "hs", (p) => { File.Copy(projectBase.DbProject.dbPath, p); }, ""), () => this.IsOpenProject).ObservesProperty(() => this.IsOpenProject);
+                 // Copies the open project database file to the chosen path. An existing target
+                 // file is overwritten.
+                 bar.btn_SaveAs = new DelegateCommand(() => AlriVik.Frame.Controls.FileDialog.SaveFileDialog("项目文件", "hs", (p) => { File.Copy(projectBase.DbProject.dbPath, p, true); }, ""), () => this.IsOpenProject).ObservesProperty(() => this.IsOpenProject);
                  bar.btn_OpenFmSettion = new DelegateCommand(() => ProjectConfigFactor.Dialog(base.Container), () => this.IsOpenProject).ObservesProperty(() => this.IsOpenProject);
                  bar.Calculate = new DelegateCommand(() => CalOnce.CalculatesAll(), () => this.IsOpenProject).ObservesProperty(() => this.IsOpenProject);
                  bar.btn_NewProject = new DelegateCommand(() =>
@@ -148,15 +148,15 @@ namespace Module.JalleRix.ViewModel
             };
             this.PageView.KeyDown += (s, e) =>
               {
-                  // Undo and redo react only to the left Ctrl key. These handlers dereference
-                  // DbProject, so they assume a project is open.
+                  // Undo and redo react only to the left Ctrl key. These handlers do nothing
+                  // while no project is open.
                   if (e.Key == Key.Z && Keyboard.IsKeyDown(Key.LeftCtrl))
                   {
-                      projectBase.DbProject.Am.Undo();
+                      projectBase.DbProject?.Am.Undo();
                   }
                   if (e.Key == Key.Y && Keyboard.IsKeyDown(Key.LeftCtrl))
                   {
-                      projectBase.DbProject.Am.Redo();
+                      projectBase.DbProject?.Am.Redo();
                   }
               };
 
