@@ -228,9 +228,9 @@ namespace ZALRIZA.AppBase.DbCore
             {
                 item.ID = GenerateCode.GuidMumber;
                 item.INV_Found_ID = parent.ID;
-                // An existing item with the same DetailCode under any parent in the view is
+                // An existing item with the same DetailCode under this parent in the view is
                 // removed before the copy is created, so the paste replaces it.
-                if (DataBufferHelp.BufferToIItemViewModel<InvFoundItem>(frame.DataView, m => m.DetailCode == item.DetailCode) is var citem && citem is not null)
+                if (DataBufferHelp.BufferToIItemViewModel<InvFoundItem>(frame.DataView, m => m.INV_Found_ID == parent.ID && m.DetailCode == item.DetailCode) is var citem && citem is not null)
                 {
                     frame.CRUD.Remove(citem.Value.Item1 as RollbackItem);
                 }
@@ -273,7 +273,7 @@ namespace ZALRIZA.AppBase.DbCore
             // With no focused node the paste goes under the focused project node at its end.
             // Otherwise it goes beside the focused node, inserted after it (index + 1).
             var pnode = focused?.Parent ?? gvm.FousedInvGcXm;
-            int index = focused?.IndexOf ?? gvm.FousedInvGcXm.Children.Count();
+            int index = focused?.IndexOf ?? gvm.FousedInvGcXm?.Children.Count() ?? 0;
             if (pnode == default || copies.Count == 0) { return; }
             // Rebuilds the copied rows into a tree by PID and orders siblings by ODR, so the
             // hierarchy survives re-keying.
