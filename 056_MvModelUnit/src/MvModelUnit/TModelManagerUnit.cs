@@ -11,7 +11,7 @@ namespace MvModelUnit
     {
         internal void SetModel([In] TMd Value)
         {
-            if (FModel != null)
+            if ((FModel != null) && (FModel != Value))
             {
                 FModel.set_OnChanged((TModelChangeEvent )null);
                 FModel.ModelManager = ((TModelManager )null);
@@ -448,15 +448,15 @@ namespace MvModelUnit
                 {
                     SaveModel(FModelForAddress, "", MemoryStream, null);
                     MemoryStream.Position = 0;
-                    TMd CopiedModel = GetModelWithAddress(ToAddress);
-                    if (CopiedModel != null)
-                    {
-                        CopiedModel.FModelManager.DeleteModel(ToAddress);
-                    }
-                    string tempVal;
-                    CopiedModel = LoadModel("", MemoryStream, out tempVal);
                     if (ToAddress.GetRow() == -1)
                     {
+                        TMd CopiedModel = GetModelWithAddress(ToAddress);
+                        if (CopiedModel != null)
+                        {
+                            CopiedModel.FModelManager.DeleteModel(ToAddress);
+                        }
+                        string tempVal;
+                        CopiedModel = LoadModel("", MemoryStream, out tempVal);
                         CopiedModel.FId = ToAddress.GetAddressPathIndex(ToAddress.PathIndexCount() - 1);
                         GetModelWithAddress(ToAddress.GetOwnerAddress()).AddModel(CopiedModel, false);
                         FObserverList.NotifyObserversUnderAddress(ToAddress.GetAsString(), TObserverEvent.oeChanged);
