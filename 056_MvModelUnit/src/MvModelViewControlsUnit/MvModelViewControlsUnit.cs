@@ -63,7 +63,7 @@ namespace MvModelViewControlsUnit
                 SetValueToModel();
             }
             
-            Result = SysUtils.StrToIntDef(Text, 0);
+            Result = SysUtils.StrToIntDef(DigitsOnly(Text), 0);
             return Result;
         }
         
