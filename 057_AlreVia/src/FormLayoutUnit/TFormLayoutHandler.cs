@@ -577,7 +577,7 @@ namespace FormLayoutUnit
             System.String Result;
             if ((this.FOnGetFieldLayerDataEvent != null))
             {
-                Result = this.FOnGetFieldLayerDataEvent(Form, Page, Data, "");
+                Result = this.FOnGetFieldLayerDataEvent(Form, Page, Data, Default);
             }
             else
             {
