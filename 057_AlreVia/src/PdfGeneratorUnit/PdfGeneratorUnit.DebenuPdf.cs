@@ -211,10 +211,14 @@ namespace PdfGeneratorUnit
 
         internal void ClosePdfFile()
         {
-            FPdfLib.SaveToFile(FFileName);
+            Boolean Saved = FPdfLib.SaveToFile(FFileName) == 1;
             // The library object is dropped, not freed. After this, IsPdfDocumentAssigned returns
             // false, so a second EndPrintJob skips the save.
             FPdfLib = null;
+            if (!Saved)
+            {
+                throw new Exception("Can not save file " + FFileName);
+            }
         }
 
         /// <summary>
@@ -491,7 +495,9 @@ namespace PdfGeneratorUnit
             {
                 SystemObj.ExceptObject = E;
                 
-                // FPdfLib may still be null here. In that case EndPrintJob skips the save.
+                // Nothing was opened to save, so the library (null, or one that did not unlock) is
+                // dropped and EndPrintJob skips the save.
+                FPdfLib = null;
                 EndPrintJob();
                 SystemObj.ExceptObject = null;
             }
@@ -500,13 +506,24 @@ namespace PdfGeneratorUnit
 
         public override Boolean EndPrintJob()
         {
+            Boolean Saved = true;
             if (FPdfLib != null)
             {
-                ClosePdfFile();
+                try
+                {
+                    ClosePdfFile();
+                }
+                catch (Exception E)
+                {
+                    Saved = false;
+                    FExportOptions.ExportSettings.ErrMsg(TErrMsgKind.emsgError, 0, 
+                        SysUtils.Format(ReportGeneratorStrings.Units.ReportGeneratorStrings.ExportPdfFailedStr, new object[] { E.Message }),
+                        "", "");
+                }
             }
 
             // This runs after SaveToFile because it works on the saved file at FFileName.
-            if (FAnnotationUsed)
+            if (Saved && FAnnotationUsed)
             {
                 String ErrorMessage;
 
@@ -523,7 +540,7 @@ namespace PdfGeneratorUnit
             FExportOptions.ExportSettings = null;
 
             this.EndExportJob();
-            return true;
+            return Saved;
         }
         public override void DoRenderPage(TPaperSize ReportPageSize, TPageMarginsMM ReportMarginsMM, global::Borland.Vcl.TPrinterOrientation ReportPageOrientation, IRendableReportData Report, string PageSequenceId, int SerialPageNo, ref bool AddOutlineFlag)
         {
