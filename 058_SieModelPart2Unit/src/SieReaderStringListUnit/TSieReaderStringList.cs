@@ -11,6 +11,7 @@ namespace SieReaderStringListUnit
     {
         internal const uint cBufferSize = 10000000;
         internal byte[] FBuffer = null;
+        internal Decoder FDecoder = null;
 
         protected internal bool Disposed_ = false;
         /// <summary>
@@ -67,6 +68,7 @@ namespace SieReaderStringListUnit
                 // The chunk buffer is dropped after every load, so the next load allocates a fresh
                 // buffer sized to that stream.
                 FBuffer = null;
+                FDecoder = null;
             }
         }
         public virtual void Dispose()
@@ -101,8 +103,12 @@ namespace SieReaderStringListUnit
                 FBuffer = new byte[Math.Max(BytesToRead, 0)];
             Stream.Read(ref FBuffer, BytesToRead);
             // Only BytesToRead bytes are decoded. A multi-byte character that is split at a chunk
-            // boundary is decoded on its own in each half.
-            Value = Value + Encoding.GetString(FBuffer, 0, BytesToRead);
+            // boundary is held by the decoder until the next chunk completes it.
+            if (FDecoder == null)
+                FDecoder = Encoding.GetDecoder();
+            char[] Chars = new char[FDecoder.GetCharCount(FBuffer, 0, BytesToRead, !ResultValue)];
+            int CharCount = FDecoder.GetChars(FBuffer, 0, BytesToRead, Chars, 0, !ResultValue);
+            Value = Value + new string(Chars, 0, CharCount);
             return ResultValue;
         }
         /// <summary>
