@@ -137,9 +137,9 @@ namespace WeltaTix
                 UriKind.RelativeOrAbsolute);
             this.Resources.MergedDictionaries.Add(myResourceDictionary);
 
-            // The same ResourceDictionary instance is added twice after its Source changes, so
-            // both merged entries refer to one object that ends up loaded from the Swedish file.
-            // Create a new dictionary per file if both sets of resources must stay available.
+            // A new ResourceDictionary instance is created for each file, so both sets of
+            // resources stay available as separate merged entries.
+            myResourceDictionary = new ResourceDictionary();
             myResourceDictionary.Source = new Uri("pack://application:,,,/Themes/AuditAppSweThemesDictionary.xaml", UriKind.RelativeOrAbsolute);
             this.Resources.MergedDictionaries.Add(myResourceDictionary);
 
