@@ -58,8 +58,10 @@ namespace WeltaTix.Classes
             if (!itemMd.GetVisible(auditStorageUnit))
                 return;
 
-            // A command item adds an entry for itself under its parent, besides any child entries.
-            if (itemMd.ItemType == TItemType.itCommand)
+            // A command item whose own entry cannot run it (a top menu, or an entry with children)
+            // adds an entry for itself under it, besides any child entries; a leaf entry already
+            // carries its own command.
+            if (itemMd.ItemType == TItemType.itCommand && (parentMenuItem is AuditTopMenuItem || itemMd.ModelCount() > 0))
                 parentMenuItem.Items.Add(NewSubItem(itemMd));
 
             for (int i = 0; i < itemMd.ModelCount(); i++)
