@@ -19,8 +19,8 @@ namespace WeltaTix.Commands
             if (null != asu)
             {
                 string fileName = asu.AccountsManager.GetDatabaseFilename();
-                // With overwrite set to false, File.Copy throws if the target already exists.
-                File.Copy(fileName, @"c:\debugdb.mdb", false);
+                // With overwrite set to true, File.Copy replaces the target if it already exists.
+                File.Copy(fileName, @"c:\debugdb.mdb", true);
             }
         }
     }
