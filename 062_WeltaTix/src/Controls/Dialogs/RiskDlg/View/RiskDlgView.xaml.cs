@@ -163,13 +163,17 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.View
             DataGridSource.CurrentColumn = DataGridSource.Columns[0];
             DataGridSource.CurrentItem = newItem;
             
-            // ContainerFromIndex returns null if the row has not been generated yet, so these
-            // casts rely on the rows being realised.
+            // ContainerFromIndex returns null if the row has not been generated yet, so the new
+            // row is scrolled into view and layout is updated before the rows are fetched.
+            DataGridSource.ScrollIntoView(newItem);
+            DataGridSource.UpdateLayout();
             DataGridRow row = (DataGridRow)DataGridSource.ItemContainerGenerator.ContainerFromIndex(DataGridSource.Items.Count - 3);
-            row.IsSelected = false;
+            if (row != null)
+                row.IsSelected = false;
 
             row = (DataGridRow)DataGridSource.ItemContainerGenerator.ContainerFromIndex(DataGridSource.Items.Count - 2);
-            row.IsSelected = true;
+            if (row != null)
+                row.IsSelected = true;
 
             e.Handled = true;
         }
