@@ -84,7 +84,8 @@ namespace WeltaTix.Dialogs.SelectAccountsDlg
                 {
                     // Walks the sorted view from the top. Setting SelectedItem replaces the whole
                     // selection, so rows highlighted earlier become unchecked.
-                    view.MoveCurrentToFirst();
+                    if (!view.MoveCurrentToFirst())
+                        return;
                     do
                     {
                         SelectableAccount acc = view.CurrentItem as SelectableAccount;
