@@ -791,6 +791,11 @@ namespace WeltaTix.Dialogs.XbrlDialogs
             }
             set
             {
+                if (submitterSsn != value)
+                {
+                    verifyIsOk = false;
+                    SsnValidationState = SsnValidationStateEnum.Default;
+                }
                 submitterSsn = value;
                 NotifyPropertyChanged(nameof(SubmitterSsn));
             }
