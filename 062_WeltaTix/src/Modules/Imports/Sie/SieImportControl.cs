@@ -237,7 +237,8 @@ namespace WeltaTix.Modules.Imports.Sie
         {
           int amIndexPrev = amIndex - 1;
           IAccountList accountsPrev = GetAccountListFromAccountsManager(am, financialYears, amIndexPrev, out financialYear);
-          returnValue &= CheckClosing(finacialYearErrList, sieModel, accountsPrev, financialYear, accounts, financialYearInSieYear);
+          if (financialYear != null)
+            returnValue &= CheckClosing(finacialYearErrList, sieModel, accountsPrev, financialYear, accounts, financialYearInSieYear);
         }
 
         int amIndexNext = amIndex + 1;
