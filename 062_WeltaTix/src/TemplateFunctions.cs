@@ -145,8 +145,6 @@ namespace WeltaTix
                 TWpTemplateArchive archive = new TWpTemplateArchive();
                 archive.LoadMetadata(selectedFilePath);
 
-                openTemplateArchivename = templateArchiveName;
-
                 TDocumentGeneratorModel firstExistingTemplate = null;
                 // Only the first model is compared, which assumes all loaded templates share one
                 // template type.
