@@ -59,10 +59,10 @@ namespace WeltaTix.View.Icons
         }
 
         /// <summary>
-        /// Until CheckState first changes, both fields stay Visible, the default of the Visibility
-        /// enum, so at the default state both marks show.
+        /// Until CheckState first changes, both fields stay Collapsed, matching the Default state,
+        /// so at the default state both marks are hidden.
         /// </summary>
-        private Visibility _singleCheckVisibility;
+        private Visibility _singleCheckVisibility = Visibility.Collapsed;
         public Visibility SingleCheckVisibility
         {
             get { return this._singleCheckVisibility; }
@@ -72,7 +72,7 @@ namespace WeltaTix.View.Icons
                 this.NotifyPropertyChanged("SingleCheckVisibility");
             }
         }
-        private Visibility _doubleCheckVisibility;
+        private Visibility _doubleCheckVisibility = Visibility.Collapsed;
         public Visibility DoubleCheckVisibility
         {
             get { return this._doubleCheckVisibility; }
