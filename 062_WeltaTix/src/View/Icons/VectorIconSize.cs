@@ -11,7 +11,7 @@ namespace WeltaTix.View.Icons
         Size_24 = 24,
         Size_32 = 32,
         Size_48 = 48,
-        Size_64 = 48,
+        Size_64 = 64,
         Size_72 = 72,
         Size_96 = 96,
         Size_128 = 128,
