@@ -48,7 +48,7 @@ namespace PreNetWordProcessorModelReadEntryUnit
     }
 
     [TUnitName("PreNetWordProcessorModelReadEntryUnit")]
-    public class TWordProcessorModelManagerReadEntry_PreNet : TStorageReadEntry
+    public partial class TWordProcessorModelManagerReadEntry_PreNet : TStorageReadEntry
     {
         [ComVisible(false), CLSCompliant(false)]
         public class TClassRef : __n7c7a6a82ae39d148cbf8c363
