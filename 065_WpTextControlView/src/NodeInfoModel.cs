@@ -22,7 +22,7 @@ namespace WpTextControlView
 
         public bool HasBookmark(string value)
         {
-            return bookmarks.Exists(x => x.Equals(value));
+            return bookmarks.Exists(x => string.Equals(x, value));
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace WpTextControlView
             paragraphsInfos.Add(item);
            // A repeated bookmark id is stored only once, though the paragraph itself is still
            // added.
-           if (!bookmarks.Exists(x => x.Equals(item.BookmarkId)))
+           if (!bookmarks.Exists(x => string.Equals(x, item.BookmarkId)))
            {
                bookmarks.Add(item.BookmarkId);
            }
