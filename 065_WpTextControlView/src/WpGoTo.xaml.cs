@@ -40,6 +40,7 @@ namespace WpTextControlView
     {
       IsSection = true;
       lblWhat.Content = WpTextControlView.Properties.Resources.GotoDialog_Section;
+      txtNumber.Text = CheckValue(MaxSections, txtNumber.Text);
     }
 
     private void buttonGo_Click(object sender, RoutedEventArgs e)
