@@ -125,6 +125,9 @@ namespace WpTextControlView
         [DllImport("gdi32")]
         public static extern int GetEnhMetaFileBits(int hemf, int cbBuffer, byte[] lpbBuffer);
 
+        [DllImport("gdi32")]
+        private static extern bool DeleteEnhMetaFile(int hemf);
+
         [Flags]
         private enum EmfToWmfBitsFlags
         {
@@ -213,7 +216,10 @@ namespace WpTextControlView
             int bufferSize = GetEnhMetaFileBits(hEmr, 0, null);
             byte[] bitBuffer = new byte[bufferSize];
             
-            if (GetEnhMetaFileBits(hEmr, bufferSize, bitBuffer) <= 0)
+            int bitsCopied = GetEnhMetaFileBits(hEmr, bufferSize, bitBuffer);
+            DeleteEnhMetaFile(hEmr);
+
+            if (bitsCopied <= 0)
                 throw new SystemException("SaveMetafile.GetEnhMetaFileBits");
 
             // Write the metafile
