@@ -16,6 +16,8 @@ namespace WpTextControlView
             if (mapBlockItemId >= 0)
             {
                 Dictionary<string, string> properties = new Dictionary<string, string>();
+                properties["MapVarName"] = "iXBRL~" + iNr.ToString();
+                properties["IXBRL"] = "True";
                 properties["IXBRLNr"] = iNr.ToString();
                 properties["IXBRLwfStepId"] = wfStepId.ToString();
                 properties["IXBRLTmpltItemId"] = mapBlockItemId.ToString();
