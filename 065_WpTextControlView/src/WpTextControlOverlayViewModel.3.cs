@@ -33,6 +33,8 @@ namespace WpTextControlView
             if (adornerDecorator != null)
             {
                 System.Collections.IList childColl = adornerDecorator.AdornerLayer.GetAdorners(adornerDecorator.Child);
+                if (childColl == null)
+                    return;
                 foreach (Adorner adorner in childColl)
                 {
                     if (adorner is ButtonForAdorner)
@@ -219,10 +221,9 @@ namespace WpTextControlView
 
                     if (snr >= 0)
                     {   // yes it is a workflow because IndexOf(WorkFlowVarPrefix + workflowName) >= 0
-                        // The pass ends at the first bookmarked node that is not a combo box.
-                        // Nodes after it are not synced.
+                        // Bookmarked nodes that are not combo boxes are skipped.
                         if (!(adornerNode is CyveviaAdornerComboBoxNode))
-                            break;
+                            continue;
 
                         CyveviaAdornerComboBoxNode cyveviaAdornerComboBoxNode = adornerNode as CyveviaAdornerComboBoxNode;
 
