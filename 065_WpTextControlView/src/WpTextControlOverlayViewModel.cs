@@ -903,7 +903,7 @@ namespace WpTextControlView
         /// <summary>
         /// Runs on the BackgroundWorker thread started by StartRebuildNodeInfos. Consecutive
         /// bookmarked paragraphs are grouped into nodes (nodeInfos) and edit sections
-        /// (sectionInfos). Any exception leaves both lists holding whatever was added before it.
+        /// (sectionInfos). Any exception leaves both lists as they were before the rebuild.
         /// </summary>
         private void RebuildNodeInfos(TWordProcessorModel model)
         {
@@ -915,8 +915,8 @@ namespace WpTextControlView
             var lastEditSection = string.Empty;
             try
             {
-                nodeInfos.Clear();
-                sectionInfos.Clear();
+                var nodeInfos = new List<NodeInfo>();
+                var sectionInfos = new List<NodeInfo>();
                 // Maps each line number to its page so that every paragraph can be tagged with the
                 // page its first line is on.
                 var lineNumber_PageNumber = new SortedList<int, int>();
@@ -990,6 +990,8 @@ namespace WpTextControlView
                 // bookmarked paragraphs ends with one empty node and one empty section.
                 nodeInfos.Add(currentNodeInfo);
                 sectionInfos.Add(currentEditSectionInfo);
+                this.nodeInfos = nodeInfos;
+                this.sectionInfos = sectionInfos;
             }
             catch (Exception)
             {
