@@ -707,11 +707,14 @@ namespace WpTextControlView
     {
       if (CanEdit())
       {
-        Borland.Vcl.TStream strm = null;
+        Borland.Vcl.TStream strm = new Borland.Vcl.TMemoryStream();
         image.SaveToStream(strm);
+        strm.Position = 0;
 
         System.Drawing.Image tempImage = System.Drawing.Image.FromStream((System.IO.Stream)strm);
         TXTextControl.Image txtImage = new TXTextControl.Image(tempImage);
+
+        _textControl.Images.Add(txtImage, _textControl.InputPosition.TextPosition);
       }
     }
 
