@@ -129,7 +129,7 @@ namespace WpTextControlView
             {
                 // Converts twips to pixels and shifts by the scroll location. Example at 96 DPI: Y
                 // 3000 twips with scroll Y 1500 gives (3000 - 1500) / 15 = 100 px.
-                result.X = value.X / resX + Math.Abs(textControl.ScrollLocation.X) / resX;
+                result.X = value.X / resX - textControl.ScrollLocation.X / resX;
                 result.Y = value.Y / resY - Math.Abs(textControl.ScrollLocation.Y) / resY;
                 // The width ignores the line bounds. The box always spans the page width minus the
                 // left and right margins, so short lines still get a full-width highlight.
