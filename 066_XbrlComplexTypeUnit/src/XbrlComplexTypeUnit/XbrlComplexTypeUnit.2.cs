@@ -44,7 +44,7 @@ namespace XbrlComplexTypeUnit
     /// This is the common base for sequence entries, so one list can hold both element entries and
     /// choice entries.
     /// </summary>
-    public abstract class TSequenceItem
+    public abstract partial class TSequenceItem
     {
     }
 
