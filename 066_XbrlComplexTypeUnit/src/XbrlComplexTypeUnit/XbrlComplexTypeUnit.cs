@@ -293,7 +293,7 @@ public abstract partial class TSequenceItem
 /// recursively through LoadSequence.
 /// </summary>
 [TUnitName("XbrlComplexTypeUnit")]
-public class TSequenceChoice : XbrlComplexTypeUnit.TSequenceItem, System.IDisposable
+public partial class TSequenceChoice : XbrlComplexTypeUnit.TSequenceItem, System.IDisposable
 {
     #region Declarations
     internal TSequenceList FChoiceList;
