@@ -137,10 +137,10 @@ namespace ZALRIZA.AppBase.Common.Calculate {
         public decimal FoundPrie {
             get {
                 var Details = TreeFoundNode.FlattenValue();
-                // A 合价 line wins; otherwise the last formula row's SubPrice is used. Last throws
-                // when there is no formula row at all.
+                // A 合价 line wins; otherwise the last formula row's SubPrice is used. With no
+                // formula row at all the price is zero.
                 var hj = Details.FirstOrDefault(m => m.IsGljType && m.GljType == GljType.合价);
-                var pr = Details.Last(m => m.IsFeeFormula)?.SubPrice ?? decimal.Zero;
+                var pr = Details.LastOrDefault(m => m.IsFeeFormula)?.SubPrice ?? decimal.Zero;
                 if (hj != null)
                     return hj.SubPrice;
                 return pr;
