@@ -44,8 +44,8 @@ namespace ZALRIZA.AppBase.Common.Calculate {
                 {
                     amoun = Eval(leftValue + formula);
                 }
-                else if (decimal.TryParse(formula, out defalutValue)) {
-                    amoun = defalutValue;
+                else if (decimal.TryParse(formula, out var parsedValue)) {
+                    amoun = parsedValue;
                 }
                 else {
                     amoun = formula.Eval();
