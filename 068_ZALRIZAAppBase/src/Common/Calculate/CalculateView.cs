@@ -232,6 +232,8 @@ namespace ZALRIZA.AppBase.Common.Calculate
                                         // found.Amount is treated as a percentage. Worked example:
                                         // part 5 times 40 divided by 100 times item 2 gives 4.
                                         m.ChangeFormula = m.EvalAmount().ToString() + "*" + found.Amount.ToString() + "/100*" + rcj.FItem.EvalAmount().ToString();
+                                        m.Amount = 0;
+                                        m.SubAmount = 0;
                                     });
                                     calculate_limit_pirce(detils.ToFeeItemCores(cData), cData);
                                 });
