@@ -318,7 +318,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 {
                     temp1 = dic["电_C_台时费用"].Value / (dic["电_C_发电机总量"].Value * dic["电_C_出力系数"].Value)
                             / (1 - dic["电_C_厂用电率"].Value.ToPercentage())
-                            / (1 - dic["电_C_变配电损耗"].Value.ToPercentage()) + dic["电_C_循环冷却水"].Value + dic["电_C_变配电损耗"].Value.ToPercentage();
+                            / (1 - dic["电_C_变配电损耗"].Value.ToPercentage()) + dic["电_C_循环冷却水"].Value + dic["电_D_设施维修"].Value;
                 }
                 // The final price blends the two sources by their percentage shares, and the
                 // station's Ratio is applied after that.
