@@ -119,7 +119,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
             // Checks the raw A codes before any ID lookup, so CreateSuperFormula can stop before
             // dereferencing a missing row.
             var re1 = sf.RefAIds.Where(f => cache.Item<InvDetail>(NoA(f)) == null);
-            if (sf.RefAIds.Contains(NoA(row.ID))) {
+            if (sf.RefAIds.Any(f => NoA(f) == NoA(row.ID))) {
                 sf.Error = $"{row.KeyCode}循环引用自身";
                 return sf;
             }
