@@ -79,10 +79,9 @@ namespace ZALRIZA.AppBase.Common.Core
             }
             else
             {
-                decimal value = NewValue / FixedValue;
-                // Rounds to two decimals, so the ratio may not reproduce NewValue exactly. For
-                // example, 10 over 3 gives "*3.33".
-                formula = "*" + value.ToString("0.##");
+                // Keeps the ratio as a multiply then divide, so it reproduces NewValue. For
+                // example, 10 over 3 gives "*10/3".
+                formula = "*" + NewValue.ToString() + "/" + FixedValue.ToString();
             }
             return formula;
         }
