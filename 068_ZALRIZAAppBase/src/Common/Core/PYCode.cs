@@ -134,13 +134,13 @@ namespace ZALRIZA.AppBase.Common.Core
                 // There are no I, U or V branches, so no character ever maps to those letters.
                 return "W";
             }
-            else if ((iCnChar >= 52980) && (iCnChar <= 53640))
+            else if ((iCnChar >= 52980) && (iCnChar <= 53688))
             {
                 return "X";
             }
             else if ((iCnChar >= 53689) && (iCnChar <= 54480))
             {
-                // The gap between the X and Y ranges falls through to "?".
+                // The Y range begins directly after the X range.
                 return "Y";
             }
             else if ((iCnChar >= 54481) && (iCnChar <= 55289))
