@@ -193,9 +193,9 @@ namespace ZALRIZA.AppBase.Common
         /// </summary>
         public void AddOrReplaceItem<T>(string keyFieldName, T item)
         {
-            // Throws KeyNotFoundException when the type has no dictionary yet. The insert branch
-            // below is reached only for a new item key in an existing one.
-            var kdic = this[typeof(T).FullName];
+            // Creates the type's dictionary when it is absent. The insert branch below is reached
+            // for a new item key.
+            var kdic = IfNullAddDic(typeof(T).FullName);
 
             object current = null;
             object itemKey = typeof(T).GetProperty(keyFieldName).GetValue(item, null);
