@@ -55,9 +55,11 @@ namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
 
             // Operands are put back into the placeholder template, then every marker is removed
             // together with the non-word characters before it, dropping an unmatched operand and
-            // its preceding operator.
+            // its preceding operator. A marker left leading the formula goes with the non-word
+            // characters after it; a lone marker stays.
             string result = Regex.Replace(string.Format(placeholder, oldFormulaValue.ToArray())
                 , @"\W+无", "");
+            result = Regex.Replace(result, @"^无\W+", "");
 
             ff.Value.Formula = result;
         }
