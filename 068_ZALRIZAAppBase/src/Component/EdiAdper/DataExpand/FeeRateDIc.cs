@@ -31,8 +31,8 @@ namespace ZALRIZA.AppBase.Component.EdiAdper.DataExpand
                 .ToList();
 
             // The key is the RcjBase code and the value is the name. If two names give the same
-            // code, ToDictionary throws ArgumentException and the constructor fails.
-            FeeItemCols = freeFormulaName.ToDictionary(k => RcjBase(k), v => v.Name.ToString());
+            // code, the first name is kept.
+            FeeItemCols = freeFormulaName.GroupBy(k => RcjBase(k)).ToDictionary(g => g.Key, g => g.First().Name.ToString());
         }
 
         /// <summary>
