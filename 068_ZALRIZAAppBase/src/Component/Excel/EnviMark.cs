@@ -92,7 +92,7 @@ namespace ZALRIZA.AppBase.Component.Excel
                 string add = sheet.Cells[MarkPageHeader.Row + 1, 1, ma.Address.Row, MarkPageFooter.Column - 1].Address;
                 MDetailHeader = new ExcelAddress(add);
             }
-            else if (HasMark)
+            else if (MarkPageHeader != null && MarkPageFooter != null)
             {
                 // Without a DetailHeader mark, the header is only the single row below PageHeader.
                 // Both PageHeader and PageFooter marks must exist here.
