@@ -276,7 +276,8 @@ namespace ZALRIZA.AppBase.Component.Excel
                     setp1.Invoke();
                 }
             }
-            catch (Exception) {
+            catch (Exception e) {
+                CachError(() => true, e.Message, e);
                 // On a failed open, a blank package and sheet are made so the rest of the run and
                 // the error sheet in WriteMain still have something to write into.
                 if (ExcelPackageTmp == null) {
@@ -286,6 +287,10 @@ namespace ZALRIZA.AppBase.Component.Excel
                 if (ExcelSheetTmp == null || ExcelPackageTmp.Workbook.Worksheets.Count == 0) {
                     ExcelSheetTmp = ExcelPackageTmp.Workbook.Worksheets.Add("sheet1");
                     CachError(() => true, "空的模板");
+                }
+                if (ExcelPackageDest == null) {
+                    ExcelPackageDest = new ExcelPackage(new MemoryStream());
+                    ExcelSheetDest = ExcelPackageDest.Workbook.Worksheets.Add(ExcelSheetTmp.Name);
                 }
             }
             OnPrintStart?.Invoke(this, new PrintEventArgBase() { PrintCore = this });
@@ -558,7 +563,7 @@ namespace ZALRIZA.AppBase.Component.Excel
         {
             var partOut = pp;
             //这个是记录在添加行之前，目标文件的行偏移，用于定位合并区域
-            int setup = WriteRowindex;
+            int setup = WriteRowindex - partOut.Start.Row + 1;
             for (int tr = partOut.Start.Row; tr <= partOut.End.Row; tr++)
             {
                 //正在写的行，先增加一行，方便索引
@@ -773,6 +778,7 @@ namespace ZALRIZA.AppBase.Component.Excel
             BeginWritePageBreak?.Invoke(this, epb);
             //禁止写入分界线
             if (!epb.AllowPrint) {
+                GrandTotalRowHeight = 0m;
                 return;
             }
             #region 写入一个背景色为红色的锚
