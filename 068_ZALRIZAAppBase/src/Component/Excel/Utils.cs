@@ -44,13 +44,12 @@ namespace ZALRIZA.AppBase.Component.Excel
             var columns = range.Columns;
             var startColumn = range.Start.Column;
             var startRow = range.Start.Row;
-            for (int r = 1; r <= rows; r++)
+            for (int r = 0; r < rows; r++)
             {
-                for (int c = 1; c <= columns; c++)
+                for (int c = 0; c < columns; c++)
                 {
-                    // The loops start at 1 and are added to the start row and column, so the
-                    // range's own first row and column are never compared, and the check runs one
-                    // past the range's last row and column.
+                    // The loops start at 0 and are added to the start row and column, so every
+                    // cell of the range, from its first row and column to its last, is compared.
                     if (range[startRow + r, startColumn + c].Start.Column == cell.Column && range[startRow + r, startColumn + c].Start.Row == cell.Row)
                         return c;
                 }
@@ -136,7 +135,7 @@ namespace ZALRIZA.AppBase.Component.Excel
             // Only column-level settings and the style id are copied; cell values are not touched.
             // The style id is an index into the source workbook's styles, so it keeps its look
             // only when both sheets share a workbook.
-            toClm.ColumnMax = fromClm.ColumnMax;
+            toClm.ColumnMax = toClm.ColumnMin + (fromClm.ColumnMax - fromClm.ColumnMin);
             toClm.BestFit = fromClm.BestFit;
             toClm.Collapsed = fromClm.Collapsed;
             toClm.OutlineLevel = fromClm.OutlineLevel;
