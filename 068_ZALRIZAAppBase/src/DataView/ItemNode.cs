@@ -239,6 +239,19 @@ namespace ZALRIZA.AppBase.DataView
                             f.node.NodeODR = f.newOdr;
                         }
                     }
+                    foreach (var f in tree)
+                    {
+                        var childOdr = f.IndexOf;
+                        if (f.NodeChildODR != childOdr)
+                        {
+                            f.NodeChildODR = childOdr;
+                        }
+                        var level = f.ParentsCount;
+                        if (f.NodeLevel != level)
+                        {
+                            f.NodeLevel = level;
+                        }
+                    }
                     break;
                 case OperaChild.remove:
                     parent._Children.Remove(node);
