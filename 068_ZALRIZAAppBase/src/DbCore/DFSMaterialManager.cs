@@ -83,13 +83,13 @@ namespace ZALRIZA.AppBase.DbCore
             switch (mMSA)
             {
                 case MMMSA.Electric:
-                    // A material price that differs from the summed station price is treated as
-                    // entered by the user.
-                    return ElectricRcj.Price != ElectricPrice;
+                    // A material price that differs from the summed station price, converted into the
+                    // material's unit, is treated as entered by the user.
+                    return ElectricRcj.Price != UnitHelp.Convert(ElectricPrice, "kW.h", ElectricRcj.Unit, ConvertOpearte.LeftToRight);
                 case MMMSA.Wind:
-                    return WindRcj.Price != WindPrice;
+                    return WindRcj.Price != UnitHelp.Convert(WindPrice, "m³", WindRcj.Unit, ConvertOpearte.LeftToRight);
                 case MMMSA.Water:
-                    return WaterRcj.Price != WaterPrice;
+                    return WaterRcj.Price != UnitHelp.Convert(WaterPrice, "m³", WaterRcj.Unit, ConvertOpearte.LeftToRight);
                 default:
                     return false;
             }
