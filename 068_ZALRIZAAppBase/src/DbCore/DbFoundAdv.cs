@@ -130,7 +130,7 @@ namespace ZALRIZA.AppBase.DbCore
                     f,a
                 }).Where(a => a.f.UDetailCode == a.a.ID)
                 .Select( a => new { f = a.f, Name = a.f.Name = a.a.Name })
-                .Select(a => a.f).DefaultIfEmpty();
+                .Select(a => a.f);
 
                  
         }
