@@ -215,6 +215,7 @@ namespace ZALRIZA.AppBase.DbCore
             Save<InvDetail>();
             Save<InvFound>();
             Save<InvFoundItem>();
+            Save<InvCost>();
 
             Save<RcjManual>();
             Save<RcjMaterial>();
