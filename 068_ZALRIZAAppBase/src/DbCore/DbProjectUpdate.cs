@@ -512,12 +512,12 @@ namespace ZALRIZA.AppBase.DbCore
         }
 
         /// <summary>
-        /// Matches assortments against detail row IDs, not the detail's owner ID.
+        /// Matches assortments against the owner ID of each detail row carrying the code.
         /// </summary>
         public static IEnumerable<ProjAssort> query_ProjAssort_detailCode(this DbProject dbProject, string code)
         {
             var value2 = dbProject.dbCache.Items<ProjAssortDetail>().Where(f => f.DetailCode.Equals(code));
-            var m3_code = value2.Select(m => m.ID);
+            var m3_code = value2.Select(m => m.ASS_Assort_ID);
             return dbProject.dbCache.Items<ProjAssort>().Where(f => m3_code.Contains(f.ID));
         }
 
