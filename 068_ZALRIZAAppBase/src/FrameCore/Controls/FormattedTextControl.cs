@@ -41,7 +41,7 @@ namespace ZALRIZA.AppBase.FrameCore.Controls
                 FormattedTextBehavior.FormatText(value, new FormattedTextBehavior.TextPart("TextBlock", null, lb.Inlines));
                 lb.TextWrapping = TextWrapping.Wrap;
                 sp.Children.Add(lb);
-                this.AddChild(sp);
+                this.Content = sp;
             }
         }
         /// <summary>
@@ -52,7 +52,7 @@ namespace ZALRIZA.AppBase.FrameCore.Controls
             DependencyProperty.Register("FormattedText", typeof(string),
             typeof(FormattedTextControl), new PropertyMetadata(null, (e, o) =>
             {
-                var b = o.NewValue.ToString();
+                var b = (o.NewValue as string) ?? string.Empty;
                 var a = (e as FormattedTextControl).lb ;
                 // Clears the earlier text so the new inlines do not append to it.
                 a.Text = null;
