@@ -50,6 +50,9 @@ namespace ZALRIZA.AppBase.FrameCore
         {
             switch (value)
             {
+                case RcjMaterial rcjMaterial:
+                    rcjMaterial.RcjMaterialTransports?.ForEach(m => dbProject.DeleteWithChild(m));
+                    break;
                 case RcjMachine rcjMachine:
                     // ToList takes a snapshot first, because deleting items changes the cache
                     // being queried.
@@ -63,6 +66,7 @@ namespace ZALRIZA.AppBase.FrameCore
                 case ProjAssort projAssort:
                     foreach (var item in dbProject.dbCache.Items<ProjAssortDetail>(m => m.ASS_Assort_ID == projAssort.ID).ToList())
                         dbProject.DeleteWithChild(item);
+                    projAssort.AssortConvertItems?.ForEach(m => dbProject.DeleteWithChild(m));
                     break;
                 case SemiUnivalent semiUnivalent:
                     foreach (var item in dbProject.dbCache.Items<SemFound>(m => m.SEM_Semi_ID == semiUnivalent.ID).ToList())
@@ -179,7 +183,7 @@ namespace ZALRIZA.AppBase.FrameCore
                             var node = tree.TreeMap[newTreeNodeItem.ID];
                             // An empty PID means the node sits directly under the tree root.
                             // Otherwise the parent is found by ID.
-                            var newNode = String.IsNullOrEmpty(valuePid.PID) ? tree.Tree.Root : tree.TreeMap[valuePid.PID];
+                            var newNode = String.IsNullOrEmpty(oldValue.PID) ? tree.Tree.Root : tree.TreeMap[oldValue.PID];
                             // The old sibling order is used as the index, so the node returns to
                             // its former position.
                             var index = oldValue.ODRInChilds;
