@@ -290,14 +290,14 @@ namespace ZALRIZA.AppBase.FrameCore
             ViewModel.StatusBar = Container.Resolve<ToolBarControl>("StatusBar");
             ViewModel.ToolBar = Toolbar;
             // The view model's own view is used first. The container's "View" is only the
-            // fallback, yet the DataContext line below still reads ViewModel.View.
+            // fallback, and the DataContext line below is set on whichever view is used.
             FrameworkElement ViewElement = (ViewModel.View != null) ? ViewModel.View : Container.Resolve<FrameworkElement>("View");
             ViewElement?.SetValue(Grid.RowProperty, 1);
             grid.Children.Add(ViewElement);
             View = grid;
             ViewModel.VmFactor = this;
             ViewModel.StatusBar.DataContext = ViewModel;
-            ViewModel.View.DataContext = ViewModel;
+            ViewElement.DataContext = ViewModel;
             View.DataContext = ViewModel;
 
             // Runs only after the view, toolbar, status bar and data contexts are all set.
