@@ -248,6 +248,7 @@ namespace ZALRIZA.AppBase.FrameCore
                 dynamic doc = _wbs.Document.Body;
                 string html = doc?.InnerHtml;
                 var imgs = QRHelp.GetHtmlImageUrlList(html);
+                if (imgs.Length == 0) return DialogResult.None;
                 string url = "https://open.weixin.qq.com" + imgs[0];
                 QRImage = new BitmapImage(new Uri(url));
             }
