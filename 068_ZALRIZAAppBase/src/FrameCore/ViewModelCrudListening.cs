@@ -72,7 +72,7 @@ namespace ZALRIZA.AppBase.FrameCore
 
         public virtual void OnCreate(GridViewModel<T> vm, CrudNotifyData notify)
         {
-            if (notify.Operation == Operation.Created)
+            if (notify.Operation == Operation.Created || notify.Operation == Operation.Updated)
             {
                 // Rows that implement IIdPid are kept ordered by ODR after each insert. Other rows
                 // are appended at the end.
