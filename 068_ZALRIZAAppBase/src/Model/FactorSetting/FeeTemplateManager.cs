@@ -159,7 +159,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                     update_machine_deploy_option_item(option);
                     break;
                 case FeeTemDeploy.TemDeployType.Material:
-                    // Material options are accepted but change nothing here.
+                    update_material_deploy_option_item(option);
                     break;
             }
         }
@@ -182,17 +182,16 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                             .SelectMany(a => a.temp.DefaultIfEmpty(), (a, k) => new { a, k })
                             .GroupBy(a => new { a.a.f.ID, a.a.f.Name, a.a.f.TypeEx }, a => a.k);
             // Each option defaults to its child with the lowest ODR. An option with no children
-            // gives a null first element, so reading ID throws. Duplicate option IDs make
-            // ToDictionary throw.
+            // gets default item fields. Duplicate option IDs make ToDictionary throw.
             Dictionary<string, FeeRatioOptionConfig> dic = result.Select(temp1 => temp1)
                 .Select(g => new FeeRatioOptionConfig()
                 {
                     OptionID = g.Key.ID,
                     OptionName = g.Key.Name,
                     Type = g.Key.TypeEx,
-                    ItemID = g.OrderBy(m => m.ODR).First().ID,
-                    ItemName = g.OrderBy(m => m.ODR).First().Name,
-                    ItemValue = g.OrderBy(m => m.ODR).First().Value
+                    ItemID = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.ID).FirstOrDefault(),
+                    ItemName = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.Name).FirstOrDefault(),
+                    ItemValue = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.Value).FirstOrDefault()
                 }).ToDictionary(m => m.OptionID);
 
             return dic;
