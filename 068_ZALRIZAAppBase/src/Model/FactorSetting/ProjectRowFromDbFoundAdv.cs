@@ -195,8 +195,11 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                         }
                         // The ratio is set before Create so the stored row already carries it.
                         // fqt.Name must be non-null here.
-                        fqt.Ratio = YingZengMoudle(fqt.Name);
-                        this.dbProject.Create(fqt);
+                        if (fqt != null)
+                        {
+                            fqt.Ratio = YingZengMoudle(fqt.Name);
+                            this.dbProject.Create(fqt);
+                        }
                         row = fqt;
                     }
                     break;
@@ -275,6 +278,11 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             item.ForEach(m =>
             {
                 var now = DbProjectMapView.GetMapRow(dbProject, m.DetailCode);
+                if (now == null)
+                {
+                    dbProject.Create(m);
+                    return;
+                }
                 m.Name = now.Name;
                 m.Unit = m.Unit;
                 // Each detail price is converted from the component's unit to the detail's unit
@@ -298,7 +306,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             item.ToList().ForEach(m =>
             {
                 m.ASS_Assort_ID = row.UCode;
-                this.InsertMMMARow(m.DetailCode);
+                this.InsertMMMARow(m.DetailCode, m);
             });
             rowAdv.ProjAssortDetail = item;
 
