@@ -64,10 +64,13 @@ namespace ZALRIZA.AppBase.Model
 
         public TreeNode<T> MoveTo(TreeNode<T> current, TreeNode<T> parent, int index, Action<TreeNode<T>> upValue = null)
         {
+            var oldParent = current.Parent;
             var movedNode = current.MoveTo(parent, index, upValue);//移动
             // A PID of null means the node now sits directly under the valueless root.
             movedNode.Value.PID = parent.Value?.ID;//移动后，重置父来源
+            if (oldParent != null && oldParent != parent) RetsetChildODR(oldParent);
             RetsetChildODR(parent);//重置选中节点的父的子节点的odr顺序
+            movedNode.Traverse(m => RetsetChildODR(m));
             ResetODR();//重置odr顺序
             return movedNode;
         }
@@ -86,12 +89,13 @@ namespace ZALRIZA.AppBase.Model
             values.ToList().ForEach(value =>
              {
                  //为所有节点添加所属父节点
-                 parent = parent == null ? TreeMap[value.PID] : parent;
-                 var newNode = parent.AddChild(value, upValue);
-                 newNode.Value.PID = parent.Value?.ID;
+                 var target = parent == null ? TreeMap[value.PID] : parent;
+                 var newNode = target.AddChild(value, upValue);
+                 newNode.Value.PID = target.Value?.ID;
+                 RetsetChildODR(target);
              });
 
-            RetsetChildODR(parent);
+            if (parent != null) RetsetChildODR(parent);
             ResetODR();
 
         }
@@ -103,7 +107,7 @@ namespace ZALRIZA.AppBase.Model
             values.ToList().ForEach(value =>
             {
                 //为所有节点添加所属父节点
-                var parent = whoIsParent.Invoke(value);
+                var parent = whoIsParent != null ? whoIsParent.Invoke(value) : (value.PID == null ? Tree : TreeMap[value.PID]);
                 var newNode = parent.AddChild(value, null);
                 newNode.Value.PID = parent.Value?.ID;
 
@@ -128,10 +132,10 @@ namespace ZALRIZA.AppBase.Model
                     if (a.HasValue)
                     {
                         //为所有节点添加所属父节点
-                        var parent = targetNode.TreeMap.ContainsKey(a.Value.PID) ? targetNode.TreeMap[a.Value.PID] : targetNode;
+                        var parent = a.Value.PID != null && targetNode.TreeMap.ContainsKey(a.Value.PID) ? targetNode.TreeMap[a.Value.PID] : targetNode;
                         var newNode = parent.AddChild(a.Value, upValue);
                         newNode.Value.PID = parent.Value?.ID;
-                        RetsetChildODR(newNode);
+                        RetsetChildODR(parent);
                     }
                 });
             });
@@ -414,12 +418,13 @@ namespace ZALRIZA.AppBase.Model
         {
             p = p ?? new TreeNode<T>();
             var top_nodes = src.TopNode_In_GivenSet().ToList();
+            if (sortKey != null) top_nodes = top_nodes.OrderBy(sortKey).ToList();
             var top_ids = top_nodes.Select(m => m.ID).ToArray();
             foreach (var i in top_nodes.Select(m => p.AddChild(m)))
             {
                 // Top items are excluded from the descendant search, so they are not attached
                 // twice.
-                AddChild(src.Where(m => !top_ids.Contains(m.ID)), i);
+                AddChild(src.Where(m => !top_ids.Contains(m.ID)), i, sortKey);
             }
             return p;
         }
@@ -472,7 +477,7 @@ namespace ZALRIZA.AppBase.Model
             // when those do not reference anything themselves.
             var t = DbCache.Items<Model.WandH.InvDetail>().Where(m => m.IsNotNullReference);//所有用于引用的工程
             var rids = t.Select(m => m.Reference).Distinct();//找出引用的Cod以备后续引用
-            t = t.Concat(DbCache.Items<Model.WandH.InvDetail>().Where(m => rids.Contains(m.ID))).ToList();//重新加载源集合加原数据中缺失，但是被引用的部分
+            t = t.Concat(DbCache.Items<Model.WandH.InvDetail>().Where(m => !m.IsNotNullReference && rids.Contains(m.ID))).ToList();//重新加载源集合加原数据中缺失，但是被引用的部分
             // Items without a reference become top nodes. Each referring item hangs under the item
             // whose ID equals its Reference. For example, C with Reference = A lands under A.
             return NewTree(t, m => !m.IsNotNullReference, (p, s) => { AddChildAction(s, p, (a, b) => { return a.IsNotNullReference && a.Reference == b.Value.ID; }); });
@@ -485,7 +490,7 @@ namespace ZALRIZA.AppBase.Model
 
             var t = DbCache.Where(m => m.IsNotNullReference);//所有用于引用的工程
             var rids = t.Select(m => m.Reference).Distinct();//找出引用的Cod以备后续引用
-            t = t.Concat(DbCache.Where(m => rids.Contains(m.ID))).ToList();//重新加载源集合加原数据中缺失，但是被引用的部分
+            t = t.Concat(DbCache.Where(m => !m.IsNotNullReference && rids.Contains(m.ID))).ToList();//重新加载源集合加原数据中缺失，但是被引用的部分
             return NewTree(t, m => !m.IsNotNullReference, (p, s) => { AddChildAction(s, p, (a, b) => { return a.IsNotNullReference && a.Reference == b.Value.ID; }); });
             #endregion
         }
