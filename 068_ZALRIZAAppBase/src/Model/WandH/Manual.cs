@@ -99,6 +99,7 @@ namespace ZALRIZA.AppBase.Model.WandH
         public bool NotPrint { get; set; }
         public int ODR { get; set; }
 
+        [Ignore]
         public virtual RcjManual ProjManual { get; set; }
     }
 }
