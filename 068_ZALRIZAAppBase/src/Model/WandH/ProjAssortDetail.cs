@@ -78,7 +78,7 @@ namespace ZALRIZA.AppBase.Model.WandH
         /// <summary>
         /// 小计
         /// </summary>
-        public decimal SubLimitPrice =>ZALRIZA.AppBase.Common.DecimalExtensions.DigitAssort(SubAmount * this.LimitPrice);
+        public decimal SubLimitPrice =>ZALRIZA.AppBase.Common.DecimalExtensions.DigitAssort(Unit.PercentValue(SubAmount * this.LimitPrice));
 
 
         /// <summary>
