@@ -257,9 +257,11 @@ namespace ZALRIZA.AppBase.Model.WandH
                 }
 
 
-                // A unit change raises only this property's own notice. The formatted strings that
-                // depend on it refresh only when one of the cost totals changes.
+                // A unit change raises this property's own notice and those of the formatted
+                // strings that depend on it.
                 updateProper(ref _XNZJUnit, value);
+                NotifyPropertyChanged("ProjectPriceUnionAllStr");
+                NotifyPropertyChanged("XmzjForUnit");
             }
         }
 
@@ -271,7 +273,7 @@ namespace ZALRIZA.AppBase.Model.WandH
         /// </summary>
         /// <returns></returns>
         [ReportField("项目总价小写")]
-        public decimal XiangMuZhongJia => JianZhuFeiHeJi + SheBeiFeiHeJi;
+        public decimal XiangMuZhongJia => JianZhuFeiHeJi + AnZhuangFeiHeJi + SheBeiFeiHeJi;
 
         /// <summary>
         /// 建设项目总价的大写显示
@@ -281,9 +283,9 @@ namespace ZALRIZA.AppBase.Model.WandH
         public string XiangMuZhongJiaDX => MoneyToString.GetCnString(XiangMuZhongJia.ToString());
 
         /// <summary>
-        /// The 建安 part adds building and installation costs, but the 工程总价 part uses
-        /// XiangMuZhongJia, which is building plus equipment. For example, building 100,
-        /// installation 20 and equipment 50 in yuan gives "建安价：120元 设备价：50元 工程总价：150元".
+        /// The 建安 part adds building and installation costs, and the 工程总价 part uses
+        /// XiangMuZhongJia, which is building plus installation plus equipment. For example, building 100,
+        /// installation 20 and equipment 50 in yuan gives "建安价：120元 设备价：50元 工程总价：170元".
         /// </summary>
         public string ProjectPriceUnionAllStr =>
             "建安价：" + _format_unit(JianZhuFeiHeJi + AnZhuangFeiHeJi) +
