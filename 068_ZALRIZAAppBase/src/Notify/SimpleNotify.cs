@@ -24,7 +24,7 @@ namespace ZALRIZA.AppBase.Notify
 
         private void doAction(NotifyData notify)
         {
-            foreach (var item in Users)
+            foreach (var item in Users.ToList())
             {
                 if (item.Token == notify.Token)
                 {
