@@ -38,6 +38,8 @@ namespace AlriVik.Frame.Common
         /// </summary>
         public ObservableWrapper()
         {
+            _instanceProperties = new Dictionary<string, PropertyInfo>();
+            _wrapperProperties = _wrapperPropertiesMap.GetOrAdd(this.GetType(), GetProperties);
         }
 
         /// <summary>
@@ -61,8 +63,8 @@ namespace AlriVik.Frame.Common
             {
                 _Value = value;
                 // The caches are keyed by type and filled at most once per type. Value must be
-                // non-null, since its type is the key. Both maps are set only here, so lookups
-                // need Value to have been assigned first.
+                // non-null, since its type is the key. Until Value is assigned, only the wrapper's
+                // own properties are cached.
                 _instanceProperties = _instancePropertiesMap.GetOrAdd(value.GetType(), GetProperties);
                 // Keyed by the runtime wrapper type, so each subclass caches its own public
                 // properties, Value among them.
