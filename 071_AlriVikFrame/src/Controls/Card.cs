@@ -58,7 +58,7 @@ namespace AlriVik.Frame.Controls
                         imgEdit.SetBinding(ImageEdit.EditValueProperty, new Binding("Row.Thumbnail") { Mode = BindingMode.OneWay });
                         break;
                     case TextBlock txtBlock:
-                        txtBlock.SetBinding(BaseEdit.EditValueProperty, new Binding("Row.Name") { Mode = BindingMode.OneWay });
+                        txtBlock.SetBinding(TextBlock.TextProperty, new Binding("Row.Name") { Mode = BindingMode.OneWay });
                         break;
                 }
 
