@@ -131,9 +131,8 @@ namespace AlriVik.Frame.Controls
 
         public ICommand CurrentItemChangedCommand
         {
-            // The getter casts to DelegateCommand<CurrentItemChangedEventArgs>, so any other
-            // ICommand set here throws on read.
-            get => (DelegateCommand<CurrentItemChangedEventArgs>)this.GetValue(CurrentItemCommandProperty); set => this.SetValue(CurrentItemCommandProperty, value);
+            // Any ICommand may be bound here.
+            get => (ICommand)this.GetValue(CurrentItemCommandProperty); set => this.SetValue(CurrentItemCommandProperty, value);
         }
 
         public ICommand CurrentDoubleClickCommand
