@@ -21,6 +21,7 @@ namespace AlriVik.Frame.Controls.GridTable
         public EditFormEditorEx()
         {
             this.Loaded += this.EditFormEditorEx_Loaded;
+            this.Unloaded += this.EditFormEditorEx_Unloaded;
         }
 
         private void EditFormEditorEx_Loaded(object sender, RoutedEventArgs e)
@@ -44,9 +45,17 @@ namespace AlriVik.Frame.Controls.GridTable
                 // field name.
                 RowObjectPropertyInfo = RowObject.GetType().GetProperty(EditFormCellData.FieldName,
                     BindingFlags.Public | BindingFlags.Instance);
+                ((INotifyPropertyChanged)RowObject).PropertyChanged -= this.EditFormEditorEx_PropertyChanged;
                 ((INotifyPropertyChanged)RowObject).PropertyChanged += this.EditFormEditorEx_PropertyChanged;
 
             }
+        }
+
+        private void EditFormEditorEx_Unloaded(object sender, RoutedEventArgs e)
+        {
+            var notify = RowObject as INotifyPropertyChanged;
+            if (notify != null)
+                notify.PropertyChanged -= this.EditFormEditorEx_PropertyChanged;
         }
 
         private void EditFormEditorEx_PropertyChanged(object sender, PropertyChangedEventArgs e)
