@@ -19,12 +19,14 @@ namespace AlriVik.Frame.Controls
         /// </summary>
         public void AddGridControl(FrameworkElement FE,FrameworkElement SFE)
         {                        
-            if (FE != null|| SFE!=null)
+            if (FE != null&& SFE!=null)
             {
                 if(FE.Parent != null || SFE.Parent != null)
                 {
-                    FE.Parent.SetValue(System.Windows.Controls.ContentPresenter.ContentProperty, null);
-                    SFE.Parent.SetValue(System.Windows.Controls.ContentPresenter.ContentProperty, null);
+                    if (FE.Parent != null)
+                        FE.Parent.SetValue(System.Windows.Controls.ContentPresenter.ContentProperty, null);
+                    if (SFE.Parent != null)
+                        SFE.Parent.SetValue(System.Windows.Controls.ContentPresenter.ContentProperty, null);
                 }                
                 this.gridstackpenal.Children.Add(FE);
                 this.selectgrid.Children.Add(SFE);
