@@ -14,10 +14,10 @@ namespace AlriVik.Frame.EditForm
         public string Name { get; set; }
         public Visibility Visibility { get; set; }
         /// <summary>
-        /// canExecuteHandler is accepted but not passed to the base, so the command can always
+        /// canExecuteHandler is passed to the base; when it is null the command can always
         /// execute.
         /// </summary>
-        public EditCommand(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null) : base(executeHandler)
+        public EditCommand(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null) : base(executeHandler, canExecuteHandler ?? (_ => true))
         {
             this.Name = name;
         }
