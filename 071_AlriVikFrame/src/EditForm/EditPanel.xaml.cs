@@ -37,8 +37,26 @@ namespace AlriVik.Frame.EditForm
         /// Both command lists are replaced as a whole rather than mutated, because a List raises no
         /// change notification and the ItemsControl bindings would not see added items.
         /// </summary>
-        public List<IDialogCommand> LeftCmds { get; set; } = Enumerable.Empty<IDialogCommand>().ToList();
-        public List<IDialogCommand> RightCmds { get; set; } = Enumerable.Empty<IDialogCommand>().ToList();
+        private List<IDialogCommand> _leftCmds = Enumerable.Empty<IDialogCommand>().ToList();
+        private List<IDialogCommand> _rightCmds = Enumerable.Empty<IDialogCommand>().ToList();
+        public List<IDialogCommand> LeftCmds
+        {
+            get { return _leftCmds; }
+            set
+            {
+                _leftCmds = value;
+                leftCmdPanel?.GetBindingExpression(ItemsControl.ItemsSourceProperty)?.UpdateTarget();
+            }
+        }
+        public List<IDialogCommand> RightCmds
+        {
+            get { return _rightCmds; }
+            set
+            {
+                _rightCmds = value;
+                rightCmdPanel?.GetBindingExpression(ItemsControl.ItemsSourceProperty)?.UpdateTarget();
+            }
+        }
         /// <summary>
         /// Order matters: the region manager must be attached before any view is added to "detail",
         /// and the bindings resolve against this control because DataContext is set to itself.
