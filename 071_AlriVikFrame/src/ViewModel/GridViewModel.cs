@@ -170,14 +170,19 @@ namespace AlriVik.Frame.ViewModel
 				bar.UIExportCommand = new DelegateCommand(() =>
 				{
 					var saveFileDialog = new Forms.SaveFileDialog();
-					// The file is always written as xlsx whatever filter or extension the user
-					// picks.
+					// The export format follows the extension of the chosen file name.
 					saveFileDialog.Filter = "Excel文件(*.xls)|*.xls|Csv文件(*.csv)|*.csv|所有文件(*.*)|*.*";
 					if (saveFileDialog.ShowDialog() != Forms.DialogResult.OK)
 					{
 						return;
 					}
-					GridControl.View.ExportToXlsx(saveFileDialog.FileName);
+					var ext = System.IO.Path.GetExtension(saveFileDialog.FileName).ToLowerInvariant();
+					if (ext == ".csv")
+						GridControl.View.ExportToCsv(saveFileDialog.FileName);
+					else if (ext == ".xls")
+						GridControl.View.ExportToXls(saveFileDialog.FileName);
+					else
+						GridControl.View.ExportToXlsx(saveFileDialog.FileName);
 				}, () => FocusedRow != null).ObservesProperty(() => FocusedRow);
 
 				return bar;

@@ -84,6 +84,16 @@ namespace DevExpress.Garsator.Grid {
         public void ShowPrintPreviewDialog(Window owner) { }
         /// <summary>Export engine: not part of the stand-in.</summary>
         public void ExportToXlsx(string filePath) { throw new NotSupportedException("The grid export engine is not available."); }
+        /// <summary>Export engine: not part of the stand-in.</summary>
+        public void ExportToXls(string filePath) { throw new NotSupportedException("The grid export engine is not available."); }
+        /// <summary>Writes the shown rows as CSV (UTF-8): a line of the shown columns' headers, then a line per row of the texts its cells show; a text holding a comma, a quote or a line break is quoted.</summary>
+        public void ExportToCsv(string filePath) {
+            var columns = DataControl?.OrderedColumns() ?? new List<ColumnBase>();
+            Func<object, string> field = v => { var s = v?.ToString() ?? ""; return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\""; };
+            var lines = new List<string> { string.Join(",", columns.Select(c => field(c.Header ?? c.FieldName))) };
+            lines.AddRange(ShownItems().Select(item => string.Join(",", columns.Select(c => field(DisplayText(c, GetCellValue(item, c)))))));
+            System.IO.File.WriteAllLines(filePath, lines, System.Text.Encoding.UTF8);
+        }
         protected virtual IEditFormOwner CreateEditFormOwner() { return null; }
         public void ShowEditForm() { editFormOwner = editFormOwner ?? CreateEditFormOwner(); IsEditFormVisible = true; }
         public void ShowDialogEditForm() { ShowEditForm(); }
