@@ -223,8 +223,8 @@ namespace AlriVik.Frame.ViewModel
                     string value_1 = itemProperty.Name;
                     dic.Add(value_1, itemProperty.GetValue(item));
                 }
-                // Columns are scanned only up to the last used column. Every non-blank template
-                // cell in that range must contain "[" or ValueChange cannot pick out a name.
+                // Columns are scanned only up to the last used column. A template cell without "["
+                // names no property and keeps the text copied from the template.
                 for (int i = 0; i <= worksheet.Columns.LastUsedIndex; i++)
                 {
                     var dicKey = ValueChange(worksheet.Cells[index + 1, i].Value.TextValue); //获取写入的属性名  
@@ -254,6 +254,8 @@ namespace AlriVik.Frame.ViewModel
         {
             if (!string.IsNullOrWhiteSpace(str))
             {
+                // Text without "[" holds no property name.
+                if (!str.Contains("[")) return string.Empty;
                 // The text between the first "[" and the next "]" is the property name. For
                 // example, "[Price]" gives "Price", and "x[Qty]y" gives "Qty".
                 return str.Split(new char[] { '[' })[1].Split(new char[] { ']' })[0].ToString();
