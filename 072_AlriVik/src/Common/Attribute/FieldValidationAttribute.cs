@@ -53,10 +53,10 @@ namespace AlriVik.Common.Attribute
         /// </summary>
         public static FieldValidationAttribute CheckFiledValid(this Type type,string FiledName, object data,object fieldValue)
         {
-           // GetCustomAttribute returns one attribute per property, so only one validator per
-           // property is checked even though AllowMultiple is true.
+           // GetCustomAttributes returns every validator on the property, so all of them are
+           // checked since AllowMultiple is true.
            var atts =type.GetProperties().Where(m => m.Name == FiledName)
-                .Select(m => m.GetCustomAttribute<FieldValidationAttribute>()).Where(m => m != null);
+                .SelectMany(m => m.GetCustomAttributes<FieldValidationAttribute>()).Where(m => m != null);
             FieldValidationAttribute fva = null;
             foreach (var att in atts)
             {
@@ -75,7 +75,7 @@ namespace AlriVik.Common.Attribute
         /// </summary>
         public static bool TryCheckDataValid(this Type type, object data,out string mes)
         {
-            var atts = type.GetProperties().Select(m =>new { filed= m, att= m.GetCustomAttribute<FieldValidationAttribute>()}).Where(m => m.att != null);
+            var atts = type.GetProperties().SelectMany(m => m.GetCustomAttributes<FieldValidationAttribute>().Select(a => new { filed= m, att= a })).Where(m => m.att != null);
             FieldValidationAttribute fva = null;
             var icount = 0;
             var er = new List<string>();
