@@ -36,7 +36,7 @@ namespace AlriVik.Common.Attribute
                 Type s = p.PropertyType;
                 // Properties without a FieldAttribute still get a fresh one, so every System or
                 // enum property appears with default settings.
-                FieldAttribute item = p.GetCustomAttribute<FieldAttribute>() ?? new FieldAttribute();
+                FieldAttribute item = p.GetCustomAttributes<FieldAttribute>().FirstOrDefault() ?? new FieldAttribute();
                 // The path joins the parent and property names with dots and drops blank parts, so
                 // a parent "Order" and property "Code" give "Order.Code", while a top-level "Code"
                 // stays "Code".
@@ -169,10 +169,11 @@ namespace AlriVik.Common.Attribute
                                 #region 闭匡
                                 if (typeof(IEnumerable).IsAssignableFrom(property.PropertyType))
                                 {
-                                    // Reads the first generic argument, so an IEnumerable property
-                                    // must be a generic type; a string also matches IEnumerable
-                                    // but is handled earlier as TypeCode.String.
-                                    var args = property.PropertyType.GenericTypeArguments[0];
+                                    // Reads the array element type or the first generic argument,
+                                    // so a non-array IEnumerable property must be a generic type;
+                                    // a string also matches IEnumerable but is handled earlier as
+                                    // TypeCode.String.
+                                    var args = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType.GenericTypeArguments[0];
                                     foreach (var i in GetFieldInfo_bak(args, fa.BindingPath??fa.FieldName))
                                     {
                                         yield return i;
