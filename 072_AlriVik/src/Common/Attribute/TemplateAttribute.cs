@@ -153,7 +153,7 @@ namespace AlriVik.Common.Attribute
         /// <returns></returns>
         static string tPath_Uri(TemplateAttribute ta, string absolutepath, string defautl_name)
         {
-            // Only the URI form is resolved; for a file-system root this always returns null.
+            // The URI form is checked as a resource; a file-system root is checked on disk.
             var tmDefaultName = defautl_name.Replace(".xaml", "");
             if (ta.IsUri)
             {
@@ -165,7 +165,11 @@ namespace AlriVik.Common.Attribute
                 }
                 return r_p;
             }
-            return null;
+            if (!File.Exists(Path.Combine(absolutepath, tmDefaultName + ".xaml")))
+            {
+                return null;
+            }
+            return Path.Combine(absolutepath, tmDefaultName + ".xaml");
         }
     }
 }
