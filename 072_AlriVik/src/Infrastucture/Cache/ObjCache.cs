@@ -127,7 +127,7 @@ namespace AlriVik.Infrastucture.Cache
 
         public IEnumerable<TItemKey> ItemKeys<TItemKey>(System.Type t)
         {
-            return TryGetChild(t).Keys.Cast<TItemKey>();
+            return TryGetChild(t)?.Keys.Cast<TItemKey>() ?? Enumerable.Empty<TItemKey>();
         }
 
         private Dictionary<object, object> TryGetChild(System.Type t)
