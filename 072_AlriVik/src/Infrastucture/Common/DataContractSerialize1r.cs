@@ -31,9 +31,8 @@ namespace AlriVik.Infrastucture.Common
         public static string SerializeToStr(T value)
         {
             var arr = ToByte(value);
-            // Decodes the serializer bytes with the system default code page. ToXMLString decodes
-            // the same kind of bytes as UTF-8, so the two strings can differ for non-ASCII text.
-            return Encoding.Default.GetString(arr);
+            // Decodes the serializer bytes as UTF-8, the same way ToXMLString does.
+            return Encoding.UTF8.GetString(arr);
         }
 
         public static T Deserialize(string value)
