@@ -20,12 +20,23 @@ namespace AlriVik.Infrastucture.Common
         {
             // The descriptor is looked up for the static type T, not obj's runtime type.
             DependencyPropertyDescriptor desc = DependencyPropertyDescriptor.FromProperty(property, typeof(T));
-            // The wrapping lambda is never returned, so this subscription cannot be removed with
-            // RemoveValueChanged.
-            desc.AddValueChanged(obj, (s, e) =>
+            // The wrapping handler is kept so the subscription can be removed with RemoveValueChanged
+            // when a FrameworkElement is unloaded, and added again when it is loaded.
+            EventHandler onChanged = (s, e) =>
 {
     handler();
-});
+};
+            desc.AddValueChanged(obj, onChanged);
+            FrameworkElement element = obj as FrameworkElement;
+            if (element != null)
+            {
+                element.Unloaded += (s, e) => desc.RemoveValueChanged(obj, onChanged);
+                element.Loaded += (s, e) =>
+                {
+                    desc.RemoveValueChanged(obj, onChanged);
+                    desc.AddValueChanged(obj, onChanged);
+                };
+            }
         }
     }
 }
