@@ -45,7 +45,7 @@ namespace AlriVik.Infrastucture.Common
                     return default;
                 }
 
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
 
                     return Deserialize<T>(fs);
