@@ -3,6 +3,7 @@ namespace AlriVik.Resource
     using System;
     using System.Drawing;
     using System.Drawing.Imaging;
+    using System.Runtime.InteropServices;
     using System.Windows;
     using System.Windows.Interop;
     using System.Windows.Media;
@@ -125,12 +126,23 @@ namespace AlriVik.Resource
         public static ImageSource ToImageSource(this Bitmap bitmap)
         {
             // Copies the whole bitmap at its own size, with no cropping or scaling.
-            return Imaging.CreateBitmapSourceFromHBitmap(
-                  bitmap.GetHbitmap(),
-                  IntPtr.Zero,
-                  Int32Rect.Empty,
-                  BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bitmap.GetHbitmap();
+            try
+            {
+                return Imaging.CreateBitmapSourceFromHBitmap(
+                      hBitmap,
+                      IntPtr.Zero,
+                      Int32Rect.Empty,
+                      BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         /// <summary>
         /// Recolors each non-empty pixel whose channels lie between foregroundColor and chroma.
