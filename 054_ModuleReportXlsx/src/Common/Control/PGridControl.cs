@@ -131,7 +131,7 @@ namespace Module.ReportXlsx.Common.Control
             {
                 var propType = property.PropertyType;
                 // Check if we have a custom attributes.
-                FieldAttribute fa = property.GetCustomAttribute<FieldAttribute>();
+                FieldAttribute fa = property.GetCustomAttributes<FieldAttribute>().FirstOrDefault();
                 if (fa != null)
                 {
                     fa.FieldName = property.Name;

@@ -116,7 +116,7 @@ namespace AlriVik.Common.Attribute
             foreach (PropertyInfo property in type.GetProperties().Where(m => !ignore.Contains(m.Name)))
             {
                 Type propType = property.PropertyType;
-                FieldAttribute fa = property.GetCustomAttribute<FieldAttribute>() ?? new FieldAttribute();
+                FieldAttribute fa = property.GetCustomAttributes<FieldAttribute>().FirstOrDefault() ?? new FieldAttribute();
                 fa.FieldName = property.Name;
                 fa.BindingPath = string.Join(".", new[] { parentFieldName, property.Name }.Where(m => !string.IsNullOrWhiteSpace(m)));
 
