@@ -52,7 +52,7 @@ namespace AlriVik.Frame.EditForm
         public static IDialogCommand CreateCommand(string name, Action<IDialogCommand> executeHandler, Func<IDialogCommand, bool> canExecuteHandler = null, object tag = null)
         {
             EditCommand<object> command = null;
-            command = new EditCommand<object>(name, p => executeHandler(command)) { Tag = tag };
+            command = new EditCommand<object>(name, p => executeHandler(command), canExecuteHandler == null ? (Func<object, bool>)null : p => canExecuteHandler(command)) { Tag = tag };
             return command;
         }
         private static EditCommand<T> createCommand<T>(string name, Action<T> executeHandler, Func<T, bool> canExecuteHandler = null, object tag = null)
