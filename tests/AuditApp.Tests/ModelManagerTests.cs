@@ -85,6 +85,22 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void SettingTheModelItHoldsKeepsItsChildren()
+        {
+            TModelManager M = NewManager();
+            M.Model = M.Model;
+            Assert.Equal("Acme", ((TStrMd)M.GetModelWithAddress("/root/name")).Value);
+        }
+
+        [Fact]
+        public void CopyModelToAnIndexedAddressThrowsAndLeavesTheCellAlone()
+        {
+            TModelManager M = NewManager();
+            Assert.Throws<System.Exception>(() => M.CopyModel(new TAddress("/root/name"), new TAddress("/root/grid/sru[1]")));
+            Assert.Equal("7201", ((TStrMd)M.GetModelWithAddress("/root/grid/sru[1]")).Value);
+        }
+
+        [Fact]
         public void ObserverOnAnAddressHearsOfAChangeThere()
         {
             TModelManager M = NewManager();
