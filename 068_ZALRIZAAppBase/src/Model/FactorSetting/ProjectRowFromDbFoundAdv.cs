@@ -313,6 +313,11 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             item.ForEach(m =>
             {
                 var now = DbProjectMapView.GetMapRow(dbProject, m.DetailCode);
+                if (now == null)
+                {
+                    dbProject.Create(m);
+                    return;
+                }
                 m.Name = now.Name;
                 m.Unit = m.Unit;
                 m.Price = UnitHelp.ConvertRToL(now.Price, now.Unit, m.Unit);
