@@ -11,8 +11,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
         public static FeeFormula GetSubPrice(this FeeFormula ff) {
             ff.SubAmount = EvalAmount(ff);
             ff.SubPrice = ff.SubAmount * ff.Price;
-            ff.SubLimitPrice = ff.SubAmount * ff.LimitPrice;
-            // The percent unit applies to SubPrice only; SubLimitPrice keeps the raw product.
+            ff.SubLimitPrice = PercentValue(ff.Unit, ff.SubAmount * ff.LimitPrice);
             ff.SubPrice = PercentValue(ff.Unit, ff.SubPrice);
             return ff;
         }

@@ -199,7 +199,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 if (itemx != null) item.ChangeFormula = $"*1/{(itemx.Ratio <= 1 ? "1" : itemx.Ratio.ToString())}";
                 item.SubAmount = item.ChangeFormula.Eval(item.FAmount);
                 item.SubPrice = item.Unit.PercentValue(item.SubAmount * item.Price);
-                item.SubLimitPrice = item.SubAmount * item.LimitPrice;
+                item.SubLimitPrice = item.Unit.PercentValue(item.SubAmount * item.LimitPrice);
             }
             // Detail prices are summed per PriceType. Type 0 is the base price, and types 1 and 2
             // fill OneTotol and TwoTotol. A type that has no rows gives zero.
