@@ -246,5 +246,13 @@ namespace ZALRIZA.AppBase.Tests
             Assert.Equal(300m, inT.Price);
             Assert.Equal("水泥", inKg.Name);
         }
+
+        [Fact]
+        public void TheProjectTotalCountsInstallation()
+        {
+            var info = new ProjectInfo { JianZhuFeiHeJi = 100m, AnZhuangFeiHeJi = 20m, SheBeiFeiHeJi = 50m };
+
+            Assert.Equal(170m, info.XiangMuZhongJia);
+        }
     }
 }
