@@ -170,9 +170,9 @@ namespace AlriVik.Infrastucture.Cache
 
         public void AddOrReplaceItem<T>(string keyFieldName, T item)
         {
-            // The outer entry for T must already exist. Both branches end by storing item under
-            // key.
-            var cache_dic = this[typeof(T).FullName];
+            // The outer entry for T is created when it is absent. Both branches end by storing
+            // item under key.
+            var cache_dic = IfNullAddDic(typeof(T).FullName);
             object _item = null;
             var key = typeof(T).GetProperty(keyFieldName).GetValue(item, null);
 
