@@ -127,7 +127,7 @@ namespace ZALRIZA.AppBase.DataView
         /// <summary>
         /// 获取最近点击的数据,同时提供值
         /// </summary>
-        public (RollbackItem, T) FocusedTuble { get { return (FocusedRow, (T)this.FocusedRow.Value); } }
+        public (RollbackItem, T) FocusedTuble { get { return (FocusedRow, FocusedRow is null ? default(T) : (T)this.FocusedRow.Value); } }
 
         /// <summary>
         /// 获取 选中的项集合
