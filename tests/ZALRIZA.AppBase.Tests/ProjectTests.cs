@@ -113,6 +113,26 @@ namespace ZALRIZA.AppBase.Tests
         }
     
         [Fact]
+        public void SelfGeneratedPowerPriceAddsTheMaintenanceCharge()
+        {
+            OpenNewProject("电");
+            var cache = DbCache.Instance;
+            cache.ClearItem(typeof(DfsStation).FullName);
+            var station = new DfsStation { ID = "S", Type = MMMSA.Electric, Ratio = 100 };
+            cache.Add(station);
+            var values = new System.Collections.Generic.Dictionary<string, decimal> { ["电_C_出力系数"] = 1, ["电_C_变配电损耗"] = 4, ["电_D_设施维修"] = 0.05m, ["电_C_发电百分比"] = 100 };
+            foreach (var name in new[] { "电_D_基本电价", "电_D_输电损耗", "电_D_变配电损耗", "电_D_设施维修", "电_D_供电百分比", "电_C_台时费用",
+                "电_C_发电机总量", "电_C_出力系数", "电_C_厂用电率", "电_C_变配电损耗", "电_C_循环冷却水", "电_C_发电百分比" })
+                cache.Add(new DfsParameter { ID = name, DFS_Station_ID = "S", Name = name, Value = values.TryGetValue(name, out var v) ? v : 0 });
+            cache.Add(new DfsMachine { ID = "M", DFS_Station_ID = "S", Price = 96, Amount = 1, TotalAmout = 100 });
+
+            ProjectBase.Instance.DbProject.Calculates.CALL_D(new Common.Calculate.CalculateArgs());
+
+            // 96 / (100 kW x 1) / (1 - 4 %) = 1, plus the maintenance charge 0.05
+            Assert.Equal(1.05m, station.Price);
+        }
+
+        [Fact]
         public void SavedMachineComesBackWithItsDetails()
         {
             OpenNewProject("保存");
