@@ -1,8 +1,12 @@
 using System.IO;
 using System.Linq;
 using Xunit;
+using ZALRIZA.AppBase.Common;
+using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Component.EdiAdper;
+using ZALRIZA.AppBase.Component.EdiAdper.DataExpand;
 using ZALRIZA.AppBase.Model;
+using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.EBidding;
 
 namespace ZALRIZA.AppBase.Tests
@@ -48,6 +52,17 @@ namespace ZALRIZA.AppBase.Tests
             Assert.Equal("挖土方", item.InvItem.Name);
             Assert.Equal("m³", item.InvItem.Unit);
             Assert.Null(item.InvItem.Memo);
+        }
+
+        // Two fee items of one base share the bill's fee column of that base.
+        [Fact]
+        public void FeeItemsOfOneBaseShareOneFeeColumn()
+        {
+            var cache = new DbCache();
+            cache.Add(new FeeItem { ID = "1", Name = "其他直接费", FreeBase = (long)GljType.其它费用 });
+            cache.Add(new FeeItem { ID = "2", Name = "现场经费", FreeBase = (long)GljType.其它费用 });
+
+            Assert.Equal("其他直接费", new FeeRateDIc(cache).FeeItemCols["32"]);
         }
     }
 }
