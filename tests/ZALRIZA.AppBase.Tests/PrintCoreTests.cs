@@ -58,5 +58,16 @@ namespace ZALRIZA.AppBase.Tests
                 Assert.Equal(2, nameRows.Distinct().Count());
             }
         }
+
+        [Fact]
+        public void TemplateThatIsNoWorkbook_GivesTheErrorSheet()
+        {
+            var core = new PrintCore();
+
+            var bytes = core.WriteMain(new byte[] { 1, 2, 3 }, new List<Line>(), ReportTypeEnum.SingleLayer);
+
+            using (var p = new ExcelPackage(new MemoryStream(bytes)))
+                Assert.Contains("文件打开错误", p.Workbook.Worksheets[1].Cells[1, 1].Text);
+        }
     }
 }
