@@ -907,8 +907,6 @@ namespace WpTextControlView
         /// </summary>
         private void RebuildNodeInfos(TWordProcessorModel model)
         {
-            if (targetList != null)
-                targetList.Clear();
             targetList = BuildTargetlist(model);
 
             var lastBm = string.Empty;
