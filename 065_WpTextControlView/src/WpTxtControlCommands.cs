@@ -357,7 +357,10 @@ namespace WpTextControlView
       int bufferSize = GetEnhMetaFileBits(hEnhMetafile, 0, null); // get the buffer size first
       byte[] buffer = new byte[bufferSize]; // then create a buffer
 
-      if (GetEnhMetaFileBits(hEnhMetafile, bufferSize, buffer) <= 0)
+      int bitsCopied = GetEnhMetaFileBits(hEnhMetafile, bufferSize, buffer);
+      DeleteEnhMetaFile(new IntPtr(hEnhMetafile));
+
+      if (bitsCopied <= 0)
       {
         throw new System.SystemException("SaveMetafile.GetEnhMetaFileBits"); // raise an exception on fail
       }
