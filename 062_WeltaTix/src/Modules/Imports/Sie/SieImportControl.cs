@@ -438,8 +438,9 @@ namespace WeltaTix.Modules.Imports.Sie
       decimal sieValue;
       decimal amValue;
       TFinancialYear sieFinancialYear = sieModel.FinancialYearCollection.GetLastFinancialYear();
-      // With no stored neighbouring year there is nothing to compare, and the check passes.
-      if (accounts != null)
+      // With no stored neighbouring year, or the file's year not stored, there is nothing to
+      // compare, and the check passes.
+      if (accounts != null && accountsForInSieYear != null)
       {
         MergeOpeningTestAccLists mergedAccountList = new MergeOpeningTestAccLists(accounts, financialYear, financialYearInSieYear, sieModel);
         string sAM = VisualDate(financialYear.GetBeginDate()) + " - " + VisualDate(financialYear.GetEndDate());
