@@ -133,6 +133,24 @@ namespace WeltaTix.Tests
             }
         }
 
+        [Fact]
+        public void AFileOfAYearBeforeTheDocumentsYearsIsCheckedAgainstThemWithoutFailing()
+        {
+            TAuditStorageUnit Document = CashDocument(out IAccountsManager AM);
+            try
+            {
+                // 2022: a year the document (2024, 2023) does not hold, before its first
+                TSieModel Model = ReadSie("#FLAGGA 0\r\n#SIETYP 4\r\n#RAR 0 20220101 20221231\r\n#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n#UB 0 1910 100.00\r\n");
+                List<TSieImportError> Errors = new List<TSieImportError>();
+                Assert.True(new SieImportControl().CheckSieFileAndAccountsManagerBalances(Errors, Document, Model));
+                Assert.Empty(Errors);
+            }
+            finally
+            {
+                AM.CloseDB();
+            }
+        }
+
         /// <summary>The start's control with its dialogs answered (their WPF does not run here): the checks are SieImportControl's.</summary>
         class AnsweredControl : ISieImportControlService
         {
