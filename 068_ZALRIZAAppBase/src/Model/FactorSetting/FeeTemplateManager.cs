@@ -183,15 +183,15 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                             .GroupBy(a => new { a.a.f.ID, a.a.f.Name, a.a.f.TypeEx }, a => a.k);
             // Each option defaults to its child with the lowest ODR. An option with no children
             // gets default item fields. Duplicate option IDs make ToDictionary throw.
-            Dictionary<string, FeeRatioOptionConfig> dic = result.Select(temp1 => temp1)
+            Dictionary<string, FeeRatioOptionConfig> dic = result.Select(g => new { g.Key, Item = g.Where(m => m != null).OrderBy(m => m.ODR).FirstOrDefault() })
                 .Select(g => new FeeRatioOptionConfig()
                 {
                     OptionID = g.Key.ID,
                     OptionName = g.Key.Name,
                     Type = g.Key.TypeEx,
-                    ItemID = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.ID).FirstOrDefault(),
-                    ItemName = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.Name).FirstOrDefault(),
-                    ItemValue = g.Where(m => m != null).OrderBy(m => m.ODR).Select(m => m.Value).FirstOrDefault()
+                    ItemID = g.Item?.ID,
+                    ItemName = g.Item?.Name,
+                    ItemValue = g.Item?.Value
                 }).ToDictionary(m => m.OptionID);
 
             return dic;
