@@ -20,7 +20,7 @@ namespace DevExpress.Spreadsheet {
                 var csv = format.Value == DocumentFormat.Csv.Value;
                 Func<object, string> text = v => {
                     var t = Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) ?? "";
-                    return csv && t.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + t.Replace("\"", "\"\"") + "\"" : t;
+                    return csv ? CsvField(t) : t;
                 };
                 var lines = Enumerable.Range(0, sheet.LastUsedRowIndex + 1)
                     .Select(r => string.Join(csv ? "," : "\t", Enumerable.Range(0, sheet.LastUsedColumnIndex + 1).Select(c => text(sheet.GetValue(r, c)))));
@@ -37,6 +37,8 @@ namespace DevExpress.Spreadsheet {
                 package.SaveAs(new System.IO.FileInfo(fileName));
             }
         }
+        /// <summary>A CSV field: the text as it is, or quoted (its quotes doubled) where it holds a comma, a quote or a line break.</summary>
+        internal static string CsvField(string t) { return t.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + t.Replace("\"", "\"\"") + "\"" : t; }
         public void ExportToPdf(string fileName) { throw new NotSupportedException("The spreadsheet engine is not available."); }
     }
 }

@@ -89,7 +89,7 @@ namespace DevExpress.Garsator.Grid {
         /// <summary>Writes the shown rows as CSV (UTF-8): a line of the shown columns' headers, then a line per row of the texts its cells show; a text holding a comma, a quote or a line break is quoted.</summary>
         public void ExportToCsv(string filePath) {
             var columns = DataControl?.OrderedColumns() ?? new List<ColumnBase>();
-            Func<object, string> field = v => { var s = v?.ToString() ?? ""; return s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\""; };
+            Func<object, string> field = v => DevExpress.Spreadsheet.Workbook.CsvField(v?.ToString() ?? "");
             var lines = new List<string> { string.Join(",", columns.Select(c => field(c.Header ?? c.FieldName))) };
             lines.AddRange(ShownItems().Select(item => string.Join(",", columns.Select(c => field(DisplayText(c, GetCellValue(item, c)))))));
             System.IO.File.WriteAllLines(filePath, lines, System.Text.Encoding.UTF8);
