@@ -4,16 +4,16 @@ using DevExpress.Mvvm.POCO;
 using DevExpress.Mvvm.UI.ModuleInjection;
 using DevExpress.Mvvm.UI.Native;
 using DevExpress.Utils.Design.DataAccess;
-using DevExpress.Garsator.Accordion.Data;
-using DevExpress.Garsator.Accordion.Native;
-using DevExpress.Garsator.Accordion.Utils;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Bars.Native;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Accordion.Data;
+using DevExpress.Xpf.Accordion.Native;
+using DevExpress.Xpf.Accordion.Utils;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Bars.Native;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
+using DevExpress.Xpf.Editors.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,7 +29,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	[LicenseProvider(typeof(DX_WPF_LicenseProvider))]
 	[DXToolboxBrowsable(true), ContentProperty("Items")]
 	[TemplatePart(Name = PART_ViewPresenter, Type = typeof(ContentPresenter))]

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     using System.Linq.Expressions;
     using System.Windows;
     using System.Windows.Controls.Primitives;

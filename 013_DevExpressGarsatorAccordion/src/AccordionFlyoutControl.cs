@@ -1,10 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using DevExpress.Garsator.Editors.Flyout;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Editors.Flyout;
+using DevExpress.Xpf.Core;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	public class AccordionFlyoutControl : FlyoutControl {
 		public AccordionFlyoutControl() : base() {
 			// Starts closed-on-outside-click; a caller can still set StaysOpen back to true after

@@ -1,23 +1,23 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	using System;
 	using System.Windows;
 	using System.Windows.Controls;
 	using System.Collections;
-	using DevExpress.Garsator.Core;
+	using DevExpress.Xpf.Core;
 	using System.Collections.ObjectModel;
 	using System.Collections.Specialized;
 	using System.Windows.Media;
 	using DevExpress.Utils;
-	using DevExpress.Garsator.Accordion.Native;
+	using DevExpress.Xpf.Accordion.Native;
 	using System.ComponentModel;
 	using DevExpress.Mvvm.Native;
 	using DevExpress.Mvvm.UI.ModuleInjection;
 	using System.Windows.Input;
 	using DevExpress.Mvvm.UI.Native;
-	using DevExpress.Garsator.Accordion.Utils;
+	using DevExpress.Xpf.Accordion.Utils;
 	using DevExpress.Utils.Design.DataAccess;
 	using System.Windows.Media.Animation;
-	using DevExpress.Garsator.Bars;
+	using DevExpress.Xpf.Bars;
 	[
 	TemplatePart(Name = "PART_HeaderContainer", Type = typeof(Grid)),
 	TemplatePart(Name = "PART_Expander", Type = typeof(DXExpander)),
@@ -98,10 +98,10 @@ namespace DevExpress.Garsator.Accordion {
 				.RegisterReadOnly(x => x.ItemType, out ItemTypePropertyKey, out ItemTypeProperty, AccordionItemType.RootItem, d => { d.UpdateActualExpandButtonPosition(); })
 				.RegisterReadOnly(x => x.IsPressed, out IsPressedPropertyKey, out IsPressedProperty, false)
 				.RegisterReadOnly(x => x.IsMouseOverHeader, out IsMouseOverHeaderPropertyKey, out IsMouseOverHeaderProperty, false)
-				.RegisterReadOnly(x => x.ActualExpandButtonPosition, out ActualExpandButtonPositionPropertyKey, out ActualExpandButtonPositionProperty, DevExpress.Garsator.Accordion.ExpandButtonPosition.Left)
+				.RegisterReadOnly(x => x.ActualExpandButtonPosition, out ActualExpandButtonPositionPropertyKey, out ActualExpandButtonPositionProperty, DevExpress.Xpf.Accordion.ExpandButtonPosition.Left)
 				.RegisterReadOnly(x => x.ActualHighlightOnHover, out ActualHighlightOnHoverPropertyKey, out ActualHighlightOnHoverProperty, false)
 				.RegisterReadOnly(x => x.ActualHighlightOnPress, out ActualHighlightOnPressPropertyKey, out ActualHighlightOnPressProperty, false)
-				.RegisterReadOnly(x => x.ActualGlyphPosition, out ActualGlyphPositionPropertyKey, out ActualGlyphPositionProperty, DevExpress.Garsator.Accordion.GlyphPosition.Left)
+				.RegisterReadOnly(x => x.ActualGlyphPosition, out ActualGlyphPositionPropertyKey, out ActualGlyphPositionProperty, DevExpress.Xpf.Accordion.GlyphPosition.Left)
 				.RegisterReadOnly(x => x.AllowAnimation, out AllowAnimationPropertyKey, out AllowAnimationProperty, true)
 				.RegisterReadOnly(x => x.ItemVisibilityMode, out ItemVisibilityModePropertyKey, out ItemVisibilityModeProperty, ItemVisibilityMode.Visible)
 				.Register(x => x.ItemDisplayMode, out ItemDisplayModeProperty, ItemDisplayMode.Default, d => { d.UpdateItemType(); })
@@ -147,7 +147,7 @@ namespace DevExpress.Garsator.Accordion {
 			// With Continue, Tab moves on through the items instead of cycling inside this one.
 			KeyboardNavigation.TabNavigationProperty.OverrideMetadata(typeof(AccordionItem), new FrameworkPropertyMetadata(KeyboardNavigationMode.Continue));
 		}
-		readonly DevExpress.Garsator.Core.Locker bringIntoViewLocker = new DevExpress.Garsator.Core.Locker();
+		readonly DevExpress.Xpf.Core.Locker bringIntoViewLocker = new DevExpress.Xpf.Core.Locker();
 		static void OnRequestBringIntoViewEvent(object sender, RequestBringIntoViewEventArgs e) {
 			AccordionItem accordionItem = (AccordionItem)sender;
 			// While the locker is held, bring-into-view requests from this item are swallowed. The
@@ -636,11 +636,11 @@ namespace DevExpress.Garsator.Accordion {
 		/// other modes, are SubItems.
 		/// </summary>
 		void UpdateItemType() {
-			if(ItemDisplayMode == DevExpress.Garsator.Accordion.ItemDisplayMode.Header) {
+			if(ItemDisplayMode == DevExpress.Xpf.Accordion.ItemDisplayMode.Header) {
 				ItemType = AccordionItemType.Wrapper;
 				return;
 			}
-			ItemType = ItemLevel == 0 && RootItemDisplayMode == DevExpress.Garsator.Accordion.RootItemDisplayMode.Group ? AccordionItemType.RootItem : AccordionItemType.SubItem;
+			ItemType = ItemLevel == 0 && RootItemDisplayMode == DevExpress.Xpf.Accordion.RootItemDisplayMode.Group ? AccordionItemType.RootItem : AccordionItemType.SubItem;
 		}
 		internal void SetItemLevel(int itemLevel) {
 			ItemLevel = itemLevel;
@@ -654,7 +654,7 @@ namespace DevExpress.Garsator.Accordion {
 			if(accordion == null || ItemLevel > 0 || ItemVisibilityMode == mode) return;
 			ItemVisibilityMode = mode;
 			accordion.ItemChangedProcessing(this);
-			if(mode != DevExpress.Garsator.Accordion.ItemVisibilityMode.ShowSubItems)
+			if(mode != DevExpress.Xpf.Accordion.ItemVisibilityMode.ShowSubItems)
 				return;
 			// When the expander animates, the expand storyboard is jumped to its end state instead
 			// of setting IsExpanded. In that branch IsExpanded is never changed.
@@ -692,7 +692,7 @@ namespace DevExpress.Garsator.Accordion {
 			else if(ItemType == AccordionItemType.SubItem)
 				ActualExpandButtonPosition = SubItemExpandButtonPosition;
 			else
-				ActualExpandButtonPosition = DevExpress.Garsator.Accordion.ExpandButtonPosition.None;
+				ActualExpandButtonPosition = DevExpress.Xpf.Accordion.ExpandButtonPosition.None;
 		}
 		AccordionControl GetAccordion() {
 			return View.Return(x => x.Accordion, () => null);

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Mvvm.UI.Native;
 
-namespace DevExpress.Garsator.Accordion
+namespace DevExpress.Xpf.Accordion
 {
     /// <summary>
     /// Carries an accordion entry's state and level so a template can draw its background from

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Visual states that select the header foreground keys.
     /// </summary>

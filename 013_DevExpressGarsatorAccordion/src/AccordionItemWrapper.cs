@@ -3,12 +3,12 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using System.Windows.Input;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Lets an AccordionItem act as a navigation item by mirroring its header, template, command,
     /// data context and peek form template through one-way bindings. Header is not bound; it is

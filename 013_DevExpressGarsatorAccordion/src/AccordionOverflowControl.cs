@@ -10,12 +10,12 @@ using System.Windows.Input;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Accordion.Utils;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Accordion.Utils;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
 
-namespace DevExpress.Garsator.Accordion
+namespace DevExpress.Xpf.Accordion
 {
 	[TemplatePart(Name = PART_PopupMenuButton, Type = typeof(ToggleButton))]
 	[TemplatePart(Name = PART_PopupMenu, Type = typeof(PopupMenu))]

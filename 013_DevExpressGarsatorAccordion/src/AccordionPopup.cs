@@ -5,11 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Accordion.Native;
-using DevExpress.Garsator.Accordion.Utils;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Accordion.Native;
+using DevExpress.Xpf.Accordion.Utils;
+using DevExpress.Xpf.Core.Native;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	public static class DefaultMenuItemNames {
 		/// <summary>
 		/// Builds a new two-entry list per call; a null name is simply not found and returns false.

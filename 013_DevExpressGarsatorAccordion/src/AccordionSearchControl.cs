@@ -1,8 +1,8 @@
 using System.Windows.Input;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	public class AccordionSearchControl : SearchControl {
 		AccordionView View { get { return AccordionView.GetCurrentView(this); } }
 		/// <summary>

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using DevExpress.Mvvm.UI.Native;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	[TemplateVisualState(Name = "Vertical", GroupName = "OrientationStates")]
 	[TemplateVisualState(Name = "Horizontal", GroupName = "OrientationStates")]
 	[TemplateVisualState(Name = "Dragging", GroupName = "DraggingStates")]

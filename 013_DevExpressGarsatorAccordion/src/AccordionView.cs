@@ -13,15 +13,15 @@ using DevExpress.Data;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Accordion.Native;
-using DevExpress.Garsator.Accordion.Utils;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
-using AccordionSelectionMode = DevExpress.Garsator.Accordion.SelectionMode;
+using DevExpress.Xpf.Accordion.Native;
+using DevExpress.Xpf.Accordion.Utils;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
+using AccordionSelectionMode = DevExpress.Xpf.Accordion.SelectionMode;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	[TemplatePart(Name = PART_ScrollViewer, Type = typeof(ScrollViewer))]
 	public class AccordionView : TreeView, IVirtualizingPanelOwner {
 		#region static
@@ -212,7 +212,7 @@ namespace DevExpress.Garsator.Accordion {
 				UpdateContainer(entry.Item1, entry.Item2);
 			}
 		}
-		DevExpress.Garsator.Accordion.Native.AccordionVirtualizingPanel IVirtualizingPanelOwner.VirtualizingPanel { get; set; }
+		DevExpress.Xpf.Accordion.Native.AccordionVirtualizingPanel IVirtualizingPanelOwner.VirtualizingPanel { get; set; }
 		internal AccordionVirtualizingPanel VirtualizingPanel { get { return ((IVirtualizingPanelOwner)this).VirtualizingPanel; } }
 		internal void EnqueueAction(IAction action) {
 			ImmediateActionsManager.EnqueueAction(action);

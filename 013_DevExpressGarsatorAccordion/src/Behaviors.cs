@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     using System;
     using System.Linq;
     using System.Windows;
@@ -9,14 +9,14 @@ namespace DevExpress.Garsator.Accordion {
     using DevExpress.Mvvm.POCO;
     using DevExpress.Mvvm.UI;
     using DevExpress.Mvvm.UI.Native;
-    using DevExpress.Garsator.Accordion.Native;
+    using DevExpress.Xpf.Accordion.Native;
     using DevExpress.Mvvm.UI.Interactivity;
     using DevExpress.Mvvm.UI.Interactivity.Internal;
     using System.ComponentModel;
     using System.Windows.Automation.Peers;
-    using DevExpress.Garsator.Editors;
-    using DevExpress.Garsator.Editors.Helpers;
-    using DevExpress.Garsator.Accordion.Utils;
+    using DevExpress.Xpf.Editors;
+    using DevExpress.Xpf.Editors.Helpers;
+    using DevExpress.Xpf.Accordion.Utils;
 
     /// <summary>
     /// Picks an item's text brush. An explicit Foreground wins; when it equals the text default,

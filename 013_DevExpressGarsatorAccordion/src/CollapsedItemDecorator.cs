@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	using System.Linq.Expressions;
 	using System.Windows;
 	using System.Windows.Controls;
@@ -6,11 +6,11 @@ namespace DevExpress.Garsator.Accordion {
 	using DevExpress.Mvvm.Native;
 	using DevExpress.Mvvm.UI.Native;
 	using DevExpress.Utils;
-	using DevExpress.Garsator.Accordion.Utils;
-	using DevExpress.Garsator.Core;
-	using DevExpress.Garsator.Core.Native;
-	using DevExpress.Garsator.Editors;
-	using DevExpress.Garsator.WindowsUI.Internal.Flyout;
+	using DevExpress.Xpf.Accordion.Utils;
+	using DevExpress.Xpf.Core;
+	using DevExpress.Xpf.Core.Native;
+	using DevExpress.Xpf.Editors;
+	using DevExpress.Xpf.WindowsUI.Internal.Flyout;
 
 	/// <summary>
 	/// Compact tile that shows an item's header and glyph, and puts the header on the enclosing

@@ -3,10 +3,10 @@ using System.Windows.Data;
 using System.Windows.Media;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Interactivity;
-using DevExpress.Garsator.Core.Native;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Core.Native;
+using DevExpress.Xpf.Editors;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Applies a layout rotation to the attached element only while the enclosing item's decorator
     /// reports the rotated (collapsed) view.

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	using DevExpress.Mvvm.Native;
 	using DevExpress.Mvvm.POCO;
 	using DevExpress.Utils;

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Mvvm.UI.Native;
 
-namespace DevExpress.Garsator.Accordion
+namespace DevExpress.Xpf.Accordion
 {
     public class ExpandButtonContentPresenter : ContentPresenter
     {

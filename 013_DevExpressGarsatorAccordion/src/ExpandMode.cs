@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Rules for how many items may be expanded together.
     /// </summary>

@@ -3,7 +3,7 @@ using DevExpress.Mvvm.UI.Native;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Sets the content presenter's margin from glyph position and touch mode; every listed
     /// property re-runs the same calculation.

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Where a glyph sits relative to the content.
     /// </summary>

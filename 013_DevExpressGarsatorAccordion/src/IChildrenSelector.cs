@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Supplies the child collection for a given item.
     /// </summary>

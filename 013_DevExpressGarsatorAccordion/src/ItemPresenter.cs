@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	using System;
 	using System.Linq.Expressions;
 	using System.Windows;
@@ -8,7 +8,7 @@ namespace DevExpress.Garsator.Accordion {
 	using System.Windows.Media.Animation;
 	using DevExpress.Mvvm.Native;
 	using DevExpress.Mvvm.UI.Native;
-	using DevExpress.Garsator.Core.Native;
+	using DevExpress.Xpf.Core.Native;
 
 	/// <summary>
 	/// Base presenter for a header and glyph, which can be rotated through a layout transform on

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// How an item and its sub items are shown.
     /// </summary>

@@ -4,7 +4,7 @@ using DevExpress.Mvvm.UI.Native;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
     /// <summary>
     /// Shifts the scroll viewer up by the header container's top margin when headers aren't shown
     /// as groups.

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion {
+namespace DevExpress.Xpf.Accordion {
 	using System;
 	using System.Windows;
 	using System.Windows.Automation.Peers;
@@ -6,12 +6,12 @@ namespace DevExpress.Garsator.Accordion {
 	using System.Windows.Input;
 	using DevExpress.Mvvm.Native;
 	using DevExpress.Mvvm.POCO;
-	using DevExpress.Garsator.Core.Native;
-	using DevExpress.Garsator.Editors.Flyout;
+	using DevExpress.Xpf.Core.Native;
+	using DevExpress.Xpf.Editors.Flyout;
 	using System.Windows.Threading;
-	using DevExpress.Garsator.Editors;
-	using DevExpress.Garsator.WindowsUI;
-	using DevExpress.Garsator.WindowsUI.Internal.Flyout;
+	using DevExpress.Xpf.Editors;
+	using DevExpress.Xpf.WindowsUI;
+	using DevExpress.Xpf.WindowsUI.Internal.Flyout;
 
 	/// <summary>
 	/// Overflow tile that opens a peek form flyout after the accordion's show delay on mouse enter,
@@ -32,7 +32,7 @@ namespace DevExpress.Garsator.Accordion {
 		/// </summary>
 		bool CanShowPeekForm {
 			get {
-				return Accordion != null && Item != null && AccordionItem.HasPeekFormTemplate && DevExpress.Garsator.Accordion.AccordionItem.GetAllowPeekForm(AccordionItem);
+				return Accordion != null && Item != null && AccordionItem.HasPeekFormTemplate && DevExpress.Xpf.Accordion.AccordionItem.GetAllowPeekForm(AccordionItem);
 			}
 		}
 

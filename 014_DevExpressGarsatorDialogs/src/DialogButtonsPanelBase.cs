@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using DevExpress.Dialogs.Core;
     using DevExpress.Mvvm.Native;
     using DevExpress.Mvvm.UI.Native;

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs
+namespace DevExpress.Xpf.Dialogs
 {
     /// <summary>
     /// Only help requests can be handled outside this assembly.

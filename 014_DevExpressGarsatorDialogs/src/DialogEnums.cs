@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs
+namespace DevExpress.Xpf.Dialogs
 {
     /// <summary>
     /// Files is zero, so it is the default of an unset field.

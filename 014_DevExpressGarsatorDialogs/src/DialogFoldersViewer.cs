@@ -19,14 +19,14 @@ using DevExpress.Dialogs.Core.Localization;
 using DevExpress.Dialogs.Core.Navigation;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Dialogs.ContextMenu;
-using DevExpress.Garsator.Dialogs.Converters;
-using DevExpress.Garsator.Dialogs.Helpers;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Dialogs.ContextMenu;
+using DevExpress.Xpf.Dialogs.Converters;
+using DevExpress.Xpf.Dialogs.Helpers;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
 	class DialogFoldersViewer : TreeListControl, ICommandsProvider {
 		public static readonly DependencyProperty DialogControllerProperty;
 		public static readonly DependencyProperty FiltersProperty;

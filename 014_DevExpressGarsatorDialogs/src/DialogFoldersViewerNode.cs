@@ -1,12 +1,12 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using DevExpress.Data.TreeList;
     using DevExpress.Dialogs.Core.Base.Helpers;
     using DevExpress.Dialogs.Core.Collections;
     using DevExpress.Dialogs.Core.Items;
     using DevExpress.Mvvm.Native;
     using DevExpress.Utils;
-    using DevExpress.Garsator.Dialogs.Converters;
-    using DevExpress.Garsator.Grid;
+    using DevExpress.Xpf.Dialogs.Converters;
+    using DevExpress.Xpf.Grid;
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;

@@ -6,11 +6,11 @@ using DevExpress.Dialogs.Core.View;
 using DevExpress.Dialogs.Core.View.Behaviors;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Dialogs.ContextMenu;
-using DevExpress.Garsator.Dialogs.Helpers;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Dialogs.ContextMenu;
+using DevExpress.Xpf.Dialogs.Helpers;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
 	class DialogItemsViewer : GridControl, ICommandsProvider {
 		public static readonly DependencyProperty VisibleViewModeProperty;
 		public static readonly DependencyProperty NativeIconSizeProperty;

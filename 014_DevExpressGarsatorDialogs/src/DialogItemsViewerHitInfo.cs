@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using DevExpress.Dialogs.Core.Items;
     using System;
     using System.Collections.Generic;

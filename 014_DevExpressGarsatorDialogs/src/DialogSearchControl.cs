@@ -1,8 +1,8 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System.Windows;
     using DevExpress.Mvvm.Native;
-    using DevExpress.Garsator.Dialogs.Helpers;
-    using DevExpress.Garsator.Editors;
+    using DevExpress.Xpf.Dialogs.Helpers;
+    using DevExpress.Xpf.Editors;
     using DevExpress.Mvvm.UI.Native;
 
     /// <summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System;
     using System.Linq;
     using System.Windows;
@@ -7,8 +7,8 @@ namespace DevExpress.Garsator.Dialogs {
     using DevExpress.Dialogs.Core.Collections;
     using DevExpress.Dialogs.Core.Items;
     using DevExpress.Mvvm.UI.Native;
-    using DevExpress.Garsator.Bars;
-    using DevExpress.Garsator.Dialogs.Controls;
+    using DevExpress.Xpf.Bars;
+    using DevExpress.Xpf.Dialogs.Controls;
 
     using DevExpress.Mvvm.Native;
     using Core = DevExpress.Dialogs.Core;

@@ -1,7 +1,7 @@
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.Native;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.Native;
 
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     class DialogTreeListView : TreeListView {
         public void MakeFocusedNodeVisible() {
             if (FocusedNode == null)

@@ -1,9 +1,9 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using DevExpress.Dialogs.Core;
     using DevExpress.Dialogs.Core.View.Behaviors;
     using DevExpress.Mvvm.Native;
     using DevExpress.Mvvm.UI.Native;
-    using DevExpress.Garsator.Dialogs.Helpers;
+    using DevExpress.Xpf.Dialogs.Helpers;
     using System.Windows;
     /// <summary>
     /// Panel for file dialogs: the accept button closes the dialog with the typed file name, and an

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System.Windows;
     using System.Windows.Controls;
     using DevExpress.Mvvm.UI.Native;

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System.Windows;
     using System.Windows.Controls;
     using DevExpress.Mvvm.UI.Native;
@@ -8,7 +8,7 @@ namespace DevExpress.Garsator.Dialogs {
     using System;
     using DevExpress.Dialogs.Core;
     using DevExpress.Dialogs.Core.Base.Helpers;
-    using DevExpress.Garsator.Editors;
+    using DevExpress.Xpf.Editors;
 
 
     [TemplatePart(Name = PART_DescriptionBlock, Type = typeof(TextEdit))]

@@ -1,12 +1,12 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using System.Windows.Media;
     using DevExpress.Dialogs.Core.Base.Helpers;
     using DevExpress.Dialogs.Core.Items;
-    using DevExpress.Garsator.Dialogs.Converters;
-    using DevExpress.Garsator.Dialogs.Controls;
-    using DevExpress.Garsator.Dialogs.Helpers;
+    using DevExpress.Xpf.Dialogs.Converters;
+    using DevExpress.Xpf.Dialogs.Controls;
+    using DevExpress.Xpf.Dialogs.Helpers;
 
     /// <summary>
     /// Lets the breadcrumb browse shell folders; every item handed in must be an

@@ -1,9 +1,9 @@
 using System.Windows;
 using DevExpress.Dialogs.Core.View;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     class ViewModeBarButton : BarButtonItem {
         #region ViewMode
         public static readonly DependencyProperty ViewModeProperty;

@@ -4,10 +4,10 @@ using System.Windows.Controls;
 using DevExpress.Dialogs.Core.View;
 using DevExpress.Mvvm.Native;
 using DevExpress.Mvvm.UI.Native;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
 
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
 	[TemplatePart(Name = PART_SplitButton, Type = typeof(SplitButton))]
 	class ViewModeChooser : BarSplitButtonItem {
 		const string PART_SplitButton = "PART_SplitButton";

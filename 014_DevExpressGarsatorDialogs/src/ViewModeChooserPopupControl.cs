@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs {
+namespace DevExpress.Xpf.Dialogs {
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -9,7 +9,7 @@ namespace DevExpress.Garsator.Dialogs {
     using System.Linq.Expressions;
     using DevExpress.Mvvm.Native;
     using DevExpress.Dialogs.Core.View;
-    using DevExpress.Garsator.Bars;
+    using DevExpress.Xpf.Bars;
     using DevExpress.Dialogs.Core.Base.Helpers;
 
     [TemplatePart(Name = PART_ExtraLargeIconButton, Type = typeof(ViewModeBarButton))]

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-namespace DevExpress.Garsator.PropertyGrid.Internal {
+namespace DevExpress.Xpf.PropertyGrid.Internal {
 	public interface IInstanceInitializerImplementer {
 		IEnumerable<ITypeInfoImplementer> Types { get; }
 		object CreateInstance(ITypeInfoImplementer type);

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Entity.Model;
-namespace DevExpress.Garsator.PropertyGrid.Internal {
+namespace DevExpress.Xpf.PropertyGrid.Internal {
 	public interface IVisualClientHelper {
 		/// <summary>
 		/// Lazy defers resolving the target type until Value is first read, rather than at this

@@ -1,9 +1,9 @@
-using DevExpress.Garsator.Ribbon.Internal;
+using DevExpress.Xpf.Ribbon.Internal;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-namespace DevExpress.Garsator.Ribbon {
+namespace DevExpress.Xpf.Ribbon {
 	public class RibbonSelectedPageControlItemsPanel : FakeRecyclingPanel<RibbonPagesControl> {
 		protected override System.Windows.Size MeasureOverride(System.Windows.Size availableSize) {
 			// With no children this stays 0x0.

@@ -1,9 +1,9 @@
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
 using System.Windows;
 using System.Windows.Input;
 
-namespace DevExpress.Garsator.Ribbon {
+namespace DevExpress.Xpf.Ribbon {
 	class ThemedWindowHelper : BaseRibbonWindowHelper<ThemedWindow> {
 		public ThemedWindowHelper(RibbonControl ribbon) : base(ribbon) { }
 		public override bool IsAeroMode { get { return false; } }

@@ -1,9 +1,9 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using DevExpress.Garsator.Charts.Native;
+using DevExpress.Xpf.Charts.Native;
 
-namespace DevExpress.Garsator.Charts {
+namespace DevExpress.Xpf.Charts {
     public class PaneAnchorPoint : AnnotationAnchorPoint, IWeakEventListener {
         public static readonly DependencyProperty PaneProperty;
         public static readonly DependencyProperty AxisXCoordinateProperty;
@@ -35,7 +35,7 @@ namespace DevExpress.Garsator.Charts {
         }
         #region P
         [
-        DevExpressGarsatorChartsLocalizedDescription("PaneAnchorPointPane"),
+        DevExpressXpfChartsLocalizedDescription("PaneAnchorPointPane"),
         Category("Layout")
         ]
         public Pane Pane {
@@ -44,7 +44,7 @@ namespace DevExpress.Garsator.Charts {
         }
 
         [
-        DevExpressGarsatorChartsLocalizedDescription("PaneAnchorPointAxisXCoordinate"),
+        DevExpressXpfChartsLocalizedDescription("PaneAnchorPointAxisXCoordinate"),
         Category("Layout"),
         DevExpress.Utils.Serializing.XtraSerializableProperty(DevExpress.Utils.Serializing.XtraSerializationVisibility.Content, true)
         ]
@@ -54,7 +54,7 @@ namespace DevExpress.Garsator.Charts {
         }
 
         [
-        DevExpressGarsatorChartsLocalizedDescription("PaneAnchorPointAxisYCoordinate"),
+        DevExpressXpfChartsLocalizedDescription("PaneAnchorPointAxisYCoordinate"),
         Category("Layout"),
         DevExpress.Utils.Serializing.XtraSerializableProperty(DevExpress.Utils.Serializing.XtraSerializationVisibility.Content, true)
         ]

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using DevExpress.Garsator.Core.Native;
-using DevExpress.Garsator.Charts.Native;
+using DevExpress.Xpf.Core.Native;
+using DevExpress.Xpf.Charts.Native;
 
-namespace DevExpress.Garsator.Charts {
+namespace DevExpress.Xpf.Charts {
     public class SeriesPointAnchorPoint : AnnotationAnchorPoint {
         public static readonly DependencyProperty SeriesPointProperty;
 
@@ -16,7 +16,7 @@ namespace DevExpress.Garsator.Charts {
 
         #region #SeriesPoint
         [
-        DevExpressGarsatorChartsLocalizedDescription("SeriesPointAnchorPointSeriesPoint"),
+        DevExpressXpfChartsLocalizedDescription("SeriesPointAnchorPointSeriesPoint"),
         Category("Layout")
         ]
         public SeriesPoint SeriesPoint {

@@ -72,7 +72,7 @@ namespace WeltaTix
 
             AppArgs = e.Args;
 
-            DevExpress.Garsator.Core.ApplicationThemeHelper.UseLegacyDefaultTheme = true;
+            DevExpress.Xpf.Core.ApplicationThemeHelper.UseLegacyDefaultTheme = true;
 
             String culture = "";
 

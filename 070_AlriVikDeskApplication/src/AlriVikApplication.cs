@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using Prism.Ioc;
 using Prism.Regions;
 using Prism.Unity;

@@ -1,10 +1,10 @@
 using DevExpress.Data.Filtering;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-namespace DevExpress.Garsator.Accordion.Data {
+namespace DevExpress.Xpf.Accordion.Data {
 	class AccordionFilterProvider : ISearchPanelColumnProvider {
 		/// <summary>
 		/// This is the only column the search panel offers. Its name must match the property on

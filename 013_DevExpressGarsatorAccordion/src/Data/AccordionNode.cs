@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace DevExpress.Garsator.Accordion.Data {
+namespace DevExpress.Xpf.Accordion.Data {
 	/// <summary>
 	/// One node of the data hierarchy: its parent, its depth, the source child list that can raise
 	/// change notifications, and the list that stores its children.

@@ -2,11 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Garsator.Accordion.Data;
+using DevExpress.Xpf.Accordion.Data;
 using System.ComponentModel;
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Core.Native;
-namespace DevExpress.Garsator.Accordion.Native {
+using DevExpress.Xpf.Core.Native;
+namespace DevExpress.Xpf.Accordion.Native {
     public partial class AccordionDataController {
         /// <summary>
         /// Root node of the tree; it has no item, a level of -1, and its children are the root
@@ -311,7 +311,7 @@ namespace DevExpress.Garsator.Accordion.Native {
         }
     }
 }
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     public partial class AccordionDataController {
         public bool GetIsFiltered(object item) { return filteredItems.Contains(item); }
 

@@ -1,8 +1,8 @@
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
 using System.Windows;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
 	/// <summary>
 	/// Reports the child's own desired width rather than the width the base measure returns, so the
 	/// expander sizes horizontally to its content.

@@ -1,9 +1,9 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Accordion.Utils;
+using DevExpress.Xpf.Accordion.Utils;
 using System;
 using System.Windows.Data;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     public class AccordionItemConverter : IValueConverter {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
             // Gives null for anything that is not an AccordionItem; otherwise it maps the

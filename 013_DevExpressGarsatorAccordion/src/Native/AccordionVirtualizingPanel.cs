@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     using DevExpress.Mvvm.Native;
     using System.Windows;
     using System.Windows.Controls;

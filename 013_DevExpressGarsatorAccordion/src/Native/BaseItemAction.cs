@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     /// <summary>
     /// An action queued for a later run; once Cancel is called, Execute does nothing.
     /// </summary>

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     using System;
     using System.Collections.Generic;
     using System.Linq;

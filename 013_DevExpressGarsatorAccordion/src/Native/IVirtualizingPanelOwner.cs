@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     /// <summary>
     /// Gives access to the owned virtualizing panel.
     /// </summary>

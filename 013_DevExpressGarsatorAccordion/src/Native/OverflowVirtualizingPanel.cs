@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     /// <summary>
     /// Overflow strip: shows at most MaxVisibleItems children, always collapses from the end, and
     /// publishes the collapsed children's items as CollapsedItems.

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     public class ParametersToVisibilityConverter : MarkupExtension, IMultiValueConverter {
         public override object ProvideValue(IServiceProvider serviceProvider) { return this; }
         /// <summary>

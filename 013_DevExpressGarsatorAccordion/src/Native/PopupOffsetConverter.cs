@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Windows.Markup;
 
-namespace DevExpress.Garsator.Accordion.Native {
+namespace DevExpress.Xpf.Accordion.Native {
     public class PopupOffsetConverter : MarkupExtension, IValueConverter {
         public override object ProvideValue(IServiceProvider serviceProvider) { return this; }
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {            

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Themes {
+namespace DevExpress.Xpf.Accordion.Themes {
     /// <summary>
     /// Resource keys for per-item theme values; root items and sub items have separate header keys
     /// for each state.

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Themes {
+namespace DevExpress.Xpf.Accordion.Themes {
     /// <summary>
     /// Resource keys for control-level theme values; the Base entries sit alongside the styles that
     /// share their name.

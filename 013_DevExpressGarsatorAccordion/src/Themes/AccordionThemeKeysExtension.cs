@@ -1,7 +1,7 @@
-using DevExpress.Garsator.Utils.Themes;
+using DevExpress.Xpf.Utils.Themes;
 using System.Windows;
 
-namespace DevExpress.Garsator.Accordion.Themes {
+namespace DevExpress.Xpf.Accordion.Themes {
 	/// <summary>
 	/// These markup extensions supply resource keys for accordion item themes and accordion themes.
 	/// </summary>

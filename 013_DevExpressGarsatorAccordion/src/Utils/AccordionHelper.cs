@@ -1,9 +1,9 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Accordion.Native;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Core.Native;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
+using DevExpress.Xpf.Accordion.Native;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Core.Native;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Xml;
 
-namespace DevExpress.Garsator.Accordion.Utils {
+namespace DevExpress.Xpf.Accordion.Utils {
 	/// <summary>
 	/// Static helpers shared by the accordion control, its view and its items; the methods with a
 	/// this parameter are called as extension methods.
@@ -332,7 +332,7 @@ namespace DevExpress.Garsator.Accordion.Utils {
 		/// returns whether the item's first ancestor, as given by GetAncestors, is the selected
 		/// root item.
 		/// </summary>
-		public static bool? KeepItemOnNavigationPaneSelectMode(AccordionItem accordionItem, AccordionControl accordion, DevExpress.Garsator.Accordion.Native.AccordionDataController dataController) {
+		public static bool? KeepItemOnNavigationPaneSelectMode(AccordionItem accordionItem, AccordionControl accordion, DevExpress.Xpf.Accordion.Native.AccordionDataController dataController) {
 			if (!IsNavigationPaneSelectMode(accordion)) return null;
 			if (accordionItem.ItemLevel == 0) return false;
 			object item = accordion.IsUnboundMode() ? accordionItem : GetItemFromContainer(accordionItem);

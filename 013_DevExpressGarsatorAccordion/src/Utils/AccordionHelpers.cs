@@ -1,17 +1,17 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Accordion.Native;
+using DevExpress.Xpf.Accordion.Native;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Core.Native;
 using System.Collections;
 using System.Windows.Media.Animation;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Utils;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Utils;
 
-namespace DevExpress.Garsator.Accordion.Utils {
+namespace DevExpress.Xpf.Accordion.Utils {
     internal static class AccordionSingleItemSelectionHelper {
         /// <summary>
         /// The current item must have at least one ancestor, because First throws on an empty

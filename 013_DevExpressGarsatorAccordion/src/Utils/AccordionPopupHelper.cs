@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Accordion.Utils {
+namespace DevExpress.Xpf.Accordion.Utils {
 	using System;
 	using System.Windows;
 

@@ -1,6 +1,6 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Accordion.Native;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Accordion.Native;
+using DevExpress.Xpf.Core.Native;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace DevExpress.Garsator.Accordion.Utils {
+namespace DevExpress.Xpf.Accordion.Utils {
     internal class HierarchicalDataTemplateHelper {
         /// <summary>
         /// Caches the template info resolved for each item, so children resolved later can find

@@ -1,11 +1,11 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Core.Native;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Controls;
-namespace DevExpress.Garsator.Accordion.Utils {
+namespace DevExpress.Xpf.Accordion.Utils {
     /// <summary>
     /// Keeps an ObservableCollection and the ItemsControl's Items in step; the direction depends on
     /// whether the control is in unbound mode.

@@ -17,11 +17,11 @@ using DrawItemState = DevExpress.Dialogs.Core.ContextMenu.DrawItemState;
 using FontStyle = System.Drawing.FontStyle;
 using ImageType = DevExpress.Dialogs.Core.ContextMenu.ImageType;
 using SolidBrush = System.Drawing.SolidBrush;
-using DevExpress.Garsator.Dialogs.ContextMenu;
+using DevExpress.Xpf.Dialogs.ContextMenu;
 using System.Windows;
 using Color_ = System.Windows.Media.Color;
 
-namespace DevExpress.Garsator.Dialogs.ContextMenu {
+namespace DevExpress.Xpf.Dialogs.ContextMenu {
 	/// <summary>
 	/// Owner-draws context menu items using the colours, fonts and column widths of a themed
 	/// resource entry loaded once per instance.
@@ -36,7 +36,7 @@ namespace DevExpress.Garsator.Dialogs.ContextMenu {
 		/// </summary>
 		public ContextMenuPainter() {
 			var resourceDictionary = new ResourceDictionary();
-			resourceDictionary.Source = new Uri("pack://application:,,,/DevExpress.Garsator.Dialogs.v18.2;component/Themes/Resources/Resources.xaml");
+			resourceDictionary.Source = new Uri("pack://application:,,,/DevExpress.Xpf.Dialogs.v18.2;component/Themes/Resources/Resources.xaml");
 			Resources = resourceDictionary[ContextMenuResourcesKey] as ContextMenuResources;
 		}
 

@@ -5,14 +5,14 @@ using DevExpress.Dialogs.Core.Base.Structures;
 using DevExpress.Dialogs.Core.ContextMenu;
 using DevExpress.Dialogs.Core.Notifications;
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Dialogs.Helpers;
+using DevExpress.Xpf.Dialogs.Helpers;
 using Color = System.Drawing.Color;
 using DialogCore = DevExpress.Dialogs.Core.ContextMenu;
 using Graphics = System.Drawing.Graphics;
 using System.Windows.Forms.VisualStyles;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 
-namespace DevExpress.Garsator.Dialogs.ContextMenu {
+namespace DevExpress.Xpf.Dialogs.ContextMenu {
 	/// <summary>
 	/// Connects the core context menu to a WPF window by hooking its messages and passing measuring
 	/// and drawing to the painter.

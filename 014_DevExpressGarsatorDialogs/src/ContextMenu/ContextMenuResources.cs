@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace DevExpress.Garsator.Dialogs.ContextMenu {
+namespace DevExpress.Xpf.Dialogs.ContextMenu {
 	/// <summary>
 	/// Groups the context menu's theme values as dependency properties, so styles and bindings can
 	/// set them.

@@ -1,4 +1,4 @@
-namespace DevExpress.Garsator.Dialogs.ContextMenu {
+namespace DevExpress.Xpf.Dialogs.ContextMenu {
     using DevExpress.Dialogs.Core.Base.Structures;
     using DevExpress.Mvvm.Native;
     using System;

@@ -4,7 +4,7 @@ using MenuItemInfoBase = DevExpress.Dialogs.Core.ContextMenu.MenuItemInfoBase;
 using Graphics = System.Drawing.Graphics;
 using DrawItemInfo = DevExpress.Dialogs.Core.ContextMenu.DrawItemInfo;
 
-namespace DevExpress.Garsator.Dialogs.ContextMenu {
+namespace DevExpress.Xpf.Dialogs.ContextMenu {
     /// <summary>
     /// MeasureItem and DrawItem must agree on each item's size, or drawn content will not fit its
     /// row.

@@ -6,9 +6,9 @@ using System.Windows.Input;
 using DevExpress.Mvvm.UI.Native;
 using DevExpress.Mvvm.Native;
 
-using DevExpress.Garsator.Dialogs.Helpers;
+using DevExpress.Xpf.Dialogs.Helpers;
 
-namespace DevExpress.Garsator.Dialogs.Controls {
+namespace DevExpress.Xpf.Dialogs.Controls {
     /// <summary>
     /// The control template is expected to supply both named parts. Either may be missing, since
     /// every use goes through null-tolerant Do calls.

@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using System.Windows.Media;
-using DevExpress.Garsator.Dialogs.Controls.Native;
+using DevExpress.Xpf.Dialogs.Controls.Native;
 using System.Threading.Tasks;
 
-namespace DevExpress.Garsator.Dialogs.Controls {
+namespace DevExpress.Xpf.Dialogs.Controls {
 	/// <summary>
 	/// Items are opaque objects that only the adapter interprets. QueryChildren starts a load that
 	/// can be cancelled, and GetChildren is read only after that load's task has completed.

@@ -1,9 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 
-namespace DevExpress.Garsator.Dialogs.Controls {
+namespace DevExpress.Xpf.Dialogs.Controls {
     public enum BreadCrumbsBoxState { Crumbs, Path }
 
     /// <summary>

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Media;
-using DevExpress.Garsator.Dialogs.Controls.Native;
+using DevExpress.Xpf.Dialogs.Controls.Native;
 using System.Threading.Tasks;
 
-namespace DevExpress.Garsator.Dialogs.Controls {
+namespace DevExpress.Xpf.Dialogs.Controls {
     /// <summary>
     /// Items are untyped objects; GetPath and ParsePath convert between an item and its text path.
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace DevExpress.Garsator.Dialogs.Helpers
+namespace DevExpress.Xpf.Dialogs.Helpers
 {
     public interface IDragDropEventsHandler : IDisposable
     {

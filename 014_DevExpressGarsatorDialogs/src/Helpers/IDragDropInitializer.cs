@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 
-namespace DevExpress.Garsator.Dialogs.Helpers
+namespace DevExpress.Xpf.Dialogs.Helpers
 {
     /// <summary>
     /// Handlers receive no event data.

@@ -1,7 +1,7 @@
 using DevExpress.Charts.Native;
 using System.Windows.Media;
 
-namespace DevExpress.Garsator.Charts.Native {
+namespace DevExpress.Xpf.Charts.Native {
 	/// <summary>
 	/// Subclasses hold one current element set through SetCrosshairElement; members read it without
 	/// a null check, so it must be set first.
@@ -36,7 +36,7 @@ namespace DevExpress.Garsator.Charts.Native {
 		CrosshairElement element;
 
 		public override SeriesPoint SeriesPoint { 
-			get { return DevExpress.Garsator.Charts.SeriesPoint.GetSeriesPoint(element.RefinedPoint.SeriesPoint); } 
+			get { return DevExpress.Xpf.Charts.SeriesPoint.GetSeriesPoint(element.RefinedPoint.SeriesPoint); } 
 		}
 		public void SetCrosshairElement(CrosshairElement element) {
 			this.element = element;

@@ -1,5 +1,5 @@
 using AutoMapper;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.PropertyGrid;
 using MahApps.Metro.IconPacks;
 using ZALRIZA.AppBase.Model;
 using System;

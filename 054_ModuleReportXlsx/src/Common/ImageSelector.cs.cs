@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 using MahApps.Metro.IconPacks;
 using System.Windows.Media;
 using ZALRIZA.App.Resource.Images;

@@ -1,11 +1,11 @@
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.PropertyGrid;
 using ZALRIZA.AppBase.Component.Excel;
 using ZALRIZA.AppBase.Component;
 using System.Xml.Serialization;

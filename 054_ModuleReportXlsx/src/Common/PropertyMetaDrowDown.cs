@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.PropertyGrid;
 using AlriVik.Frame.Common;
 
 namespace Module.ReportXlsx.Common

@@ -1,9 +1,9 @@
 using DevExpress.Mvvm;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.LayoutControl;
-using DevExpress.Garsator.Spreadsheet;
-using DevExpress.Garsator.Spreadsheet.UI;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.LayoutControl;
+using DevExpress.Xpf.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet.UI;
 using Newtonsoft.Json;
 using Prism.Mvvm;
 using Prism.Regions;

@@ -1,5 +1,5 @@
 using ZALRIZA.AppBase.FrameCore;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using System.Windows;
 using AlriVik.Frame.EditForm;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

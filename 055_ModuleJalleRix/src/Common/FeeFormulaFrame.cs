@@ -1,8 +1,8 @@
 using ZALRIZA.AppBase.Model;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.LayoutControl;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Prism.Commands;
 using System;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Core.Native;
+using DevExpress.Xpf.Core.Native;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.Model.WandH;

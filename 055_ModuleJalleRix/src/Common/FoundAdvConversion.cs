@@ -1,11 +1,11 @@
 using AlriVik.Infrastucture.Utility;
 using DevExpress.Data.Filtering;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.LookUp;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.LookUp;
+using DevExpress.Xpf.LayoutControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Unity;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame;
@@ -23,10 +23,10 @@ namespace Module.JalleRix.Common
             using (var vm = Container.Factor<GridViewModelFactory, GridViewModel<Fee>>((a) => { a.Register<GridViewModel<Fee>>(); a.Combin(); }))
             {
                 AlriVik.Frame.Controls.GridControlBase grid = vm.GridControl;
-                grid.ColumnsSource = new List<DevExpress.Garsator.Grid.GridColumn>()
+                grid.ColumnsSource = new List<DevExpress.Xpf.Grid.GridColumn>()
                 {
-                new DevExpress.Garsator.Grid.GridColumn(){FieldName="Name",Header="名称",Width=200 },
-                new DevExpress.Garsator.Grid.GridColumn(){FieldName="Type",Header="类型",Width=80 },
+                new DevExpress.Xpf.Grid.GridColumn(){FieldName="Name",Header="名称",Width=200 },
+                new DevExpress.Xpf.Grid.GridColumn(){FieldName="Type",Header="类型",Width=80 },
                 };
                 vm.ViewTable.AllowEditing = false;
                 vm.Load(() => dbProject.dbCache.Items<Fee>().ToList());

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors.Settings;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

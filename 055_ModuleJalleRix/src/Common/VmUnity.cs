@@ -3,7 +3,7 @@ using ToolBarFee = Module.JalleRix.Components.FetchFee.ToolBarFee;
 using ToolBarFeeItem = Module.JalleRix.Components.FetchFee.ToolBarFeeItem;
 using FeeItemCRUD = Module.JalleRix.Components.FetchFee.FeeItemCRUD;
 using Unity;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using Prism.Mvvm;
 using Prism.Ioc;
 using AlriVik.Frame;

@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
 using static Module.JalleRix.Components.Chrose.PageParama;
 using System;
 using System.Collections.Generic;

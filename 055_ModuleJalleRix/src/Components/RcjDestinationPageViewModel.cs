@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using System.Collections;
 using System.Linq;

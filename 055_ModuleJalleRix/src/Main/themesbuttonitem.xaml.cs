@@ -1,6 +1,6 @@
 namespace Module.JalleRix.Main
 {
-    public partial class ThemesButtonItem : DevExpress.Garsator.Bars.BarSplitButtonItem
+    public partial class ThemesButtonItem : DevExpress.Xpf.Bars.BarSplitButtonItem
     {
         /// <summary>
         /// The caption is set in code after InitializeComponent, since the XAML leaves it empty.

@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.Reactive.Subjects;
 using System.Reflection;
 using System.Windows;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System.Linq.Expressions;
 using System.Resources;
 using Newtonsoft.Json.Linq;

@@ -1,8 +1,8 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Docking.Base;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Docking.Base;
+using DevExpress.Xpf.Editors;
 using Module.JalleRix.Common;
 using Prism.Commands;
 using Module.JalleRix.Main;
@@ -140,7 +140,7 @@ namespace Module.JalleRix.ViewModel
                 // Before the user moves to another document, any grid editor still open on the old
                 // one is committed so its value is not lost. The loop returns at the first view
                 // with no active editor, so grids after that one are skipped.
-                foreach (var item in e.OldItem.GetElementsForType<GridControlBase>().Select(m => m.IView).OfType<DevExpress.Garsator.Grid.DataViewBase>())
+                foreach (var item in e.OldItem.GetElementsForType<GridControlBase>().Select(m => m.IView).OfType<DevExpress.Xpf.Grid.DataViewBase>())
                 {
                     if (item.ActiveEditor == null) return;
                     item.CommitEditing();
@@ -179,7 +179,7 @@ namespace Module.JalleRix.ViewModel
                   // Answering no just returns, so no page is ever built without DbProject.
                   if(ProjectBase.Instance.DbProject == null)
                   {
-                      if (DevExpress.Garsator.Core.DXMessageBox.Show("点击[是]打开已有项目。", "操作提示", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
+                      if (DevExpress.Xpf.Core.DXMessageBox.Show("点击[是]打开已有项目。", "操作提示", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
                           Bar.btn_OpenProject.Execute();
                       return;
                   }
@@ -260,7 +260,7 @@ namespace Module.JalleRix.ViewModel
         {
             if (ProjectBase.Instance.DbProject == null)
             {
-                if (DevExpress.Garsator.Core.DXMessageBox.Show("点击[是]打开已有项目。", "操作提示", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
+                if (DevExpress.Xpf.Core.DXMessageBox.Show("点击[是]打开已有项目。", "操作提示", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
                     Bar.btn_OpenProject.Execute();
                 else Bar.btn_NewProject.Execute();
             }

@@ -7,7 +7,7 @@ using System.Reactive.Linq;
 using System.Reactive.Disposables;
 using System.Collections.Generic;
 using AlriVik.Frame;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using System.Windows;
 using ZALRIZA.AppBase.Component.FoundAdv;
 using ZALRIZA.AppBase.Model.WandH;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

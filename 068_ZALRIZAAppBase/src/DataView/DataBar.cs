@@ -1,5 +1,5 @@
 using Unity;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Prism.Commands;
 using Prism.Mvvm;
 using AlriVik.Frame.Common;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using AlriVik.Frame;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
@@ -185,9 +185,9 @@ namespace ZALRIZA.AppBase.DataView
             // and other menus are left as they are.
             ViewTree.GridControl.View.ShowGridMenu += (s, e) =>
             {
-                if (e.MenuType != DevExpress.Garsator.Grid.GridMenuType.RowCell)
+                if (e.MenuType != DevExpress.Xpf.Grid.GridMenuType.RowCell)
                     return;
-                var barmanage = e.MenuInfo as DevExpress.Garsator.Grid.GridCellMenuInfo;
+                var barmanage = e.MenuInfo as DevExpress.Xpf.Grid.GridCellMenuInfo;
 
                 var arr = ToolBarDeploy.GetAttachItem(ViewTree.ToolBar);
                 e.Customizations.AddRange(arr);

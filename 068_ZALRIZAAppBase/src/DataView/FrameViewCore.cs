@@ -9,7 +9,7 @@ using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Frame;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using AlriVik.Infrastucture.Interface;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;

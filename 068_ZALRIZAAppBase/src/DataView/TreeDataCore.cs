@@ -3,7 +3,7 @@ using System.Linq;
 using Prism.Mvvm;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.DbCore;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase.Common.Cache;
 
 namespace ZALRIZA.AppBase.DataView

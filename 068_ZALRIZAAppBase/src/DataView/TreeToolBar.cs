@@ -2,7 +2,7 @@ using AlriVik.Frame.Common;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Common.Attribute;
 using Unity;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;
 

@@ -1,7 +1,7 @@
 namespace ZALRIZA.AppBase.DbCore
 {
-    using DevExpress.Garsator.Editors;
-    using DevExpress.Garsator.LayoutControl;
+    using DevExpress.Xpf.Editors;
+    using DevExpress.Xpf.LayoutControl;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows;

@@ -33,24 +33,24 @@ namespace ZALRIZA.AppBase.FrameCore
 
         public void IUnity(string pFile)
         {
-            DevExpress.Garsator.Bars.BarStaticItem bsi = new DevExpress.Garsator.Bars.BarStaticItem();
+            DevExpress.Xpf.Bars.BarStaticItem bsi = new DevExpress.Xpf.Bars.BarStaticItem();
             var binding = new Binding();
             this.shell.StatusBar.Items.Add(bsi);
             // Shows the price text at once and again on every PInfo change. The handler goes
             // through the dispatcher because changes may come from other threads.
-            bsi.SetValue(DevExpress.Garsator.Bars.BarItem.ContentProperty, ProjectBase.Instance.DbProject.PInfo.ProjectPriceUnionAllStr);
+            bsi.SetValue(DevExpress.Xpf.Bars.BarItem.ContentProperty, ProjectBase.Instance.DbProject.PInfo.ProjectPriceUnionAllStr);
             ProjectBase.Instance.DbProject.PInfo.PropertyChanged += (s, e) =>
             {
                 DispatcherUtil.Invoke(() =>
                 {
-                    bsi.SetValue(DevExpress.Garsator.Bars.BarItem.ContentProperty, ProjectBase.Instance.DbProject.PInfo.ProjectPriceUnionAllStr);
+                    bsi.SetValue(DevExpress.Xpf.Bars.BarItem.ContentProperty, ProjectBase.Instance.DbProject.PInfo.ProjectPriceUnionAllStr);
                 });
             };
 
 
-            DevExpress.Garsator.Bars.BarStaticItem bsi_file = new DevExpress.Garsator.Bars.BarStaticItem();
+            DevExpress.Xpf.Bars.BarStaticItem bsi_file = new DevExpress.Xpf.Bars.BarStaticItem();
             bsi_file.Content = $"项目：{pFile}";
-            bsi_file.Alignment = DevExpress.Garsator.Bars.BarItemAlignment.Far;
+            bsi_file.Alignment = DevExpress.Xpf.Bars.BarItemAlignment.Far;
             bsi_file.ItemClick += (s, e) =>
             {
                 // A click opens Explorer on the folder that holds the project file.
@@ -62,9 +62,9 @@ namespace ZALRIZA.AppBase.FrameCore
             // Example: a file named "a.prj" with sub title "X" gives the title "a-X".
             this.shell.MainWindow.Title = $"{System.IO.Path.GetFileNameWithoutExtension(pFile)}-{cc.AppSubTitle}";
 
-            var item_status_any1 = new DevExpress.Garsator.Bars.BarStaticItem {
-                BarItemDisplayMode= DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph,
-                AutoSizeMode = DevExpress.Garsator.Bars.BarItemAutoSizeMode.Fill,
+            var item_status_any1 = new DevExpress.Xpf.Bars.BarStaticItem {
+                BarItemDisplayMode= DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph,
+                AutoSizeMode = DevExpress.Xpf.Bars.BarItemAutoSizeMode.Fill,
                 ContentAlignment = System.Windows.HorizontalAlignment.Center
             };
 
@@ -82,9 +82,9 @@ namespace ZALRIZA.AppBase.FrameCore
             //左下角状态栏功能区域
             var flyoutControl = this.shell.ShellFlyout;
             var panel = ProjectConfigFactor.Flyout(this.shell.Container);
-            DevExpress.Garsator.Bars.BarButtonItem barButtonItem1 = new DevExpress.Garsator.Bars.BarButtonItem {
-                BarItemDisplayMode= DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph,
-                Alignment = DevExpress.Garsator.Bars.BarItemAlignment.Far
+            DevExpress.Xpf.Bars.BarButtonItem barButtonItem1 = new DevExpress.Xpf.Bars.BarButtonItem {
+                BarItemDisplayMode= DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph,
+                Alignment = DevExpress.Xpf.Bars.BarItemAlignment.Far
             };
             var barButtonItem = barButtonItem1;
             barButtonItem.Glyph = AlriVik.Resource.MetroIconPackExtension.ToBitmapSource(PackIconMaterialKind.TextBox, Brushes.White);

@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using Prism.Mvvm;
 using System;

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Core.ConditionalFormatting;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Core.ConditionalFormatting;
+using DevExpress.Xpf.Grid;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.GridTable;
 using System.Windows.Media;

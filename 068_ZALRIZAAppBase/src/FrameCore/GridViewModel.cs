@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Prism.Unity;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics;
@@ -63,7 +63,7 @@ namespace ZALRIZA.AppBase.FrameCore
         #endregion 数据服务
 
         #region 界面
-        public DevExpress.Garsator.Grid.MultiSelectMode SelectionMode
+        public DevExpress.Xpf.Grid.MultiSelectMode SelectionMode
         {
             get
             {
@@ -336,15 +336,15 @@ namespace ZALRIZA.AppBase.FrameCore
             }
             set { _UpdateCommand = value; }
         }
-        protected DelegateCommand<DevExpress.Garsator.Grid.GridCellValidationEventArgs> _ValidateCellCommand;
+        protected DelegateCommand<DevExpress.Xpf.Grid.GridCellValidationEventArgs> _ValidateCellCommand;
         /// <summary>
         /// 编辑对象验证命令，用于完善EvFocused
         /// </summary>
-        public virtual DelegateCommand<DevExpress.Garsator.Grid.GridCellValidationEventArgs> ValidateCellCommand
+        public virtual DelegateCommand<DevExpress.Xpf.Grid.GridCellValidationEventArgs> ValidateCellCommand
         {
             get
             {
-                return this._ValidateCellCommand ?? (this._ValidateCellCommand = new DelegateCommand<DevExpress.Garsator.Grid.GridCellValidationEventArgs>(o =>
+                return this._ValidateCellCommand ?? (this._ValidateCellCommand = new DelegateCommand<DevExpress.Xpf.Grid.GridCellValidationEventArgs>(o =>
                 {
                     // Keeps EvFocused tracking the focused row while its cells are validated.
                     EvFocused.SetValue(FocusedRow);

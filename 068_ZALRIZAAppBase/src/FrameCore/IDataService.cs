@@ -9,7 +9,7 @@ using AlriVik.Infrastucture.Interface;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.DbCore;
 using Prism.Ioc;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase.Common.Cache;
 using Unity;
 

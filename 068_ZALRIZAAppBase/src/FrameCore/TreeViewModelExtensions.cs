@@ -1,6 +1,6 @@
 using System;
 using DevExpress.Data.TreeList;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System.Linq;
 using Newtonsoft.Json;
 using AlriVik.Infrastucture;

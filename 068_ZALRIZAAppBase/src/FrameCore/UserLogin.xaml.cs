@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using MahApps.Metro.IconPacks;
 using System.Windows;
 using System.Windows.Controls;

@@ -147,7 +147,7 @@ namespace ZALRIZA.AppBase.FrameCore
                     {
                         this.DialogResult = DialogResult.OK;
                          var stuts = this.Container.Resolve<AlriVik.Frame.BaseShell>().StatusBar.Items;
-                        stuts.Add(new DevExpress.Garsator.Bars.BarStaticItem { Content = UseManager.ToString() });
+                        stuts.Add(new DevExpress.Xpf.Bars.BarStaticItem { Content = UseManager.ToString() });
 
                         //写入记住的密码
                         //记住密码功能

@@ -4,10 +4,10 @@ using System.Linq;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame.Controls;
 using AlriVik.Frame.EditForm;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Unity;
 using AlriVik.Infrastucture.Common;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using System.Windows.Controls;
 using AlriVik.Infrastucture.Interface;
 

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -167,7 +167,7 @@ namespace AlriVik.Frame.Common
 
             // Blank parts are dropped before joining, e.g. parent "Order" and path "Name" give
             // "Order.Name", and a null parent gives "Name".
-            edit.SetBinding(DevExpress.Garsator.Editors.BaseEdit.EditValueProperty, new System.Windows.Data.Binding(string.Join(".", new string[] { parentFieldName, fAttribute.BindingPath }.Where(m=>!string.IsNullOrWhiteSpace(m))))
+            edit.SetBinding(DevExpress.Xpf.Editors.BaseEdit.EditValueProperty, new System.Windows.Data.Binding(string.Join(".", new string[] { parentFieldName, fAttribute.BindingPath }.Where(m=>!string.IsNullOrWhiteSpace(m))))
             {
                 Mode = fAttribute.IsReadOnly || edit.IsReadOnly ? System.Windows.Data.BindingMode.OneWay : System.Windows.Data.BindingMode.TwoWay,
                 Converter = new UniversalValueConverter(),

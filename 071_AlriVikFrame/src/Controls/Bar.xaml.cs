@@ -8,7 +8,7 @@ namespace AlriVik.Frame.Controls
     /// <summary>
     /// Bar.xaml 的交互逻辑
     /// </summary>
-    public partial class Bar : DevExpress.Garsator.Bars.ToolBarControl
+    public partial class Bar : DevExpress.Xpf.Bars.ToolBarControl
     {
         /// <summary>
         /// The toolbar defines no items or behaviour of its own.

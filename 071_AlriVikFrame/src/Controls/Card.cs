@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using System;
 using System.ComponentModel;
@@ -20,7 +20,7 @@ namespace AlriVik.Frame.Controls
             
             // Card layout with headers, grouping, filter and search panels hidden; search
             // filtering stays on while the search panel is never shown.
-            var tview = new DevExpress.Garsator.Grid.CardView();
+            var tview = new DevExpress.Xpf.Grid.CardView();
 
             tview.IsColumnChooserVisible = false;
             tview.SeparatorThickness = 0;

@@ -1,10 +1,10 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using Prism.Mvvm;
 using MahApps.Metro.IconPacks;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 
 namespace AlriVik.Frame.Controls
 {

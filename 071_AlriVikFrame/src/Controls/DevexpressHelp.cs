@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.Windows;
 
 namespace AlriVik.Frame.Controls
@@ -9,7 +9,7 @@ namespace AlriVik.Frame.Controls
         /// Search order is the docked group first, then float groups, then auto-hide groups; the
         /// first panel whose Name matches wins.
         /// </summary>
-        public static DevExpress.Garsator.Docking.LayoutPanel GetLayoutPanelByName(string name, DevExpress.Garsator.Docking.LayoutGroup group, DevExpress.Garsator.Docking.DockLayoutManager layoutManager)
+        public static DevExpress.Xpf.Docking.LayoutPanel GetLayoutPanelByName(string name, DevExpress.Xpf.Docking.LayoutGroup group, DevExpress.Xpf.Docking.DockLayoutManager layoutManager)
         {
             LayoutPanel panel = SearchLayoutPanelByName(name, group);
             if (panel != null)
@@ -35,7 +35,7 @@ namespace AlriVik.Frame.Controls
         /// <summary>
         /// Depth-first search through nested groups, returning the first match in item order.
         /// </summary>
-        private static DevExpress.Garsator.Docking.LayoutPanel SearchLayoutPanelByName(string name, DevExpress.Garsator.Docking.LayoutGroup group)
+        private static DevExpress.Xpf.Docking.LayoutPanel SearchLayoutPanelByName(string name, DevExpress.Xpf.Docking.LayoutGroup group)
         {
             foreach (BaseLayoutItem item in group.Items)
             {
@@ -58,7 +58,7 @@ namespace AlriVik.Frame.Controls
         /// <summary>
         /// Works like GetLayoutPanelByName but matches the panel Tag text instead of its Name.
         /// </summary>
-        public DevExpress.Garsator.Docking.LayoutPanel GetLayoutPanel(string viewName, DevExpress.Garsator.Docking.LayoutGroup group, DevExpress.Garsator.Docking.DockLayoutManager layoutManager)
+        public DevExpress.Xpf.Docking.LayoutPanel GetLayoutPanel(string viewName, DevExpress.Xpf.Docking.LayoutGroup group, DevExpress.Xpf.Docking.DockLayoutManager layoutManager)
         {
             LayoutPanel panel = SearchLayoutPanel(viewName, group);
             if (panel != null)
@@ -85,7 +85,7 @@ namespace AlriVik.Frame.Controls
         /// A panel with a null Tag is given an empty string as a side effect, so searching for ""
         /// matches such panels.
         /// </summary>
-        private DevExpress.Garsator.Docking.LayoutPanel SearchLayoutPanel(string viewName, DevExpress.Garsator.Docking.LayoutGroup group)
+        private DevExpress.Xpf.Docking.LayoutPanel SearchLayoutPanel(string viewName, DevExpress.Xpf.Docking.LayoutGroup group)
         {
             foreach (BaseLayoutItem item in group.Items)
             {

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.Windows;
 
 namespace AlriVik.Frame.Controls
@@ -37,7 +37,7 @@ namespace AlriVik.Frame.Controls
         /// </summary>
         public void Acitve()
         {
-            var Parent = this.Parent as DevExpress.Garsator.Docking.DocumentGroup;
+            var Parent = this.Parent as DevExpress.Xpf.Docking.DocumentGroup;
             if (Parent != null)
             {
                 Parent.SelectedTabIndex = Parent.Items.IndexOf(this);

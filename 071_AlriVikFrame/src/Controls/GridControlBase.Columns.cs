@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 
 namespace AlriVik.Frame.Controls
 {

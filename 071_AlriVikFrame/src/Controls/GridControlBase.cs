@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Prism;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Prism;
 using Prism.Commands;
 using Prism.Regions;
 using System;
@@ -16,7 +16,7 @@ using AlriVik.Infrastucture.Interface;
 
 namespace AlriVik.Frame.Controls
 {
-    public partial class GridControlBase : DevExpress.Garsator.Grid.GridControl, IPanelInfo
+    public partial class GridControlBase : DevExpress.Xpf.Grid.GridControl, IPanelInfo
     {
         /// <summary>
         /// All these properties are registered with GridControl as owner; the names are bound by

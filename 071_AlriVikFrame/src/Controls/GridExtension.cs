@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Core.ConditionalFormatting;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Core.ConditionalFormatting;
+using DevExpress.Xpf.Grid;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

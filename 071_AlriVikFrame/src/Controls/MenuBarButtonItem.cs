@@ -1,5 +1,5 @@
 using CommonServiceLocator;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Prism.Commands;
 using Unity;
 using Unity.Resolution;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Prism.Unity;
 using Unity;
 using Unity.Resolution;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
+using DevExpress.Xpf.Editors.Settings;
 using System.Windows.Data;
 
 

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.EditForm;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.EditForm;
 using System;
 using System.Collections.Generic;
 using System.Windows;

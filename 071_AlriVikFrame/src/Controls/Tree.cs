@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System.Windows.Data;
 
 namespace AlriVik.Frame.Controls

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using AlriVik.Frame.Common;
 
 namespace AlriVik.Frame.Controls

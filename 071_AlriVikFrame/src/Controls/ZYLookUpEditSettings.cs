@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Helpers;
-using DevExpress.Garsator.Grid.LookUp;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Helpers;
+using DevExpress.Xpf.Grid.LookUp;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.LayoutControl;
 using System.Windows;
 
 namespace AlriVik.Frame.EditForm

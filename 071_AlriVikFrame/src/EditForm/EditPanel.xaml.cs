@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.LayoutControl;
 using Prism.Commands;
 using Prism.Regions;
 using System;
@@ -114,7 +114,7 @@ namespace AlriVik.Frame.EditForm
             region.AddToRegion(regionName, view);
         }
 
-        public DevExpress.Garsator.Docking.DocumentGroup DocumentContainer { get { return _DocumentContainer; } }
+        public DevExpress.Xpf.Docking.DocumentGroup DocumentContainer { get { return _DocumentContainer; } }
         #region Btn
         /// <summary>
         /// Extra elements dock beside the two command lists; with LastChildFill off, none of them

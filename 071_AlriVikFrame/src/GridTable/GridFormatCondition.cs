@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Linq;
 using AlriVik.Frame.Controls;

@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Editors.Flyout;
 using Prism.Regions;
 using Unity;
 using AlriVik.Frame.Interface;
@@ -78,7 +78,7 @@ namespace AlriVik.Frame
         {
             if (item == null) return null;
             if (item.Name == name || (item.Content as FrameworkElement)?.Name == name) return item;
-            if (item is DevExpress.Garsator.Docking.LayoutGroup group)
+            if (item is DevExpress.Xpf.Docking.LayoutGroup group)
                 foreach (var child in group.Items)
                 {
                     var found = FindLayoutItem(child, name);

@@ -142,7 +142,7 @@ namespace AlriVik.Frame.UserManager
                     {
                         DialogResult = DialogResult.OK;
                         var bar = Container.Resolve<BaseShell>().StatusBar;
-                        bar.Items.Add(new DevExpress.Garsator.Bars.BarStaticItem()
+                        bar.Items.Add(new DevExpress.Xpf.Bars.BarStaticItem()
                         {
                             Content = UseManager.ToString()
                         });

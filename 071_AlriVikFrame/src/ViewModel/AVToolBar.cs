@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Prism.Mvvm;
 using Unity;
 using AlriVik.Infrastucture.Interface;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Prism.Commands;
 using Unity;
 using AlriVik.Common.Attribute;

@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.LayoutControl;
-using DevExpress.Garsator.Utils;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.LayoutControl;
+using DevExpress.Xpf.Utils;
 using MahApps.Metro.IconPacks;
 using System;
 using System.Windows;

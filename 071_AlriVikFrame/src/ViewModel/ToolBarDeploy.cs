@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using AlriVik.Infrastucture.Interface;
 using System.Collections.Generic;
 using System.Linq;

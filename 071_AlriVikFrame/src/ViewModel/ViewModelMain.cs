@@ -1,7 +1,7 @@
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.LayoutControl;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.LayoutControl;
+using DevExpress.Xpf.Spreadsheet;
 using MahApps.Metro.IconPacks;
 using System;
 using System.Reflection;
@@ -18,7 +18,7 @@ using AlriVik.Common.Extensions;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using AlriVik.Infrastucture;
 
 namespace AlriVik.Frame.ViewModel

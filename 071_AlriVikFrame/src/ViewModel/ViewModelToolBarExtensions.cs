@@ -1,7 +1,7 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
 using MahApps.Metro.IconPacks;
 using System;
 using System.Collections.Generic;

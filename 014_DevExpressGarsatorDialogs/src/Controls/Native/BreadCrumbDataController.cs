@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Media;
 using System.Windows.Threading;
 
-namespace DevExpress.Garsator.Dialogs.Controls.Native {
+namespace DevExpress.Xpf.Dialogs.Controls.Native {
 	public class BreadCrumbChildrenQueryCompletedEventArgs : EventArgs {
 		public BreadCrumbNode ParentNode { get; private set; }
 		public IEnumerable<object> Children { get; private set; }

@@ -1,8 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Dialogs.Helpers;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Dialogs.Helpers;
 
-namespace DevExpress.Garsator.Dialogs.Controls.Native {
+namespace DevExpress.Xpf.Dialogs.Controls.Native {
     /// <summary>
     /// None is zero and is the default of an unset field.
     /// </summary>

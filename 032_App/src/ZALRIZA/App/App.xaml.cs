@@ -1,5 +1,5 @@
 using System.Windows;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using Prism.Ioc;
 using Prism.Modularity;
 using Prism.Regions;

@@ -1,5 +1,5 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.PropertyGrid;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,7 +45,7 @@ namespace Module.ReportXlsx.Common.Control
             SelectedObject = o;
         }
 
-        public IEnumerable<DevExpress.Garsator.PropertyGrid.PropertyDefinitionBase> aaa1(Type t, List<PropertyDefinitionBase> cate_defs)
+        public IEnumerable<DevExpress.Xpf.PropertyGrid.PropertyDefinitionBase> aaa1(Type t, List<PropertyDefinitionBase> cate_defs)
         {
             Func<ReportConfigurationAttribute, PropertyDefinitionBase> toDef = (rc) =>
             {
@@ -231,11 +231,11 @@ namespace Module.ReportXlsx.Common.Control
             if (attribute.FieldControlType == FieldControlType.分页字段)
             {
 
-                FrameworkElementFactory myfactory = new FrameworkElementFactory(typeof(DevExpress.Garsator.PropertyGrid.CollectionDefinition));
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.PathProperty, attribute.BindingPath);
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.DescriptionProperty, attribute.Description);
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.HeaderProperty, attribute.DisplayName);
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.AllowExpandingProperty, AllowExpandingMode.ForceIfNoTypeConverter);
+                FrameworkElementFactory myfactory = new FrameworkElementFactory(typeof(DevExpress.Xpf.PropertyGrid.CollectionDefinition));
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.PathProperty, attribute.BindingPath);
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.DescriptionProperty, attribute.Description);
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.HeaderProperty, attribute.DisplayName);
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.AllowExpandingProperty, AllowExpandingMode.ForceIfNoTypeConverter);
 
                 DataTemplate template = new DataTemplate();
                 template.VisualTree = myfactory;
@@ -244,10 +244,10 @@ namespace Module.ReportXlsx.Common.Control
             }
             else
             {
-                FrameworkElementFactory myfactory = new FrameworkElementFactory(typeof(DevExpress.Garsator.PropertyGrid.PropertyDefinition));
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.PathProperty, attribute.BindingPath);
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.DescriptionProperty, attribute.Description);
-                myfactory.SetValue(DevExpress.Garsator.PropertyGrid.PropertyDefinition.HeaderProperty, attribute.DisplayName);
+                FrameworkElementFactory myfactory = new FrameworkElementFactory(typeof(DevExpress.Xpf.PropertyGrid.PropertyDefinition));
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.PathProperty, attribute.BindingPath);
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.DescriptionProperty, attribute.Description);
+                myfactory.SetValue(DevExpress.Xpf.PropertyGrid.PropertyDefinition.HeaderProperty, attribute.DisplayName);
 
                 DataTemplate template = new DataTemplate();
                 template.VisualTree = myfactory;

@@ -1,5 +1,5 @@
 using ZALRIZA.AppBase.Model;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.PropertyGrid;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;
@@ -55,7 +55,7 @@ namespace Module.ReportXlsx.Common.Control
 
         public PropertyBag PropBag { get; set; }
 
-        public DevExpress.Garsator.PropertyGrid.PropertyGridControl PGridControl
+        public DevExpress.Xpf.PropertyGrid.PropertyGridControl PGridControl
         {
             get
             {

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
 using MahApps.Metro.IconPacks;
 using Module.ReportXlsx.Common.Data;
 using Module.ReportXlsx.Components.Configuration;

@@ -1,8 +1,8 @@
 using AutoMapper;
 using DevExpress.Mvvm;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.PropertyGrid;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.PropertyGrid;
+using DevExpress.Xpf.Spreadsheet;
 using Module.ReportXlsx.Common.Control;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

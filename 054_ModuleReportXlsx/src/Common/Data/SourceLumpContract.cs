@@ -11,7 +11,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using System.Windows.Input;
 using System.Collections;
 using AlriVik.DataManager;
-using DevExpress.Garsator.Printing;
+using DevExpress.Xpf.Printing;
 using Model = ZALRIZA.AppBase.Model;
 using WandH = ZALRIZA.AppBase.Model.WandH;
 

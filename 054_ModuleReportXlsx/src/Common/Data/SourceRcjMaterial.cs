@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using DevExpress.Mvvm.Native;
 using DevExpress.Spreadsheet;
 using DevExpress.Mvvm.POCO;

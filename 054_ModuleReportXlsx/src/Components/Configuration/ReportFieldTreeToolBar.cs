@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using MahApps.Metro.IconPacks;
 using Unity;
 using Prism.Commands;

@@ -1,6 +1,6 @@
 using AlriVik.Frame;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 using MahApps.Metro.IconPacks;
 using Unity;
 using Module.ReportXlsx.Common;

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.PropertyGrid;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.PropertyGrid;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;
@@ -19,10 +19,10 @@ using Module.ReportXlsx.Components.ReportDesign;
 using AlriVik.Frame.Controls;
 using System.Threading;
 using ZALRIZA.AppBase.Model.Report;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet;
 using System.Linq;
 using Unity;
-using DevExpress.Garsator.Printing;
+using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 
 namespace Module.ReportXlsx.Components.ReportBodyView
@@ -160,7 +160,7 @@ namespace Module.ReportXlsx.Components.ReportBodyView
             Spreadsheet.ActiveWorksheet.ActiveView.ShowGridlines = false;
             Spreadsheet.ShowFormulaBar = true;
 
-            DevExpress.Garsator.Core.ThemeManager.SetTheme(Spreadsheet, DevExpress.Garsator.Core.Theme.VS2017Light);
+            DevExpress.Xpf.Core.ThemeManager.SetTheme(Spreadsheet, DevExpress.Xpf.Core.Theme.VS2017Light);
 
             // Toolbar commands exist only after CombinComplete fires. Until then, F5 and the
             // buttons do nothing.
@@ -399,7 +399,7 @@ namespace Module.ReportXlsx.Components.ReportBodyView
                 options.ExportMode = ImageExportMode.SingleFilePageByPage;
 
 
-                DevExpress.Garsator.Printing.LegacyPrintableComponentLink LinkPrintable = new DevExpress.Garsator.Printing.LegacyPrintableComponentLink(Spreadsheet.Document);
+                DevExpress.Xpf.Printing.LegacyPrintableComponentLink LinkPrintable = new DevExpress.Xpf.Printing.LegacyPrintableComponentLink(Spreadsheet.Document);
 
                 LinkPrintable.CreateDocument(true);
 

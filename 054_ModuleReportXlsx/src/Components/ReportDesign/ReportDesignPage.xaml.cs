@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Spreadsheet;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using DevExpress.XtraSpreadsheet;
 
 namespace Module.ReportXlsx.Components.ReportDesign
@@ -16,12 +16,12 @@ namespace Module.ReportXlsx.Components.ReportDesign
     {
         private ReportDesignPageViewModel VM => DataContext as ReportDesignPageViewModel;
 
-        public DevExpress.Garsator.Spreadsheet.SpreadsheetControl Spreadsheet => spreadsheetControl1;
+        public DevExpress.Xpf.Spreadsheet.SpreadsheetControl Spreadsheet => spreadsheetControl1;
 
         public ReportDesignPage()
         {
             InitializeComponent();
-            ThemeManager.SetTheme(this, DevExpress.Garsator.Core.Theme.VS2017Light);
+            ThemeManager.SetTheme(this, DevExpress.Xpf.Core.Theme.VS2017Light);
 
             // The control's built-in Ctrl+S is removed so the PreviewKeyDown handler below is the
             // only thing that acts on it, handing the document to the host instead of saving

@@ -1,6 +1,6 @@
 using DevExpress.Spreadsheet;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Spreadsheet;
 using Module.ReportXlsx.Common;
 using OfficeOpenXml;
 using System;
@@ -17,7 +17,7 @@ namespace Module.ReportXlsx.Components.ReportDesign
 	{
 		private ReportFieldTreeViewModel _ReportFieldTree;
 		private DelegateCommand _FileSave;
-		private DevExpress.Garsator.Spreadsheet.SpreadsheetDocumentSource _documentSource;
+		private DevExpress.Xpf.Spreadsheet.SpreadsheetDocumentSource _documentSource;
 
 		public ReportFieldTreeViewModel ReportFieldTree => _ReportFieldTree ?? (_ReportFieldTree = VmUnityFactor.Instance.NewReportFieldTree);
 

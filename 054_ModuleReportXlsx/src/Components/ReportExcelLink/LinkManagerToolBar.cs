@@ -7,7 +7,7 @@ using Prism.Commands;
 using ZALRIZA.AppBase.Model;
 using System.ComponentModel;
 using ZALRIZA.AppBase.DataView;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 
 namespace Module.ReportXlsx.Components.ReportExcelLink
 {

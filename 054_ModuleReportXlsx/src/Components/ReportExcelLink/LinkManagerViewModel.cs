@@ -1,5 +1,5 @@
 using Unity;
-using DevExpress.Garsator.Ribbon;
+using DevExpress.Xpf.Ribbon;
 using System.Windows.Forms;
 using AlriVik.Frame.EditForm;
 using ZALRIZA.AppBase.FrameCore;

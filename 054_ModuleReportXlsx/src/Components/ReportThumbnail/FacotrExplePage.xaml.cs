@@ -1,9 +1,9 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
 using System.Windows;
 using System.Windows.Controls;
 using ZALRIZA.BasicDevelopmentKit;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using DevExpress.Mvvm.UI.Interactivity;
 using System.Windows.Media.Animation;
 

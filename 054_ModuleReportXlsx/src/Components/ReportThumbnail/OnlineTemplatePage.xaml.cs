@@ -1,7 +1,7 @@
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using System.Windows;
 using System.Windows.Input;

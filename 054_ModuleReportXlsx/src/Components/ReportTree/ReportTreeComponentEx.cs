@@ -6,7 +6,7 @@ using OfficeOpenXml;
 using Prism.Commands;
 using System.IO;
 using System;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Module.ReportXlsx.Common;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
@@ -20,7 +20,7 @@ using AlriVik.Frame.Controls;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture;
 using ZALRIZA.AppBase;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using ReportBody = ZALRIZA.AppBase.Model.ReportBody;
 
 namespace Module.ReportXlsx.Components.ReportTree

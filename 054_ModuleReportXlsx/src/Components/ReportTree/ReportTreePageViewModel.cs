@@ -1,7 +1,7 @@
 using System;
 using Prism.Commands;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Ribbon;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Ribbon;
 using Module.ReportXlsx.Common;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;

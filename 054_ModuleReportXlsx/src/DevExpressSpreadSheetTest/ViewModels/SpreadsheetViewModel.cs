@@ -1,7 +1,7 @@
 using DevExpress.Mvvm;
 using DevExpress.Spreadsheet;
-using DevExpress.Garsator.Printing;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Printing;
+using DevExpress.Xpf.Spreadsheet;
 using System;
 using System.IO;
 using System.Windows;

@@ -166,14 +166,14 @@ namespace Module.JalleRix.Common.EdiAdper
             method_.Output();
         }
 
-        public static void Append(DevExpress.Garsator.Bars.BarSubItem barSubItem)
+        public static void Append(DevExpress.Xpf.Bars.BarSubItem barSubItem)
         {
             barSubItem.Items.Clear();
             // One submenu per ThirdItem value that an adapter serves, each holding an import and an
             // export button that carry the enum value in Tag.
             var items = EnumUtil.ConvertTuple(typeof(ZALRIZA.EBidding.ThirdItem), typeof(ZALRIZA.EBidding.ThirdItem)).Where(m => EdiAdperFactor((ZALRIZA.EBidding.ThirdItem)m.Item1) != null).Select(m =>
             {
-                var sub = new DevExpress.Garsator.Bars.BarSubItem();
+                var sub = new DevExpress.Xpf.Bars.BarSubItem();
                 sub.Content = m.Item2.ToString();
                 sub.Tag = m.Item1;
                 return sub;
@@ -181,12 +181,12 @@ namespace Module.JalleRix.Common.EdiAdper
 
             items.ForEach(m =>
             {
-                DevExpress.Garsator.Bars.BarButtonItem sub1 = new DevExpress.Garsator.Bars.BarButtonItem
+                DevExpress.Xpf.Bars.BarButtonItem sub1 = new DevExpress.Xpf.Bars.BarButtonItem
                 {
                     Content = "导入",
                     Tag = m.Tag
                 };
-                DevExpress.Garsator.Bars.BarButtonItem sub2 = new DevExpress.Garsator.Bars.BarButtonItem
+                DevExpress.Xpf.Bars.BarButtonItem sub2 = new DevExpress.Xpf.Bars.BarButtonItem
                 {
                     Content = "导出",
                     Tag = m.Tag

@@ -1,5 +1,5 @@
 using DevExpress.Utils;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using DynamicExpresso;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common.EdiAdper.Pages;

@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.LayoutControl;
 using Unity.Interception.Utilities;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Model.FoundAdv;
@@ -37,7 +37,7 @@ namespace Module.JalleRix.Common.Found
             favc = FoundAdvConversion;
         }
 
-        private Dictionary<string, DevExpress.Garsator.Editors.ListBoxEdit> listControlDic { get; set; } = new Dictionary<string, ListBoxEdit>();
+        private Dictionary<string, DevExpress.Xpf.Editors.ListBoxEdit> listControlDic { get; set; } = new Dictionary<string, ListBoxEdit>();
 
         LayoutGroup Interpolation;
 

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Collections.Generic;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using DevExpress.Spreadsheet;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;

@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.LookUp;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.LookUp;
 using System.Windows.Controls;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
@@ -131,13 +131,13 @@ namespace Module.JalleRix.Common.Found
             {
                 Expression = "IsNullOrEmpty([DetailCodeMap])",
                 FieldName = "DetailCodeMap",
-                Format = new DevExpress.Garsator.Core.ConditionalFormatting.Format()
+                Format = new DevExpress.Xpf.Core.ConditionalFormatting.Format()
                 {
                     Background = System.Windows.Media.Brushes.Red
                 },
                 ApplyToRow = false,
                 IsEnabled = true,
-                ValueRule = DevExpress.Garsator.Core.ConditionalFormatting.ConditionRule.Expression
+                ValueRule = DevExpress.Xpf.Core.ConditionalFormatting.ConditionRule.Expression
             };
             (this._Grid.View as ITableView).FormatConditions.Add(formatCond1);
         }

@@ -136,7 +136,7 @@ namespace Module.JalleRix.Common.Found
         }
 
         public FoundBorrowGrid Page { get; set; }
-        public DevExpress.Garsator.Grid.GridControl Grid => Page._Grid;
+        public DevExpress.Xpf.Grid.GridControl Grid => Page._Grid;
 
         #region 数据源
 

@@ -8,8 +8,8 @@ namespace Module.JalleRix.Components.Assort
     using Common;
     using AlriVik.Frame;
     using AlriVik.Frame.GridTable;
-    using DevExpress.Garsator.Grid;
-    using DevExpress.Garsator.Core.ConditionalFormatting;
+    using DevExpress.Xpf.Grid;
+    using DevExpress.Xpf.Core.ConditionalFormatting;
     using System.Windows.Media;
     using AlriVik.Frame.Common;
     using System.Linq.Expressions;

@@ -6,7 +6,7 @@ using Unity;
 using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using ZALRIZA.AppBase.Model.WandH;
 using Module.JalleRix.Components.Assort;
 using ZALRIZA.AppBase.FrameCore;

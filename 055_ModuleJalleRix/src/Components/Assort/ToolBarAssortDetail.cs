@@ -1,6 +1,6 @@
 using MahApps.Metro.IconPacks;
 using Prism.Commands;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using ZALRIZA.AppBase.DataView;
 using Unity;
 using AlriVik.Frame.ViewModel;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors.Settings;
 using Prism.Commands;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model.WandH;

@@ -11,7 +11,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using Module.JalleRix.Components.Machine;
 using Module.JalleRix.Common;
 using AlriVik.Frame.Controls;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Module.JalleRix.Components.Assort;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DbCore;
@@ -30,7 +30,7 @@ namespace Module.JalleRix.Components.Chrose
     {
         private AssortFoundPageViewModel AssortFoundPageViewModel;
         private ChroseRcj _ChroseRcj;
-        private DevExpress.Garsator.Docking.DocumentGroup DocumentGroup;
+        private DevExpress.Xpf.Docking.DocumentGroup DocumentGroup;
 
         /// <summary>
         /// One panel per built tab, bound to the document group of the view.
@@ -314,7 +314,7 @@ namespace Module.JalleRix.Components.Chrose
         {
             decimal Price = default(decimal), LimitPrice = default(decimal);
             var page = DocumentGroup.SelectedItem;
-            var context = (page as DevExpress.Garsator.Docking.LayoutGroup).DataContext;
+            var context = (page as DevExpress.Xpf.Docking.LayoutGroup).DataContext;
             // The selected tab's DataContext is the frame that InitGrid set, so the matching case
             // follows from which tab is in front rather than from the grid that raised the
             // double-click.

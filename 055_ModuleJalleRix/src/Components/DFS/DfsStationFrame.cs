@@ -1,6 +1,6 @@
 using AlriVik.Infrastucture;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.LayoutControl;
 using AlriVik.Frame;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Chrose;
@@ -41,7 +41,7 @@ namespace Module.JalleRix.Components.DFS
         public MMMSA DSFType { get; set; }
         public FrameworkElement ViewParameter { get => _ViewParameter; set => SetProperty(ref _ViewParameter, value); }
         private ToolBarStation _ToolBar => base.ToolBar as ToolBarStation;
-        public Dictionary<string, SpinEdit> DicSpinEdit = new Dictionary<string, DevExpress.Garsator.Editors.SpinEdit>();
+        public Dictionary<string, SpinEdit> DicSpinEdit = new Dictionary<string, DevExpress.Xpf.Editors.SpinEdit>();
         /// <summary>
         /// Takes the station type whose parameter panel this frame builds, and builds that panel at
         /// once so DicSpinEdit is filled before ComponentInit subscribes to row focus.
@@ -82,7 +82,7 @@ namespace Module.JalleRix.Components.DFS
         /// </summary>
         public LayoutGroup CreateUI(MMMSA type)
         {
-            var Dlc = new DevExpress.Garsator.LayoutControl.DataLayoutControl
+            var Dlc = new DevExpress.Xpf.LayoutControl.DataLayoutControl
             {
                 AutoGenerateItems = false,
                 Padding = new Thickness(0)
@@ -95,7 +95,7 @@ namespace Module.JalleRix.Components.DFS
                var sp = FieldAttributeExtesions.NewSpinEdit;
                sp.EditValue = d;
                sp.Tag = o;
-               sp.EditValuePostMode = DevExpress.Garsator.Editors.PostMode.Delayed;
+               sp.EditValuePostMode = DevExpress.Xpf.Editors.PostMode.Delayed;
                if (Regex.IsMatch(o.DisplayName, regex))
                {
                    var match = (from Match m in Regex.Matches(o.DisplayName, regex) orderby m.Value.Length select m).Last();

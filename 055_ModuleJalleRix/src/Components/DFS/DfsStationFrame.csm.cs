@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.LayoutControl;
 using AlriVik.Frame;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Chrose;

@@ -1,6 +1,6 @@
 using Module.JalleRix;
 using Module.JalleRix.Common;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using DynamicExpresso;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;

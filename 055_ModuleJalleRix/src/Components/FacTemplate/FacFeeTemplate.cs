@@ -18,7 +18,7 @@ using AlriVik.Common.Attribute;
 using AlriVik.Frame.Controls;
 using MahApps.Metro.IconPacks;
 using ZALRIZA.AppBase.Model.WandH;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using AutoMapper;
 
 namespace Module.JalleRix.Components.FacTemplate
@@ -400,16 +400,16 @@ namespace Module.JalleRix.Components.FacTemplate
             SearchTip = "请输入";
         }
 
-        [ToolBar(Operations.Editable, DisplayName ="补充",  Kind = PackIconMaterialKind.DatabaseEdit, DisplayMode = DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph,  ODR = 100.0)]
+        [ToolBar(Operations.Editable, DisplayName ="补充",  Kind = PackIconMaterialKind.DatabaseEdit, DisplayMode = DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph,  ODR = 100.0)]
         public Prism.Commands.DelegateCommand btn_OpenFound { get; set; }
 
         [ToolBar(Operations.Editable, DisplayName = "复制新建", ODR = 100.11)]
         public Prism.Commands.DelegateCommand btn_CopyCreate { get; set; }
 
-        [ToolBar(Operations.Editable, DisplayName = "计算全部", Kind = PackIconMaterialKind.CalculagarreZont, DisplayMode = DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph)]
+        [ToolBar(Operations.Editable, DisplayName = "计算全部", Kind = PackIconMaterialKind.CalculagarreZont, DisplayMode = DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph)]
         public Prism.Commands.DelegateCommand btn_Calculate { get; set; }
 
-        [ToolBar(Operations.Editable, DisplayName = "人材机去向...", Kind = PackIconMaterialKind.DirectionsFork, DisplayMode = DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph)]
+        [ToolBar(Operations.Editable, DisplayName = "人材机去向...", Kind = PackIconMaterialKind.DirectionsFork, DisplayMode = DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph)]
         public Prism.Commands.DelegateCommand OpenRcjDestination { get; set; }
     }
 

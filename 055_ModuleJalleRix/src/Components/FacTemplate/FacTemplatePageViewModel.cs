@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

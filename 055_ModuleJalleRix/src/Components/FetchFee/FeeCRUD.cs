@@ -2,7 +2,7 @@ using FrameCore = ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.Undo;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System.Collections.Generic;
 using System.Linq;
 using Undo = ZALRIZA.Undo;

@@ -7,7 +7,7 @@ using Module.JalleRix.Common;
 using AlriVik.Frame.ViewModel;
 using Unity;
 using ZALRIZA.AppBase.DbCore;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using AlriVik.Frame.EditForm;
 using Prism.Commands;
 using AlriVik.Infrastucture.Interface;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,7 +14,7 @@ using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.Undo.Actions;
 using System.Reactive.Subjects;
 using System.Reactive.Linq;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using ZALRIZA.AppBase.Common.Calculate;
 using MahApps.Metro.IconPacks;
 using DevExpress.Mvvm.Native;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.WandH;
-using DevExpress.Garsator.Editors;
+using DevExpress.Xpf.Editors;
 using AlriVik.Frame.EditForm;
 using Unity;
 using AlriVik.Frame.Controls;

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Grid.TreeList;
-using DevExpress.Garsator.Layout.Core;
+using DevExpress.Xpf.Grid.TreeList;
+using DevExpress.Xpf.Layout.Core;
 using Prism.Commands;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.DataView;
@@ -60,7 +60,7 @@ namespace Module.JalleRix.Components.FetchFee
             GridControl.AddFormatConitionto("Ratio");
             // Ratio can be edited only on items with unit "%".
             TreeViewEx.ShowingEditor += (s, e) => { if (e.Column.FieldName == "Ratio") e.Cancel = FocusedValue?.Unit != "%"; };
-            GridControl.ColumnEditSettings<DevExpress.Garsator.Editors.Settings.ButtonEditSettings>("Formula").DefaultButtonClick += (s, e) => { ExpressionEditorFactor.FeeExpress(Container, Fee, FocusedValue); DataSource.SourceView.Refresh(); };
+            GridControl.ColumnEditSettings<DevExpress.Xpf.Editors.Settings.ButtonEditSettings>("Formula").DefaultButtonClick += (s, e) => { ExpressionEditorFactor.FeeExpress(Container, Fee, FocusedValue); DataSource.SourceView.Refresh(); };
             DataSource.SourceView.SetItemSort<FeeItem>(m => m.ODR, "ODR");
             // Before Fee is set, the filter compares Fee_ID with null.
             DataSource.SourceView.SetItemFilter<FeeItem>(m => m.Fee_ID == Fee?.ID);

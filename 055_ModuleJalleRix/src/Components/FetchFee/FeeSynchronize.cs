@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.EditForm;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 
 namespace Module.JalleRix.Components.FetchFee
 {

@@ -1,6 +1,6 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Docking.Base;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Docking.Base;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Common.Attribute;
 using System;
@@ -15,7 +15,7 @@ using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.DbCore;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors.Settings;
 using AlriVik.Frame.Common;
 using AlriVik.Infrastucture.Common;
 using AlriVik.Frame.Controls;

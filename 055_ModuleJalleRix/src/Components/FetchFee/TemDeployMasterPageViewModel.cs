@@ -1,6 +1,6 @@
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
 using ZALRIZA.AppBase.DataView;

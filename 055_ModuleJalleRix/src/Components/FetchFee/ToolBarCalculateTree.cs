@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Xml.Serialization;
 using Prism.Commands;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Calculate;
@@ -14,13 +14,13 @@ using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using AlriVik.Frame;
 using AlriVik.Frame.ViewModel;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Printing;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using Newtonsoft.Json;
 using AlriVik.Frame.Common;
 using AlriVik.Frame.Controls;
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 
 namespace Module.JalleRix.Components.FetchFee
 {

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Xml.Serialization;
 using Prism.Commands;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Xml.Serialization;
 using Prism.Commands;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Module.JalleRix.Components.FlyoutConter
 {
-    using DevExpress.Garsator.Editors.Flyout;
+    using DevExpress.Xpf.Editors.Flyout;
 
     /// <summary>
     /// Flyout that does not auto-hide while AlwaysOnTop is set, and always reopens when the window

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.FetchFee;
 using Module.JalleRix.Components.Universal.FlyoutConter;
@@ -8,7 +8,7 @@ using AlriVik.Frame.Common;
 using System.Windows;
 using System.Windows.Controls;
 using ZALRIZA.AppBase.DataView;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using ZALRIZA.AppBase.Model.WandH;
 
 namespace Module.JalleRix.Components.FlyoutConter

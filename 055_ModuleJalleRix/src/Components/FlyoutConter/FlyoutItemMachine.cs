@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Unity;

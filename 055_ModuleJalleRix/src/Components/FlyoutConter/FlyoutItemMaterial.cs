@@ -1,5 +1,5 @@
 using DevExpress.Mvvm.UI.Interactivity;
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.Material;
@@ -11,10 +11,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
 using ZALRIZA.AppBase.DataView;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using ZALRIZA.AppBase.FrameCore;
 using AlriVik.Frame.Controls;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 
 namespace Module.JalleRix.Components.FlyoutConter
 {

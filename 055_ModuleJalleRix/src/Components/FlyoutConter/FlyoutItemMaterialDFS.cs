@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Editors.Flyout;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Editors.Flyout;
+using DevExpress.Xpf.Grid;
 using Module.JalleRix.Common;
 using Unity;
 using ZALRIZA.AppBase.Common;

@@ -1,5 +1,5 @@
 using ZALRIZA.AppBase.Model;
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using Module.JalleRix.Components.Inventory;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using Module.JalleRix.Components.Semi;
@@ -11,7 +11,7 @@ using AlriVik.Frame.Common;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Garsator.Layout.Core;
+using DevExpress.Xpf.Layout.Core;
 using Prism.Commands;
 using Unity;
 using ZALRIZA.AppBase.FrameCore;

@@ -214,7 +214,7 @@ namespace Module.JalleRix.Components.FoundCustom
         {
             SearchTip = "请输入";
         }
-        [ToolBar(Operations.None, ODR: 1000, DisplayName = "aaaaaa", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)992, DisplayMode = DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph)]
+        [ToolBar(Operations.None, ODR: 1000, DisplayName = "aaaaaa", Kind = (MahApps.Metro.IconPacks.PackIconMaterialKind)992, DisplayMode = DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph)]
         public Prism.Commands.DelegateCommand testCommand
         {
             get

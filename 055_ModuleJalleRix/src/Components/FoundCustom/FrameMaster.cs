@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using DevExpress.Garsator.Layout;
+using DevExpress.Xpf.Layout;
 using ZALRIZA.AppBase.Common.DB.FoundCustom;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Grid;
 using Unity;
 using Prism.Commands;
 using Module.JalleRix.Common;
@@ -20,7 +20,7 @@ using ZALRIZA.AppBase.Component.FoundAdv;
 using System.Data;
 using MahApps.Metro.IconPacks;
 using AlriVik.Frame.Controls;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using System.ComponentModel;
 using PageViewModel = ZALRIZA.AppBase.FrameCore.PageViewModel;
 

@@ -1,6 +1,6 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Data.TreeList;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Linq;
 using DevExpress.Data.TreeList;
 using DevExpress.Mvvm;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;

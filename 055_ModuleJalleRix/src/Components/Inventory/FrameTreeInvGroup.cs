@@ -1,7 +1,7 @@
 using ZALRIZA.AppBase;
 using DevExpress.Data.TreeList;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Grid;
 using Module.JalleRix.Common;
 using Prism.Events;
 using System;
@@ -110,7 +110,7 @@ namespace Module.JalleRix.Components.Inventory
             {
                 lis.ForEach(m => { if (m.FieldName != "Name" && m.FieldName != "Memo" && m.FieldName != "InvType") m.IsEnabled = false; });
             }
-            (lis.First(m => m.FieldName == "InvType").Content as DevExpress.Garsator.Editors.ComboBoxEdit).ItemsSource
+            (lis.First(m => m.FieldName == "InvType").Content as DevExpress.Xpf.Editors.ComboBoxEdit).ItemsSource
                 = EnumUtil.ConvertTuple(typeof(INVType), typeof(INVType)).Select(x => new j<object, string>(x.Item1, x.Item2)).Where(m => (INVType)m.Code != INVType.InvDetail);
         }
 

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using DynamicExpresso;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;

@@ -1,6 +1,6 @@
 using ZALRIZA.AppBase;
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;

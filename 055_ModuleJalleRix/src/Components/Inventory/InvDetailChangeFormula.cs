@@ -1,8 +1,8 @@
 using AlriVik.Infrastucture.Utility;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Editors.Settings;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 using Module.JalleRix.Common;
 using Prism.Commands;
 using System;

@@ -1,6 +1,6 @@
 using DevExpress.Mvvm.Native;
 using DevExpress.Spreadsheet;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.DbCore;

@@ -1,7 +1,7 @@
 using Module.JalleRix.Common;
 
 using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.Windows.Controls; using System.Windows.Input;
-using AlriVik.Frame.Controls; using System.Windows; using DevExpress.Garsator.Grid;using AlriVik.Frame.ViewModel;
+using AlriVik.Frame.Controls; using System.Windows; using DevExpress.Xpf.Grid;using AlriVik.Frame.ViewModel;
 using ZALRIZA.AppBase.DataView;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.FrameCore;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -38,7 +38,7 @@ namespace Module.JalleRix.Components.Inventory
             // Both price analysis frames share the parent's Am as well.
             FInvFormula.DataView.Am = ParentFrame.DataView.Am;
             FFoundFormula.DataView.Am = ParentFrame.DataView.Am;
-            FrameDetail.GridControl.ColumnEditSettings<DevExpress.Garsator.Editors.Settings.ButtonEditSettings>("Name").DefaultButtonClick += (s, e) => (FrameDetail.ToolBar as InvFoundItemBar).btn_ReplaceRCJ.Execute();
+            FrameDetail.GridControl.ColumnEditSettings<DevExpress.Xpf.Editors.Settings.ButtonEditSettings>("Name").DefaultButtonClick += (s, e) => (FrameDetail.ToolBar as InvFoundItemBar).btn_ReplaceRCJ.Execute();
             this.DataSource.SetItemFilter<ZALRIZA.AppBase.Model.WandH.InvFound>(m => m.INV_Detail_ID == ParentFrame.FocusedValue?.ID);
             FrameDetail.DataSource.SetItemSort<ZALRIZA.AppBase.Model.WandH.InvFoundItem>(m => m.GljType, "GljType", ListSortDirection.Ascending);
             FrameDetail.DataSource.SetItemSort<ZALRIZA.AppBase.Model.WandH.InvFoundItem>(m => m.ODR, "ODR", ListSortDirection.Ascending);

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Model;
 using System;

@@ -15,11 +15,11 @@ using AlriVik.Infrastucture;
 using AlriVik.Infrastucture.Utility;
 using Prism.Events;
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using Newtonsoft.Json.Linq;
 using ZALRIZA.App.Resource;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.LayoutControl;
 
 namespace Module.JalleRix.Components.Inventory
 {

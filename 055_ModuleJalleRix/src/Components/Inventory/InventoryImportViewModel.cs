@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
-using DevExpress.Garsator.Spreadsheet;
+using DevExpress.Xpf.Spreadsheet;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using ZALRIZA.AppBase.Extensions;
@@ -85,12 +85,12 @@ namespace Module.JalleRix.Components.Inventory
         }
         #region 模板
         public string[] ImportRowTemple = { "序号", "编码", "名称", "单位", "数量", "建安单价", "建安合价", "设备单价", "技术条款", "规格型号", "项目特征", "工序", "备注","不导入","后面的列不导入","全不导入"};
-        private DevExpress.Garsator.Bars.PopupMenu popupMenu1 = new DevExpress.Garsator.Bars.PopupMenu();//右键菜单
+        private DevExpress.Xpf.Bars.PopupMenu popupMenu1 = new DevExpress.Xpf.Bars.PopupMenu();//右键菜单
 
         #endregion
         public InventoryImportViewModel(IUnityContainer Container) : base(Container)
         {
-            DevExpress.Garsator.Core.ThemeManager.SetTheme(Spreadsheet, DevExpress.Garsator.Core.Theme.VS2017Light);
+            DevExpress.Xpf.Core.ThemeManager.SetTheme(Spreadsheet, DevExpress.Xpf.Core.Theme.VS2017Light);
             Spreadsheet.MouseDown += (s, e) =>
             {
                 popupMenuOpen();
@@ -117,7 +117,7 @@ namespace Module.JalleRix.Components.Inventory
             //创建右键选择单元格内容
             foreach (var item in ImportRowTemple)
             {
-                var ROW_1 = new DevExpress.Garsator.Bars.BarButtonItem() { Content = item };
+                var ROW_1 = new DevExpress.Xpf.Bars.BarButtonItem() { Content = item };
                 ROW_1.ItemClick += (s, e) =>
                 {
                     switch (e.Item.Content.ToString())

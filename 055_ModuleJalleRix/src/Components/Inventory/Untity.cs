@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.Linq;
 using System.Windows;
 using ZALRIZA.AppBase.DbCore;
@@ -33,7 +33,7 @@ namespace Module.JalleRix.Components.Inventory
                     page.DockManager.DockController.Dock(
                         page.tabbedGroup1,
                         page.lg1_lg11_lp1,
-                        DevExpress.Garsator.Layout.Core.DockType.Bottom);
+                        DevExpress.Xpf.Layout.Core.DockType.Bottom);
                 }
             }
             newPageLayout.Caption = caption;

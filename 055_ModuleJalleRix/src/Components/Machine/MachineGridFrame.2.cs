@@ -1,17 +1,17 @@
 using ZALRIZA.AppBase.Model;
 using DevExpress.Data;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using Prism.Regions;
 using Unity;
 using Module.JalleRix.Common;
 
 using System; using System.Collections; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using System.Windows.Input; using System.Windows.Controls;
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.ComponentModel;
 using ZALRIZA.AppBase.DataView;
-using DevExpress.Garsator.Bars; 
-using DevExpress.Garsator.Core; 
+using DevExpress.Xpf.Bars; 
+using DevExpress.Xpf.Core; 
 using MahApps.Metro.IconPacks;
 using AlriVik.Common.Attribute;
 using AlriVik.Frame;

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
 using ZALRIZA.AppBase.DataView;

@@ -1,5 +1,5 @@
 using System.Linq;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using MahApps.Metro.IconPacks;
 using Prism.Commands;
 using ZALRIZA.AppBase.Common;
@@ -119,7 +119,7 @@ namespace Module.JalleRix.Components.Manual
         /// <summary>
         /// 人材机去向查询
         /// </summary>
-        [ToolBar(Operations.None, DisplayName = "人材机去向...", Kind = PackIconMaterialKind.Compare, DisplayMode = DevExpress.Garsator.Bars.BarItemDisplayMode.ContentAndGlyph)]
+        [ToolBar(Operations.None, DisplayName = "人材机去向...", Kind = PackIconMaterialKind.Compare, DisplayMode = DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph)]
         public DelegateCommand OpenRcjDestination { get; set; }
     }
     #endregion

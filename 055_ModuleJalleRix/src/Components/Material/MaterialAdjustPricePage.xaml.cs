@@ -3,7 +3,7 @@ namespace Module.JalleRix.Components.Material
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
-    using DevExpress.Garsator.Editors.Flyout;
+    using DevExpress.Xpf.Editors.Flyout;
     using MahApps.Metro.IconPacks;
     using AlriVik.Frame.Common;
     using AlriVik.Infrastucture.Event;

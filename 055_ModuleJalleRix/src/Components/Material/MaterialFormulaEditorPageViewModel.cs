@@ -6,7 +6,7 @@ using AlriVik.Frame;
 using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.FrameCore.Controls;
 using ZALRIZA.AppBase.Extensions;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors.Settings;
 using AlriVik.Frame.Controls;
 using System.Linq;
 using AlriVik.Frame.EditForm;
@@ -130,7 +130,7 @@ namespace Module.JalleRix.Components.Material
                     HelpKey.主材计算公式.ShowHelp();
                 });
             });
-            VmTree.CurrentItemChangedCommand = new DelegateCommand<DevExpress.Garsator.Grid.CurrentItemChangedEventArgs>(o => 
+            VmTree.CurrentItemChangedCommand = new DelegateCommand<DevExpress.Xpf.Grid.CurrentItemChangedEventArgs>(o => 
             {
                 // The remove command observes canDelete, so raising it on focus change
                 // re-evaluates whether the delete button is enabled for the new row.
@@ -175,15 +175,15 @@ namespace Module.JalleRix.Components.Material
             });
             var _vmTree = base.Container.BarInPageFactor<TreeViewModel<RcjMaterialMasterFormual>, ToolBarMaterialFormula>();
             var tree = _vmTree.GridControl as ZALRIZA.AppBase.FrameCore.Controls.Tree;
-            tree.SelectionMode = DevExpress.Garsator.Grid.MultiSelectMode.Row;
+            tree.SelectionMode = DevExpress.Xpf.Grid.MultiSelectMode.Row;
             if (mod == 0)
             {
-                tree.ColumnsSource = new List<DevExpress.Garsator.Grid.GridColumn>()
+                tree.ColumnsSource = new List<DevExpress.Xpf.Grid.GridColumn>()
                 {
-                    new DevExpress.Garsator.Grid.GridColumn{FieldName="Name",Header="名称",Width=130},
-                    new DevExpress.Garsator.Grid.GridColumn{FieldName="Formula",Header="计算公式",Width=300,EditSettings=new ButtonEditSettings()},
-                    new DevExpress.Garsator.Grid.GridColumn{FieldName="Visible",Header="显示列",Width=60,HeaderToolTip="未使用的工式此选项无效"},
-                    new DevExpress.Garsator.Grid.GridColumn{FieldName="UseFormula",Header="使用公式",Width=100},
+                    new DevExpress.Xpf.Grid.GridColumn{FieldName="Name",Header="名称",Width=130},
+                    new DevExpress.Xpf.Grid.GridColumn{FieldName="Formula",Header="计算公式",Width=300,EditSettings=new ButtonEditSettings()},
+                    new DevExpress.Xpf.Grid.GridColumn{FieldName="Visible",Header="显示列",Width=60,HeaderToolTip="未使用的工式此选项无效"},
+                    new DevExpress.Xpf.Grid.GridColumn{FieldName="UseFormula",Header="使用公式",Width=100},
                 };
                 tree.ColumnEditSettings<ButtonEditSettings>("Formula").DefaultButtonClick += (s, e) => 
                 {
@@ -193,7 +193,7 @@ namespace Module.JalleRix.Components.Material
                 tree.Columns["Visible"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 tree.Columns["Name"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 tree.Columns["Formula"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                (tree.ViewTree as DevExpress.Garsator.Grid.TreeListView).ShowingEditor += (s, e) =>
+                (tree.ViewTree as DevExpress.Xpf.Grid.TreeListView).ShowingEditor += (s, e) =>
                 {
                     // Setting Cancel to true stops the editor from opening for that cell;
                     // showMasterEditor returns true for the Visible cell of the Price row and for
@@ -203,9 +203,9 @@ namespace Module.JalleRix.Components.Material
             }
             else
             {
-                tree.ColumnsSource = new List<DevExpress.Garsator.Grid.GridColumn>()
+                tree.ColumnsSource = new List<DevExpress.Xpf.Grid.GridColumn>()
                 {
-                    new DevExpress.Garsator.Grid.GridColumn{FieldName="Name",Header="名称",Width=300},
+                    new DevExpress.Xpf.Grid.GridColumn{FieldName="Name",Header="名称",Width=300},
                 };
             }
             tree.CurrentDoubleClickCommand = new DelegateCommand<object>(o =>
@@ -423,7 +423,7 @@ namespace Module.JalleRix.Components.Material
                     break;
             }
             //重新加载数据源
-            ((DevExpress.Garsator.Grid.DataControlBase)this.VmTree.GridControl).RefreshData();
+            ((DevExpress.Xpf.Grid.DataControlBase)this.VmTree.GridControl).RefreshData();
         }
         #endregion
 

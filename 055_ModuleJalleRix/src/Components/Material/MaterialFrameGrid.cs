@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ZALRIZA.AppBase.DataView;
 using ZALRIZA.AppBase.Model.WandH;
 using System.ComponentModel;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using AlriVik.Frame.Common;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.Controls;
@@ -12,7 +12,7 @@ using AlriVik.Infrastucture.Common;
 using System.Windows;
 using Module.JalleRix.Components.Universal.FlyoutConter;
 using FlyoutFactor = Module.JalleRix.Components.Universal.FlyoutConter.FlyoutFactor;
-using DevExpress.Garsator.Editors.Settings;
+using DevExpress.Xpf.Editors.Settings;
 
 namespace Module.JalleRix.Components.Material
 {
@@ -87,7 +87,7 @@ namespace Module.JalleRix.Components.Material
         /// <summary>
         /// 动态绑定自定义列
         /// </summary>
-        private void Grid_CustomUnboundColumnData(object sender, DevExpress.Garsator.Grid.GridColumnDataEventArgs e)
+        private void Grid_CustomUnboundColumnData(object sender, DevExpress.Xpf.Grid.GridColumnDataEventArgs e)
         {
             // Unbound data comes by list index; it has to be turned into a row handle before the
             // RollbackItem wrapping the material can be fetched.

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Grid;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
 using Prism.Commands;

@@ -65,7 +65,7 @@ namespace Module.JalleRix.Components.Material
 
                 var VmExpression = vm.VmEditPage;
                 var board = new EditPanel(vm.View) { Caption = "主要材料计算公式" };
-                var ckb = new DevExpress.Garsator.Editors.CheckEdit() { Content = "根据公式在材料界面显示手输列", IsChecked = true };
+                var ckb = new DevExpress.Xpf.Editors.CheckEdit() { Content = "根据公式在材料界面显示手输列", IsChecked = true };
                 board.AddElementToBtnPanel(ckb, System.Windows.Controls.Dock.Right);
                 board.CreateRCmd("应用", dia =>
                 {

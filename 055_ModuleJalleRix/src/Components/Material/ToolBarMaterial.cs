@@ -1,6 +1,6 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Grid;
 using MahApps.Metro.IconPacks;
 using Module.JalleRix.Common;
 using Prism.Commands;

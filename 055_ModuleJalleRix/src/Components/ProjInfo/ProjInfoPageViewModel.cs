@@ -1,4 +1,4 @@
-using DevExpress.Garsator.RichEdit;
+using DevExpress.Xpf.RichEdit;
 using System;
 using System.ComponentModel;
 using Unity;

@@ -1,11 +1,11 @@
 using AlriVik.Frame.ViewModel;
-using DevExpress.Garsator.Docking.Base;
+using DevExpress.Xpf.Docking.Base;
 using ZALRIZA.AppBase.DataStation;
 using Prism.Commands;
 using DevExpress.Mvvm;
-using DevExpress.Garsator.Ribbon;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Ribbon;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Core;
 using ZALRIZA.AppBase.FrameCore;
 using ZALRIZA.AppBase.DbCore;
 using AlriVik.Frame.Controls;
@@ -18,7 +18,7 @@ using ZALRIZA.AppBase.Model.WandH;
 using ZALRIZA.AppBase.Common.Calculate;
 
 using Unity;
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using MahApps.Metro.IconPacks;
 using System.Windows;
 using AlriVik.Frame;

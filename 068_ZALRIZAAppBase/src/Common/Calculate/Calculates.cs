@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using AutoMapper;
 using DevExpress.Mvvm.Native;
-using DevExpress.Garsator.Editors.Helpers;
+using DevExpress.Xpf.Editors.Helpers;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model;
 using ZALRIZA.AppBase.Model.WandH;

@@ -7,12 +7,12 @@ using Unity;
 using AlriVik.Frame.EditForm;
 using ZALRIZA.AppBase.Model.WandH;
 using AlriVik.Frame.Controls;
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.LayoutControl;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.LayoutControl;
 using AlriVik.Infrastucture.Common;
 using System.Linq;
-using LayoutGroup = DevExpress.Garsator.Docking.LayoutGroup;
+using LayoutGroup = DevExpress.Xpf.Docking.LayoutGroup;
 
 namespace ZALRIZA.AppBase.Component.PConfigOpreate
 {

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using System.Windows;
 
 namespace ZALRIZA.AppBase.FrameCore.Controls

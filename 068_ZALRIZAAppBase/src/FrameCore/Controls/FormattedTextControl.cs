@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.Windows;

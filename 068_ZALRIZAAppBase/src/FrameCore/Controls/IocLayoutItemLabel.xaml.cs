@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using MahApps.Metro.IconPacks;
 using System.Windows;
 using System.Windows.Controls;

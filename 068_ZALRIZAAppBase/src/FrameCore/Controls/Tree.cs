@@ -12,8 +12,8 @@ namespace ZALRIZA.AppBase.FrameCore.Controls
         /// </summary>
         public Tree() : base()
         {
-            IView.EditFormShowMode = DevExpress.Garsator.Grid.EditFormShowMode.Dialog;
-            IView.EditFormPostMode = DevExpress.Garsator.Grid.EditFormPostMode.Cached;
+            IView.EditFormShowMode = DevExpress.Xpf.Grid.EditFormShowMode.Dialog;
+            IView.EditFormPostMode = DevExpress.Xpf.Grid.EditFormPostMode.Cached;
             ((TreeViewEx)View).AutoExpandAllNodes = true;
             IView.UseEvenRowBackground = true;
         }

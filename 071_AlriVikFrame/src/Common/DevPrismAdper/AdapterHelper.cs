@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using Prism.Ioc;
 using Prism.Regions;
 

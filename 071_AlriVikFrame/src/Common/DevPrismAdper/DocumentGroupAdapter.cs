@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using Prism.Regions;
 
 namespace AlriVik.Frame.Common.DevPrismAdper

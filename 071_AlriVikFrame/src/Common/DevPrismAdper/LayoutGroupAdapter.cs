@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Docking;
-using DevExpress.Garsator.Prism;
+using DevExpress.Xpf.Docking;
+using DevExpress.Xpf.Prism;
 using Prism.Regions;
 
 namespace AlriVik.Frame.Common.DevPrismAdper

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
-using DevExpress.Garsator.Editors;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.EditForm;
+using DevExpress.Xpf.Editors;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.EditForm;
 
 namespace AlriVik.Frame.Controls.GridTable
 {
@@ -30,7 +30,7 @@ namespace AlriVik.Frame.Controls.GridTable
             // track.
             if (this.EditFormCellData == null)
                 return;
-            var RowData = this.EditFormCellData.RowData.Source as DevExpress.Garsator.Grid.RowData;
+            var RowData = this.EditFormCellData.RowData.Source as DevExpress.Xpf.Grid.RowData;
             if (RowData == null)
                 return;
 

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 
 namespace AlriVik.Frame.Controls.GridTable
 {

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Accordion;
+using DevExpress.Xpf.Accordion;
 using Prism.Commands;
 using System.Windows;
 using System.Windows.Controls;

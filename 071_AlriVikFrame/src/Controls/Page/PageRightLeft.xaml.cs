@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using System.Windows;
 using System.Windows.Controls;
 

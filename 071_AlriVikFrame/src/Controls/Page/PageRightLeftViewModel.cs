@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using AlriVik.Frame.ViewModel;
 using AlriVik.Infrastucture.Interface;
-using DevExpress.Garsator.Docking;
+using DevExpress.Xpf.Docking;
 using Prism.Commands;
 using Unity;
 

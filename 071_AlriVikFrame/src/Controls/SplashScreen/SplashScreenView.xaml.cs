@@ -29,8 +29,8 @@ namespace AlriVik.Frame.Controls.SplashScreen
             Loaded += (s, e) =>
             {
                 // SetState is only called while the DevExpress splash screen is active.
-                if (DevExpress.Garsator.Core.DXSplashScreen.IsActive)
-                    DevExpress.Garsator.Core.DXSplashScreen.SetState("加载中...");
+                if (DevExpress.Xpf.Core.DXSplashScreen.IsActive)
+                    DevExpress.Xpf.Core.DXSplashScreen.SetState("加载中...");
             };
         }
 

@@ -1,5 +1,5 @@
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
 using Prism.Regions;
 namespace AlriVik.Infrastucture.Interface
 {

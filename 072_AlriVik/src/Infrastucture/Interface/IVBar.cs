@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Bars;
+using DevExpress.Xpf.Bars;
 using System.Collections.ObjectModel;
 using System.Windows;
 using Unity;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Core;
+using DevExpress.Xpf.Core;
 using System;
 using System.Windows;
 using Unity;

@@ -1,4 +1,4 @@
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Grid;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;

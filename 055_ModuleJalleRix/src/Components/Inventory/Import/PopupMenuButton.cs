@@ -1,9 +1,9 @@
 using DevExpress.Spreadsheet.Export;
 using DevExpress.Spreadsheet;
 using DevExpress.Utils;
-using DevExpress.Garsator.Bars;
-using DevExpress.Garsator.Core;
-using DevExpress.Garsator.Grid;
+using DevExpress.Xpf.Bars;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Grid;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using DevExpress.Data.Filtering;
-using DevExpress.Garsator.Editors.Flyout;
-using DevExpress.Garsator.Grid;
-using DevExpress.Garsator.Grid.TreeList;
+using DevExpress.Xpf.Editors.Flyout;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.Grid.TreeList;
 using Module.JalleRix.Common;
 using Module.JalleRix.Components.FlyoutConter;
 using Unity;

@@ -8,7 +8,7 @@ using AlriVik.Frame;
 using ZALRIZA.AppBase.DataView;
 using AlriVik.Frame.Common;
 using Prism.Mvvm;
-using DevExpress.Garsator.Editors.Flyout;
+using DevExpress.Xpf.Editors.Flyout;
 using System.Windows.Controls;
 using System.Windows;
 using Unity.Injection;

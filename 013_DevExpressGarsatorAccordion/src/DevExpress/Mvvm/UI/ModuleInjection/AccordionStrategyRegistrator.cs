@@ -6,8 +6,8 @@ namespace DevExpress.Mvvm.UI.ModuleInjection {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Data;
-    using DevExpress.Garsator.Accordion;
-    using DevExpress.Garsator.Core;
+    using DevExpress.Xpf.Accordion;
+    using DevExpress.Xpf.Core;
 
     /// <summary>
     /// Registers how the view-injection system treats accordion hosts, so regions can be placed on

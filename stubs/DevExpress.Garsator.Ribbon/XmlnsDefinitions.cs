@@ -1,4 +1,0 @@
-// Stand-in for the XAML namespace mapping of the vendor assembly DevExpress.Garsator.Ribbon.
-using System.Windows.Markup;
-
-[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/ribbon", "DevExpress.Garsator.Ribbon")]

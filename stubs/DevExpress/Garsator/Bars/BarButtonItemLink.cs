@@ -1,6 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Bars.BarButtonItemLink (vendor library, not served).
-namespace DevExpress.Garsator.Bars {
-    /// <summary>A link that shows, in another place, the bar item named by BarItemName.</summary>
-    public class BarButtonItemLink : BarItemLink {
-    }
-}

@@ -1,9 +1,0 @@
-// Stand-in for the DevExpress enum DevExpress.Garsator.Bars.BarItemAutoSizeMode (vendor library, not served).
-namespace DevExpress.Garsator.Bars {
-    /// <summary>How a bar item takes the bar's width.</summary>
-    public enum BarItemAutoSizeMode {
-        None,
-        Content,
-        Fill
-    }
-}

@@ -1,9 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Core.Theme (vendor library, not served).
-namespace DevExpress.Garsator.Core {
-    /// <summary>A named theme.</summary>
-    public class Theme {
-        public Theme(string name) { Name = name; }
-        public string Name { get; }
-        public static Theme VS2017Light { get; } = new Theme("VS2017Light");
-    }
-}

@@ -1,8 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Editors.EditValueChangingEventHandler (vendor library, not served).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Windows;
-namespace DevExpress.Garsator.Editors {
-    public delegate void EditValueChangingEventHandler(object sender, EditValueChangingEventArgs e);
-}

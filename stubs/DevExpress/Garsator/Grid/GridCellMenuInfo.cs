@@ -1,8 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Grid.GridCellMenuInfo (vendor library, not served).
-namespace DevExpress.Garsator.Grid {
-    /// <summary>A context menu shown for a data cell.</summary>
-    public class GridCellMenuInfo : GridMenuInfo {
-        public GridCellMenuInfo(DataViewBase view) : base(view, GridMenuType.RowCell) {
-        }
-    }
-}

@@ -1,8 +1,0 @@
-// Stand-in for the DevExpress enum DevExpress.Garsator.Grid.GridMenuType (vendor library, not served).
-namespace DevExpress.Garsator.Grid {
-    /// <summary>Which part of the grid a context menu is shown for.</summary>
-    public enum GridMenuType {
-        Column,
-        RowCell
-    }
-}

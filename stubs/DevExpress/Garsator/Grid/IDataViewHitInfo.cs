@@ -1,9 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Grid.IDataViewHitInfo (vendor library, not served).
-namespace DevExpress.Garsator.Grid {
-    /// <summary>What is at a point or element of a grid view: the row handle.</summary>
-    public interface IDataViewHitInfo {
-        int RowHandle { get; }
-        /// <summary>Whether a row is there.</summary>
-        bool InRow { get; }
-    }
-}

@@ -1,9 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Grid.TreeListNodeBase (vendor library, not served).
-namespace DevExpress.Garsator.Grid {
-    /// <summary>What every tree list node has: the row it shows.</summary>
-    public abstract class TreeListNodeBase {
-        public object Content { get; set; }
-        /// <summary>Expands this node and every node under it.</summary>
-        public abstract void ExpandAll();
-    }
-}

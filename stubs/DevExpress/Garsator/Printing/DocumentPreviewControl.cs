@@ -1,9 +1,0 @@
-// Stand-in for the DevExpress type DevExpress.Garsator.Printing.DocumentPreviewControl (vendor print preview, not served; no renderer).
-using System.Windows.Controls;
-
-namespace DevExpress.Garsator.Printing {
-    /// <summary>Shows the pages of its document source; the stand-in has no page renderer and shows nothing.</summary>
-    public class DocumentPreviewControl : Control {
-        public object DocumentSource { get; set; }
-    }
-}

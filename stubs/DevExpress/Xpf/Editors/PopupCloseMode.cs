@@ -1,0 +1,8 @@
+// Stand-in for the DevExpress type DevExpress.Xpf.Editors.PopupCloseMode (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows;
+namespace DevExpress.Xpf.Editors {
+    public enum PopupCloseMode { Normal, Cancel }
+}

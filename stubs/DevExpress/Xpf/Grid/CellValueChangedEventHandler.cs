@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Xpf.Grid.CellValueChangedEventHandler (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Xpf.Grid {
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+}

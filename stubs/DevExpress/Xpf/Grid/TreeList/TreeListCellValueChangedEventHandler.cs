@@ -1,0 +1,10 @@
+// Stand-in for the DevExpress type DevExpress.Xpf.Grid.TreeList.TreeListCellValueChangedEventHandler (vendor library, not served).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+
+namespace DevExpress.Xpf.Grid.TreeList {
+    public delegate void TreeListCellValueChangedEventHandler(object sender, TreeListCellValueChangedEventArgs e);
+}
