@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AuditApp.Tests
 {
-    /// <summary>The 009 units that wait on the application object and the storage unit (issue48).</summary>
+    /// <summary>The 009 units that wait on the application object and the storage unit.</summary>
     public class AuditAppUnitsTests
     {
         [Fact]

@@ -110,7 +110,7 @@ namespace WeltaTix.Properties
         public static string UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers1 { get { return "UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers1"; } }
         public static string UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers2 { get { return "UnknownLedgerEntriesReport_YearChangeExcludeUnknownLedgers2"; } }
         public static string Www_UserManual { get { return "Www_UserManual"; } }
-        // the main window's menus after Files (issue26): a caption each, and the files the help menu's commands open
+        // the main window's menus after Files: a caption each, and the files the help menu's commands open
         public static string Menu_Document { get { return "Menu_Document"; } }
         public static string Menu_Print { get { return "Menu_Print"; } }
         public static string Menu_Full_Document_Pdf { get { return "Menu_Full_Document_Pdf"; } }
@@ -178,7 +178,7 @@ namespace WeltaTix.Properties
         public static string Menu_Log_Window { get { return "Menu_Log_Window"; } }
         public static string Menu_Office_Export_Function_Version { get { return "Menu_Office_Export_Function_Version"; } }
         public static string Menu_Diagnostic { get { return "Menu_Diagnostic"; } }
-        // the captions of the views that had none (issue37): the template clear options, the start page's panels, the word-processor models' buttons, the documentation guide's header and checklist, the SIE import control's year column
+        // the captions of the views that had none: the template clear options, the start page's panels, the word-processor models' buttons, the documentation guide's header and checklist, the SIE import control's year column
         public static string TemplateClearOptionsWindow_ClearNotesOnAuditSteps { get { return "TemplateClearOptionsWindow_ClearNotesOnAuditSteps"; } }
         public static string TemplateClearOptionsWindow_ClearStatusOnWorkpapers { get { return "TemplateClearOptionsWindow_ClearStatusOnWorkpapers"; } }
         public static string TemplateClearOptionsWindow_ClearAttachments { get { return "TemplateClearOptionsWindow_ClearAttachments"; } }
