@@ -5,7 +5,7 @@ using MvModelUnit;
 using MvNavigationTreeUnit;
 using ReportTypesUnit;
 
-// The constructors of PrintCompanyDescriptionUnit.2.cs's printouts and models, their class references' singletons and the
+// The constructors of PrintCompanyDescriptionUnit.KeyRatioAptaAndIndependence.cs's printouts and models, their class references' singletons and the
 // helpers their bodies call (no other file holds them).
 namespace PrintCompanyDescriptionUnit
 {
