@@ -10,7 +10,7 @@ using ReTypes;
 
 namespace PrintPlanningUnit
 {
-    // The constructors of the planning printouts of PrintPlanningUnit.3.cs (no other file holds them).
+    // The constructors of the planning printouts of PrintPlanningUnit.SummaryRiskEventsMeeting.cs (no other file holds them).
     public partial class TPrintSummaryPlanning
     {
         public TPrintSummaryPlanning(string ReportName, TBaseAppStorageUnit AppStorageUnit, TMvFormItemMd MvFormItemMd, string FormAddress)
