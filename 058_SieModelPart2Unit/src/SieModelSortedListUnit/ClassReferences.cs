@@ -2,7 +2,7 @@ using Borland.Delphi;
 using SortedObjectListUnit;
 
 // The static fields that hold each class reference of the SIE model (their static constructors in
-// SieModelSortedListUnit.cs and SieModelPart2Unit.3.cs set them).
+// SieModelSortedListUnit.cs and SieModelPart2Unit.FileInfoAndCompany.cs set them).
 namespace SieModelSortedListUnit
 {
 	partial class TSieModelSortedList
