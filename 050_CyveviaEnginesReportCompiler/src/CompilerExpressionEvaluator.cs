@@ -415,7 +415,7 @@ namespace Cyvevia.Engines.ReportCompiler
 							{
 								throw (new System.Exception("exception_unary_operator_must_get_one_operand"));
 							}
-							op.e1 = (ReportExpression) reportExpression;
+							op.e1 = reportExpression;
 							op.e2 = null;
 						}
 						else
@@ -432,7 +432,7 @@ namespace Cyvevia.Engines.ReportCompiler
 						{
 							throw (new System.Exception("exception_binary_op2_error"));
 						}
-						op.e2 = (ReportExpression) reportExpression;
+						op.e2 = reportExpression;
 						
 						// The right operand is removed first, so maxPos - 1 still points at the
 						// left operand.
@@ -443,7 +443,7 @@ namespace Cyvevia.Engines.ReportCompiler
 						{
 							throw (new System.Exception("exception_binary_op1_error"));
 						}
-						op.e1 = (ReportExpression) reportExpression;
+						op.e1 = reportExpression;
 					}
 					else
 					{

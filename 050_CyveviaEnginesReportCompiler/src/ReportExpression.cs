@@ -195,7 +195,7 @@ namespace Cyvevia.Engines.ReportCompiler
 		
 		public ReportValue(CompilerExpressionEvaluator evaluator, double value_Renamed, int index):base(evaluator, index)
 		{
-			this.value_Renamed = (double) value_Renamed;
+			this.value_Renamed = value_Renamed;
 			objectType = NUMBER_VALUE;
 		}
 		
@@ -256,7 +256,7 @@ namespace Cyvevia.Engines.ReportCompiler
                     ObjectType = BOOLEAN_VALUE;
                     break;
                 case CompilerFieldType.TYPE_NUMBER:
-                    Value = (double)addrInterface.getNumberFieldData(EnvList, fldAddressElement);
+                    Value = addrInterface.getNumberFieldData(EnvList, fldAddressElement);
                     ObjectType = NUMBER_VALUE;
                     break;
                 case CompilerFieldType.TYPE_STRING:

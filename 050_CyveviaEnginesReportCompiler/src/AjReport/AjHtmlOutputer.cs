@@ -618,7 +618,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             {
                 write("<img ");
                 write("alt=\"\" ");
-                write("style=\"width: " + ConvertToString((double)image.goalWidthCM) + "cm; " + "height: " + ConvertToString((double)image.goalHeightCM) + "cm\" ");
+                write("style=\"width: " + ConvertToString(image.goalWidthCM) + "cm; " + "height: " + ConvertToString(image.goalHeightCM) + "cm\" ");
                 write("src=\"");
                 writeImageData(image.ImageFileType, image.ImageAsStream);
                 write("\"></img>");
@@ -1591,7 +1591,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             }
 
             string empities = "";
-            AjXbrlField field = (AjXbrlField)xbrl;
+            AjXbrlField field = xbrl;
             // empities is markup returned with the adjusted content. It is written before the
             // opening fact tag.
             string cont = field.GetAdjustedContent(out empities);

@@ -29,7 +29,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(new System.IO.FileInfo(imageUrl.LocalPath).ToString()))
                         {
                             System.IO.MemoryStream outStream = new System.IO.MemoryStream();
-                            ((Ionic.Zip.ZipEntry)(zipFile[inZipFile])).Extract(outStream);
+                            zipFile[inZipFile].Extract(outStream);
                             // Rewinds to the start, since extraction leaves the position at the
                             // end.
                             outStream.Position = 0;
@@ -204,7 +204,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                 {
                     System.IO.MemoryStream outStream = new System.IO.MemoryStream();
                     {
-                        ((Ionic.Zip.ZipEntry)zipFile[inZipFile]).Extract(outStream);
+                        zipFile[inZipFile].Extract(outStream);
                         outStream.Position = 0;
                         // The image is created while the memory stream is still open.
                         this.image = System.Drawing.Image.FromStream(outStream);

@@ -77,7 +77,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(imageUrl.LocalPath))
                         {
                             System.IO.MemoryStream outStream = new System.IO.MemoryStream();
-                            ((Ionic.Zip.ZipEntry)(zipFile[imagePath])).Extract(outStream);
+                            zipFile[imagePath].Extract(outStream);
                             // Rewinds the copied entry so readers start at byte 0 after the ZIP is
                             // disposed.
                             outStream.Position = 0;
@@ -340,7 +340,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     {
                         System.IO.MemoryStream outStream = new System.IO.MemoryStream();
                         {
-                            ((Ionic.Zip.ZipEntry)zipFile[imagePath]).Extract(outStream);
+                            zipFile[imagePath].Extract(outStream);
                             outStream.Position = 0;
                             this.image = System.Drawing.Image.FromStream(outStream);
                         }

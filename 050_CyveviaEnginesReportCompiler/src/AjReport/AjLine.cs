@@ -515,7 +515,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         if (pl.get_Renamed(j) is AjText)
                         {
                             at = (AjText)pl.get_Renamed(j);
-                            if ((Object)at is AjPageNo)
+                            if (at is AjPageNo)
                             {
                                 AjPageNo pn = (AjPageNo)(Object)at;
                                 pn.Page = page;
@@ -541,7 +541,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         if (pl.get_Renamed(j) is AjText)
                         {
                             at = (AjText)pl.get_Renamed(j);
-                            if ((Object)at is AjPageNo)
+                            if (at is AjPageNo)
                             {
                                 AjPageNo pn = (AjPageNo)(Object)at;
                                 pn.Page = page;
@@ -589,7 +589,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         if (pl.get_Renamed(j) is AjText)
                         {
                             at = (AjText)pl.get_Renamed(j);
-                            if ((Object)at is AjPageNo)
+                            if (at is AjPageNo)
                             {
                                 AjPageNo pn = (AjPageNo)(Object)at;
                                 pn.Page = page;

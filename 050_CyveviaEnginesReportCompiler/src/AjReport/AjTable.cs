@@ -358,7 +358,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			double cellHeightWithoutBordersDpi = 0.0;
 			for(int m = 0; m < cellData.size(); m++)
 			{
-				AjPrintObjectInterface printableObject = (AjPrintObjectInterface)cellData.get_Renamed(m);
+				AjPrintObjectInterface printableObject = cellData.get_Renamed(m);
 				if(printableObject != null)
 				{
 					cellHeightWithoutBordersDpi += printableObject.getHeightDpi(g, 0.0, cellWidthCm, page, noOfPages);

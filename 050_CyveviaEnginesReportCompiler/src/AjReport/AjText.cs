@@ -210,7 +210,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport {
 		public AjText(AjParagraph parent, string t)
 		{
 			this.parentParagraph = parent;
-			this.fontTemplate = new AjFontTemplate((AjFontTemplate) parent.FontTemplate);
+			this.fontTemplate = new AjFontTemplate(parent.FontTemplate);
 			this.text = t;
 		}
 

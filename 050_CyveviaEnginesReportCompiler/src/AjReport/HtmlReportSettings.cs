@@ -20,10 +20,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
         {
             // Saves the report settings and return it in htmlReportSettings
             HtmlReportSettings htmlReportSettings = new HtmlReportSettings();
-            htmlReportSettings.MarginLeftCm = (double)report.MarginLeftCm;
-            htmlReportSettings.MarginRightCm = (double)report.MarginRightCm;
-            htmlReportSettings.MarginBottomCm = (double)report.MarginBottomCm;
-            htmlReportSettings.MarginTopCm = (double)report.MarginTopCm;
+            htmlReportSettings.MarginLeftCm = report.MarginLeftCm;
+            htmlReportSettings.MarginRightCm = report.MarginRightCm;
+            htmlReportSettings.MarginBottomCm = report.MarginBottomCm;
+            htmlReportSettings.MarginTopCm = report.MarginTopCm;
             return htmlReportSettings;
         }
 
