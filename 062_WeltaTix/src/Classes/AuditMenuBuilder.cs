@@ -96,7 +96,7 @@ namespace WeltaTix.Classes
                 }
                 else
                 {
-                    GenerateTopMenues((TItemMd)(currentItemMd.GetModel(i) as TItemMd), insertPoint, auditStorageUnit);
+                    GenerateTopMenues(currentItemMd.GetModel(i) as TItemMd, insertPoint, auditStorageUnit);
                 }
             }
         }

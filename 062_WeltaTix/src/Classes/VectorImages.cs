@@ -24,7 +24,7 @@ namespace WeltaTix.Classes
       byte r = (byte)(color & 0xFF);
       byte g = (byte)((color & 0xFF00) >> 8);
       byte b = (byte)((color & 0xFF0000) >> 16);
-      var col = System.Windows.Media.Color.FromArgb(0xFF, (byte)r, (byte)g, (byte)b);
+      var col = System.Windows.Media.Color.FromArgb(0xFF, r, g, b);
       BuildImageList(imageKeys, width, height, bkColor, new System.Windows.Media.SolidColorBrush(col), list);
     }
 

@@ -21,9 +21,8 @@ namespace WeltaTix.Commands
             if (TAddUrlForm.ShowDlg(ref urlStr, ref urlOnlyStr))
             {
                 INavigationView navigationView = TNavigationViewServices.NavigationView;
-                // This assumes the active item is a TMd, since the cast throws otherwise. The
-                // attached-files extender is created if the item has none yet.
-                var attachedFileExtender = TMvUtil.GetOrCreateAttachedFilesExtender((TMd)navigationView.ActiveItem);
+                // The attached-files extender is created if the item has none yet.
+                var attachedFileExtender = TMvUtil.GetOrCreateAttachedFilesExtender(navigationView.ActiveItem);
                 attachedFileExtender.AddUrl(urlStr, urlOnlyStr);
             }
         }

@@ -22,7 +22,7 @@ namespace WeltaTix.Commands
             // An empty queued post means none was given, so the current audit post is used
             // instead.
             string post = _post.Equals("") ? AuditStepViewCommand.GetCurrentAuditPost() : _post;
-            TWorkpaperItemMd.ExecuteWorkPaper((TBaseAppStorageUnit)App.auditApp.ActiveStorageUnit, post);
+            TWorkpaperItemMd.ExecuteWorkPaper(App.auditApp.ActiveStorageUnit, post);
             // Cleared after each run so that a later plain execution falls back to the current
             // audit post. Skipped if the call above throws, leaving the queued post in place.
             _post = "";

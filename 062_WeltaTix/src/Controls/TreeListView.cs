@@ -60,7 +60,7 @@ public class TreeListView : TreeView {
         /// </summary>
         public object SelectedItem_
         {
-            get { return (object)GetValue(SelectedItem_Property); }
+            get { return GetValue(SelectedItem_Property); }
             set { SetValue(SelectedItem_Property, value); }
         }
 

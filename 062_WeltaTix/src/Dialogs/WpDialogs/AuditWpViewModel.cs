@@ -35,7 +35,7 @@ namespace WeltaTix.Dialogs.WpDialogs
         public void Print()
         {
             (viewManager.View as WpTextControlView.WpUserControl).SaveFile();
-            App.auditApp.Reports.Print((BaseAppStorageUnit.TBaseAppStorageUnit)App.auditApp.ActiveStorageUnit,
+            App.auditApp.Reports.Print(App.auditApp.ActiveStorageUnit,
                 viewManager.Model as WordProcessorModelUnit.TWordProcessorModel, CyveviaSystemTypes.TReportBehaviour.Print, 1);
         }
 

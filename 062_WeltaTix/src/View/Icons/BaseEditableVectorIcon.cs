@@ -45,7 +45,7 @@ namespace WeltaTix.View.Icons
 
         public static readonly DependencyProperty IsLockedProperty =
             DependencyProperty.Register("IsLocked", typeof(bool), typeof(BaseEditableVectorIcon),
-                                        new PropertyMetadata((bool)false, OnIsLockedChangedCallBack));
+                                        new PropertyMetadata(false, OnIsLockedChangedCallBack));
 
         /// <summary>
         /// Runs whenever IsLocked changes, whether set from code or through a binding.

@@ -796,7 +796,7 @@ namespace WeltaTix.Modules.Imports.Sie
             decimal diff = sumDebit - sumCredit;
             // The label joins the journal id and the entry id with no separator between them,
             // followed by the entry text.
-            if (diff != 0) sieFileErrors.Add(new JournalEntryNotBalancedError(jrnl.JournalId + journalEntry.JournalEntryId + " " + journalEntry.JournalEntryText, (decimal)sumDebit, (decimal)sumCredit, diff));
+            if (diff != 0) sieFileErrors.Add(new JournalEntryNotBalancedError(jrnl.JournalId + journalEntry.JournalEntryId + " " + journalEntry.JournalEntryText, sumDebit, sumCredit, diff));
           }        
         }
         if ((sieFileErrors != null) && (sieFileErrors.Count > 0))

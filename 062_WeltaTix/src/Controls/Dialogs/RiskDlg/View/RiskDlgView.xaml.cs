@@ -111,7 +111,7 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.View
                  !Keyboard.IsKeyDown(Key.LeftShift) &&
                  !Keyboard.IsKeyDown(Key.RightShift)))
             {
-               var row = DataGridRow.GetRowContainingElement((FrameworkElement)GetDataGridCell(DataGridSource.CurrentCell));
+               var row = DataGridRow.GetRowContainingElement(GetDataGridCell(DataGridSource.CurrentCell));
                // The last data row sits at Count - 2 because the final item is the grid's new-item
                // placeholder row.
                int lastrow = DataGridSource.Items.Count - 2;

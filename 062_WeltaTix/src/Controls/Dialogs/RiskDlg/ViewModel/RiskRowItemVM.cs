@@ -69,9 +69,9 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
         {
             ModelBase = new TMdBase { Model = model };
 
-            for (int i = 0; i < ((TMd)model).ModelCount(); i++)
+            for (int i = 0; i < model.ModelCount(); i++)
             {
-                var item = ((TMd)model).GetModel(i);
+                var item = model.GetModel(i);
                 if (item.Id == "inherentrisknot-str")
                     _notationMd = model.GetCell(i, row) as TStrMd;
                 else if (item.Id == "inherentspecialrisk-toggel")

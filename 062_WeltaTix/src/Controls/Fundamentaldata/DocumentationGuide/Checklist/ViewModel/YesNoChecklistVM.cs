@@ -20,13 +20,13 @@ namespace WeltaTix.Controls.Fundamentaldata.DocumentationGuide.Checklist.ViewMod
             // Throws if there is no "checklist" grid or no "question"/"answer" column; the answer
             // column is assumed to have at least as many rows as the question column.
             TGridMd grid = this.Model.GetModelWithAddress("checklist") as TGridMd;
-            TColMd question = ((TMd)grid).GetModelWithAddress("question") as TColMd;
-            TColMd answer = ((TMd)grid).GetModelWithAddress("answer") as TColMd;
+            TColMd question = grid.GetModelWithAddress("question") as TColMd;
+            TColMd answer = grid.GetModelWithAddress("answer") as TColMd;
 
             for (int row = 0; row < question.RowCount(); row++)
             {
-                string content = ((TMd)question).GetModel(row).ValueAsString();
-                TMd AnswerMd = ((TMd)answer).GetModel(row);
+                string content = question.GetModel(row).ValueAsString();
+                TMd AnswerMd = answer.GetModel(row);
                 // Model is null when the answer cell is not a TStrMd.
                 YesNoChecklistItem item = new YesNoChecklistItem
                 {
