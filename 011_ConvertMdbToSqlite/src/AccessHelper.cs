@@ -74,8 +74,7 @@ namespace ConvertMdbToSqlite
             // ordinal 2. Grouping by INDEX_NAME, at ordinal 5, yields one group per index, with
             // one row per column.
             var res = s.AsEnumerable().Where(x => (string)x.ItemArray[2] == tableName).ToList();
-            var g = res.GroupBy(x => (string)x.ItemArray[5]);
-            return g;
+            return res.GroupBy(x => (string)x.ItemArray[5]);
         }
         public DataTable GetTableMetadata(string tableName)
         {

@@ -148,8 +148,7 @@ namespace Cyvevia.Engines.Delf.Base
             this.oneFormName = string.Empty;
             this.actualFormInstance = BinMetaTop;
             this.document.LoadXml(xmlString);
-            bool ret = this.InternalReadToDOM(rootId, ref version);
-            return ret;
+            return this.InternalReadToDOM(rootId, ref version);
         }
 
 

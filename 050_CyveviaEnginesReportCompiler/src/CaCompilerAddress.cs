@@ -251,8 +251,7 @@ namespace Cyvevia.Engines.ReportCompiler
             }
             day = Int32.Parse(text);
 
-            var dt = new DateTime(year, month, day);
-            return dt;
+            return new DateTime(year, month, day);
         }
 
         /*

@@ -155,8 +155,7 @@ namespace Cyvevia.Engines.ReportCompiler
         private double getNumberFieldData_(CompilerEnvironmentList envlist, XmlElement fldAddressElement, out bool isEmptyValue)
         {
             String field = getAddressAsString(envlist, fldAddressElement);
-            var val = DataAPI.valueAsNumberDC(wpDataId, field, out isEmptyValue);
-            return val;
+            return DataAPI.valueAsNumberDC(wpDataId, field, out isEmptyValue);
         }
 
         /// <summary>

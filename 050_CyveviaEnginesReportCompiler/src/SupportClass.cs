@@ -81,24 +81,21 @@ public class SupportClass
 		double ascent = family.GetCellAscent(font.Style);
 		// Scales the design-unit ascent to the font size; for example, ascent 1854 with em height
 		// 2048 at 12 units gives about 10.86.
-		double ascentPixel = font.Size * ascent / family.GetEmHeight(font.Style);
-		return ascentPixel;
+		return font.Size * ascent / family.GetEmHeight(font.Style);
 	}
 	
 	public static double GetDescent(Font font) {
 		
 		System.Drawing.FontFamily family = font.FontFamily;
 		double descent = family.GetCellDescent(font.Style);
-		double descentPixel = font.Size * descent / family.GetEmHeight(font.Style);
-		return descentPixel;
+		return font.Size * descent / family.GetEmHeight(font.Style);
 	}
 	
 	public static double GetLineSpacing(Font font) {
 		
 		System.Drawing.FontFamily family = font.FontFamily;
 		double spacing = family.GetLineSpacing(font.Style);
-		double spacingPixel = font.Size * spacing / family.GetEmHeight(font.Style);
-		return spacingPixel;
+		return font.Size * spacing / family.GetEmHeight(font.Style);
 	}
 	
 	/*******************************/

@@ -1653,8 +1653,7 @@ namespace WpTextControlView
                            : GetRect(hoveredTextPart, 1, hoveredTextPart.Lines.Count);
             ParagraphCoversPagesAbove = false;
             ParagraphCoversPagesBelow = false;
-            Rect result = ToPixelsRect(paragraphRect, textPartKind);
-            return result;
+            return ToPixelsRect(paragraphRect, textPartKind);
         }
 
         private Rect GetNodeRect(IFormattedText hoveredTextPart, DocumentTextPartKind textPartKind, 

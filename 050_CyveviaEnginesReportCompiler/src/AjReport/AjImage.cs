@@ -41,8 +41,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         // The caller owns the response stream and must dispose it.
                         System.Net.WebRequest request = System.Net.WebRequest.Create(imageUrl);
                         System.Net.WebResponse response = request.GetResponse();
-                        System.IO.Stream input = response.GetResponseStream();
-                        return input;
+                        return response.GetResponseStream();
                     }
                 }
                 else

@@ -88,8 +88,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     {
                         System.Net.WebRequest request = System.Net.WebRequest.Create(imageUrl);
                         System.Net.WebResponse response = request.GetResponse();
-                        System.IO.Stream input = response.GetResponseStream();
-                        return input;
+                        return response.GetResponseStream();
                     }
                 }
                 else

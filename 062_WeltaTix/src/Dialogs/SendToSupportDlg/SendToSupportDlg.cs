@@ -15,8 +15,7 @@ namespace WeltaTix.Dialogs.SendToSupportDlg
 
 			// ShowDialog returns a nullable bool; the cast relies on it never being null for a
 			// dialog shown modally, which WPF guarantees once the window closes.
-			bool result = (bool)dlg.ShowDialog();
-			return result;
+			return (bool)dlg.ShowDialog();
 		}
     }
 }
