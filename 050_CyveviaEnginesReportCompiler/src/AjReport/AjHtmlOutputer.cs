@@ -614,7 +614,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
         {
             // Image type 3 is written as an embedded picture. Any other type is written as the
             // numeric value of its character representation, in the given font.
-            if (image.ImageType == 3)
+            if (image.ImageType == AjImageChar.IMAGE_IMAGE)
             {
                 write("<img ");
                 write("alt=\"\" ");
@@ -884,7 +884,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     AjFontTemplate.FontState underlined = p.Underlined;
                     // An underline IntValue of 4 counts as "no underline" here and in
                     // getTextStyle.
-                    if (underlined.Used && underlined.IntValue != 4)
+                    if (underlined.Used && underlined.IntValue != AjFontTemplate.UNDERLINED_NOT_USED)
                     {
                         s += "text-decoration: underline; ";
                     }
@@ -1287,7 +1287,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             else
             {
                 AjFontTemplate.FontState underlined = style.Underlined;
-                if (underlined.Used && underlined.IntValue != 4)
+                if (underlined.Used && underlined.IntValue != AjFontTemplate.UNDERLINED_NOT_USED)
                 {
                     writeLn("text-decoration: underline;");
                 }
@@ -1975,34 +1975,34 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                             write(" colspan=\"" + ConvertToString(cellData.coveredCells) + "\"");
                         }
                         write(" style=\"padding: 0px; ");
-                        if (cellFormat.VerticalJustify == 2)
+                        if (cellFormat.VerticalJustify == AjCellFormat.BOTTOM_JUSTIFY)
                         {
                             write("vertical-align: bottom; ");
                         }
-                        else if (cellFormat.VerticalJustify == 1)
+                        else if (cellFormat.VerticalJustify == AjCellFormat.CENTER_JUSTIFY)
                         {
                             write("vertical-align: middle; ");
                         }
-                        else if (cellFormat.VerticalJustify == 0)
+                        else if (cellFormat.VerticalJustify == AjCellFormat.TOP_JUSTIFY)
                         {
                             write("vertical-align: top; ");
                         }
-                        if (cellFormat.getLineOn(0))
+                        if (cellFormat.getLineOn(AjCellFormat.LEFT_LINE))
                         {
                             // Border lines are never thinner than 1 pt, so hairlines stay visible.
-                            write("border-left: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(0), 1.0)) + "pt solid black; ");
+                            write("border-left: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(AjCellFormat.LEFT_LINE), 1.0)) + "pt solid black; ");
                         }
-                        if (cellFormat.getLineOn(1))
+                        if (cellFormat.getLineOn(AjCellFormat.TOP_LINE))
                         {
-                            write("border-top: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(1), 1.0)) + "pt solid black; ");
+                            write("border-top: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(AjCellFormat.TOP_LINE), 1.0)) + "pt solid black; ");
                         }
-                        if (cellFormat.getLineOn(2))
+                        if (cellFormat.getLineOn(AjCellFormat.RIGHT_LINE))
                         {
-                            write("border-right: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(2), 1.0)) + "pt solid black; ");
+                            write("border-right: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(AjCellFormat.RIGHT_LINE), 1.0)) + "pt solid black; ");
                         }
-                        if (cellFormat.getLineOn(3))
+                        if (cellFormat.getLineOn(AjCellFormat.BOTTOM_LINE))
                         {
-                            write("border-bottom: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(3), 1.0)) + "pt solid black; ");
+                            write("border-bottom: " + ConvertToString(Math.Max(cellFormat.getLineWidthPt(AjCellFormat.BOTTOM_LINE), 1.0)) + "pt solid black; ");
                         }
                         double width = cellDefinition.WidthCm;
                         // A spanning cell's width is the sum of the widths of the columns it
@@ -2094,7 +2094,7 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             else if (!font.Underlined.IntValue.Equals(pt.Underlined.IntValue))
             {
                 style += "text-decoration: ";
-                if (font.Underlined.IntValue != 4)
+                if (font.Underlined.IntValue != AjFontTemplate.UNDERLINED_NOT_USED)
                 {
                     style += "underline; ";
                 }

@@ -271,11 +271,11 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 			    if(above)
 				{
 					// Line index 1 is read for the space above a row and 3 for the space below.
-					maxInDpi = Math.Max(maxInDpi, AjPaperSize.getDpiFromPt(cellFormat.getLineWidthPt(1)));
+					maxInDpi = Math.Max(maxInDpi, AjPaperSize.getDpiFromPt(cellFormat.getLineWidthPt(AjCellFormat.TOP_LINE)));
 				}
 				else
 				{
-					maxInDpi = Math.Max(maxInDpi, AjPaperSize.getDpiFromPt(cellFormat.getLineWidthPt(3)));
+					maxInDpi = Math.Max(maxInDpi, AjPaperSize.getDpiFromPt(cellFormat.getLineWidthPt(AjCellFormat.BOTTOM_LINE)));
 				}
 			}
 			return maxInDpi;

@@ -650,22 +650,22 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
 					cellFormat.VerticalJustify = tct.verticalJustify;
 					// Side indexes are 0 left, 1 top, 2 right, 3 bottom. A value of -1.0 means the
 					// side had no border or padding, and that side is switched off.
-					cellFormat.setLineOn(0, tct.leftBorderPt != -1.0);
-					cellFormat.setLineWidthPt(0, tct.leftBorderPt);
-					cellFormat.setPadOn(0, tct.leftPadPt != -1.0);
-					cellFormat.setPadPt(0, tct.leftPadPt);
-					cellFormat.setLineOn(1, tct.topBorderPt != -1.0);
-					cellFormat.setLineWidthPt(1, tct.topBorderPt);
-					cellFormat.setPadOn(1, tct.topPadPt != -1.0);
-					cellFormat.setPadPt(1, tct.topPadPt);
-					cellFormat.setLineOn(2, tct.rightBorderPt != -1.0);
-					cellFormat.setLineWidthPt(2, tct.rightBorderPt);
-					cellFormat.setPadOn(2, tct.rightPadPt != -1.0);
-					cellFormat.setPadPt(2, tct.rightPadPt);
-					cellFormat.setLineOn(3, tct.bottomBorderPt != -1.0);
-					cellFormat.setLineWidthPt(3, tct.bottomBorderPt);
-					cellFormat.setPadOn(3, tct.bottomPadPt != -1.0);
-					cellFormat.setPadPt(3, tct.bottomPadPt);
+					cellFormat.setLineOn(AjCellFormat.LEFT_LINE, tct.leftBorderPt != -1.0);
+					cellFormat.setLineWidthPt(AjCellFormat.LEFT_LINE, tct.leftBorderPt);
+					cellFormat.setPadOn(AjCellFormat.LEFT_LINE, tct.leftPadPt != -1.0);
+					cellFormat.setPadPt(AjCellFormat.LEFT_LINE, tct.leftPadPt);
+					cellFormat.setLineOn(AjCellFormat.TOP_LINE, tct.topBorderPt != -1.0);
+					cellFormat.setLineWidthPt(AjCellFormat.TOP_LINE, tct.topBorderPt);
+					cellFormat.setPadOn(AjCellFormat.TOP_LINE, tct.topPadPt != -1.0);
+					cellFormat.setPadPt(AjCellFormat.TOP_LINE, tct.topPadPt);
+					cellFormat.setLineOn(AjCellFormat.RIGHT_LINE, tct.rightBorderPt != -1.0);
+					cellFormat.setLineWidthPt(AjCellFormat.RIGHT_LINE, tct.rightBorderPt);
+					cellFormat.setPadOn(AjCellFormat.RIGHT_LINE, tct.rightPadPt != -1.0);
+					cellFormat.setPadPt(AjCellFormat.RIGHT_LINE, tct.rightPadPt);
+					cellFormat.setLineOn(AjCellFormat.BOTTOM_LINE, tct.bottomBorderPt != -1.0);
+					cellFormat.setLineWidthPt(AjCellFormat.BOTTOM_LINE, tct.bottomBorderPt);
+					cellFormat.setPadOn(AjCellFormat.BOTTOM_LINE, tct.bottomPadPt != -1.0);
+					cellFormat.setPadPt(AjCellFormat.BOTTOM_LINE, tct.bottomPadPt);
 					
 					cellData.CellFormat = cellFormat;
 					
@@ -1351,15 +1351,15 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         verticalJustify = current.GetAttribute("style:vertical-align");
                         if (verticalJustify.Equals("middle"))
                         {
-                            tct.verticalJustify = 1;
+                            tct.verticalJustify = TableCellTemplate.CENTER_JUSTIFY;
                         }
                         else if (verticalJustify.Equals("bottom"))
                         {
-                            tct.verticalJustify = 2;
+                            tct.verticalJustify = TableCellTemplate.BOTTOM_JUSTIFY;
                         }
                         else
                         {
-                            tct.verticalJustify = 0;
+                            tct.verticalJustify = TableCellTemplate.TOP_JUSTIFY;
                         }
 					}
 				}
