@@ -276,7 +276,7 @@ namespace Cyvevia.Engines.Delf.Base
             bool doNextNode = true;
             XmlNode lastNodeOfType = null;
 
-            var arg = new BArg(this.engine, 311);
+            var arg = new BArg(this.engine, Section.CmdListChildren);
             arg.root = binPath.Root;
             arg.attr = binPath.Attr;
             arg.form = binPath.Form;
@@ -325,19 +325,19 @@ namespace Cyvevia.Engines.Delf.Base
                         this.fcrackedBinPath.CrackBinPath(path, tag);
                         switch (tag)
                         {
-                            case 0: // Form
+                            case Form.TagForm:
                                 XmlNode formElement = this.document.CreateNode(XmlNodeType.Element, FormElement, this.xmlNamespaceUri);
                                 formElement.InnerText = this.fcrackedBinPath.FormName;
                                 parentElement.AppendChild(formElement);
                                 lastNodeOfType = formElement;
                                 break;
-                            case 1: // Instance
+                            case Form.TagInstance:
                                 XmlNode instanceElement = this.document.CreateNode(XmlNodeType.Element, InstanceElement, this.xmlNamespaceUri);
                                 instanceElement.InnerText = this.fcrackedBinPath.Instance;
                                 parentElement.AppendChild(instanceElement);
                                 lastNodeOfType = instanceElement;
                                 break;
-                            case 2: // Page
+                            case Group.TagPage:
                                 XmlNode pageElement = this.document.CreateNode(XmlNodeType.Element, PageElement, this.xmlNamespaceUri);
                                 pageElement.InnerText = this.fcrackedBinPath.Page;
                                 // Page children are built first, and the page element is attached
@@ -348,7 +348,7 @@ namespace Cyvevia.Engines.Delf.Base
                                     parentElement.AppendChild(pageElement);
                                 }
                                 break;
-                            case 4: // Endless
+                            case Group.TagEndless:
                                 int rowCount = this.GetEndlessRowCount(this.fcrackedBinPath);
                                 if (rowCount > 0)
                                 {
@@ -363,14 +363,14 @@ namespace Cyvevia.Engines.Delf.Base
                                     }
                                 }
                                 break;
-                            case 6: // Attribute
+                            case Attr.TagAttr:
                                 doNextNode = false;
                                 this.WriteAttributeElement(parentElement, this.fcrackedBinPath);
                                 break;
                         }
 
                         // walk those with children nodes left
-                        if (tag != 6 && tag != 2 && tag != 4) // not attributes, endless or pages
+                        if (tag != Attr.TagAttr && tag != Group.TagPage && tag != Group.TagEndless) // not attributes, endless or pages
                         {
                             // Must walk to the end
                             if (lastNodeOfType != null)
@@ -390,7 +390,7 @@ namespace Cyvevia.Engines.Delf.Base
 
         private bool WriteAttributeElement(XmlNode parentElement, CrackedBinPath crackedBinPath)
         {
-            BArg getLocked = new BArg(this.engine, 301, crackedBinPath.BinPath.meta());
+            BArg getLocked = new BArg(this.engine, Section.CmdGetData, crackedBinPath.BinPath.meta());
             ((Attr)((Form)this.engine.subNode[crackedBinPath.BinPath.Form]).node[crackedBinPath.BinPath.attr]).cmDCBGetData2(getLocked);
 
             // Unlocked values are skipped unless the caller asked for them.
@@ -419,7 +419,7 @@ namespace Cyvevia.Engines.Delf.Base
             }
             else
             {
-                BArg getType = new BArg(this.engine, 312, crackedBinPath.BinPath.meta());
+                BArg getType = new BArg(this.engine, Section.CmdGetType, crackedBinPath.BinPath.meta());
                 SectionEnv lookup = this.engine.findSection(getType.getMeta());
                 BArg attrType = null;
                 if (lookup != null && lookup.section != null)
@@ -505,7 +505,7 @@ namespace Cyvevia.Engines.Delf.Base
             // attribute does not exist, the IndexOutOfRangeException yields a count of 0.
             string strPath = crackedBinPath.StringPath + " " + EndlessRowCount;
             Path path = new Path(engine, strPath);
-            BArg getRowCount = new BArg(this.engine, 301, path.meta());
+            BArg getRowCount = new BArg(this.engine, Section.CmdGetData, path.meta());
             int ret;
             try
             {
@@ -756,7 +756,7 @@ namespace Cyvevia.Engines.Delf.Base
             // archived undefined value reads back as nothing.
             if (value == ValueNothing || value == ValueUndefined)
             {
-                setData = new BArg(this.engine, 317, binPath.meta());
+                setData = new BArg(this.engine, Section.CmdSetData, binPath.meta());
                 setData.appendParam(new BParam(this.engine, global::Cyvevia.Engines.Delf.Base.ValueNothing.valueNothing, Type.typeAny));
                 setData.params_Renamed[0].locked = locked;
             }
@@ -1197,7 +1197,7 @@ namespace Cyvevia.Engines.Delf.Base
                                 }
                                 else
                                 {
-                                    if (metaTag == 2)
+                                    if (metaTag == Group.TagPage)
                                     {
                                         this.Page = mtpPath.Trim();
                                         // The page is the last token, so it is stripped here
@@ -1213,7 +1213,7 @@ namespace Cyvevia.Engines.Delf.Base
                             }
                             else
                             {
-                                if (metaTag == 2)
+                                if (metaTag == Group.TagPage)
                                 {
                                     this.Page = mtpPath.Trim();
                                     if (this.Page[0] == 's' && this.Page.Length > 2)
@@ -1225,7 +1225,7 @@ namespace Cyvevia.Engines.Delf.Base
                         }
                         else
                         {
-                            if (metaTag == 1)
+                            if (metaTag == Form.TagInstance)
                             {
                                 this.Instance = mtpPath.Trim();
                             }
@@ -1233,7 +1233,7 @@ namespace Cyvevia.Engines.Delf.Base
                     }
                     else
                     {
-                        if (metaTag == 0)
+                        if (metaTag == Form.TagForm)
                         {
                             this.FormName = mtpPath.Trim();
                             // The same prefix removal applies when the form is the last token of
