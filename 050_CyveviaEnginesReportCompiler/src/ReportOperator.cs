@@ -156,24 +156,24 @@ namespace Cyvevia.Engines.ReportCompiler
 	
 		internal virtual ReportValue evalLess (ReportExpression e1, ReportExpression e2)
 		{
-			ReportValue rvle = e1.evaluate();
+			ReportValue rv1 = e1.evaluate();
 			ReportValue rv2 = e2.evaluate();
-			if (rvle.ObjectType == rv2.ObjectType || rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+			if (rv1.ObjectType == rv2.ObjectType || rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 			{
-				if (rvle.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
+				if (rv1.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
 				{
-					return new ReportValue(Evaluator, (rvle.Double < rv2.Double), StartPos);
+					return new ReportValue(Evaluator, (rv1.Double < rv2.Double), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
+				else if (rv1.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
 				{
 					// Ordinal compare orders by character code, so "Z" sorts before "a".
-					return new ReportValue(Evaluator, (string.CompareOrdinal(rvle.String, rv2.String) < 0), StartPos);
+					return new ReportValue(Evaluator, (string.CompareOrdinal(rv1.String, rv2.String) < 0), StartPos);
 				}
-                else if (rvle.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
+                else if (rv1.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
                 {
-                    return new ReportValue(Evaluator, ( rvle.Date.Ticks  < rv2.Date.Ticks ), StartPos);
+                    return new ReportValue(Evaluator, ( rv1.Date.Ticks  < rv2.Date.Ticks ), StartPos);
                 }
-				else if (rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+				else if (rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 				{
 					// An undefined operand makes every ordering comparison hold, so a condition on
 					// an empty field passes.
@@ -192,23 +192,23 @@ namespace Cyvevia.Engines.ReportCompiler
 	
 		internal virtual ReportValue evalLessOrEqual (ReportExpression e1, ReportExpression e2)
 		{
-			ReportValue rvle = e1.evaluate();
+			ReportValue rv1 = e1.evaluate();
 			ReportValue rv2 = e2.evaluate();
-			if (rvle.ObjectType == rv2.ObjectType || rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+			if (rv1.ObjectType == rv2.ObjectType || rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 			{
-				if (rvle.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
+				if (rv1.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
 				{
-					return new ReportValue(Evaluator, (rvle.Double <= rv2.Double), StartPos);
+					return new ReportValue(Evaluator, (rv1.Double <= rv2.Double), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
+				else if (rv1.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
 				{
-					return new ReportValue(Evaluator, (string.CompareOrdinal(rvle.String, rv2.String) <= 0), StartPos);
+					return new ReportValue(Evaluator, (string.CompareOrdinal(rv1.String, rv2.String) <= 0), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
+				else if (rv1.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
 				{
-					return new ReportValue(Evaluator, (rvle.Date.Ticks <= rv2.Date.Ticks ), StartPos);
+					return new ReportValue(Evaluator, (rv1.Date.Ticks <= rv2.Date.Ticks ), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+				else if (rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 				{
 					return new ReportValue(Evaluator, true, StartPos);
 				}
@@ -225,23 +225,23 @@ namespace Cyvevia.Engines.ReportCompiler
 	
 		internal virtual ReportValue evalGreater (ReportExpression e1, ReportExpression e2)
 		{
-			ReportValue rvle = e1.evaluate();
+			ReportValue rv1 = e1.evaluate();
 			ReportValue rv2 = e2.evaluate();
-			if (rvle.ObjectType == rv2.ObjectType || rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+			if (rv1.ObjectType == rv2.ObjectType || rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 			{
-				if (rvle.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
+				if (rv1.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
 				{
-					return new ReportValue(Evaluator, (rvle.Double > rv2.Double), StartPos);
+					return new ReportValue(Evaluator, (rv1.Double > rv2.Double), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
+				else if (rv1.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
 				{
-					return new ReportValue(Evaluator, (string.CompareOrdinal(rvle.String, rv2.String) > 0), StartPos);
+					return new ReportValue(Evaluator, (string.CompareOrdinal(rv1.String, rv2.String) > 0), StartPos);
 				}
-                else if (rvle.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
+                else if (rv1.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
                 {
-                    return new ReportValue(Evaluator, ( rvle.Date.Ticks  > rv2.Date.Ticks ), StartPos);
+                    return new ReportValue(Evaluator, ( rv1.Date.Ticks  > rv2.Date.Ticks ), StartPos);
                 }
-				else if (rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+				else if (rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 				{
 					return new ReportValue(Evaluator, true, StartPos);
 				}
@@ -258,22 +258,22 @@ namespace Cyvevia.Engines.ReportCompiler
 	
 		internal virtual ReportValue evalGreaterOrEqual (ReportExpression e1, ReportExpression e2)
 		{
-			ReportValue rvle = e1.evaluate();
+			ReportValue rv1 = e1.evaluate();
 			ReportValue rv2 = e2.evaluate();
-			if (rvle.ObjectType == rv2.ObjectType || rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) {
-				if (rvle.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
+			if (rv1.ObjectType == rv2.ObjectType || rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) {
+				if (rv1.ObjectType == ReportValue.NUMBER || rv2.ObjectType == ReportValue.NUMBER)
 				{
-					return new ReportValue(Evaluator, (rvle.Double >= rv2.Double), StartPos);
+					return new ReportValue(Evaluator, (rv1.Double >= rv2.Double), StartPos);
 				}
-				else if (rvle.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
+				else if (rv1.ObjectType == ReportValue.STRING || rv2.ObjectType == ReportValue.STRING)
 				{
-					return new ReportValue(Evaluator, (string.CompareOrdinal(rvle.String, rv2.String) >= 0), StartPos);
+					return new ReportValue(Evaluator, (string.CompareOrdinal(rv1.String, rv2.String) >= 0), StartPos);
 				}
-                else if (rvle.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
+                else if (rv1.ObjectType == ReportValue.DATE || rv2.ObjectType == ReportValue.DATE)
                 {
-                    return new ReportValue(Evaluator, (rvle.Date.Ticks >= rv2.Date.Ticks), StartPos);
+                    return new ReportValue(Evaluator, (rv1.Date.Ticks >= rv2.Date.Ticks), StartPos);
                 }
-				else if (rvle.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
+				else if (rv1.ObjectType == ReportValue.UNDEFINED || rv2.ObjectType == ReportValue.UNDEFINED) 
 				{
 					return new ReportValue(Evaluator, true, StartPos);
 				}
