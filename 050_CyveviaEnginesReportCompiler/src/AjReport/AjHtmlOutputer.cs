@@ -835,10 +835,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                     s += "text-align: justify; ";
                 }
                 // Indents are converted to whole points. A value that rounds to 0 pt is left out.
-                int leftMind = AjPaperSize.getPtFromCm(p.IndentLeftCm);
-                if (leftMind != 0)
+                int leftIndentPt = AjPaperSize.getPtFromCm(p.IndentLeftCm);
+                if (leftIndentPt != 0)
                 {
-                    s += "margin-left: " + ConvertToString(leftMind) + "pt; ";
+                    s += "margin-left: " + ConvertToString(leftIndentPt) + "pt; ";
                 }
                 int special = AjPaperSize.getPtFromCm(p.IndentSpecialCm);
                 if (special != 0)
@@ -1242,10 +1242,10 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
             {
                 writeLn("justify;");
             }
-            int leftMind = AjPaperSize.getPtFromCm(style.IndentLeftCm);
-            if (leftMind != 0)
+            int leftIndentPt = AjPaperSize.getPtFromCm(style.IndentLeftCm);
+            if (leftIndentPt != 0)
             {
-                writeLn("margin-left: " + ConvertToString(leftMind) + "pt;");
+                writeLn("margin-left: " + ConvertToString(leftIndentPt) + "pt;");
             }
             int special = AjPaperSize.getPtFromCm(style.IndentSpecialCm);
             if (special != 0)
