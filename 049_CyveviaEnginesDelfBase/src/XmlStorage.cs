@@ -1265,7 +1265,7 @@ namespace Cyvevia.Engines.Delf.Base
             ///<summary>
             /// Describes if the archived and active version are the same(true) or not(false)
             /// </summary>
-            private bool ab;
+            private bool sameVersion;
 
             public int RootId
             {
@@ -1357,8 +1357,8 @@ namespace Cyvevia.Engines.Delf.Base
 
             public bool SameVersion
             {
-                get => this.ab;
-                set => this.ab = value;
+                get => this.sameVersion;
+                set => this.sameVersion = value;
             }
         }
 
