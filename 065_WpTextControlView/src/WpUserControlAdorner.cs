@@ -237,10 +237,10 @@ namespace WpTextControlView
         protected override Size ArrangeOverride(Size finalSize)
         {
 
-            var hambigan_rect = GetHamburgerRect();
+            var hamburgerRect = GetHamburgerRect();
 
             // Children of an adorner get no size or position unless they are arranged here.
-            editButton.Arrange(hambigan_rect);
+            editButton.Arrange(hamburgerRect);
 
             return finalSize;
         }
