@@ -164,7 +164,7 @@ namespace WpTextControlView
             {
                 for (int p = startLine + 1; p < startLine + lineCount; p++)
                 {
-                    int xx;
+                    int lineRight;
                     if (AdornedTextPart.Lines[p].TextBounds.Y < y1)
                         y1 = AdornedTextPart.Lines[p].TextBounds.Y;
                     if (AdornedTextPart.Lines[p].TextBounds.Y > y2)
@@ -174,9 +174,9 @@ namespace WpTextControlView
                     }
                     if (AdornedTextPart.Lines[p].TextBounds.X < x1)
                         x1 = AdornedTextPart.Lines[p].TextBounds.X;
-                    xx = AdornedTextPart.Lines[p].TextBounds.X + AdornedTextPart.Lines[p].TextBounds.Width;
-                    if (xx > x2)
-                        x2 = xx;
+                    lineRight = AdornedTextPart.Lines[p].TextBounds.X + AdornedTextPart.Lines[p].TextBounds.Width;
+                    if (lineRight > x2)
+                        x2 = lineRight;
                 }
                 // The height runs from the topmost line to the bottom of the lowest line. Example:
                 // lines at Y 1000 and 1300, each 300 high, give 1300 + 300 - 1000 = 600.
