@@ -94,8 +94,8 @@ namespace WpTextControlView
         {
             if (model != null)
             {
-                TMEPStorageUnit xxx = (model.ModelManager as TWordProcessorModelManager).StorageUnit;
-                return value is TMEPStorageUnit && (value as TMEPStorageUnit).Id == xxx.Id;
+                TMEPStorageUnit modelStorageUnit = (model.ModelManager as TWordProcessorModelManager).StorageUnit;
+                return value is TMEPStorageUnit && (value as TMEPStorageUnit).Id == modelStorageUnit.Id;
             }
             return false;
         }
