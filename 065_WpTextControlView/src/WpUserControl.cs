@@ -885,13 +885,13 @@ namespace WpTextControlView
             FieldInfo fieldinfo = tm.GetField("_InputLanguageChanged", BindingFlags.Instance | BindingFlags.NonPublic);
             InputLanguageEventHandler del = (InputLanguageEventHandler)(fieldinfo.GetValue(InputLanguageManager.Current));
             var mi = del.GetType().GetMethod("GetInvocationList"); 
-            var delfonx = mi.Invoke(del, new object[0]) as Delegate[];
+            var invocationList = mi.Invoke(del, new object[0]) as Delegate[];
             // The invocation list is a snapshot array, so removing handlers while walking it keeps
             // the indices valid. Every delegate whose target is this TextControl is removed.
-            for (int i = delfonx.Length -1; i >= 0; i--)
-                if (delfonx[i].Target == TextControl)
+            for (int i = invocationList.Length -1; i >= 0; i--)
+                if (invocationList[i].Target == TextControl)
                 {
-                    InputLanguageEventHandler ilh = (InputLanguageEventHandler)delfonx[i];
+                    InputLanguageEventHandler ilh = (InputLanguageEventHandler)invocationList[i];
                     InputLanguageManager.Current.InputLanguageChanged -= ilh;
                 }
 
