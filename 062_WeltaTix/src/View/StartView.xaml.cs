@@ -227,9 +227,9 @@ namespace WeltaTix.View
                     {
                         // Deleted Ids are stored as one string like "*3**17*". The asterisks
                         // around each Id stop Id 1 from matching inside "*17*".
-                        string did = obj.ToString();
+                        string deletedIds = obj.ToString();
                         foreach (StartPageCalendarEntry entry in calendarEntries)
-                            if (did.Contains("*" + entry.Id.ToString() + "*"))
+                            if (deletedIds.Contains("*" + entry.Id.ToString() + "*"))
                                 entry.Deleted = true;
                     }
                     obj = rk.GetValue(Properties.Resources.StartView_RegUserDefinedCount);
