@@ -82,7 +82,7 @@ namespace GraphDataCarrierBaseUnit
 		public Color LegendBorderColor { get; set; }
 
 		/// <summary>
-		/// The image last rendered for a report canvas and the scale it was rendered for (047).
+		/// The image last rendered for a report canvas and the scale it was rendered for (cached by GraphNetFrameUnit).
 		/// </summary>
 		public TImage Image { get; set; }
 		public TViewportDpiAndScale ViewPortScale { get; set; }
