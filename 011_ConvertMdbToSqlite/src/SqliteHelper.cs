@@ -68,7 +68,7 @@ namespace ConvertMdbToSqlite
             foreach (var table in source.GetTableNames())
             {
                 // Each table is loaded in batched transactions of at most 1000 rows.
-                InsertRowsInTable2(source, table);
+                InsertRowsInTableInBatches(source, table);
             }
         }
         private void InsertRowsInTable(AccessHelper source, string table)
@@ -87,7 +87,7 @@ namespace ConvertMdbToSqlite
             }
         }
 
-        private void InsertRowsInTable2(AccessHelper source, string table)
+        private void InsertRowsInTableInBatches(AccessHelper source, string table)
         {
             int currentIndex = 0;
             using (var tbl = source.GetTable(table))
