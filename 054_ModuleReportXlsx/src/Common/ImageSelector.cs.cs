@@ -23,9 +23,9 @@ namespace Module.ReportXlsx.Common
         /// </summary>
         public ImageSelector(Brush brush)
         {
-            Img1 = PackIconMaterialKind.File.ToBitmapSource(null) as ImageSource;
+            Img1 = PackIconMaterialKind.File.ToBitmapSource(null);
             var disline = XmlUtil.ResourceDictionaryFromUri<DrawingImage>("pack://application:,,,/ZALRIZA.App.Resource;component/Images/Svgs.xaml", nameof(ZyIconKind.Microsoft_Excel_Image));
-            Img2 = disline.ToBitmapSource(SolidColor.Green) as ImageSource;
+            Img2 = disline.ToBitmapSource(SolidColor.Green);
         }
         public override ImageSource Select(TreeListRowData rowData)
         {

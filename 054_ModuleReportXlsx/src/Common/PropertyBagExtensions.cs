@@ -89,7 +89,7 @@ namespace Module.ReportXlsx.Common
             var val = pb.Get(key.ToString());
             if (val != null && val.Value != null)
             {
-                return (T)(val.Value.GetValue<T>());
+                return val.Value.GetValue<T>();
             }
             return default(T);
         }
@@ -174,7 +174,7 @@ namespace Module.ReportXlsx.Common
                 mod = default(T);
             }
             value = pvf?.ValueParma(propertyName);
-            property = mod == null ? default(V) : (V)((mod as object).GetType().GetProperty(propertyName)?.GetValue(mod));
+            property = mod == null ? default(V) : (V)(mod.GetType().GetProperty(propertyName)?.GetValue(mod));
 
             return pvf != null && mod != null && value != null && property!=null;
         }

@@ -41,7 +41,7 @@ namespace Module.ReportXlsx.Common.Control
         public void Binding(object o)
         {
             this.Properties = GetFieldInfo(o.GetType()).OfType<ReportConfigurationAttribute>().ToObservable();
-            PropertyDefinitionsSource = Properties as IEnumerable;
+            PropertyDefinitionsSource = Properties;
             SelectedObject = o;
         }
 

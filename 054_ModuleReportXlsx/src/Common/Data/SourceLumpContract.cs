@@ -59,7 +59,7 @@ namespace Module.ReportXlsx.Common.Data
         {
             object m = null;
             var item = o as Model.Report.InvDetail;
-            var cols = (IDictionary<string, object>)item.AppendCols;
+            var cols = item.AppendCols;
             // Appended columns are looked up first, so an appended column named like a property
             // takes precedence over the property.
             if (cols?.ContainsKey(SplitEntity.Last()) ?? false) 

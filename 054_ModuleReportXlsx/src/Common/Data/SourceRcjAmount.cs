@@ -31,8 +31,8 @@ namespace Module.ReportXlsx.Common.Data
             // initialised.
             PrintCore.OnTemplateInit += (s, e) =>
             {
-                var rang= (e.PrintCore.TableDetail.DetailBody.PartGroups.First().Value as PagePart).RangeHeight;
-                (e.PrintCore.TableDetail.DetailBody as PagePart).RangeHeight = rang;
+                var rang= e.PrintCore.TableDetail.DetailBody.PartGroups.First().Value.RangeHeight;
+                e.PrintCore.TableDetail.DetailBody.RangeHeight = rang;
             };
 
         }

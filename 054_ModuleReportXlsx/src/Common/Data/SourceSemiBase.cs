@@ -25,14 +25,14 @@ namespace Module.ReportXlsx.Common.Data
         protected void Append_FUnit(SemiUnivalent item)
         {
             // This cast throws if AppendCols holds something other than a dictionary.
-            item.AppendCols = (IDictionary<string, object>)item.AppendCols ?? new Dictionary<string, object>();
+            item.AppendCols = item.AppendCols ?? new Dictionary<string, object>();
 
             // If this returns null, FUnit becomes null, but the SelectMany below then throws.
             var funits = dbCache.Items<ZALRIZA.AppBase.Model.SemFound>(m=>m.SEM_Semi_ID == item.ID);
 
-            (item.AppendCols as IDictionary<string, object>)["FUnit"] = funits?.FirstOrDefault()?.Unit;
+            item.AppendCols["FUnit"] = funits?.FirstOrDefault()?.Unit;
 
-            (item.AppendCols as IDictionary<string, object>)["ShiGongFangFa"] = string.Join("\r",funits.SelectMany(m => new [] { m.ShiGongFangFa }.Distinct().ToArray()));
+            item.AppendCols["ShiGongFangFa"] = string.Join("\r",funits.SelectMany(m => new [] { m.ShiGongFangFa }.Distinct().ToArray()));
         }
     }
 }

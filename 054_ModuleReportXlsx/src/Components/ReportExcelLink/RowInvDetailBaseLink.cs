@@ -135,7 +135,7 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
         /// This is the base detail link registered for the sheet set. It must already be built so
         /// that its cells can be referenced.
         /// </summary>
-        RowInvDetailBaseLink InvBaseLink => (RowInvDetailBaseLink)sheet.RLSheetDic.InvRowBaseLink;
+        RowInvDetailBaseLink InvBaseLink => sheet.RLSheetDic.InvRowBaseLink;
 
         /// <summary>
         /// Checked is not called here, so these report sheets are never validated or coloured.
@@ -221,9 +221,9 @@ namespace Module.ReportXlsx.Components.ReportExcelLink
                 // First throws if no Fee matches FetchFeeID. Fee合计 is also assumed to be present.
                 if (!string.IsNullOrEmpty(item.Modal.FetchFeeID))
                 {
-                    var fee = ((DbBase)sheet.dbProject).dbCache.Items<Fee>(m => m.DIC_Code == item.Modal.FetchFeeID).First();
+                    var fee = sheet.dbProject.dbCache.Items<Fee>(m => m.DIC_Code == item.Modal.FetchFeeID).First();
                     // 合计 is excluded so that the total never adds itself.
-                    var feeItems = ((DbBase)sheet.dbProject).dbCache.Items<FeeItem>(m => m.Fee_ID == fee.ID).Where(m => m.Name != "合计").Select(m => m.Name);
+                    var feeItems = sheet.dbProject.dbCache.Items<FeeItem>(m => m.Fee_ID == fee.ID).Where(m => m.Name != "合计").Select(m => m.Name);
                     // Only fee item names that also appear as fields on this row are summed. When
                     // none match, the formula becomes empty.
                     var datas = feeItems.Join(item.AllArgs, f => f, b => b.Key, (f, b) => new { f, b }).Where(m => m.b.Value != null).Select(m => m.b.Value);

@@ -317,7 +317,7 @@ namespace Module.ReportXlsx.Components.ReportTree
             // New top-level items are numbered after the existing children of the target node; for
             // example, a target with 3 children gives 3 as the starting order passed to Creates.
             var lastOdr = pnode.Children.Count();
-            var tree = TreeNodeFoactor.NewTree<IIdPid>(null, list, m => ((IODR)m).ODR);
+            var tree = TreeNodeFoactor.NewTree<IIdPid>(null, list, m => m.ODR);
             tree.Children.ForEach(top =>
             {
                 ///1 将节点构造成完整的树 并更改ID

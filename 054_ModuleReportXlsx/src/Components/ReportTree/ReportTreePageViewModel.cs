@@ -56,7 +56,7 @@ namespace Module.ReportXlsx.Components.ReportTree
                 EditMode = EditMode.InplaceInactive,
                 ShowBorder = false
             };
-            ((UIElement)FrameProjectTree.GridControl.View).MouseDown += (s, e) =>
+            FrameProjectTree.GridControl.View.MouseDown += (s, e) =>
             {
 
                 // Clicks with nothing focused are ignored, so the timer callbacks below always
@@ -102,7 +102,7 @@ namespace Module.ReportXlsx.Components.ReportTree
                 }
 
             };
-            ((UIElement)FrameFactorTree.GridControl.View).MouseDown += (s, e) =>
+            FrameFactorTree.GridControl.View.MouseDown += (s, e) =>
             {
                 // Same click handling as the project tree; only the double-click rule differs.
                 if (FrameFactorTree.FocusedValue == null) return;
