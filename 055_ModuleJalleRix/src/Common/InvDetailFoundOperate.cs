@@ -75,7 +75,7 @@ namespace Module.JalleRix.Common
                 vmInvDetail.FocusedRow.EndEdit();
             }
             // The last row in the buffer is the found just created, so focus moves to it.
-            VmFound.SetFocused(((IList<object>)((DataCore)VmFound.DataView).DataBuffer).Last() as RollbackItem);
+            VmFound.SetFocused(VmFound.DataView.DataBuffer.Last() as RollbackItem);
         }
 
 
@@ -113,7 +113,7 @@ namespace Module.JalleRix.Common
                 vmInvDetail.FocusedRow.SetValue(() => vmInvDetail.FocusedValue.ShiGongFangFa, rsult);
                 vmInvDetail.FocusedRow.EndEdit();
             }
-            VmFound.SetFocused(((IList<object>)((DataCore)VmFound.DataView).DataBuffer).Last() as RollbackItem);
+            VmFound.SetFocused(VmFound.DataView.DataBuffer.Last() as RollbackItem);
         }
         private static void InvFoundProperty(RollbackItem vmInvDetail, string unit, string fid)
         {

@@ -96,7 +96,7 @@ namespace Module.JalleRix.Common {
                 InvFoundProperty(vmSemi.FocusedRow, unit, fid);
                 foreach (var conversionData in conversion.ConversionDatas) {
                     // Every conversion result adds a separate record to the same focused item.
-                    SemFound foundation = (dynamic)_ConvertInvFound(vmSemi.dbProject, vmSemi.FocusedValue, conversionData.Ration);
+                    SemFound foundation = _ConvertInvFound(vmSemi.dbProject, vmSemi.FocusedValue, conversionData.Ration);
                     foundation.Childs = _ConvertInvFoundItem(vmSemi.dbProject, foundation, conversionData.Details);
                     VmFound.CRUD.Create(foundation);
                 }
@@ -115,7 +115,7 @@ namespace Module.JalleRix.Common {
             if (!_CanAdd(vmSemi.FocusedValue))
                 return;
 
-            var ret = (dynamic)e;
+            var ret = e;
             //初始化显示的单位
             string unit = vmSemi.FocusedValue.Unit ?? ret.Ration.Unit;
             //初始化显示的定额分类代码

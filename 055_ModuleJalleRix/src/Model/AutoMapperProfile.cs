@@ -65,7 +65,7 @@ namespace Module.JalleRix.Model
             .ForMember(dest => dest.ID, opt => opt.MapFrom(src => ZALRIZA.AppBase.GenerateCode.GuidMumber))
             .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.UDetailCode))
             .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(src => "*1"))
-            .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => _dBWandH.SemiIsMahicne(src.UDetailCode, (int)src.GljType)))
+            .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => _dBWandH.SemiIsMahicne(src.UDetailCode, src.GljType)))
             .ForMember(dest => dest.FAmount, opt => opt.MapFrom(src => src.Amount));
             /*********************************预算书*********************************/
             #region 预算书
@@ -119,7 +119,7 @@ namespace Module.JalleRix.Model
             this.CreateMap<ZALRIZA.AppBase.Model.FoundAdv.UFoundationTreeRationDetail, ZALRIZA.AppBase.Model.SemFoundItem>()
                 .ForMember(dest => dest.DetailCode, opt => opt.MapFrom(src => src.UDetailCode))
                 .ForMember(dest => dest.ChangeFormula, opt => opt.MapFrom(scr => "*1"))
-                .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.SemiIsMahicne(src.DetailCode, (int)src.GljType)))
+                .ForMember(dest => dest.GljType, opt => opt.MapFrom(src => ZALRIZA.AppBase.ProjectBase.Instance.DbProject.SemiIsMahicne(src.DetailCode, src.GljType)))
                 .ForMember(dest => dest.FAmount, opt => opt.MapFrom(src => src.Amount));
             #endregion
 

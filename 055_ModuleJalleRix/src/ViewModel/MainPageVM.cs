@@ -293,22 +293,22 @@ namespace Module.JalleRix.ViewModel
         /// </summary>
         private void Create_PageFactor(Aitem item, AViewModel aViewModel)
         {
-            IfNotCreate((item as Aitem).Name, () =>
+            IfNotCreate(item.Name, () =>
             {
 
-                ((Aitem)item).View = aViewModel.VmFactor.View;
-                ((Aitem)item).DocumentPanelCaption = ((Aitem)item).Name;
+                item.View = aViewModel.VmFactor.View;
+                item.DocumentPanelCaption = item.Name;
                 var document = new DocumentIdentPanel()
                 {
-                    Identity = ((Aitem)item).Name,
-                    Caption = ((Aitem)item).Name,
+                    Identity = item.Name,
+                    Caption = item.Name,
                     DataContext = aViewModel,
-                    Content = ((Aitem)item).View
+                    Content = item.View
                 };
                 return document;
             });
 
-            Load((Aitem)item, Bar);
+            Load(item, Bar);
         }
 
         private void Load(Aitem aitem, MainPageToolBar bar)

@@ -160,7 +160,7 @@ namespace Module.JalleRix.Common.EdiAdper
             //招标信息会覆盖到标段投标信息，防止出问题在这里重新检查数据字段信息并覆盖
             adperData.AppendTableItem(BiaoDiXx.ToENode().SupplementValue(PInfo));
             // Dblx takes the last value listed for it in the TouBiaoXx mapping.
-            var ttt = TouBiaoXx.ToENode().SetProperyValue("Dblx", ((Dictionary<string, ZALRIZA.EBidding.MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo);
+            var ttt = TouBiaoXx.ToENode().SetProperyValue("Dblx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo);
             adperData.AppendTableItem(ttt);
             // The sub-project and the unit project both report the whole project total as their
             // amount.
@@ -267,7 +267,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 {
                     pitem.Value["Xh"] = ++ind;
                     pitem.Value["Fyxlb"] = gtype;
-                    EXNodeFactor.MapNode(parent, "GcxmzjMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["GcxmzjMx"], pitem.Value);
+                    EXNodeFactor.MapNode(parent, "GcxmzjMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["GcxmzjMx"], pitem.Value);
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 top.Value["Fbcch"] = dic_qdbtxm[top.Value.Value.ItemCode].Attributes["Fbcch"].Value;
                 // The XML node is kept in Tag so that child items can attach to their parent's
                 // node. This relies on a parent being visited before its children.
-                top.Tag = EXNodeFactor.MapNode(parent, "QdBt", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["QdBt"], top.Value);
+                top.Tag = EXNodeFactor.MapNode(parent, "QdBt", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["QdBt"], top.Value);
                 top.TraverseForChild(node =>
                 {
                     node.Value["Zylb"] = dic_qdbtxm[node.Value.Value.ItemCode].Attributes["Zylb"].Value;
@@ -364,11 +364,11 @@ namespace Module.JalleRix.Common.EdiAdper
                     // (Qdmx) with their unit-price breakdown.
                     if (node.HasChildren)
                     {
-                        node.Tag = EXNodeFactor.MapNode(node.Parent.Tag as System.Xml.XmlNode, "QdBt", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["QdBt"], node.Value);
+                        node.Tag = EXNodeFactor.MapNode(node.Parent.Tag as System.Xml.XmlNode, "QdBt", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["QdBt"], node.Value);
                     }
                     else
                     {
-                        XmlNode p_qdxm = EXNodeFactor.MapNode(node.Parent.Tag as System.Xml.XmlNode, "Qdmx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["Qdmx"], node.Value);
+                        XmlNode p_qdxm = EXNodeFactor.MapNode(node.Parent.Tag as System.Xml.XmlNode, "Qdmx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["Qdmx"], node.Value);
                         CaView(node, p_qdxm);
                     }
                 });
@@ -401,7 +401,7 @@ namespace Module.JalleRix.Common.EdiAdper
             // the price composition below.
             foreach (var j in listcalfrm.Where(m => !m.Value.IsFeeFormula))
             {
-                EXNodeFactor.MapNode(qdxdercjhl, "QdxdercjhlMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["QdxdercjhlMx"], j);
+                EXNodeFactor.MapNode(qdxdercjhl, "QdxdercjhlMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["QdxdercjhlMx"], j);
             }
 
             foreach (var j in listcalfrm.Where(m => m.Value.IsFeeFormula))
@@ -411,7 +411,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 CalculateViewExpand.GenNewFormula(listcalfrm, j, default(CalculateViewExpand.NewFormulaField));
 
                 j["Lb"] = _ZhdjZcMx_LB(j);
-                EXNodeFactor.MapNode(zhdjZc, "ZhdjZcMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["ZhdjZcMx"], j);
+                EXNodeFactor.MapNode(zhdjZc, "ZhdjZcMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["ZhdjZcMx"], j);
             }
         }
         /// <summary>
@@ -488,7 +488,7 @@ namespace Module.JalleRix.Common.EdiAdper
 
             pgroup.Children.ForEach(top =>
             {
-                XmlNode p_bt = EXNodeFactor.MapNode(parent, "CsxmBt", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["CsxmBt"], top.Value);
+                XmlNode p_bt = EXNodeFactor.MapNode(parent, "CsxmBt", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["CsxmBt"], top.Value);
 
                 top.TraverseForChild(node =>
                 {
@@ -496,14 +496,14 @@ namespace Module.JalleRix.Common.EdiAdper
                     // parent, so the measures keep only one heading level.
                     if (node.HasChildren)
                     {
-                        EXNodeFactor.MapNode(p_bt, "CsxmBt", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["CsxmBt"], node.Value);
+                        EXNodeFactor.MapNode(p_bt, "CsxmBt", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["CsxmBt"], node.Value);
                     }
                     else
                     {
                         // Xmlb follows whether norms are attached, and only those items get a
                         // unit-price breakdown.
                         node.Value["Xmlb"] = node.Value.Value.HasFounds ? "1=套定额" : "0=基数*费率";
-                        node.Tag = EXNodeFactor.MapNode(p_bt, "CsxmMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["CsxmMx"], node.Value);
+                        node.Tag = EXNodeFactor.MapNode(p_bt, "CsxmMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["CsxmMx"], node.Value);
                         if (node.Value.Value.HasFounds)
                         {
                             CaView(node, node.Tag as System.Xml.XmlNode);
@@ -527,7 +527,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 node.Value["Xmlb"] = "0=其他";
                 // Cch is the node depth minus 2, so a node at Live 3 exports as level 1.
                 node.Value["Cch"] = node.Live - 2;
-                EXNodeFactor.MapNode(parent, "QtxmMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["QtxmMx"], node.Value);
+                EXNodeFactor.MapNode(parent, "QtxmMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["QtxmMx"], node.Value);
             });
         }
 
@@ -562,7 +562,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 pitem["Xh"] = ZALRIZA.AppBase.Common.IntToChinese.GetchineseString(i + 1);
                 // Types other than labour, material and machinery produce a null Lb.
                 pitem["Lb"] = convert(pitem);
-                XmlNode parent_group = EXNodeFactor.MapNode(parent, "LxgzBt", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["LxgzBt"], pitem);
+                XmlNode parent_group = EXNodeFactor.MapNode(parent, "LxgzBt", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["LxgzBt"], pitem);
 
                 // Items are matched to a group by resource type only. Two groups with the same
                 // type would therefore list the same items.
@@ -573,7 +573,7 @@ namespace Module.JalleRix.Common.EdiAdper
                     // IndexOf gives the item's position in this filtered list, so Xh runs 1, 2, 3
                     // within the group.
                     citem["Xh"] = item_childs.IndexOf(citem) + 1;
-                    EXNodeFactor.MapNode(parent_group, "LxgzMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["LxgzMx"], citem);
+                    EXNodeFactor.MapNode(parent_group, "LxgzMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["LxgzMx"], citem);
                 });
             }
         }
@@ -606,7 +606,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 pitem["Wxf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("修")).Sum(m => m.SubPrice);
                 pitem["Acf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("安")).Sum(m => m.SubPrice);
                 pitem["Qtf"] = pitem.Value.ProjMachineDetail.Where(m => m.Name.Contains("其他")).Sum(m => m.SubPrice);
-                EXNodeFactor.MapNode(parent, "ZTbgyjxMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["ZTbgyjxMx"], pitem);
+                EXNodeFactor.MapNode(parent, "ZTbgyjxMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["ZTbgyjxMx"], pitem);
             }
         }
         /// <summary>
@@ -636,7 +636,7 @@ namespace Module.JalleRix.Common.EdiAdper
             {
                 var pitem = list_data[i];
                 pitem["Lb"] = convert(pitem);
-                var ddd = EXNodeFactor.MapNode(parent, "GcflbMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["GcflbMx"], pitem);
+                var ddd = EXNodeFactor.MapNode(parent, "GcflbMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["GcflbMx"], pitem);
             }
         }
         /// <summary>
@@ -659,7 +659,7 @@ namespace Module.JalleRix.Common.EdiAdper
             foreach (RcjMaterialExpand pitem in plist)
             {
                 pitem["Xh"] = ++ind;
-                EXNodeFactor.MapNode(parent, "ZbgyclMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["ZbgyclMx"], pitem);
+                EXNodeFactor.MapNode(parent, "ZbgyclMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["ZbgyclMx"], pitem);
             }
         }
 
@@ -685,7 +685,7 @@ namespace Module.JalleRix.Common.EdiAdper
             foreach (RcjMaterialExpand pitem in plist)
             {
                 pitem["Xh"] = ++ind;
-                EXNodeFactor.MapNode(parent, "TbjcdjMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["TbjcdjMx"], pitem);
+                EXNodeFactor.MapNode(parent, "TbjcdjMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["TbjcdjMx"], pitem);
             }
         }
 
@@ -711,7 +711,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 pitem["Snsl"] = pitem.Value.ProjAssortDetail.Where(m => m.Name.Contains("水泥")).Sum(m => m.SubAmount);
                 pitem["Scsl"] = pitem.Value.ProjAssortDetail.Where(m => m.Name.Contains("砂")).Sum(m => m.SubAmount);
                 pitem["Qtsl"] = pitem.Value.ProjAssortDetail.Where(m => m.Name != "水" && !m.Name.Contains("水泥") && !m.Name.Contains("砂")).Sum(m => m.SubAmount);
-                EXNodeFactor.MapNode(parent, "TbhntclMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["TbhntclMx"], pitem);
+                EXNodeFactor.MapNode(parent, "TbhntclMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["TbhntclMx"], pitem);
             }
         }
         /// <summary>
@@ -724,7 +724,7 @@ namespace Module.JalleRix.Common.EdiAdper
             EXNodeFactor.RemoveChilds(parent);//首先清空
             foreach (var item in _dataResource)
             {
-                XmlNode cNode = EXNodeFactor.MapNode(parent, "RcjhzMx", ((Dictionary<string, MapTable>)ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config)["RcjhzMx"], item);
+                XmlNode cNode = EXNodeFactor.MapNode(parent, "RcjhzMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["RcjhzMx"], item);
                 // Unpriced materials list their mix components under PbZc. A matching ProjAssort
                 // must exist, or First throws.
                 if (item.Value.Code.GetRowMMMSA() == MMMSA.未计材料)//未计价材料

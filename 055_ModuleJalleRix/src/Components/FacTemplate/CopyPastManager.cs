@@ -74,7 +74,7 @@ namespace Module.JalleRix.Components.FacTemplate
 
             // Rebuilds the flat copied list into a tree ordered by ODR, so parent links can be
             // rewritten as IDs change.
-            var item = TreeNodeFoactor.NewTree<IIdPid>(null, copy_m, m => ((IODR)m).ODR);
+            var item = TreeNodeFoactor.NewTree<IIdPid>(null, copy_m, m => m.ODR);
             item.Children.ForEach(top =>
             {
                 top.Traverse(node =>
@@ -131,7 +131,7 @@ namespace Module.JalleRix.Components.FacTemplate
                 var c_treeItems = frame.dbCache.Items<FacFeeItem>().Where(m => m.Fee_ID == item.ID).Select(m => m.Clone()).ToList();
                 item.ID = GenerateCode.GuidMumber;
                 item.FAC_Template_ID = parent.ID;
-                var new_c_treeItems = TreeNodeFoactor.NewTree<IIdPid>(null, c_treeItems, m => ((IODR)m).ODR);
+                var new_c_treeItems = TreeNodeFoactor.NewTree<IIdPid>(null, c_treeItems, m => m.ODR);
                  new_c_treeItems.TraverseForChild(o => {
                     //取费明细
                     var item_Cfee = (FacFeeItem)o.Value;

@@ -107,7 +107,7 @@ namespace Module.JalleRix.Components.FacTemplate
 				// Before any template is picked, only the first two cached parameter rows are
 				// shown.
 				IEnumerable<FeeTemDeploy> buffer = Enumerable.Take(dbCache.Items<FeeTemDeploy>(), 2);
-				VmFeeTemDeploy.DataView.LoadBuffer((IEnumerable<object>)buffer);
+				VmFeeTemDeploy.DataView.LoadBuffer(buffer);
 			}
 			VmFACTemplate.GridControl.MouseDoubleClick += delegate
 			{
@@ -123,7 +123,7 @@ namespace Module.JalleRix.Components.FacTemplate
 						// The old buffer is cleared inside the deferred refresh so the tree
 						// redraws once, with the new template's rows.
 						VmFeeTemDeploy.DataView.DataBuffer.Clear();
-						VmFeeTemDeploy.DataView.LoadBuffer((IEnumerable<object>)list);
+						VmFeeTemDeploy.DataView.LoadBuffer(list);
 					}
 					SourceViewEx.SetItemFilter(VmFee.DataSource, (FacFee m) => m.FAC_Template_ID == (VmFACTemplate.FocusedValue?.ID));
 					// The base-type choices depend on the picked template, so they are rebuilt on
@@ -143,7 +143,7 @@ namespace Module.JalleRix.Components.FacTemplate
 				List<FeeTemArgs> buffer = dbCache.Items<FeeTemArgs>().Where((FeeTemArgs m) => m.Deploy_ID == (VmFeeTemDeploy.FocusedValue?.ID)).Select((FeeTemArgs item) => item)
 					.OrderBy((FeeTemArgs m) => m.ODR)
 					.ToList();
-				VmFeeTemArgs.DataView.LoadBuffer((IEnumerable<object>)buffer);
+				VmFeeTemArgs.DataView.LoadBuffer(buffer);
 			};
 			// The fee detail tree reloads on every focused-row change, whether it comes from a
 			// click or the keyboard.
@@ -157,7 +157,7 @@ namespace Module.JalleRix.Components.FacTemplate
 						.OrderBy((FacFeeItem m) => m.ODR)
 						.ToList();
 					VmFeeItem.DataView.DataBuffer.Clear();
-					VmFeeItem.DataView.LoadBuffer((IEnumerable<object>)buffer);
+					VmFeeItem.DataView.LoadBuffer(buffer);
 				}
 				// Nodes are expanded after the refresh is released; while it was deferred the
 				// nodes did not exist yet.

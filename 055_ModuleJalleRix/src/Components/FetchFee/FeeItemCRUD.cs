@@ -110,7 +110,7 @@ namespace Module.JalleRix.Components.FetchFee
         protected override RollbackItem _Create(object value = null)
         {
             var newItem = base._Create(value);
-            var feeItem = ((RollbackItem)newItem).Value as FeeItem;
+            var feeItem = newItem.Value as FeeItem;
             //新建时我将费用材料和费用项目建立了关系
             //这里连带更新新建费用材料的费用材料主表
             _FeeTemplateMidOpera.Add(feeItem);

@@ -33,7 +33,7 @@ namespace Module.JalleRix.Components.FlyoutConter
         public FlyoutItemSemi(IUnityContainer container) : base(container)
         {
             SemiUnivaFrame = new SemiUnivalentFrame(VmUnity.Instance.SemiUnivalentData)
-              .UseComponent(new ToolBarSemiUnivalent(container), new SemiUnivalentCRUD(), container) as FrameViewCore;
+              .UseComponent(new ToolBarSemiUnivalent(container), new SemiUnivalentCRUD(), container);
 
             // Built after SemiUnivaFrame because its FSemi property takes that frame; reordering
             // would hand it null.

@@ -38,7 +38,7 @@ namespace Module.JalleRix.Components.Inventory
         /// The frame's focused row is wrapped; this unwraps it and gives null when nothing is
         /// focused or the value is not an InvDetail.
         /// </summary>
-        private InvDetail FocusedRow => ((RollbackItem)Frame.FocusedRow)?.Value as InvDetail;
+        private InvDetail FocusedRow => Frame.FocusedRow?.Value as InvDetail;
         private InvDetailCRUD _Crud => Frame.CRUD as InvDetailCRUD;
         public override string Name { get => "清单"; set => base.Name = value; }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Module.JalleRix.Components.Inventory
             base.ComponentInit(args);
             // When the frame's focused row changes, FocusedRowNotNull and HasChild are raised so
             // that commands observing them re-query whether they can execute.
-            AlriVik.Frame.INotifyPropertyChangedEx.SubscribeListeners<ZALRIZA.AppBase.DataView.ItemNode>((System.ComponentModel.INotifyPropertyChanged)Frame, () => Frame.FocusedRow,
+            AlriVik.Frame.INotifyPropertyChangedEx.SubscribeListeners<ZALRIZA.AppBase.DataView.ItemNode>(Frame, () => Frame.FocusedRow,
             (e) =>
             {
                 RaisePropertyChanged("FocusedRowNotNull");

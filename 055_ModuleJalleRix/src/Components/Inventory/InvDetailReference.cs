@@ -98,7 +98,7 @@ namespace Module.JalleRix.Components.Inventory
             {
                 // The selected models are matched to buffered rows by ID. Selections with no row
                 // in the buffer are skipped.
-                var source = ReferenceSource.Join(select, f => f.b.ID, b => ((AModel)b).ID, (f, b) => f);
+                var source = ReferenceSource.Join(select, f => f.b.ID, b => b.ID, (f, b) => f);
                 foreach (var a in source)
                 {
                     a.b.Reference = null;

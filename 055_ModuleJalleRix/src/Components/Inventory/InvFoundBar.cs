@@ -263,7 +263,7 @@ namespace Module.JalleRix.Components.Inventory
         /// This is null when no row is focused. The direct cast assumes every focused row is an
         /// ObservableWrapper.
         /// </summary>
-        private InvDetail FocusedRow => ((RollbackItem)Frame.FocusedRow)?.Value as InvDetail;
+        private InvDetail FocusedRow => Frame.FocusedRow?.Value as InvDetail;
         private InvDetailCRUD _TreeNodeItemCRUD => Frame.CRUD as InvDetailCRUD;
         public FrameTreeInvDetail _InvDetailFrameTree { get; set; }
 

@@ -79,7 +79,7 @@ namespace Module.JalleRix.Components.Inventory
             {
                 if(e.Column.FieldName == "LimitPrice")
                 {
-                    var rowMMMSA = ZALRIZA.AppBase.Common.CommonUnit.GetRowMMMSA((FrameDetail as ZALRIZA.AppBase.DataView.FrameGridViewModel<ZALRIZA.AppBase.Model.WandH.InvFoundItem>).FocusedValue.DetailCode);
+                    var rowMMMSA = ZALRIZA.AppBase.Common.CommonUnit.GetRowMMMSA(FrameDetail.FocusedValue.DetailCode);
                     e.Cancel = rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.Material && rowMMMSA != ZALRIZA.AppBase.Common.MMMSA.Manual;
                 }
             };

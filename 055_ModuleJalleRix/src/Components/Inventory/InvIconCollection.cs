@@ -144,8 +144,8 @@ namespace Module.JalleRix.Components.Inventory
             // The evaluated result is scaled by 100 and compared with the configured percent
             // limits. No arrow is shown unless both the limit price and the price are positive, and
             // never when the rate is zero.
-            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate > (decimal)(dataBase.PConfig.LimitPriceUp); } return false; }, "↑", SolidColor.Red);
-            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate < (decimal)(dataBase.PConfig.LimitPriceDown); } return false; }, "↓", SolidColor.Green);
+            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate > dataBase.PConfig.LimitPriceUp; } return false; }, "↑", SolidColor.Red);
+            AddFormat(b => { if (Parent.LimitPrice > 0 && Parent.Price > 0) { decimal rate = formula.Eval(4) * 100; return rate != 0 && rate < dataBase.PConfig.LimitPriceDown; } return false; }, "↓", SolidColor.Green);
         }
 
 

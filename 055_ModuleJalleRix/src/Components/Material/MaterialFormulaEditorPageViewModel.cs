@@ -193,7 +193,7 @@ namespace Module.JalleRix.Components.Material
                 tree.Columns["Visible"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 tree.Columns["Name"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
                 tree.Columns["Formula"].AllowEditing = DevExpress.Utils.DefaultBoolean.False;
-                (tree.ViewTree as DevExpress.Xpf.Grid.TreeListView).ShowingEditor += (s, e) =>
+                tree.ViewTree.ShowingEditor += (s, e) =>
                 {
                     // Setting Cancel to true stops the editor from opening for that cell;
                     // showMasterEditor returns true for the Visible cell of the Price row and for

@@ -42,7 +42,7 @@ namespace Module.JalleRix.Components.Inventory.Import
         /// <summary>
         /// Cast on every access; null when the frame's CRUD component is not an InvDetailCRUD.
         /// </summary>
-        private InvDetailCRUD crud { get { return Frame._CRUD as InvDetailCRUD; } }
+        private InvDetailCRUD crud { get { return Frame._CRUD; } }
         public PopupMenuButton(FrameTreeInvDetail vm, InventoryImportViewModel excel)
         {
             PopuButtonMain = new DropDownButton() { Content = "导入到..." };
@@ -222,7 +222,7 @@ namespace Module.JalleRix.Components.Inventory.Import
                     Messagebox.MessageShow(string.Join(",", errindex.ToArray()) + "对应了多个导入列，请调整后！", System.Windows.MessageBoxImage.Hand);
                     return;
                 }
-                this.Frame.Container.Resolve<IWaitBoxProvider>().Show(Excel.VmFactor.View as DependencyObject);
+                this.Frame.Container.Resolve<IWaitBoxProvider>().Show(Excel.VmFactor.View);
 
                 // Nodes are created from the mapped records here and handed over to be persisted.
                 doImport.Invoke(detail.Select(m => Frame.DataView.CreateItem(m) as ItemNode).ToList());

@@ -277,7 +277,7 @@ namespace ZALRIZA.AppBase.DbCore
             if (pnode == default || copies.Count == 0) { return; }
             // Rebuilds the copied rows into a tree by PID and orders siblings by ODR, so the
             // hierarchy survives re-keying.
-            var node = ZALRIZA.AppBase.Model.TreeNodeFoactor.NewTree<IIdPid>(null, copies, m => ((IODR)m).ODR);
+            var node = ZALRIZA.AppBase.Model.TreeNodeFoactor.NewTree<IIdPid>(null, copies, m => m.ODR);
             node.Children.ForEach(top => top.Traverse(node1 =>
             {
                 // Only the top-level copies are attached to the target parent. Deeper nodes are
