@@ -94,22 +94,22 @@ namespace ZALRIZA.AppBase.Common
             switch (decimals)
             {
                 case 1:
-                    return Math.Round((Decimal)((int)(d * 10)) / 10.0m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 10) / 10.0m, decimals, MidpointRounding.AwayFromZero);
                 case 2:
-                    return Math.Round((Decimal)((int)(d * 100)) / 100.00m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 100) / 100.00m, decimals, MidpointRounding.AwayFromZero);
 
                 case 3:
-                    return Math.Round((Decimal)((int)(d * 1000)) / 1000.000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 1000) / 1000.000m, decimals, MidpointRounding.AwayFromZero);
                 case 4:
-                    return Math.Round((Decimal)((int)(d * 10000)) / 10000.0000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 10000) / 10000.0000m, decimals, MidpointRounding.AwayFromZero);
                 case 5:
-                    return Math.Round((Decimal)((int)(d * 100000)) / 100000.00000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 100000) / 100000.00000m, decimals, MidpointRounding.AwayFromZero);
                 case 6:
-                    return Math.Round((Decimal)((int)(d * 1000000)) / 1000000.000000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 1000000) / 1000000.000000m, decimals, MidpointRounding.AwayFromZero);
                 case 7:
-                    return Math.Round((Decimal)((int)(d * 10000000)) / 10000000.0000000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 10000000) / 10000000.0000000m, decimals, MidpointRounding.AwayFromZero);
                 case 8:
-                    return Math.Round((Decimal)((int)(d * 100000000)) / 100000000.00000000m, decimals, MidpointRounding.AwayFromZero);
+                    return Math.Round((int)(d * 100000000) / 100000000.00000000m, decimals, MidpointRounding.AwayFromZero);
 
 
                 default:

@@ -65,7 +65,7 @@ namespace ZALRIZA.AppBase.Config
 
             // Reads again right before the merge, so entries saved by another instance since this
             // one loaded are kept.
-            var qc = Read() as AppRecentDocumentConfigModel;
+            var qc = Read();
 
             // Because Union lists the new entry first, GroupBy keeps it for a repeated path, and
             // its current time moves that path to the top.
@@ -118,7 +118,7 @@ namespace ZALRIZA.AppBase.Config
         /// </summary>
         public static AppRecentDocumentConfigModel Read()
         {
-            var qxc = new AppRecentDocumentConfigModel { RecentDocuments = new List<RecentDocument>() } as AppRecentDocumentConfigModel;
+            var qxc = new AppRecentDocumentConfigModel { RecentDocuments = new List<RecentDocument>() };
             var el_appRoot = Registry.CurrentUser.CreateSubKey("Software");
             using (var el_remKey = el_appRoot.CreateSubKey(ZYAppRegeKey))
             {

@@ -25,13 +25,13 @@ namespace ZALRIZA.AppBase.DataView
         }
 
         public GridDataCore(string name, bool useCacheItems)
-            : this(name, (DbBase)ProjectBase.Instance.DbProject, useCacheItems)
+            : this(name, ProjectBase.Instance.DbProject, useCacheItems)
         {
 
         }
 
         public GridDataCore(string name)
-            : this(name, (DbBase)ProjectBase.Instance.DbProject, true)
+            : this(name, ProjectBase.Instance.DbProject, true)
         {
 
         }

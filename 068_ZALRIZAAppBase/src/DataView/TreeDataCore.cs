@@ -23,12 +23,12 @@ namespace ZALRIZA.AppBase.DataView
             DbBase = dbBase;
         }
 
-        public TreeDataCore(string name) : this(name, (DbBase)ProjectBase.Instance.DbProject, true, true)
+        public TreeDataCore(string name) : this(name, ProjectBase.Instance.DbProject, true, true)
         {
             DbBase = ProjectBase.Instance.DbProject;
         }
 
-        public TreeDataCore(string name, bool useCrudListening) : this(name, (DbBase)ProjectBase.Instance.DbProject, true, useCrudListening)
+        public TreeDataCore(string name, bool useCrudListening) : this(name, ProjectBase.Instance.DbProject, true, useCrudListening)
         {
             DbBase = ProjectBase.Instance.DbProject;
         }

@@ -121,7 +121,7 @@ namespace ZALRIZA.AppBase.DbCore
         }
         public  override void Update<T>(T value)
         {
-            var res = RollbackItemValue(value) as AModel;
+            var res = RollbackItemValue(value);
             dbCache.Update(res);
             // After updating the item, its relation to the parent's children is refreshed in the
             // cache.
@@ -133,7 +133,7 @@ namespace ZALRIZA.AppBase.DbCore
         }
         public  override void Delete<T>(T value)
         {
-            var res = RollbackItemValue(value) as AModel;
+            var res = RollbackItemValue(value);
             WriteDbCache.Delete(dbCache, res, true);
 
             Operation operation = Operation.Removed;

@@ -285,7 +285,7 @@ namespace ZALRIZA.AppBase.FrameCore
             if (ViewModel is IGridViewModel iGrid)
             {
                 DataService = iGrid.GetDataService() as IDataService;
-                DataService.ViewModel = ViewModel as IViewModel;
+                DataService.ViewModel = ViewModel;
             }
             ViewModel.StatusBar = Container.Resolve<ToolBarControl>("StatusBar");
             ViewModel.ToolBar = Toolbar;

@@ -23,7 +23,7 @@ namespace ZALRIZA.AppBase.FrameCore
            where T : IModel, IIdPid, new()
         {
             if (func())
-                (((TreeListView)vm.ViewTree).FocusedNode)?.ExpandAll();
+                vm.ViewTree.FocusedNode?.ExpandAll();
         }
 
         public static void InserChild<T>(this TreeViewModel<T> vm, T data, T parent)

@@ -45,8 +45,8 @@ namespace ZALRIZA.AppBase.Common.Core
             else
             {
                 // get the array of byte from the single char 
-                int i1 = (short)(ZW[0]);
-                int i2 = (short)(ZW[1]);
+                int i1 = ZW[0];
+                int i2 = ZW[1];
                 // Combines the two bytes big-endian into one number, which is then matched against
                 // the ranges below.
                 iCnChar = i1 * 256 + i2;

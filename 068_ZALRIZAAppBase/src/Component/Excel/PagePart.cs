@@ -67,7 +67,7 @@ namespace ZALRIZA.AppBase.Component.Excel
                 // "B", and dividend 1. The next pass gives modulo 0, "A", so the result is "AB".
                 modulo = (dividend - 1) % 26;
                 columnName = Convert.ToChar(65 + modulo).ToString() + columnName;
-                dividend = (int)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
 
             return columnName;

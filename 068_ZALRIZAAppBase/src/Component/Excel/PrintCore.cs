@@ -611,7 +611,7 @@ namespace ZALRIZA.AppBase.Component.Excel
                     destWriteRow.Height = eleheight;
                 }
                 else if (eleheight == 15d) {
-                    destWriteRow.Height = (double)PPFormatters.DetauflRowHeight;
+                    destWriteRow.Height = PPFormatters.DetauflRowHeight;
                 }
                 else {
                     destWriteRow.Height = eleheight;
