@@ -116,7 +116,7 @@ namespace AlriVik.Frame.ViewModel
 				}
 				this.SetProperty(ref _dataControl, value);
 
-				base.View = value as GridControlBase;
+				base.View = value;
 			}
 		}
 		public TableViewEx ViewTable { get => GridControl.View as TableViewEx; }
@@ -220,7 +220,7 @@ namespace AlriVik.Frame.ViewModel
 				// Each read builds a new edit panel bound to the focused row; the backing field
 				// written by the setter is never returned.
 				var editValue = Update(default(T));
-				var editPanel = CreateGridExtension.ToEditPanel((IDataService)DataService, editValue, null);
+				var editPanel = CreateGridExtension.ToEditPanel(DataService, editValue, null);
 				return editPanel;
 			}
 			set
@@ -287,7 +287,7 @@ namespace AlriVik.Frame.ViewModel
 			var editValue = Container.Resolve<EditValue<T>>();
 
 			// An explicit value takes precedence; null falls back to the currently focused row.
-			editValue.SetValue((object)t == null ? FocusedRow : t);//如果有指定编辑值则优先使用
+			editValue.SetValue(t == null ? FocusedRow : t);//如果有指定编辑值则优先使用
 
 			editValue.Cancel(dialog =>
 			{

@@ -107,9 +107,9 @@ namespace AlriVik.Common.Attribute
             {
                 // Default names are the lower-cased type name plus the view kind, e.g. type Order
                 // gives "order.grid.xaml".
-                ta.Grid = tPath_Uri( ta, absolutepath, ta.Grid ?? string.Format("{0}.grid.xaml", (object)type.Name).ToLower());
-                ta.Edit = tPath_Uri(ta, absolutepath, ta.Edit ?? string.Format("{0}.edit.xaml", (object)type.Name).ToLower());
-                ta.Excel = tPath_Uri(ta, absolutepath, ta.Excel ?? string.Format("{0}.excel.xaml", (object)type.Name).ToLower());
+                ta.Grid = tPath_Uri( ta, absolutepath, ta.Grid ?? string.Format("{0}.grid.xaml", type.Name).ToLower());
+                ta.Edit = tPath_Uri(ta, absolutepath, ta.Edit ?? string.Format("{0}.edit.xaml", type.Name).ToLower());
+                ta.Excel = tPath_Uri(ta, absolutepath, ta.Excel ?? string.Format("{0}.excel.xaml", type.Name).ToLower());
             }
             else
             {

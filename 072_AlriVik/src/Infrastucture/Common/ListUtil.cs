@@ -69,7 +69,7 @@ namespace AlriVik.Infrastucture.Common
         {
             // Dynamic dispatch infers T from the runtime type; an argument that is not an IList<T>
             // throws at run time.
-            return ListOfWhat2((dynamic)list);
+            return ListOfWhat2(list);
         }
 
         private static Type ListOfWhat2<T>(IList<T> list)
