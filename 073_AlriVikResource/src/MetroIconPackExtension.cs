@@ -95,12 +95,11 @@ namespace AlriVik.Resource
             var bytes = Convert.FromBase64String(base64ImageString);
             var ms = new MemoryStream(bytes);
             var bitmap = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(ms));
-            System.Windows.Media.Imaging.BitmapSource imageSouce = Imaging.CreateBitmapSourceFromHBitmap(
+            return Imaging.CreateBitmapSourceFromHBitmap(
                 bitmap.GetHbitmap(),
                 IntPtr.Zero,
                 Int32Rect.Empty,
                 BitmapSizeOptions.FromEmptyOptions());
-            return imageSouce;
         }
     }
 

@@ -235,8 +235,7 @@ namespace Module.ReportXlsx.Common
         {
             // Only the last segment names the property; a missing property returns null.
             var prop = o.GetType().GetProperty(SplitEntity.Last());
-            object value = prop?.GetValue(o) ?? null;
-            return value;
+            return prop?.GetValue(o) ?? null;
         }
 
         protected void _setMetaDrowDownSheetSource()

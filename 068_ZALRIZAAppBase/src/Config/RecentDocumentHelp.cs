@@ -85,8 +85,7 @@ namespace ZALRIZA.AppBase.Config
             {
                 // The caption comes from RecentDocument.ToString; Tag keeps the entry for the
                 // click handler.
-                var b = new BarButtonItem { Content = $"{m}", Tag = m };
-                return b;
+                return new BarButtonItem { Content = $"{m}", Tag = m };
             }).ToList();
             list.ForEach(m =>
             {

@@ -211,8 +211,7 @@ namespace ZALRIZA.AppBase.DbCore
             // Union removes duplicates using the view type's equality. Unless that type overrides
             // it, the removal is by reference, so rows sharing an ID from two tables both remain.
             // Only machinery and fee items carry a Price; the others are fixed at 0.
-            var all = manual.Union(material).Union(machine).Union(semi).Union(assot).Union(fqt);
-            return all;
+            return manual.Union(material).Union(machine).Union(semi).Union(assot).Union(fqt);
 
         }
 

@@ -220,8 +220,7 @@ namespace AlriVik.Frame.ViewModel
 				// Each read builds a new edit panel bound to the focused row; the backing field
 				// written by the setter is never returned.
 				var editValue = Update(default(T));
-				var editPanel = CreateGridExtension.ToEditPanel(DataService, editValue, null);
-				return editPanel;
+				return CreateGridExtension.ToEditPanel(DataService, editValue, null);
 			}
 			set
 			{

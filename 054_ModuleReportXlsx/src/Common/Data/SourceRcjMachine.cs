@@ -178,8 +178,7 @@ namespace Module.ReportXlsx.Common.Data
             var exprs = pb.PVFormats().Select(m => m.GetFilter);
             // Parts are joined with && and empty ones are dropped. The result is an empty string
             // only when no condition applies.
-            var expr = string.Join("&&", new string[] { TempSgfa }.Concat(exprs).Where(m => !string.IsNullOrEmpty(m)).ToArray());
-            return expr;
+            return string.Join("&&", new string[] { TempSgfa }.Concat(exprs).Where(m => !string.IsNullOrEmpty(m)).ToArray());
         }
         /// <summary>
         /// Reads all detail lines straight from the cache, unfiltered, with one entry per

@@ -63,8 +63,7 @@ namespace Module.ReportXlsx.Components.ReportThumbnail
             {
                 var t_stackPanel = new StackPanel();
 
-                var t_txblock = new TextBlock();
-                return t_txblock;
+                return new TextBlock();
             }
         }
 

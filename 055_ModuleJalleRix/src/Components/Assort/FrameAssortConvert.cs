@@ -227,8 +227,7 @@ namespace Module.JalleRix.Components.Assort
         {
             string text = File.ReadAllText(path);
             // Returns null for empty or null JSON text; malformed JSON throws.
-            var jsdata = JsonConvert.DeserializeObject<IEnumerable<T>>(text);
-            return jsdata;
+            return JsonConvert.DeserializeObject<IEnumerable<T>>(text);
         }
 
         public void ExportTemplate()

@@ -525,8 +525,7 @@ namespace Module.JalleRix.Components.Inventory
         {
             // Everything except ASCII letters and digits is removed. For example, "1.2-3" becomes
             // "123".
-            string eee = System.Text.RegularExpressions.Regex.Replace(str, @"[^a-zA-Z0-9]+", "", System.Text.RegularExpressions.RegexOptions.Compiled);
-            return eee;
+            return System.Text.RegularExpressions.Regex.Replace(str, @"[^a-zA-Z0-9]+", "", System.Text.RegularExpressions.RegexOptions.Compiled);
         }
         /// <summary>
         /// 计算特殊符号数量

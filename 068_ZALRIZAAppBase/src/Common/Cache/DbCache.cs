@@ -137,10 +137,9 @@ namespace ZALRIZA.AppBase.Common.Cache
         {
             if (!_objCache.ContainsItem(key,itemKey))
             {
-                var items= !string.IsNullOrEmpty(itemKey)
+                return !string.IsNullOrEmpty(itemKey)
                     ? _objCache.Items<object>(itemKey).ToList()
                     : Enumerable.Empty<object>().ToList();
-                return items;
             }
             return _objCache.Item<IList>(key,itemKey);
         }
@@ -185,8 +184,7 @@ namespace ZALRIZA.AppBase.Common.Cache
         /// </summary>
         public static object GetPrimaryKey<T>(T t)
         {
-            var val = t.GetType().GetProperty("ID").GetValue(t);
-            return val;
+            return t.GetType().GetProperty("ID").GetValue(t);
         
         }
         

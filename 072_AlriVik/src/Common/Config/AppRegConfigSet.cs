@@ -66,8 +66,7 @@ namespace AlriVik.Common.Config
                 // No stored value gives an empty model. Stored JSON without UserList yields a
                 // model whose UserList is null.
                 if (value == null) return result;
-                var appRege = JsonConvert.DeserializeObject<AppRegConfigModel>(value.ToString());
-                return appRege;
+                return JsonConvert.DeserializeObject<AppRegConfigModel>(value.ToString());
             }
         }
 

@@ -53,10 +53,9 @@ namespace AlriVik.Common.Extension
             {
                 // Flattens every pair into one dictionary. A key present in more than one input
                 // throws ArgumentException. An empty input gives an empty dictionary.
-                var result = dicts.SelectMany(dict => dict).ToDictionary(
+                return dicts.SelectMany(dict => dict).ToDictionary(
             pair => pair.Key,
             pair => pair.Value);
-                return result;
             }
             catch (Exception ex)
             {
@@ -74,10 +73,9 @@ namespace AlriVik.Common.Extension
             // Groups the outer keys across all inputs, then combines their inner dictionaries.
             // Example: {a:{x:1}} and {a:{y:2}} give {a:{x:1,y:2}}. The same inner key under one
             // outer key throws.
-            var result = dicts.SelectMany(dict => dict)
+            return dicts.SelectMany(dict => dict)
                 .ToLookup(pair => pair.Key, pair => pair.Value)
                 .ToDictionary(group => group.Key, group => group.Combin());
-            return result;
         }
     }
 }

@@ -51,8 +51,7 @@ namespace AlriVik.Infrastucture.Common
             using (var ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, meta);
-                var arr = ms.ToArray();
-                return arr;
+                return ms.ToArray();
             }
         }
 

@@ -197,8 +197,7 @@ namespace Module.JalleRix.Common.EdiAdper.Pages
                     }
                     else
                     {
-                        var items = Enus.Split(',').ToList();
-                        return items;
+                        return Enus.Split(',').ToList();
                     }
                 }
             }
