@@ -16,7 +16,7 @@ namespace ZALRIZA.AppBase.Common
         /// </summary>
         public static void Check(DbProject projectBase)
         {
-            projectBase.dbCache.Item<InvDetail>("1000000000000001");
+            projectBase.dbCache.Item<InvDetail>(DbProject.MasterID);
         }
 
     }

@@ -42,7 +42,7 @@ namespace Module.ReportXlsx.Components.ReportTree
             if (typeof(T) == typeof(ReportGroup))
             {
                 // This specific ReportGroup ID can never be deleted.
-                return _Frame.FocusedValue.ID != "1000000000000001";
+                return _Frame.FocusedValue.ID != ZALRIZA.AppBase.DbCore.DbProject.MasterID;
             }
             else if (typeof(T) == typeof(FReportTemplate))
             {

@@ -106,7 +106,7 @@ namespace Module.JalleRix.Components.Inventory
             var lis = (((panel.DocumentContainer as LayoutGroup).Items[0] as DocumentIdentPanel).Content as FrameworkElement).GetElementsForType<EditLayoutItem>();
             // For the row with this fixed ID only Name, Memo and InvType stay editable; every
             // other field is locked.
-            if (FocusedValue.ID == "1000000000000001")
+            if (FocusedValue.ID == DbProject.MasterID)
             {
                 lis.ForEach(m => { if (m.FieldName != "Name" && m.FieldName != "Memo" && m.FieldName != "InvType") m.IsEnabled = false; });
             }

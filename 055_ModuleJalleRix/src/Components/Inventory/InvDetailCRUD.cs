@@ -150,9 +150,9 @@ namespace Module.JalleRix.Components.Inventory
         public override int Removes(IList<RollbackItem> value, bool showConfirm = true)
         {
             var nodes = value.Cast<ItemNode>();
-            if (nodes.Any(n => n.ID == "1000000000000001"))
+            if (nodes.Any(n => n.ID == ZALRIZA.AppBase.DbCore.DbProject.MasterID))
             {
-                Messagebox.MessageShow(string.Format("{0} 无法被删除。", nodes.First(n => n.ID == "1000000000000001").ItemValue<InvDetail>().Name), System.Windows.MessageBoxImage.Hand);
+                Messagebox.MessageShow(string.Format("{0} 无法被删除。", nodes.First(n => n.ID == ZALRIZA.AppBase.DbCore.DbProject.MasterID).ItemValue<InvDetail>().Name), System.Windows.MessageBoxImage.Hand);
                 return -1;
             }
 

@@ -33,7 +33,7 @@ namespace Module.JalleRix.Components.Inventory
             this.dbCache = dbCache;
             // The list starts with the name of the row whose ID is 1000000000000001, followed by
             // every 分部分项 name; that row must exist in the cache.
-            InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>("1000000000000001").Name }.Concat(
+            InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>(ZALRIZA.AppBase.DbCore.DbProject.MasterID).Name }.Concat(
                  dbCache.Items<ZALRIZA.AppBase.Model.WandH.InvDetail>(m => m.InvType == ZALRIZA.AppBase.Model.WandH.InvDetail.INVType.分部分项).Select(m => m.Name));
         }
 
@@ -106,7 +106,7 @@ namespace Module.JalleRix.Components.Inventory
                 InvGroupEditValue = InvGroupSelectValue = null;
                 if (value== EnumImportType.Inv)
                 {
-                    InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>("1000000000000001").Name }.Concat(
+                    InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>(ZALRIZA.AppBase.DbCore.DbProject.MasterID).Name }.Concat(
                         dbCache.Items<ZALRIZA.AppBase.Model.WandH.InvDetail>(m => m.InvType == ZALRIZA.AppBase.Model.WandH.InvDetail.INVType.分部分项).Select(m => m.Name));
 
                     // Importing bills shows every field and allows typing a new group name.
@@ -117,7 +117,7 @@ namespace Module.JalleRix.Components.Inventory
                 {
                     // For the other mode the only choice is the row with ID 1000000000000001,
                     // which is preselected, and typing is turned off.
-                    InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>("1000000000000001").Name };
+                    InvGroupItems = new string[] { dbCache.Item<ZALRIZA.AppBase.Model.WandH.InvDetail>(ZALRIZA.AppBase.DbCore.DbProject.MasterID).Name };
                     ItemNumberVisible =InvJATypeVisible = InvGclxVisible=System.Windows.Visibility.Collapsed;
                     CanInputInvGroup = false;
                     // Set after CanInputInvGroup because that setter would otherwise replace this

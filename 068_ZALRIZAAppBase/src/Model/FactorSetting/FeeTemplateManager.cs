@@ -52,7 +52,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             {
                 // Looks up by fixed key first, then by name, so a cache missing that key still
                 // finds the no-fee, no-tax entry.
-                var fee = this.dbProject.dbCache.Item<Fee>("10220");
+                var fee = this.dbProject.dbCache.Item<Fee>(DbProject.不取费不取税);
                 if (fee == null)
                 {
                     fee = this.dbProject.dbCache.Items<Fee>().FirstOrDefault(m => m.Name == "不取费不取税");
