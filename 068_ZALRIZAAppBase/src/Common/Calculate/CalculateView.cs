@@ -179,7 +179,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                                     subFormula.ID = GenerateCode.GuidMumber;
                                     // FreeBase -1 is GljType.价差, which marks the line as a price
                                     // difference.
-                                    subFormula.FreeBase = -1;
+                                    subFormula.FreeBase = (long)GljType.价差;
                                     // Worked example: price 120 with a cap of 100 gives a
                                     // difference line priced at 20.
                                     subFormula.Price = price - limitPirce;

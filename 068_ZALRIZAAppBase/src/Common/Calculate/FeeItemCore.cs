@@ -85,7 +85,7 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 return false;
             }
         }
-        public bool IsJc => FItem.FreeBase != -1;
+        public bool IsJc => FItem.FreeBase != (long)GljType.价差;
         public bool IsOpreateFqt => IsFqt? FItem.Formula?.Contains("+")??false : false;
         /// <summary>
         /// Numbers that do not parse count as 0, so "a+2" yields 0 and 2, and a non-numeric single
