@@ -257,15 +257,15 @@ namespace Module.JalleRix.Common
         /// <summary>
         /// This is cached on first read like the other pages, but no uncached counterpart exists.
         /// </summary>
-        InvPageViewModel _Inventory111;
-        public InvPageViewModel InvManPageViewModel111111
+        InvPageViewModel _InvManPageViewModel;
+        public InvPageViewModel InvManPageViewModel
         {
             get
             {
                 // Each page is built the same way. Register the view model, register its view, and
                 // then Combin, which runs last after both registrations. The result is created
                 // inside the given container.
-                return _Inventory111 ?? (_Inventory111 = Container.Factor<PageViewModelFactory, InvPageViewModel>(a =>
+                return _InvManPageViewModel ?? (_InvManPageViewModel = Container.Factor<PageViewModelFactory, InvPageViewModel>(a =>
                 {
                     a.Register<InvPageViewModel>();
                     a.RegisterView<InvManPage>();

@@ -189,7 +189,7 @@ namespace Module.JalleRix.ViewModel
                   {
                           
                       case DataClass.Inventory:
-                          Create_PageFactor(aitem, _VmUnityInstance.InvManPageViewModel111111);
+                          Create_PageFactor(aitem, _VmUnityInstance.InvManPageViewModel);
                           break;
                       case DataClass.Manual:
                           Create_PageFactor(aitem, _VmUnityInstance.ManualManPageViewModel);

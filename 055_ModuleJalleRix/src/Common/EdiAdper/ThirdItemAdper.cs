@@ -34,7 +34,7 @@ namespace Module.JalleRix.Common.EdiAdper
         {
             get
             {
-                return VmUnity.Instance.InvManPageViewModel111111.InvDetailFrame;
+                return VmUnity.Instance.InvManPageViewModel.InvDetailFrame;
             }
         }
 

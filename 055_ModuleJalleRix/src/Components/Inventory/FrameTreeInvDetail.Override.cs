@@ -161,7 +161,7 @@ public class FrameTreeInvDetail : FrameTreeViewModel<InvDetail>
 
     public void find_Reference_child()
     {
-        var invManPage = Common.VmUnity.Instance.InvManPageViewModel111111.View as InvManPage;
+        var invManPage = Common.VmUnity.Instance.InvManPageViewModel.View as InvManPage;
         Untity.AddTabelGroupItem("VmFindReferencePage", invManPage.DockManager, invManPage.tabbedGroup1,
             VmFindReferencePage.Content, "「" + FocusedValue.Name + "」的引用");
         // The tab is added before its source is loaded. The tab title uses the focused row's name,

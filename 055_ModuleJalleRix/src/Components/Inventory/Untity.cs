@@ -18,7 +18,7 @@ namespace Module.JalleRix.Components.Inventory
         /// </summary>
         public static void find_Reference_child(string pageName, FrameworkElement view, string caption)
         {
-            var page = Common.VmUnity.Instance.InvManPageViewModel111111.View as InvManPage;
+            var page = Common.VmUnity.Instance.InvManPageViewModel.View as InvManPage;
             var newPageLayout = DevexpressHelp.GetLayoutPanelByName(pageName, page.DockManager.LayoutRoot, page.DockManager);
             if (newPageLayout == null)
             {
