@@ -225,7 +225,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                 nameDetail.Memo = targetWeightMaterial.Memo;
 
                 con.Where(m => m.Checked).ToList().ForEach(m => {
-                    bbb(details, m);
+                    SetDetailFormulas(details, m);
                 });
 
                 if (convert.Group == "水泥")
@@ -252,7 +252,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
 
                 con.Where(m => m.Checked).ToList().ForEach(m =>
                 {
-                    bbb(details, m);
+                    SetDetailFormulas(details, m);
                 });
                 if (convert.Group == "水泥")
                 {
@@ -265,26 +265,26 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
             dbProject.Calculates.Assort_Single(projAssort);
         }
 
-        public void bbb(IEnumerable<ProjAssortDetail> details, AssortConvert convert)
+        public void SetDetailFormulas(IEnumerable<ProjAssortDetail> details, AssortConvert convert)
         {
 
             //如果合并工料里有水，那么变更相应配合比明细的计算公式
             //如果没有就可以忽略该单位 结果就是 * 1
             ProjAssortDetail water = details.Where(m => m.Name == "水").FirstOrDefault();
             // A missing detail is skipped, so its formula stays as set by the backup step.
-            ccc(water, convert, convert.Water);
+            SetDetailFormula(water, convert, convert.Water);
 
             ProjAssortDetail ce = details.Where(m => m.Name.Contains("水泥")).FirstOrDefault();
-            ccc(ce, convert, convert.Cement);
+            SetDetailFormula(ce, convert, convert.Cement);
 
             ProjAssortDetail sa = details.Where(m => m.Name.Contains("砂")).FirstOrDefault();
-            ccc(sa, convert, convert.Sand);
+            SetDetailFormula(sa, convert, convert.Sand);
 
             ProjAssortDetail st = details.Where(m => m.Name.Contains("石")).FirstOrDefault();
-            ccc(st, convert, convert.Stone);
+            SetDetailFormula(st, convert, convert.Stone);
         }
 
-        public void ccc(ProjAssortDetail aDetail,AssortConvert convert,string Modulus) {
+        public void SetDetailFormula(ProjAssortDetail aDetail,AssortConvert convert,string Modulus) {
 
             if (aDetail == null)
             {
