@@ -45,7 +45,7 @@ namespace Module.ReportXlsx.Common.Control
             SelectedObject = o;
         }
 
-        public IEnumerable<DevExpress.Xpf.PropertyGrid.PropertyDefinitionBase> aaa1(Type t, List<PropertyDefinitionBase> cate_defs)
+        public IEnumerable<DevExpress.Xpf.PropertyGrid.PropertyDefinitionBase> CreatePropertyDefinitions(Type t, List<PropertyDefinitionBase> cate_defs)
         {
             Func<ReportConfigurationAttribute, PropertyDefinitionBase> toDef = (rc) =>
             {
