@@ -65,11 +65,11 @@ namespace ZALRIZA.AppBase.Config
 
             // Reads again right before the merge, so entries saved by another instance since this
             // one loaded are kept.
-            var qc = Read();
+            var stored = Read();
 
             // Because Union lists the new entry first, GroupBy keeps it for a repeated path, and
             // its current time moves that path to the top.
-            Config.RecentDocuments = Config.RecentDocuments.Union(qc.RecentDocuments).GroupBy(m => m.Path).Select(m => m.First()).OrderByDescending(m=>m.DT).ToList();
+            Config.RecentDocuments = Config.RecentDocuments.Union(stored.RecentDocuments).GroupBy(m => m.Path).Select(m => m.First()).OrderByDescending(m=>m.DT).ToList();
 
             Config.Remove( Config.RecentDocuments.Where(m => !File.Exists(m.Path)));
 
@@ -117,14 +117,14 @@ namespace ZALRIZA.AppBase.Config
         /// </summary>
         public static AppRecentDocumentConfigModel Read()
         {
-            var qxc = new AppRecentDocumentConfigModel { RecentDocuments = new List<RecentDocument>() };
+            var result = new AppRecentDocumentConfigModel { RecentDocuments = new List<RecentDocument>() };
             var el_appRoot = Registry.CurrentUser.CreateSubKey("Software");
             using (var el_remKey = el_appRoot.CreateSubKey(ZYAppRegeKey))
             {
-                if (el_appRoot == null) return qxc;
-                var oll = el_remKey.GetValue(ZYAppRegeConfig);
-                if (oll == null) return qxc;
-                return JsonConvert.DeserializeObject<AppRecentDocumentConfigModel>(oll.ToString());
+                if (el_appRoot == null) return result;
+                var value = el_remKey.GetValue(ZYAppRegeConfig);
+                if (value == null) return result;
+                return JsonConvert.DeserializeObject<AppRecentDocumentConfigModel>(value.ToString());
             }
         }
 

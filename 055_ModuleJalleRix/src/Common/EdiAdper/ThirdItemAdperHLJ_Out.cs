@@ -649,11 +649,11 @@ namespace Module.JalleRix.Common.EdiAdper
             EXNodeFactor.RemoveChilds(parent);//首先清空
 
             //报价清单中材料费
-            string[] ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
+            string[] materialCodes = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
 
 
             var plist = ProjectExpandDatas.RcjMaterials
-                .Where(m => ddd.Contains(m.Value.ID))
+                .Where(m => materialCodes.Contains(m.Value.ID))
                 .ToList();
             var ind = 0;
             foreach (RcjMaterialExpand pitem in plist)

@@ -30,7 +30,7 @@ namespace Module.JalleRix.Common.EdiAdper
         void CreateResource()
         {
             _dataResource = new List<AdperExpandItemBase<RcjAmount>>();
-            List<AdperExpandItemBase<RcjAmount>> hhh = new List<AdperExpandItemBase<RcjAmount>>();
+            List<AdperExpandItemBase<RcjAmount>> devices = new List<AdperExpandItemBase<RcjAmount>>();
             var itemf = new RcjAmountDataAllUsed().Source.Select(m => new AdperExpandItemBase<RcjAmount>(m));
             int i = 0;
             foreach (var item in itemf)
@@ -47,7 +47,7 @@ namespace Module.JalleRix.Common.EdiAdper
                         case GljType.施工机械: item.Value.MMMSA = MMMSA.Machine; break;
                         default: item.Value.MMMSA = MMMSA.Material; break;
                     }
-                    hhh.Add(item);
+                    devices.Add(item);
                 }
                 // ResourceID is numbered from 1 in source order. getRid later reads it to link
                 // each norm usage to its resource, so CreateResource must run before _Qdxm_清单.
@@ -94,7 +94,7 @@ namespace Module.JalleRix.Common.EdiAdper
         {
 
             _dataFees = new List<FeeExpand>();
-            var hhh = ProjectExpandDatas.Fees.ToList();
+            var fees = ProjectExpandDatas.Fees.ToList();
             Func<FeeExpand, string> _convFee_Type_LB = item =>
             {
                 switch (item.Value.Type)
@@ -105,7 +105,7 @@ namespace Module.JalleRix.Common.EdiAdper
                 }
             };
             int i = 0;
-            hhh.ForEach(item =>
+            fees.ForEach(item =>
             {
                 // ItemID is numbered from 1, and getFeeid reads it for each norm's FeeFileID, so
                 // CreateFees must also run before _Qdxm_清单.
@@ -405,7 +405,7 @@ namespace Module.JalleRix.Common.EdiAdper
             // Only building, installation and temporary-works groups are written into the bill
             // table.
             var grNodes = ProjectInvTreeFactor.RootNode.Children.Where(m => m.Value.Value.GroupType != null && (m.Value.Value.GroupType == "建筑工程" || m.Value.Value.GroupType.Contains("安装") || m.Value.Value.GroupType.Contains("临时工程"))).ToList();
-            var rrrdic = _dataResource.ToDictionary(m => m.Value.Code);//查询材料机械清单
+            var resource_dic = _dataResource.ToDictionary(m => m.Value.Code);//查询材料机械清单
             var fee_dic = _dataFees.ToDictionary(m => m.Value.DIC_Code);//查询费用清单
 
 
@@ -440,7 +440,7 @@ namespace Module.JalleRix.Common.EdiAdper
                                 var exN_InvFoundItem = ProjectExpandDatas.InvFoundItems.First(m => m.Value.ID == item.ID);
                                 // getRid throws when a usage's DetailCode is not among the
                                 // numbered resources.
-                                exN_InvFoundItem["ResourceID"] = getRid(rrrdic, exN_InvFoundItem.Value.DetailCode);
+                                exN_InvFoundItem["ResourceID"] = getRid(resource_dic, exN_InvFoundItem.Value.DetailCode);
                                 exN_InvFoundItem["IsMainMat"] = "false";
                                 exN_InvFoundItem["IsCalcMat"] = "false";
                                 EXNodeFactor.MapNode(xml_invFound, "NormResUsageItem", ThirdItemBase.Adper.Config["NormResUsageItem"], exN_InvFoundItem);
@@ -523,8 +523,8 @@ namespace Module.JalleRix.Common.EdiAdper
         void _TBRSCDFSSTable(XmlNode parent)//投标人-电、风、水
         {
             // Power, wind and water are picked by exact material name.
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material && (m.Name == "电" || m.Name == "风" || m.Name == "水")).Select(m => m.Code).ToArray();
-            var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
+            var dfsCodes = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material && (m.Name == "电" || m.Name == "风" || m.Name == "水")).Select(m => m.Code).ToArray();
+            var childs = ProjectExpandDatas.RcjMaterials.Where(m => dfsCodes.Contains(m.Value.ID)).ToList();
             int i = 0;
             foreach (var item in childs)
             {
@@ -536,9 +536,9 @@ namespace Module.JalleRix.Common.EdiAdper
         void _TBRSCHNTItem(XmlNode parent)//投标人-混凝土
         {
             // Concrete materials are those whose resource category is 混凝土.
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Assort).Select(m => m.Code).ToArray();
+            var assortCodes = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Assort).Select(m => m.Code).ToArray();
 
-            var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
+            var childs = ProjectExpandDatas.RcjMaterials.Where(m => assortCodes.Contains(m.Value.ID)).ToList();
             int i = 0;
             foreach (var item in childs)
             {
@@ -550,8 +550,8 @@ namespace Module.JalleRix.Common.EdiAdper
 
         void _TBRCGZYCLItem(XmlNode parent)//投标人-材料
         {
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
-            var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID)).ToList();
+            var materialCodes = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
+            var childs = ProjectExpandDatas.RcjMaterials.Where(m => materialCodes.Contains(m.Value.ID)).ToList();
             int i = 0;
             foreach (var item in childs)
             {
@@ -606,9 +606,9 @@ namespace Module.JalleRix.Common.EdiAdper
 
         void _MainMaterialTable(XmlNode parent)
         {
-            var ddd = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
+            var materialCodes = new RcjAmountDataAllUsed().Source.Where(m => m.MMMSA == MMMSA.Material).Select(m => m.Code).ToArray();
             // Only materials that are both used and flagged as main materials are listed.
-            var childs = ProjectExpandDatas.RcjMaterials.Where(m => ddd.Contains(m.Value.ID) && m.Value.IsMainMaterial).ToList();
+            var childs = ProjectExpandDatas.RcjMaterials.Where(m => materialCodes.Contains(m.Value.ID) && m.Value.IsMainMaterial).ToList();
             int i = 0;
             foreach (var item in childs)
             {

@@ -79,8 +79,8 @@ namespace Module.JalleRix.Components.Inventory
             }
             if (b(this) && !TryGet(key, out ii))
             {
-                var iii = new InvIcon() { Key = key, Ico = key.TextImage(brush) };
-                Add(iii);
+                var newIcon = new InvIcon() { Key = key, Ico = key.TextImage(brush) };
+                Add(newIcon);
             }
         }
         /// <summary>
@@ -118,8 +118,8 @@ namespace Module.JalleRix.Components.Inventory
             AddFormat(b => Parent.InvType == InvDetail.INVType.Group, "分组", Brushes.Orange);
             if (Parent.IsNotNullReference && !TryGet("套", out InvIcon _))
             {
-                var iii = new InvIcon() { Key = "套", Ico = string.Format("套{0}", cache.Item<InvDetail>(Parent.Reference).KeyCode).TextImage() };
-                Add(iii);
+                var newIcon = new InvIcon() { Key = "套", Ico = string.Format("套{0}", cache.Item<InvDetail>(Parent.Reference).KeyCode).TextImage() };
+                Add(newIcon);
             }
             else if (!Parent.IsNotNullReference && TryGet("套", out InvIcon ii))
             {

@@ -536,8 +536,8 @@ namespace Module.JalleRix.Components.Inventory
         {
             // Runs of non-alphanumeric characters are counted, and each run counts as one. For
             // example, "1..2" gives 1 and "1.2.3" gives 2.
-            var eee = System.Text.RegularExpressions.Regex.Matches(str, @"[^a-zA-Z0-9]+");
-            return eee.Count;
+            var matches = System.Text.RegularExpressions.Regex.Matches(str, @"[^a-zA-Z0-9]+");
+            return matches.Count;
         }
 
         /// <summary>
