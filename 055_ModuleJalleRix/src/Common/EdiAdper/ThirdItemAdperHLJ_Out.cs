@@ -160,8 +160,7 @@ namespace Module.JalleRix.Common.EdiAdper
             //招标信息会覆盖到标段投标信息，防止出问题在这里重新检查数据字段信息并覆盖
             adperData.AppendTableItem(BiaoDiXx.ToENode().SupplementValue(PInfo));
             // Dblx takes the last value listed for it in the TouBiaoXx mapping.
-            var ttt = TouBiaoXx.ToENode().SetProperyValue("Dblx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo);
-            adperData.AppendTableItem(ttt);
+            adperData.AppendTableItem(TouBiaoXx.ToENode().SetProperyValue("Dblx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["TouBiaoXx"].MapFields["Dblx"].EnusItems.Last()).SupplementValue(PInfo));
             // The sub-project and the unit project both report the whole project total as their
             // amount.
             adperData.AppendTableItem(Dxgcxx.ToENode().SetProperyValue("Je", PInfo.Value.XiangMuZhongJia));
