@@ -38,7 +38,7 @@ namespace Module.JalleRix.Components.Foundation
         public FoundAdvTreeViewModel(IUnityContainer Container) : base(Container)
         {
 
-            // Editing is off and nodes start collapsed. Ad later opens just the top level.
+            // Editing is off and nodes start collapsed. LoadLibrary later opens just the top level.
             this.UseTreeNode = false;
             this.TreeViewEx.AllowEditing = false;
             this.TreeViewEx.AutoExpandAllNodes = false;
@@ -56,7 +56,7 @@ namespace Module.JalleRix.Components.Foundation
                         var a = this.FoundAdvSource.FoundDllFiles.FirstOrDefault(m => m.Code == ac.SelectFoundAdvFile);
                         if (a == null) return;
                         this.dbProject.DbFoundAdv = new DbFoundAdv(a.Path);
-                        Ad(this.dbProject.DbFoundAdv);
+                        LoadLibrary(this.dbProject.DbFoundAdv);
                     });
                     // Must run after the command is assigned: the setter executes
                     // SelectFoundAdvChanged, which loads the configured library for the first
@@ -96,7 +96,7 @@ namespace Module.JalleRix.Components.Foundation
             NotifyExtensions.UnListeningSelf(this);
         }
 
-        public async void Ad(DbFoundAdv adv)
+        public async void LoadLibrary(DbFoundAdv adv)
         {
             await this.LoadAsync(() => adv.UFoundationTreeUnionRation.OrderBy(m => m.ODR).ToList(), true);
             TreeViewEx.ExpandToLevel(0);

@@ -39,7 +39,7 @@ namespace Module.JalleRix.Components.Foundation
         private UFoundationTreeUnionRation _FocusedRow;
 
         /// <summary>
-        /// Falls back to the project's library until Ad opens a library chosen in this dialog;
+        /// Falls back to the project's library until LoadLibrary opens a library chosen in this dialog;
         /// after that, every search and lookup here uses _DbF.
         /// </summary>
         private DbFoundAdv DbF => (_DbF ?? dbProject.DbFoundAdv);
@@ -168,12 +168,12 @@ namespace Module.JalleRix.Components.Foundation
                 });
 
 
-                // The file code passed here must match a FoundDllFiles entry, or First in Ad
+                // The file code passed here must match a FoundDllFiles entry, or First in LoadLibrary
                 // throws.
                 FoundAdvSource.CurrentFoundAdvFileChanged =
                  new DelegateCommand<String>(ss =>
                  {
-                     Ad(ss);
+                     LoadLibrary(ss);
                  });
 
 
@@ -199,7 +199,7 @@ namespace Module.JalleRix.Components.Foundation
             };
         }
 
-        public async void Ad(string value)
+        public async void LoadLibrary(string value)
         {
             var a = FoundAdvSource.FoundDllFiles.First(m => m.Code == value);
             // Assigned before the load so DbF already points at the new library while the tree
