@@ -118,7 +118,7 @@ public class FrameTreeInvDetail : FrameTreeViewModel<InvDetail>
 
         // The filter reads FousedInvGcXm at evaluation time, so the DataSource.Refresh in that
         // property's setter is what applies a new group choice.
-        DataSource.SetItemFilter<InvDetail>(vd);
+        DataSource.SetItemFilter<InvDetail>(IsItemVisible);
         DataSource.SetItemSort<InvDetail>(m => m.ODR, name: "ODR");
 
         // Each new focused row in the side list becomes the focused group, and focus in this grid
@@ -190,7 +190,7 @@ public class FrameTreeInvDetail : FrameTreeViewModel<InvDetail>
     /// </summary>
     /// <param name="item"></param>
     /// <returns></returns>
-    private bool vd(InvDetail item)
+    private bool IsItemVisible(InvDetail item)
     {
         var ids = FousedInvGcXm?.FlattenValue<InvDetail>().Select(m => m.ID).ToArray() ?? new string[0];
         // A row is visible only when its ID or parent ID is in the focused group's flattened
