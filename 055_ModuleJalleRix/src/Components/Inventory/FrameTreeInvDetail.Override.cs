@@ -196,9 +196,7 @@ public class FrameTreeInvDetail : FrameTreeViewModel<InvDetail>
         // A row is visible only when its ID or parent ID is in the focused group's flattened
         // subtree, and the focused group row itself stays hidden. With no focused group the ID
         // list is empty, so the first test is false and nothing shows.
-        var result = (ids.Contains(item.ID) || ids.Contains(item.PID)) && item.ID != FousedInvGcXm.ID;
-
-        return result;
+        return (ids.Contains(item.ID) || ids.Contains(item.PID)) && item.ID != FousedInvGcXm.ID;
     }
 
     #endregion
