@@ -69,7 +69,7 @@ namespace Module.JalleRix.Common.Found
                 // so the displayed quantities follow the new split.
                 n.EditValueChanged += (s, e) =>
                 {
-                    NumberChange_20180326((decimal)e.NewValue);
+                    NumberChange((decimal)e.NewValue);
                     G_InterpolationUI();
                 };
 
@@ -79,7 +79,7 @@ namespace Module.JalleRix.Common.Found
 
                 // This runs once at build time so the initial list reflects the starting quantity
                 // before any edit.
-                NumberChange_20180326(favc.UTD.Number);
+                NumberChange(favc.UTD.Number);
 
                 G_InterpolationUI();
             }
@@ -139,7 +139,7 @@ namespace Module.JalleRix.Common.Found
             }
         }
 
-        public void NumberChange_20180326(decimal number)
+        public void NumberChange(decimal number)
         {
             decimal Number = number;
 
