@@ -62,13 +62,13 @@ namespace ZALRIZA.AppBase.FrameCore
             // another type fails the cast. A null result is not cached.
             if (_PropBag == null)
             {
-                _PropBag = JsonSerialize1r<T>.Deserialize(Properties);
+                _PropBag = JsonSerializer<T>.Deserialize(Properties);
             }
             return (T)_PropBag;
         }
         public virtual void SetPropBag<T>(T PropBag)
         {
-            Properties = JsonSerialize1r<T>.Serialize(PropBag);
+            Properties = JsonSerializer<T>.Serialize(PropBag);
             // Clearing the cache makes the next PropBag call decode the new Properties.
             _PropBag = null;
         }

@@ -11,7 +11,7 @@ namespace ZALRIZA.AppBase.Common
     /// <summary>
     /// Converts T to and from JSON bytes, with $type names embedded for every object.
     /// </summary>
-    public class JsonSerialize1r<T>
+    public class JsonSerializer<T>
     {
         /// <summary>
         /// Serialize and deserialize must use these same settings. Without TypeNameHandling.All on
