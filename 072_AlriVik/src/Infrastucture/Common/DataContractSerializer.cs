@@ -12,7 +12,7 @@ namespace AlriVik.Infrastucture.Common
     /// DataContract系列化和反系列化
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    public static class DataContractSerialize1r<T>
+    public static class DataContractSerializer<T>
     {
         /// <summary>
         /// Serialize and Deserialize(byte[]) are thin aliases for ToByte and ReadFromByte. The
