@@ -90,7 +90,7 @@ namespace FileListFrameUnit.Units
                         }
                     }
                     // This result is negated here and again below when the sort is not ascending.
-                    Result = -((int)(Borland.Vcl.Units.SysUtils.AnsiCompareText(ItemText1, ItemText2)));
+                    Result = -Borland.Vcl.Units.SysUtils.AnsiCompareText(ItemText1, ItemText2);
                 }
                 else if(SortData.UseFileListColumn && SortData.FileListColumn.SortColumnProc != null)
                 {

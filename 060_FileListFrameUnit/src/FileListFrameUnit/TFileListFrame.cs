@@ -64,8 +64,8 @@ namespace FileListFrameUnit
 
 		public void ListViewResize(object Sender)
 		{
-			((TControl)this.UpdateMsgPanel).Left = Borland.Vcl.Units.Math.Max((this.Width - ((TControl)this.UpdateMsgPanel).Width) / 2, (int)0);
-			((TControl)this.UpdateMsgPanel).Top = Borland.Vcl.Units.Math.Max((this.Height - ((TControl)this.UpdateMsgPanel).Height) / 2, (int)0);
+			((TControl)this.UpdateMsgPanel).Left = Borland.Vcl.Units.Math.Max((this.Width - ((TControl)this.UpdateMsgPanel).Width) / 2, 0);
+			((TControl)this.UpdateMsgPanel).Top = Borland.Vcl.Units.Math.Max((this.Height - ((TControl)this.UpdateMsgPanel).Height) / 2, 0);
 		}
 
 		internal int SortFileInfo(object Obj1, object Obj2)
@@ -76,11 +76,11 @@ namespace FileListFrameUnit
 			Info1 = ((TFileInfo)Obj1);
 			Info2 = ((TFileInfo)Obj2);
 			Result = Borland.Vcl.Units.SysUtils.AnsiCompareText(Info1.Description, Info2.Description);
-			if (Result == (int)0)
+			if (Result == 0)
 			{
 				Result = Borland.Vcl.Units.SysUtils.AnsiCompareText(Info1.Path, Info2.Path);
 			}
-			if (Result == (int)0)
+			if (Result == 0)
 			{
 				Result = Borland.Vcl.Units.SysUtils.AnsiCompareText(Info1.FileName, Info2.FileName);
 			}
@@ -130,7 +130,7 @@ namespace FileListFrameUnit
 			{
 				ColCount = this.FArrayOfColumns != null ? this.FArrayOfColumns.Length : 0;
 				tempFor1 = ColCount - 1;
-				for (SubItemCounter = (int)0; SubItemCounter <= tempFor1; SubItemCounter++)
+				for (SubItemCounter = 0; SubItemCounter <= tempFor1; SubItemCounter++)
 				{
 					Column = this.ListView.Columns.Add();
 					Column.Caption = this.FArrayOfColumns[SubItemCounter].Caption;
@@ -138,7 +138,7 @@ namespace FileListFrameUnit
 				}
 			}
 			tempFor1 = this.FFileInfoList.Count - 1;
-			for (Loop = (int)0; Loop <= tempFor1; Loop++)
+			for (Loop = 0; Loop <= tempFor1; Loop++)
 			{
 				this.UpdateListItemFromFileInfo(this.ListView.Items.Add(), (TFileInfo)this.FFileInfoList.get_Items(Loop));
 			}
@@ -148,9 +148,9 @@ namespace FileListFrameUnit
 			{
 				ColCount = this.FArrayOfColumns != null ? this.FArrayOfColumns.Length : 0;
 				tempFor1 = ColCount - 1;
-				for (SubItemCounter = (int)0; SubItemCounter <= tempFor1; SubItemCounter++)
+				for (SubItemCounter = 0; SubItemCounter <= tempFor1; SubItemCounter++)
 				{
-					this.ListView.Columns.FindItemID((int)4 + SubItemCounter).Index = this.FArrayOfColumns[SubItemCounter].ColNo;
+					this.ListView.Columns.FindItemID(4 + SubItemCounter).Index = this.FArrayOfColumns[SubItemCounter].ColNo;
 				}
 			}
 			// Cleared even when FArrayOfColumns is null or empty. Columns assigned after the first
@@ -182,7 +182,7 @@ namespace FileListFrameUnit
 			}
 			int tempFor1 = (this.FArrayOfColumns != null ? this.FArrayOfColumns.Length : 0) - 1;
 			int ColCounter;
-			for (ColCounter = (int)0; ColCounter <= tempFor1; ColCounter++)
+			for (ColCounter = 0; ColCounter <= tempFor1; ColCounter++)
 			{
 				// Each extra column shows the metadata value for its tag. When FormatColumnProc is
 				// set, the value is passed through it first.
@@ -289,15 +289,15 @@ namespace FileListFrameUnit
 		/// </summary>
 		internal void FileScandEvent(int FileCounter, int DirCounter)
 		{
-			if (FileCounter != (int)0)
+			if (FileCounter != 0)
 			{
-				if (FileCounter % 25 == (int)0 || FileCounter == (int)1)
+				if (FileCounter % 25 == 0 || FileCounter == 1)
 				{
 					this.UpdateMsgPanel.Caption = Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FileAndFolderCountStr, new object[]{DirCounter, FileCounter});
 					((TWinControl)this.UpdateMsgPanel).Repaint();
 				}
 			}
-			else if (DirCounter % 25 == (int)0 || DirCounter == (int)1)
+			else if (DirCounter % 25 == 0 || DirCounter == 1)
 			{
 				this.UpdateMsgPanel.Caption = Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FolderCountStr, new object[]{DirCounter});
 				((TWinControl)this.UpdateMsgPanel).Repaint();
@@ -344,30 +344,30 @@ namespace FileListFrameUnit
 			{
 				DirList.Add(RootPath);
 				DirCounter++;
-				Temp = (int)DirCounter;
-				if (Temp % 25 == (int)0 || Temp == (int)1)
+				Temp = DirCounter;
+				if (Temp % 25 == 0 || Temp == 1)
 				{
 					UpdateMsgPanel.Caption = Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FolderCountStr, new object[]{Temp});
 					((TWinControl)this.UpdateMsgPanel).Repaint();
 				}
-				Run = Borland.Vcl.Units.SysUtils.FindFirst(RootPath + "*.*", (int)Borland.Vcl.Units.SysUtils.faDirectory, ref SearchRec) == (int)0;
+				Run = Borland.Vcl.Units.SysUtils.FindFirst(RootPath + "*.*", Borland.Vcl.Units.SysUtils.faDirectory, ref SearchRec) == 0;
 				while (Run && Result)
 				{
 					// Skips the "." and ".." entries, which would otherwise loop forever.
 					// FindFirst with faDirectory can also return plain files, so the attribute is
 					// checked again here.
-					if ("." != SearchRec.Name && ".." != SearchRec.Name && (int)(SearchRec.Attr & Borland.Vcl.Units.SysUtils.faDirectory) == (int)Borland.Vcl.Units.SysUtils.faDirectory)
+					if ("." != SearchRec.Name && ".." != SearchRec.Name && (SearchRec.Attr & Borland.Vcl.Units.SysUtils.faDirectory) == Borland.Vcl.Units.SysUtils.faDirectory)
 					{
 						Result = this.GetDirs(RootPath + SearchRec.Name + Borland.Vcl.Units.SysUtils.PathDelim, DirList, ref DirCounter);
 						// Messages are pumped only when the running folder total is a multiple of
 						// 50. A cancel can therefore take effect up to 49 folders later.
-						if (DirCounter % 50 == (int)0 && Result)
+						if (DirCounter % 50 == 0 && Result)
 						{
 							Borland.Vcl.Units.Forms.Application.ProcessMessages();
 							Result = !this.FTerminateListing;
 						}
 					}
-					Run = Borland.Vcl.Units.SysUtils.FindNext(ref SearchRec) == (int)0;
+					Run = Borland.Vcl.Units.SysUtils.FindNext(ref SearchRec) == 0;
 				}
 				Borland.Vcl.Units.SysUtils.FindClose(ref SearchRec);
 			}
@@ -392,10 +392,10 @@ namespace FileListFrameUnit
 			int DirLoop;
 			TFileInfo TempFileInfo;
 			Result = true;
-			DirLoop = (int)0;
+			DirLoop = 0;
 			// The attribute filter includes read-only and archive files. Directories are not
 			// requested.
-			Run = Borland.Vcl.Units.SysUtils.FindFirst(SearchPath + Mask, (int)(Borland.Vcl.Units.SysUtils.faReadOnly + Borland.Vcl.Units.SysUtils.faArchive), ref SearchRec) == (int)0;
+			Run = Borland.Vcl.Units.SysUtils.FindFirst(SearchPath + Mask, Borland.Vcl.Units.SysUtils.faReadOnly + Borland.Vcl.Units.SysUtils.faArchive, ref SearchRec) == 0;
 			try
 			{
 				while (Run)
@@ -474,16 +474,16 @@ namespace FileListFrameUnit
 					if (Created)
 					{
 						FileCounter++;
-						Temp = (int)FileCounter;
-						if (Temp != (int)0)
+						Temp = FileCounter;
+						if (Temp != 0)
 						{
-							if (Temp % 25 == (int)0 || Temp == (int)1)
+							if (Temp % 25 == 0 || Temp == 1)
 							{
 								UpdateMsgPanel.Caption = Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FileAndFolderCountStr, new object[]{TotalDirsCount, Temp});
 								((TWinControl)this.UpdateMsgPanel).Repaint();
 							}
 						}
-						else if (TotalDirsCount % 25 == (int)0 || TotalDirsCount == (int)1)
+						else if (TotalDirsCount % 25 == 0 || TotalDirsCount == 1)
 						{
 							UpdateMsgPanel.Caption = Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FolderCountStr, new object[]{TotalDirsCount});
 							((TWinControl)this.UpdateMsgPanel).Repaint();
@@ -491,7 +491,7 @@ namespace FileListFrameUnit
 					}
 					// DirLoop counts directory entries, not folders. Messages are pumped on the
 					// first entry and then every 50 entries, and that is when a cancel is checked.
-					if (DirLoop % 50 == (int)0)
+					if (DirLoop % 50 == 0)
 					{
 						Borland.Vcl.Units.Forms.Application.ProcessMessages();
 						AskUserResult = !this.FTerminateListing;
@@ -502,7 +502,7 @@ namespace FileListFrameUnit
 						}
 					}
 					DirLoop++;
-					Run = Borland.Vcl.Units.SysUtils.FindNext(ref SearchRec) == (int)0;
+					Run = Borland.Vcl.Units.SysUtils.FindNext(ref SearchRec) == 0;
 				}
 			}
 			finally
@@ -591,8 +591,8 @@ namespace FileListFrameUnit
 				ScreenCursorStackUnit.TScreenCursorStack.PushScreenCursor(Borland.Vcl.Units.Controls.crHourGlass);
 				this.ListView.Items.Clear();
 				this.FFileInfoList.Clear();
-				Loop = (int)0;
-				FileCounter = (int)0;
+				Loop = 0;
+				FileCounter = 0;
 				this.FTerminateListing = false;
 				this.ListView.Items.BeginUpdate();
 				FileMasks = new TStringList();
@@ -600,7 +600,7 @@ namespace FileListFrameUnit
 				{
 					// FMask holds masks separated by ';'. For example, "*.a;*.b" produces two
 					// passes over each folder.
-					FileMasks.Delimiter = (char)';';
+					FileMasks.Delimiter = ';';
 					FileMasks.DelimitedText = this.FMask;
 					DirMasks = new TStringList();
 					try
@@ -617,13 +617,13 @@ namespace FileListFrameUnit
 						}
 						if (!this.FTerminateListing)
 						{
-							int tempFor1 = (int)(DirMasks.Count - 1);
+							int tempFor1 = DirMasks.Count - 1;
 							// Cancelling mid-scan keeps the files found so far. They are still
 							// shown by GenerateListViewItems.
-							for (DirCount = (int)0; DirCount <= tempFor1 && !this.FTerminateListing; DirCount++)
+							for (DirCount = 0; DirCount <= tempFor1 && !this.FTerminateListing; DirCount++)
 							{
-								int tempFor2 = (int)(FileMasks.Count - 1);
-								for (DirLoop = (int)0; DirLoop <= tempFor2; DirLoop++)
+								int tempFor2 = FileMasks.Count - 1;
+								for (DirLoop = 0; DirLoop <= tempFor2; DirLoop++)
 								{
 									if (!this.ScanFilesInDir(DirMasks.get_Strings(DirCount), FileMasks.get_Strings(DirLoop), Loop, ref FileCounter))
 									{
@@ -694,11 +694,11 @@ namespace FileListFrameUnit
 			int Temp;
 			if (((TCustomListControl)this.ListView).ItemIndex > -1 && ((TCustomListControl)this.ListView).ItemIndex < this.FFileInfoList.Count)
 			{
-				Temp = (int)1;
+				Temp = 1;
 			}
 			else
 			{
-				Temp = (int)0;
+				Temp = 0;
 			}
 			Result = Temp != 0;
 			return Result;
@@ -756,7 +756,7 @@ namespace FileListFrameUnit
 			}
 			else
 			{
-				Loop = (int)0;
+				Loop = 0;
 			}
 			while (!Found && Loop < ListView.Items.Count)
 			{
@@ -775,11 +775,11 @@ namespace FileListFrameUnit
 			{
 				// When nothing is found below a selection past the first row, the user is asked
 				// whether to restart from the top. The recursive call then searches from row 0.
-				if (((TCustomListControl)this.ListView).ItemIndex > (int)0)
+				if (((TCustomListControl)this.ListView).ItemIndex > 0)
 				{
 					if (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(4200, StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchStr, CYVEVIAMessagesUnit.TAskMsgBtn.mbYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.mrYes)
 					{
-						((TCustomListControl)this.ListView).ItemIndex = (int)0;
+						((TCustomListControl)this.ListView).ItemIndex = 0;
 						this.SearchList(SearchKey);
 					}
 				}
@@ -789,9 +789,9 @@ namespace FileListFrameUnit
 					if (!Is_Searched(this, SrchKey))
 					{
 						CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgWarning, 4201, Borland.Vcl.Units.SysUtils.Format(StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchNotFoundStr, new object[]{SearchKey}), "", "");
-						if (this.ListView.Items.Count > (int)0)
+						if (this.ListView.Items.Count > 0)
 						{
-							((TCustomListControl)this.ListView).ItemIndex = (int)0;
+							((TCustomListControl)this.ListView).ItemIndex = 0;
 						}
 					}
 				}
@@ -1027,7 +1027,7 @@ namespace FileListFrameUnit
 			string ItemStr;
 			FileInfo = ((TFileInfo)Self.ListView.Items[Index].Data);
 			ItemStr = Borland.Vcl.Units.SysUtils.AnsiUpperCase(FileInfo.FileName + FileInfo.Description);
-			Result = Borland.Delphi.Units.System.Pos(SearchStr, ItemStr) > (int)0;
+			Result = Borland.Delphi.Units.System.Pos(SearchStr, ItemStr) > 0;
 			return Result;
 		}
 
@@ -1037,11 +1037,11 @@ namespace FileListFrameUnit
 			int Temp;
 			if (((TCustomListView)Self.ListView).Selected != null && Is_Searched(Self, ((TCustomListView)Self.ListView).Selected.Index, SearchStr))
 			{
-				Temp = (int)1;
+				Temp = 1;
 			}
 			else
 			{
-				Temp = (int)0;
+				Temp = 0;
 			}
 			Result = Temp != 0;
 			return Result;
@@ -1058,27 +1058,27 @@ namespace FileListFrameUnit
 			{
 				case TFileInfoImageState.fiisLocked:
 				{
-					Result = (int)0;
+					Result = 0;
 				}
 				break;
 				case TFileInfoImageState.fiisGreyLocked:
 				{
-					Result = (int)1;
+					Result = 1;
 				}
 				break;
 				case TFileInfoImageState.fiisNotLocked:
 				{
-					Result = (int)2;
+					Result = 2;
 				}
 				break;
 				case TFileInfoImageState.fiisInUse:
 				{
-					Result = (int)3;
+					Result = 3;
 				}
 				break;
 				default:
 				{
-					Result = (int)2;
+					Result = 2;
 				}
 				break;
 			}
@@ -1093,7 +1093,7 @@ namespace FileListFrameUnit
 		{
 			string Result;
 			Result = Borland.Vcl.Units.SysUtils.ExcludeTrailingPathDelimiter(APath);
-			if ((Result != null ? Result.Length : 0) == (int)2)
+			if ((Result != null ? Result.Length : 0) == 2)
 			{
 				Result = Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(APath);
 			}
