@@ -214,7 +214,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       UpdateAdvancedHeaderColumn(int aHeaderRow)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.AHDetailColumnAddress;
+      string address = TDGDTableSettingsMvModelManager.AHDetailColumnAddress;
       object[] objArray = new object[1];
       int index1 = 0;
       int num1 = aHeaderRow + 1;
@@ -286,7 +286,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       UpdateDisplayHeader(int aColumn)
     {
-      string address1 = (string) TDGDTableSettingsMvModelManager.DetailHeaderAddress;
+      string address1 = TDGDTableSettingsMvModelManager.DetailHeaderAddress;
       object[] objArray = new object[1];
       int index1 = 0;
       int num1 = aColumn + 1;
@@ -334,63 +334,63 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       InitColumnData(int aColIndex, string aType, string aHeader, string aHeaderFont, string aHeaderCellStyle, string aColumnFont, string aColumnCellStyle, double aWidth, bool aHeaderRightAligned, bool aColumnRightAligned)
     {
-      string address1 = (string) TDGDTableSettingsMvModelManager.DetailTypeAddress;
+      string address1 = TDGDTableSettingsMvModelManager.DetailTypeAddress;
       object[] objArray1 = new object[1];
       int index1 = 0;
       int num1 = aColIndex + 1;
       objArray1[index1] = (object) num1;
       TStrMd modelWithAddress1 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address1, objArray1));
       modelWithAddress1.Value = aType;
-      string address2 = (string) TDGDTableSettingsMvModelManager.DetailHeaderAddress;
+      string address2 = TDGDTableSettingsMvModelManager.DetailHeaderAddress;
       object[] objArray2 = new object[1];
       int index2 = 0;
       int num2 = aColIndex + 1;
       objArray2[index2] = (object) num2;
       TStrMd modelWithAddress2 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address2, objArray2));
       modelWithAddress2.Value = aHeader;
-      string address3 = (string) TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
+      string address3 = TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
       object[] objArray3 = new object[1];
       int index3 = 0;
       int num3 = aColIndex + 1;
       objArray3[index3] = (object) num3;
       TStrMd modelWithAddress3 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address3, objArray3));
       modelWithAddress3.Value = aHeaderFont;
-      string address4 = (string) TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
+      string address4 = TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
       object[] objArray4 = new object[1];
       int index4 = 0;
       int num4 = aColIndex + 1;
       objArray4[index4] = (object) num4;
       TStrMd modelWithAddress4 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address4, objArray4));
       modelWithAddress4.Value = aHeaderCellStyle;
-      string address5 = (string) TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
+      string address5 = TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
       object[] objArray5 = new object[1];
       int index5 = 0;
       int num5 = aColIndex + 1;
       objArray5[index5] = (object) num5;
       TBoolMd modelWithAddress5 = (TBoolMd) this.GetModelWithAddress(SysUtils.Format(address5, objArray5));
       modelWithAddress5.Value = aHeaderRightAligned;
-      string address6 = (string) TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
+      string address6 = TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
       object[] objArray6 = new object[1];
       int index6 = 0;
       int num6 = aColIndex + 1;
       objArray6[index6] = (object) num6;
       TStrMd modelWithAddress6 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address6, objArray6));
       modelWithAddress6.Value = aColumnFont;
-      string address7 = (string) TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
+      string address7 = TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
       object[] objArray7 = new object[1];
       int index7 = 0;
       int num7 = aColIndex + 1;
       objArray7[index7] = (object) num7;
       TStrMd modelWithAddress7 = (TStrMd) this.GetModelWithAddress(SysUtils.Format(address7, objArray7));
       modelWithAddress7.Value = aColumnCellStyle;
-      string address8 = (string) TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
+      string address8 = TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
       object[] objArray8 = new object[1];
       int index8 = 0;
       int num8 = aColIndex + 1;
       objArray8[index8] = (object) num8;
       TBoolMd modelWithAddress8 = (TBoolMd) this.GetModelWithAddress(SysUtils.Format(address8, objArray8));
       modelWithAddress8.Value = aColumnRightAligned;
-      string address9 = (string) TDGDTableSettingsMvModelManager.DetailWidthAddress;
+      string address9 = TDGDTableSettingsMvModelManager.DetailWidthAddress;
       object[] objArray9 = new object[1];
       int index9 = 0;
       int num9 = aColIndex + 1;
@@ -407,7 +407,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       InitAdvancedHeaderData(int aHeaderRow, int aColIndex, string aText, string aFont, string aCellStyle, double aWidth)
     {
-      string address1 = (string) "base/rowColumns[%d]/columnData/text[%d]";
+      string address1 = "base/rowColumns[%d]/columnData/text[%d]";
       object[] objArray1 = new object[2];
       int index1 = 0;
       int num1 = aHeaderRow + 1;
@@ -476,7 +476,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal double
       GetColumnWidth(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailWidthAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailWidthAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -487,7 +487,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetColumnCellStyle(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -498,7 +498,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetColumnFontStyle(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -509,7 +509,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal bool
       GetColumnRightAligned(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -520,7 +520,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetColumnType(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailTypeAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailTypeAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -537,7 +537,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetHeaderCellStyle(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -548,7 +548,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetHeaderFontStyle(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -559,7 +559,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetHeaderText(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -570,7 +570,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal bool
       GetHeaderRightAligned(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -587,7 +587,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal int
       GetAdvancedHeaderColumnCount(int Index)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.AHDetailColumnCount;
+      string address = TDGDTableSettingsMvModelManager.AHDetailColumnCount;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -598,7 +598,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal double
       GetAdvancedHeaderColumnWidth(int Index, int Column)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/width[%d]";
+      string address = "base/rowColumns[%d]/columnData/width[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -612,7 +612,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetAdvancedHeaderCellStyle(int Index, int Column)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/cellStyle[%d]";
+      string address = "base/rowColumns[%d]/columnData/cellStyle[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -626,7 +626,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetAdvancedHeaderFontStyle(int Index, int Column)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/fontStyle[%d]";
+      string address = "base/rowColumns[%d]/columnData/fontStyle[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -640,7 +640,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal bool
       GetAdvancedHeaderRightAligned(int Index, int Column)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/rightAligned[%d]";
+      string address = "base/rowColumns[%d]/columnData/rightAligned[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -654,7 +654,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal string
       GetAdvancedHeaderText(int Index, int Column)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/text[%d]";
+      string address = "base/rowColumns[%d]/columnData/text[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -672,7 +672,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderColumnCount(int aHeaderRow, [In] int Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.AHDetailColumnCount;
+      string address = TDGDTableSettingsMvModelManager.AHDetailColumnCount;
       object[] objArray = new object[1];
       int index = 0;
       int num = aHeaderRow + 1;
@@ -712,7 +712,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderColumnWidth(int Index, int Column, [In] double Value)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/width[%d]";
+      string address = "base/rowColumns[%d]/columnData/width[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -727,7 +727,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderCellStyle(int Index, int Column, [In] string Value)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/cellStyle[%d]";
+      string address = "base/rowColumns[%d]/columnData/cellStyle[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -742,7 +742,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderFontStyle(int Index, int Column, [In] string Value)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/fontStyle[%d]";
+      string address = "base/rowColumns[%d]/columnData/fontStyle[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -757,7 +757,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderRightAligned(int Index, int Column, [In] bool Value)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/rightAligned[%d]";
+      string address = "base/rowColumns[%d]/columnData/rightAligned[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -772,7 +772,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetAdvancedHeaderText(int Index, int Column, [In] string Value)
     {
-      string address = (string) "base/rowColumns[%d]/columnData/text[%d]";
+      string address = "base/rowColumns[%d]/columnData/text[%d]";
       object[] objArray = new object[2];
       int index1 = 0;
       int num1 = Index + 1;
@@ -787,7 +787,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetColumnWidth(int Index, [In] double Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailWidthAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailWidthAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -841,7 +841,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetHeaderText(int Index, [In] string Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -853,7 +853,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetHeaderFontStyle(int Index, [In] string Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -865,7 +865,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetHeaderCellStyle(int Index, [In] string Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderCellStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -877,7 +877,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetHeaderRightAligned(int Index, [In] bool Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailHeaderRightAlignedAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -889,7 +889,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetColumnFontStyle(int Index, [In] string Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnFontStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -901,7 +901,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetColumnCellStyle(int Index, [In] string Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnCellStyleAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -913,7 +913,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     internal void
       SetColumnRightAligned(int Index, [In] bool Value)
     {
-      string address = (string) TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailColumnRightAlignedAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;
@@ -932,7 +932,7 @@ namespace DGDTableSettingsMvModelManagerUnit
       {
         Value = "Editing";
       }
-      string address = (string) TDGDTableSettingsMvModelManager.DetailTypeAddress;
+      string address = TDGDTableSettingsMvModelManager.DetailTypeAddress;
       object[] objArray = new object[1];
       int index = 0;
       int num = Index + 1;

@@ -104,7 +104,7 @@ namespace DgdXbrlHiddenFieldFormUnit
             {
                 // The object is looked up by combo index, so FTaxonomies and the combo items must
                 // stay in the same order.
-                int uniqueId = ((TIntegerObject)(object)FTaxonomies.get_Objects(TaxonomyComboBox.ItemIndex)).Value;
+                int uniqueId = ((TIntegerObject)FTaxonomies.get_Objects(TaxonomyComboBox.ItemIndex)).Value;
                 ResultValue = FXbrlProject.GetTaxonomy(uniqueId);
             }
             else

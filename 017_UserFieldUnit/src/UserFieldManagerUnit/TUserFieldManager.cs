@@ -27,7 +27,7 @@ namespace UserFieldManagerUnit
         /// </summary>
         internal UserFieldUnit.TUserField GetField(int aIndex)
         {
-            UserFieldUnit.TUserField result = (UserFieldUnit.TUserField)(object)this.FFields.get_Items(aIndex);
+            UserFieldUnit.TUserField result = (UserFieldUnit.TUserField)this.FFields.get_Items(aIndex);
             return result;
         }
 
@@ -137,7 +137,7 @@ namespace UserFieldManagerUnit
             if (stop >= i) {
                 stop++;
                 do {
-                    if (((UserFieldUnit.TUserField)(object)(this.FFields.get_Items(i))).HandlesData(aFieldData)) {
+                    if (((UserFieldUnit.TUserField)this.FFields.get_Items(i)).HandlesData(aFieldData)) {
                         result = i;
                         break;
                     }

@@ -36,7 +36,7 @@ namespace UserFieldUnit
             Boolean Result;
             // Each test guards the next, so null or non-CA addresses give false. Null and empty
             // addresses compare equal; otherwise the match is exact and case-sensitive.
-            Result = (aFieldData.Address != null) && (aFieldData.Address.Kind == TXMLAddressKind.akCA) && ((Object)aFieldData.Address.CaAddress != null) && (aFieldData.Address.CaAddress.GetAsObject() is TNaCyveviaAddress) && (String.CompareOrdinal(((TNaCyveviaAddress)(Object)aFieldData.Address.CaAddress.GetAsObject()).Address ?? String.Empty, FNaAddress ?? String.Empty) == 0);
+            Result = (aFieldData.Address != null) && (aFieldData.Address.Kind == TXMLAddressKind.akCA) && ((Object)aFieldData.Address.CaAddress != null) && (aFieldData.Address.CaAddress.GetAsObject() is TNaCyveviaAddress) && (String.CompareOrdinal(((TNaCyveviaAddress)aFieldData.Address.CaAddress.GetAsObject()).Address ?? String.Empty, FNaAddress ?? String.Empty) == 0);
             return Result;
         }
     }
