@@ -147,7 +147,7 @@ namespace Attrarr
 			// error instead of being truncated.
 			if ((uint)num > 255u)
 			{
-				throw (Exception)(object)Borland.Delphi.Units.System.__na1153d6ed83f190856326b55();
+				throw (Exception)Borland.Delphi.Units.System.__na1153d6ed83f190856326b55();
 			}
 			SRUInfo.PageIndex = (byte)num;
 			SRUInfo.FieldNo = FieldInfo.FieldNo;
@@ -358,7 +358,7 @@ namespace Attrarr
 			// cast turns them into large numbers.
 			if ((uint)Field > 65535u)
 			{
-				throw (Exception)(object)Borland.Delphi.Units.System.__na1153d6ed83f190856326b55();
+				throw (Exception)Borland.Delphi.Units.System.__na1153d6ed83f190856326b55();
 			}
 			return GetAttributeFromField(i, l, (ushort)Field, ref FieldInfo, ref Handle) != -1;
 		}

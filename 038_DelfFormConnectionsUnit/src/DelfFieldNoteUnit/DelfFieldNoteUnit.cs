@@ -24,7 +24,7 @@ namespace DelfFieldNoteUnit
 		internal static FieldNotesTypes.TFieldNoteUpdateFieldEvent FOnUpdateField;
 		internal TDelfFieldNote GetFieldNoteObj([System.Runtime.InteropServices.In] int Index)
 		{
-			TDelfFieldNote Result = (TDelfFieldNote)(object)this.get_FieldNotes(Index).GetInstance();
+			TDelfFieldNote Result = (TDelfFieldNote)this.get_FieldNotes(Index).GetInstance();
 			return Result;
 		}
 		/// <summary>
@@ -33,16 +33,16 @@ namespace DelfFieldNoteUnit
 		/// </summary>
 		internal void NotifyChanged()
 		{
-			int i = (int)(0);
+			int i = 0;
 			TDelfFieldNoteList DelfFieldNoteList;
-			int stop = (int)((Borland.Vcl.TList)FExistingFieldNoteLists).Count - 1;
+			int stop = ((Borland.Vcl.TList)FExistingFieldNoteLists).Count - 1;
 			int step = i;
 			if (stop >= step)
 			{
 				stop++;
 				do 
 				{
-					DelfFieldNoteList = (TDelfFieldNoteList)(object)((Borland.Vcl.TList)FExistingFieldNoteLists).get_Items(step);
+					DelfFieldNoteList = (TDelfFieldNoteList)((Borland.Vcl.TList)FExistingFieldNoteLists).get_Items(step);
 					if (!(object.Equals(DelfFieldNoteList, this)) && !(FAddress == null) && !(DelfFieldNoteList.FAddress == null) && DelfFieldNoteList.FAddress.Equal(FAddress))
 					{
 						DelfFieldNoteList.Update();
@@ -60,9 +60,9 @@ namespace DelfFieldNoteUnit
 		{
 			if (get_OnUpdateField() != null)
 			{
-				int i = (int)(0);
+				int i = 0;
 				int i1;
-				int stop = (int)this.Count - 1;
+				int stop = this.Count - 1;
 				i1 = i;
 				if (stop >= i1)
 				{
@@ -74,15 +74,15 @@ namespace DelfFieldNoteUnit
 					}
 					while (i1 != stop);
 				}
-				int i2 = (int)(0);
-				stop = (int)((Borland.Vcl.TList)FRemovedFieldNotes).Count - 1;
+				int i2 = 0;
+				stop = ((Borland.Vcl.TList)FRemovedFieldNotes).Count - 1;
 				i1 = i2;
 				if (stop >= i1)
 				{
 					stop++;
 					do 
 					{
-						get_OnUpdateField().Invoke(this, FAddress.Root, FFormId, FAddress.Instance, FPageIndex, (uint)((SimpleObjects.TIntegerObject)(object)((Borland.Vcl.TList)FRemovedFieldNotes).get_Items(i1)).Value);
+						get_OnUpdateField().Invoke(this, FAddress.Root, FFormId, FAddress.Instance, FPageIndex, (uint)((SimpleObjects.TIntegerObject)((Borland.Vcl.TList)FRemovedFieldNotes).get_Items(i1)).Value);
 						i1++;
 					}
 					while (i1 != stop);
@@ -125,7 +125,7 @@ namespace DelfFieldNoteUnit
 		}
 		public override void Remove(FieldNoteUnit.IFieldNote FieldNote)
 		{
-			((Borland.Vcl.TList)FRemovedFieldNotes).Add(new SimpleObjects.TIntegerObject((int)(((TDelfFieldNote)(object)FieldNote.GetInstance()).FieldNo)));
+			((Borland.Vcl.TList)FRemovedFieldNotes).Add(new SimpleObjects.TIntegerObject((int)(((TDelfFieldNote)FieldNote.GetInstance()).FieldNo)));
 			base.Remove(FieldNote);
 		}
 		public void ShowNote(ReportGeneratorManagerUnit.TReportGeneratorManager ReportGeneratorManager, uint FieldNo, IDelfAddress FieldAddress, [System.Runtime.InteropServices.DefaultParameterValue(FieldNotesTypes.TTransferType.ttDefined)] FieldNotesTypes.TTransferType aTransferType, [System.Runtime.InteropServices.DefaultParameterValue(null)] FieldNoteUnit.TPrintFieldNote PrintFieldNote, [System.Runtime.InteropServices.DefaultParameterValue(null)] FieldNotesTypes.TPrintFieldNoteHeader OnPrintFieldNoteHeader)
@@ -162,7 +162,7 @@ namespace DelfFieldNoteUnit
 		public override FieldNoteShowOptionsUnit.TFieldNoteShowOptions CreateShowOptions(FieldNoteUnit.IFieldNote FieldNote, FieldNoteUnit.TPrintFieldNote PrintFieldNote, FieldNotesTypes.TPrintFieldNoteHeader OnPrintFieldNoteHeader)
 		{
 			DelfAttributesUnit.TDelfAttributeKind DelfAttributeKind;
-			TDelfFieldNote DelfFieldNote = (TDelfFieldNote)(object)FieldNote.GetInstance();
+			TDelfFieldNote DelfFieldNote = (TDelfFieldNote)FieldNote.GetInstance();
 			DelfAttributeKind = DelfAttributesUnit.TDelfAttributes.GetKind(DelfFieldNote.Address);
 			Borland.Delphi.Currency DelfFieldValue;
 			FieldNoteShowOptionsUnit.TFieldNoteShowOptions Result;
@@ -194,8 +194,8 @@ namespace DelfFieldNoteUnit
 		{
 			int i, stop;
 			TDelfFieldNote Result = null;
-			int step = (int)(0);
-			stop = (int)this.Count - 1;
+			int step = 0;
+			stop = this.Count - 1;
 			i = step;
 			if (stop >= i)
 			{
@@ -236,8 +236,8 @@ namespace DelfFieldNoteUnit
 				{
 					int i, stop;
 					TDelfFieldNote TempFieldNote;
-					int step = (int)(0);
-					stop = (int)((Borland.Vcl.TStrings)StrList).Count - 1;
+					int step = 0;
+					stop = ((Borland.Vcl.TStrings)StrList).Count - 1;
 					i = step;
 					if (stop >= i)
 					{
@@ -249,7 +249,7 @@ namespace DelfFieldNoteUnit
 							try
 							{
 								FieldNote = (FieldNoteUnit.IFieldNote)new TDelfFieldNote(((Borland.Vcl.TStrings)StrList).get_Strings(i));
-								TempFieldNote = (TDelfFieldNote)(object)FieldNote.GetInstance();
+								TempFieldNote = (TDelfFieldNote)FieldNote.GetInstance();
 								TempFieldNote.Address = TDelfAddressFactory.New(Package, RootId, FormId, Instance, "sid" + Borland.Vcl.Units.SysUtils.IntToStr(PageIndex), "", "", -1, "F" + Borland.Vcl.Units.SysUtils.IntToStr(TempFieldNote.FieldNo), "value", true);
 								this.Add(FieldNote);
 							}
@@ -283,7 +283,7 @@ namespace DelfFieldNoteUnit
 			{
 				int i, stop;
 				int step = 0;
-				stop = (int)((Borland.Vcl.TStrings)StrList).Count - 1;
+				stop = ((Borland.Vcl.TStrings)StrList).Count - 1;
 				i = step;
 				if (stop >= i)
 				{
@@ -308,7 +308,7 @@ namespace DelfFieldNoteUnit
 			// kept tuples.
 			string TupleText = "[";
 			int step = 0;
-			stop = (int)this.Count - 1;
+			stop = this.Count - 1;
 			i = step;
 			if (stop >= i)
 			{
@@ -474,8 +474,8 @@ namespace DelfFieldNoteUnit
 		{
 			int i, stop;
 			string Result = "";
-			int step = (int)(0);
-			stop = (int)this.ItemsCount - 1;
+			int step = 0;
+			stop = this.ItemsCount - 1;
 			i = step;
 			if (stop >= i)
 			{
@@ -514,7 +514,7 @@ namespace DelfFieldNoteUnit
 		public override void Assign(FieldNoteUnit.IFieldNote Source)
 		{
 			base.Assign(Source);
-			TDelfFieldNote DelfFieldNote = (TDelfFieldNote)(object)Source.GetInstance();
+			TDelfFieldNote DelfFieldNote = (TDelfFieldNote)Source.GetInstance();
 			// The address is rebuilt from the source's binary path rather than shared, so the copy
 			// does not alias the source address.
 			FAddress = TDelfAddressFactory.New(DelfFieldNote.FAddress.BinPath, true);

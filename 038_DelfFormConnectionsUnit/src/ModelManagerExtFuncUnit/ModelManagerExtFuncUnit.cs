@@ -121,7 +121,7 @@ namespace ModelManagerExtFuncUnit
       // after the script shows a dialog.
       if (((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Count() > 0)
       {
-        ((TBooleanObject)(object)((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Peek()).Value = false;
+        ((TBooleanObject)((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Peek()).Value = false;
       }
     }
   }
@@ -189,7 +189,7 @@ namespace ModelManagerExtFuncUnit
 
       if (((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Count() > 0)
       {
-        ((TBooleanObject)(object)((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Peek()).Value = false;
+        ((TBooleanObject)((TOrderedList)(object)DelfViewUnit.TDelfView.FocusNextField).Peek()).Value = false;
       }
     }
   }
