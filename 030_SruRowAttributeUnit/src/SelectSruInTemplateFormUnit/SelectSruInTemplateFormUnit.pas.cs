@@ -70,11 +70,11 @@ namespace SelectSruInTemplateFormUnit
 				GridMd = (TGridMd)ModelManager.GetModelWithAddress("base/grid");
 				// The model is opened before the try block. If GetModel throws, CloseModel is not
 				// reached for it.
-				SIA = StructuredInfoUnit.TStructuredInfoManager.GetInstance(FStorageUnit).GetModel(((TMd)GridMd.GetCell((int)(grid.SFullFilename), (int)(this.MvEndless.Row - 1))).ValueAsString(), null, true);
+				SIA = StructuredInfoUnit.TStructuredInfoManager.GetInstance(FStorageUnit).GetModel(GridMd.GetCell((int)(grid.SFullFilename), this.MvEndless.Row - 1).ValueAsString(), null, true);
 				try
 				{
 					Options = new StructuredInfoListviewFormUnit.TStructuredInfoForm.TOptions();
-					string SruStr = ((TMd)GridMd.GetCell((int)(grid.SSru), (int)(this.MvEndless.Row - 1))).ValueAsString();
+					string SruStr = GridMd.GetCell((int)(grid.SSru), this.MvEndless.Row - 1).ValueAsString();
 
 					// When the row already has a code, the list starts at the entry whose column 0
 					// matches that code. An empty code starts at the top.
@@ -93,8 +93,8 @@ namespace SelectSruInTemplateFormUnit
 					// parent flag.
 					if( SelectedRow != null )
 					{
-						((TStrMd)GridMd.GetCell((int)(grid.SSru), (int)(this.MvEndless.Row - 1))).Value = SelectedRow.GetFormatedValue(0);
-						((TBoolMd)GridMd.GetCell((int)(grid.SParent), (int)(this.MvEndless.Row - 1))).Value = false;
+						((TStrMd)GridMd.GetCell((int)(grid.SSru), this.MvEndless.Row - 1)).Value = SelectedRow.GetFormatedValue(0);
+						((TBoolMd)GridMd.GetCell((int)(grid.SParent), this.MvEndless.Row - 1)).Value = false;
 					}
 				}
 				finally
@@ -138,18 +138,18 @@ namespace SelectSruInTemplateFormUnit
 				// the value of the line "7=C:\data\file.sru" is the full path, and ExtractFileName
 				// turns it into "file.sru".
 				string sPath = aSIAFiles.get_Values(Borland.Vcl.Units.SysUtils.IntToStr(SruData.SIAFileNameId));
-				((TStrMd)GridMd.GetCell((int)(grid.SFullFilename), (int)(I))).Value = sPath;
-				((TStrMd)GridMd.GetCell((int)(grid.SFilename), (int)(I))).Value = Borland.Vcl.Units.SysUtils.ExtractFileName(sPath);
+				((TStrMd)GridMd.GetCell((int)(grid.SFullFilename), I)).Value = sPath;
+				((TStrMd)GridMd.GetCell((int)(grid.SFilename), I)).Value = Borland.Vcl.Units.SysUtils.ExtractFileName(sPath);
 				// An Sru of -1 means the code is inherited from the parent, so the Parent box is
 				// ticked and the code cell is left empty. In row mode the number is always shown,
 				// even -1, because there is no Parent column.
 				if( aIsRow || (SruData.Sru != -1) )
 				{
-					((TStrMd)GridMd.GetCell((int)(grid.SSru), (int)(I))).Value = Borland.Vcl.Units.SysUtils.IntToStr(SruData.Sru);
+					((TStrMd)GridMd.GetCell((int)(grid.SSru), I)).Value = Borland.Vcl.Units.SysUtils.IntToStr(SruData.Sru);
 				}
 				else
 				{
-                    ((TBoolMd)GridMd.GetCell((int)(grid.SParent), (int)(I))).Value = true;
+                    ((TBoolMd)GridMd.GetCell((int)(grid.SParent), I)).Value = true;
 				}
 			}
 			
@@ -172,15 +172,15 @@ namespace SelectSruInTemplateFormUnit
 				
 			GridMd = (TGridMd)this.ModelManager.GetModelWithAddress("base/grid");
             
-			for (int I = (int)(0), _compinto_I = (int)((GridMd.RowCount() - 1)); I <= _compinto_I; I++)
+			for (int I = 0, _compinto_I = (GridMd.RowCount() - 1); I <= _compinto_I; I++)
 			{
                 // In row mode every row takes the number in its code cell. Otherwise a ticked
                 // Parent box stores -1 and ignores the code cell.
-                if( aIsRow || (!((TBoolMd)GridMd.GetCell((int)(grid.SParent), (int)(I))).Value) )
+                if( aIsRow || (!((TBoolMd)GridMd.GetCell((int)(grid.SParent), I)).Value) )
                 {
                     // StrToInt raises an exception for text that is not an integer, including an
                     // empty cell.
-                    aSruDataList[I].Sru = Borland.Vcl.Units.SysUtils.StrToInt(((TMd)GridMd.GetCell((int)(grid.SSru), (int)(I))).ValueAsString());
+                    aSruDataList[I].Sru = Borland.Vcl.Units.SysUtils.StrToInt(GridMd.GetCell((int)(grid.SSru), I).ValueAsString());
                 }
                 else
                 {

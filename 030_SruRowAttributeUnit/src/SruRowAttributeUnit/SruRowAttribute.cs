@@ -264,7 +264,7 @@ namespace SruSiaManagerUnit
                     }
                     else
                     {
-                        result = (int)DateUtils.CompareDate(md1.Date, md2.Date);
+                        result = DateUtils.CompareDate(md1.Date, md2.Date);
                     }
                 }
             }
