@@ -104,7 +104,7 @@ namespace AuditConversionDanUnit
                         // CommaText splits the joined ids back into entries, so an id containing a
                         // comma, space or quote would not round-trip as one entry.
                         obMaterialityPostList.CommaText = csMaterialityPostList;
-                        MvModelUnit.TMd auditPostList = (MvModelUnit.TMd)MvAuditStepModelsUnit.TAuditStepHandler.FindAuditPostList(auditStorage, 1);
+                        MvModelUnit.TMd auditPostList = MvAuditStepModelsUnit.TAuditStepHandler.FindAuditPostList(auditStorage, 1);
                         var wl_To3 = auditPostList.ModelCount() - 1;
                         for (int i = 0; i <= wl_To3; i++)
                         {

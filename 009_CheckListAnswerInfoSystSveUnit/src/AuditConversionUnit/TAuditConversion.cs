@@ -1238,21 +1238,21 @@ namespace AuditConversionUnit
                     TPostMd vPostMd = (TPostMd)(ParentList.GetModel(i));
                     if (vPostMd != null)
                     {
-                        PostTypeMd = TAuditStepHandler.FindPostTypeModelFromRef(AppStorageUnit, ((TPostMd)(vPostMd)).PostTypeRef, TAuditListKind.alTemplateType);
+                        PostTypeMd = TAuditStepHandler.FindPostTypeModelFromRef(AppStorageUnit, vPostMd.PostTypeRef, TAuditListKind.alTemplateType);
                         // Extra claims are trimmed from the end until the post has no more claims
                         // than its post type has items.
-                        while (((TPostMd)(vPostMd)).AccountClaimList.Count > PostTypeMd.ModelCount())
-                            ((TPostMd)(vPostMd)).AccountClaimList.Delete(((TPostMd)(vPostMd)).AccountClaimList.Count - 1);
+                        while (vPostMd.AccountClaimList.Count > PostTypeMd.ModelCount())
+                            vPostMd.AccountClaimList.Delete(vPostMd.AccountClaimList.Count - 1);
                         int StopVal_4 = PostTypeMd.ModelCount() - 1;
                         // Each remaining claim is pointed at the post-type item at the same
                         // position. Missing claims are added with blank inherent and control risk,
                         // so the counts match exactly afterwards.
                         for (int j = 0; j <= StopVal_4; j++)
                         {
-                            if (((TPostMd)(vPostMd)).AccountClaimList.Count > j)
-                                ((TPostMd)(vPostMd)).AccountClaimList[j].PostTypeItemRef = ((TItemMd)(PostTypeMd.GetModel(j))).Id;
+                            if (vPostMd.AccountClaimList.Count > j)
+                                vPostMd.AccountClaimList[j].PostTypeItemRef = ((TItemMd)(PostTypeMd.GetModel(j))).Id;
                             else
-                                ((TPostMd)(vPostMd)).AccountClaimList.Add(new TAccountClaim((TPostMd)(vPostMd), ((TItemMd)(PostTypeMd.GetModel(j))).Id, false, TInherentRisk.irBlank, TControlRisk.crBlank, ""));
+                                vPostMd.AccountClaimList.Add(new TAccountClaim(vPostMd, ((TItemMd)(PostTypeMd.GetModel(j))).Id, false, TInherentRisk.irBlank, TControlRisk.crBlank, ""));
                         }
                     }
                 }
@@ -1683,7 +1683,7 @@ namespace AuditConversionUnit
             // The option ordinal must be below 16 because ConversionIDs is read as a 16-bit mask.
             // A task runs only when its bit is set and GetYearConvTask also allows it. For
             // example, ordinal 3 tests mask 1 << 3 = 8.
-            if (((byte)ConvType < 16) && (((ushort)AuditApp.AppUtils.ConversionIDs() & (1 << (byte)(ConvType))) != 0) && RePaths.Units.RePaths.GetYearConvTask(ConvType)) { Result = true; }
+            if (((byte)ConvType < 16) && ((AuditApp.AppUtils.ConversionIDs() & (1 << (byte)(ConvType))) != 0) && RePaths.Units.RePaths.GetYearConvTask(ConvType)) { Result = true; }
             else Result = false;
             return Result;
         }

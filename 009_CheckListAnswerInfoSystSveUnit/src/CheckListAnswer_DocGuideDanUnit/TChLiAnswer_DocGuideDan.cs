@@ -32,7 +32,7 @@ namespace CheckListAnswer_DocGuideDanUnit {
 			IsMenuRow = true;
 			// Stays -1 when there is no guide model, or when statement 13 is neither "yes" nor
 			// "no".
-			UpdateIndex = (System.Int32)(-1);
+			UpdateIndex = -1;
 			// This default remains when every earlier statement is answered but statement 13 is
 			// still blank.
 			AnswerStr = System.String.Empty + "<i>P\u00E5stand</i> 13 skal besvares";

@@ -107,7 +107,7 @@ namespace JsonUnit
                         FStr[FPos + 1-1] == '\\')
                     {
                         FPos++;
-                        vName += ((char)(FStr[FPos-1]));
+                        vName += FStr[FPos-1];
                         FPos++;
                         continue;
                     }
@@ -159,12 +159,12 @@ namespace JsonUnit
                         ((TJsonValue)((IJsonObj)result).GetInstance()).FValue = SysUtils.Trim(vName);
                         break;
                     }
-                    vName += ((char)(FStr[FPos-1]));
+                    vName += FStr[FPos-1];
                     FPos++;
                 }
                 else
                 {
-                    vName += ((char)(FStr[FPos-1]));
+                    vName += FStr[FPos-1];
                     FPos++;
                 }
             }
@@ -245,7 +245,7 @@ namespace JsonUnit
                     if (FStr[FPos-1] == '\\' && FPos + 1 <= FLen && (FStr[FPos + 1-1] == '\"' ||
                         FStr[FPos + 1-1] == '/' || FStr[FPos + 1-1] == '\\'))
                         FPos++;
-                    vStr += ((char)(FStr[FPos-1]));
+                    vStr += FStr[FPos-1];
                     FPos++;
                 }
                 FPos++;

@@ -34,7 +34,7 @@ namespace MvCompanyDescriptionUnit
         {
           if (MvUnderstandingTheClientFrame != null)
           {
-            System.String formCaption = ((MvUnderstandingTheClientViewUnit.TMvUnderstandingTheClientFrame)MvUnderstandingTheClientFrame).CaptionLabel.@Caption;
+            System.String formCaption = MvUnderstandingTheClientFrame.CaptionLabel.@Caption;
             // The memo text goes into the report together with the three include flags, which
             // select the reports the note is added to.
             ReportPage.AddNoteCb3(formCaption, this, "descriptiontext-memo", new System.String[]{"add-to-pm-description", "add-to-letter-description", "add-to-modified-description"}, ReTypes.TReportIncludeNCOption.ncNotes, ReportOptions.Options);

@@ -79,9 +79,9 @@ namespace MvRelatedPartiesViewUnit
 						// The first call with DT_CALCRECT only measures the wrapped text into
 						// ARect. The row height is then set from that measurement plus 3 before
 						// the second call actually draws the text.
-						Borland.Vcl.Units.Windows.DrawText(TheCanvas.Handle, CellText, CellText?.Length ?? 0, ref ARect, (uint)(Borland.Vcl.Units.Windows.DT_CALCRECT | Borland.Vcl.Units.Windows.DT_WORDBREAK));
+						Borland.Vcl.Units.Windows.DrawText(TheCanvas.Handle, CellText, CellText?.Length ?? 0, ref ARect, Borland.Vcl.Units.Windows.DT_CALCRECT | Borland.Vcl.Units.Windows.DT_WORDBREAK);
 						Related_Endless__MvEndless.set_RowHeights(ARow, ARect.Bottom - ARect.Top + 3);
-						Borland.Vcl.Units.Windows.DrawText(TheCanvas.Handle, CellText, CellText?.Length ?? 0, ref ARect, (uint)Borland.Vcl.Units.Windows.DT_WORDBREAK);
+						Borland.Vcl.Units.Windows.DrawText(TheCanvas.Handle, CellText, CellText?.Length ?? 0, ref ARect, Borland.Vcl.Units.Windows.DT_WORDBREAK);
 						// Resets the style so that the bold face does not carry over to cells
 						// drawn later.
 						TheCanvas.Font.Style = default;

@@ -110,7 +110,7 @@ namespace PrintPlanningUnit
 					PrintTableHeaderNoPageBreak(Self, Context.Report, LPrintStrings);
 					// From here on Header reprints the column header on every new page.
 					Context.Report.IsPrintingTable = true;
-					SortedFormMdGroupList = ((ISortedFormMdGroupList) (TMvCompanyDescriptionModel.GetGroupSortedFormList(Context.Report.AppStorageUnit)));
+					SortedFormMdGroupList = TMvCompanyDescriptionModel.GetGroupSortedFormList(Context.Report.AppStorageUnit);
 					PostList = TAuditStepHandler.FindAuditPostList(Context.Report.AppStorageUnit, TAuditListKind.alTemplateType);
 					LShortCount = false;
 					// A zero ModelCount prints no rows, only the closing double spacing.
@@ -374,7 +374,7 @@ namespace PrintPlanningUnit
 			while (!(I == 8));
 			RowFrame.Cells[7].EndPosition = Report.GlueToRightMargin();
 			// This reads cell 0's end before it is set. It relies on a new frame starting at 0.
-			int CellWidth = (((int) (RowFrame.Cells[7].EndPosition - RowFrame.Cells[0].EndPosition)) / 8);
+			int CellWidth = ((RowFrame.Cells[7].EndPosition - RowFrame.Cells[0].EndPosition) / 8);
 			RowFrame.Cells[0].EndPosition = CellWidth + 30;
 			RowFrame.Cells[1].EndPosition = RowFrame.Cells[0].EndPosition + CellWidth;
 			RowFrame.Cells[2].EndPosition = RowFrame.Cells[1].EndPosition + CellWidth;

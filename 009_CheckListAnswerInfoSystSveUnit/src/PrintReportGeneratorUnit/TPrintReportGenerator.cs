@@ -79,9 +79,9 @@ namespace PrintReportGeneratorUnit {
           this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
           bool IsFirst = false;
           for (Param = 0; Param <= this.FList.Count - 1; Param++) {
-            GeneratorData = ((AuditReportGeneratorUnit.TReportGeneratorData)(this.FList[Param]));
+            GeneratorData = this.FList[Param];
             for (i = 0; i <= GeneratorData.Risks.Count - 1; i++) {
-              ThisRisk = ((AuditReportGeneratorUnit.TReportGeneratorRisk)(GeneratorData.Risks[i]));
+              ThisRisk = GeneratorData.Risks[i];
               if (ThisRisk.Kind == AuditReportGeneratorUnit.TReportGeneratorRiskKind.rgrkSpecial) {
                 // The header and risk text are wrapped to fit the first cell, from 2 to 98. The
                 // accounts are wrapped to fit the second cell, from 102 to 138.
@@ -157,9 +157,9 @@ namespace PrintReportGeneratorUnit {
           this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
           IsFirst = false;
           for (Param = 0; Param <= this.FList.Count - 1; Param++) {
-            GeneratorData = ((AuditReportGeneratorUnit.TReportGeneratorData)(this.FList[Param]));
+            GeneratorData = this.FList[Param];
             for (i = 0; i <= GeneratorData.Risks.Count - 1; i++) {
-              ThisRisk = ((AuditReportGeneratorUnit.TReportGeneratorRisk)(GeneratorData.Risks[i]));
+              ThisRisk = GeneratorData.Risks[i];
               if (ThisRisk.Kind == AuditReportGeneratorUnit.TReportGeneratorRiskKind.rgrkNormal) {
                 L = this.LongTextSplit((GeneratorData.Header + (": " + ThisRisk.Text)), 2, (Frame.Cells[0].EndPosition - 2), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), false);
                 M1 = this.LongTextSplit(ThisRisk.Posts, (Frame.Cells[0].EndPosition + 2), (Frame.Cells[1].EndPosition - 2), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), false);
@@ -244,12 +244,12 @@ namespace PrintReportGeneratorUnit {
           this.TextPrint(SL1.Strings[5], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
           this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, FrameColumnHeader);
           for (Param = 0; Param <= this.FList.Count - 1; Param++) {
-            GeneratorData = ((AuditReportGeneratorUnit.TReportGeneratorData)(this.FList[Param]));
+            GeneratorData = this.FList[Param];
             for (i = 0; i <= GeneratorData.Risks.Count - 1; i++) {
               // The borders are reset for each risk, so only the last wrapped line of each control
               // risk gets a bottom line.
               FrameColumnHeader.Cells[0].Borders = ((FrameTypesUnit.TBorderSet)(TFrame.ableft | TFrame.abright));
-              ThisRisk = ((AuditReportGeneratorUnit.TReportGeneratorRisk)(GeneratorData.Risks[i]));
+              ThisRisk = GeneratorData.Risks[i];
               if (ThisRisk.Kind == AuditReportGeneratorUnit.TReportGeneratorRiskKind.rgrkControl) {
                 // Control risks span the full width, wrapped from 2 to 160.
                 M1 = this.LongTextSplit((GeneratorData.Header + (": " + ThisRisk.Text)), 2, 160, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableText), false);

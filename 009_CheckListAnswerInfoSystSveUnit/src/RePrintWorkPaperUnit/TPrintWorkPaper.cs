@@ -54,7 +54,7 @@ namespace RePrintWorkPaperUnit
             public override void PrintBodyContent(string BasicAddress, TMvFormItemMd MvFormItemMd, TAuditMvPrintout Report)
             {
                 string FormId = MvFormItemMd.FormId;
-                TPostMd PostModel = (TPostMd)TAuditStepHandler.FindAuditPostModel(Report.AppStorageUnit, FormId, 1);
+                TPostMd PostModel = TAuditStepHandler.FindAuditPostModel(Report.AppStorageUnit, FormId, 1);
                 TMvWorkPaperModel WorkPaperMd = (TMvWorkPaperModel)MvFormItemMd.GetAuditFormMd();
                 TMvWorkPaperKind WorkPaperKind = WorkPaperMd.Kind;
                 // A work paper with no stored data prints nothing at all, not even its attachment

@@ -92,7 +92,7 @@ namespace UpdateBalanceSheet2024_1Unit
                     {
                         TRowAccountInterval vAccountInterval = null;
                         TObjectList vList = null;
-                        vAccountInterval = (TRowAccountInterval)aRow.AccountIntervals[vIntervalInd];
+                        vAccountInterval = aRow.AccountIntervals[vIntervalInd];
                         if (vAccountInterval.ContainsAccountId(aAccount) == true)
                         {
                             vList = new TObjectList();
