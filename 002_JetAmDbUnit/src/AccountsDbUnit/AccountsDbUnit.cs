@@ -23,7 +23,7 @@ namespace AccountsDbUnit
         {
             public override int Compare(string param1, string param2)
             {
-               int Result = (int) String.Compare(param1, param2, true /* ignore case */);
+               int Result = String.Compare(param1, param2, true /* ignore case */);
                return Result;
             }
         }

@@ -161,7 +161,7 @@ namespace AccountGraphViewUnit
             tempFinancialYear = GetFinancialYear(FFinancialYearUniqueId);
             TempAccountList = new Borland.Vcl.TStringList();
             TempAccountList.Add(FAccountId);
-            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.SumPeriodValuesForEachAccount(FAccountsManager, TempAccountList, (Borland.Delphi.TDateTime)(tempFinancialYear.GetBeginDate()), (Borland.Delphi.TDateTime)(tempFinancialYear.GetEndDate()));
+            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.SumPeriodValuesForEachAccount(FAccountsManager, TempAccountList, tempFinancialYear.GetBeginDate(), tempFinancialYear.GetEndDate());
             tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccumulatedValues(tempPeriodValueList);
             // Adding the opening balance to every accumulated item turns the running total into a
             // running balance.
@@ -189,7 +189,7 @@ namespace AccountGraphViewUnit
           else
           {
             tempPeriod = GetPeriod(FPeriodUniqueId);
-            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccountDayValues(AccountsManager, AccountId, (Borland.Delphi.TDateTime)(tempPeriod.GetBeginDate()), (Borland.Delphi.TDateTime)(tempPeriod.GetEndDate()));
+            tempPeriodValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccountDayValues(AccountsManager, AccountId, tempPeriod.GetBeginDate(), tempPeriod.GetEndDate());
             tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.GetAccumulatedValues(tempPeriodValueList);
             if (FAccumulatedValueFromIB)
             {
@@ -416,8 +416,8 @@ namespace AccountGraphViewUnit
       int tempInt32;
       int TempValue;
       string[] tempValueList2;
-      int tempInteger = Borland.Vcl.Units.DateUtils.DayOf((Borland.Delphi.TDateTime)(Period.GetBeginDate()));
-      string tempString = TwoDigits(Borland.Vcl.Units.DateUtils.MonthOf((Borland.Delphi.TDateTime)(Period.GetBeginDate())));
+      int tempInteger = Borland.Vcl.Units.DateUtils.DayOf(Period.GetBeginDate());
+      string tempString = TwoDigits(Borland.Vcl.Units.DateUtils.MonthOf(Period.GetBeginDate()));
       tempValueList2 = null;
       TempValue = DayValueList.GetCount();
       // Sized from the value count, so the labels always match the day series one to one. An empty

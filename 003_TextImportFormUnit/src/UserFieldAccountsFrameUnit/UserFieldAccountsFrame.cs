@@ -134,7 +134,7 @@ namespace UserFieldAccountsFrameUnit
                 Result = (int)FKind - (int)AccountFieldAddress.FKind;
                 if (Result == 0)
                 {
-                    Result = (int)(FChangeSign ? 1 : 0) - (int)(AccountFieldAddress.FChangeSign ? 1 : 0);
+                    Result = (FChangeSign ? 1 : 0) - (AccountFieldAddress.FChangeSign ? 1 : 0);
 
                     if (Result == 0)
                     {
@@ -142,7 +142,7 @@ namespace UserFieldAccountsFrameUnit
 
                         if (Result == 0)
                         {
-                            Result = (int)(FGetClosing ? 1 : 0) - (int)(AccountFieldAddress.FGetClosing ? 1 : 0);
+                            Result = (FGetClosing ? 1 : 0) - (AccountFieldAddress.FGetClosing ? 1 : 0);
 
                             if (Result == 0)
                             {

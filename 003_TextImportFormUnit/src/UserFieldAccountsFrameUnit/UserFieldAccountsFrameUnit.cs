@@ -497,11 +497,11 @@ namespace UserFieldAccountsFrameUnit
               // Ranges and groups are distinct interval types; any other kind in the list adds
               // nothing.
               if ((List.get_Intervals(i) is AccountIntervalUnit.TIntervalInfo)) {
-                TAccountFieldDataProviderItem.AddRangeValue(ref Data, this, ((AccountIntervalUnit.TIntervalInfo)(List.get_Intervals(i))).StartId, ((AccountIntervalUnit.TIntervalInfo)(List.get_Intervals(i))).StopId, ((AccountIntervalUnit.TCustomIntervalInfo)(List.get_Intervals(i))).Kind, ref Result, ref aNoValue);
+                TAccountFieldDataProviderItem.AddRangeValue(ref Data, this, ((AccountIntervalUnit.TIntervalInfo)(List.get_Intervals(i))).StartId, ((AccountIntervalUnit.TIntervalInfo)(List.get_Intervals(i))).StopId, List.get_Intervals(i).Kind, ref Result, ref aNoValue);
               }
               else {
                 if ((List.get_Intervals(i) is AccountIntervalUnit.TGroupIntervalInfo)) {
-                  TAccountFieldDataProviderItem.AddGroupValue(ref Data, this, ((AccountIntervalUnit.TGroupIntervalInfo)(List.get_Intervals(i))).GroupId, ((AccountIntervalUnit.TCustomIntervalInfo)(List.get_Intervals(i))).Kind, ref Result, ref aNoValue);
+                  TAccountFieldDataProviderItem.AddGroupValue(ref Data, this, ((AccountIntervalUnit.TGroupIntervalInfo)(List.get_Intervals(i))).GroupId, List.get_Intervals(i).Kind, ref Result, ref aNoValue);
                 }
               }
             }

@@ -39,7 +39,7 @@ namespace StorageUnitHelperUnit
     {
       // Relies on GetStorageUnit returning a TMEPStorageUnit; any other object makes the cast
       // throw.
-      IBaseAppProcessUnit.IBaseAppProcess result = FindAppProcess((PelviZo.TMEPStorageUnit)(object)ModelManager.GetStorageUnit());
+      IBaseAppProcessUnit.IBaseAppProcess result = FindAppProcess((PelviZo.TMEPStorageUnit)ModelManager.GetStorageUnit());
       return result;
     }
 
@@ -69,7 +69,7 @@ namespace StorageUnitHelperUnit
 
     public static object FindAppProcessMainFormViewModel(IMEPModelManager ModelManager)
     {
-      object result = FindAppProcessMainFormViewModel((PelviZo.TMEPStorageUnit)(object)ModelManager.GetStorageUnit());
+      object result = FindAppProcessMainFormViewModel((PelviZo.TMEPStorageUnit)ModelManager.GetStorageUnit());
       return result;
     }
 

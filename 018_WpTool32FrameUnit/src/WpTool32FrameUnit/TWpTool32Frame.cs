@@ -38,7 +38,7 @@ namespace WpTool32FrameUnit
             TWPLayoutMode result;
             // The view returns the mode as an integer. Only the low byte is kept, so values
             // outside 0..255 wrap.
-            result = ((TWPLayoutMode)(byte)((int)(this.FHelper.GetWPLayoutMode())));
+            result = ((TWPLayoutMode)(byte)this.FHelper.GetWPLayoutMode());
             return result;
         }
 
@@ -162,7 +162,7 @@ namespace WpTool32FrameUnit
             {
                 string text0;
                 text0 = "TWpToolOCXFrame.IterateAddressesEx: Recursive call.";
-                throw new Exception(((string)(text0)));
+                throw new Exception(text0);
             };
             // The callback is kept in a field so DoIterateAddressesExCallbackEvent can reach it
             // while the view runs the lookup. A second call made while one is still running is
@@ -212,7 +212,7 @@ namespace WpTool32FrameUnit
             TMemoryStream Stream = new TMemoryStream();
             try
             {
-                ((TStream)(Stream)).Write(AHtmlData, ((int)(AHtmlData != null ? AHtmlData.Length : 0)));
+                ((TStream)(Stream)).Write(AHtmlData, (AHtmlData != null ? AHtmlData.Length : 0));
                 ((TStream)(Stream)).Position = 0;
                 XMLDoc.LoadFromStream(((TStream)(Stream)), TXMLEncodingType.xetUnknown);
             }

@@ -22,7 +22,7 @@ namespace DelfTemplateXmlUnit
 		protected internal virtual DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Get_Field(int Index)
 		{
 			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.List.GetNode(Index)));
+			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.List.GetNode(Index));
 			return l;
 		}
 
@@ -53,7 +53,7 @@ namespace DelfTemplateXmlUnit
 		public DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Add()
 		{
 			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(-1)));
+			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(-1));
 			return l;
 		}
 		/// <summary>
@@ -64,7 +64,7 @@ namespace DelfTemplateXmlUnit
 		public DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Insert([System.Runtime.InteropServices.In] int Index)
 		{
 			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(Index)));
+			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(Index));
 			return l;
 		}
 		/// <summary>

@@ -344,7 +344,7 @@ namespace DelfTemplateXmlUnit
         /// <summary>
         /// The default index of -1 is passed to the base AddChild unchanged.
         /// </summary>
-        protected internal new IXMLNode AddChild([In] string TagName, [DefaultParameterValue((int)-1)] int Index)
+        protected internal new IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
         {
             return base.AddChild(TagName, Index);
         }
@@ -358,7 +358,7 @@ namespace DelfTemplateXmlUnit
         /// This namespace-aware overload has no protected wrapper and calls the base directly.
         /// Logic added to the wrapper above does not apply here.
         /// </summary>
-        IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue((bool)false)] bool GenPrefix, [DefaultParameterValue((int)-1)] int Index)
+        IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue(false)] bool GenPrefix, [DefaultParameterValue(-1)] int Index)
         {
             return base.AddChild(TagName, NamespaceURI, GenPrefix, Index);
         }

@@ -26,7 +26,7 @@ namespace DelfTemplateXmlUnit
 			get
 			{
 				DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType l;
-				l = (DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType) ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType) this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("field-list")));
+				l = (DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType) this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("field-list"));
 				return l;
 			}
 		}

@@ -97,7 +97,7 @@ namespace StandardExternalFunctionsUnit
 
 			public object FieldAddress(string AName)
 			{
-				return ((object)Borland.Delphi.TObjectHelper.FieldAddress(this, AName));
+				return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
 			}
 
 			public void Dispatch(ref object Message)

@@ -17,7 +17,7 @@ namespace AttributeTreeGridMdUnit
 		internal TAttributeTreeGridNode GetNode(int Index)
 		{
 			TAttributeTreeGridNode result;
-			result = (TAttributeTreeGridNode)(object)base.get_Items(Index);
+			result = (TAttributeTreeGridNode)base.get_Items(Index);
 			return result;
 		}
 		internal void SetNode(int Index, [In] TAttributeTreeGridNode Value)
@@ -42,12 +42,12 @@ namespace AttributeTreeGridMdUnit
 					{
 						ref byte[] Target = ref RowClassName.Data;
 						byte[] NameBuffer = new byte[256];
-						Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref NameBuffer, 255, Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)base.get_Items(0))));
+						Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref NameBuffer, 255, Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(base.get_Items(0))));
 						Borland.Delphi.Units.System.__n09688b0716ad84475c4fbc4d(ref Target, NameBuffer);
 					}
 					for (I = 1; I <= Count - 1; I++)
 					{
-						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(RowClassName.Data), Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)base.get_Items(I)))) != 0)
+						if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(RowClassName.Data), Borland.Delphi.TObjectHelper.ClassName(Borland.Delphi.Units.System.__nef0726f7190bd53527b35cfc(base.get_Items(I)))) != 0)
 						{
 							FSameRowClass = false;
 							break;
@@ -318,7 +318,7 @@ namespace AttributeTreeGridMdUnit
 				{
 					Object DataToFree = FData;
 					Borland.Vcl.Units.SysUtils.FreeAndNil(ref DataToFree);
-					FData = (Object)DataToFree;
+					FData = DataToFree;
 				}
 				Disposed_ = true;
 			}

@@ -37,7 +37,7 @@ namespace CustomVisualRows
             /// <summary>
             /// Wraps a data row for display; visible by default.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] TCustomVisualRowManager aRowmanager, [System.Runtime.InteropServices.In] CustomDataRows.TCustomDataRow aRow, [System.Runtime.InteropServices.DefaultParameterValue( (System.Boolean)(true))] bool aVisible)
+            public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] TCustomVisualRowManager aRowmanager, [System.Runtime.InteropServices.In] CustomDataRows.TCustomDataRow aRow, [System.Runtime.InteropServices.DefaultParameterValue( true)] bool aVisible)
             {
                 System.Object Result = (System.Object)(new TCustomVisualDataRow(aRowmanager, aRow, aVisible));
                 

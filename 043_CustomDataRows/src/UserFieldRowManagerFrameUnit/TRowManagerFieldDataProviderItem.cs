@@ -44,7 +44,7 @@ namespace UserFieldRowManagerFrameUnit
 						Year++;
 					for (i = 0; i <= AList.Count - 1; i++)
 					{
-						ChooseRowManagerRowFrameUnit.TChooseRowManagerRowFrame.GetRowValues((CustomVisualRows.TCustomVisualRow)(object)AList.get_Items(i), AValues);
+						ChooseRowManagerRowFrameUnit.TChooseRowManagerRowFrame.GetRowValues((CustomVisualRows.TCustomVisualRow)AList.get_Items(i), AValues);
 						// Each step is added in Currency, which keeps four decimal places, so
 						// rounding matches the report's money values. The result is only widened
 						// back to double at the end of each step.
@@ -122,7 +122,7 @@ namespace UserFieldRowManagerFrameUnit
 			bool NoValue;
 			// The cast assumes the address object is a TRowManagerFieldAddress. Any other address
 			// type makes the cast throw.
-			GetValue((TRowManagerFieldAddress)(object)Address.GetAsObject(), out NoValue);
+			GetValue((TRowManagerFieldAddress)Address.GetAsObject(), out NoValue);
 			result = !NoValue;
 			return result;
 		}
@@ -141,7 +141,7 @@ namespace UserFieldRowManagerFrameUnit
 			double result;
 			bool NoValue;
 			// NoValue is discarded here, so a missing row and a real zero both come out as 0.
-			result = GetValue((TRowManagerFieldAddress)(object)Address.GetAsObject(), out NoValue);
+			result = GetValue((TRowManagerFieldAddress)Address.GetAsObject(), out NoValue);
 			return result;
 		}
 		public int ValueAsInteger(LoopIteratorStackUnit.TLoopIteratorStack PrevLoopIterators, ProviderDefaultListUnit.TProviderDefaultList ProviderDefaultList, CyveviaAddressInterfaceUnit.ICyveviaAddress Address)
@@ -170,7 +170,7 @@ namespace UserFieldRowManagerFrameUnit
 		{
 			TRowManagerFieldAddress Address;
 			LoopIteratorInterfaceUnit.ILoopIterator result = null;
-			Address = (TRowManagerFieldAddress)(object)LoopAddress.GetAsObject();
+			Address = (TRowManagerFieldAddress)LoopAddress.GetAsObject();
 			PatchAddress(PrevLoopIterators, ProviderDefaultList, Address);
 			return result;
 		}

@@ -411,7 +411,7 @@ namespace UserFieldRowManagerFrameUnit
             if ((aFieldData.Address != null) &&
                 (aFieldData.Address.Kind == TXMLAddressKind.adAddressClass) &&
                 (aFieldData.Address.CaAddress != null) &&
-                ((object)aFieldData.Address.CaAddress.GetAsObject() is TRowManagerFieldAddress))
+                (aFieldData.Address.CaAddress.GetAsObject() is TRowManagerFieldAddress))
             {
                 // The incoming data is used only when it holds a row manager address. Otherwise
                 // the frame keeps its own default address.
@@ -524,7 +524,7 @@ namespace UserFieldRowManagerFrameUnit
             bool Result = ((aFieldData.Address != null) &&
                 (aFieldData.Address.Kind == TXMLAddressKind.adAddressClass) &&
                 (aFieldData.Address.CaAddress != null) &&
-                ((object)aFieldData.Address.CaAddress.GetAsObject() is TRowManagerFieldAddress));
+                (aFieldData.Address.CaAddress.GetAsObject() is TRowManagerFieldAddress));
             return Result;
         }
 

@@ -53,7 +53,7 @@ namespace UiCopAll {
         public void FormKeyDown(object Sender, ref ushort Key, TShiftState Shift) {
             // Key 112 is the F1 virtual key; with Shift == 0, any held Shift, Ctrl or Alt skips
             // help.
-            if (((ushort)Key == 112) && Shift == 0) {
+            if ((Key == 112) && Shift == 0) {
                 HelpButtonClick(Sender);
             }
         }

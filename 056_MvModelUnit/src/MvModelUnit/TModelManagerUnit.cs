@@ -20,7 +20,7 @@ namespace MvModelUnit
             FModel = Value;
             if (FModel != null)
             {
-                FModel.ModelManager = (TModelManager )this;
+                FModel.ModelManager = this;
                 FModel.set_OnChanged(new TModelChangeEvent(this.ModelChanged));
             }
             FObserverList.NotifyObserversUnderAddress("", TObserverEvent.oeChanged);
@@ -214,7 +214,7 @@ namespace MvModelUnit
         FModel = LoadModel(AppVersion, S, out Out);
         if (FModel != null)
         {
-            FModel.ModelManager = (TModelManager )this;
+            FModel.ModelManager = this;
             FModel.set_OnChanged(new TModelChangeEvent(this.ModelChanged));
             FObserverList.NotifyObserversOnModels(FModel, TObserverEvent.oeChanged);
         }

@@ -338,7 +338,7 @@ namespace PdfGeneratorUnit
                 {
                     if (ParentIndex >= 0)
                     {
-                        OutlinePath = (String)(LastBookmark + ";" + ((TStrings)OutlinePathList)[I]);
+                        OutlinePath = LastBookmark + ";" + ((TStrings)OutlinePathList)[I];
                     }
                     else
                     {

@@ -131,7 +131,7 @@ namespace PdfPageLayerUnit
         {
             int Result = default(int);
 
-            Result = System.Math.Max(Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.LOGPIXELSX), Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.LOGPIXELSY));
+            Result = System.Math.Max(Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.LOGPIXELSX), Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.LOGPIXELSY));
             return Result;
         }
         /// <summary>
@@ -187,8 +187,8 @@ namespace PdfPageLayerUnit
                             
                         if (((TReportGeneratorManager)(GetReportGeneratorManager())).IsPrintingRenderer(PdfGeneratorUnit.TPdfGenerator.ep.tj) || ((TReportGeneratorManager)(GetReportGeneratorManager())).IsExportingMethod())
                         {
-                            VertRes = Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.VERTRES);
-                            DesktopVertRes = Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.DESKTOPVERTRES);
+                            VertRes = Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.VERTRES);
+                            DesktopVertRes = Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.DESKTOPVERTRES);
                             // Scales device units when the desktop resolution differs from the
                             // reported one. For example, DESKTOPVERTRES 2160 over VERTRES 1080
                             // gives 2.0. Outside printing or export it stays 1.
@@ -199,9 +199,9 @@ namespace PdfPageLayerUnit
                         int D;
                         // Printers cannot print in the physical margin, so the origin is moved
                         // back by these offsets so page coordinates stay aligned with the paper.
-                        M = (int)Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.PHYSICALOFFSETX);
-                        D = (int)Windows.GetDeviceCaps(Frame.Canvas.Handle, (int)Windows.PHYSICALOFFSETY);
-                        OldMapMode = Windows.SetMapMode(Frame.Canvas.Handle, (int)Windows.MM_ANISOTROPIC);
+                        M = Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.PHYSICALOFFSETX);
+                        D = Windows.GetDeviceCaps(Frame.Canvas.Handle, Windows.PHYSICALOFFSETY);
+                        OldMapMode = Windows.SetMapMode(Frame.Canvas.Handle, Windows.MM_ANISOTROPIC);
                         Windows.GetWindowOrgEx(Frame.Canvas.Handle, out OldOrg);
                         Windows.GetViewportOrgEx(Frame.Canvas.Handle, out OldViewportOrg);
                         Windows.GetWindowExtEx(Frame.Canvas.Handle, out OldExt2);

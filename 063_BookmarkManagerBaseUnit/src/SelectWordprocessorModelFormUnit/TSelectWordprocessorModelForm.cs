@@ -144,7 +144,7 @@ namespace SelectWordprocessorModelFormUnit
                     d = d + 1;
                     do
                     {
-                        this.ListBox.Items.Add(((WordProcessorModelUnit.TWordProcessorModel) ( object ) this.FDocuments[g]).Title);
+                        this.ListBox.Items.Add(((WordProcessorModelUnit.TWordProcessorModel) this.FDocuments[g]).Title);
                         g++;
                     }
                     while ( g != d );
@@ -166,7 +166,7 @@ namespace SelectWordprocessorModelFormUnit
             // Bounds check guards against no selection (-1) and a stale index after a removal.
             if ( c >= 0 && c < this.FDocuments.Count )
             {
-                f = (WordProcessorModelUnit.TWordProcessorModel) ( object ) this.FDocuments[c];
+                f = (WordProcessorModelUnit.TWordProcessorModel) this.FDocuments[c];
             }
             else
             {
@@ -240,7 +240,7 @@ namespace SelectWordprocessorModelFormUnit
             {
                 do
                 {
-                    d.DeleteModel(((WordProcessorModelUnit.TWordProcessorModel) ( object ) this.FDeletedDocuments[b]).Identifier);
+                    d.DeleteModel(((WordProcessorModelUnit.TWordProcessorModel) this.FDeletedDocuments[b]).Identifier);
                     b--;
                 }
                 while ( b != -1 );

@@ -15,11 +15,11 @@ namespace RatesXml.Units
 
         internal static int SortByAr(TXmlObject Item1, TXmlObject Item2)
         {
-            int Result = (int)Borland.Vcl.Units.Math.CompareValue(((TRateXml)Item1).Year, ((TRateXml)Item2).Year);
+            int Result = Borland.Vcl.Units.Math.CompareValue(((TRateXml)Item1).Year, ((TRateXml)Item2).Year);
             // Period breaks ties only when Item1's owning group is periodic; otherwise rates in
             // the same year compare equal.
             if ((Result == 0) && ((TRateGroupXml)Item1.Owner).Periodic)
-                Result = (int)Borland.Vcl.Units.Math.CompareValue(((TRateXml)Item1).Period, ((TRateXml)Item2).Period);
+                Result = Borland.Vcl.Units.Math.CompareValue(((TRateXml)Item1).Period, ((TRateXml)Item2).Period);
             return Result;
         }
 
