@@ -100,8 +100,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_SelectFromAccounts()
         {
-            var ResultValue = "SELECT UniqueId FROM Accounts WHERE AccountId = ?;";
-            return ResultValue;
+            return "SELECT UniqueId FROM Accounts WHERE AccountId = ?;";
         }
 
         /// <summary>
@@ -109,8 +108,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_SelectUniqueIdFromAccountingObjects()
         {
-            var ResultValue = "SELECT AccountingObjects.UniqueId FROM AccountingObjectTypes INNER JOIN AccountingObjects ON AccountingObjectTypes.UniqueId = AccountingObjects.AccountingObjectTypeUniqueId WHERE AccountingObjects.ObjectId = ? AND AccountingObjectTypes.ObjectTypeId = ?;";
-            return ResultValue;
+            return "SELECT AccountingObjects.UniqueId FROM AccountingObjectTypes INNER JOIN AccountingObjects ON AccountingObjectTypes.UniqueId = AccountingObjects.AccountingObjectTypeUniqueId WHERE AccountingObjects.ObjectId = ? AND AccountingObjectTypes.ObjectTypeId = ?;";
         }
 
         public abstract string SQL_AnyJournalEntriesExist1_();
@@ -119,8 +117,7 @@ namespace SoldaTro
 
         public virtual string SQL_AccountingObjectTypeExists()
         {
-            var ResultValue = "SELECT UniqueId FROM AccountingObjectTypes WHERE ObjectTypeId = ?;";
-            return ResultValue;
+            return "SELECT UniqueId FROM AccountingObjectTypes WHERE ObjectTypeId = ?;";
         }
 
         /// <summary>
@@ -131,9 +128,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_DeleteAccountingObject2()
         {
-            var ResultValue =
-                "DELETE FROM AccountingObjects WHERE UniqueId IN (SELECT AccountingObjects.UniqueId FROM AccountingObjects, AccountingObjectTypes WHERE AccountingObjects.AccountingObjectTypeUniqueId = AccountingObjectTypes.UniqueId AND AccountingObjects.ObjectId = ? AND AccountingObjectTypes.ObjectTypeId = ?);";
-            return ResultValue;
+            return "DELETE FROM AccountingObjects WHERE UniqueId IN (SELECT AccountingObjects.UniqueId FROM AccountingObjects, AccountingObjectTypes WHERE AccountingObjects.AccountingObjectTypeUniqueId = AccountingObjectTypes.UniqueId AND AccountingObjects.ObjectId = ? AND AccountingObjectTypes.ObjectTypeId = ?);";
         }
 
         /// <summary>
@@ -142,20 +137,17 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_DeleteAccountingObjectType2()
         {
-            var ResultValue = "DELETE FROM AccountingObjectTypes WHERE ObjectTypeId = ?;";
-            return ResultValue;
+            return "DELETE FROM AccountingObjectTypes WHERE ObjectTypeId = ?;";
         }
 
         public virtual string SQL_DeleteAccountingObjectType1()
         {
-            var ResultValue = "DELETE FROM AccountingObjectTypes WHERE UniqueId = ?;";
-            return ResultValue;
+            return "DELETE FROM AccountingObjectTypes WHERE UniqueId = ?;";
         }
 
         public virtual string SQL_DeleteFromFinancialYears()
         {
-            var ResultValue = "DELETE FROM FinancialYears WHERE UniqueId = ?;";
-            return ResultValue;
+            return "DELETE FROM FinancialYears WHERE UniqueId = ?;";
         }
 
         public abstract string SQL_SelectFromLedgers();
@@ -167,8 +159,7 @@ namespace SoldaTro
 
         public virtual string SQL_GetAccount_()
         {
-            var ResultValue = "SELECT * FROM Accounts WHERE AccountId = ?;";
-            return ResultValue;
+            return "SELECT * FROM Accounts WHERE AccountId = ?;";
         }
 
         /// <summary>
@@ -177,8 +168,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_AnyAccountingObjectTypesExist_()
         {
-            var ResultValue = "SELECT COUNT(*) FROM AccountingObjectTypes;";
-            return ResultValue;
+            return "SELECT COUNT(*) FROM AccountingObjectTypes;";
         }
 
         /// <summary>
@@ -188,8 +178,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_Account()
         {
-            var ResultValue = "SELECT * FROM Accounts WHERE Accounts.AccountId=\"%s\";";
-            return ResultValue;
+            return "SELECT * FROM Accounts WHERE Accounts.AccountId=\"%s\";";
         }
 
         /// <summary>
@@ -200,10 +189,9 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_Balance(int FinancialYearUniqueId, int AccountUniqueId)
         {
-            var ResultValue = Borland.Vcl.Units.SysUtils.Format(
+            return Borland.Vcl.Units.SysUtils.Format(
                 "SELECT OpeningBalance, Credit1+Credit2+Credit3+Credit4+Credit5+Credit6+Credit7+Credit8+Credit9+Credit10+Credit11+Credit12+Credit13+Credit14+Credit15+Credit16+Credit17+Credit18+Debit1+Debit2+Debit3+Debit4+Debit5+Debit6+Debit7+Debit8+Debit9+Debit10+Debit11+Debit12+Debit13+Debit14+Debit15+Debit16+Debit17+Debit18+Unknown1+Unknown2+Unknown3+Unknown4+Unknown5+Unknown6+Unknown7+Unknown8+Unknown9+Unknown10+Unknown11+Unknown12+Unknown13+Unknown14+Unknown15+Unknown16+Unknown17+Unknown18 AS Closing FROM Balances WHERE FinancialYearUniqueId=%d AND AccountUniqueId=%d;",
                 new object[] { FinancialYearUniqueId, AccountUniqueId });
-            return ResultValue;
         }
 
         public abstract string SQL_AccountingObjectBalances();
@@ -232,8 +220,7 @@ namespace SoldaTro
 
         public virtual string SQL_SelectCountFromAccounts()
         {
-            var ResultValue = "SELECT COUNT(*) FROM Accounts;";
-            return ResultValue;
+            return "SELECT COUNT(*) FROM Accounts;";
         }
 
         /// <summary>
@@ -241,8 +228,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_SelectFromJournalEntryOrigins()
         {
-            var ResultValue = "SELECT UniqueId FROM JournalEntryOrigins;";
-            return ResultValue;
+            return "SELECT UniqueId FROM JournalEntryOrigins;";
         }
 
         public abstract string SQL_GetLedgerEntriesUniqueIdsThatAreOkWithObjects();
@@ -253,10 +239,8 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_GetFinancialYearUniqueIdFromPeriodUniqueId(int PeriodUniqueId)
         {
-            var ResultValue =
-                Borland.Vcl.Units.SysUtils.Format("SELECT FinancialYearUniqueId FROM Periods WHERE UniqueId = %d",
+            return Borland.Vcl.Units.SysUtils.Format("SELECT FinancialYearUniqueId FROM Periods WHERE UniqueId = %d",
                     new object[] { PeriodUniqueId });
-            return ResultValue;
         }
 
         /// <summary>
@@ -265,8 +249,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_LastFinancialYearUniqueId_()
         {
-            var ResultValue = "SELECT UniqueId, BeginDate FROM FinancialYears ORDER BY BeginDate DESC;";
-            return ResultValue;
+            return "SELECT UniqueId, BeginDate FROM FinancialYears ORDER BY BeginDate DESC;";
         }
 
         /// <summary>
@@ -276,9 +259,7 @@ namespace SoldaTro
         /// </summary>
         public virtual string SQL_LastFinancialYearUniqueIdBeforeYear_()
         {
-            var ResultValue =
-                "SELECT UniqueId, EndDate FROM FinancialYears WHERE EndDate < ? ORDER BY EndDate DESC;";
-            return ResultValue;
+            return "SELECT UniqueId, EndDate FROM FinancialYears WHERE EndDate < ? ORDER BY EndDate DESC;";
         }
 
         public abstract string SQLTemplateDefault();
