@@ -141,8 +141,7 @@ namespace PrilaRio
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                object obj2 = new IZalviNorExService();
-                return obj2;
+                return new IZalviNorExService();
             }
         }
     }

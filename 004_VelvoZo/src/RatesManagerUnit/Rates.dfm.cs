@@ -190,9 +190,7 @@ namespace RatesManagerUnit
         [TMethod(4u)]
         public static bool Ready(TRatesManagerClass Self)
         {
-            bool ret = FReady;
-
-            return ret;
+            return FReady;
         }
 
         [TMethod(4u)]
@@ -227,9 +225,7 @@ namespace RatesManagerUnit
         public static double GetValue(TRatesManagerClass Self, string AGroupName, ushort AYear, bool ARaiseException = true)
         {
             // An empty AParam means no period or kind is requested.
-            double ret = GetValue(Self, AGroupName, AYear, "", ARaiseException);
-
-            return ret;
+            return GetValue(Self, AGroupName, AYear, "", ARaiseException);
         }
 
         /// <summary>
@@ -303,17 +299,13 @@ namespace RatesManagerUnit
         [TMethod(4u)]
         public static TRatesXml GetRates(TRatesManagerClass Self)
         {
-            TRatesXml ret = FRates;
-
-            return ret;
+            return FRates;
         }
 
         [TMethod(4u)]
         public static TDateTime LastUpdate(TRatesManagerClass Self)
         {
-            TDateTime ret = FLastUpdate;
-
-            return ret;
+            return FLastUpdate;
         }
 
         [TMethod(4u)]
@@ -351,9 +343,7 @@ namespace RatesManagerUnit
 
         public static TRatesManager CreateRatesManager(TMEPStorageUnit StorageUnit)
         {
-            TRatesManager ret = null;
-
-            return ret;
+            return null;
         }
 
         public void Free()

@@ -18,9 +18,7 @@ namespace RatesXml
 
         internal TRateXml GetItem(int Index)
         {
-            TRateXml ret = (TRateXml)base[Index];
-
-            return ret;
+            return (TRateXml)base[Index];
         }
 
         public void Sort()
@@ -77,9 +75,7 @@ namespace RatesXml
         {
             // The stored text uses "." as the decimal point; it is swapped for the locale
             // separator so StrToFloat parses it, e.g. "0.25" becomes "0,25" under a comma locale.
-            double ret = SysUtils.StrToFloat(SysUtils.StringReplace(Content, ".", SysUtils.DecimalSeparator, new Borland.Vcl.TReplaceFlags()));
-
-            return ret;
+            return SysUtils.StrToFloat(SysUtils.StringReplace(Content, ".", SysUtils.DecimalSeparator, new Borland.Vcl.TReplaceFlags()));
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -127,9 +123,7 @@ namespace RatesXml
     {
         internal TRateGroupXml GetItem(int Index)
         {
-            TRateGroupXml ret = (TRateGroupXml)base[Index];
-
-            return ret;
+            return (TRateGroupXml)base[Index];
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace RatesXml
             /// </summary>
             public override object __n44d8890f883820620ec58307([DefaultParameterValue(null)] TXmlObject AOwner)
             {
-                object obj2 = new TRateGroupXml(AOwner);
-                return obj2;
+                return new TRateGroupXml(AOwner);
             }
         }
     }
@@ -74,8 +73,7 @@ namespace RatesXml
 
             public override object __n44d8890f883820620ec58307([DefaultParameterValue(null)] TXmlObject AOwner)
             {
-                object obj2 = new TRateXml(AOwner);
-                return obj2;
+                return new TRateXml(AOwner);
             }
         }
     }
@@ -106,8 +104,7 @@ namespace RatesXml
             /// </summary>
             public override object __n44d8890f883820620ec58307([DefaultParameterValue(null)] TXmlObject AOwner)
             {
-                object obj2 = new TRatesXml(AOwner);
-                return obj2;
+                return new TRatesXml(AOwner);
             }
         }
     }
