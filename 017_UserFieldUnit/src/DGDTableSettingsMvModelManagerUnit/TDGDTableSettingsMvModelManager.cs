@@ -1124,8 +1124,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        int columnCount = this.GetColumnCount();
-        return columnCount;
+        return this.GetColumnCount();
       }
       [param: In] set
       {
@@ -1143,8 +1142,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        double columnWidth = this.GetColumnWidth(Index);
-        return columnWidth;
+        return this.GetColumnWidth(Index);
       }
       [param: In] set
       {
@@ -1156,8 +1154,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_ColumnFontStyle(int Index)
     {
-      string columnFontStyle = this.GetColumnFontStyle(Index);
-      return columnFontStyle;
+      return this.GetColumnFontStyle(Index);
     }
     
     [SpecialName]
@@ -1171,8 +1168,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_ColumnCellStyle(int Index)
     {
-      string columnCellStyle = this.GetColumnCellStyle(Index);
-      return columnCellStyle;
+      return this.GetColumnCellStyle(Index);
     }
     
     [SpecialName]
@@ -1186,8 +1182,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public bool
       get_ColumnRightAligned(int Index)
     {
-      bool columnRightAligned = this.GetColumnRightAligned(Index);
-      return columnRightAligned;
+      return this.GetColumnRightAligned(Index);
     }
     
     [SpecialName]
@@ -1201,8 +1196,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_ColumnType(int Index)
     {
-      string columnType = this.GetColumnType(Index);
-      return columnType;
+      return this.GetColumnType(Index);
     }
     
     [SpecialName]
@@ -1218,8 +1212,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        bool useHeader = this.GetUseHeader();
-        return useHeader;
+        return this.GetUseHeader();
       }
       [param: In] set
       {
@@ -1231,8 +1224,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_HeaderText(int Index)
     {
-      string headerText = this.GetHeaderText(Index);
-      return headerText;
+      return this.GetHeaderText(Index);
     }
     
     [SpecialName]
@@ -1246,8 +1238,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_HeaderFontStyle(int Index)
     {
-      string headerFontStyle = this.GetHeaderFontStyle(Index);
-      return headerFontStyle;
+      return this.GetHeaderFontStyle(Index);
     }
     
     [SpecialName]
@@ -1261,8 +1252,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_HeaderCellStyle(int Index)
     {
-      string headerCellStyle = this.GetHeaderCellStyle(Index);
-      return headerCellStyle;
+      return this.GetHeaderCellStyle(Index);
     }
     
     [SpecialName]
@@ -1276,8 +1266,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public bool
       get_HeaderRightAligned(int Index)
     {
-      bool headerRightAligned = this.GetHeaderRightAligned(Index);
-      return headerRightAligned;
+      return this.GetHeaderRightAligned(Index);
     }
     
     [SpecialName]
@@ -1293,8 +1282,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        bool headerCheckBox = this.GetUseUseAdvancedHeader();
-        return headerCheckBox;
+        return this.GetUseUseAdvancedHeader();
       }
       [param: In] set
       {
@@ -1308,8 +1296,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        int advancedHeaderCount = this.GetAdvancedHeaderCount();
-        return advancedHeaderCount;
+        return this.GetAdvancedHeaderCount();
       }
       [param: In] set
       {
@@ -1321,8 +1308,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public int
       get_AdvancedHeaderColumnCount(int Index)
     {
-      int advancedHeaderColumnCount = this.GetAdvancedHeaderColumnCount(Index);
-      return advancedHeaderColumnCount;
+      return this.GetAdvancedHeaderColumnCount(Index);
     }
     
     [SpecialName]
@@ -1336,8 +1322,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public double
       get_AdvancedHeaderColumnWidth(int Index, int Column)
     {
-      double headerColumnWidth = this.GetAdvancedHeaderColumnWidth(Index, Column);
-      return headerColumnWidth;
+      return this.GetAdvancedHeaderColumnWidth(Index, Column);
     }
     
     [SpecialName]
@@ -1351,8 +1336,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_AdvancedHeaderText(int Index, int Column)
     {
-      string headerText = this.GetAdvancedHeaderText(Index, Column);
-      return headerText;
+      return this.GetAdvancedHeaderText(Index, Column);
     }
     
     [SpecialName]
@@ -1366,8 +1350,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_AdvancedHeaderFontStyle(int Index, int Column)
     {
-      string advancedHeaderFontStyle = this.GetAdvancedHeaderFontStyle(Index, Column);
-      return advancedHeaderFontStyle;
+      return this.GetAdvancedHeaderFontStyle(Index, Column);
     }
     
     [SpecialName]
@@ -1381,8 +1364,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public string
       get_AdvancedHeaderCellStyle(int Index, int Column)
     {
-      string cellStyle = this.GetAdvancedHeaderCellStyle(Index, Column);
-      return cellStyle;
+      return this.GetAdvancedHeaderCellStyle(Index, Column);
     }
     
     [SpecialName]
@@ -1396,8 +1378,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     public bool
       get_AdvancedHeaderRightAligned(int Index, int Column)
     {
-      bool headerRightAligned = this.GetAdvancedHeaderRightAligned(Index, Column);
-      return headerRightAligned;
+      return this.GetAdvancedHeaderRightAligned(Index, Column);
     }
     
     [SpecialName]
@@ -1413,8 +1394,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        int rowCount = this.GetRowCount();
-        return rowCount;
+        return this.GetRowCount();
       }
       [param: In] set
       {
@@ -1431,8 +1411,7 @@ namespace DGDTableSettingsMvModelManagerUnit
     {
       get
       {
-        double tableWidth = this.GetTableWidth();
-        return tableWidth;
+        return this.GetTableWidth();
       }
     }
     
@@ -1482,8 +1461,7 @@ namespace DGDTableSettingsMvModelManagerUnit
       public string
         GetObserverName()
       {
-        string observerName = TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
-        return observerName;
+        return TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
       }
       
       public void
@@ -1546,8 +1524,7 @@ namespace DGDTableSettingsMvModelManagerUnit
       public string
         GetObserverName()
       {
-        string observerName = TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
-        return observerName;
+        return TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
       }
       
       public void
@@ -1606,8 +1583,7 @@ namespace DGDTableSettingsMvModelManagerUnit
       public string
         GetObserverName()
       {
-        string observerName = TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
-        return observerName;
+        return TObjectHelper.ClassName(TObjectHelper.ClassType((object) this));
       }
       
       public void
