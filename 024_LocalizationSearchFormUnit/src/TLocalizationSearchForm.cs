@@ -38,8 +38,7 @@ namespace LocalizationSearchFormUnit
 
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {
-                object form = new TLocalizationSearchForm(AOwner);
-                return form;
+                return new TLocalizationSearchForm(AOwner);
             }
 
             /// <summary>
@@ -48,8 +47,7 @@ namespace LocalizationSearchFormUnit
             /// </summary>
             public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.__n0be0df517a220723ab663310))] TCustomForm.__n0be0df517a220723ab663310 AName)
             {
-                object form = new TLocalizationSearchForm(AOwner, Dummy, AName);
-                return form;
+                return new TLocalizationSearchForm(AOwner, Dummy, AName);
             }
         }
     }

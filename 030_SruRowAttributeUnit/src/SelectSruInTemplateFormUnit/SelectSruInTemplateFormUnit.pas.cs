@@ -478,8 +478,7 @@ namespace ValidateSruSIAFileFormUnit
 			/// </summary>
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
-				object _result_ = new TValidateSruSIAFileForm(AOwner);
-				return _result_;
+				return new TValidateSruSIAFileForm(AOwner);
 			}
 			
 			/// <summary>
@@ -487,8 +486,7 @@ namespace ValidateSruSIAFileFormUnit
 			/// </summary>
 			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 aCreateNewMarker)
 			{
-				object _result_ = new TValidateSruSIAFileForm(AOwner, Dummy, aCreateNewMarker);
-				return _result_;
+				return new TValidateSruSIAFileForm(AOwner, Dummy, aCreateNewMarker);
 			}
 		}
 	}
@@ -516,14 +514,12 @@ namespace SelectSruSIAFilesFormUnit
 			
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
-				object _result_ = new TSelectSruSIAFilesForm(AOwner);
-				return _result_;
+				return new TSelectSruSIAFilesForm(AOwner);
 			}
 			
 			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((TCustomForm.__n0be0df517a220723ab663310)0)] TCustomForm.__n0be0df517a220723ab663310 aCreateNewMarker)
 			{
-				object _result_ = new TSelectSruSIAFilesForm(AOwner, Dummy, aCreateNewMarker);
-				return _result_;
+				return new TSelectSruSIAFilesForm(AOwner, Dummy, aCreateNewMarker);
 			}
 		}
 	}
@@ -556,8 +552,7 @@ namespace SruRowAttributeUnit
 			
 			public virtual object __n44d8890f883820620ec58307(AccountRowManagerTypes.TRowAttributeKind aKind)
 			{
-				object _result_ = new TSruRowAttribute(aKind);
-				return _result_;
+				return new TSruRowAttribute(aKind);
 			}
 		}
 	}
@@ -585,8 +580,7 @@ namespace SruRowAttributeUnit
 			
 			public virtual object __n44d8890f883820620ec58307()
 			{
-				object _result_ = new TSruDataList();
-				return _result_;
+				return new TSruDataList();
 			}
 		}
 	}
@@ -614,8 +608,7 @@ namespace SruRowAttributeUnit
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307(int aSIAFileNameId)
 			{
-				object _result_ = new TSruData(aSIAFileNameId);
-				return _result_;
+				return new TSruData(aSIAFileNameId);
 			}
 			
 			/// <summary>
@@ -623,14 +616,12 @@ namespace SruRowAttributeUnit
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307(TSruData aSource)
 			{
-				object _result_ = new TSruData(aSource);
-				return _result_;
+				return new TSruData(aSource);
 			}
 			
 			public virtual object __n44d8890f883820620ec58307()
 			{
-				object _result_ = new TSruData();
-				return _result_;
+				return new TSruData();
 			}
 		}
 	}
@@ -656,8 +647,7 @@ namespace SruRowAttributeUnit
 			
 			public virtual object __n44d8890f883820620ec58307()
 			{
-				object _result_ = new TSruRowAttributeMetaData();
-				return _result_;
+				return new TSruRowAttributeMetaData();
 			}
 		}
 	}
@@ -687,8 +677,7 @@ namespace SruSiaManagerUnit
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307(PelviZo.TMEPStorageUnit aStorageUnit, string aSIAFileName)
 			{
-				object _result_ = new TSruSiaManager(aStorageUnit, aSIAFileName);
-				return _result_;
+				return new TSruSiaManager(aStorageUnit, aSIAFileName);
 			}
 		}
 
@@ -710,8 +699,7 @@ namespace SruSiaManagerUnit
 				
 				public virtual object __n44d8890f883820620ec58307()
 				{
-					object _result_ = new SruSiaManagerUnit.TSruSiaManager.TModelData();
-					return _result_;
+					return new SruSiaManagerUnit.TSruSiaManager.TModelData();
 				}
 			}
 		}
@@ -740,8 +728,7 @@ namespace SruSiaManagerUnit
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307(string aSIAFilename, TNotifyEvent aFinishedEvent, PelviZo.TMEPStorageUnit aStorageUnit)
 			{
-				object _result_ = new TLoader(aSIAFilename, aFinishedEvent, aStorageUnit);
-				return _result_;
+				return new TLoader(aSIAFilename, aFinishedEvent, aStorageUnit);
 			}
 		}
 	}
@@ -768,8 +755,7 @@ namespace SruRowAttributeUnit
 			
 			public virtual object __n44d8890f883820620ec58307()
 			{
-				object _result_ = new SruRowAttributeUnit.TSruRowAttributeConstructor();
-				return _result_;
+				return new SruRowAttributeUnit.TSruRowAttributeConstructor();
 			}
 		}
 	}
@@ -796,8 +782,7 @@ namespace SruRowAttributeUnit
 			/// </summary>
 			public virtual object __n44d8890f883820620ec58307(List<int> aResult, int aSIAFileNameId)
 			{
-				object _result_ = new SruRowAttributeUnit.TGetSruCodes(aResult, aSIAFileNameId);
-				return _result_;
+				return new SruRowAttributeUnit.TGetSruCodes(aResult, aSIAFileNameId);
 			}
 		}
 	}
