@@ -54,8 +54,7 @@ namespace AlreVia
                                                   int aPageNo,
                                                   TPrinterOrientation aPageOrientation)
                     {
-                        var temp = new TPageOrientationObj(aPageSequenceId, aPageNo, aPageOrientation);
-                        return temp;
+                        return new TPageOrientationObj(aPageSequenceId, aPageNo, aPageOrientation);
                     }
                 }
                 #endregion
@@ -91,8 +90,7 @@ namespace AlreVia
                 /// </summary>
                 public virtual object __n44d8890f883820620ec58307(TPrinterOrientation defaultPageOrientation)
                 {
-                    var temp = new TPageOrientationList(defaultPageOrientation);
-                    return temp;
+                    return new TPageOrientationList(defaultPageOrientation);
                 }
             }
 
@@ -138,8 +136,7 @@ namespace AlreVia
                                                   int aPageNo,
                                                   ReportTypesUnit.TPageMarginsMM aPageMargins)
                     {
-                        var temp = new TPageMarginsMMObj(aPageSequenceId, aPageNo, aPageMargins);
-                        return temp;
+                        return new TPageMarginsMMObj(aPageSequenceId, aPageNo, aPageMargins);
                     }
                 }
                 #endregion
@@ -174,8 +171,7 @@ namespace AlreVia
                 /// </summary>
                 public virtual object __n44d8890f883820620ec58307(ReportTypesUnit.TPageMarginsMM defaultMargins)
                 {
-                    var temp = new TPageMarginsList(defaultMargins);
-                    return temp;
+                    return new TPageMarginsList(defaultMargins);
                 }
             }
             #endregion
@@ -212,8 +208,7 @@ namespace AlreVia
                                                               DataProviderInterfaceUnit.IDataProvider DataProvider,
                                                               [DefaultParameterValue("")] string ReportName)
             {
-                var temp = new TCyveviaReport(ReportGeneratorManager, DataProvider, ReportName);
-                return temp;
+                return new TCyveviaReport(ReportGeneratorManager, DataProvider, ReportName);
             }
         }
         #endregion

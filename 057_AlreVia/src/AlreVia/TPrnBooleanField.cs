@@ -68,9 +68,8 @@ namespace AlreVia
                                 bool aTreatAsLabel,
                                 CyveviaFrameUnit.TCyveviaFrame aFrame)
             {
-                var temp = new TPrnBooleanField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment,
+                return new TPrnBooleanField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment,
                                         aFormatData, aTreatAsLabel, aFrame);
-                return temp;
             }
         }
         #endregion

@@ -68,9 +68,8 @@ namespace AlreVia
                                 bool aTreatAsLabel,
                                 CyveviaFrameUnit.TCyveviaFrame aFrame)
             {
-                var temp = new TPrnDateTimeField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment, aFormatData,
+                return new TPrnDateTimeField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment, aFormatData,
                               aTreatAsLabel, aFrame);
-                return temp;
             }
         }
         #endregion

@@ -123,8 +123,7 @@ namespace AlreVia
                                 [Extended] double aTextWidth,
                                 CyveviaFrameUnit.TCyveviaFrame aFrame)
             {
-                var temp = new TPrnExprObj(aCyveviaReport, aExpr, aXPos, aFont, aTabAlignment, aFormatData, aTextWidth, aFrame);
-                return temp;
+                return new TPrnExprObj(aCyveviaReport, aExpr, aXPos, aFont, aTabAlignment, aFormatData, aTextWidth, aFrame);
             }
         }
         #endregion

@@ -72,8 +72,7 @@ namespace AlreVia
                                 bool aTreatAsLabel,
                                 CyveviaFrameUnit.TCyveviaFrame aFrame)
             {
-                var temp = new TPrnNumberField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment, aFormatData, aTreatAsLabel, aFrame);
-                return temp;
+                return new TPrnNumberField(aCyveviaReport, aAddress, aXPos, aFont, aTabAlignment, aFormatData, aTreatAsLabel, aFrame);
             }
         }
         #endregion

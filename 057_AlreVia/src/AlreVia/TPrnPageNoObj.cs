@@ -69,8 +69,7 @@ namespace AlreVia
                   ReportTypesUnit.TTabAlignment aTabAlignment,
                   CyveviaFrameUnit.TCyveviaFrame aFrame)
             {
-                var temp = new TPrnPageNoObj(aCyveviaReport, aFormat, aXPos, aFont, aTabAlignment, aFrame);
-                return temp;
+                return new TPrnPageNoObj(aCyveviaReport, aFormat, aXPos, aFont, aTabAlignment, aFrame);
             }
         }
         #endregion

@@ -26,13 +26,11 @@ namespace PdfPageLayerUnit {
         }
         
         public object GetAsObject() {
-            object i = (object ) (this);
-            return i;
+            return (object ) (this);
         }
         
         public TPageLayer CreateLayer(object ReportGeneratorManager) {
-            TPageLayer i = new TPdfPageLayer(ReportGeneratorManager);
-            return i;
+            return new TPdfPageLayer(ReportGeneratorManager);
         }
         
         public TPageLayer CreateLayer(object ReportGeneratorManager, [In()] [TAliasTypeAttribute(typeof(TClass))] TClass LayerType) {
@@ -78,18 +76,15 @@ namespace PdfPageLayerUnit {
         }
         
         public bool HandlesLayer([In()] [TAliasTypeAttribute(typeof(TClass))] TClass LayerType) {
-            bool i = Object.Equals((object)(LayerType), (object)(TPdfPageLayer.MetaClass.Instance));
-            return i;
+            return Object.Equals((object)(LayerType), (object)(TPdfPageLayer.MetaClass.Instance));
         }
         
         public IFileArchive get_InputArchive() {
-            IFileArchive i = this.FInputArchive;
-            return i;
+            return this.FInputArchive;
         }
         
         public IFileArchive get_OutputArchive() {
-            IFileArchive i = this.FOutputArchive;
-            return i;
+            return this.FOutputArchive;
         }
         
         public void set_InputArchive(IFileArchive Value) {

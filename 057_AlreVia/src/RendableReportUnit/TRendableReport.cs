@@ -46,8 +46,7 @@ namespace RendableReportUnit
                                                   int aPageNo,
                                                   string aExternalPdfFileName)
                     {
-                        var temp = new TExternalDocumentObj(aPageSequenceId, aPageNo, aExternalPdfFileName);
-                        return temp;
+                        return new TExternalDocumentObj(aPageSequenceId, aPageNo, aExternalPdfFileName);
                     }
                 }
             }
@@ -81,8 +80,7 @@ namespace RendableReportUnit
                 /// </summary>
                 public virtual object __n44d8890f883820620ec58307()
                 {
-                    var temp = new TExternalDocumentList();
-                    return temp;
+                    return new TExternalDocumentList();
                 }
             }
             #endregion

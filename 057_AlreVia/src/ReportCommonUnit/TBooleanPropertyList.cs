@@ -34,8 +34,7 @@ namespace ReportCommonUnit
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                var temp = new TBooleanPropertyList();
-                return temp;
+                return new TBooleanPropertyList();
             }
         }
         #endregion

@@ -33,8 +33,7 @@ namespace ReportCommonUnit
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                var temp = new TFontItem();
-                return temp;
+                return new TFontItem();
             }
 
             /// <summary>
@@ -48,8 +47,7 @@ namespace ReportCommonUnit
                                                               [DefaultParameterValue(default(TColor))] TColor Color,
                                                               [DefaultParameterValue("")] string DefaultFontRef)
             {
-                var temp = new TFontItem(Id, Name, Size, Style, Color, DefaultFontRef);
-                return temp;
+                return new TFontItem(Id, Name, Size, Style, Color, DefaultFontRef);
             }
         }
         #endregion

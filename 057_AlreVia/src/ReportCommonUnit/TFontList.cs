@@ -32,8 +32,7 @@ namespace ReportCommonUnit
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                var temp = new TFontList();
-                return temp;
+                return new TFontList();
             }
         }
         #endregion

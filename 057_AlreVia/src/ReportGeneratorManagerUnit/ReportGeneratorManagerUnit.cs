@@ -19,8 +19,7 @@ namespace ReportGeneratorManagerUnit
 			{
 				FReportGeneratorManager = new TReportGeneratorManager();
 			}
-			var i = FReportGeneratorManager;
-			return i;
+			return FReportGeneratorManager;
 		}
 	}
 	[TUnitName("ReportGeneratorManagerUnit")]

@@ -34,8 +34,7 @@ namespace ReportGeneratorManagerUnit
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                var temp = new TReportGeneratorManager();
-                return temp;
+                return new TReportGeneratorManager();
             }
         }
         #endregion
