@@ -28,13 +28,11 @@ namespace BookmarkManagerBaseUnit
 
         internal TBookmarkBase GetBookmark([In]int Index)
         {
-            TBookmarkBase b = (TBookmarkBase) this.FBookmarks.get_Objects(Index);
-            return b;
+            return (TBookmarkBase) this.FBookmarks.get_Objects(Index);
         }
         internal int GetCount()
         {
-            int b = this.FBookmarks.Count;
-            return b;
+            return this.FBookmarks.Count;
         }
         protected internal TBookmarkBase Find([In]string Id)
         {
@@ -227,9 +225,9 @@ namespace BookmarkManagerBaseUnit
             }
         }
         [IndexerName( "Bookmarks" ), Browsable( false )]
-        public TBookmarkBase this[[In]int Index] { get { TBookmarkBase b = this.GetBookmark(Index); return b; } }
+        public TBookmarkBase this[[In]int Index] { get { return this.GetBookmark(Index); } }
         
         [Browsable( false )]
-        public int Count { get { int b = this.GetCount(); return b; } }
+        public int Count { get { return this.GetCount(); } }
     }
 }

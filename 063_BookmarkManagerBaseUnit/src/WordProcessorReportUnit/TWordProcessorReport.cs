@@ -39,8 +39,7 @@ namespace WordProcessorReportUnit
         }
         protected internal override ReportTypesUnit.IRendableReportData GetAsInterface()
         {
-            ReportTypesUnit.IRendableReportData b = this;
-            return b;
+            return this;
         }
         public override void Destroy()
         {
@@ -122,18 +121,15 @@ namespace WordProcessorReportUnit
         public override int GetReportDpi()
         {
             // 1440 units per inch, i.e. twips.
-            int b = 1440;
-            return b;
+            return 1440;
         }
         public override int GetPageCount(string PageSequenceId)
         {
-            int b = this.FPageCount;
-            return b;
+            return this.FPageCount;
         }
         public override ReportTypesUnit.TPaperSize GetPageSize(string PageSequenceId, int PageIndex)
         {
-            ReportTypesUnit.TPaperSize b = ReportTypesUnit.TPaperSize.psA4;
-            return b;
+            return ReportTypesUnit.TPaperSize.psA4;
         }
         public override ReportTypesUnit.TPageMarginsMM GetPageMargins(string PageSequenceId, int PageIndex)
         {
@@ -146,25 +142,22 @@ namespace WordProcessorReportUnit
         }
         public override TPrinterOrientation GetPageOrientation(string PageSequenceId, int PageIndex)
         {
-            TPrinterOrientation b = TPrinterOrientation.poPortrait;
-            return b;
+            return TPrinterOrientation.poPortrait;
         }
         public override int GetPageNumber(string PageSequenceId, int PageIndex)
         {
             // Page numbers are the 1-based page indexes unchanged.
-            int b = PageIndex;
-            return b;
+            return PageIndex;
         }
         public override object GetAsObject()
         {
-            object b = this;
-            return b;
+            return this;
         }
         [Browsable( false )]
-        public WordProcessorModelUnit.TWordProcessorModel WordProcessorModel { get { WordProcessorModelUnit.TWordProcessorModel b = this.FWordProcessorModel; return b; } }
+        public WordProcessorModelUnit.TWordProcessorModel WordProcessorModel { get { return this.FWordProcessorModel; } }
         
         [Browsable( false )]
-        public bool IsDraft { get { bool b = this.FIsDraft; return b; }   set { this.FIsDraft = value; } }
+        public bool IsDraft { get { return this.FIsDraft; }   set { this.FIsDraft = value; } }
         
     }
 }
