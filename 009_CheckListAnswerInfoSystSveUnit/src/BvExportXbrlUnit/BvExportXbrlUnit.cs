@@ -99,8 +99,7 @@ namespace BvExportXbrlUnit
 		}
 		public bool GetSignerName(ref string aFirstName, ref string aLastName)
 		{
-			var GetSignerNameResult = false;
-			return GetSignerNameResult;
+			return false;
 		}
 		public int[] GetTaxonomyIds()
 		{

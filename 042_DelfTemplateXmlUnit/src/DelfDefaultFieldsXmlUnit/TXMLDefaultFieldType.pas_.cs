@@ -21,16 +21,14 @@ namespace DelfDefaultFieldsXmlUnit
     {
       // Looks the child up by tag name. Whether a missing "adr" child is created or reported
       // depends on the owner document's options, not on this class.
-      IXMLNode ixmlnode = base.ChildNodes.GetNode((object) "adr");
-      return ixmlnode;
+      return base.ChildNodes.GetNode((object) "adr");
     }
     
     protected internal string get_Value()
     {
       // The stored text is encoded. DecodeStr here must stay the counterpart of EncodeStr in
       // set_Value, or a value written and then read back would differ.
-      string xmlNodeStr = DelfTemplateXmlUnit.Units.DelfTemplateXmlUnit.DecodeStr(base.ChildNodes.GetNode((object) "val").GetText());
-      return xmlNodeStr;
+      return DelfTemplateXmlUnit.Units.DelfTemplateXmlUnit.DecodeStr(base.ChildNodes.GetNode((object) "val").GetText());
     }
     
     protected internal void set_Value([In] string aValue)

@@ -37,8 +37,7 @@ namespace DelfDefaultFieldsXmlUnit
     {
       get
       {
-        IXMLOptionalDefaultFieldsType ixmloptionaldefaultfieldstype = (IXMLOptionalDefaultFieldsType) base.List.GetNode((object) Index);
-        return ixmloptionaldefaultfieldstype;
+        return (IXMLOptionalDefaultFieldsType) base.List.GetNode((object) Index);
       }
     }
     

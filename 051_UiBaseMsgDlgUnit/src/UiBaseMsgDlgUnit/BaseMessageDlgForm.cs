@@ -366,61 +366,53 @@ namespace UiBaseMsgDlgUnit
         [Browsable(false)]
         public TMsgKind MsgKind {
             get {
-              var MsgKindC = FMsgKind;
-              return MsgKindC; }
+              return FMsgKind; }
             set { SetMsgKind(value); }
       }
 
         [Browsable(false)]
         public string MsgKindText {
             get {
-              var MsgKindTextC = FMsgKindText;
-              return MsgKindTextC; }
+              return FMsgKindText; }
       }
 
         [Browsable(false)]
         public string MainMessage {
             get {
-              var MainMessageC = FMainMessage;
-              return MainMessageC; }
+              return FMainMessage; }
             set { SetMainMessage(value); }
       }
 
         [Browsable(false)]
         public string HelpMessage {
             get {
-              var HelpMessageC = FHelpMessage;
-              return HelpMessageC; }
+              return FHelpMessage; }
             set { SetHelpMessage(value); }
       }
 
         [Browsable(false)]
         public string ErrorCode {
             get {
-              var ErrorCodeC = FErrorCode;
-              return ErrorCodeC; }
+              return FErrorCode; }
       }
 
         [Browsable(false)]
         public string MsgNo {
             get {
-              var MsgNoC = FMsgNo;
-              return MsgNoC; }
+              return FMsgNo; }
       }
 
         [Browsable(false)]
         public string HelpTopic {
             get {
-              var HelpTopicC = FHelpTopic;
-              return HelpTopicC; }
+              return FHelpTopic; }
             set { FHelpTopic = value; }
       }
 
         [Browsable(false)]
         public bool DontTellMeAgain {
             get {
-              var DontTellMeAgainC = FDontTellMeAgain;
-              return DontTellMeAgainC; }
+              return FDontTellMeAgain; }
       }
 
         [MethodImpl(MethodImplOptions.Synchronized)]

@@ -618,8 +618,7 @@ namespace CalcDialogUnit {
             get {
                 bool _temp0;
                 _temp0 = FTapeVisibleState;
-                bool _func_result = _temp0;
-                return _func_result;
+                return _temp0;
             }
             set {
                 SetTapeVisibleState(value);
