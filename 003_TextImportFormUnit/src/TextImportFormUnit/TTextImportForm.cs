@@ -594,12 +594,12 @@ namespace TextImportFormUnit
 		{
 			// 38 and 40 are the up and down arrow keys. Clearing Key stops the edit from handling
 			// them again.
-			if (Key == 38)
+			if (Key == Borland.Vcl.Units.Windows.VK_UP)
 			{
 				SkipFirstUpDown.Position = (short) (SkipFirstUpDown.Position + 1);
 				Key = 0;
 			}
-			if (Key == 40)
+			if (Key == Borland.Vcl.Units.Windows.VK_DOWN)
 			{
 				SkipFirstUpDown.Position = (short) (SkipFirstUpDown.Position - 1);
 				Key = 0;

@@ -2086,9 +2086,8 @@ namespace UpdateAuditFormUnit
             try
             {
                 TargetPath = SysUtils.IncludeTrailingBackslash(SysUtils.ExtractFilePath(Forms.Application.ExeName));
-                // Only files named StdAuditTemplate*.dat in the program folder are read. The value
-                // 32 is the attribute mask passed to FindFirst.
-                Found = SysUtils.FindFirst(TargetPath + "StdAuditTemplate" + "*.dat", 32, ref SearchRec) == 0;
+                // Only files named StdAuditTemplate*.dat in the program folder are read.
+                Found = SysUtils.FindFirst(TargetPath + "StdAuditTemplate" + "*.dat", SysUtils.faArchive, ref SearchRec) == 0;
                 TemplatesUnit.TTemplateMetaDataRec MetaData = default(TemplatesUnit.TTemplateMetaDataRec);
                 try
                 {
@@ -2279,7 +2278,7 @@ namespace UpdateAuditFormUnit
             bool Found;
             string FileNameComplete;
             ApplicationPath = SysUtils.IncludeTrailingBackslash(SysUtils.ExtractFilePath(Forms.Application.ExeName));
-            Found = SysUtils.FindFirst(ApplicationPath + "StdAuditTemplate" + "*.dat", 32, ref SearchRec) == 0;
+            Found = SysUtils.FindFirst(ApplicationPath + "StdAuditTemplate" + "*.dat", SysUtils.faArchive, ref SearchRec) == 0;
             TemplatesUnit.TTemplateMetaDataRec MetaData = default(TemplatesUnit.TTemplateMetaDataRec);
             try
             {
@@ -2884,7 +2883,7 @@ namespace UpdateAuditFormUnit
                             // The duplicate button is enabled only when some Guid occurs more than
                             // once across all posts.
                             UpdateAuditForm.RemoveDblButton.Enabled = HasDoubleGuids(ref TmpRec);
-                            RetVal = UpdateAuditForm.ShowModal() == 1;
+                            RetVal = UpdateAuditForm.ShowModal() == Borland.Vcl.Units.Controls.mrOk;
                             UpdateAuditForm.RemoveDblButton.Enabled = HasDoubleGuids(ref TmpRec);
                         }
                     }

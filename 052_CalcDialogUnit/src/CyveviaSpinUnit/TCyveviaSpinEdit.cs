@@ -228,10 +228,10 @@ namespace CyveviaSpinUnit {
 		/// afterwards.
 		/// </summary>
 		protected internal override void KeyDown(ref ushort Key, TShiftState Shift) {
-			if (Key == 38) {
+			if (Key == Borland.Vcl.Units.Windows.VK_UP) {
 				UpClick(this);
 			}
-			else if (Key == 40) {
+			else if (Key == Borland.Vcl.Units.Windows.VK_DOWN) {
 				DownClick(this);
 			}
 			base.KeyDown(ref Key, Shift);

@@ -83,7 +83,7 @@ namespace SieReaderUnit
 			TSieReaderStringList Lines = new TSieReaderStringList();
 			try
 			{
-				TFileStream Stream = new TFileStream(FSieFileName, TFileStream.fmOpenRead | 0x20);
+				TFileStream Stream = new TFileStream(FSieFileName, TFileStream.fmOpenRead | SysUtils.fmShareDenyWrite);
 				try
 				{
 					Lines.LoadFromStream(Stream, null);

@@ -40,7 +40,7 @@ namespace UiCopAll.Units
 
 
                 // Any other result, such as a cancel or close, leaves both ref paths unchanged.
-                DlgCopyAll_result = CopyAllDlg.ShowModal() == 1;
+                DlgCopyAll_result = CopyAllDlg.ShowModal() == Borland.Vcl.Units.Controls.mrOk;
                 if (DlgCopyAll_result) {
                     FromDir = CopyAllDlg.FromComboBox.Text;
                     ToDir = CopyAllDlg.ToComboBox.Text;
