@@ -39,9 +39,7 @@ namespace CSharpApplicationEventsUnit
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TIdleEvent get_OnIdle()
 		{
-			TIdleEvent TIdleEvent_; 
-			TIdleEvent_ = FOnIdle;
-			return TIdleEvent_;
+			return FOnIdle;
 		}
 		/// <summary>
 		/// Assignment replaces any earlier handler; only one idle handler is held at a time.
@@ -71,9 +69,7 @@ namespace CSharpApplicationEventsUnit
 		[return: TComponentName]
 		public string get_Name()
 		{
-			string TComponentNameOpt;
-			TComponentNameOpt = GetName();
-			return TComponentNameOpt;
+			return GetName();
 		}
 		protected internal virtual void SetName([In, TComponentName] string NewName)
 		{
@@ -105,9 +101,7 @@ namespace CSharpApplicationEventsUnit
 		public object Tag
 		{
 			[return: Variant] get {
-			object Tag;
-			Tag = GetTag();
-			return Tag;
+			return GetTag();
 			}
 			[param: Variant] set {
 			SetTag(value);

@@ -871,9 +871,7 @@ namespace XmlTable32FrameUnit
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TAddBookmarkActions get_OnAddBookmarkActions()
 		{
-			TAddBookmarkActions v;
-			v = GetOnAddBookmarkActions();
-			return v;
+			return GetOnAddBookmarkActions();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -16,21 +16,15 @@ namespace SruRowAttributeUnit
 		/// </summary>
 		internal int CompareEvent(Object Obj1, Object Obj2)
 		{
-			int Results;
-			Results = ((TSruData)(Obj1)).Equal(((TSruData)(Obj2)));
-			return Results;
+			return ((TSruData)(Obj1)).Equal(((TSruData)(Obj2)));
 		}
 		internal int GetCount()
 		{
-			int Results;
-			Results = FList.Count;
-			return Results;
+			return FList.Count;
 		}
 		internal TSruData GetSruData(int Index)
 		{
-			TSruData Results;
-			Results = (TSruData)(FList.get_Items(Index));
-			return Results;
+			return (TSruData)(FList.get_Items(Index));
 		}
 		internal void Read(IXMLNode aNode)
 		{

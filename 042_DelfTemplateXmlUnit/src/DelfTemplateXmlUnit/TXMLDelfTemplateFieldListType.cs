@@ -21,9 +21,7 @@ namespace DelfTemplateXmlUnit
 		/// </summary>
 		protected internal virtual DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Get_Field(int Index)
 		{
-			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.List.GetNode(Index));
-			return l;
+			return ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.List.GetNode(Index));
 		}
 
 		DelfTemplateXmlUnit.IXMLDelfTemplateFieldType DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType.this[int Index]
@@ -52,9 +50,7 @@ namespace DelfTemplateXmlUnit
 		/// </summary>
 		public DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Add()
 		{
-			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(-1));
-			return l;
+			return ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(-1));
 		}
 		/// <summary>
 		/// Creates a new "field" element at Index and shifts later items back by one. For example,
@@ -63,9 +59,7 @@ namespace DelfTemplateXmlUnit
 		/// </summary>
 		public DelfTemplateXmlUnit.IXMLDelfTemplateFieldType Insert([System.Runtime.InteropServices.In] int Index)
 		{
-			DelfTemplateXmlUnit.IXMLDelfTemplateFieldType l;
-			l = ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(Index));
-			return l;
+			return ((DelfTemplateXmlUnit.IXMLDelfTemplateFieldType) this.AddItem(Index));
 		}
 		/// <summary>
 		/// Forces the class constructor of Units.DelfTemplateXmlUnit to run before this type is

@@ -25,9 +25,7 @@ namespace DelfTemplateXmlUnit
 		{
 			get
 			{
-				DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType l;
-				l = (DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType) this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("field-list"));
-				return l;
+				return (DelfTemplateXmlUnit.IXMLDelfTemplateFieldListType) this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("field-list"));
 			}
 		}
 		/// <summary>
@@ -38,9 +36,7 @@ namespace DelfTemplateXmlUnit
 		{
 			get
 			{
-				string l;
-				l = ((this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("form")).GetText()));
-				return l;
+				return ((this.ChildNodes.GetNode(OleVariantHelper.op_Implicit("form")).GetText()));
 			}
 			set
 			{

@@ -111,7 +111,6 @@ namespace UiBaseMsgDlgUnit
     /// by integer division.
     /// </summary>
     protected internal int MemoLinesShowing(TMemo Memo) {
-        int B;
         int lineHeight;
 
         lineHeight = GetMemoLineHeight(Memo);
@@ -120,8 +119,7 @@ namespace UiBaseMsgDlgUnit
         ((TControl)Memo).Perform(EM_GETRECT, IntPtr.Zero, ref __tempVar21);
         R = (TRect)__tempVar21;
         // A lineHeight of zero would throw here; the value comes from the memo's font metrics.
-        B = (R.Bottom - R.Top) / lineHeight;
-        return B;
+        return (R.Bottom - R.Top) / lineHeight;
     }
 
     /// <summary>

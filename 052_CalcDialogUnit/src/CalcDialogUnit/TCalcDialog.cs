@@ -574,11 +574,9 @@ namespace CalcDialogUnit {
         }
 
         internal string CalcError() {
-            string _func_result;
             SendResult("*** Error ***");
             FCalcStatus = TCalcStatus.csError;
-            _func_result = "*** Error ***";
-            return _func_result;
+            return "*** Error ***";
         }
 
         internal void TurnNumLockOn() {
@@ -616,9 +614,7 @@ namespace CalcDialogUnit {
 
         internal bool TapeVisibleState  {
             get {
-                bool _temp0;
-                _temp0 = FTapeVisibleState;
-                return _temp0;
+                return FTapeVisibleState;
             }
             set {
                 SetTapeVisibleState(value);
