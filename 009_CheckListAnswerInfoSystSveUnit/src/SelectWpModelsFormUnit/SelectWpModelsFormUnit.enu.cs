@@ -106,7 +106,7 @@ namespace SelectWpModelsFormUnit {
                             Form.FWpSelectionList = WpSelectionList;
                             Form.UpdateItems();
                             switch (Form.ShowModal()) {
-                                case 1:
+                                case Borland.Vcl.Units.Controls.mrOk:
                                     {
                                         // Once the user picks files, the list holds exactly the
                                         // ticked ones. If nothing is ticked, nothing is added and
@@ -134,14 +134,14 @@ namespace SelectWpModelsFormUnit {
                                     }
                                 // This result keeps the default: all files are regenerated and the
                                 // result is true.
-                                case 6:
+                                case Borland.Vcl.Units.Controls.mrYes:
                                     {
                                         Result = true;
                                         break;
                                     }
                                 // Cancel aborts the operation. AllFiles is left true, but the
                                 // false result stops the caller.
-                                case 2:
+                                case Borland.Vcl.Units.Controls.mrCancel:
                                     {
                                         Result = false;
                                         break;
