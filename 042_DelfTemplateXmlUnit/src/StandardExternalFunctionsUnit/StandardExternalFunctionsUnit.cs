@@ -8,6 +8,7 @@ using Borland.Vcl;
 using System.ComponentModel;
 using Borland.Vcl.Design;
 using System.Runtime.CompilerServices;
+using CyveviaExternalFunctions;
 
 namespace StandardExternalFunctionsUnit
 {
@@ -42,8 +43,8 @@ namespace StandardExternalFunctionsUnit
 			int LDummyInstance;
 			// The one-integer form is checked first, and that result decides which way the
 			// parameters are read below.
-			vIsParentMultipleForm = ParamAndResult.ValidParameters(new int[] {3});
-			if ((ParamAndResult.ValidParameters(new int[] { 256, 3, 3 })) || (vIsParentMultipleForm))
+			vIsParentMultipleForm = ParamAndResult.ValidParameters(new int[] {TCyveviaAddIn.edtInteger});
+			if ((ParamAndResult.ValidParameters(new int[] { TCyveviaAddIn.edtString, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger })) || (vIsParentMultipleForm))
 			{
 				// While the package is muted, no navigation happens, but the call still reports
 				// true.
@@ -91,7 +92,7 @@ namespace StandardExternalFunctionsUnit
 			int LInstance;
 			int LPage;
 			string LForm;
-			if (ParamAndResult.ValidParameters(new int[] { 256, 3, 3 }))
+			if (ParamAndResult.ValidParameters(new int[] { TCyveviaAddIn.edtString, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger }))
 			{
 				if ((DelfInterfaceUnit.TDelfInterface.GetInstance().GetDelfStates(ParamAndResult.BinPathObj.Package) & DelfInterfaceUnit.TDelfInterfaceStateSet.disDelfMuteState) == 0)
 				{
@@ -325,7 +326,7 @@ namespace StandardExternalFunctionsUnit
 		
 		public override void DispatchFunction(DelfExternalFunctionUnit.TDelfExternalParamAndResult ParamAndResult)
 		{
-			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == 256))
+			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == TCyveviaAddIn.edtString))
 			{
 				try
 				{
@@ -364,7 +365,7 @@ namespace StandardExternalFunctionsUnit
 		
 		public override void DispatchFunction(DelfExternalFunctionUnit.TDelfExternalParamAndResult ParamAndResult)
 		{
-			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == 256))
+			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == TCyveviaAddIn.edtString))
 			{
 				try
 				{
@@ -401,7 +402,7 @@ namespace StandardExternalFunctionsUnit
 		
 		public override void DispatchFunction(DelfExternalFunctionUnit.TDelfExternalParamAndResult ParamAndResult)
 		{
-			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == 256))
+			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == TCyveviaAddIn.edtString))
 			{
 				try
 				{
@@ -442,7 +443,7 @@ namespace StandardExternalFunctionsUnit
 			int I;
 			int FLast;
 			String LResult = null;
-			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == 257))
+			if ((ParamAndResult.ParameterCount == 1) && (ParamAndResult[0].ValueType == DelfTypesUnit.TBinParamObj.vtEncoded))
 			{
 				try
 				{
@@ -471,7 +472,7 @@ namespace StandardExternalFunctionsUnit
 					Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
-			else if ((ParamAndResult.ParameterCount == 2) && (ParamAndResult[0].ValueType == 257) && (ParamAndResult[1].ValueType == 256))
+			else if ((ParamAndResult.ParameterCount == 2) && (ParamAndResult[0].ValueType == DelfTypesUnit.TBinParamObj.vtEncoded) && (ParamAndResult[1].ValueType == TCyveviaAddIn.edtString))
 			{
 				try
 				{
@@ -527,7 +528,7 @@ namespace StandardExternalFunctionsUnit
 		{
 			bool LResult = false;
 			DelfAddressUnit.IDelfAddress LAddress;
-			if ((ParamAndResult.ValidParameters(new int[] {256,3,3,3})) && (ParamAndResult[1].AsInteger > 0))
+			if ((ParamAndResult.ValidParameters(new int[] {TCyveviaAddIn.edtString, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger})) && (ParamAndResult[1].AsInteger > 0))
 			{
 				try
 				{
@@ -569,7 +570,7 @@ namespace StandardExternalFunctionsUnit
 		{
 			bool LResult = false;
 			DelfAddressUnit.IDelfAddress LAddress;
-			if ((ParamAndResult.ValidParameters(new int[] {256,3,3,3,3})) && (ParamAndResult[1].AsInteger > 0) && (ParamAndResult[4].AsInteger >= 0))
+			if ((ParamAndResult.ValidParameters(new int[] {TCyveviaAddIn.edtString, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger, TCyveviaAddIn.edtInteger})) && (ParamAndResult[1].AsInteger > 0) && (ParamAndResult[4].AsInteger >= 0))
 			{
 				try
 				{
@@ -614,7 +615,7 @@ namespace StandardExternalFunctionsUnit
 			int LInstance = 0;
 			string LForm;
 			int LDummyInstance;
-			if (ParamAndResult.ValidParameters(new int[] {256,3}))
+			if (ParamAndResult.ValidParameters(new int[] {TCyveviaAddIn.edtString, TCyveviaAddIn.edtInteger}))
 			{
 				// The form name is upper-cased before it is queued, so later lookups must use the
 				// same case.
