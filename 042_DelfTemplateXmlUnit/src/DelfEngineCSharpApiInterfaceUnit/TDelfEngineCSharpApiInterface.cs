@@ -539,12 +539,12 @@ namespace DelfEngineCSharpApiInterfaceUnit
             bool Locked = false;
             switch (BinParamObj.ValueType)
             {
-                case 3: //integer
+                case TBinParamObj.vtInteger:
                     TDelfValueRec int_ = BinParamObj.Value;
                     EngineValue = new Cyvevia.Engines.Delf.Base.ValueInt(int_.VInteger);
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeInt;
                     break;
-                case 11: //boolean
+                case TBinParamObj.vtBoolean:
                     TDelfValueRec bool_ = BinParamObj.Value;
                     // Booleans are carried to the engine as integer 1 or 0 with the bool type, so
                     // any non-false WordBool becomes 1.
@@ -554,12 +554,12 @@ namespace DelfEngineCSharpApiInterfaceUnit
                         EngineValue = new ValueInt(0);
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeBool;
                     break;
-                case 5: //double
+                case TBinParamObj.vtDouble:
                     TDelfValueRec dbl = BinParamObj.Value;
                     EngineValue = new Cyvevia.Engines.Delf.Base.ValueDouble(dbl.VDouble);
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeDouble;
                     break;
-                case 7: //date
+                case TBinParamObj.vtDate:
                     Cyvevia.Engines.Delf.Base.Type EngineType2 = Cyvevia.Engines.Delf.Base.Type.typeDate;
                     TDelfValueRec dt = BinParamObj.Value;
 
@@ -568,7 +568,7 @@ namespace DelfEngineCSharpApiInterfaceUnit
                     EngineValue = EngineType2.parseValue(dt.VDate.ToString());
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeDate;
                     break;
-                case 256: //string
+                case TBinParamObj.vtString:
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeString;
                     TDelfValueRec inner_delf_value = BinParamObj.Value;
                     // Null and empty strings both become an empty engine string, so the engine
@@ -581,7 +581,7 @@ namespace DelfEngineCSharpApiInterfaceUnit
                         EngineValue = new ValueString(string_value.VStrOrEncoded);
                     }
                     break;
-                case 257: //any, holding a string
+                case TBinParamObj.vtEncoded: //any, holding a string
                     TDelfValueRec any_value = BinParamObj.Value;
                     if (string.IsNullOrEmpty(any_value.VStrOrEncoded))
                         EngineValue = new ValueString("");
@@ -592,11 +592,11 @@ namespace DelfEngineCSharpApiInterfaceUnit
                     }
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeAny;
                     break;
-                case 258: //any, holding nothing
+                case TBinParamObj.vtEncodedNothing: //any, holding nothing
                     EngineValue = new ValueNothing();
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeAny;
                     break;
-                case 259: //any, undefined
+                case TBinParamObj.vtEncodedUndefined: //any, undefined
                     EngineValue = new ValueUndefined();
                     EngineType = Cyvevia.Engines.Delf.Base.Type.typeAny;
                     break;
