@@ -101,7 +101,7 @@ namespace PrintAssignmentEntryUnit
 						// The first printed line of a staff row uses border set 3. Line 120
 						// switches to set 1 for its continuation lines, so a row's wrapped lines
 						// are not separated from each other.
-						PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, (FrameTypesUnit.TBorderSet)3, false);
+						PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.brdsTopLeft, false);
 						// Runs until the longest of the three split columns is used up. A column
 						// with fewer lines leaves its cell blank on the later lines.
 						for (int Row = 0; pSplit.Count > Row || cSplit.Count > Row || pvSplit.Count > Row; Row++)
@@ -129,7 +129,7 @@ namespace PrintAssignmentEntryUnit
 								Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellStrValue(GridModel, "titlevalue-position-strcombo", i), RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft, -1d, (CyveviaFrameUnit.TCyveviaFrame)null, true);
 							}
 							Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
-							PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, (FrameTypesUnit.TBorderSet)1, false);
+							PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsLeft, false);
 						}
 						// After the last staff row the frame is switched so the closing row
 						// printed at line 127 draws the table's bottom edge.
@@ -415,7 +415,7 @@ namespace PrintAssignmentEntryUnit
 				Self.Report.TextPrint(APerson, RowFrame.get_Cells((2 + (Column - StartCol - 1))).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
 			}
 			if (WriteSums) {
-				RowFrame.get_Cells((2 + NoOfCols)).Borders = (FrameTypesUnit.TBorderSet)1;
+				RowFrame.get_Cells((2 + NoOfCols)).Borders = FrameTypesUnit.TBorderSet.bsLeft;
 			}
 			Self.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
 			RowFrame.Free();
@@ -438,10 +438,10 @@ namespace PrintAssignmentEntryUnit
 			// that line.
 			if ((WriteSums && (Self.StringList.Count > 8))) {
 				if ((NoOfCols > 0)) {
-					RowFrame.get_Cells((2 + NoOfCols)).Borders = (FrameTypesUnit.TBorderSet)1;
+					RowFrame.get_Cells((2 + NoOfCols)).Borders = FrameTypesUnit.TBorderSet.bsLeft;
 				}
-				RowFrame.get_Cells(((2 + NoOfCols) + 3)).Borders = (FrameTypesUnit.TBorderSet)3;
-				RowFrame.get_Cells(((2 + NoOfCols) + 4)).Borders = (FrameTypesUnit.TBorderSet)6;
+				RowFrame.get_Cells(((2 + NoOfCols) + 3)).Borders = FrameTypesUnit.TBorderSet.brdsTopLeft;
+				RowFrame.get_Cells(((2 + NoOfCols) + 4)).Borders = FrameTypesUnit.TBorderSet.brdsTopRight;
 				Self.Report.TextPrint(Self.StringList.get_Strings(8), RowFrame.get_Cells(((2 + NoOfCols) + 2)).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
 			}
 			Self.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
