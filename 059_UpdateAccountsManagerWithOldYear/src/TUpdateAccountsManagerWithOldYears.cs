@@ -69,7 +69,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
 			try
 			{
 				lSieWriter.AccountsManager = FAccountsManager;
-				lSieWriter.SieType = (SieWriterTypesUnit.TSieType)3;
+				lSieWriter.SieType = SieWriterTypesUnit.TSieType.stSie4;
 				lSieWriter.Path = SysUtils.ExtractFilePath(FSieFilename);
 				lSieWriter.FileName = SysUtils.ExtractFileName(FSieFilename);
 				lSieWriter.BeginDate = FCurrentFinancialYearStart;
@@ -277,7 +277,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
 			lSieReader.SieReaderOptions = (SieReaderTypesUnit.TSieReaderOptions)29859487;
 			TSieModel lSieModel = new TSieModel((System.ComponentModel.Component)null);
 			lSieReader.SieFileName = FSieFilename;
-			lSieReader.ExpectedSieTypes = (SieReaderTypesUnit.TSetOfSieTypes)8;
+			lSieReader.ExpectedSieTypes = SieReaderTypesUnit.TSetOfSieTypes.stSie4;
 			try
 			{
 				TSieReaderMessages lMessages;
@@ -296,7 +296,7 @@ namespace UpdateAccountsManagerWithOldYearsUnit
 						{
 							// Only messages of this one type are added to the error text. The text
 							// always starts with the fixed header.
-							if (lMessages.MessageTypeByMessageItemId(i) == (TSieMessageType)4)
+							if (lMessages.MessageTypeByMessageItemId(i) == TSieMessageType.smtCriticalError)
 							{
 								lMessage = lMessage + lMessages.MessageTextByMessageItemId(i) + "\r\n";
 							}

@@ -43,7 +43,7 @@ namespace SieImportUnit
             {
                 StringBuilder Text = new StringBuilder("The SIE file " + FileName + " cannot be imported:");
                 for (int i = 0; i < Messages.MessageCount; i++)
-                    if (Messages.MessageTypeByMessageItemId(i) == (SieReaderMessagesUnit.TSieMessageType)4)
+                    if (Messages.MessageTypeByMessageItemId(i) == SieReaderMessagesUnit.TSieMessageType.smtCriticalError)
                         Text.Append("\r\n" + Messages.MessageTextByMessageItemId(i));
                 CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 0, Text.ToString(), "", "");
                 return false;
