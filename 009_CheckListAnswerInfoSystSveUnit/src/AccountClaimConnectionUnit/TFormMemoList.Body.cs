@@ -3,7 +3,7 @@ using Borland.Vcl;
 
 namespace AccountClaimConnectionUnit
 {
-    /// <summary>A form's memo as it is listed: the caption of the form and the text (90CC2446.cs holds the class reference).</summary>
+    /// <summary>A form's memo as it is listed: the caption of the form and the text (TFormMemoList.cs holds the class reference).</summary>
     public partial class TFormMemo
     {
         internal string FFormCaption;
