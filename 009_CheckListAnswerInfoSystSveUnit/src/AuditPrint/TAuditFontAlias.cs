@@ -3,8 +3,8 @@ using Borland.Delphi;
 namespace AuditPrint
 {
     /// <summary>
-    /// The fonts the audit printouts print with (CnvFontAlias gives the report font of each). The print units name
-    /// the same values in several ways; the later names repeat the first ones.
+    /// The fonts the audit printouts print with (CnvFontAlias gives the report font of each). Some print units name
+    /// a font in a way of their own: the later names stand for the font their use suggests, which is not shown for certain.
     /// </summary>
     [TUnitName("AuditPrint")]
     public enum TAuditFontAlias : byte
@@ -18,28 +18,15 @@ namespace AuditPrint
         afSmallBold,
         afTableHeader,
         afSumBold,
-        // the report generator's names: a table's header and its text
-        fatTableHeader = afTableHeader,
+        // the report generator's name for a table's text
         fatTableText = afNormal,
-        faNormal = afNormal,
-        faBold = afBold,
-        Normal = afNormal,
-        Bold = afBold,
-        fontNormalText = afNormal,
-        fontBoldText = afBold,
-        apNormal = afNormal,
         faIndent1 = afBold,
         fontBoldBiggerText = afSubHeader,
-        afmNormal = afNormal,
         afmComplimentingLabel = afBold,
         afmCaptionRow = afBold,
         afHeading = afHeadline,
-        afStandard = afNormal,
-        TMvFontAlias_Bold = afBold,
-        TMvFontAlias_Normal = afNormal,
         faBold3 = afTableHeader,
         ItalicBold = afSumBold,
-        afReg = afNormal,
         FFetFet = afHeader,
         FFfetBigPost = afBold,
         FFtetBigPost = afNormal

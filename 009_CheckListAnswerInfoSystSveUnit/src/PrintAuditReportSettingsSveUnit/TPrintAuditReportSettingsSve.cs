@@ -44,7 +44,7 @@ namespace PrintAuditReportSettingsSveUnit
 
                 Frame.Report.TextPrint("Företagsform:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
@@ -97,9 +97,9 @@ namespace PrintAuditReportSettingsSveUnit
                 {
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "cash-flow-statement-in-annual-report", 0, "Kassaflödesanalys ingår i årsredovisningen (ISA)", true);
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "annual-report-in-printed-version", 0, "Årsredovisningen ingår i tryckt version på sidorna (ISA)", true);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "print-pages"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "print-pages"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "date-of-auditors-report-last-year"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "date-of-auditors-report-last-year"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
                 // ctAB, or kinds 3 and 4. If ctAB's ordinal is 3 or 4 the first test adds nothing.
@@ -113,8 +113,8 @@ namespace PrintAuditReportSettingsSveUnit
                 if ( CompanyKind >= 8u && CompanyKind < 11u )
                 {
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "other-committee", 0, "Annan nämnd i det reg. trossamfundet", true);
-                    Frame.Report.TextPrint("Nämnd:", 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "committee") + "- nämnden/s", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint("Nämnd:", 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "committee") + "- nämnden/s", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
                 // Kinds 5 to 7. The regulation text may be long, so it is wrapped from tab 6 out
@@ -122,7 +122,7 @@ namespace PrintAuditReportSettingsSveUnit
                 if ( CompanyKind >= 5u && CompanyKind < 8u )
                 {
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "regulations", 0, "Föreskrifter i stiftelseförordnandet", true);
-                    Frame.Report.LongTextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "regulation-text"), 6.0, Frame.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg));
+                    Frame.Report.LongTextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "regulation-text"), 6.0, Frame.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal));
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
@@ -131,11 +131,11 @@ namespace PrintAuditReportSettingsSveUnit
                 // at tab 50.
                 Frame.Report.TextPrint("Underskrift", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint("Ort:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-place"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Ort:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-place"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint("Datum:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-date"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Datum:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-date"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
@@ -157,9 +157,9 @@ namespace PrintAuditReportSettingsSveUnit
                 {
                     // Every cell in columns 0 to 2 must be a TStrMd, otherwise the cast throws
                     // partway through the list and the earlier rows are already printed.
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(0, i)).Value, 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(1, i)).Value, 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(2, i)).Value, 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afReg), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(0, i)).Value, 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(1, i)).Value, 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(2, i)).Value, 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
             }

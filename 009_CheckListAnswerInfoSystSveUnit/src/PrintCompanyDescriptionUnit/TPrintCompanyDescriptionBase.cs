@@ -73,7 +73,7 @@ namespace PrintCompanyDescriptionUnit
                     lV = TMvUtil.GetGridCellStrValue(lGridModel, "inherentrisknot-str", 1);
                     // This split of row 1 is not printed. The name is reused inside the row loop,
                     // which replaces it there.
-                    Memos = Report.LongTextSplit(lV, 2, 172, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                    Memos = Report.LongTextSplit(lV, 2, 172, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                     // The no-page-break group is opened here and closed at line 191. The second
                     // call at line 202 follows a further block that may print the control-risk
                     // memo.
@@ -82,7 +82,7 @@ namespace PrintCompanyDescriptionUnit
                     Report.NewRow(TRowSpacing.rsAuto);
                     Report.NewRow(TRowSpacing.rsValue, 6);
                     Report.AnythingInFieldsBegin();
-                    Report.TextPrint(lStringList.get_Strings(1), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                    Report.TextPrint(lStringList.get_Strings(1), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                     Report.NewRow(TRowSpacing.rsAuto);
                     {
                         // FreeAndNil is routed through an object temp because a ref argument must
@@ -111,7 +111,7 @@ namespace PrintCompanyDescriptionUnit
                         CyveviaRowFrame.get_Cells(2).EndPosition = CyveviaRowFrame.get_Cells(3).EndPosition - 37;
                         CyveviaRowFrame.get_Cells(1).EndPosition = CyveviaRowFrame.get_Cells(2).EndPosition - 25;
                         CyveviaRowFrame.get_Cells(0).EndPosition = CyveviaRowFrame.get_Cells(1).EndPosition - 37;
-                        Report.TextPrint(lStringList.get_Strings(2), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                        Report.TextPrint(lStringList.get_Strings(2), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                         // The special-risk mark is printed 12 units into the third column: 2 units
                         // of padding plus 10 more.
                         lW = CyveviaRowFrame.get_Cells(1).EndPosition + 2 + 10;
@@ -119,9 +119,9 @@ namespace PrintCompanyDescriptionUnit
                         lH = CyveviaRowFrame.get_Cells(2).EndPosition + 2;
                         // The heading at index 4 goes over the second column and the one at index
                         // 3 over the third, so the file order differs from the column order.
-                        Report.TextPrint(lStringList.get_Strings(4), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
-                        Report.TextPrint(lStringList.get_Strings(3), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
-                        Report.TextPrint(lStringList.get_Strings(16), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                        Report.TextPrint(lStringList.get_Strings(4), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
+                        Report.TextPrint(lStringList.get_Strings(3), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
+                        Report.TextPrint(lStringList.get_Strings(16), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                         Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
                         // Rows whose note is empty after trimming are skipped entirely, including
                         // their remark and links. They print no table row.
@@ -130,15 +130,15 @@ namespace PrintCompanyDescriptionUnit
                             lV = SysUtils.Trim(TMvUtil.GetGridCellStrValue(lGridModel, "inherentrisknot-str", k));
                             if (!string.IsNullOrEmpty(lV))
                             {
-                                Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 lV = SysUtils.Trim(TMvUtil.GetGridCellStrValue(lGridModel, "postconnectionlist-str", k));
-                                MemosRemark = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                MemosRemark = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 lV = SysUtils.Trim(TMvUtil.GetGridCellStrValue(lGridModel, "accountclaimconnection-str", k));
                                 // The stored connection string is turned into a short comma list
                                 // before it is wrapped into the last column.
                                 TAccountClaimConnections accountSpecificationClaimConnections = new TAccountClaimConnections(Report.AppStorageUnit, lV);
                                 lV = accountSpecificationClaimConnections.MakeShortValueCommaList();
-                                MemosPostConnList = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                MemosPostConnList = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 try
                                 {
                                     // The number of printed lines follows the note, remark and
@@ -150,23 +150,23 @@ namespace PrintCompanyDescriptionUnit
                                         // still printed at its position so that every column gets
                                         // a cell on each line.
                                         if (j < Memos.Count)
-                                            Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
                                         else
-                                            Report.TextPrint("", 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint("", 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (j < MemosRemark.Count)
-                                            Report.TextPrint(MemosRemark.get_Items(j).JustGetText(), lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(MemosRemark.get_Items(j).JustGetText(), lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
                                         else
-                                            Report.TextPrint("", lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint("", lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         // The X is printed only on the first line of a row, so a
                                         // note that wraps shows one mark.
                                         if (j == 0 && TMvUtil.GetGridCellBoolValue(lGridModel, "inherentspecialrisk-toggel", k))
-                                            Report.TextPrint("X", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint("X", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
                                         else
-                                            Report.TextPrint("", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint("", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (j < MemosPostConnList.Count)
-                                            Report.TextPrint(MemosPostConnList.get_Items(j).JustGetText(), lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(MemosPostConnList.get_Items(j).JustGetText(), lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
                                         else
-                                            Report.TextPrint("", lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint("", lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         // Wrapped lines after the first switch to the continuation
                                         // frame, so no horizontal rule is drawn between lines of
                                         // the same row.
@@ -251,7 +251,7 @@ namespace PrintCompanyDescriptionUnit
 
                     if (!string.IsNullOrEmpty(lCommentModelAddress))
                     {
-                        Report.TextPrint(lStringList.get_Strings(5), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                        Report.TextPrint(lStringList.get_Strings(5), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                         Report.NewRow(TRowSpacing.rsAuto);
                         Report.PrintMemo(lStringList.get_Strings(6), lCommentModelAddress);
                     }
@@ -306,13 +306,13 @@ namespace PrintCompanyDescriptionUnit
                         for (i = 1; i <= lGridModel.RowCount(); i++)
                         {
                             lV = TMvUtil.GetGridCellStrValue(lGridModel, "press", i);
-                            Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                            Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                             lV = TMvUtil.GetGridCellStrValue(lGridModel, "reason", i);
-                            Memos2 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                            Memos2 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                             lV = TMvUtil.GetGridCellStrValue(lGridModel, "behaviour", i);
                             // Subtracting -2 adds 2, so this column is allowed to reach 2 units
                             // past the right cell end.
-                            Memos3 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                            Memos3 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                             try
                             {
                                 // The continue still passes through the finally, so the split
@@ -327,16 +327,16 @@ namespace PrintCompanyDescriptionUnit
                                     // Start of no page break
                                     Report.NoPgBreakBegin();
                                     lFirst = true;
-                                    Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                    Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     Report.NewRow(TRowSpacing.rsAuto);
                                     // Column headings need indices 7 to 9. With a shorter file
                                     // only the headline is printed, and the table starts without
                                     // headings.
                                     if (lStringList.Count > 9)
                                     {
-                                        Report.TextPrint(lStringList.get_Strings(7), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
-                                        Report.TextPrint(lStringList.get_Strings(8), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
-                                        Report.TextPrint(lStringList.get_Strings(9), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                        Report.TextPrint(lStringList.get_Strings(7), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
+                                        Report.TextPrint(lStringList.get_Strings(8), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
+                                        Report.TextPrint(lStringList.get_Strings(9), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     }
 
                                     Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
@@ -348,11 +348,11 @@ namespace PrintCompanyDescriptionUnit
                                 for (j = 0; j <= Math.Max(Memos.Count - 1, Math.Max(Memos2.Count - 1, Memos3.Count - 1)); j++)
                                 {
                                     if (j < Memos.Count)
-                                        Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                        Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                     if (j < Memos2.Count)
-                                        Report.TextPrint(Memos2.get_Items(j).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                        Report.TextPrint(Memos2.get_Items(j).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                     if (j < Memos3.Count)
-                                        Report.TextPrint(Memos3.get_Items(j).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                        Report.TextPrint(Memos3.get_Items(j).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                     if (j > 0)
                                         TAuditPrintout.SecondRowOfCellRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
                                     if (j < Memos.Count - 1 || j < Memos2.Count - 1 || j < Memos3.Count - 1)
@@ -437,7 +437,7 @@ namespace PrintCompanyDescriptionUnit
                     // Start of no page break
                     Report.NoPgBreakBegin();
                     bool First = true;
-                    Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                    Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                     Report.NewRow(TRowSpacing.rsAuto);
                     TCyveviaRowFrame CyveviaRowFrame = new TCyveviaRowFrame();
                     try
@@ -448,8 +448,8 @@ namespace PrintCompanyDescriptionUnit
                         // Column headings need indices 10 and 11.
                         if (lStringList.Count > 11)
                         {
-                            Report.TextPrint(lStringList.get_Strings(10), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
-                            Report.TextPrint(lStringList.get_Strings(11), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                            Report.TextPrint(lStringList.get_Strings(10), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
+                            Report.TextPrint(lStringList.get_Strings(11), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                         }
 
                         Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
@@ -468,11 +468,11 @@ namespace PrintCompanyDescriptionUnit
                                 // An empty field gets an empty list instead of a split, so Count
                                 // is 0 and the line loop below still behaves.
                                 if (!string.IsNullOrEmpty(lObj.RiskNote))
-                                    Memos = Report.LongTextSplit(lObj.RiskNote, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                    Memos = Report.LongTextSplit(lObj.RiskNote, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 else
                                     Memos = new TMemoLines();
                                 if (!string.IsNullOrEmpty(lObj.PostConnections))
-                                    Memos2 = Report.LongTextSplit(lObj.PostConnections, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                    Memos2 = Report.LongTextSplit(lObj.PostConnections, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 else
                                     Memos2 = new TMemoLines();
                                 try
@@ -480,9 +480,9 @@ namespace PrintCompanyDescriptionUnit
                                     for (int line = 0; line <= Math.Max(Memos.Count - 1, Memos2.Count - 1); line++)
                                     {
                                         if (line < Memos.Count)
-                                            Report.TextPrint(Memos.get_Items(line).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos.get_Items(line).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (line < Memos2.Count)
-                                            Report.TextPrint(Memos2.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos2.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (line > 0)
                                             TAuditPrintout.SecondRowOfCellRowFrame(Self, ref CyveviaRowFrame, 2);
                                         if (line < Memos.Count - 1 || line < Memos2.Count - 1)
@@ -573,7 +573,7 @@ namespace PrintCompanyDescriptionUnit
             lRiskList = TRisk_Frame.GetRisksByRiskTypeStrList(AppStorageUnit, TRiskTypes.rtControlRisk, TMvCompanyDescriptionModel.GetGroupSortedFormList(AppStorageUnit), "", true);
             if (lRiskList.FormRiskCount > 0)
             {
-                Report.TextPrint(HeaderText, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                Report.TextPrint(HeaderText, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                 Report.NewRow(TRowSpacing.rsAuto);
                 for (i = 0; i <= lRiskList.FormRiskCount - 1; i++)
                 {
@@ -581,7 +581,7 @@ namespace PrintCompanyDescriptionUnit
                     for (j = 0; j <= lFormRisks.RiskCount - 1; j++)
                     {
                         TControlRiskObj lControlRiskObj = (TControlRiskObj)lFormRisks[j];
-                        TMemoLines memoLines = Report.LongTextSplit(lControlRiskObj.RiskNote, 2, Report.GlueToRightMargin(), TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                        TMemoLines memoLines = Report.LongTextSplit(lControlRiskObj.RiskNote, 2, Report.GlueToRightMargin(), TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                         try
                         {
                             for (k = 0; k <= memoLines.Count - 1; k++)
@@ -591,10 +591,10 @@ namespace PrintCompanyDescriptionUnit
                                 // not printed for that form.
                                 if (j == 0 && k == 0)
                                 {
-                                    Report.TextPrint(lFormRisks.Caption, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                    Report.TextPrint(lFormRisks.Caption, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     Report.NewRow(TRowSpacing.rsAuto);
                                 }
-                                Report.TextPrint(memoLines.get_Items(k).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                Report.TextPrint(memoLines.get_Items(k).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                 Report.NewRow(TRowSpacing.rsAuto);
                             }
                         }
@@ -646,7 +646,7 @@ namespace PrintCompanyDescriptionUnit
                     string lValue = lV;
                     if (!string.IsNullOrEmpty(lValue))
                     {
-                        Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                        Report.TextPrint(aHeadline, 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                         Report.NewRow(TRowSpacing.rsAuto);
                         CyveviaRowFrame = new TCyveviaRowFrame();
                         try
@@ -663,10 +663,10 @@ namespace PrintCompanyDescriptionUnit
                             // also used for the last column.
                             if (lStringList.Count > 14)
                             {
-                                Memos = Report.LongTextSplit(lStringList.get_Strings(12), 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText), false);
-                                Memos2 = Report.LongTextSplit(lStringList.get_Strings(14), CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText), false);
-                                Memos3 = Report.LongTextSplit(lStringList.get_Strings(15), CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText), false);
-                                Memos4 = Report.LongTextSplit(lStringList.get_Strings(16), CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText), false);
+                                Memos = Report.LongTextSplit(lStringList.get_Strings(12), 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
+                                Memos2 = Report.LongTextSplit(lStringList.get_Strings(14), CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
+                                Memos3 = Report.LongTextSplit(lStringList.get_Strings(15), CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
+                                Memos4 = Report.LongTextSplit(lStringList.get_Strings(16), CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
                                 i = 0;
                                 // Only the first heading line gets the top border. Later heading
                                 // lines use no lines, so a wrapped heading reads as one cell.
@@ -684,13 +684,13 @@ namespace PrintCompanyDescriptionUnit
                                         break;
 
                                     if (Memos.Count > i)
-                                        Report.TextPrint(Memos.get_Items(i).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                        Report.TextPrint(Memos.get_Items(i).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     if (Memos2.Count > i)
-                                        Report.TextPrint(Memos2.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                        Report.TextPrint(Memos2.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     if (Memos3.Count > i)
-                                        Report.TextPrint(Memos3.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                        Report.TextPrint(Memos3.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     if (Memos4.Count > i)
-                                        Report.TextPrint(Memos4.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldText));
+                                        Report.TextPrint(Memos4.get_Items(i).JustGetText(), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                                     Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
                                     TPrintGeneralUnit.SetRowFrameTableBorders(ref CyveviaRowFrame, TBorderSet.bsNoLines, false);
 
@@ -701,17 +701,17 @@ namespace PrintCompanyDescriptionUnit
                             for (i = 1; i <= lGridModel.RowCount(); i++)
                             {
                                 lV = TMvUtil.GetGridCellStrValue(lGridModel, "description-edit", i);
-                                Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                Memos = Report.LongTextSplit(lV, 2, CyveviaRowFrame.get_Cells(0).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 lV = TMvUtil.GetGridCellStrValue(lGridModel, "planned-edit", i);
-                                Memos2 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                Memos2 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(0).EndPosition + 2, CyveviaRowFrame.get_Cells(1).EndPosition - 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 lV = TMvUtil.GetGridCellStrValue(lGridModel, "posts-edit", i);
                                 // Subtracting -2 adds 2, so the third and fourth columns may reach
                                 // 2 units past their cell ends.
-                                Memos3 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                Memos3 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(1).EndPosition + 2, CyveviaRowFrame.get_Cells(2).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 lV = SysUtils.Trim(TMvUtil.GetGridCellStrValue(lGridModel, "accountclaims-edit", i));
                                 TAccountClaimConnections accountSpecificationClaimConnections = new TAccountClaimConnections(Report.AppStorageUnit, lV);
                                 lV = accountSpecificationClaimConnections.MakeShortValueCommaList();
-                                Memos4 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText), false);
+                                Memos4 = Report.LongTextSplit(lV, CyveviaRowFrame.get_Cells(2).EndPosition + 2, CyveviaRowFrame.get_Cells(3).EndPosition - -2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                                 // Each data row starts with a top border. Its wrapped lines switch
                                 // to no lines at line 608.
                                 TPrintGeneralUnit.SetRowFrameTableBorders(ref CyveviaRowFrame, TBorderSet.bsTopRightBottom, false);
@@ -728,13 +728,13 @@ namespace PrintCompanyDescriptionUnit
                                             break;
 
                                         if (line < Memos.Count)
-                                            Report.TextPrint(Memos.get_Items(line).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos.get_Items(line).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (line < Memos2.Count)
-                                            Report.TextPrint(Memos2.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos2.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(0).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (line < Memos3.Count)
-                                            Report.TextPrint(Memos3.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos3.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(1).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (line < Memos4.Count)
-                                            Report.TextPrint(Memos4.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontNormalText));
+                                            Report.TextPrint(Memos4.get_Items(line).JustGetText(), CyveviaRowFrame.get_Cells(2).EndPosition + 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         Report.NewRow(TRowSpacing.rsAuto, CyveviaRowFrame);
                                         TPrintGeneralUnit.SetRowFrameTableBorders(ref CyveviaRowFrame, TBorderSet.bsNoLines, false);
                                     }

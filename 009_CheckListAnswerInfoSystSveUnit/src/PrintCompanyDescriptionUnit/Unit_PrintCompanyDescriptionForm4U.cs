@@ -181,18 +181,18 @@ namespace PrintCompanyDescriptionUnit
 							// ffCurrency with precision 8 and 0 digits rounds to whole currency
 							// units in the current locale's format. For example, 1234567.6 is
 							// shown as 1234568 with the local currency symbol.
-							Report.TextPrint(SysUtils.TrimRight(L[0]) + " " + SysUtils.FloatToStrF(SupportAmount, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afmNormal));
+							Report.TextPrint(SysUtils.TrimRight(L[0]) + " " + SysUtils.FloatToStrF(SupportAmount, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
 							Report.NewRow(TRowSpacing.rsNormal);
 							SupportAmount = ((MvModelUnit.TFloatMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/limit-balance-sheet-item"))).Value;
-							Report.TextPrint(SysUtils.TrimRight(L[1]) + " " + SysUtils.FloatToStrF(SupportAmount, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afmNormal));
+							Report.TextPrint(SysUtils.TrimRight(L[1]) + " " + SysUtils.FloatToStrF(SupportAmount, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
 							Report.NewRow(TRowSpacing.rsNormal);
 							int SupportInt = ((MvModelUnit.TIntMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/classification-error"))).Value;
 							// The integer is widened to double, so it is formatted in the same
 							// currency style as the amounts above.
-							Report.TextPrint(SysUtils.TrimRight(L[2]) + " " + SysUtils.FloatToStrF(SupportInt, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afmNormal));
+							Report.TextPrint(SysUtils.TrimRight(L[2]) + " " + SysUtils.FloatToStrF(SupportInt, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
 							Report.NewRow(TRowSpacing.rsNormal);
 							SupportInt = ((MvModelUnit.TIntMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/distribution-amount-single-post"))).Value;
-							Report.TextPrint(SysUtils.TrimRight(L[3]) + " " + SysUtils.FloatToStrF(SupportInt, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afmNormal));
+							Report.TextPrint(SysUtils.TrimRight(L[3]) + " " + SysUtils.FloatToStrF(SupportInt, TFloatFormat.ffCurrency, 8, 0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
 							Report.NewRow(TRowSpacing.rsNormal);
 							// The 23 passed with double spacing adds a gap that separates the
 							// figures from the memos that follow.

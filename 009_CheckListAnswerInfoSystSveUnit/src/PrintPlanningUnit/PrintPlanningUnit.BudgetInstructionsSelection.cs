@@ -181,23 +181,23 @@ namespace PrintPlanningUnit
                     // list. It must exist at this address whenever the staff list exists.
                     for (row = 1; row <= (mdBudgetGrid.RowCount()); row++)
                     {
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "code", row), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "text", row), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "code", row), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "text", row), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talLeft, -1.0, null, false);
                       for (i = 0; i <= (mdAssignmentList.RowCount() - 1); i++)
                       {
                         // Hours are right-aligned one unit left of the cell's end position, while
                         // text cells are left-aligned one unit past the previous boundary.
-                        Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
+                        Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
                         // The per-staff hour total reads the grid value a second time and adds it.
                         // It is used later for the per-staff hours line and, multiplied by the
                         // rate, for the cost line.
                         totalHoursVisible[i] = totalHoursVisible[i] + TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row);
                       }
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "tot-operation-hours", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "start", row), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "end", row), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost-last-year", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "tot-operation-hours", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "start", row), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "end", row), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost-last-year", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
                       // Before the last budget row is printed, the frame is switched so that row
                       // can get its closing border. With an empty budget grid this never runs.
                       if (row == mdBudgetGrid.RowCount())
@@ -214,8 +214,8 @@ namespace PrintPlanningUnit
                     // column. That second figure is read from each row's total-hours cell, not
                     // built from the staff sums.
                     for (i = 0; i <= (mdAssignmentList.RowCount() - 1); i++)
-                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                    Report.TextPrint(SysUtils.FloatToStrF(totalHours, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalHours, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspAllignTop);
                     if (visibleIndices.Count > 13)
                       Report.TextPrint(visibleIndices.get_Strings(13), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
@@ -224,10 +224,10 @@ namespace PrintPlanningUnit
                       // Cost per staff member = summed hours × rate. For example, 40 hours at a
                       // rate of 85 print as 3,400. With zero decimals, fractional results are
                       // rounded when printed.
-                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i] * lastToolRates[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(i + 2).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i] * lastToolRates[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(i + 2).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
                     }
-                    Report.TextPrint(SysUtils.FloatToStrF(totalCost, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
-                    Report.TextPrint(SysUtils.FloatToStrF(totalCostLastYear, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afStandard), TTabAlignment.talRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalCost, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalCostLastYear, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspDottedLine, 23);
                   }
                   finally

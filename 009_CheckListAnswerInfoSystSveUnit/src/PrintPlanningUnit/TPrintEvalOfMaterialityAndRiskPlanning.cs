@@ -155,35 +155,35 @@ namespace PrintPlanningUnit
 								MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance = LHideRowsWithoutBalances;
 								if ((((LSumRow0 != 0) || (LSumRow1 != 0)) && (MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance)) || (!MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance))
 								{
-									Context.Report.TextPrint(TAccountConnections.GetVisualPostAndName(Context.Report.AppStorageUnit, APostMd.Id), 2, CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted, (double) (RowFrame.Cells[0].EndPosition - 4))
+									Context.Report.TextPrint(TAccountConnections.GetVisualPostAndName(Context.Report.AppStorageUnit, APostMd.Id), 2, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted, (double) (RowFrame.Cells[0].EndPosition - 4))
 										;
-									Context.Report.NumberPrint(LSumRow0, (double) (RowFrame.Cells[1].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taRightAdjusted, FormatFloat)
+									Context.Report.NumberPrint(LSumRow0, (double) (RowFrame.Cells[1].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRightAdjusted, FormatFloat)
 										;
-									Context.Report.NumberPrint(LSumRow1, (double) (RowFrame.Cells[2].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taRightAdjusted, FormatFloat)
+									Context.Report.NumberPrint(LSumRow1, (double) (RowFrame.Cells[2].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRightAdjusted, FormatFloat)
 										;
-									Context.Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 										;
 									if (RiskFrameUnit.TRisk_Frame.HasWorkpaperInherentSpecRisk(SortedFormMdGroupList, APostMd.Id))
 									{
 										// Specific inherent risk marker, placed 10 units further
 										// right than the other left-aligned columns.
-										Context.Report.TextPrint("X", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+										Context.Report.TextPrint("X", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 											;
 									}
 									else
 									{
-										Context.Report.TextPrint(" ", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+										Context.Report.TextPrint(" ", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 											;
 									}
 									// The post's own risk texts. A claim row is printed only when
 									// at least one claim differs from them.
 									LInherent = TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk);
 									LControl = TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk);
-									Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 										;
-									Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 										;
-									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 										;
 									Context.Report.NewRow(TRowSpacing.rsSingle, RowFrame);
 									PostAccountClaimList = APostMd.AccountClaimList;
@@ -252,11 +252,11 @@ namespace PrintPlanningUnit
 														if ((0 != string.CompareOrdinal(LTypeItemRef, "d8")) && (0 != string.CompareOrdinal(LTypeItemRef, "d10")) && (0 != string.CompareOrdinal(LTypeItemRef, "d11")))
 														{
 															Context.Report.NoPgBreakBegin();
-															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 																;
-															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 																;
-															Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 																;
 															Context.Report.NoPgBreakEnd();
 															Context.Report.NewRow(TRowSpacing.rsSimpleIfNotLastRowInPage, NestedRowFrame);
@@ -267,7 +267,7 @@ namespace PrintPlanningUnit
 											}
 											// Post evaluation text wraps between 20 and 170. The
 											// claim texts below wrap to 140.
-											LMemoLines1 = Context.Report.LongTextSplit(APostMd.EvaluationText, 20, 170, CnvFontAlias(TAuditFontAlias.faNormal), false);
+											LMemoLines1 = Context.Report.LongTextSplit(APostMd.EvaluationText, 20, 170, CnvFontAlias(TAuditFontAlias.afNormal), false);
 											try // Finally
 											{
 												if (!(LMemoLines1.IsEmpty()))
@@ -285,7 +285,7 @@ namespace PrintPlanningUnit
 													int stop12;
 													for (I = 0, stop12 = LMemoLines1.Count - 1; I <= stop12; I++)
 													{
-														Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+														Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 															;
 														Context.Report.NewRow(TRowSpacing.rsSingle, NestedRowFrame);
 													}
@@ -295,7 +295,7 @@ namespace PrintPlanningUnit
 											int stop13;
 											for (LClaimIndex = 0, stop13 = PostAccountClaimList.Count - 1; LClaimIndex <= stop13; LClaimIndex++)
 											{
-												LMemoLines1 = Context.Report.LongTextSplit(PostAccountClaimList[LClaimIndex].EvaluationText, 20, 140, CnvFontAlias(TAuditFontAlias.faNormal), false);
+												LMemoLines1 = Context.Report.LongTextSplit(PostAccountClaimList[LClaimIndex].EvaluationText, 20, 140, CnvFontAlias(TAuditFontAlias.afNormal), false);
 												try // Finally
 												{
 													if (!(LMemoLines1.IsEmpty()))
@@ -314,7 +314,7 @@ namespace PrintPlanningUnit
 														int stop14;
 														for (I = 0, stop14 = LMemoLines1.Count - 1; I <= stop14; I++)
 														{
-															Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.faNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 																;
 															Context.Report.NewRow(TRowSpacing.rsSingle, NestedRowFrame);
 														}

@@ -66,9 +66,9 @@ namespace PrintReportGeneratorUnit {
           this.AnythingInFieldsBegin();
           // Lines 1, 2 and 6 of the file are the column headers. Line 6, not line 3, heads the
           // third column here and in the second table.
-          this.TextPrint(SL1.Strings[1], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-          this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-          this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+          this.TextPrint(SL1.Strings[1], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+          this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+          this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
           // With an empty list, the header row keeps its full box, because no risk row will follow
           // to close it.
           if (this.FList.Count == 0) {
@@ -145,9 +145,9 @@ namespace PrintReportGeneratorUnit {
           // In an embedded document this header is skipped. Instead, each risk that has accounts
           // prints its own header further down.
           if (TestIfOwnDoc) {
-            this.TextPrint(SL1.Strings[3], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-            this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-            this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+            this.TextPrint(SL1.Strings[3], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+            this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+            this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
           }
           if (this.FList.Count == 0) {
             Frame.Cells[0].Borders = ((FrameTypesUnit.TBorderSet)(TFrame.ableft | (TFrame.abtop | TFrame.abbottom)));
@@ -169,9 +169,9 @@ namespace PrintReportGeneratorUnit {
                     // When the report is embedded, every normal risk that has accounts is preceded
                     // by a repeated header row.
                     if (!TestIfOwnDoc) {
-                      this.TextPrint("Annen iboende risiko", 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-                      this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-                      this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                      this.TextPrint("Annen iboende risiko", 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                      this.TextPrint(SL1.Strings[2], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                      this.TextPrint(SL1.Strings[6], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
                       this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
                     }
                   }
@@ -241,7 +241,7 @@ namespace PrintReportGeneratorUnit {
             this.NewRow(ReportTypesUnit.TRowSpacing.rsSpecifiedDist, 14, null);
             this.PrintHeadline(SL1.Strings[4]);
           }
-          this.TextPrint(SL1.Strings[5], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+          this.TextPrint(SL1.Strings[5], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
           this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, FrameColumnHeader);
           for (Param = 0; Param <= this.FList.Count - 1; Param++) {
             GeneratorData = this.FList[Param];
@@ -318,7 +318,7 @@ namespace PrintReportGeneratorUnit {
           p = MvUtilsUnit.TMvUtil.GetGridCellStrValue(aMd, "description-edit", 1);
           string TmpMemoTextSplitUnitStr = p;
           if ((TmpMemoTextSplitUnitStr + "") != "") {
-            this.TextPrint(aHeadline, 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+            this.TextPrint(aHeadline, 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
             this.NewRow(ReportTypesUnit.TRowSpacing.rsNone);
             Frame = new CyveviaRowFrameUnit.TCyveviaRowFrame();
             try {
@@ -332,12 +332,12 @@ namespace PrintReportGeneratorUnit {
               // The headers fill two rows. Row one has lines 12, 14 and 15. Row two has line 13
               // under the first column and line 16 under the third.
               if (SL.Count > 14) {
-                this.TextPrint(SL.Strings[12], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-                this.TextPrint(SL.Strings[14], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-                this.TextPrint(SL.Strings[15], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                this.TextPrint(SL.Strings[12], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                this.TextPrint(SL.Strings[14], Frame.Cells[0].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                this.TextPrint(SL.Strings[15], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
                 this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
-                this.TextPrint(SL.Strings[13], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
-                this.TextPrint(SL.Strings[16], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.fatTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                this.TextPrint(SL.Strings[13], 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
+                this.TextPrint(SL.Strings[16], Frame.Cells[1].EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afTableHeader), ReportTypesUnit.TTabAlignment.taLeft);
               }
               this.NewRow(ReportTypesUnit.TRowSpacing.rsNone, Frame);
               // Grid rows are 1-based, from 1 to RowCount.

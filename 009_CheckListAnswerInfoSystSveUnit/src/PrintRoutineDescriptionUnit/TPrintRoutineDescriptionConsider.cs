@@ -76,7 +76,7 @@ namespace PrintRoutineDescriptionUnit
                             Report.NewRow(TRowSpacing.rsSingleSpace);
                             // The memo body runs from position 0 to the right margin and wraps
                             // over as many single-spaced rows as it needs.
-                            Report.LongTextPrint(MemoList.get_Memos(I), 0, Report.GlueToRightMargin(), Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faNormal), TRowSpacing.rsSingleSpace, 0);
+                            Report.LongTextPrint(MemoList.get_Memos(I), 0, Report.GlueToRightMargin(), Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TRowSpacing.rsSingleSpace, 0);
                         }
 
                         // Leaves a gap before the conclusion whether or not any entries were
