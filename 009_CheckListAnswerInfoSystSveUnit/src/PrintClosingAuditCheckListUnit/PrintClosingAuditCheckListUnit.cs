@@ -708,7 +708,7 @@ namespace PrintRoutineDescriptionUnit
                     if (captions.Count > 2 && memoList != null)
                     {
                         Report.TextPrint(captions.get_Strings(2), 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                        Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
         
                     for (int index = 0; memoList != null && index < memoList.FormCount; index++)
@@ -725,8 +725,8 @@ namespace PrintRoutineDescriptionUnit
                         // memo. The memo is wrapped as long text from the left edge to the right
                         // margin.
                         Report.TextPrint(formName, 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                        Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
-                        Report.LongTextPrint(memoList.get_Memos(index), 0d, Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsSingle, 0);
+                        Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
+                        Report.LongTextPrint(memoList.get_Memos(index), 0d, Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsNormal, 0);
                     }
         
                     // A 14-unit gap separates the conclusions block from the conclusion memo. This

@@ -80,7 +80,7 @@ namespace PrintCompanyDescriptionUnit
                     Report.AnythingInFieldsBegin();
                     Report.TextPrint(lStringList.get_Strings(0), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.fontBoldBiggerText));
                     Report.NewRow(TRowSpacing.rsAuto);
-                    Report.NewRow(TRowSpacing.rsValue, 6);
+                    Report.NewRow(TRowSpacing.rsCustom, 6);
                     Report.AnythingInFieldsBegin();
                     Report.TextPrint(lStringList.get_Strings(1), 0, TAuditPrint.CnvFontAlias(TAuditFontAlias.afBold));
                     Report.NewRow(TRowSpacing.rsAuto);
@@ -187,7 +187,7 @@ namespace PrintCompanyDescriptionUnit
                                         else
                                             TAuditPrintout.LastRowRowFrame(Self, ref CyveviaRowFrame, 4);
 
-                                    Report.NewRow(TRowSpacing.rsValue, 14, CyveviaRowFrame);
+                                    Report.NewRow(TRowSpacing.rsCustom, 14, CyveviaRowFrame);
                                     // The frame is reset after every row, because
                                     // SecondRowOfCellRowFrame and LastRow* change its borders.
                                     TAuditPrintout.InitRowFrame(Self, ref CyveviaRowFrame, 4);
@@ -244,7 +244,7 @@ namespace PrintCompanyDescriptionUnit
 
                     // Ends the table's no-page-break group before the optional control-risk text.
                     Report.AnythingInFieldsEnd();
-                    Report.NewRow(TRowSpacing.rsValue, 23);
+                    Report.NewRow(TRowSpacing.rsCustom, 23);
                     // The control-risk field's value is used as the memo content. When it trims to
                     // empty, neither the heading nor the memo is printed.
                     lCommentModelAddress = SysUtils.Trim(((TStrMd)lAuditAppStorageUnit.ModelManager.GetModelWithAddress($"{aBasicAddress}/control-risk")).Value);
@@ -367,7 +367,7 @@ namespace PrintCompanyDescriptionUnit
                                         TAuditPrintout.LastRowNoTopLineRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
                                     else
                                         TAuditPrintout.LastRowRowFrame(Borland.Delphi.Units.System.GetMetaFromObject(Report) as TAuditMvPrintout.gm, ref CyveviaRowFrame, 3);
-                                Report.NewRow(TRowSpacing.rsValue, 14, CyveviaRowFrame);
+                                Report.NewRow(TRowSpacing.rsCustom, 14, CyveviaRowFrame);
                                 TAuditPrintout.InitRowFrame(Self, ref CyveviaRowFrame, 3);
                                 if (lFirst)
                                 { // End of no page break
@@ -399,7 +399,7 @@ namespace PrintCompanyDescriptionUnit
 
                         // The closing gap is added only when a table was printed.
                         if (WroteHeader)
-                            Report.NewRow(TRowSpacing.rsValue, 14);
+                            Report.NewRow(TRowSpacing.rsCustom, 14);
                     }
                     finally
                     {
@@ -495,7 +495,7 @@ namespace PrintCompanyDescriptionUnit
                                             TAuditPrintout.LastRowNoTopLineRowFrame(Self, ref CyveviaRowFrame, 2);
                                         else
                                             TAuditPrintout.LastRowRowFrame(Self, ref CyveviaRowFrame, 2);
-                                    Report.NewRow(TRowSpacing.rsValue, 14, CyveviaRowFrame);
+                                    Report.NewRow(TRowSpacing.rsCustom, 14, CyveviaRowFrame);
                                     TAuditPrintout.InitRowFrame(Self, ref CyveviaRowFrame, 2);
                                     if (First)
                                     { // End of no page break
@@ -525,7 +525,7 @@ namespace PrintCompanyDescriptionUnit
                         if (k == 0)
                         {
                             TAuditPrintout.LastRowRowFrame(Self, ref CyveviaRowFrame, 2);
-                            Report.NewRow(TRowSpacing.rsValue, 14, CyveviaRowFrame);
+                            Report.NewRow(TRowSpacing.rsCustom, 14, CyveviaRowFrame);
                             Report.NoPgBreakEnd();
                         }
 

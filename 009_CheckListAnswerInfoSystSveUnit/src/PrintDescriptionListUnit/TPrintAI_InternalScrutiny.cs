@@ -87,7 +87,7 @@ namespace PrintDescriptionListUnit
             }
             // The row advance happens even when label 6 is missing, so the amount position is
             // kept.
-            Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingel);
+            Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
             DocIdStr = DocIdStrPrev;
           }
@@ -105,7 +105,7 @@ namespace PrintDescriptionListUnit
 
             // A one-and-a-half spaced row with extra spacing 23 separates the amounts from the
             // memo below.
-            Report.NewRow(ReportTypesUnit.TRowSpacing.rsThreeHalf,23,null);
+            Report.NewRow(ReportTypesUnit.TRowSpacing.rsOneAndHalf,23,null);
 
             DocIdStr = DocIdStrPrev;
           }
@@ -125,7 +125,7 @@ namespace PrintDescriptionListUnit
               Report.PrintMemo(Teckentexterna.get_Strings(8),DescriptionStr);
             }
 
-            Report.NewRow(ReportTypesUnit.TRowSpacing.rsThreeHalf,23,null);
+            Report.NewRow(ReportTypesUnit.TRowSpacing.rsOneAndHalf,23,null);
           }
 
           // Bottom list starts at line 9, after the labels used above.

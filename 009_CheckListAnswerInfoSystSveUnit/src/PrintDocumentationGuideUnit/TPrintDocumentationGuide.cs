@@ -66,7 +66,7 @@ namespace PrintDocumentationGuideUnit
                     if (ResourceStrings.Count > 3)
                     {
                         Sender.TextPrint(ResourceStrings.get_Strings(1), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeftJustify);
-                        Sender.NewRow(TRowSpacing.rsSingleSpace);
+                        Sender.NewRow(TRowSpacing.rsNormal);
 
                         // Only the exact value "full" selects line 2. Any other value, empty
                         // included, prints line 3.
@@ -81,7 +81,7 @@ namespace PrintDocumentationGuideUnit
 
                         // One-and-a-half spacing separates this block from the attachment list
                         // that follows.
-                        Sender.NewRow(TRowSpacing.rsOneAndHalfSpace);
+                        Sender.NewRow(TRowSpacing.rsOneAndHalf);
                     }
                 }
                 finally

@@ -177,7 +177,7 @@ namespace PrintErrorNotationSummaryUnit
                                 // corrected values appear.
                                 Sender.NumberPrint(ClassTot - CorrTot, (double)ClassPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight, Fmt);
                                 Sender.NewRow(TRowSpacing.rsNormal);
-                                Sender.NewRow(TRowSpacing.rsFixed, 6);
+                                Sender.NewRow(TRowSpacing.rsCustom, 6);
                                 // The totals are reset only after they are printed, so each
                                 // subtotal covers just the rows of its own account.
                                 ClassTot = 0;
@@ -261,7 +261,7 @@ namespace PrintErrorNotationSummaryUnit
                     Sender.NumberPrint(DevTot - CorrDevTot, (double)DevPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight, Fmt);
                     Sender.NumberPrint(ClassTot - CorrTot, (double)ClassPos, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taRight, Fmt);
                     Sender.NewRow(TRowSpacing.rsNormal);
-                    Sender.NewRow(TRowSpacing.rsFixed, 14);
+                    Sender.NewRow(TRowSpacing.rsCustom, 14);
                     // A page break before the totals table happens only when the global setting
                     // asks for it.
                     if (RePaths.Units.RePaths.GetIfPageBreaks())
@@ -370,7 +370,7 @@ namespace PrintErrorNotationSummaryUnit
                     // spacer row.
                     RowFrame.get_Cells(3).Borders = TBorderSet.bsTop;
                     RowFrame.get_Cells(4).Borders = TBorderSet.bsTop;
-                    Sender.NewRow(TRowSpacing.rsFixed, 9, RowFrame);
+                    Sender.NewRow(TRowSpacing.rsCustom, 9, RowFrame);
                     // From here on the table shows only the two current-year columns. The
                     // estimated row prints only the deviation amount.
                     Sender.TextPrint(ErrNotationLines[20], 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
@@ -392,14 +392,14 @@ namespace PrintErrorNotationSummaryUnit
                     Sender.NumberPrint((double)ErrOnPosts.SumDevErrorBeforeConsideringLastYear.Value, (double)(RowFrame.get_Cells(1).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NumberPrint((double)ErrOnPosts.SumClassErrorBeforeConsideringLastYear.Value, (double)(RowFrame.get_Cells(2).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NewRow(TRowSpacing.rsNormal, RowFrame);
-                    Sender.NewRow(TRowSpacing.rsFixed, 9, RowFrame);
+                    Sender.NewRow(TRowSpacing.rsCustom, 9, RowFrame);
                     Sender.TextPrint(ErrNotationLines[9], 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                     Sender.NumberPrint((double)ErrOnPosts.SumDevErrorsFromPrevYear.Value, (double)(RowFrame.get_Cells(1).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NumberPrint((double)ErrOnPosts.SumClassErrorsFromPrevYear.Value, (double)(RowFrame.get_Cells(2).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     // RowFrame2 is used on rows whose sides should stay open at the top,
                     // continuing the block without a separating line.
                     Sender.NewRow(TRowSpacing.rsNormal, RowFrame2);
-                    Sender.NewRow(TRowSpacing.rsFixed, 9, RowFrame);
+                    Sender.NewRow(TRowSpacing.rsCustom, 9, RowFrame);
                     Sender.TextPrint(ErrNotationLines[10], 0d, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                     Sender.NumberPrint((double)ErrOnPosts.SumDevError.Value, (double)(RowFrame.get_Cells(1).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NumberPrint((double)ErrOnPosts.SumClassError.Value, (double)(RowFrame.get_Cells(2).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
@@ -408,7 +408,7 @@ namespace PrintErrorNotationSummaryUnit
                     Sender.NumberPrint((double)ErrOnPosts.AcceptedDevError.Value, (double)(RowFrame.get_Cells(1).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NumberPrint((double)ErrOnPosts.AcceptedClassError.Value, (double)(RowFrame.get_Cells(2).EndPosition - 1), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, Fmt);
                     Sender.NewRow(TRowSpacing.rsNormal, RowFrame);
-                    Sender.NewRow(TRowSpacing.rsFixed, 9, RowFrame);
+                    Sender.NewRow(TRowSpacing.rsCustom, 9, RowFrame);
                     // Bottom borders are added just before the margin row, which closes the
                     // two-column block under the last figures.
                     RowFrame2.get_Cells(1).Borders = TBorderSet.bsLeft | TBorderSet.bsBottom;
@@ -429,7 +429,7 @@ namespace PrintErrorNotationSummaryUnit
                     }
                     // There is a fixed gap before the attachment list, which is printed whether or
                     // not a note was printed.
-                    Sender.NewRow(TRowSpacing.rsFixed, 23);
+                    Sender.NewRow(TRowSpacing.rsCustom, 23);
                     Sender.PrintAttachmentList(MvFormItemMd);
                 }
                 finally

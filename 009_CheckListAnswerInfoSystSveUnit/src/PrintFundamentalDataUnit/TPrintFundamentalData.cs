@@ -100,7 +100,7 @@ namespace PrintFundamentalDataUnit
                 if (Context.StringList.Count > 15)
                 {
                     Context.Report.TextPrint(Context.StringList.get_Strings(0), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeadline), ReportTypesUnit.TTabAlignment.taLeft);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     // Each field below follows one pattern: caption at x = 0, value at x = 85 in
                     // the same row, then a new row. Empty values are skipped entirely, caption
                     // included.
@@ -110,29 +110,29 @@ namespace PrintFundamentalDataUnit
                         Context.Report.TextPrint(Context.StringList.get_Strings(1), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         // A firm name can be long, so it wraps from x = 85 to the right margin
                         // instead of being cut off.
-                        Context.Report.LongTextPrint(s, 85.0, Context.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsSingle, 0);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.LongTextPrint(s, 85.0, Context.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsNormal, 0);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetCompanyIdNo(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(2), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetClientNo(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(3), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetCompanyType(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(4), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(CompDataUnit.TCompData.GetCompanyType(Context.Report.AppStorageUnit), 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetWholeFinancialYear(Context.Report.AppStorageUnit, 1);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
@@ -152,7 +152,7 @@ namespace PrintFundamentalDataUnit
                             do
                             {
                                 Context.Report.TextPrint(CompDataUnit.TCompData.GetWholeFinancialYear(Context.Report.AppStorageUnit, i), 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                                 i++;
                             }
                             while (i != j);
@@ -166,42 +166,42 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(6), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFirmAddress_Street(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(7), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFirmAddress_2_Street(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(46), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFirmAddress_ZipCode(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(8), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFirmAddress_Town(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(9), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFirmAddress_Country(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(10), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 6);
                     }
                     s = CompDataUnit.TCompData.GetEmailAddr(Context.Report.AppStorageUnit);
@@ -209,14 +209,14 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(11), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetWebAddr(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(12), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 6);
                     }
                     s = CompDataUnit.TCompData.GetWholeFirmTelephone(Context.Report.AppStorageUnit);
@@ -224,21 +224,21 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(13), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetWholeFirmCellphone(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(14), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetWholeFirmFax(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(15), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     // Gap of 23 before the next section.
                     Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 23);
@@ -248,7 +248,7 @@ namespace PrintFundamentalDataUnit
                 if (Context.StringList.Count > 32)
                 {
                     Context.Report.TextPrint(Context.StringList.get_Strings(16), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeadline), ReportTypesUnit.TTabAlignment.taLeft);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     PrintAuthorizedSignatories(ref Context);
                     s = CompDataUnit.TCompData.GetTermsAuthorizedsignatory(Context.Report.AppStorageUnit);
                     // Line breaks become spaces, so the free text is rewrapped as one paragraph to
@@ -257,7 +257,7 @@ namespace PrintFundamentalDataUnit
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(47), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         Col1StringList = Context.Report.LongTextSplit(s, 2.0, 180.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                         i = 0;
                         for (; Col1StringList.Count > i; i++)
@@ -265,9 +265,9 @@ namespace PrintFundamentalDataUnit
                             Context.Report.TextPrint((Col1StringList.get_Items(i)).JustGetText(), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             // No new row after the last wrapped line. The NewRow after the loop
                             // ends that line, so no blank row appears.
-                            if (i < Col1StringList.Count-1) Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                            if (i < Col1StringList.Count-1) Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         }
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     // DateToStr returns a non-empty text even for a zero date. The extra check
                     // against 0.0 keeps an unset registration date from printing.
@@ -276,7 +276,7 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(18), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 23);
                     s = CompDataUnit.TCompData.GetParentDomicile(Context.Report.AppStorageUnit);
@@ -284,14 +284,14 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(19), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetParentIdNo(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(20), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 6);
                     }
                     // Investments print between the parent company data and the investment notes.
@@ -301,20 +301,20 @@ namespace PrintFundamentalDataUnit
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(67), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         Col1StringList = Context.Report.LongTextSplit(s, 2.0, 180.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), false);
                         i = 0;
                         for (; Col1StringList.Count > i; i++)
                         {
                             Context.Report.TextPrint((Col1StringList.get_Items(i)).JustGetText(), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                            if (i < Col1StringList.Count-1) Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                            if (i < Col1StringList.Count-1) Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         }
                     }
                     // Always ends the current line, even when there are no notes, so the
                     // shareholder table starts on a fresh row.
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     PrintShareholders(ref Context);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     // Beneficial owners print before owners. Both tables appear only when their
                     // grids have rows.
                     PrintRealOwners(ref Context);
@@ -324,14 +324,14 @@ namespace PrintFundamentalDataUnit
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(30), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetBusinessData_EmployeeInterval(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(31), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint(s, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetBusinessCode(Context.Report.AppStorageUnit);
                     if (System.String.Compare(s, "", StringComparison.Ordinal) != 0)
@@ -339,7 +339,7 @@ namespace PrintFundamentalDataUnit
                         Context.Report.TextPrint(Context.StringList.get_Strings(32), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         // Business code text can be long, so it wraps from x = 85 to the right
                         // margin.
-                        Context.Report.LongTextPrint(CompDataUnit.TCompData.GetBusinessCode(Context.Report.AppStorageUnit), 85.0, Context.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsSingle, 0);
+                        Context.Report.LongTextPrint(CompDataUnit.TCompData.GetBusinessCode(Context.Report.AppStorageUnit), 85.0, Context.Report.GlueToRightMargin(), AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TRowSpacing.rsNormal, 0);
                     }
                     Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 23);
                 }
@@ -359,24 +359,24 @@ namespace PrintFundamentalDataUnit
                     if ((System.String.Compare(BookkeepingAgency, "", StringComparison.Ordinal) != 0) || (System.String.Compare(Consultant, "", StringComparison.Ordinal) != 0) || (System.String.Compare(Telephone, "", StringComparison.Ordinal) != 0) || ((GridModel != null) && AnyRowChecked(GridModel)))
                     {
                         Context.Report.TextPrint(Context.StringList.get_Strings(33), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeadline), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         if (System.String.Compare(BookkeepingAgency, "", StringComparison.Ordinal) != 0)
                         {
                             Context.Report.TextPrint(Context.StringList.get_Strings(33), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             Context.Report.TextPrint(BookkeepingAgency, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         }
                         if (System.String.Compare(Consultant, "", StringComparison.Ordinal) != 0)
                         {
                             Context.Report.TextPrint(Context.StringList.get_Strings(34), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             Context.Report.TextPrint(Consultant, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                         }
                         if (System.String.Compare(Telephone, "", StringComparison.Ordinal) != 0)
                         {
                             Context.Report.TextPrint(Context.StringList.get_Strings(35), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             Context.Report.TextPrint(Telephone, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                             Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 6);
                         }
                         // Lists the label of every row whose check box is set, each on its own row
@@ -399,7 +399,7 @@ namespace PrintFundamentalDataUnit
                                     if (((MvModelUnit.TBoolMd)Col2Md.get_Value(HeadlineRow)).Value)
                                     {
                                         Context.Report.TextPrint(((MvModelUnit.TStrMd)Col1Md.get_Value(HeadlineRow)).Value, 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                                     }
                                     HeadlineRow++;
                                 }
@@ -414,7 +414,7 @@ namespace PrintFundamentalDataUnit
                 if (System.String.Compare(CompDataUnit.TCompData.GetFileImport_FileName(Context.Report.AppStorageUnit), "", StringComparison.Ordinal) != 0)
                 {
                     Context.Report.TextPrint(Context.StringList.get_Strings(42), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeadline), ReportTypesUnit.TTabAlignment.taLeft);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     s = Borland.Vcl.Units.SysUtils.DateToStr(CompDataUnit.TCompData.GetFileImport_DateOfFileImport(Context.Report.AppStorageUnit));
                     // The value is wrapped between x = 85 and x = 150. The caption goes beside the
                     // first wrapped line only.
@@ -424,7 +424,7 @@ namespace PrintFundamentalDataUnit
                     {
                         if (i == 0) Context.Report.TextPrint(Context.StringList.get_Strings(43), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint((Col1StringList.get_Items(i)).JustGetText(), 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFileImport_ApplicationName(Context.Report.AppStorageUnit);
                     Col1StringList = Context.Report.LongTextSplit(s, 85.0, 150.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
@@ -433,7 +433,7 @@ namespace PrintFundamentalDataUnit
                     {
                         if (i == 0) Context.Report.TextPrint(Context.StringList.get_Strings(44), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint((Col1StringList.get_Items(i)).JustGetText(), 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     s = CompDataUnit.TCompData.GetFileImport_FileName(Context.Report.AppStorageUnit);
                     Col1StringList = Context.Report.LongTextSplit(s, 85.0, 150.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), false);
@@ -442,7 +442,7 @@ namespace PrintFundamentalDataUnit
                     {
                         if (i == 0) Context.Report.TextPrint(Context.StringList.get_Strings(45), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                         Context.Report.TextPrint((Col1StringList.get_Items(i)).JustGetText(), 85.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                        Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                     }
                     Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsCustom, 23);
                     // Each LongTextSplit result is a new list.
@@ -538,7 +538,7 @@ namespace PrintFundamentalDataUnit
                 int[] XPos = new int[4] { 60, 20, 20, Context.Report.GlueToRightMargin()};
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableWidth(ref RowFrame, XPos);
                 Context.Report.TextPrint(Context.StringList.get_Strings(17), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Context.Report.TextPrint("Navn", 2.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint("Funktion", RowFrame.get_Cells(0).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint("Startdato", RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
@@ -546,7 +546,7 @@ namespace PrintFundamentalDataUnit
                 // Top border for the header row, then a top border for each data row, and middle
                 // borders between the wrapped lines of one row.
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsTop, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 int k1 = 1;
                 int k2 = t.RowCount();
                 i = k1;
@@ -577,7 +577,7 @@ namespace PrintFundamentalDataUnit
                                 Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "startdate", i), RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                                 Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "enddate", i), RowFrame.get_Cells(2).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             }
-                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                             PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                         }
                         i++;
@@ -586,7 +586,7 @@ namespace PrintFundamentalDataUnit
                 }
                 // A closing bottom border after the last row.
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsBottom, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
             }
             FreeLines(Col1StringList);
             FreeLines(Col2StringList);
@@ -614,7 +614,7 @@ namespace PrintFundamentalDataUnit
             {
                 Context.Report.NoPgBreakBegin();
                 if (Context.StringList.Count > 61) Context.Report.TextPrint(Context.StringList.get_Strings(61), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 // Five columns: four of width 30 and the fifth running to the right margin.
                 // Numbers are right-aligned 2 units before a cell's end; text starts 2 units after
                 // the previous cell's end.
@@ -636,7 +636,7 @@ namespace PrintFundamentalDataUnit
                     PrintColumnLine(ref Context, Col3StringList, k3, RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                     PrintColumnLine(ref Context, Col4StringList, k3, RowFrame.get_Cells(2).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                     PrintColumnLine(ref Context, Col5StringList, k3, RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                     PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                 }
                 int TotalShareAmount = 0;
@@ -680,7 +680,7 @@ namespace PrintFundamentalDataUnit
                                     // 250.25 gives 1250.75.
                                     TotalNominalCapital = (dd = TotalNominalCapital + (double)(MvUtilsUnit.TMvUtil.GetGridCellFloatValue(GridModel, "nominal-capital", i))) >= double.MinValue && dd <= double.MaxValue ? dd : throw new OverflowException();
                                 }
-                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                             }
                         }
@@ -696,9 +696,9 @@ namespace PrintFundamentalDataUnit
                 Context.Report.TextPrint(" ", RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.NumberPrint(TotalNominalCapital, RowFrame.get_Cells(4).EndPosition - 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taRight, Context.FD_2Dec);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsTop, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsBottom, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 Context.Report.NoPgBreakEnd();
             }
             FreeLines(Col1StringList);
@@ -727,7 +727,7 @@ namespace PrintFundamentalDataUnit
             {
                 Context.Report.NoPgBreakBegin();
                 if (Context.StringList.Count > 37) Context.Report.TextPrint(Context.StringList.get_Strings(37), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 // Widths 30, 25, 20, 20, 25 and 20, with the last column running to the right
                 // margin.
                 int[] Colw = new int[7] { 30, 25, 20, 20, 25, 20, Context.Report.GlueToRightMargin()};
@@ -750,7 +750,7 @@ namespace PrintFundamentalDataUnit
                     PrintColumnLine(ref Context, Col5StringList, i, RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                     PrintColumnLine(ref Context, Col6StringList, i, RowFrame.get_Cells(4).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                     PrintColumnLine(ref Context, Col7StringList, i, RowFrame.get_Cells(5).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                    Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                     PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                 }
                 TotalShares = 0;
@@ -802,7 +802,7 @@ namespace PrintFundamentalDataUnit
                                     Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "startdate", i), RowFrame.get_Cells(4).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                                     Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "enddate", i), RowFrame.get_Cells(5).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                                 }
-                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                             }
                         }
@@ -818,9 +818,9 @@ namespace PrintFundamentalDataUnit
                 Context.Report.NumberPrint(TotalShares, RowFrame.get_Cells(3).EndPosition - 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taRight, Context.FD_0Dec);
                 Context.Report.NumberPrint(TotalVotes, RowFrame.get_Cells(4).EndPosition - 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taRight, Context.FD_0Dec);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsTop, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsBottom, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 Context.Report.NoPgBreakEnd();
             }
 
@@ -883,7 +883,7 @@ namespace PrintFundamentalDataUnit
             if (First)
             {
                 if (Context.StringList.Count > 52) Context.Report.TextPrint(Context.StringList.get_Strings(52), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
             }
             PrintTextRow(ref Context, ref Pair, Context.StringList.get_Strings(39), "name");
             PrintTextRow(ref Context, ref Pair, Context.StringList.get_Strings(55), "ssn");
@@ -900,7 +900,7 @@ namespace PrintFundamentalDataUnit
             PrintYesNoRow(ref Context, ref Pair, Context.StringList.get_Strings(60), "pep");
 
             PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref Pair.RowFrame, FrameTypesUnit.TBorderSet.bsBottom, Pair.ClearLastColumn);
-            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, Pair.RowFrame);
+            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, Pair.RowFrame);
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ namespace PrintFundamentalDataUnit
                 PrintColumnLine(ref Context, Pair.Col1StringList, Pair.HeadlineRow, 2.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 PrintColumnLine(ref Context, Pair.Col2StringList, Pair.HeadlineRow, Pair.RowFrame.get_Cells(0).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                 PrintColumnLine(ref Context, Pair.Col3StringList, Pair.HeadlineRow, Pair.RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, Pair.RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, Pair.RowFrame);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref Pair.RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, Pair.ClearLastColumn);
                 Pair.HeadlineRow++;
             }
@@ -971,7 +971,7 @@ namespace PrintFundamentalDataUnit
             Context.Report.TextPrint(Header, 2.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
             Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, Pair.GridModel, Column, Pair.GridRowIdx), Pair.RowFrame.get_Cells(0).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
             if (!Pair.ClearLastColumn) Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, Pair.GridModel, Column, Pair.GridRowIdx + 1), Pair.RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
-            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, Pair.RowFrame);
+            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, Pair.RowFrame);
         }
 
         private static void PrintYesNoRow([System.Runtime.InteropServices.In] ref TPrintContext Context, [System.Runtime.InteropServices.In] ref TOwnerPairContext Pair, String Header, String Column)
@@ -989,7 +989,7 @@ namespace PrintFundamentalDataUnit
                 if (PEP) Context.Report.TextPrint("Ja", Pair.RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                 else Context.Report.TextPrint("Nej", Pair.RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
             }
-            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, Pair.RowFrame);
+            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, Pair.RowFrame);
         }
 
         //Part OwnersReport
@@ -1009,14 +1009,14 @@ namespace PrintFundamentalDataUnit
 
                 Context.Report.NoPgBreakBegin();
                 if (Context.StringList.Count > 38) Context.Report.TextPrint(Context.StringList.get_Strings(38), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Context.Report.TextPrint(Context.StringList.get_Strings(39), 2.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint(Context.StringList.get_Strings(40), RowFrame.get_Cells(0).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint(Context.StringList.get_Strings(41), RowFrame.get_Cells(1).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint(Context.StringList.get_Strings(53), RowFrame.get_Cells(2).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Context.Report.TextPrint(Context.StringList.get_Strings(54), RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsTop, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 int k1 = 1;
                 int k2 = t.RowCount();
                 i = k1;
@@ -1052,7 +1052,7 @@ namespace PrintFundamentalDataUnit
                                 Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "startdate", i), RowFrame.get_Cells(2).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                                 Context.Report.TextPrint(MvUtilsUnit.TMvUtil.GetGridCellDateValue(MvUtilsUnit.TMvUtil.TDateStyle.dsShortDate, t, "enddate", i), RowFrame.get_Cells(3).EndPosition + 2, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                             }
-                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                            Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                             PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsMiddle, false);
                         }
                         i++;
@@ -1060,7 +1060,7 @@ namespace PrintFundamentalDataUnit
                     while (i != k2);
                 }
                 PrintGeneralUnit.Units.PrintGeneralUnit.SetRowFrameTableBorders(ref RowFrame, FrameTypesUnit.TBorderSet.bsBottom, false);
-                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsSingle, RowFrame);
+                Context.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal, RowFrame);
                 Context.Report.NoPgBreakEnd();
             }
             FreeLines(Col1StringList);

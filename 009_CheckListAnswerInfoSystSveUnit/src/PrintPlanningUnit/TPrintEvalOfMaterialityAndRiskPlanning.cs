@@ -185,7 +185,7 @@ namespace PrintPlanningUnit
 										;
 									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 										;
-									Context.Report.NewRow(TRowSpacing.rsSingle, RowFrame);
+									Context.Report.NewRow(TRowSpacing.rsNormal, RowFrame);
 									PostAccountClaimList = APostMd.AccountClaimList;
 									if (PostAccountClaimList.Count > 0)
 									{
@@ -230,7 +230,7 @@ namespace PrintPlanningUnit
 																Context.Report.TextPrint(LPrintStrings[10], 0x14, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
 																	;
 															}
-															Context.Report.NewRow(TRowSpacing.rsSingle, RowFrame);
+															Context.Report.NewRow(TRowSpacing.rsNormal, RowFrame);
 															LClaimHeadingPrinted = true;
 														}
 														// Rows alternate between shading 5 and 0. The toggle
@@ -276,18 +276,18 @@ namespace PrintPlanningUnit
 													// LPrintingPart is reset in the finally block below.
 													if ((LPrintStrings.Count > 9) && (!(LPrintingPart)))
 													{
-														Context.Report.NewRow(TRowSpacing.rsSingle);
+														Context.Report.NewRow(TRowSpacing.rsNormal);
 														Context.Report.TextPrint(LPrintStrings[9], 20, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
 															;
 														LPrintingPart = true;
-														Context.Report.NewRow(TRowSpacing.rsSingle);
+														Context.Report.NewRow(TRowSpacing.rsNormal);
 													}
 													int stop12;
 													for (I = 0, stop12 = LMemoLines1.Count - 1; I <= stop12; I++)
 													{
 														Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 															;
-														Context.Report.NewRow(TRowSpacing.rsSingle, NestedRowFrame);
+														Context.Report.NewRow(TRowSpacing.rsNormal, NestedRowFrame);
 													}
 												}
 											}
@@ -316,7 +316,7 @@ namespace PrintPlanningUnit
 														{
 															Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
 																;
-															Context.Report.NewRow(TRowSpacing.rsSingle, NestedRowFrame);
+															Context.Report.NewRow(TRowSpacing.rsNormal, NestedRowFrame);
 														}
 													}
 												}
@@ -457,7 +457,7 @@ namespace PrintPlanningUnit
 						}
 						finally { FreeMemoLines(ref LMemoLinesPrintMaterial); }
 					}
-					Report.NewRow(TRowSpacing.rsSingle, RowFrame);
+					Report.NewRow(TRowSpacing.rsNormal, RowFrame);
 				}
 			}
 			finally { RowFrame.Free(); }
@@ -509,7 +509,7 @@ namespace PrintPlanningUnit
 			if ((MisAddressInMD != null))
 			{
 				Report.PrintHeadline(MvFormItemMd.Caption, MvFormItemMd);
-				Report.NewRow(TRowSpacing.rsSingle);
+				Report.NewRow(TRowSpacing.rsNormal);
 				// Dokumentdelen
 				PrintBodyContent(MvFormItemMd.GetMvAddress(), MvFormItemMd, Report);
 			}

@@ -57,7 +57,7 @@ namespace PrintRoutineDescriptionUnit
                         {
                             // The heading is printed only when a memo list was returned.
                             Report.TextPrint(ResourceStrings.get_Strings(0), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeftJustify);
-                            Report.NewRow(TRowSpacing.rsSingleSpace);
+                            Report.NewRow(TRowSpacing.rsNormal);
                         }
 
                         // FormCount - 1 is the last index, so a list with zero forms prints no
@@ -69,19 +69,19 @@ namespace PrintRoutineDescriptionUnit
                             // For example, three entries get two separators.
                             if (I != 0)
                             {
-                                Report.NewRow(TRowSpacing.rsDoubleSpace, 6, null);
+                                Report.NewRow(TRowSpacing.rsDouble, 6, null);
                             }
 
                             Report.TextPrint(FileText, 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeftJustify);
-                            Report.NewRow(TRowSpacing.rsSingleSpace);
+                            Report.NewRow(TRowSpacing.rsNormal);
                             // The memo body runs from position 0 to the right margin and wraps
                             // over as many single-spaced rows as it needs.
-                            Report.LongTextPrint(MemoList.get_Memos(I), 0, Report.GlueToRightMargin(), Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TRowSpacing.rsSingleSpace, 0);
+                            Report.LongTextPrint(MemoList.get_Memos(I), 0, Report.GlueToRightMargin(), Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TRowSpacing.rsNormal, 0);
                         }
 
                         // Leaves a gap before the conclusion whether or not any entries were
                         // printed.
-                        Report.NewRow(TRowSpacing.rsDoubleSpace, 14, null);
+                        Report.NewRow(TRowSpacing.rsDouble, 14, null);
                         Conclusion = ((TStrMd)Report.MM.GetModelWithAddress(BasicAddress + "/" + "conclusion-memo")).Value;
                         // Count > 3 guards the read of line 3, so a shorter resource file simply
                         // omits the conclusion. The memo is also skipped when its comparison

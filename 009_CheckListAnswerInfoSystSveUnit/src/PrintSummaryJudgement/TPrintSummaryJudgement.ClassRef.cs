@@ -73,7 +73,7 @@ namespace PrintSummaryJudgement
           {
             Report.PrintMemo(Teckentexterna.get_Strings(2), FreeTextStr);
             // Spacing of 6 here is smaller than the 23 used in the analysis sections.
-            Report.NewRow(ReportTypesUnit.TRowSpacing.rsThreeHalf,6,null);
+            Report.NewRow(ReportTypesUnit.TRowSpacing.rsOneAndHalf,6,null);
           }
 
           DescriptionStr = (((((TStrMd)((((TAuditStorageUnit)(Report.AppStorageUnit)))
@@ -83,7 +83,7 @@ namespace PrintSummaryJudgement
           if(((((Teckentexterna.Count > 1)) && ((!string.IsNullOrEmpty(DescriptionStr))))))
           {
             Report.PrintMemo(Teckentexterna.get_Strings(1), DescriptionStr);
-            Report.NewRow(ReportTypesUnit.TRowSpacing.rsThreeHalf,6,null);
+            Report.NewRow(ReportTypesUnit.TRowSpacing.rsOneAndHalf,6,null);
           }
 
           // Bottom list starts at line 3, after the labels used above.

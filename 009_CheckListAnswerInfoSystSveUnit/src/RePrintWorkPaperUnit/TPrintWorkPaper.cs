@@ -125,7 +125,7 @@ namespace RePrintWorkPaperUnit
                             Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, PostModel.CombinedRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
                             // A custom gap of 23 separates the assessment block from the risk list
                             // below it.
-                            Report.NewRow(TRowSpacing.ssCustom, 23, null);
+                            Report.NewRow(TRowSpacing.rsCustom, 23, null);
                         }
                         
                     }
@@ -164,7 +164,7 @@ namespace RePrintWorkPaperUnit
                                     
                                 }
                             }
-                            Report.NewRow(TRowSpacing.ssCustom, 6, null);
+                            Report.NewRow(TRowSpacing.rsCustom, 6, null);
                         }
                     }
                     // Evaluation text made only of whitespace counts as empty and is not printed.
@@ -178,7 +178,7 @@ namespace RePrintWorkPaperUnit
                     
                     if (ExFlag == true)
                     {
-                        Report.NewRow(TRowSpacing.ssCustom, 6, null);
+                        Report.NewRow(TRowSpacing.rsCustom, 6, null);
                     }
                     
                     TPrintWorkPaper.WorkProgramList(this, (TMvWorkPaperModel)MvFormItemMd.GetAuditFormMd(), "", FormId, TempList, Report);

@@ -50,7 +50,7 @@ namespace FieldNotePrintUnit
     protected internal void PrintContentsOfFieldNote(FieldNoteUnit.IFieldNote FieldNote)
     {
       this.LongTextPrint(FieldNote.Title, 0.0, (double) this.GlueToRightMargin(), "BM");
-      this.NewRow(ReportTypesUnit.TRowSpacing.Normal);
+      this.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
       TFieldNotesPrintBase.PrintCalculations(this, FieldNote);
       if (string.IsNullOrEmpty(FieldNote.Comment))
         return;
@@ -92,10 +92,10 @@ namespace FieldNotePrintUnit
         if (itemsCount > 0)
         {
           Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderCalculationsStr"), 0.0, "BS", ReportTypesUnit.TTabAlignment.Left);
-          Self.NewRow(ReportTypesUnit.TRowSpacing.Compressed);
+          Self.NewRow(ReportTypesUnit.TRowSpacing.rsCompressed);
           Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderTextStr"), 0.0, "NS", ReportTypesUnit.TTabAlignment.Left);
           Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderAmountStr"), (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.Right);
-          Self.NewRow(ReportTypesUnit.TRowSpacing.Normal);
+          Self.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
         }
         for (int index = 0; index < itemsCount; ++index)
         {
@@ -107,7 +107,7 @@ namespace FieldNotePrintUnit
           // it, so the two share the row.
           Self.NumberPrint((double) FieldNote[index].Value, (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.Right, (FormatListUnit.TFormatFieldData) formatFloat);
           Self.LongTextPrint(FieldNote[index].Text, 0.0, (double) (Self.GlueToRightMargin() - 40), "NS");
-          Self.NewRow(ReportTypesUnit.TRowSpacing.Normal);
+          Self.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
           total = total + (double) FieldNote[index].Value;
           // A sum that reaches infinity or NaN aborts the report instead of printing a meaningless
           // total.
@@ -119,7 +119,7 @@ namespace FieldNotePrintUnit
           return;
         Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntFooterSumStr"), (double) (Self.GlueToRightMargin() - 35), "BS", ReportTypesUnit.TTabAlignment.Left);
         Self.NumberPrint(total, (double) Self.GlueToRightMargin(), "BS", ReportTypesUnit.TTabAlignment.Right, (FormatListUnit.TFormatFieldData) formatFloat);
-        Self.NewRow(ReportTypesUnit.TRowSpacing.Compressed);
+        Self.NewRow(ReportTypesUnit.TRowSpacing.rsCompressed);
       }
       finally
       {
