@@ -934,13 +934,13 @@ namespace WpTextControlView
             {
                 if (options != null && options.ShowDoNotCompileOption && !options.ReadOnly)
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 1259,
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 1259,
                                 WpTextControlView.Properties.Resources.Msg_AskToEdit,
                                 WpTextControlView.Properties.Resources.Msg_AskToEditAction, "");
                     return;
                 }
 
-                TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 1258,
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 1258,
                                     WpTextControlView.Properties.Resources.Msg_NoEditAllowed,
                                     "", "");
             }

@@ -48,7 +48,7 @@ namespace AuditApp.Tests
                 Shown.DontTellMeAgainCheckBox.Click();
                 Shown.BtnClose.Click();
                 Assert.Equal(1, (int)Shown.ModalResult);
-            }, () => Messages.ErrMsg(TErrMsgKind.ekWarning, 1234, "The file is locked", "", "", true, ref DontTellAgain));
+            }, () => Messages.ErrMsg(TErrMsgKind.emsgWarning, 1234, "The file is locked", "", "", true, ref DontTellAgain));
             Assert.NotNull(Shown);
             Assert.Equal(UiBaseMsgDlgUnit.TMsgKind.mkWarning, Shown.MsgKind);
             Assert.True(DontTellAgain);
@@ -62,7 +62,7 @@ namespace AuditApp.Tests
                 Assert.Equal("", ShownEx.ErrorCodeLabel.Caption ?? "");
                 Assert.False(ShownEx.DontTellMeAgainCheckBox.Visible);
                 Assert.True(ShownEx.BtnHelp.Visible);
-            }, () => Messages.ErrMsg(TErrMsgKind.ekError, 0, "The file is locked", "Close the other program", "Topic", false, ref DontTellAgain));
+            }, () => Messages.ErrMsg(TErrMsgKind.emsgError, 0, "The file is locked", "Close the other program", "Topic", false, ref DontTellAgain));
             Assert.Equal(UiBaseMsgDlgUnit.TMsgKind.mkError, ShownEx.MsgKind);
             Assert.True(DontTellAgain);
         }
@@ -111,7 +111,7 @@ namespace AuditApp.Tests
                 {
                     Assert.Equal(TAskMsgResult.mrYes, Messages.AskMsg(0, "Save?", "", TAskMsgBtn.abYesNo, "", TAskMsgDefaultBtn.db_No, false, ref Flag));
                     Assert.Equal(TAskMsgResult.mrOK, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abOkCancel, "", TAskMsgDefaultBtn.db_Ok, false, ref Flag));
-                    Messages.ErrMsg(TErrMsgKind.ekError, 1, "Bye", "", "", false, ref Flag);
+                    Messages.ErrMsg(TErrMsgKind.emsgError, 1, "Bye", "", "", false, ref Flag);
                 });
             }
             finally

@@ -197,7 +197,7 @@ namespace SelectAccountsFrameUnit
                         LSelectedAccountIds.Free();
                         LSelectedAccountIds = AccountsListComponent.SelectedAccountIds;
                         if ((LSelectedAccountIds == null) || (LSelectedAccountIds.Count == 0))
-					        { TMEPMessages.ErrMsg(TErrMsgKind.kWarning, 2555, Data.AccountsDoesNotExistsMsg, true, "", ""); }
+					        { TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 2555, Data.AccountsDoesNotExistsMsg, true, "", ""); }
 				    }                
                     // Frees whichever list was read last, either the first one or the one from the
                     // retry.
@@ -215,7 +215,7 @@ namespace SelectAccountsFrameUnit
                     LSelectedAccountIds.Free();
                     LSelectedAccountIds = AccountsListComponent.SelectedAccountIds;
                     if ((LSelectedAccountIds == null) || (LSelectedAccountIds.Count == 0))
-					    { TMEPMessages.ErrMsg(TErrMsgKind.kWarning, 2555, Data.AccountsDoesNotExistsMsg, true, "", ""); }
+					    { TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 2555, Data.AccountsDoesNotExistsMsg, true, "", ""); }
 			    }
                 LSelectedAccountIds.Free();
 			    AccountsListComponent.SelectedAccountIds = null;

@@ -88,7 +88,7 @@ namespace UserFieldAccountsFrameUnit
           }
         }
         else {
-          CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.kInformation, 0, "Finns inga saldon för valt räkenskapsår.", "", "");
+          CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 0, "Finns inga saldon för valt räkenskapsår.", "", "");
         }
       }
     }

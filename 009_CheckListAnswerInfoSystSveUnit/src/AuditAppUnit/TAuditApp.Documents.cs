@@ -153,7 +153,7 @@ namespace AuditAppUnit
             ReCustomerinfoUnit.TReCustomerInfo CustomerInfo = CyveviaSystemTypes.TMEPGlobal.GetInstance().CustomerInfo as ReCustomerinfoUnit.TReCustomerInfo;
             if (CheckFile && ((CustomerInfo != null && CustomerInfo.PrintOutVersion) || AuditStorageUnit.UserHasLockedFile))
             {
-                TMEPMessages.ErrMsg(TErrMsgKind.erInfo, 8237, "The file is locked and cannot be saved.", "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgInfo, 8237, "The file is locked and cannot be saved.", "", "");
                 return false;
             }
             string FileName = AuditStorageUnit.FileName != "" ? AuditStorageUnit.FileName : AuditBasicUnit.TAuditBasic.GetDefaultWkaFileName(AuditStorageUnit);
@@ -178,7 +178,7 @@ namespace AuditAppUnit
             catch (Exception E)
             {
                 TLog.Msg(TLog.fb.bop, "{0C3B6E2D-7F41-4E0A-8D6B-2A9E5C4F1B22}", TLogLevel.llNormal, TLogType.ltError, "WriteAll, EXCEPTION: " + E.Message + ". Filename: " + FileName);
-                TMEPMessages.ErrMsg(TErrMsgKind.erInformation, 1452, "The file could not be saved: " + E.Message, "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgInfo, 1452, "The file could not be saved: " + E.Message, "", "");
                 return false;
             }
             if (!AsTemplate)

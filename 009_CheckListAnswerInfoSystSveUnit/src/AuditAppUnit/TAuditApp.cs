@@ -322,7 +322,7 @@ namespace AuditAppUnit
     // An empty file name skips the existence check and is passed on to Open unchanged.
     if(Borland.Vcl.Units.SysUtils.Trim(FileName) != "" && !Borland.Vcl.Units.SysUtils.FileExists(Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(FilePath) + FileName))
     {
-     CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInfo, 9960, Borland.Vcl.Units.SysUtils.Format("Revisionsfilen %0:S som du forsøger at åbne findes ikke længere på den angivne plads", new object[]{Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(FilePath) + FileName}), "", "");
+     CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 9960, Borland.Vcl.Units.SysUtils.Format("Revisionsfilen %0:S som du forsøger at åbne findes ikke længere på den angivne plads", new object[]{Borland.Vcl.Units.SysUtils.IncludeTrailingPathDelimiter(FilePath) + FileName}), "", "");
      return Result;
     }
 
@@ -380,7 +380,7 @@ namespace AuditAppUnit
          // This flag is reset in the outer finally, so it only holds true while this call is
          // running.
          FPassWordErrorChecked = true;
-         CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 10084, "Filen er beskyttet med adgangskode. Indtast venligst et password.", "", "");
+         CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 10084, "Filen er beskyttet med adgangskode. Indtast venligst et password.", "", "");
          FS.StorageUnit.FileStorage.UseLockingFile = false;
          AuditStorageUnitList.Delete(FS);
          if(ActiveStorageUnit == null)
@@ -396,7 +396,7 @@ namespace AuditAppUnit
         // A file locked by the user still opens; it only shows this notice. Client linking below
         // is skipped for it.
         if(FS.UserHasLockedFile)
-         CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInfo, 8237, "Filen er låst og kan ikke redigeres. Du har mulighed for at vælge nyt regnskabsår i menuen filer og foretage årsskifte af filen.", "", "");
+         CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 8237, "Filen er låst og kan ikke redigeres. Du har mulighed for at vælge nyt regnskabsår i menuen filer og foretage årsskifte af filen.", "", "");
         // A file that is not a bureau file but carries a PersonId is disconnected from the bureau
         // whenever a bureau is in use.
         if(tiTigerConnectionUnit.Units.tiTigerConnectionUnit.IsBureauUsed() && !FS.IsBureauFile && FS.ClientInfo.PersonId != "")
@@ -491,7 +491,7 @@ namespace AuditAppUnit
        // closes everything and shows the start page, so no half-loaded unit stays active.
        FS.StorageUnit.FileStorage.UseLockingFile = false;
        LogNetUnit.TLog.Msg(LogNetUnit.TLog.fb.bop, "{459B66E2-EEC4-4BCD-B196-4FA153B2D2B2}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltError, "ReadAll Exception [" + AuditBasicUnit.TAuditBasic.StorageUnitToString(AuditBasicUnit.TAuditBasic.fj.box, ActiveStorageUnit) + "] " + Borland.Vcl.Units.SysUtils.Format("Fejl ved læsning af revisionsfil\r\nFelmeddelelse: \"%0:s\"", new object[]{e.Message}));
-       CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 1451, Borland.Vcl.Units.SysUtils.Format("Fejl ved læsning af revisionsfil\r\nFelmeddelelse: \"%0:s\"", new object[]{e.Message}), "", "");
+       CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 1451, Borland.Vcl.Units.SysUtils.Format("Fejl ved læsning af revisionsfil\r\nFelmeddelelse: \"%0:s\"", new object[]{e.Message}), "", "");
        DeleteAll(true);
       }
      }

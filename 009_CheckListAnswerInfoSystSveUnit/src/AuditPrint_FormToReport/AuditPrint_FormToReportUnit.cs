@@ -391,7 +391,7 @@ public partial class TReports {
         {
             // A model that has not been created yet has no address entry; the user is told to open
             // the page once to activate it, and the result stays null.
-            TMEPMessages.ErrMsg(TErrMsgKind.msgError, 6785, Borland.Vcl.Units.SysUtils.Format("\"%0:S\" eksistere ikke. Du må gå ind på siden for at aktivere den.", new object[] {MvFormItemMd.Caption}), "", "");
+            TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 6785, Borland.Vcl.Units.SysUtils.Format("\"%0:S\" eksistere ikke. Du må gå ind på siden for at aktivere den.", new object[] {MvFormItemMd.Caption}), "", "");
         }
         else if ((AppStorageUnit != null))
         {

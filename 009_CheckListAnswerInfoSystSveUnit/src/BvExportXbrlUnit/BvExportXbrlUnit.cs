@@ -52,13 +52,13 @@ namespace BvExportXbrlUnit
 					switch (ADOMNodeList.length)
 					{
 						case 0:
-							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, "Fältet för datum på fastställelseintyget saknas.", "", "");
+							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "Fältet för datum på fastställelseintyget saknas.", "", "");
 							break;
 						case 1:
 							IsOk = true;
 							break;
 						default:
-							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, "Fler än ett fält för datum på fastställelseintyget.", "", "");
+							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "Fler än ett fält för datum på fastställelseintyget.", "", "");
 							break;
 					}
 					ValidateXHtmlResult = IsOk;
@@ -67,7 +67,7 @@ namespace BvExportXbrlUnit
 			}
 			// Reached when the document element does not support XPath selection. IsOk is still
 			// false here, so the result is false.
-			CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, "Fel vid validering av datum på fastställelseintyg.", "", "");
+			CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "Fel vid validering av datum på fastställelseintyg.", "", "");
 			ValidateXHtmlResult = IsOk;
 			return ValidateXHtmlResult;
 		}
@@ -88,7 +88,7 @@ namespace BvExportXbrlUnit
 				// the invariant locale. Any other wording, including an empty value, is an error.
 				if (((Borland.Vcl.Units.SysUtils.SameText(aXbrlInstanceValue.ExportElementSetting.RefName, "se-gen-base:LopandeBokforingenAvslutasMening", TLocaleOptions.loInvariantLocale) && (!Borland.Vcl.Units.SysUtils.SameText(aXbrlInstanceValue.Value, "Styrelsen och verkställande direktören avger följande årsredovisning", TLocaleOptions.loInvariantLocale) && !Borland.Vcl.Units.SysUtils.SameText(aXbrlInstanceValue.Value, "Likvidatorn avger följande årsredovisning", TLocaleOptions.loInvariantLocale))) && !Borland.Vcl.Units.SysUtils.SameText(aXbrlInstanceValue.Value, "Styrelsen avger följande årsredovisning", TLocaleOptions.loInvariantLocale)))
 				{
-					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, ("Inledningen av förvaltningsberättelsen följer inte taxonomin: \"" + aXbrlInstanceValue.Value) + "\".", "Enligt taxonomin ska inledningen av årsredovisningen vara en av följande varianter:\r\n" + "\"Styrelsen och verkställande direktören avger följande årsredovisning\"\r\n" + "\"Styrelsen avger följande årsredovisning\"\r\n" + "\"Likvidatorn avger följande årsredovisning\"", "");
+					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, ("Inledningen av förvaltningsberättelsen följer inte taxonomin: \"" + aXbrlInstanceValue.Value) + "\".", "Enligt taxonomin ska inledningen av årsredovisningen vara en av följande varianter:\r\n" + "\"Styrelsen och verkställande direktören avger följande årsredovisning\"\r\n" + "\"Styrelsen avger följande årsredovisning\"\r\n" + "\"Likvidatorn avger följande årsredovisning\"", "");
 					ValidateXbrlResult = false;
 					// Stops at the first bad value, so at most one message is shown and the result
 					// is false.
@@ -235,7 +235,7 @@ namespace BvExportXbrlUnit
 			ModelNoneFilterAuditReportSveModel = AuditReportSveDocumentUnit.TMvAuditReportSveModel.GetAuditReportModel(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, FAppStorageUnit, CompDataUnit.TCompData.MakeYearsStr(1), (AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance.HardCodedFormId()));
 			// Without the audit report data model nothing is exported and the result stays false.
 			if ((ModelNoneFilterAuditReportSveModel == null))
-				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 8190, "Uppgiftssidan för revisionsberättelsen är förmodigen inte skapad - gå in på den och försök igen", "", "");
+				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 8190, "Uppgiftssidan för revisionsberättelsen är förmodigen inte skapad - gå in på den och försök igen", "", "");
 			else
 			{
 				AStartDate = new CYVEVIADateUnit.TCyveviaDate();

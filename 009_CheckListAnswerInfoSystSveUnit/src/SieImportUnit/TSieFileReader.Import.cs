@@ -45,7 +45,7 @@ namespace SieImportUnit
                 for (int i = 0; i < Messages.MessageCount; i++)
                     if (Messages.MessageTypeByMessageItemId(i) == SieReaderMessagesUnit.TSieMessageType.smtCriticalError)
                         Text.Append("\r\n" + Messages.MessageTextByMessageItemId(i));
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInformation, 0, Text.ToString(), "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 0, Text.ToString(), "", "");
                 return false;
             }
             // the import control the program's start registers (none on a bare Delphi side): the file's checks before the

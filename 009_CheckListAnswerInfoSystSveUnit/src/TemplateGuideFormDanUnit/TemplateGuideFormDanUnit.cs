@@ -23,7 +23,7 @@ namespace TemplateGuideFormDanUnit.Units
             string Library = RePaths.Units.RePaths.GetTemplatesPath(true);
             if (!Directory.Exists(Library) || Directory.GetFiles(Library).Length == 0)
             {
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.erInfo, 0, AuditAppRes.Properties.Resources.TemplateGuideFormDan_TemplateLibrayIsEmpty, "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgInfo, 0, AuditAppRes.Properties.Resources.TemplateGuideFormDan_TemplateLibrayIsEmpty, "", "");
                 return false;
             }
             return global::TemplateGuideFormDanUnit.TTemplateGuideFormDan.Execute(AuditStorageUnit);

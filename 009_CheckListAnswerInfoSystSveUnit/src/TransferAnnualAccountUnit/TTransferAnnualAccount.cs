@@ -161,7 +161,7 @@ namespace TransferAnnualAccountUnit
                         FromFile = "";
                         INFileName = "";
                         sieFile = "";
-                        TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 795, "Revisionsfilen findes ikke. Overførsel kan ikke foretages.", "", "");
+                        TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 795, "Revisionsfilen findes ikke. Overførsel kan ikke foretages.", "", "");
                         return;
                     }
                     TLog.Msg("{2990A4C2-EF0B-48E2-B119-CC7CAA0A2398}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat("INFileName: ", INFileName, "  TTransferAnnualAccount.GetAnnualAccountParams"));
@@ -240,7 +240,7 @@ namespace TransferAnnualAccountUnit
                 // caller.
                 if (!string.IsNullOrEmpty(sieFile) && !SysUtils.FileExists(sieFile))
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 791, "SIE-filen eksisterer ikke", "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 791, "SIE-filen eksisterer ikke", "", "");
                     sieFile = "";
                 }
 
@@ -333,7 +333,7 @@ namespace TransferAnnualAccountUnit
                 // skipped when LAuditStorageUnit is null, but later code still dereferences it.
                 if (context.LAuditStorageUnit != null && CompDataUnit.TCompData.GetFinancialYearCount(context.LAuditStorageUnit) < 1)
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 793, "Revisionsfilen mangler regnskabsår. Overførsel kan ikke foretages.", "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 793, "Revisionsfilen mangler regnskabsår. Overførsel kan ikke foretages.", "", "");
                     return;
                 }
                 if (!context.ExecuteFromAudit && TMEPMessages.AskMsg(794, "Vil du overføre stamdata og saldobalance fra Årsafslutning?", TAskMsgBtn.mbYesNo) == TAskMsgResult.mrNo)
@@ -353,7 +353,7 @@ namespace TransferAnnualAccountUnit
                 // transfer even when an SIE file was found.
                 if (!SysUtils.FileExists(bksFileName))
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 792, string.Concat("The file: ", bksFileName, "  can not be found."), "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 792, string.Concat("The file: ", bksFileName, "  can not be found."), "", "");
                     TLog.Msg("{0170567A-F636-4A83-8D12-D1144D3C46CD}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat(bksFileName, " -> File is not found"));
                     return;
                 }
@@ -510,7 +510,7 @@ namespace TransferAnnualAccountUnit
                                                         // When conversion fails, searching stays true, so
                                                         // the next matching entry, if there is one, is
                                                         // tried.
-                                                        TMEPMessages.ErrMsg(TErrMsgKind.emkError, 4572, "Import av avsnittsindelning kunde inte slutföras på grund av att databaskonverteringen misslyckades", "", "");
+                                                        TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 4572, "Import av avsnittsindelning kunde inte slutföras på grund av att databaskonverteringen misslyckades", "", "");
                                                     }
                                                 }
                                             }
@@ -748,7 +748,7 @@ namespace TransferAnnualAccountUnit
             {
                 TLog.Msg("{371358FA-B139-47D6-932B-B2CCF352683C}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat(new string[] { "DoTransferReFile <> ActiveStorageUnit.FileName: ", DoTransferReFile, " and ", ActiveStorageUnit.FileName, " is not the same when transfer from: ", DoTransferFromFile, "  TTransferAnnualAccount.GetAnnualAccountParams" }));
                 result = false;
-                TMEPMessages.ErrMsg(TErrMsgKind.mkWarning, 790, "Overførslen fra Årsafslutning afbrydes. Filen i den angivne sti i Årsafslutning er ikke den samme, som den åbne Revisionsfil. Du må kun have den aktuelle Revisionsfil åben samtidig med overførsel fra Årsafslutning.", "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 790, "Overførslen fra Årsafslutning afbrydes. Filen i den angivne sti i Årsafslutning er ikke den samme, som den åbne Revisionsfil. Du må kun have den aktuelle Revisionsfil åben samtidig med overførsel fra Årsafslutning.", "", "");
             }
             else if (!string.IsNullOrEmpty(INFileName))
             {

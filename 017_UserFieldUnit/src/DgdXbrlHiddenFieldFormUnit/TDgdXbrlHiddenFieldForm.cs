@@ -290,7 +290,7 @@ namespace DgdXbrlHiddenFieldFormUnit
                 (aElementSetting.Kind == TXbrlExportElementKind.txekLeaderString));
             if (!(Result))
             {
-                TMEPMessages.ErrMsg(TErrMsgKind.ekWarning, 0, "Only standard elements can be selected.");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 0, "Only standard elements can be selected.");
                 Result = false;
             }
             return Result;

@@ -51,7 +51,7 @@ namespace ExpressionFormUnit
             string Text = ExpressionEdit.Text.Trim();
             if (Text == "" && !FAllowEmpty)
             {
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ekError, 0, "Uttrycket är tomt.", "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "Uttrycket är tomt.", "", "");
                 return;
             }
             try
@@ -60,7 +60,7 @@ namespace ExpressionFormUnit
             }
             catch (EConvertError E)
             {
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ekError, 0, E.Message, "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, E.Message, "", "");
                 return;
             }
             ModalResult = TModalResult.mrOk;

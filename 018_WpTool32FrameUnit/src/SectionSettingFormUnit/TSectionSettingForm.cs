@@ -688,11 +688,11 @@ namespace SectionSettingFormUnit
 						AName = StrUtils.ReplaceStr(AName, " ", "");
 						if (string.IsNullOrEmpty(AName))
 						{
-							TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "The tuple name can not be empty.", "", "");
+							TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "The tuple name can not be empty.", "", "");
 						}
 						else if (!object.ReferenceEquals(FSectionTupleDefs.FindItem(AName, Taxonomy.UniqueId), null))
 						{
-							TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "The tuple name already exists.", "", "");
+							TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "The tuple name already exists.", "", "");
 						}
 						else
 						{
@@ -754,7 +754,7 @@ namespace SectionSettingFormUnit
 			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekTuple;
 			if (!Result)
 			{
-				TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "Only tuple elements can be selected.", "", "");
+				TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "Only tuple elements can be selected.", "", "");
 				Result = false;
 			}
 			return Result;
@@ -765,7 +765,7 @@ namespace SectionSettingFormUnit
 			bool Result = aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekElement || aElementSetting.Kind == XbrlExportElementSettingUnit.TXbrlExportElementKind.txekHypercube;
 			if (!Result)
 			{
-				TMEPMessages.ErrMsg(TErrMsgKind.ekError, 0, "Only standard elements can be selected.", "", "");
+				TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "Only standard elements can be selected.", "", "");
 				Result = false;
 			}
 			return Result;

@@ -26,7 +26,7 @@ namespace StandardExternalFunctionsUnit
 				if (FOnGotoPage != null)
 					FOnGotoPage(RootId, FormId, Instance, PageIndex, DoReplace);
 				else
-					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.Error, 0, "TGotoPageExternalFunction.DispatchFunction: TGotoPageExternalFunction.OnGotoPage not initialized.", "", "");
+					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "TGotoPageExternalFunction.DispatchFunction: TGotoPageExternalFunction.OnGotoPage not initialized.", "", "");
 		}
 		
 		/// <summary>
@@ -73,7 +73,7 @@ namespace StandardExternalFunctionsUnit
 						if (FOnGotoPage != null)
 							FOnGotoPage(ParamAndResult.BinPathObj.Root, LForm, LInstance, LPage, false);
 						else
-							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.Error, 0, "TGotoPageExternalFunction.DispatchFunction: TGotoPageExternalFunction.OnGotoPage not initialized.", "", "");
+							CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "TGotoPageExternalFunction.DispatchFunction: TGotoPageExternalFunction.OnGotoPage not initialized.", "", "");
 				}
 				// True means the parameters were valid, not that the navigation happened.
 				ParamAndResult.ResultAsBoolean = true;
@@ -545,7 +545,7 @@ namespace StandardExternalFunctionsUnit
 				}
 			}
 			else
-				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.Error, 10338, txtEndlessAdd, "", "");
+				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 10338, txtEndlessAdd, "", "");
 			ParamAndResult.ResultAsBoolean = LResult;
 		}
 		static TEndlessAddExternalFunction()
@@ -589,7 +589,7 @@ namespace StandardExternalFunctionsUnit
 				}
 			}
 			else
-				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.Error, 10338, txtEndlessInsert, "", "");
+				CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 10338, txtEndlessInsert, "", "");
 			ParamAndResult.ResultAsBoolean = LResult;
 		}
 		static TEndlessInsertExternalFunction()
@@ -627,7 +627,7 @@ namespace StandardExternalFunctionsUnit
 					LInstance = LDummyInstance;
 				}
 				else
-					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.Error, 10338, txtCreateForm, "", "");
+					CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 10338, txtCreateForm, "", "");
 			}
 			// Returns the requested instance number once the creation is queued, and 0 for an
 			// empty name, an instance below 1 or invalid parameters, even though the creation may

@@ -296,13 +296,13 @@ namespace WelvoDex
             UiBaseMsgDlgUnit.TMsgKind MsgKind = default;
             switch (Kind)
             {
-                case TErrMsgKind.ekError:
+                case TErrMsgKind.emsgError:
                     MsgKind = UiBaseMsgDlgUnit.TMsgKind.mkError;
                     break;
-                case TErrMsgKind.ekWarning:
+                case TErrMsgKind.emsgWarning:
                     MsgKind = UiBaseMsgDlgUnit.TMsgKind.mkWarning;
                     break;
-                case TErrMsgKind.ekInformation:
+                case TErrMsgKind.emsgInfo:
                     MsgKind = UiBaseMsgDlgUnit.TMsgKind.mkInformation;
                     break;
                 default:

@@ -43,9 +43,9 @@ namespace UiCopAll {
             // CorrectPath takes the path by ref, but the corrected text stays in s1 and s2 and is
             // not written back to the combo boxes.
             if (!TFileUtils.CorrectPath(ref s1)) {
-                TMEPMessages.ErrMsg(TErrMsgKind.mkError, 0, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(UiCopAll.Units.UiCopAll), "UiCopAll:BadFromPathStr"), "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(UiCopAll.Units.UiCopAll), "UiCopAll:BadFromPathStr"), "", "");
             } else if (!TFileUtils.CorrectPath(ref s2)) {
-                TMEPMessages.ErrMsg(TErrMsgKind.mkError, 0, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(UiCopAll.Units.UiCopAll), "UiCopAll:BadToPathStr"), "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, Borland.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(UiCopAll.Units.UiCopAll), "UiCopAll:BadToPathStr"), "", "");
             } else {
                 ModalResult = TModalResult.mrOk;
             }

@@ -94,7 +94,7 @@ namespace MvModelViewControlsUnit
                             // When the address holds a model other than an integer model, an error
                             // is reported and nothing is written. When it holds no model, nothing
                             // is reported.
-                            TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+                            TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
                         }
                 }
             }

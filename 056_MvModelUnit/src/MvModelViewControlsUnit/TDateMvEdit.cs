@@ -66,7 +66,7 @@ namespace MvModelViewControlsUnit
                 if (OnError != null)
                     OnError(this, d);
                 else
-                    TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, Borland.Delphi.Units.System.LoadResString(typeof(Units.MvModelViewControlsUnit), Units.MvModelViewControlsUnit.ConvertTextToDateError), "", "");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, Borland.Delphi.Units.System.LoadResString(typeof(Units.MvModelViewControlsUnit), Units.MvModelViewControlsUnit.ConvertTextToDateError), "", "");
                 GetValueFromModel();
             }
         }

@@ -76,7 +76,7 @@ namespace MvViewUnit
         /// <summary>Tells the user that the bound address holds a model of another type.</summary>
         internal void WrongModelType()
         {
-            TMEPMessages.ErrMsg(TErrMsgKind.emError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
+            TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 0, "Wrong model type at this address " + FView.ConcatAddress(FAddress).GetAsString(), "", "");
         }
     }
 }

@@ -454,7 +454,7 @@ namespace WeltaTix.Classes
             {
                 // The Format call fills %0:S with the node caption; the message tells the user the
                 // page must be visited to activate it.
-                TMEPMessages.ErrMsg(TErrMsgKind.emkErrMsg, 6785, Borland.Vcl.Units.SysUtils.Format("\"%0:S\" existerar inte. Du måste gå in på sidan för att aktivera den.", new [] {MvFormItemMd.Caption}), "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 6785, Borland.Vcl.Units.SysUtils.Format("\"%0:S\" existerar inte. Du måste gå in på sidan för att aktivera den.", new [] {MvFormItemMd.Caption}), "", "");
                 return null;
             }
             if (AppStorageUnit != null)

@@ -182,7 +182,7 @@ namespace SelectWordprocessorModelFormUnit
             // An accepted empty title is rejected with a message and treated as cancelled.
             if ( c && string.IsNullOrEmpty(aTitle) )
             {
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emkError, 0,Borland.Delphi.Units.System.LoadResString(typeof( WordProcessorStrings.Units.WordProcessorStrings ),"WordProcessorStrings:ChangeDocumentNameErrorStr"),"","");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0,Borland.Delphi.Units.System.LoadResString(typeof( WordProcessorStrings.Units.WordProcessorStrings ),"WordProcessorStrings:ChangeDocumentNameErrorStr"),"","");
                 c = false;
             }
             return c;

@@ -47,7 +47,7 @@ namespace XbrlInstanceValueUnit
                     {
                         Result = false;
                         if (!Reported)
-                            CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, "XBRL-elementet " + First.ExportElementSetting.RefName + " har olika värden i " + First.ContextRef + ": \"" + First.Value + "\", \"" + Other.Value + "\".", "", "");
+                            CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, "XBRL-elementet " + First.ExportElementSetting.RefName + " har olika värden i " + First.ContextRef + ": \"" + First.Value + "\", \"" + Other.Value + "\".", "", "");
                         Reported = true;
                     }
                 }

@@ -18,7 +18,7 @@ namespace SSNNumberUnit.Units
             aSsn = (aSsn ?? "").Trim();
             bool Result = IsValid(aSsn, aValidationType);
             if (!Result && aShowMessage)
-                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.ek_Error, 0, (aValidationType == TValidationType.vtOrganisationOrPersonNumber ? "Felaktigt organisations- eller personnummer: " : "Felaktigt personnummer: ") + aSsn, "", "");
+                CYVEVIAMessagesUnit.TMEPMessages.ErrMsg(CYVEVIAMessagesUnit.TErrMsgKind.emsgError, 0, (aValidationType == TValidationType.vtOrganisationOrPersonNumber ? "Felaktigt organisations- eller personnummer: " : "Felaktigt personnummer: ") + aSsn, "", "");
             return Result;
         }
 

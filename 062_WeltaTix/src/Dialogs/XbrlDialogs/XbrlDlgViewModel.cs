@@ -255,7 +255,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
             // but not deleted, so the list sent is what the user sees.
             if (NotifyEmail != null && NotifyEmail.Length > 0)
             {
-                TMEPMessages.ErrMsg(TErrMsgKind.Warning, 0, "Har du glömt att lägga till en E-postadress i notifieringslistan?");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 0, "Har du glömt att lägga till en E-postadress i notifieringslistan?");
                 isOk = false;
             }
             // Does not stop at the first ticked item, so the warning can appear once per ticked
@@ -264,7 +264,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
             {
                 if( notifyEmailList[i].NotifyemailChecked)
                 {
-                    TMEPMessages.ErrMsg(TErrMsgKind.Warning, 0, "Du har markerat en E-postadress som du vill ta bort ur notifieringslistan, men inte fullföljt");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 0, "Du har markerat en E-postadress som du vill ta bort ur notifieringslistan, men inte fullföljt");
                     isOk = false;
                 }
             }
@@ -283,7 +283,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                     {
                         if (notifyEmailList[i].NotifyEmailCaption == notifyEmail.Trim())
                         {
-                            TMEPMessages.ErrMsg(TErrMsgKind.Warning, 0, "E-postadressen är redan tillagd i listan.");
+                            TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 0, "E-postadressen är redan tillagd i listan.");
                             return;
                         }
                     }
@@ -293,7 +293,7 @@ namespace WeltaTix.Dialogs.XbrlDialogs
                     NotifyEmail = "";
                 }
                 else
-                    TMEPMessages.ErrMsg(TErrMsgKind.Warning, 0, "E-postaddressen är av felaktigt format eller innehåller otillåtna tecken.");
+                    TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 0, "E-postaddressen är av felaktigt format eller innehåller otillåtna tecken.");
             }            
         }
 

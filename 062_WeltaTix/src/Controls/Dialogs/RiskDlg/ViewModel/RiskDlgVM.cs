@@ -250,7 +250,7 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
             
 
             if (!ok)
-                TMEPMessages.ErrMsg(TErrMsgKind.msgError, 6539, "Du behöver först koppla den noterade risken till minst en post och minst ett påstående.", "", "");
+                TMEPMessages.ErrMsg(TErrMsgKind.emsgError, 6539, "Du behöver först koppla den noterade risken till minst en post och minst ett påstående.", "", "");
 
             return ok;
         }
