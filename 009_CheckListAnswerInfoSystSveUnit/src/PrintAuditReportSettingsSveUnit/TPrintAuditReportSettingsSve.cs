@@ -42,13 +42,13 @@ namespace PrintAuditReportSettingsSveUnit
                 // which options print.
                 byte CompanyKind = (byte) CompanyType;
 
-                Frame.Report.TextPrint("Företagsform:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Företagsform:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint(AuditReportSveDocumentUnit.TMvAuditReportSveModel.CompanyTypeToStr(AuditReportSveDocumentUnit.TMvAuditReportSveModel.MetaTMvAuditReportSveModel.Instance, CompanyType), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
-                Frame.Report.TextPrint("Justering av innehåll", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Justering av innehåll", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 // The author option is printed for every company form, with the first choice at
                 // tab 0 and the alternative at tab 50.
@@ -97,9 +97,9 @@ namespace PrintAuditReportSettingsSveUnit
                 {
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "cash-flow-statement-in-annual-report", 0, "Kassaflödesanalys ingår i årsredovisningen (ISA)", true);
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "annual-report-in-printed-version", 0, "Årsredovisningen ingår i tryckt version på sidorna (ISA)", true);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "print-pages"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "print-pages"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "date-of-auditors-report-last-year"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "date-of-auditors-report-last-year"), 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
                 // ctAB, or kinds 3 and 4. If ctAB's ordinal is 3 or 4 the first test adds nothing.
@@ -113,8 +113,8 @@ namespace PrintAuditReportSettingsSveUnit
                 if ( CompanyKind >= 8u && CompanyKind < 11u )
                 {
                     TPrintAuditReportSettingsSve.ElementSveAuthor(ref Frame, "other-committee", 0, "Annan nämnd i det reg. trossamfundet", true);
-                    Frame.Report.TextPrint("Nämnd:", 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "committee") + "- nämnden/s", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint("Nämnd:", 6.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
+                    Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "committee") + "- nämnden/s", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
                 // Kinds 5 to 7. The regulation text may be long, so it is wrapped from tab 6 out
@@ -129,23 +129,23 @@ namespace PrintAuditReportSettingsSveUnit
 
                 // The signing block prints for every company form; labels sit at tab 0 and values
                 // at tab 50.
-                Frame.Report.TextPrint("Underskrift", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Underskrift", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint("Ort:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-place"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Ort:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
+                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-place"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
-                Frame.Report.TextPrint("Datum:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-date"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Datum:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
+                Frame.Report.TextPrint(TPrintAuditReportSettingsSve.ValueString(ref Frame, "sign-date"), 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
-                Frame.Report.TextPrint("För underskrift:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("För underskrift:", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 // These three headings at tabs 0, 50 and 100 line up with grid columns 0, 1 and 2
                 // in the loop below.
-                Frame.Report.TextPrint("Förnamn", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint("Efternamn", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                Frame.Report.TextPrint("Revisors titel", 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                Frame.Report.TextPrint("Förnamn", 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
+                Frame.Report.TextPrint("Efternamn", 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
+                Frame.Report.TextPrint("Revisors titel", 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afBold), ReportTypesUnit.TTabAlignment.taLeft);
                 Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
 
                 // The signer list lives at the sub-address signer-list under BasicAddress and must
@@ -157,9 +157,9 @@ namespace PrintAuditReportSettingsSveUnit
                 {
                     // Every cell in columns 0 to 2 must be a TStrMd, otherwise the cast throws
                     // partway through the list and the earlier rows are already printed.
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(0, i)).Value, 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(1, i)).Value, 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
-                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(2, i)).Value, 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeftAlignment);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(0, i)).Value, 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(1, i)).Value, 50.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
+                    Frame.Report.TextPrint(((MvModelUnit.TStrMd)SignPerson.GetCell(2, i)).Value, 100.0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal), ReportTypesUnit.TTabAlignment.taLeft);
                     Frame.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
                 }
             }

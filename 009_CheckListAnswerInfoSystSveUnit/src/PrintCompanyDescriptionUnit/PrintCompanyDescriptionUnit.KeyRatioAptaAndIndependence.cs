@@ -74,9 +74,9 @@ namespace PrintCompanyDescriptionUnit
                         //Heading
                         if (StrList.Count > 0)
                         {
-                            l.Report.TextPrint(StrList.get_Strings(0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFetFet), ReportTypesUnit.TTabAlignment.Left);
+                            l.Report.TextPrint(StrList.get_Strings(0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFetFet), ReportTypesUnit.TTabAlignment.taLeft);
                             l.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNone);
-                            l.Report.TextPrint(StrList.get_Strings(0), 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.Left);
+                            l.Report.TextPrint(StrList.get_Strings(0), 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.taLeft);
                         };
                         DateMd = ((MvModelUnit.TDateMd) (((AuditStorageUnit.TAuditStorageUnit) (Report.AppStorageUnit)).ModelManager.GetModelWithAddress(BasicAddress + "/" + "date1")));
                         // Only the first 10 characters of the date's text are printed, so just the
@@ -84,16 +84,16 @@ namespace PrintCompanyDescriptionUnit
                         str = Borland.Delphi.Units.System.Copy(DateMd.Value.ToString(), 0, 10);
                         // Each date is printed one unit right of the previous column's end, so it
                         // starts inside its own year column.
-                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(0).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.Left);
+                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(0).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.taLeft);
                         DateMd = ((MvModelUnit.TDateMd) (((AuditStorageUnit.TAuditStorageUnit) (Report.AppStorageUnit)).ModelManager.GetModelWithAddress(BasicAddress + "/" + "date2")));
                         str = Borland.Delphi.Units.System.Copy(DateMd.Value.ToString(), 0, 10);
-                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(1).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.Left);
+                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(1).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.taLeft);
                         DateMd = ((MvModelUnit.TDateMd) (((AuditStorageUnit.TAuditStorageUnit) (Report.AppStorageUnit)).ModelManager.GetModelWithAddress(BasicAddress + "/" + "date3")));
                         str = Borland.Delphi.Units.System.Copy(DateMd.Value.ToString(), 0, 10);
-                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(2).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.Left);
+                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(2).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.taLeft);
                         DateMd = ((MvModelUnit.TDateMd) (((AuditStorageUnit.TAuditStorageUnit) (Report.AppStorageUnit)).ModelManager.GetModelWithAddress(BasicAddress + "/" + "date4")));
                         str = Borland.Delphi.Units.System.Copy(DateMd.Value.ToString(), 0, 10);
-                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(3).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.Left);
+                        if (str != null) l.Report.TextPrint(str, CyveviaRowFrame.get_Cells(3).EndPosition + 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFfetBigPost), ReportTypesUnit.TTabAlignment.taLeft);
                         l.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNone, CyveviaRowFrame);
                         i = 0;
                         // RowEnd becomes an exclusive bound below, and the loop is skipped when
@@ -104,13 +104,13 @@ namespace PrintCompanyDescriptionUnit
                             RowEnd++;
                             do
                             {
-                                l.Report.TextPrint(KeyRatioManager.GetName(KeyRatioGrid, i).Value, 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFtetBigPost), ReportTypesUnit.TTabAlignment.Left, CyveviaRowFrame.get_Cells(0).EndPosition - 1, null);
+                                l.Report.TextPrint(KeyRatioManager.GetName(KeyRatioGrid, i).Value, 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFtetBigPost), ReportTypesUnit.TTabAlignment.taLeft, CyveviaRowFrame.get_Cells(0).EndPosition - 1, null);
                                 j = 0;
                                 do
                                 {
                                     // Zero values are left blank rather than printed as 0.
                                     if (KeyRatioManager.GetValue(KeyRatioGrid, i, j).Value != 0f)
-                                        l.Report.NumberPrint(KeyRatioManager.GetValue(KeyRatioGrid, i, j).Value, CyveviaRowFrame.get_Cells(j + 1).EndPosition - 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFtetBigPost), ReportTypesUnit.TTabAlignment.Right, Format1Dec, null);
+                                        l.Report.NumberPrint(KeyRatioManager.GetValue(KeyRatioGrid, i, j).Value, CyveviaRowFrame.get_Cells(j + 1).EndPosition - 1, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFtetBigPost), ReportTypesUnit.TTabAlignment.taRight, Format1Dec, null);
                                     j += 1;
                                 }
                                 while (j != 4);
@@ -140,7 +140,7 @@ namespace PrintCompanyDescriptionUnit
                     if (RePaths.Units.RePaths.GetIfGraphs())
                     {
                         if (StrList.Count > 2)
-                            l.Report.TextPrint(StrList.get_Strings(2), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFetFet), ReportTypesUnit.TTabAlignment.Left);
+                            l.Report.TextPrint(StrList.get_Strings(2), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.FFetFet), ReportTypesUnit.TTabAlignment.taLeft);
                         l.Report.NewRow(ReportTypesUnit.TRowSpacing.rsNone);
                         FirstGraph = true;
                         k = 0;

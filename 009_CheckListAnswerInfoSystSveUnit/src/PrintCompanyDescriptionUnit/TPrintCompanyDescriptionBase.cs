@@ -150,21 +150,21 @@ namespace PrintCompanyDescriptionUnit
                                         // still printed at its position so that every column gets
                                         // a cell on each line.
                                         if (j < Memos.Count)
-                                            Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(Memos.get_Items(j).JustGetText(), 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1, null, true);
                                         else
                                             Report.TextPrint("", 2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (j < MemosRemark.Count)
-                                            Report.TextPrint(MemosRemark.get_Items(j).JustGetText(), lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(MemosRemark.get_Items(j).JustGetText(), lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1, null, true);
                                         else
                                             Report.TextPrint("", lW2, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         // The X is printed only on the first line of a row, so a
                                         // note that wraps shows one mark.
                                         if (j == 0 && TMvUtil.GetGridCellBoolValue(lGridModel, "inherentspecialrisk-toggel", k))
-                                            Report.TextPrint("X", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint("X", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1, null, true);
                                         else
                                             Report.TextPrint("", lW, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         if (j < MemosPostConnList.Count)
-                                            Report.TextPrint(MemosPostConnList.get_Items(j).JustGetText(), lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.rtaLeft, -1, null, true);
+                                            Report.TextPrint(MemosPostConnList.get_Items(j).JustGetText(), lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1, null, true);
                                         else
                                             Report.TextPrint("", lH, TAuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         // Wrapped lines after the first switch to the continuation

@@ -83,7 +83,7 @@ namespace PrintDescriptionListUnit
           {
             if((Teckentexterna.Count > 6))
             {
-              Report.TextPrint(((Teckentexterna.get_Strings(6)) + (ValueStr)),0,AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal),ReportTypesUnit.TTabAlignment.rtaLeft);
+              Report.TextPrint(((Teckentexterna.get_Strings(6)) + (ValueStr)),0,AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal),ReportTypesUnit.TTabAlignment.taLeft);
             }
             // The row advance happens even when label 6 is missing, so the amount position is
             // kept.
@@ -100,7 +100,7 @@ namespace PrintDescriptionListUnit
           {
             if((Teckentexterna.Count > 7))
             {
-              Report.TextPrint(((Teckentexterna.get_Strings(7)) + (ValueStr)),0,AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal),ReportTypesUnit.TTabAlignment.rtaLeft);
+              Report.TextPrint(((Teckentexterna.get_Strings(7)) + (ValueStr)),0,AuditPrint.Units.AuditPrint.CnvFontAlias(AuditPrint.TAuditFontAlias.afNormal),ReportTypesUnit.TTabAlignment.taLeft);
             }
 
             // A one-and-a-half spaced row with extra spacing 23 separates the amounts from the

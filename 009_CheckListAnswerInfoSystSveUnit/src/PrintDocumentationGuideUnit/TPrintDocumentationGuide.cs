@@ -65,18 +65,18 @@ namespace PrintDocumentationGuideUnit
                     // amount-of-documentation block is dropped as a whole.
                     if (ResourceStrings.Count > 3)
                     {
-                        Sender.TextPrint(ResourceStrings.get_Strings(1), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeftJustify);
+                        Sender.TextPrint(ResourceStrings.get_Strings(1), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
                         Sender.NewRow(TRowSpacing.rsNormal);
 
                         // Only the exact value "full" selects line 2. Any other value, empty
                         // included, prints line 3.
                         if (Sys.__n5c13c701d68c16d38d30a747(((TStrMd)Sender.MM.GetModelWithAddress(BasicAddress + "/" + "amount-of-doc")).Value, "full") == 0)
                         {
-                            Sender.TextPrint(ResourceStrings.get_Strings(2), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftJustify);
+                            Sender.TextPrint(ResourceStrings.get_Strings(2), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                         }
                         else
                         {
-                            Sender.TextPrint(ResourceStrings.get_Strings(3), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftJustify);
+                            Sender.TextPrint(ResourceStrings.get_Strings(3), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                         }
 
                         // One-and-a-half spacing separates this block from the attachment list

@@ -66,7 +66,7 @@ namespace PrintPlanningUnit
               {
                 // Index 15 is read here without a length check, so the file must have at least 16
                 // lines.
-                Report.TextPrint(visibleIndices.get_Strings(15), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                Report.TextPrint(visibleIndices.get_Strings(15), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                 Report.NewRow(TRowSpacing.rspAllignTop);
                 mdAssignmentList = (TGridMd)Report.MM.GetModelWithAddress("/root/years[1]/" + TMvAssignmentEntryModel.Metaclass.Instance.GroupString() + "/" + TMvAssignmentEntryModel.Metaclass.Instance.HardCodedFormId() + "/" + "assignmentstaff-model-endless");
                 if (mdAssignmentList != null)
@@ -112,7 +112,7 @@ namespace PrintPlanningUnit
                       shortName = TMvUtil.GetGridCellStrValue(mdAssignmentList, "guid", i);
                       TSignatureFrame.AssignmentstaffSignersFromGuid(Report.AppStorageUnit, shortName, out signersFromGuid);
                       shortPosition = TSignatureFrame.ShortPosition(signersFromGuid, false);
-                      Report.TextPrint(shortPosition, rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(shortPosition, rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     }
                     Report.NewRow(TRowSpacing.rspAllignTop, rowFrame);
                     for (i = 1; i <= (mdAssignmentList.RowCount()); i++)
@@ -124,7 +124,7 @@ namespace PrintPlanningUnit
                     rowFrame.get_Cells(rowFrame.Columns - 1).Borders = TBorderSet.brdsAll;
                     for (i = 1; i <= (mdAssignmentList.RowCount()); i++)
                     {
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdAssignmentList, "tariff-floatedit", i), TFloatFormat.ffCurrency, 10, 0), rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdAssignmentList, "tariff-floatedit", i), TFloatFormat.ffCurrency, 10, 0), rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                       // The rate is kept per staff member so the cost line below can multiply it
                       // by that person's summed hours.
                       lastToolRates[i - 1] = TMvUtil.GetGridCellFloatValue(mdAssignmentList, "tariff-floatedit", i);
@@ -134,7 +134,7 @@ namespace PrintPlanningUnit
                     // short file leaves out labels instead of failing. The check at 9 covers
                     // indexes 0 to 9. The check at 11 covers 4, 7, 10 and 11.
                     if (visibleIndices.Count > 8)
-                      Report.TextPrint(visibleIndices.get_Strings(8), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(8), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspAllignTop, rowFrame);
                     // The staff guids are also the column names of the budget grid. Their order
                     // here fixes which hour column lines up under which staff header.
@@ -154,25 +154,25 @@ namespace PrintPlanningUnit
                     rowFrame.get_Cells(mdAssignmentList.RowCount() + 1).Borders = TBorderSet.brdsTopLeft;
                     if (visibleIndices.Count > 9)
                     {
-                      Report.TextPrint(visibleIndices.get_Strings(0), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(1), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(3), rowFrame.get_Cells(1 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(5), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(6), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(9), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(9), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(0), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(1), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(3), rowFrame.get_Cells(1 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(5), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(6), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(9), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(9), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     }
                     for (i = 1; i <= (mdAssignmentList.RowCount()); i++)
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdAssignmentList, "initials-edit", i), rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdAssignmentList, "initials-edit", i), rowFrame.get_Cells(i).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspAllignTop, rowFrame);
                     TAuditPrintout.SecondRowOfCellRowFrame(this, ref rowFrame, rowFrame.Columns);
                     if (visibleIndices.Count > 11)
                     {
-                      Report.TextPrint(visibleIndices.get_Strings(4), rowFrame.get_Cells(1 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(7), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(7), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(10), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(visibleIndices.get_Strings(11), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(4), rowFrame.get_Cells(1 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(7), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(7), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(10), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(11), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     }
                     Report.NewRow(TRowSpacing.rspAllignTop, rowFrame);
                     TAuditPrintout.InitRowFrame(this, ref rowFrame, rowFrame.Columns);
@@ -181,23 +181,23 @@ namespace PrintPlanningUnit
                     // list. It must exist at this address whenever the staff list exists.
                     for (row = 1; row <= (mdBudgetGrid.RowCount()); row++)
                     {
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "code", row), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talLeft, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "text", row), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "code", row), 1.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "text", row), rowFrame.get_Cells(0).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, -1.0, null, false);
                       for (i = 0; i <= (mdAssignmentList.RowCount() - 1); i++)
                       {
                         // Hours are right-aligned one unit left of the cell's end position, while
                         // text cells are left-aligned one unit past the previous boundary.
-                        Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                        Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
                         // The per-staff hour total reads the grid value a second time and adds it.
                         // It is used later for the per-staff hours line and, multiplied by the
                         // rate, for the cost line.
                         totalHoursVisible[i] = totalHoursVisible[i] + TMvUtil.GetGridCellFloatValue(mdBudgetGrid, guids.get_Strings(i), row);
                       }
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "tot-operation-hours", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "start", row), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "end", row), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost-last-year", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "tot-operation-hours", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "start", row), rowFrame.get_Cells(3 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                      Report.TextPrint(TMvUtil.GetGridCellStrValue(mdBudgetGrid, "end", row), rowFrame.get_Cells(4 + mdAssignmentList.RowCount()).EndPosition + (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost-last-year", row), TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
                       // Before the last budget row is printed, the frame is switched so that row
                       // can get its closing border. With an empty budget grid this never runs.
                       if (row == mdBudgetGrid.RowCount())
@@ -208,26 +208,26 @@ namespace PrintPlanningUnit
                       totalCostLastYear = totalCostLastYear + TMvUtil.GetGridCellFloatValue(mdBudgetGrid, "cost-last-year", row);
                     }
                     if (visibleIndices.Count > 12)
-                      Report.TextPrint(visibleIndices.get_Strings(12), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(12), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     // The hours total line puts each staff member's summed hours under that
                     // person's column, then the sum of the per-row totals under the total-hours
                     // column. That second figure is read from each row's total-hours cell, not
                     // built from the staff sums.
                     for (i = 0; i <= (mdAssignmentList.RowCount() - 1); i++)
-                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                    Report.TextPrint(SysUtils.FloatToStrF(totalHours, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + i).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalHours, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(2 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspAllignTop);
                     if (visibleIndices.Count > 13)
-                      Report.TextPrint(visibleIndices.get_Strings(13), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.talLeft, -1.0, null, false);
+                      Report.TextPrint(visibleIndices.get_Strings(13), 0.0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afHeader), TTabAlignment.taLeft, -1.0, null, false);
                     for (i = 0; i <= (mdAssignmentList.RowCount() - 1); i++)
                     {
                       // Cost per staff member = summed hours × rate. For example, 40 hours at a
                       // rate of 85 print as 3,400. With zero decimals, fractional results are
                       // rounded when printed.
-                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i] * lastToolRates[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(i + 2).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                      Report.TextPrint(SysUtils.FloatToStrF(totalHoursVisible[i] * lastToolRates[i], TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(i + 2).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
                     }
-                    Report.TextPrint(SysUtils.FloatToStrF(totalCost, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
-                    Report.TextPrint(SysUtils.FloatToStrF(totalCostLastYear, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.talRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalCost, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(5 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
+                    Report.TextPrint(SysUtils.FloatToStrF(totalCostLastYear, TFloatFormat.ffNumber, 10, 0), rowFrame.get_Cells(6 + mdAssignmentList.RowCount()).EndPosition - (double)1, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, -1.0, null, false);
                     Report.NewRow(TRowSpacing.rspDottedLine, 23);
                   }
                   finally

@@ -77,7 +77,7 @@ namespace PrintPlanningUnit
 						// is printed only when its own model is found.
 						if (AMd != null)
 						{
-							Report.TextPrint(texts.get_Strings(2), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TA_Left);
+							Report.TextPrint(texts.get_Strings(2), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
 							Report.NewRow(TRowSpacing.TRS_Smaller);
 							// The second argument of FindModel is false, and the null checks below
 							// treat a missing field as "print nothing".
@@ -90,7 +90,7 @@ namespace PrintPlanningUnit
 								// settings.
 								Report.TextPrint(texts.get_Strings(3) +
 								 Borland.Vcl.Units.SysUtils.FloatToStrF(FloatMd.Value, TFloatFormat.ffCurrency, 8, 0),
-								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.TA_Left);
+								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
 								Report.NewRow(TRowSpacing.TRS_Smaller);
 							}
 							FloatMd = (TFloatMd)AMd.FindModel("overall-work-materiality", false);
@@ -98,7 +98,7 @@ namespace PrintPlanningUnit
 							{
 								Report.TextPrint(texts.get_Strings(16) +
 								 Borland.Vcl.Units.SysUtils.FloatToStrF(FloatMd.Value, TFloatFormat.ffCurrency, 8, 0),
-								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.TA_Left);
+								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
 								Report.NewRow(TRowSpacing.TRS_Smaller);
 							}
 							FloatMd = (TFloatMd)AMd.FindModel("limit-balance-sheet-item", false);
@@ -106,7 +106,7 @@ namespace PrintPlanningUnit
 							{
 								Report.TextPrint(texts.get_Strings(4) +
 								 Borland.Vcl.Units.SysUtils.FloatToStrF(FloatMd.Value, TFloatFormat.ffCurrency, 8, 0),
-								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.TA_Left);
+								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
 								Report.NewRow(TRowSpacing.TRS_Smaller);
 							}
 							// This is an integer model but goes through the same float currency
@@ -117,7 +117,7 @@ namespace PrintPlanningUnit
 							{
 								Report.TextPrint(texts.get_Strings(5) +
 								 Borland.Vcl.Units.SysUtils.FloatToStrF(IntMd.Value, TFloatFormat.ffCurrency, 8, 0),
-								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.TA_Left);
+								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
 								Report.NewRow(TRowSpacing.TRS_Smaller);
 							}
 							IntMd = (TIntMd)AMd.FindModel("distribution-amount-single-post", false);
@@ -125,7 +125,7 @@ namespace PrintPlanningUnit
 							{
 								Report.TextPrint(texts.get_Strings(6) +
 								 Borland.Vcl.Units.SysUtils.FloatToStrF(IntMd.Value, TFloatFormat.ffCurrency, 8, 0),
-								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.TA_Left);
+								 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
 								Report.NewRow(TRowSpacing.TRS_Smaller);
 							}
 							// Extra medium spacing of 23 separates the materiality block from the
@@ -556,7 +556,7 @@ namespace PrintPlanningUnit
 						}
 						else
 						{ // sammanställningsläge
-							Report.TextPrint(texts.get_Strings(0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.TA_Left);
+							Report.TextPrint(texts.get_Strings(0), 0, AuditPrint.Units.AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
 							Report.NewRow(TRowSpacing.TRS_Smaller);
 							// The boxes are printed in a fixed order: summation, risk memo
 							// conclusion, minutes, update, meeting notes, summary memo and

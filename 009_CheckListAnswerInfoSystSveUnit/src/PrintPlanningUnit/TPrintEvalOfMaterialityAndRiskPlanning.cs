@@ -155,35 +155,35 @@ namespace PrintPlanningUnit
 								MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance = LHideRowsWithoutBalances;
 								if ((((LSumRow0 != 0) || (LSumRow1 != 0)) && (MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance)) || (!MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.Units.MvPlanning_EvaluationOfMaterialityAndRisk_ViewUnit.HideRowsWithoutBalance))
 								{
-									Context.Report.TextPrint(TAccountConnections.GetVisualPostAndName(Context.Report.AppStorageUnit, APostMd.Id), 2, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted, (double) (RowFrame.Cells[0].EndPosition - 4))
+									Context.Report.TextPrint(TAccountConnections.GetVisualPostAndName(Context.Report.AppStorageUnit, APostMd.Id), 2, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft, (double) (RowFrame.Cells[0].EndPosition - 4))
 										;
-									Context.Report.NumberPrint(LSumRow0, (double) (RowFrame.Cells[1].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRightAdjusted, FormatFloat)
+									Context.Report.NumberPrint(LSumRow0, (double) (RowFrame.Cells[1].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, FormatFloat)
 										;
-									Context.Report.NumberPrint(LSumRow1, (double) (RowFrame.Cells[2].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRightAdjusted, FormatFloat)
+									Context.Report.NumberPrint(LSumRow1, (double) (RowFrame.Cells[2].EndPosition - 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taRight, FormatFloat)
 										;
-									Context.Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, APostMd.Materiality), (double) (RowFrame.Cells[2].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 										;
 									if (RiskFrameUnit.TRisk_Frame.HasWorkpaperInherentSpecRisk(SortedFormMdGroupList, APostMd.Id))
 									{
 										// Specific inherent risk marker, placed 10 units further
 										// right than the other left-aligned columns.
-										Context.Report.TextPrint("X", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+										Context.Report.TextPrint("X", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 											;
 									}
 									else
 									{
-										Context.Report.TextPrint(" ", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+										Context.Report.TextPrint(" ", (double) (RowFrame.Cells[3].EndPosition + 2 + 10), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 											;
 									}
 									// The post's own risk texts. A claim row is printed only when
 									// at least one claim differs from them.
 									LInherent = TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk);
 									LControl = TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk);
-									Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, APostMd.InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 										;
-									Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, APostMd.ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 										;
-									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+									Context.Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, APostMd.CombinedRisk), (double) (RowFrame.Cells[6].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 										;
 									Context.Report.NewRow(TRowSpacing.rsNormal, RowFrame);
 									PostAccountClaimList = APostMd.AccountClaimList;
@@ -227,7 +227,7 @@ namespace PrintPlanningUnit
 															// while the rows still print.
 															if (LPrintStrings.Count > 10)
 															{
-																Context.Report.TextPrint(LPrintStrings[10], 0x14, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
+																Context.Report.TextPrint(LPrintStrings[10], 0x14, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeft)
 																	;
 															}
 															Context.Report.NewRow(TRowSpacing.rsNormal, RowFrame);
@@ -252,11 +252,11 @@ namespace PrintPlanningUnit
 														if ((0 != string.CompareOrdinal(LTypeItemRef, "d8")) && (0 != string.CompareOrdinal(LTypeItemRef, "d10")) && (0 != string.CompareOrdinal(LTypeItemRef, "d11")))
 														{
 															Context.Report.NoPgBreakBegin();
-															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(LShortStrMd.Value, 0x14, CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 																;
-															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].InherentRisk), (double) (RowFrame.Cells[4].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 																;
-															Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostAccountClaimList[LItemIndex2].ControlRisk), (double) (RowFrame.Cells[5].EndPosition + 2), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 																;
 															Context.Report.NoPgBreakEnd();
 															Context.Report.NewRow(TRowSpacing.rsSimpleIfNotLastRowInPage, NestedRowFrame);
@@ -277,7 +277,7 @@ namespace PrintPlanningUnit
 													if ((LPrintStrings.Count > 9) && (!(LPrintingPart)))
 													{
 														Context.Report.NewRow(TRowSpacing.rsNormal);
-														Context.Report.TextPrint(LPrintStrings[9], 20, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
+														Context.Report.TextPrint(LPrintStrings[9], 20, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeft)
 															;
 														LPrintingPart = true;
 														Context.Report.NewRow(TRowSpacing.rsNormal);
@@ -285,7 +285,7 @@ namespace PrintPlanningUnit
 													int stop12;
 													for (I = 0, stop12 = LMemoLines1.Count - 1; I <= stop12; I++)
 													{
-														Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+														Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 															;
 														Context.Report.NewRow(TRowSpacing.rsNormal, NestedRowFrame);
 													}
@@ -306,7 +306,7 @@ namespace PrintPlanningUnit
 														if ((LPrintStrings.Count > 26) && (!(LPrintingPart2)))
 														{
 															Context.Report.NewRow(TRowSpacing.rsSimpleIfNotLastRowInPage, null);
-															Context.Report.TextPrint(LPrintStrings[26], 20, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(LPrintStrings[26], 20, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeft)
 																;
 															LPrintingPart2 = true;
 															Context.Report.NewRow(TRowSpacing.rsSimpleIfNotLastRowInPage, null);
@@ -314,7 +314,7 @@ namespace PrintPlanningUnit
 														int stop14;
 														for (I = 0, stop14 = LMemoLines1.Count - 1; I <= stop14; I++)
 														{
-															Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjusted)
+															Context.Report.TextPrint(LMemoLines1[I].JustGetText(), (double) (0x14), CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft)
 																;
 															Context.Report.NewRow(TRowSpacing.rsNormal, NestedRowFrame);
 														}
@@ -442,17 +442,17 @@ namespace PrintPlanningUnit
 								// right-aligned to match the amount columns, and the rest
 								// left-aligned after the previous column's end.
 								if (LCellIndex == 0)
-									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), 2, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
+									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), 2, CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeft)
 									;
 								else if (LCellIndex >= 1 && LCellIndex < 3)
-									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), (double) (RowFrame.Cells[LCellIndex].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taRightAdjusted)
+									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), (double) (RowFrame.Cells[LCellIndex].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taRight)
 									;
 								else
-									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), (double) (RowFrame.Cells[LCellIndex - 1].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeftAdjusted)
+									Report.TextPrint(LMemoLinesPrintMaterial[LRowIndex].JustGetText(), (double) (RowFrame.Cells[LCellIndex - 1].EndPosition + 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taLeft)
 									;
 							}
 							else
-								Report.TextPrint("", (double) (RowFrame.Cells[LCellIndex].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taRightAdjusted)
+								Report.TextPrint("", (double) (RowFrame.Cells[LCellIndex].EndPosition - 2), CnvFontAlias(TAuditFontAlias.faBold3), TTabAlignment.taRight)
 								;
 						}
 						finally { FreeMemoLines(ref LMemoLinesPrintMaterial); }

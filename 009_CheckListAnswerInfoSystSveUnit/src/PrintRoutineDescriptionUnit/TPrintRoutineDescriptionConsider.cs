@@ -56,7 +56,7 @@ namespace PrintRoutineDescriptionUnit
                         if (MemoList != null)
                         {
                             // The heading is printed only when a memo list was returned.
-                            Report.TextPrint(ResourceStrings.get_Strings(0), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeftJustify);
+                            Report.TextPrint(ResourceStrings.get_Strings(0), 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.rsNormal);
                         }
 
@@ -72,7 +72,7 @@ namespace PrintRoutineDescriptionUnit
                                 Report.NewRow(TRowSpacing.rsDouble, 6, null);
                             }
 
-                            Report.TextPrint(FileText, 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeftJustify);
+                            Report.TextPrint(FileText, 0.0, Units.AuditPrint.CnvFontAlias(TAuditFontAlias.faIndent1), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.rsNormal);
                             // The memo body runs from position 0 to the right margin and wraps
                             // over as many single-spaced rows as it needs.

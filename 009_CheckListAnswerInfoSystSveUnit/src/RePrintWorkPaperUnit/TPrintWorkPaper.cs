@@ -85,7 +85,7 @@ namespace RePrintWorkPaperUnit
                         // lines or fewer.
                         if (TempList.Count > 5)
                         {
-                            Report.TextPrint(TempList[5], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[5], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afBold), TTabAlignment.taLeft);
                         }
                         
                         Report.NewRow(TRowSpacing.ssHalfLine);
@@ -94,16 +94,16 @@ namespace RePrintWorkPaperUnit
                         // and then the whole block is skipped.
                         if ((TempList.Count > 37) && PostModel != null)
                         {
-                            Report.TextPrint(TempList[6], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, PostModel.Materiality, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[6], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
+                            Report.TextPrint(TPostMd.MaterialityToStr(TPostMd.hp.Instance, PostModel.Materiality, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.ssHalfLine);
-                            Report.TextPrint(TempList[7], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostModel.InherentRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[7], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
+                            Report.TextPrint(TPostMd.InherentRiskToStr(TPostMd.hp.Instance, PostModel.InherentRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.ssHalfLine);
-                            Report.TextPrint(TempList[8], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostModel.ControlRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[8], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
+                            Report.TextPrint(TPostMd.ControlRiskToStr(TPostMd.hp.Instance, PostModel.ControlRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.ssHalfLine);
-                            Report.TextPrint(TempList[37], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[37], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             // With local language "NOR" (case-insensitive), the risk lookup uses
                             // the form id converted by ConvertPostToCU; otherwise it uses FormId
                             // as is.
@@ -113,16 +113,16 @@ namespace RePrintWorkPaperUnit
                             // for this post, and "-" when it does not.
                             if (TRisk_Frame.HasWorkpaperInherentSpecRisk(GroupTree, PostId) == true)
                             {
-                                Report.TextPrint("x", 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                                Report.TextPrint("x", 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             }
                             else
                             {
-                                Report.TextPrint("-", 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                                Report.TextPrint("-", 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             }
                             
                             Report.NewRow(TRowSpacing.ssHalfLine);
-                            Report.TextPrint(TempList[9], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
-                            Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, PostModel.CombinedRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(TempList[9], 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
+                            Report.TextPrint(TPostMd.CombinedRiskToStr(TPostMd.hp.Instance, PostModel.CombinedRisk, false), 50.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                             // A custom gap of 23 separates the assessment block from the risk list
                             // below it.
                             Report.NewRow(TRowSpacing.rsCustom, 23, null);
@@ -143,7 +143,7 @@ namespace RePrintWorkPaperUnit
                         {
                             // Each form risk prints its caption even when none of its entries is a
                             // TInherentRiskObj.
-                            Report.TextPrint(RiskItemMdList[RiskIdx].Caption, 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.ItalicBold), TTabAlignment.taLeftAdjust);
+                            Report.TextPrint(RiskItemMdList[RiskIdx].Caption, 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.ItalicBold), TTabAlignment.taLeft);
                             Report.NewRow(TRowSpacing.ssHalfLine);
                             {
                                 int tmpStep1 = 0;
@@ -156,7 +156,7 @@ namespace RePrintWorkPaperUnit
                                     if (RiskMd is TInherentRiskObj)
                                     {
                                         TInherentRiskObj RiskSpec = RiskMd as TInherentRiskObj;
-                                        Report.TextPrint(RiskSpec.TypeOfRisk, 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeftAdjust);
+                                        Report.TextPrint(RiskSpec.TypeOfRisk, 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal), TTabAlignment.taLeft);
                                         Report.NewRow(TRowSpacing.ssHalfLine);
                                         Report.LongTextPrint(RiskSpec.RiskNote, 0.0, Report.GlueToRightMargin(), AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                                         ExFlag = true;
@@ -170,7 +170,7 @@ namespace RePrintWorkPaperUnit
                     // Evaluation text made only of whitespace counts as empty and is not printed.
                     if ((PostModel != null) && string.IsNullOrEmpty(SysUtils.Trim(PostModel.EvaluationText)) == false)
                     {
-                        Report.TextPrint("Vurdering af væsentlighed og risiko", 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.ItalicBold), TTabAlignment.taLeftAdjust);
+                        Report.TextPrint("Vurdering af væsentlighed og risiko", 0.0, AuditPrint.CnvFontAlias(TAuditFontAlias.ItalicBold), TTabAlignment.taLeft);
                         Report.NewRow(TRowSpacing.ssHalfLine);
                         Report.LongTextPrint(PostModel.EvaluationText, 0.0, Report.GlueToRightMargin(), AuditPrint.CnvFontAlias(TAuditFontAlias.afNormal));
                         ExFlag = true;

@@ -158,7 +158,7 @@ namespace ExternalDocumentPrintTreeUnit
       public override void Body()
       {
         base.Body();
-        TextPrint("  ", (0), cFontSizeNormal, TTabAlignment.taLeftJustify, 80);
+        TextPrint("  ", (0), cFontSizeNormal, TTabAlignment.taLeft, 80);
       }
       #region ExternalDocumentPrintTreeUnit
       static TDummyExternalPdfReport()

@@ -54,7 +54,7 @@ namespace FieldNotePrintUnit
       TFieldNotesPrintBase.PrintCalculations(this, FieldNote);
       if (string.IsNullOrEmpty(FieldNote.Comment))
         return;
-      this.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntAnnotationsStr"), 0.0, "BS", ReportTypesUnit.TTabAlignment.Left);
+      this.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntAnnotationsStr"), 0.0, "BS", ReportTypesUnit.TTabAlignment.taLeft);
       this.NewRow();
       this.LongTextPrint(FieldNote.Comment, 0.0, (double) this.GlueToRightMargin(), "NS");
       this.NewRow();
@@ -91,10 +91,10 @@ namespace FieldNotePrintUnit
         // no total.
         if (itemsCount > 0)
         {
-          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderCalculationsStr"), 0.0, "BS", ReportTypesUnit.TTabAlignment.Left);
+          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderCalculationsStr"), 0.0, "BS", ReportTypesUnit.TTabAlignment.taLeft);
           Self.NewRow(ReportTypesUnit.TRowSpacing.rsCompressed);
-          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderTextStr"), 0.0, "NS", ReportTypesUnit.TTabAlignment.Left);
-          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderAmountStr"), (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.Right);
+          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderTextStr"), 0.0, "NS", ReportTypesUnit.TTabAlignment.taLeft);
+          Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntHeaderAmountStr"), (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.taRight);
           Self.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
         }
         for (int index = 0; index < itemsCount; ++index)
@@ -105,7 +105,7 @@ namespace FieldNotePrintUnit
             continue;
           // The amount is right-aligned at the right margin and the text wraps 40 units short of
           // it, so the two share the row.
-          Self.NumberPrint((double) FieldNote[index].Value, (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.Right, (FormatListUnit.TFormatFieldData) formatFloat);
+          Self.NumberPrint((double) FieldNote[index].Value, (double) Self.GlueToRightMargin(), "NS", ReportTypesUnit.TTabAlignment.taRight, (FormatListUnit.TFormatFieldData) formatFloat);
           Self.LongTextPrint(FieldNote[index].Text, 0.0, (double) (Self.GlueToRightMargin() - 40), "NS");
           Self.NewRow(ReportTypesUnit.TRowSpacing.rsNormal);
           total = total + (double) FieldNote[index].Value;
@@ -117,8 +117,8 @@ namespace FieldNotePrintUnit
         // With items present the total still prints even if every line was skipped, showing 0.00.
         if (itemsCount == 0)
           return;
-        Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntFooterSumStr"), (double) (Self.GlueToRightMargin() - 35), "BS", ReportTypesUnit.TTabAlignment.Left);
-        Self.NumberPrint(total, (double) Self.GlueToRightMargin(), "BS", ReportTypesUnit.TTabAlignment.Right, (FormatListUnit.TFormatFieldData) formatFloat);
+        Self.TextPrint(Borland.Delphi.Units.System.GetResourceString(typeof (FieldNotesStrings.Units.FieldNotesStrings), "FieldNotesStrings:PrntFooterSumStr"), (double) (Self.GlueToRightMargin() - 35), "BS", ReportTypesUnit.TTabAlignment.taLeft);
+        Self.NumberPrint(total, (double) Self.GlueToRightMargin(), "BS", ReportTypesUnit.TTabAlignment.taRight, (FormatListUnit.TFormatFieldData) formatFloat);
         Self.NewRow(ReportTypesUnit.TRowSpacing.rsCompressed);
       }
       finally

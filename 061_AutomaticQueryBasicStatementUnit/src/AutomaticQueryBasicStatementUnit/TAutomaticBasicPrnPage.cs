@@ -699,7 +699,7 @@ namespace AutomaticQueryBasicStatementUnit
         }
         public override void Body()
         {
-            TextPrint(FSieModel.SourceFileName, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+            TextPrint(FSieModel.SourceFileName, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
             NewRow();
             NewRow();
 
@@ -709,44 +709,44 @@ namespace AutomaticQueryBasicStatementUnit
                 TextPrint(ResourceString
                     (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr292"), 0, "BM",
-                    ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
                 if (LCollection.Count > 0)
                 {
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr293"), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr294"), 35, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     NewRow();
 
                     for (int count = LCollection.Count - 1, i = 0; i <= count; i++)
                     {
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(1,
                             LCollection.get_Strings(i), "\u0001"), 0, "NM",
-                            ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            ReportTypesUnit.TTabAlignment.taLeft);
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(2,
                             LCollection.get_Strings(i), "\u0001"), 35, "NM",
-                            ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            ReportTypesUnit.TTabAlignment.taLeft);
                         NewRow();
                     };
 
                     TextPrint(FSieModel.GetUnbalancedJournalEntryString(0, false), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                 }
                 else
                 {
                     string LString = ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr416");
-                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 };
 
                 NewRow();
-                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
             }
             finally
@@ -761,35 +761,35 @@ namespace AutomaticQueryBasicStatementUnit
                 TextPrint(ResourceString
                     (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr260"), 0, "BM",
-                    ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
                 if (LCollection.Count > 0)
                 {
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr293"), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr294"), 35, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     NewRow();
 
                     for (int count = LCollection.Count - 1, i = 0; i <= count; i++)
                     {
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(1,
                             LCollection.get_Strings(i), "\u0001"),
-                            0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(2,
                             LCollection.get_Strings(i), "\u0001"),
-                            35, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            35, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                         NewRow();
                     };
 
                 TextPrint(ResourceString
                     (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr124"), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                 }
                 else
                 {
@@ -803,11 +803,11 @@ namespace AutomaticQueryBasicStatementUnit
                     {
                         LString = LString + ".";
                     };
-                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 };
 
                 NewRow();
-                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
             }
             finally
@@ -822,35 +822,35 @@ namespace AutomaticQueryBasicStatementUnit
                 TextPrint(ResourceString
                     (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr261"), 0, "BM",
-                    ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
                 if (LCollection.Count > 0)
                 {
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr293"), 0, "NM",
-                    ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    ReportTypesUnit.TTabAlignment.taLeft);
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr294"), 35, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     NewRow();
 
                     for (int count = LCollection.Count - 1, i = 0; i <= count; i++)
                     {
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(1,
                             LCollection.get_Strings(i), "\u0001"), 0, "NM",
-                            ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            ReportTypesUnit.TTabAlignment.taLeft);
                         TextPrint(TaQueryMiscellaneousRoutinesUnit.Units.TaQueryMiscellaneousRoutinesUnit.ExtractWordLeft(2,
                             LCollection.get_Strings(i), "\u0001"), 35, "NM",
-                            ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            ReportTypesUnit.TTabAlignment.taLeft);
                         NewRow();
                     };
 
                 TextPrint(ResourceString
                     (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                     "TransactionAnalysisStrings:cMessageStr124"), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                 }
                 else
                 {
@@ -862,11 +862,11 @@ namespace AutomaticQueryBasicStatementUnit
                     {
                         LString = LString + ".";
                     };
-                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                    TextPrint(LString, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 };
 
                 NewRow();
-                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
             }
             finally
@@ -885,12 +885,12 @@ namespace AutomaticQueryBasicStatementUnit
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr263"), 0, "BM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     NewRow();
                     TextPrint(ResourceString
                         (typeof(TransactionAnalysisStrings.Units.TransactionAnalysisStrings),
                         "TransactionAnalysisStrings:cMessageStr130"), 0, "NM",
-                        ReportTypesUnit.TTabAlignment.taLeftJustify);
+                        ReportTypesUnit.TTabAlignment.taLeft);
                     NewRow();
 
                     for (int count = LAccountList.Count - 1, i = 0; i <= count; i++)
@@ -899,11 +899,11 @@ namespace AutomaticQueryBasicStatementUnit
                         // come from FSieModel.AccountCollection itself.
                         TextPrint(LAccountList.get_Strings(i) + " " +
                             FSieModel.AccountCollection.FindAccountById(LAccountList.get_Strings(i)).AccountName,
-                            0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                            0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                         NewRow();
                     };
 
-                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeftJustify);
+                TextPrint(SysUtils.EmptyStr, 0, "NM", ReportTypesUnit.TTabAlignment.taLeft);
                 NewRow();
                 }
             }

@@ -41,9 +41,9 @@ namespace WeltaTix.Modules.Imports.Sie
         {
             FormatListUnit.TFormatFloat FormatFloat = SieImportErrorPrinting.AmountFormat();
             report.TextPrint(JournalEntry, posList[0], "NM");
-            report.NumberPrint((double)SumDebit, posList[1], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)SumCredit, posList[2], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)Diff, posList[3], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
+            report.NumberPrint((double)SumDebit, posList[1], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)SumCredit, posList[2], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)Diff, posList[3], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
             report.NewRow();
         }
 

@@ -54,9 +54,9 @@ namespace WeltaTix.Modules.Imports.Sie
             report.TextPrint(Account, posList[0], "NM");
             report.TextPrint(AccountName, posList[1], "NM");
             report.TextPrint(ClosingBalanceDate + "/" + OpeningBalanceDate, posList[2], "NM");
-            report.NumberPrint((double)ClosingBalanceAmount, posList[3], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)OpeningBalanceAmount, posList[4], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)Diff, posList[5], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
+            report.NumberPrint((double)ClosingBalanceAmount, posList[3], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)OpeningBalanceAmount, posList[4], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)Diff, posList[5], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
             report.NewRow();
         }
 

@@ -164,9 +164,9 @@ namespace WeltaTix.Modules.Imports.Sie
 
 			report.TextPrint(Account, posList[0], "NM");
 			report.TextPrint(AccountName, posList[1], "NM");
-			report.NumberPrint((double)ClosingBalanceAmount, posList[2], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-			report.NumberPrint((double)OpeningBalanceAmount, posList[3], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-			report.NumberPrint((double)Diff, posList[4], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
+			report.NumberPrint((double)ClosingBalanceAmount, posList[2], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+			report.NumberPrint((double)OpeningBalanceAmount, posList[3], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+			report.NumberPrint((double)Diff, posList[4], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
 			report.NewRow();
 		}
 
@@ -244,7 +244,7 @@ namespace WeltaTix.Modules.Imports.Sie
 					}
 					else if (columnInfo.Alignment == Borland.Vcl.TAlignment.taRightJustify)
 					{
-						TextPrint(columnInfo.Caption, pos + columnInfo.PrintColumnWidth, "BM", ReportTypesUnit.TTabAlignment.Tab_RIGHT);
+						TextPrint(columnInfo.Caption, pos + columnInfo.PrintColumnWidth, "BM", ReportTypesUnit.TTabAlignment.taRight);
 						posList.Add(pos + columnInfo.PrintColumnWidth);
 					}
 					pos += columnInfo.PrintColumnWidth;

@@ -24,9 +24,9 @@ namespace WeltaTix.Modules.Imports.Sie
             FormatListUnit.TFormatFloat FormatFloat = AmountFormat();
             report.TextPrint(account, posList[0], "NM");
             report.TextPrint(accountName, posList[1], "NM");
-            report.NumberPrint((double)first, posList[2], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)second, posList[3], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
-            report.NumberPrint((double)diff, posList[4], "NM", ReportTypesUnit.TTabAlignment.Tab_RIGHT, FormatFloat);
+            report.NumberPrint((double)first, posList[2], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)second, posList[3], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
+            report.NumberPrint((double)diff, posList[4], "NM", ReportTypesUnit.TTabAlignment.taRight, FormatFloat);
             report.NewRow();
         }
     }

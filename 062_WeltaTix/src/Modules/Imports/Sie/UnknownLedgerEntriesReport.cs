@@ -135,11 +135,11 @@ namespace WeltaTix.Modules.Imports.Sie
         {
             base.Header(aPage);
 
-            TextPrint(Resources.UnknownLedgerEntriesReport_Description1, 0, "BM", ReportTypesUnit.TTabAlignment.toLeft);
+            TextPrint(Resources.UnknownLedgerEntriesReport_Description1, 0, "BM", ReportTypesUnit.TTabAlignment.taLeft);
             NewRow();
-            TextPrint(Resources.UnknownLedgerEntriesReport_Description2, 0, "BM", ReportTypesUnit.TTabAlignment.toLeft);
+            TextPrint(Resources.UnknownLedgerEntriesReport_Description2, 0, "BM", ReportTypesUnit.TTabAlignment.taLeft);
             NewRow();
-            TextPrint(Resources.UnknownLedgerEntriesReport_Description3, 0, "BM", ReportTypesUnit.TTabAlignment.toLeft);
+            TextPrint(Resources.UnknownLedgerEntriesReport_Description3, 0, "BM", ReportTypesUnit.TTabAlignment.taLeft);
             NewRow();
             NewRow();
 
@@ -242,7 +242,7 @@ namespace WeltaTix.Modules.Imports.Sie
                 CyveviaFormattingUnit.TDecimalSeparator.Comma, 2, 2);
 
             currPos = currPos + columnIndex;
-            NumberPrint((double)value, currPos, font, ReportTypesUnit.TTabAlignment.toRight, numFormat);      
+            NumberPrint((double)value, currPos, font, ReportTypesUnit.TTabAlignment.taRight, numFormat);      
         }
 
         /// <summary>
@@ -251,14 +251,14 @@ namespace WeltaTix.Modules.Imports.Sie
         /// </summary>
         public void PrintTextCol(string txt, string font, ref int currPos, int columnIndex)
         {
-            TextPrint(txt, currPos, font, ReportTypesUnit.TTabAlignment.toLeft);
+            TextPrint(txt, currPos, font, ReportTypesUnit.TTabAlignment.taLeft);
             currPos = currPos + columnIndex;
         }
 
         public void PrintTextCol_RightAligned(string txt, string font, ref int currPos, int columnIndex)
         {
             currPos = currPos + columnIndex;
-            TextPrint(txt, currPos, font, ReportTypesUnit.TTabAlignment.toRight);
+            TextPrint(txt, currPos, font, ReportTypesUnit.TTabAlignment.taRight);
         }
 
         /// <summary>
