@@ -96,7 +96,7 @@ namespace AuditApp.Tests
 
             // Closed without an answer: the question counts as cancelled.
             Forms.Screen.OnActiveFormChange = null;
-            Assert.Equal(TAskMsgResult.mrCancel, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abYesNo, "", TAskMsgDefaultBtn.db_Yes, false, ref DontAskAgain));
+            Assert.Equal(TAskMsgResult.mrCancel, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.ambBtnYesNo, "", TAskMsgDefaultBtn.db_Yes, false, ref DontAskAgain));
         }
 
         [Fact]
@@ -109,7 +109,7 @@ namespace AuditApp.Tests
             {
                 WithDialog(F => DialogShown = true, () =>
                 {
-                    Assert.Equal(TAskMsgResult.mrYes, Messages.AskMsg(0, "Save?", "", TAskMsgBtn.abYesNo, "", TAskMsgDefaultBtn.db_No, false, ref Flag));
+                    Assert.Equal(TAskMsgResult.mrYes, Messages.AskMsg(0, "Save?", "", TAskMsgBtn.ambBtnYesNo, "", TAskMsgDefaultBtn.db_No, false, ref Flag));
                     Assert.Equal(TAskMsgResult.mrOK, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abOkCancel, "", TAskMsgDefaultBtn.db_Ok, false, ref Flag));
                     Messages.ErrMsg(TErrMsgKind.emsgError, 1, "Bye", "", "", false, ref Flag);
                 });

@@ -203,7 +203,7 @@ namespace AuditAppUnit
      else
      {
       LogNetUnit.TLog.Msg(LogNetUnit.TLog.fb.bop, "{5ADDCA9D-F141-4355-BAD9-19262D6DFDFF}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltInfo, "OkToDeleteAll 4");
-      switch(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(794, "Filen er ikke gemt. Vil du gemme?", CYVEVIAMessagesUnit.TAskMsgBtn.aYesNoCancel))
+      switch(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(794, "Filen er ikke gemt. Vil du gemme?", CYVEVIAMessagesUnit.TAskMsgBtn.abYesNoCancel))
       {
        case CYVEVIAMessagesUnit.TAskMsgResult.rYes: {
          // When the user chooses Yes, Result reflects whether WriteAll succeeded, so a failed save
@@ -458,7 +458,7 @@ namespace AuditAppUnit
             // keeps the original export path for the message and the re-import.
             if(privTestClientId != "" && privTestClientId != Cyvevia.Security.Crc32.Crc(OrgFile))
             {
-             if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(258, Borland.Vcl.Units.SysUtils.Format("Den senest indlæste SIE-fil (%0:S) er ændret. Vil du opdatere?", new object[]{ImportFileName}), CYVEVIAMessagesUnit.TAskMsgBtn.aYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.rYes)
+             if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(258, Borland.Vcl.Units.SysUtils.Format("Den senest indlæste SIE-fil (%0:S) er ændret. Vil du opdatere?", new object[]{ImportFileName}), CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.rYes)
               SieImportUnit.TSieFileReader.Import(AuditAppUnit.Units.AuditAppUnit.AuditApp.ForceActiveStorageUnit, SieImportUnit.TSieImportType.sitDefault, ImportFileName, false);
             }
 

@@ -18,7 +18,7 @@ namespace AuditMessageDlg.Units
         {
             bool Yes = Array.IndexOf(Buttons, TMsgDlgButton.mbYes) >= 0;
             bool Cancel = Array.IndexOf(Buttons, TMsgDlgButton.mbCancel) >= 0;
-            TAskMsgBtn AskButtons = Yes ? (Cancel ? TAskMsgBtn.abYesNoCancel : TAskMsgBtn.abYesNo) : (Cancel ? TAskMsgBtn.abOkCancel : TAskMsgBtn.abOk);
+            TAskMsgBtn AskButtons = Yes ? (Cancel ? TAskMsgBtn.abYesNoCancel : TAskMsgBtn.ambBtnYesNo) : (Cancel ? TAskMsgBtn.abOkCancel : TAskMsgBtn.abOk);
             switch (TMEPMessages.AskMsg(HelpCtx, Msg, AskButtons))
             {
                 case TAskMsgResult.amrYes:

@@ -7,22 +7,10 @@ namespace CYVEVIAMessagesUnit
     public enum TAskMsgBtn
     {
         ambBtnYesNo,
-        mbYesNo = ambBtnYesNo,
-        ambYesNo = ambBtnYesNo,
-        // The Delphi message interface's names (051).
-        abYesNo = ambBtnYesNo,
-        MB_YESNO = ambBtnYesNo,
         abOk,
         abOkCancel,
         abYesNoCancel,
-        MB_OKCANCEL = abOkCancel,
-        MB_YESNOCANCEL = abYesNoCancel,
-        // The audit application object's names (AuditAppUnit).
-        aYesNo = ambBtnYesNo,
-        aSmallOKCancel = abOkCancel,
-        aYesNoCancel = abYesNoCancel,
-        // The update form's names (UpdateAuditFormUnit).
-        mbbYesNo = ambBtnYesNo,
-        mbbOkCancel = abOkCancel
+        // The audit application object's name (AuditAppUnit) for an OK/Cancel question; what "small" adds is shown nowhere.
+        aSmallOKCancel = abOkCancel
     }
 }

@@ -34,7 +34,7 @@ namespace CYVEVIAMessagesUnit
         }
 
         /// <summary>Asks the user; without buttons named, a yes/no question (062's form).</summary>
-        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons = TAskMsgBtn.ambYesNo, string Action = "")
+        public static TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons = TAskMsgBtn.ambBtnYesNo, string Action = "")
         {
             return FInterface.AskMsg(HelpId, Text, Buttons, Action);
         }
@@ -42,7 +42,7 @@ namespace CYVEVIAMessagesUnit
         /// <summary>A yes/no question under a message-box id (the 062 commands' form; "" at every call, so no id is handed on).</summary>
         public static TAskMsgResult AskMsg(int HelpId, string Text, string messageBoxID)
         {
-            return AskMsg(HelpId, Text, TAskMsgBtn.ambYesNo);
+            return AskMsg(HelpId, Text, TAskMsgBtn.ambBtnYesNo);
         }
 
         /// <summary>AskMsg as the model manager's Ask function calls it, with a caption and a default button, which the interface does not carry.</summary>

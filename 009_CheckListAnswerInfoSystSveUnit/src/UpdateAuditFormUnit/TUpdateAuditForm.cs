@@ -185,7 +185,7 @@ namespace UpdateAuditFormUnit
             if (TMEPMessages.AskMsg(
                     1085,
                     "Vil du slette udvalgte handlinger?",
-                    TAskMsgBtn.mbbYesNo
+                    TAskMsgBtn.ambBtnYesNo
                 ) == TAskMsgResult.mrbYes)
             {
                 TLog.Msg(
@@ -437,7 +437,7 @@ namespace UpdateAuditFormUnit
             if (TMEPMessages.AskMsg(
                     4972,
                     "Alle markerede punkter vil blive opdateret. Vil du fortsætte?",
-                    TAskMsgBtn.mbbYesNo
+                    TAskMsgBtn.ambBtnYesNo
                 ) == TAskMsgResult.mrbYes)
             {
                 TLog.Msg(
@@ -2829,7 +2829,7 @@ namespace UpdateAuditFormUnit
             if (TMEPMessages.AskMsg(
                     4971,
                     "Din revisionsfil gemmes automatisk før du kan opdatere handlingsbanken.\r\n\r\nVil du gemme og fortsætte, vælg OK. Ellers skal du vælge annuller.\r\n\r\nOBS! Når du er begyndt at opdatere handlingsbanken gemmes ændringerne direkte i revisionsfilen og kan ikke fortrydes.\r\nHvis du efterfølgende vil fortryde dine færdige opdateringer til handlingsbanken, skal du lukke revisionsfilen uden at gemme den.",
-                    TAskMsgBtn.mbbOkCancel
+                    TAskMsgBtn.abOkCancel
                 ) == TAskMsgResult.mrbOk)
             {
                 aAuditStorageUnit = (AuditStorageUnit.TAuditStorageUnit)TmpRec.AppStorageUnit;
@@ -2848,7 +2848,7 @@ namespace UpdateAuditFormUnit
                     Accept = TMEPMessages.AskMsg(
                             4972,
                             "Din fil har ikke de nyeste Revisionsmål!\r\n\r\nHvis du fortsætter vil filens revisionsmål blive opdateret OG vurdering af anslået risiko (iboende og kontrolrisiko), vurdering pr. revisionmål  nulstilles og skal foretages igen.\r\n\r\nVil du fortsætte?",
-                            TAskMsgBtn.mbbYesNo
+                            TAskMsgBtn.ambBtnYesNo
                         ) == TAskMsgResult.mrbYes;
                 }
 

@@ -209,7 +209,7 @@ namespace SectionSettingFormUnit
 			if (Index >= 0 && Index < FHiddenFields.Count)
 			{
 				XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinition DeleteField = FHiddenFields.get_Items(Index);
-				if (TMEPMessages.AskMsg(0, "Do you want to remove field " + DeleteField.Caption + "?", TAskMsgBtn.ambYesNo) == TAskMsgResult.amrYes)
+				if (TMEPMessages.AskMsg(0, "Do you want to remove field " + DeleteField.Caption + "?", TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrYes)
 				{
 					FHiddenFields.Delete(Index);
 					InitHiddenFieldList();
@@ -711,7 +711,7 @@ namespace SectionSettingFormUnit
 			if (!object.ReferenceEquals(Taxonomy, null) && TupleComboBox.ItemIndex >= 0)
 			{
 				XbrlTupleValueDefinitionUnit.TXbrlTupleValueDefinition TupleDef = (XbrlTupleValueDefinitionUnit.TXbrlTupleValueDefinition)TupleComboBox.Items.get_Objects(TupleComboBox.ItemIndex);
-				if (!object.ReferenceEquals(TupleDef, null) && TMEPMessages.AskMsg(0, SysUtils.Format("Do you want to remove \"%s\"?", new object[] {TupleDef.TupleId}), TAskMsgBtn.ambYesNo) == TAskMsgResult.amrYes)
+				if (!object.ReferenceEquals(TupleDef, null) && TMEPMessages.AskMsg(0, SysUtils.Format("Do you want to remove \"%s\"?", new object[] {TupleDef.TupleId}), TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrYes)
 				{
 					// The view is cleared before Remove, so it does not keep showing a definition
 					// the list may free.

@@ -472,13 +472,13 @@ namespace WelvoDex
                 Flag = Borland.Vcl.Units.Windows.MB_ICONQUESTION;
                 switch (Button)
                 {
-                    case TAskMsgBtn.MB_YESNO:
+                    case TAskMsgBtn.ambBtnYesNo:
                         Flag |= Borland.Vcl.Units.Windows.MB_YESNO;
                         break;
-                    case TAskMsgBtn.MB_YESNOCANCEL:
+                    case TAskMsgBtn.abYesNoCancel:
                         Flag |= Borland.Vcl.Units.Windows.MB_YESNOCANCEL;
                         break;
-                    case TAskMsgBtn.MB_OKCANCEL:
+                    case TAskMsgBtn.abOkCancel:
                         Flag |= Borland.Vcl.Units.Windows.MB_OKCANCEL;
                         break;
                 } // of switch

@@ -126,7 +126,7 @@ namespace UiQuestionDlgExFormUnit
         protected internal override void InitButtons()
         {
             switch (FButtonKind) {
-                case TAskMsgBtn.abYesNo: {
+                case TAskMsgBtn.ambBtnYesNo: {
                     YesButton.Show();
                     NoButton.Show();
                     break;

@@ -112,7 +112,7 @@ namespace UiQuestionDlgFormUnit
         protected internal override void InitButtons()
         {
             switch (FButtonKind) {
-                case TAskMsgBtn.abYesNo: {
+                case TAskMsgBtn.ambBtnYesNo: {
                     YesButton.Show();
                     NoButton.Show();
                     break;

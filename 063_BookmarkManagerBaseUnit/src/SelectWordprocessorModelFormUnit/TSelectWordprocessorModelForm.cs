@@ -218,7 +218,7 @@ namespace SelectWordprocessorModelFormUnit
                 string e = Borland.Delphi.Units.System.LoadResString(typeof( WordProcessorStrings.Units.WordProcessorStrings ),"WordProcessorStrings:RemoveDocumentStr");
                 object[] f = new object[1];
                 f[0] = c.Title;
-                if ( CYVEVIAMessagesUnit.TMEPMessages.AskMsg(d,Borland.Vcl.Units.SysUtils.Format(e,f),CYVEVIAMessagesUnit.TAskMsgBtn.ambYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.amrYes )
+                if ( CYVEVIAMessagesUnit.TMEPMessages.AskMsg(d,Borland.Vcl.Units.SysUtils.Format(e,f),CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.amrYes )
                 {
                     // Only moved to the deleted list here; the model stays in storage until
                     // DeleteRemovedDocuments runs, and both lists are non-owning.
