@@ -703,7 +703,7 @@ namespace WpTextControlView
                 if ((AllowEditingCheckBox.IsChecked.Value == false) && 
                     (TMEPMessages.AskMsg(1260, 
                         WpTextControlView.Properties.Resources.Msg_LeaveEditMode, 
-                        TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.mrYes))
+                        TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrYes))
                 {
                     // A Yes answer reverts the checkbox and stops here, with no mode change or
                     // setting update.
@@ -714,7 +714,7 @@ namespace WpTextControlView
                 if ((AllowEditingCheckBox.IsChecked.Value == true) && 
                     (TMEPMessages.AskMsg(1261, 
                         WpTextControlView.Properties.Resources.Msg_EnterEditgMode, 
-                        TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.mrYes))
+                        TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrYes))
                 {
                     AllowEditingCheckBox.IsChecked = false;
                     return;

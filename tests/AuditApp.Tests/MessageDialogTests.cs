@@ -80,7 +80,7 @@ namespace AuditApp.Tests
             };
             TAskMsgResult Result = default(TAskMsgResult);
             WithDialog(Close, () => Result = Messages.AskMsg(0, "Save?", "", TAskMsgBtn.abYesNoCancel, "", TAskMsgDefaultBtn.db_No, false, ref DontAskAgain));
-            Assert.Equal(TAskMsgResult.mrNo, Result);
+            Assert.Equal(TAskMsgResult.amrNo, Result);
             Assert.True(Shown.YesButton.Visible && Shown.NoButton.Visible && Shown.CancelButton.Visible);
             Assert.False(Shown.OkButton.Visible);
             Assert.True(Shown.NoButton.Default);
@@ -109,7 +109,7 @@ namespace AuditApp.Tests
             {
                 WithDialog(F => DialogShown = true, () =>
                 {
-                    Assert.Equal(TAskMsgResult.mrYes, Messages.AskMsg(0, "Save?", "", TAskMsgBtn.ambBtnYesNo, "", TAskMsgDefaultBtn.db_No, false, ref Flag));
+                    Assert.Equal(TAskMsgResult.amrYes, Messages.AskMsg(0, "Save?", "", TAskMsgBtn.ambBtnYesNo, "", TAskMsgDefaultBtn.db_No, false, ref Flag));
                     Assert.Equal(TAskMsgResult.mrOK, Messages.AskMsg(0, "Go on?", "", TAskMsgBtn.abOkCancel, "", TAskMsgDefaultBtn.db_Ok, false, ref Flag));
                     Messages.ErrMsg(TErrMsgKind.emsgError, 1, "Bye", "", "", false, ref Flag);
                 });

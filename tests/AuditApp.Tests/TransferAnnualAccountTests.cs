@@ -27,7 +27,7 @@ namespace AuditApp.Tests
         {
             public readonly List<string> Texts = new List<string>();
             public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { Texts.Add(Text); }
-            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Texts.Add(Text); return TAskMsgResult.mrYes; }
+            public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Texts.Add(Text); return TAskMsgResult.amrYes; }
         }
 
         readonly StorageFolder FFolder = new StorageFolder();

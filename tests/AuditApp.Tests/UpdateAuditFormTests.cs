@@ -22,7 +22,7 @@ namespace AuditApp.Tests
             public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action)
             {
                 Asked.Add(HelpId);
-                return Buttons == TAskMsgBtn.abOkCancel ? TAskMsgResult.mrbOk : TAskMsgResult.mrbYes;
+                return Buttons == TAskMsgBtn.abOkCancel ? TAskMsgResult.mrOK : TAskMsgResult.amrYes;
             }
         }
 

@@ -205,7 +205,7 @@ namespace WeltaTix.Tests
         {
             Assert.True(App.NewAppDocument());
             TAuditStorageUnit Document = App.ActiveStorageUnit;
-            Answers.Answer = TAskMsgResult.rCancel;
+            Answers.Answer = TAskMsgResult.mrCancel;
             Assert.True(App.AnythingChanged);
 
             // "Filen er ikke gemt. Vil du gemme?" answered Cancel: the document stays open

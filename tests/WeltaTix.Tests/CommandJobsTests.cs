@@ -23,7 +23,7 @@ namespace WeltaTix.Tests
     {
         internal class TAnswers : IMEPMessages
         {
-            public TAskMsgResult Answer = TAskMsgResult.arYes;
+            public TAskMsgResult Answer = TAskMsgResult.amrYes;
             public readonly List<string> Shown = new List<string>();
             public void ErrMsg(TErrMsgKind Kind, int HelpId, string Text, string Caption, string Details) { Shown.Add(Text); }
             public TAskMsgResult AskMsg(int HelpId, string Text, TAskMsgBtn Buttons, string Action) { Shown.Add(Text); return Answer; }
@@ -67,7 +67,7 @@ namespace WeltaTix.Tests
             Assert.False(File.Exists(Document.FileName));
 
             // answered Yes: the lock is written into the file at once, and the file is not saved over any more
-            Answers.Answer = TAskMsgResult.arYes;
+            Answers.Answer = TAskMsgResult.amrYes;
             Assert.True(App.UserLockFile(Document, false, TAskResultNewYearDocumentationPdf.arYesSubAskResultCancel));
             Assert.True(Document.UserHasLockedFile);
             Assert.False(App.AnythingChanged);

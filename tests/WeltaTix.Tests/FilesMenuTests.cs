@@ -60,9 +60,9 @@ namespace WeltaTix.Tests
         string FileName { get { return Path.Combine(Dir, "Bolaget.wka"); } }
 
         [Theory]
-        [InlineData(TAskMsgResult.rYes, true, true)]
-        [InlineData(TAskMsgResult.rNo, false, true)]
-        [InlineData(TAskMsgResult.rCancel, false, false)]
+        [InlineData(TAskMsgResult.amrYes, true, true)]
+        [InlineData(TAskMsgResult.amrNo, false, true)]
+        [InlineData(TAskMsgResult.mrCancel, false, false)]
         public void CloseAsksWhetherToSaveAChangedDocumentYesSavesNoDropsCancelKeepsIt(TAskMsgResult Answer, bool Saved, bool Closed)
         {
             Answers.Answer = Answer;

@@ -23,7 +23,7 @@ namespace AuditAppUnit
             if (!ADontAsk)
             {
                 string Question = AAuditStorageUnit.IsBureauFile ? AuditAppRes.Properties.Resources.cLockFileQuestionBureau1 : AuditAppRes.Properties.Resources.cLockFileQuestion1;
-                if (TMEPMessages.AskMsg(0, Question + " " + AuditAppRes.Properties.Resources.cLockFileQuestion2) != TAskMsgResult.arYes)
+                if (TMEPMessages.AskMsg(0, Question + " " + AuditAppRes.Properties.Resources.cLockFileQuestion2) != TAskMsgResult.amrYes)
                     return false;
             }
             if ((AAskResult & (TAskResultNewYearDocumentationPdf.nydoPdf | TAskResultNewYearDocumentationPdf.nydoPdfWithExtDoc)) != 0)

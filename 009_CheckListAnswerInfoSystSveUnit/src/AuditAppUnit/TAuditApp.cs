@@ -27,7 +27,7 @@ namespace AuditAppUnit
    // returns false before any analytics are sent.
    if(tiTigerConnectionUnit.Units.tiTigerConnectionUnit.IsBureauConnected())
    {
-    if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(0, Borland.Vcl.Units.SysUtils.Format("ClientView er aktiveret. Oprettelse af nye opgaver skal foretages i ClientView for at opgaven bliver tilknyttet den korrekte klientmappe. Ønskes opgaven oprettet udenfor ClientView vælg OK. Opgaven kan senere tilknyttes ClientView.\r\n\r\nVil du oprette opgaven uden tilknytning til ClientView?", new object[]{tiTigerConnectionUnit.Units.tiTigerConnectionUnit.Tiger.BureauAppName}), CYVEVIAMessagesUnit.TAskMsgBtn.aSmallOKCancel) != CYVEVIAMessagesUnit.TAskMsgResult.rOK)
+    if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(0, Borland.Vcl.Units.SysUtils.Format("ClientView er aktiveret. Oprettelse af nye opgaver skal foretages i ClientView for at opgaven bliver tilknyttet den korrekte klientmappe. Ønskes opgaven oprettet udenfor ClientView vælg OK. Opgaven kan senere tilknyttes ClientView.\r\n\r\nVil du oprette opgaven uden tilknytning til ClientView?", new object[]{tiTigerConnectionUnit.Units.tiTigerConnectionUnit.Tiger.BureauAppName}), CYVEVIAMessagesUnit.TAskMsgBtn.aSmallOKCancel) != CYVEVIAMessagesUnit.TAskMsgResult.mrOK)
      return false;
    }
 
@@ -205,18 +205,18 @@ namespace AuditAppUnit
       LogNetUnit.TLog.Msg(LogNetUnit.TLog.fb.bop, "{5ADDCA9D-F141-4355-BAD9-19262D6DFDFF}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltInfo, "OkToDeleteAll 4");
       switch(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(794, "Filen er ikke gemt. Vil du gemme?", CYVEVIAMessagesUnit.TAskMsgBtn.abYesNoCancel))
       {
-       case CYVEVIAMessagesUnit.TAskMsgResult.rYes: {
+       case CYVEVIAMessagesUnit.TAskMsgResult.amrYes: {
          // When the user chooses Yes, Result reflects whether WriteAll succeeded, so a failed save
          // keeps the file open.
          Result = WriteAll(true, this.IsClientTemplate(FS), FS, true);
          LogNetUnit.TLog.Msg(LogNetUnit.TLog.fb.bop, "{43B078EC-6C6B-4ACE-986D-435E8EC1E48F}", LogNetUnit.TLogLevel.llNormal, LogNetUnit.TLogType.ltInfo, "OkToDeleteAll 5");
          break;
         }
-       case CYVEVIAMessagesUnit.TAskMsgResult.rNo: {
+       case CYVEVIAMessagesUnit.TAskMsgResult.amrNo: {
          Result = true;
          break;
         }
-       case CYVEVIAMessagesUnit.TAskMsgResult.rCancel: {
+       case CYVEVIAMessagesUnit.TAskMsgResult.mrCancel: {
          return false;
         }
       }
@@ -458,7 +458,7 @@ namespace AuditAppUnit
             // keeps the original export path for the message and the re-import.
             if(privTestClientId != "" && privTestClientId != Cyvevia.Security.Crc32.Crc(OrgFile))
             {
-             if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(258, Borland.Vcl.Units.SysUtils.Format("Den senest indlæste SIE-fil (%0:S) er ændret. Vil du opdatere?", new object[]{ImportFileName}), CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.rYes)
+             if(CYVEVIAMessagesUnit.TMEPMessages.AskMsg(258, Borland.Vcl.Units.SysUtils.Format("Den senest indlæste SIE-fil (%0:S) er ændret. Vil du opdatere?", new object[]{ImportFileName}), CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.amrYes)
               SieImportUnit.TSieFileReader.Import(AuditAppUnit.Units.AuditAppUnit.AuditApp.ForceActiveStorageUnit, SieImportUnit.TSieImportType.sitDefault, ImportFileName, false);
             }
 

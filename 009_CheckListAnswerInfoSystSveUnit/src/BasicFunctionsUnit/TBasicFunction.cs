@@ -19,7 +19,7 @@ namespace BasicFunctionsUnit
             AuditStorageUnit.TAuditStorageUnit Document = App != null ? App.ActiveStorageUnit : null;
             if (Document == null || Document.GetTreeModel(false) == null)
                 return 0;
-            if (AAsk && TMEPMessages.AskMsg(0, "Update the work pages after the audit programme?") != TAskMsgResult.arYes)
+            if (AAsk && TMEPMessages.AskMsg(0, "Update the work pages after the audit programme?") != TAskMsgResult.amrYes)
                 return 0;
             TMd Posts = MvAuditStepModelsUnit.TAuditStepHandler.FindAuditPostList(Document, 1);
             int Changed = Update(Document.GetTreeModel(false), Posts);

@@ -336,7 +336,7 @@ namespace TransferAnnualAccountUnit
                     TMEPMessages.ErrMsg(TErrMsgKind.emsgWarning, 793, "Revisionsfilen mangler regnskabsår. Overførsel kan ikke foretages.", "", "");
                     return;
                 }
-                if (!context.ExecuteFromAudit && TMEPMessages.AskMsg(794, "Vil du overføre stamdata og saldobalance fra Årsafslutning?", TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.mrNo)
+                if (!context.ExecuteFromAudit && TMEPMessages.AskMsg(794, "Vil du overføre stamdata og saldobalance fra Årsafslutning?", TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrNo)
                     return;
 
                 TLog.Msg("{43D697A4-96BA-4E40-B2E4-CAE69371181C}", TLogLevel.llNormal, TLogType.ltInfo, string.Concat("AAFileName: ", fromFile));
@@ -601,7 +601,7 @@ namespace TransferAnnualAccountUnit
 
                         // From inside the audit program the row groupings are replaced without
                         // asking. Otherwise the user must confirm.
-                        if (context.ExecuteFromAudit || TMEPMessages.AskMsg(1497, "Vil du opdatere posttypeinddelingen i Revision med posttypeinddelingen fra Årsafslutning?", TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.mrYes)
+                        if (context.ExecuteFromAudit || TMEPMessages.AskMsg(1497, "Vil du opdatere posttypeinddelingen i Revision med posttypeinddelingen fra Årsafslutning?", TAskMsgBtn.ambBtnYesNo) == TAskMsgResult.amrYes)
                         {
                             searching = true;
                             context.EntryIndex = 0;

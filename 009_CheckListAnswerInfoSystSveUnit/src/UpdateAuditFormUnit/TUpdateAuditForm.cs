@@ -186,7 +186,7 @@ namespace UpdateAuditFormUnit
                     1085,
                     "Vil du slette udvalgte handlinger?",
                     TAskMsgBtn.ambBtnYesNo
-                ) == TAskMsgResult.mrbYes)
+                ) == TAskMsgResult.amrYes)
             {
                 TLog.Msg(
                     TLog.fb.bop,
@@ -438,7 +438,7 @@ namespace UpdateAuditFormUnit
                     4972,
                     "Alle markerede punkter vil blive opdateret. Vil du fortsætte?",
                     TAskMsgBtn.ambBtnYesNo
-                ) == TAskMsgResult.mrbYes)
+                ) == TAskMsgResult.amrYes)
             {
                 TLog.Msg(
                     TLog.fb.bop,
@@ -2830,7 +2830,7 @@ namespace UpdateAuditFormUnit
                     4971,
                     "Din revisionsfil gemmes automatisk før du kan opdatere handlingsbanken.\r\n\r\nVil du gemme og fortsætte, vælg OK. Ellers skal du vælge annuller.\r\n\r\nOBS! Når du er begyndt at opdatere handlingsbanken gemmes ændringerne direkte i revisionsfilen og kan ikke fortrydes.\r\nHvis du efterfølgende vil fortryde dine færdige opdateringer til handlingsbanken, skal du lukke revisionsfilen uden at gemme den.",
                     TAskMsgBtn.abOkCancel
-                ) == TAskMsgResult.mrbOk)
+                ) == TAskMsgResult.mrOK)
             {
                 aAuditStorageUnit = (AuditStorageUnit.TAuditStorageUnit)TmpRec.AppStorageUnit;
                 ResolveUsedTemplateFileName(TUpdateAuditForm.oa.bxj, aAuditStorageUnit.GetMetadataValue(BaseAppStorageUnit.TReMetaData.mdAuditStepTemplateFileName), aAuditStorageUnit);
@@ -2849,7 +2849,7 @@ namespace UpdateAuditFormUnit
                             4972,
                             "Din fil har ikke de nyeste Revisionsmål!\r\n\r\nHvis du fortsætter vil filens revisionsmål blive opdateret OG vurdering af anslået risiko (iboende og kontrolrisiko), vurdering pr. revisionmål  nulstilles og skal foretages igen.\r\n\r\nVil du fortsætte?",
                             TAskMsgBtn.ambBtnYesNo
-                        ) == TAskMsgResult.mrbYes;
+                        ) == TAskMsgResult.amrYes;
                 }
 
                 if ((FConversionRequired == false) || Accept)

@@ -330,10 +330,10 @@ namespace WelvoDex
             switch (ShowQuestionDlgWithParams(CreateTitle(0), Msg, Action, Buttons, HelpTopic, Default, ShowDontAskAgain, ref DontAskAgain))
             {
                 case Borland.Vcl.Units.Windows.IDYES:
-                    result = TAskMsgResult.mrYes;
+                    result = TAskMsgResult.amrYes;
                     break;
                 case Borland.Vcl.Units.Windows.IDNO:
-                    result = TAskMsgResult.mrNo;
+                    result = TAskMsgResult.amrNo;
                     break;
                 case Borland.Vcl.Units.Windows.IDOK:
                     result = TAskMsgResult.mrOK;

@@ -777,7 +777,7 @@ namespace FileListFrameUnit
 				// whether to restart from the top. The recursive call then searches from row 0.
 				if (((TCustomListControl)this.ListView).ItemIndex > 0)
 				{
-					if (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(4200, StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchStr, CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.mrYes)
+					if (CYVEVIAMessagesUnit.TMEPMessages.AskMsg(4200, StorageStrings.Units.StorageStrings.StorageStrings_FileListSearchStr, CYVEVIAMessagesUnit.TAskMsgBtn.ambBtnYesNo) == CYVEVIAMessagesUnit.TAskMsgResult.amrYes)
 					{
 						((TCustomListControl)this.ListView).ItemIndex = 0;
 						this.SearchList(SearchKey);

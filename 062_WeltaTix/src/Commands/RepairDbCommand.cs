@@ -23,7 +23,7 @@ namespace WeltaTix.Commands
             Log.Msg("{10B62194-967C-4EED-8E3A-7E3B69B8F631}", TLogLevel.LogInformation, TLogType.LogVerbose, "=> RepairDbCommand");
             LogFunctionCount.Add("{3F73BF3E-27A7-4B4A-A0B3-2D7B53AA90A0}");
 
-            if (TMEPMessages.AskMsg(101, "Are you sure?") == TAskMsgResult.arYes) {
+            if (TMEPMessages.AskMsg(101, "Are you sure?") == TAskMsgResult.amrYes) {
                 
                 // All views are closed before the repair so none keep working on the database
                 // while it is rebuilt.

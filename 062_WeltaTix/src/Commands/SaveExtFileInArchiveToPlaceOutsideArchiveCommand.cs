@@ -45,7 +45,7 @@ namespace WeltaTix.Commands
                         229,
                      
                         string.Format("Filen \"{0}\" finns redan. Vill du ersätta den befintliga filen?", saveFileDialog.FileName),
-                        messageBoxID: "") == TAskMsgResult.arYes
+                        messageBoxID: "") == TAskMsgResult.amrYes
                         )
                     {
                         // The copy is taken from the document's temp file, not from FilePath.

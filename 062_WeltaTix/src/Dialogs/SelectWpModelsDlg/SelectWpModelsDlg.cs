@@ -85,7 +85,7 @@ namespace WeltaTix.Dialogs.SelectWpModelsDlg
 				return result;
 			}
 			else if (template)
-				return TMEPMessages.AskMsg(869, "Du kan inte blanda mallar av olika slag (ISA/RS). Hela mallen kommer att skapas om. Vill du fortsätta?") == TAskMsgResult.Yes;
+				return TMEPMessages.AskMsg(869, "Du kan inte blanda mallar av olika slag (ISA/RS). Hela mallen kommer att skapas om. Vill du fortsätta?") == TAskMsgResult.amrYes;
 			else return true;
 		}
 	}
