@@ -91,7 +91,7 @@ namespace PrintErrorNotationSummaryUnit
                 // The number format hides zeros and shows thousand separators, and it is shared by
                 // every amount printed in this section.
                 Fmt = new TFormatFloat(TShowZero.szNo,
-                  TShowThousandOptions.stoShow,
+                  TShowThousandOptions.SP,
                   "",
                   false,
                   TDecimalSeparator.dsDefault,

@@ -88,8 +88,8 @@ namespace PrintFundamentalDataUnit
             Context.StringList = new TStringList();
             // The formatters are owned by this method and freed in the finally block, so they must
             // not outlive this call.
-            Context.FD_0Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.stoShowThousands, "", false, CyveviaFormattingUnit.TDecimalSeparator.dsDefault, 0, 0, FormatListUnit.TFormatFloat.TFloatRounding.frNone);
-            Context.FD_2Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.stoShowThousands, "", false, CyveviaFormattingUnit.TDecimalSeparator.dsDefault, 2, 2, FormatListUnit.TFormatFloat.TFloatRounding.frNone);
+            Context.FD_0Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.SP, "", false, CyveviaFormattingUnit.TDecimalSeparator.dsDefault, 0, 0, FormatListUnit.TFormatFloat.TFloatRounding.frNone);
+            Context.FD_2Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.SP, "", false, CyveviaFormattingUnit.TDecimalSeparator.dsDefault, 2, 2, FormatListUnit.TFormatFloat.TFloatRounding.frNone);
             try
             {
                 // All captions come from this file by line index. The report layout therefore

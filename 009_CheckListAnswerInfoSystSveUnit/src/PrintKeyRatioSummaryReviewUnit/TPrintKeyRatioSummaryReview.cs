@@ -53,7 +53,7 @@ namespace PrintKeyRatioSummaryReviewUnit
 				TStringList captions = new TStringList();
 				string[] xAxisValues = null;
 				double[] values = null;
-				TFormatFloat numberFormat = new TFormatFloat(TShowZero.szNo, TShowThousandOptions.stoSpace, "", false, TDecimalSeparator.dsDefault, 0, 0, default(TFormatFloat.__nee0afb030fe0274152779b8c));
+				TFormatFloat numberFormat = new TFormatFloat(TShowZero.szNo, TShowThousandOptions.SP, "", false, TDecimalSeparator.dsDefault, 0, 0, default(TFormatFloat.__nee0afb030fe0274152779b8c));
 				try
 				{
 					AuditPrint.Units.AuditPrint.FillStringListFromFile(captions, "KeyRatioSummaryReview.txt");

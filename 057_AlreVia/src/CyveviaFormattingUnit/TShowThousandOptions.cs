@@ -8,12 +8,7 @@ namespace CyveviaFormattingUnit
     {
         NO,
         SP,
-        stoShowThousands = SP,
-        stoShow = SP,
         stShowAll = SP,
-        ZeroThousand = NO,
-        fthSpace = SP,
-        stoSpace = SP,
-        ShowThousandAlways = SP
+        ZeroThousand = NO
     }
 }
