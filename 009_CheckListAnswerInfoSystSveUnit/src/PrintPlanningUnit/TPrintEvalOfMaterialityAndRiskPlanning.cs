@@ -89,7 +89,7 @@ namespace PrintPlanningUnit
 			TStringList LPrintStrings;
 			AuditStorageUnit.TAuditStorageUnit LStorageUnit = ((AuditStorageUnit.TAuditStorageUnit) (TMvUtil.GetAppStorageUnitFromModel(MvFormItemMd)));
 			LModelManager = LStorageUnit.ModelManager;
-			TFormatFloat FormatFloat = new TFormatFloat(TShowZero.frfDefaultShowZero, TShowThousandOptions.SP, "", 
+			TFormatFloat FormatFloat = new TFormatFloat(TShowZero.szShowZero, TShowThousandOptions.SP, "", 
 				false, TDecimalSeparator.fdsDefaultDecimalSeparator, 0, 0);
 			// Reuse the shared strings when they are loaded. Otherwise load a private copy, which
 			// is freed at the end only when FPrintStrings is still null.

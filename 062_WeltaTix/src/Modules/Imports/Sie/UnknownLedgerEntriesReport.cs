@@ -237,7 +237,7 @@ namespace WeltaTix.Modules.Imports.Sie
         public void PrintNumCol(decimal value, string font, ref int currPos, int columnIndex)
         {
             FormatListUnit.TFormatFloat numFormat = new FormatListUnit.TFormatFloat(
-                CyveviaFormattingUnit.TShowZero.Hide, 
+                CyveviaFormattingUnit.TShowZero.szNo, 
                 CyveviaFormattingUnit.TShowThousandOptions.ZeroThousand, "", false, 
                 CyveviaFormattingUnit.TDecimalSeparator.Comma, 2, 2);
 
