@@ -46,7 +46,7 @@ namespace PrintCompanyDescriptionUnit
                 AuditKeyRatioUnit.TAuditKeyRatioManager KeyRatioManager = ((AuditStorageUnit.TAuditStorageUnit) (l.Report.AppStorageUnit)).AuditKeyRatioManager;
                 MvModelUnit.TGridMd KeyRatioGrid = KeyRatioManager.GetGrid(KeyRatioManager.GetKeyRatioParentModel(true));
                 Borland.Vcl.TStringList StrList = new Borland.Vcl.TStringList();
-                FormatListUnit.TFormatFloat Format1Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.SP, "", false, CyveviaFormattingUnit.TDecimalSeparator.DecimalComma, 0, 0, FormatListUnit.TFormatFloat.TFloatFormat.ffGeneral);
+                FormatListUnit.TFormatFloat Format1Dec = new FormatListUnit.TFormatFloat(CyveviaFormattingUnit.TShowZero.szShowZero, CyveviaFormattingUnit.TShowThousandOptions.SP, "", false, CyveviaFormattingUnit.TDecimalSeparator.dsNormalComma, 0, 0, FormatListUnit.TFormatFloat.TFloatFormat.ffGeneral);
                 MvModelUnit.TDateMd DateMd;
                 try
                 {

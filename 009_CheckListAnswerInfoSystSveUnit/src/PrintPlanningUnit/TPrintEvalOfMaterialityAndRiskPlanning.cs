@@ -90,7 +90,7 @@ namespace PrintPlanningUnit
 			AuditStorageUnit.TAuditStorageUnit LStorageUnit = ((AuditStorageUnit.TAuditStorageUnit) (TMvUtil.GetAppStorageUnitFromModel(MvFormItemMd)));
 			LModelManager = LStorageUnit.ModelManager;
 			TFormatFloat FormatFloat = new TFormatFloat(TShowZero.szShowZero, TShowThousandOptions.SP, "", 
-				false, TDecimalSeparator.fdsDefaultDecimalSeparator, 0, 0);
+				false, TDecimalSeparator.dsDefault, 0, 0);
 			// Reuse the shared strings when they are loaded. Otherwise load a private copy, which
 			// is freed at the end only when FPrintStrings is still null.
 			if (FPrintStrings != null)

@@ -239,7 +239,7 @@ namespace WeltaTix.Modules.Imports.Sie
             FormatListUnit.TFormatFloat numFormat = new FormatListUnit.TFormatFloat(
                 CyveviaFormattingUnit.TShowZero.szNo, 
                 CyveviaFormattingUnit.TShowThousandOptions.ZeroThousand, "", false, 
-                CyveviaFormattingUnit.TDecimalSeparator.Comma, 2, 2);
+                CyveviaFormattingUnit.TDecimalSeparator.dsNormalComma, 2, 2);
 
             currPos = currPos + columnIndex;
             NumberPrint((double)value, currPos, font, ReportTypesUnit.TTabAlignment.taRight, numFormat);      
