@@ -60,7 +60,7 @@ namespace GraphDotNetImplementationAssembly
 		public double[] BubbleSizeData { get; set; }
 
 		public GraphSeriesBubble(string description, string axisUnit, double[] dataList, double[] bubbleSize) : 
-			base (description, axisUnit, TGraphStyle.BubbleX, dataList)
+			base (description, axisUnit, TGraphStyle.Bubble, dataList)
 		{
 			BubbleSizeData = bubbleSize;
 		}
@@ -116,7 +116,7 @@ namespace GraphDotNetImplementationAssembly
 		public DateTime[] GanttLowData { get; set; }
 
 		public GraphSeriesGantt(string description, string axisUnit, DateTime[] low, DateTime[] hi) :
-			base (description, axisUnit, TGraphStyle.GanttBar, null)
+			base (description, axisUnit, TGraphStyle.Gantt, null)
 		{
 			GanttHiData = hi;
 			GanttLowData = low;

@@ -71,7 +71,7 @@ namespace AuditApp.Tests
             GraphDataCarrier Graph = Carrier();
             Assert.Equal(2, Graph.SeriesList.Count);
             Assert.Equal("Account 1910", Graph.SeriesList[0].Description);
-            Assert.Equal(TGraphStyle.gsBar, Graph.SeriesList[0].GraphStyle);
+            Assert.Equal(TGraphStyle.Bar, Graph.SeriesList[0].GraphStyle);
             Assert.Equal(new double[] { 225, -30 }, Graph.SeriesList[0].GetData());
             Assert.Equal("Balance", Graph.SeriesList[1].Description);
             Assert.Equal(new double[] { 1225, 1195 }, Graph.SeriesList[1].GetData());

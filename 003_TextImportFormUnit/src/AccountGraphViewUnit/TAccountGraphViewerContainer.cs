@@ -170,9 +170,9 @@ namespace AccountGraphViewUnit
               tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.ItemsInPeriodValuesAddBy(tempAccumulatedValueList, GetIb());
             }
             tempValueList1 = UpdateList(tempPeriodValueList);
-            GraphDGraphData.SetDataSerieWithStrings(tempString1, "", tempValueList1, TGraphStyle.gsBar);
+            GraphDGraphData.SetDataSerieWithStrings(tempString1, "", tempValueList1, TGraphStyle.Bar);
             tempValueList1 = UpdateList(tempAccumulatedValueList);
-            GraphDGraphData.SetDataSerieWithStrings(tempString2, "", tempValueList1, TGraphStyle.gsLine);
+            GraphDGraphData.SetDataSerieWithStrings(tempString2, "", tempValueList1, TGraphStyle.Line);
             // The balance line can sit far from the monthly bars, so each series gets its own Y
             // axis.
             if (FAccumulatedValueFromIB)
@@ -196,10 +196,10 @@ namespace AccountGraphViewUnit
               tempAccumulatedValueList = AMPeriodValueUnit.TCalcPeriodValues.ItemsInPeriodValuesAddBy(tempAccumulatedValueList, GetIb());
             }
             tempValueList1 = UpdateList(tempPeriodValueList);
-            GraphDGraphData.GraphStyle = TGraphStyle.gsBar;
-            GraphDGraphData.SetDataSerieWithStrings(tempString1, "", tempValueList1, TGraphStyle.gsBar);
+            GraphDGraphData.GraphStyle = TGraphStyle.Bar;
+            GraphDGraphData.SetDataSerieWithStrings(tempString1, "", tempValueList1, TGraphStyle.Bar);
             tempValueList1 = UpdateList(tempAccumulatedValueList);
-            GraphDGraphData.SetDataSerieWithStrings(tempString2, "", tempValueList1, TGraphStyle.gsLine);
+            GraphDGraphData.SetDataSerieWithStrings(tempString2, "", tempValueList1, TGraphStyle.Line);
             if (FAccumulatedValueFromIB)
             {
               GraphDGraphData.YAxisPosition = TYAxisPos.yapDualRightLeft;

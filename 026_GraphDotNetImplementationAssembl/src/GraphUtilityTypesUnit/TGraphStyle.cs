@@ -16,11 +16,7 @@ namespace GraphUtilityTypesUnit
 		Spider, HalfSpider, Radar, RadarSymbols, RadarFilled,
 		Polygon, PolygonFilled, PolarLines, PolarLinesSymbols,
 		Step, StepArea, StepSymbols,
-		// Other names the callers use for the same styles.
-		gsBar = Bar,
-		gsLine = Line,
-		BubbleX = Bubble,
-		LineCandle = Candlestick,
-		GanttBar = Gantt
+		// The candle series' name: which style it means (Candlestick or LineCandlestick) is not shown for certain.
+		LineCandle = Candlestick
 	}
 }
