@@ -51,7 +51,7 @@ namespace GraphDotNetImplementationAssembly
 			UseGradient = false;
 			BubbleSizeMin = 5.0;
 			BubbleSizeMax = 40.0;
-			SubTitlePosition = TTitlePos.TitleBelow;
+			SubTitlePosition = TTitlePos.Out;
 			SubTitleAlignment = TGraphAlignment.AlignCenter;
 			Dpi = 96;
 			BarColumnSize = 1;

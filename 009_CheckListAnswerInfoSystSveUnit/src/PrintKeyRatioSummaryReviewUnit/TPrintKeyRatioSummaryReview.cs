@@ -182,7 +182,7 @@ namespace PrintKeyRatioSummaryReviewUnit
 							graph.GetDataCarrier().UseGradient = false;
 							((TDataCarrierForGraph)graph.GetDataCarrier()).TitleColor = Color.Black;
 							((TDataCarrierForGraph)graph.GetDataCarrier()).TitleColorTo = Color.Black;
-							((TDataCarrierForGraph)graph.GetDataCarrier()).TitlePosition = TTitlePos.tpTop;
+							((TDataCarrierForGraph)graph.GetDataCarrier()).TitlePosition = TTitlePos.In;
 							((TDataCarrierForGraph)graph.GetDataCarrier()).TitleTitleFont = new Font("Times New Roman", 12f);
 							((TGraphModuleBase)graph).ShowLegend = false;
 							((TDataCarrierForGraph)graph.GetDataCarrier()).ShowLegend = false;

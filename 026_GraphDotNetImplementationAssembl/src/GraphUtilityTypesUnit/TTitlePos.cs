@@ -5,9 +5,6 @@ namespace GraphUtilityTypesUnit
 	/// </summary>
 	public enum TTitlePos
 	{
-		In, Out, TitleNone,
-		// Other names the callers use for the same places.
-		tpTop = In,
-		TitleBelow = Out
+		In, Out, TitleNone
 	}
 }
