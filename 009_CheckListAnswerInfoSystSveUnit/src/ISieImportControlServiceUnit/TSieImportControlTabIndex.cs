@@ -17,7 +17,6 @@ namespace ISieImportControlServiceUnit
         Tab5,
         Tab6,
         Tab7,
-        stiDefault = None,
         OpeningDifferenceTab = Tab1,
         ClosingDifferenceTab = Tab2,
         KTYPDifferenceTab = Tab3,

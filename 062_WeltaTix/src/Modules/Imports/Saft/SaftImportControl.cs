@@ -250,7 +250,7 @@ namespace WeltaTix.Modules.Imports.Saft
                 }
                 if (errList != null && errList.Count > 0)
                 {
-                    if (!ShowSaftImportControlDialog(errList, appStorageUnit, fileName, false, TSieImportControlTabIndex.stiDefault))
+                    if (!ShowSaftImportControlDialog(errList, appStorageUnit, fileName, false, TSieImportControlTabIndex.None))
                         retVal = false;
                 }
             }
