@@ -36,7 +36,7 @@ namespace WeltaTix.Dialogs.WpDialogs
         {
             (viewManager.View as WpTextControlView.WpUserControl).SaveFile();
             App.auditApp.Reports.Print(App.auditApp.ActiveStorageUnit,
-                viewManager.Model as WordProcessorModelUnit.TWordProcessorModel, CyveviaSystemTypes.TReportBehaviour.Print, 1);
+                viewManager.Model as WordProcessorModelUnit.TWordProcessorModel, CyveviaSystemTypes.TReportBehaviour.rbPrint, 1);
         }
 
         public void CloseDialog()
