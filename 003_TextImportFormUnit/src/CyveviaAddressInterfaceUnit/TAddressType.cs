@@ -2,8 +2,7 @@ namespace CyveviaAddressInterfaceUnit
 {
     /// <summary>
     /// The kind of value an address holds, as a data provider item tells it (IDataProviderItem.ValueType), in the order of
-    /// the report compiler's CA type codes (0 unknown ... 5 date and time). 003's account field names the number kFloat,
-    /// 043's row manager field atFloat.
+    /// the report compiler's CA type codes (0 unknown ... 5 date and time).
     /// </summary>
     [Borland.Delphi.TUnitName("CyveviaAddressInterfaceUnit")]
     public enum TAddressType
@@ -13,7 +12,6 @@ namespace CyveviaAddressInterfaceUnit
         atInteger,
         atFloat,
         atString,
-        atDateTime,
-        kFloat = atFloat
+        atDateTime
     }
 }

@@ -620,7 +620,7 @@ namespace UserFieldAccountsFrameUnit
     
     public CyveviaAddressInterfaceUnit.TAddressType ValueType(LoopIteratorStackUnit.TLoopIteratorStack PrevLoopIterators, ProviderDefaultListUnit.TProviderDefaultList ProviderDefaultList, CyveviaAddressInterfaceUnit.ICyveviaAddress Address)
     {
-      CyveviaAddressInterfaceUnit.TAddressType Result = CyveviaAddressInterfaceUnit.TAddressType.kFloat;
+      CyveviaAddressInterfaceUnit.TAddressType Result = CyveviaAddressInterfaceUnit.TAddressType.atFloat;
       return Result;
     }
     
