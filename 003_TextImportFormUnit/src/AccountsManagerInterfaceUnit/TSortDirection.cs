@@ -1,10 +1,9 @@
 namespace AccountsManagerInterfaceUnit
 {
-    /// <summary>The order a query's list comes in (009's audit conversion names the descending order dsBackwards).</summary>
+    /// <summary>The order a query's list comes in.</summary>
     public enum TSortDirection
     {
         sdAscending,
-        sdDescending,
-        dsBackwards = sdDescending
+        sdDescending
     }
 }

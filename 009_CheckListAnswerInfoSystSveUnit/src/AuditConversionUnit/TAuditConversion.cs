@@ -693,7 +693,7 @@ namespace AuditConversionUnit
             IAccountsManager AccountsManager = vAuditStorageUnit.AccountsManager;
             IFinancialYearQuery Query = AccountsManager.NewFinancialYearQuery();
             Query.SetSortOrder(TFinancialYearSortOrder.ysSortOnEndDate);
-            Query.SetSortDirection(TSortDirection.dsBackwards);
+            Query.SetSortDirection(TSortDirection.sdDescending);
 
             IFinancialYearList AccFinancialYearList = AccountsManager.GetFinancialYearList(Query);
             int LeftFinancialYearCounter = AccFinancialYearList.GetCount() - 1;
