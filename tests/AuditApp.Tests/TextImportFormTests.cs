@@ -92,7 +92,7 @@ namespace AuditApp.Tests
             Assert.Equal(3, AM.Accounts.Count);
             Assert.Equal("Bank", AM.FindAccount("1920").Name);
             Assert.Equal(Am.TAccountType.atNone, AM.FindAccount("1920").Type);
-            Assert.Equal(Am.TAccountType.atResultAccount, AM.FindAccount("3010").Type);
+            Assert.Equal(Am.TAccountType.atIncomeStatement, AM.FindAccount("3010").Type);
             Assert.Equal(1234.50m, (decimal)AM.ClosingOf("1920", 0));
             Assert.Equal(-500m, (decimal)AM.ClosingOf("3010", 0));
             Assert.Equal(10m, (decimal)AM.ClosingOf("100", 0));

@@ -618,7 +618,7 @@ namespace TextImportFormUnit
 				// account. Anything else keeps the default enum value.
 				if ((FirstAccountIdChar >= '3') && (FirstAccountIdChar < ':'))
 				{
-					Result = AccountsManagerInterfaceUnit.TAccountType.atResultAccount;
+					Result = AccountsManagerInterfaceUnit.TAccountType.atIncomeStatement;
 				}
 			}
 			return Result;
