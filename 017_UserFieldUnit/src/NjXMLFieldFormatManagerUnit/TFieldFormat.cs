@@ -4,12 +4,11 @@ using Borland.Delphi;
 
 namespace NjXMLFieldFormatManagerUnit
 {
-    /// <summary>What a field's value is formatted as (kNumeric: a number; 043's row manager field names it rtNum).</summary>
+    /// <summary>What a field's value is formatted as (kNumeric: a number).</summary>
     [TUnitName("NjXMLFieldFormatManagerUnit")]
     public enum TXMLFormatKind
     {
-        kNumeric,
-        rtNum = kNumeric
+        kNumeric
     }
 
     /// <summary>

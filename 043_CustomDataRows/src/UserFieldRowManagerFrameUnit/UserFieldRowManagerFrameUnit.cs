@@ -473,7 +473,7 @@ namespace UserFieldRowManagerFrameUnit
 
             try
             {
-                FieldFormat.Kind = TXMLFormatKind.rtNum;
+                FieldFormat.Kind = TXMLFormatKind.kNumeric;
                 FieldFormat.ShowZero = true;
                 FieldFormat.ChangeSign = false;
                 FieldFormat.DecSeparator = Borland.Vcl.Units.SysUtils.DecimalSeparator;
