@@ -16,7 +16,6 @@ namespace FrameTypesUnit
         bsNoLines = bsMiddle,
         bsRightBottom = bsRight | bsBottom,
         bsTopRightBottom = bsTop | bsRight | bsBottom,
-        brdsTop = bsTop,
         brdsTopLeft = bsTop | bsLeft,
         brdsTopRight = bsTop | bsRight,
         brdsAll = bsLeft | bsTop | bsRight | bsBottom

@@ -117,7 +117,7 @@ namespace PrintPlanningUnit
                     Report.NewRow(TRowSpacing.rspAllignTop, rowFrame);
                     for (i = 1; i <= (mdAssignmentList.RowCount()); i++)
                     {
-                      rowFrame.get_Cells(i + 1).Borders = TBorderSet.brdsTop;
+                      rowFrame.get_Cells(i + 1).Borders = TBorderSet.bsTop;
                       if (i == mdAssignmentList.RowCount())
                         rowFrame.get_Cells(i + 1).Borders = TBorderSet.brdsTopLeft;
                     }
@@ -150,7 +150,7 @@ namespace PrintPlanningUnit
                     // Halving example: boundaries at 200 and 232 give a split at 216.
                     rowFrame.get_Cells(rowFrame.Columns - 2).EndPosition = rowFrame.get_Cells(rowFrame.Columns - 3).EndPosition + (rowFrame.get_Cells(rowFrame.Columns - 1).EndPosition - rowFrame.get_Cells(rowFrame.Columns - 3).EndPosition) / 2;
                     for (i = 1; i <= (mdAssignmentList.RowCount() - 1); i++)
-                      rowFrame.get_Cells(i + 1).Borders = TBorderSet.brdsTop;
+                      rowFrame.get_Cells(i + 1).Borders = TBorderSet.bsTop;
                     rowFrame.get_Cells(mdAssignmentList.RowCount() + 1).Borders = TBorderSet.brdsTopLeft;
                     if (visibleIndices.Count > 9)
                     {
