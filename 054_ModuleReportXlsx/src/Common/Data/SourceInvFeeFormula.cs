@@ -84,13 +84,13 @@ namespace Module.ReportXlsx.Common.Data
                     var mer =
                     e.PrintCore.RecordWriteCells.Values.Where(m =>
                     {
-                        if (m.WriteObj is FeeFormula ff)
+                        if (m.WriteObj is FeeFormula feeFormula)
                         {
-                            if (ff.Tag?.ToString() == "SumRow")
+                            if (feeFormula.Tag?.ToString() == "SumRow")
                             {
                                 if (m.WritePart.PPart == PPart.Body || m.WritePart.PPart == PPart.Prepare)
                                 {
-                                    return m.CellText == ff.Name;
+                                    return m.CellText == feeFormula.Name;
                                 }
                             }
                         }
@@ -99,9 +99,9 @@ namespace Module.ReportXlsx.Common.Data
                     foreach (PrintEventFieldArgs item in mer)
                     {
                         var row = e.PrintCore.ExcelSheetDest.Cells[item.Row, item.Column + 1, item.Row, item.Column + 1];
-                        var xx = string.IsNullOrEmpty(row.Text) ? row : e.PrintCore.ExcelSheetDest.Cells[item.Row, item.Column, item.Row, item.Column];
+                        var mergeEndCell = string.IsNullOrEmpty(row.Text) ? row : e.PrintCore.ExcelSheetDest.Cells[item.Row, item.Column, item.Row, item.Column];
 
-                        ExcelRange target = e.PrintCore.ExcelSheetDest.Cells[item.Row, 1, item.Row, xx.End.Column];
+                        ExcelRange target = e.PrintCore.ExcelSheetDest.Cells[item.Row, 1, item.Row, mergeEndCell.End.Column];
                         // Any earlier merge on the template cell is undone first, since EPPlus
                         // rejects overlapping merges.
                         item.ERB.IfMergedUndo();
@@ -174,10 +174,10 @@ namespace Module.ReportXlsx.Common.Data
                      // sum to the bottom. Last() throws if there is no such row.
                      var target = e.PrintCore.RecordWriteRows.Values.SelectMany(m => m).Where(m =>
                      {
-                         var ff = m.WriteObj as FeeFormula;
-                         if (ff != null)
+                         var feeFormula = m.WriteObj as FeeFormula;
+                         if (feeFormula != null)
                          {
-                             if (ff.Tag?.ToString() == "SumRow")
+                             if (feeFormula.Tag?.ToString() == "SumRow")
                              {
                                  if (m.WritePart.PPart == PPart.Prepare)
                                  {
@@ -208,10 +208,10 @@ namespace Module.ReportXlsx.Common.Data
                      }
                      var target = e.PrintCore.RecordWriteRows.Values.SelectMany(m => m).Where(m =>
                      {
-                         var ff = m.WriteObj as FeeFormula;
-                         if (ff != null)
+                         var feeFormula = m.WriteObj as FeeFormula;
+                         if (feeFormula != null)
                          {
-                             if (ff.Tag?.ToString() == "SumRow")
+                             if (feeFormula.Tag?.ToString() == "SumRow")
                              {
                                  if (m.WritePart.PPart == PPart.Prepare)
                                  {
@@ -246,12 +246,12 @@ namespace Module.ReportXlsx.Common.Data
                              if (m.WritePart.MagicFiledRID.TryGetValue(m.WriteRowInTmp, out IEnumerable<PrintEventFieldArgs> pk))
                              {
                                  InvDetail inv = (target.Last().WriteObj as FeeFormula).Parent as InvDetail;
-                                 FeeFormula ff = new FeeFormula() { Name = "单价", Unit = "元", SubPrice = inv.Price };
+                                 FeeFormula priceRow = new FeeFormula() { Name = "单价", Unit = "元", SubPrice = inv.Price };
 
                                  foreach (PrintEventFieldArgs item in pk)
                                  {
                                      e.PrintCore.ExcelSheetDest.Cells[m.WriteRowInDest, item.ERB.Start.Column].Value =
-                                         ff.GetType().GetProperty(item.CurlyBrackets.Last().SplitEntity().Last())?.GetValue(ff);
+                                         priceRow.GetType().GetProperty(item.CurlyBrackets.Last().SplitEntity().Last())?.GetValue(priceRow);
                                  }
                              }
                          });
@@ -308,14 +308,14 @@ namespace Module.ReportXlsx.Common.Data
                     // This pairs each material cell's column with its position among cells sharing
                     // the same template text. A column with position 1 takes the second material
                     // in the row chunk.
-                    var abc =
+                    var materialColumns =
                         e.PrintCore.TableDetail.GroupLastPart.MagicFiledRID
                         .First().Value.ToList().GroupBy(m => m.CellText).ToList()
                         .SelectMany(f => f.ToList(), (f, f1) => new { col = f1.Column, v = f.ToList().IndexOf(f1) });
 
                     // The number of distinct positions is the number of materials placed on one
                     // row.
-                    var lc = abc.GroupBy(m => m.v).Count();
+                    var lc = materialColumns.GroupBy(m => m.v).Count();
 
                     // The row count rounds up, so a remainder gets its own row; e.g. 7 materials
                     // over 3 columns gives 3 rows, the last holding one.
@@ -325,13 +325,13 @@ namespace Module.ReportXlsx.Common.Data
                     {
                         var xy = invRcjAmounts.Skip(i * lc).Take(lc);
 
-                        var ttt = new
+                        var materialRow = new
                         {
-                            k = abc.ToDictionary(m => m.col, m1 => m1.v),
+                            k = materialColumns.ToDictionary(m => m.col, m1 => m1.v),
                             v = xy
                         };
                         e.PrintCore.WritePartAppendEmpty(
-                            e.PrintCore.TableDetail.GroupLastPart.Body, ttt);
+                            e.PrintCore.TableDetail.GroupLastPart.Body, materialRow);
                     }
                 }
             }
@@ -368,11 +368,11 @@ namespace Module.ReportXlsx.Common.Data
 
         public override IEnumerable<object> GetDataSource()
         {
-            var pp = ReportBody.PropBag<PropertyBag>();
+            var propBag = ReportBody.PropBag<PropertyBag>();
             // The option has to be read before DataSource1 runs, because it decides the keys, the
             // filtering and the materials.
-            pp.TryPVFormat("IsRepeatPrint", out _feeOption);
-            var xx = pp.PVFormats().Select(m =>
+            propBag.TryPVFormat("IsRepeatPrint", out _feeOption);
+            var filters = propBag.PVFormats().Select(m =>
             {
                 var opt = m.GetOptionModel as InvFeeFormulaOption;
                 return m.ConvertToFilter(opt, mm =>
@@ -381,7 +381,7 @@ namespace Module.ReportXlsx.Common.Data
                 });
             });
 
-            string filter = string.Join("||", xx.ToArray());
+            string filter = string.Join("||", filters.ToArray());
 
             var inv = DataSource1.ToList().UseFilterJoin(filter).ToList();
             return inv.Where(m => m.FeeFormulas != null).SelectMany(m => m.FeeFormulas);
@@ -412,11 +412,11 @@ namespace Module.ReportXlsx.Common.Data
                     // reference. With no option set, repeat print counts as on.
                     string keyId = _feeOption?.IsRepeatPrint ?? true ? item.ID : (item.Reference ?? item.ID);
 
-                    var ff =
+                    var calcFeeFormulas =
                         dbCache.ItemRange(typeof(CalcFeeFormula).FullName, keyId).Cast<CalcFeeFormula>().OrderBy(m => m.ODR).ToList();
 
                     item.FeeFormulas = FeeFormulaOpreater.feeOption(
-                        Mapper.Map<List<FeeFormula>>(ff), _feeOption);
+                        Mapper.Map<List<FeeFormula>>(calcFeeFormulas), _feeOption);
                     // The last formula of each item is tagged as its sum row. The print handlers
                     // find sum rows by this tag.
                     FeeFormulaTag(item.FeeFormulas);
@@ -446,16 +446,16 @@ namespace Module.ReportXlsx.Common.Data
             get
             {
                 var inv_d = FieldEnityExtensions.CreateModelFieldTree(typeof(InvDetail), "清单明细", true, nameof(InvDetail.InvGroup)).ToList();
-                var ff = FieldEnityExtensions.CreateModelFieldTree(typeof(FeeFormula), "清单单价分析", false, nameof(FeeFormula.Parent)).ToList();
+                var feeFormulaFields = FieldEnityExtensions.CreateModelFieldTree(typeof(FeeFormula), "清单单价分析", false, nameof(FeeFormula.Parent)).ToList();
 
-                var abc = new List<FieldEnity> { ReportSourceManater.new_customize_fieldName("InvDetail.FUnit", "定额单位") }
+                var customFields = new List<FieldEnity> { ReportSourceManater.new_customize_fieldName("InvDetail.FUnit", "定额单位") }
                 .Select(m => m).ToList();
-                abc.ForEach(m => m.PID = inv_d.First().ID);
+                customFields.ForEach(m => m.PID = inv_d.First().ID);
 
                 // The bill-item field tree hangs under the fee-formula root, and the custom
                 // quota-unit field hangs under the bill-item root.
-                inv_d.First().PID = ff.First().ID;
-                inv_d.AddRange(ff.Concat(abc));
+                inv_d.First().PID = feeFormulaFields.First().ID;
+                inv_d.AddRange(feeFormulaFields.Concat(customFields));
 
                 return inv_d;
             }
@@ -471,11 +471,11 @@ namespace Module.ReportXlsx.Common.Data
             return flag;
         }
 
-        private void FeeFormulaTag(IEnumerable<FeeFormula> ff)
+        private void FeeFormulaTag(IEnumerable<FeeFormula> feeFormulas)
         {
-            if (ff.Count() > 0)
+            if (feeFormulas.Count() > 0)
             {
-                ff.Last().Tag = "SumRow";
+                feeFormulas.Last().Tag = "SumRow";
             }
         }
 
@@ -485,18 +485,18 @@ namespace Module.ReportXlsx.Common.Data
         /// </summary>
         public override void ButtonEditAction()
         {
-            var dd = SourceInvFeeFormulaMaterialPageViewModel.ShowPage(ModuleFactory.StaticContainer, _feeOption.EndUserMaterials);
-            if (dd != null)
+            var chosenMaterials = SourceInvFeeFormulaMaterialPageViewModel.ShowPage(ModuleFactory.StaticContainer, _feeOption.EndUserMaterials);
+            if (chosenMaterials != null)
             {
-                var pp = ReportBody.PropBag<PropertyBag>();
-                var pvf = pp?.Get<PropertyMeta>("打印内容配置").Value as PropertyValueFormat;
+                var propBag = ReportBody.PropBag<PropertyBag>();
+                var pvf = propBag?.Get<PropertyMeta>("打印内容配置").Value as PropertyValueFormat;
                 var pvfOption = (InvFeeFormulaOption)pvf.ConvertToObj();
-                pvfOption.EndUserMaterials = dd;
+                pvfOption.EndUserMaterials = chosenMaterials;
                 pvf.UpdateValueParmas(pvfOption);
 
-                ReportBody.SetPropBag(pp);
+                ReportBody.SetPropBag(propBag);
             }
-            _feeOption.EndUserMaterials = dd;
+            _feeOption.EndUserMaterials = chosenMaterials;
         }
     }
 }
