@@ -42,8 +42,8 @@ namespace Module.ReportXlsx.Common.Data
                         // occurrence. The key "0" names this block for the template.
                         var temp = GetDataSource().Cast<RcjMachine>().SelectMany(m => m.Details).Where(m => m.PriceType == 1).GroupBy(m => m.DetailCode).Select(item =>
                         {
-                            var mm = item.FirstOrDefault();
-                            return Mapper.Map<RcjMachineDetail>(mm);
+                            var firstDetail = item.FirstOrDefault();
+                            return Mapper.Map<RcjMachineDetail>(firstDetail);
                         });
                         dicDatasource["0"] = temp.OrderBy(m => m.DetailCode);
                     }
@@ -55,8 +55,8 @@ namespace Module.ReportXlsx.Common.Data
 
                         var temp = GetDataSource().Cast<RcjMachine>().SelectMany(m => m.Details).Where(m => m.PriceType == 2).GroupBy(m => m.DetailCode).Select(item =>
                         {
-                            var mm = item.FirstOrDefault();
-                            return Mapper.Map<RcjMachineDetail>(mm);
+                            var firstDetail = item.FirstOrDefault();
+                            return Mapper.Map<RcjMachineDetail>(firstDetail);
                         });
                         // The key "1" holds the second-class block, next to "0" for the
                         // first-class one.
@@ -133,11 +133,11 @@ namespace Module.ReportXlsx.Common.Data
             var expr = this.CreateFilter(pb);
             // With a filter the list is ordered by ID. Without one it keeps the ODR order from the
             // query above.
-            var temp2 = string.IsNullOrEmpty(expr) ? datasource.Cast<RcjMachine>().ToList() : datasource.AsQueryable().Where(expr).Cast<RcjMachine>().OrderBy(m => m.ID).ToList();
+            var machines = string.IsNullOrEmpty(expr) ? datasource.Cast<RcjMachine>().ToList() : datasource.AsQueryable().Where(expr).Cast<RcjMachine>().OrderBy(m => m.ID).ToList();
             // Renumber ODR from 1 in the final list order, so a machine's printed sequence follows
             // the filtered result, not its stored value.
-            temp2.ForEach(m => m.ODR = temp2.IndexOf(m) + 1);
-            return temp2;
+            machines.ForEach(m => m.ODR = machines.IndexOf(m) + 1);
+            return machines;
         }
 
         public string CreateFilter(PropertyBag pb)
@@ -195,8 +195,8 @@ namespace Module.ReportXlsx.Common.Data
 
                   .Select(item =>
                   {
-                      var mm = item.FirstOrDefault();
-                      return Mapper.Map<RcjMachineDetail>(mm);
+                      var firstDetail = item.FirstOrDefault();
+                      return Mapper.Map<RcjMachineDetail>(firstDetail);
                   });
                 dicDatasource[""] = dynamics.OrderBy(m => m.DetailCode);
                 return dicDatasource;
@@ -212,7 +212,7 @@ namespace Module.ReportXlsx.Common.Data
 
         public override object GetDetailFiledValue(object o, List<string> SplitEntity)
         {
-            object temp2 = null;
+            object value = null;
 
             if (o is RcjMachine temp)
             {
@@ -221,16 +221,16 @@ namespace Module.ReportXlsx.Common.Data
                 {
                     // Yields null when this machine has no line with that code, which leaves the
                     // cell empty.
-                    temp2 = temp.Details?.FirstOrDefault(m => m.DetailCode == SplitEntity[1]);
-                    temp2 = temp2?.GetType().GetProperty(SplitEntity.Last())?.GetValue(temp2);
+                    value = temp.Details?.FirstOrDefault(m => m.DetailCode == SplitEntity[1]);
+                    value = value?.GetType().GetProperty(SplitEntity.Last())?.GetValue(value);
                 }
                 else
                 {
-                    temp2 = o.GetType().GetProperty(SplitEntity.Last())?.GetValue(o);
+                    value = o.GetType().GetProperty(SplitEntity.Last())?.GetValue(o);
                 }
             }
 
-            return temp2;
+            return value;
         }
     }
 }
