@@ -123,8 +123,8 @@ namespace Module.ReportXlsx.Common.Data
                 if (SplitEntity.Count >= 2 && SplitEntity.First() != o.GetType().Name)
                 {
                     // The indexer throws if the first part is not a key of the row.
-                    var vv = oexp[SplitEntity.First()];
-                    v = vv?.GetType().GetProperty(SplitEntity.Last())?.GetValue(vv) ?? null;
+                    var nestedValue = oexp[SplitEntity.First()];
+                    v = nestedValue?.GetType().GetProperty(SplitEntity.Last())?.GetValue(nestedValue) ?? null;
                 }
                 else
                 {
