@@ -635,7 +635,7 @@ namespace Module.JalleRix.Common.EdiAdper
             {
                 var pitem = list_data[i];
                 pitem["Lb"] = convert(pitem);
-                var ddd = EXNodeFactor.MapNode(parent, "GcflbMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["GcflbMx"], pitem);
+                var node = EXNodeFactor.MapNode(parent, "GcflbMx", ZALRIZA.AppBase.Component.EdiAdper.ThirdItemBase.Adper.Config["GcflbMx"], pitem);
             }
         }
         /// <summary>
