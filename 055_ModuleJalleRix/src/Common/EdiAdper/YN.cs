@@ -388,10 +388,10 @@ namespace Module.JalleRix.Common.EdiAdper
         void _FeeFileItem(XmlNode UnitProject)
         {
             XmlNode FeeFileTable = EXNodeFactor.GetOrCreate(UnitProject, "FeeFileTable", null);
-            var cc = ProjectExpandDatas.Fees.ToList();
-            for (int i = 0; i < cc.Count; i++)
+            var fees = ProjectExpandDatas.Fees.ToList();
+            for (int i = 0; i < fees.Count; i++)
             {
-                var item = cc[i];
+                var item = fees[i];
                 // FeeFileID counts from 0 here, while the ItemID in CreateFees counts from 1.
                 item["FeeFileID"] = i;
                 item["NormLibrary"] = "02020101";
