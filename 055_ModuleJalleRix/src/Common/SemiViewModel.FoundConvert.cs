@@ -40,8 +40,8 @@ namespace Module.JalleRix.Common {
             items.ForEach(m => {
                 m.SEM_Semi_Found_ID = foundation.ID;
                 // Memo is kept when the lookup returns null or its Memo is null.
-                var mm = dbProject.ConvertDbFoundAdv.InserIFoundItem(m);
-                m.Memo = mm?.Memo ?? m.Memo;
+                var insertedItem = dbProject.ConvertDbFoundAdv.InserIFoundItem(m);
+                m.Memo = insertedItem?.Memo ?? m.Memo;
                 //确定顺序号
                 m.ODR = (from item in items
                          orderby item.GljType, item.DetailCode
