@@ -240,7 +240,7 @@ namespace Module.JalleRix.Components.Chrose
             }
             view.RowDoubleClick += ChroseRcj_RowDoubleClick;
             // Caption is also used as Identity, so each caption names one tab.
-            var ss = new DocumentIdentPanel()
+            var panel = new DocumentIdentPanel()
             {
                 ShowCloseButton = false,
                 Identity = param.Caption,
@@ -248,7 +248,7 @@ namespace Module.JalleRix.Components.Chrose
                 Content = param.Frame.Content,
                 DataContext = param.Frame
             };
-            PageSource.Add(ss);
+            PageSource.Add(panel);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Module.JalleRix.Components.Chrose
 
 
             (dyObj.Vm as Module.JalleRix.Components.Assort.AssortFoundPageViewModel).RowDoubleClick += tj;
-            var ss = new DocumentIdentPanel()
+            var panel = new DocumentIdentPanel()
             {
                 ShowCloseButton = false,
                 Identity = dyObj.Caption,
@@ -268,7 +268,7 @@ namespace Module.JalleRix.Components.Chrose
                 Content = dyObj.Vm.View,
                 DataContext = dyObj
             };
-            PageSource.Add(ss);
+            PageSource.Add(panel);
         }
 
         /// <summary>
