@@ -103,7 +103,7 @@ namespace Module.JalleRix.Components.FetchFee
             // The event gives a list-source index, so it is mapped to a row handle first; rows are
             // wrapped in RollbackItem and the Fee is read from Value.
             int rH = GridControl.GetRowHandleByListIndex(e.ListSourceRowIndex);
-            var ff = ((RollbackItem)GridControl.GetRow(rH)).Value as Fee;
+            var fee = ((RollbackItem)GridControl.GetRow(rH)).Value as Fee;
             var rate_dic = DataView.dbCache.Items<FeeTemplateMid>()
                 .FirstOrDefault(m => m.DIC_Code == e.Column.FieldName);
             // Columns that have no fee-template entry are not fee-base rates, so they are left
@@ -111,7 +111,7 @@ namespace Module.JalleRix.Components.FetchFee
             if (rate_dic is null)//不需要取费
                 return;
             var feeItem = DataView.dbCache.Items<FeeItem>()
-                    .FirstOrDefault(m => m.Fee_ID == ff.ID && m.FreeBase == long.Parse(rate_dic.DIC_Code));
+                    .FirstOrDefault(m => m.Fee_ID == fee.ID && m.FreeBase == long.Parse(rate_dic.DIC_Code));
 
             if (e.IsGetData)
             {
