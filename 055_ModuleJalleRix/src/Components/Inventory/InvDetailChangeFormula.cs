@@ -161,8 +161,8 @@ namespace Module.JalleRix.Components.Inventory
                 foreach (var m in lstvalues)
                 {
                     var gid = m.ToLower();
-                    var kk = InvDetailClaExpress.KeyCodeMap[gid];
-                    t = t.SafeReplace(m, InvDetailClaExpress.UseA(kk.ID));
+                    var referencedItem = InvDetailClaExpress.KeyCodeMap[gid];
+                    t = t.SafeReplace(m, InvDetailClaExpress.UseA(referencedItem.ID));
                 }
                 inv.ChangeFormula = t;
                 return t;
