@@ -171,9 +171,9 @@ namespace Module.JalleRix.Components.Foundation
                 // The file code passed here must match a FoundDllFiles entry, or First in LoadLibrary
                 // throws.
                 FoundAdvSource.CurrentFoundAdvFileChanged =
-                 new DelegateCommand<String>(ss =>
+                 new DelegateCommand<String>(fileCode =>
                  {
-                     LoadLibrary(ss);
+                     LoadLibrary(fileCode);
                  });
 
 
