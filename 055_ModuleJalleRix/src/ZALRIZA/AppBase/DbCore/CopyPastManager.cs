@@ -293,15 +293,15 @@ namespace ZALRIZA.AppBase.DbCore
                     f.ID = GenerateCode.GuidMumber;
                     f.INV_Detail_ID = item.ID;
                     f.Parent = item;
-                    f.Childs?.ForEach(ff =>
+                    f.Childs?.ForEach(foundItem =>
                     {
-                        ff.ID = GenerateCode.GuidMumber;
-                        ff.INV_Found_ID = f.ID;
-                        ff.Parent = f;
+                        foundItem.ID = GenerateCode.GuidMumber;
+                        foundItem.INV_Found_ID = f.ID;
+                        foundItem.Parent = f;
                         // Each found item is also passed to ConvertDbFoundAdv.InserIFoundItem
                         // after re-keying. The inventory tree rows themselves are created further
                         // down through CRUD.
-                        gvm.dbProject.ConvertDbFoundAdv.InserIFoundItem(ff);
+                        gvm.dbProject.ConvertDbFoundAdv.InserIFoundItem(foundItem);
                     });
                 });
             }));
