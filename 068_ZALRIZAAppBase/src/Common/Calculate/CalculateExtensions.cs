@@ -88,7 +88,7 @@ namespace ZALRIZA.AppBase.Common.Calculate {
 
         public static bool PlaceholderCheck(this string formula) => (formula.Replace("{", "").Replace("}", "").Eval() * 0m) == 0m;
 
-        private static bool isNumber(this string s) => decimal.TryParse(s, out var ss);
+        private static bool isNumber(this string s) => decimal.TryParse(s, out var parsedValue);
 
         /// <summary>正则表达式防错误</summary>
         public static string SafeReplace(this string input, string find, string replace) {
