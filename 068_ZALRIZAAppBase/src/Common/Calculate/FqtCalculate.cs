@@ -41,9 +41,9 @@ namespace ZALRIZA.AppBase.Common.Calculate {
                 var dic = OpreateFqt ? cData.includeFqt : cData.excludeFqt;
                 // Throws if this item's RcjCode is not in the supplied group; the group must
                 // include this item.
-                var xx = dicrcb[fqt.RcjCode].ToList().Count;
+                var sameCodeCount = dicrcb[fqt.RcjCode].ToList().Count;
                 fqt.Price = FormulaKeys.Where(m => dic.ContainsKey(m)).Select(m => dic[m]).Sum(f => f);
-                if (xx==1)
+                if (sameCodeCount==1)
                 {
                     fqt.SubPrice = fqt.Price * fqt.ChangeFormula.Eval(fqt.Amount) * 0.01m; ;
                 }
