@@ -138,12 +138,12 @@ namespace ZALRIZA.AppBase.Component.Excel
                     TmpIinfoDIC[item.Key] = tmp;
                 }
 
-                var kk =
+                var placeholders =
                     from m in TmpIinfoDIC
                     from m1 in m.Value
                     from m2 in m1.CurlyBrackets
                     select m2;
-                var keys = kk.ToList();
+                var keys = placeholders.ToList();
                 // Every placeholder key is reduced to its entity name, and each name is kept once.
                 TmpEntityKeys = keys.Count == 0 ? Enumerable.Empty<string>() : keys.Select(m => m.GetEntityName()).Distinct();
             }
