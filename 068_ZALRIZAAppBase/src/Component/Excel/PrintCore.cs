@@ -706,7 +706,7 @@ namespace ZALRIZA.AppBase.Component.Excel
             ExcelRangeBase dest_cell = arg.WriteRowInDestRange.Where(m => !string.IsNullOrEmpty(m.Formula) && Regex.Replace(m.Formula, @"\(.*\)", "") == "SUM")
                    .Select(m => m).FirstOrDefault();
             List<string> formulaCells = formulaCell.Formula.FormulaCellAddres().ToList();
-            string aa = formulaCell.Formula;
+            string formula = formulaCell.Formula;
             if (formulaCell.Formula.Contains("SUM")) {
                 // For a one or two address SUM the start becomes the first destination copy of the
                 // start row, and the end stays as the copied formula's last address, so the sum
@@ -717,16 +717,16 @@ namespace ZALRIZA.AppBase.Component.Excel
                     dest_cell.Formula = "SUM(" + fstAddressOld + ":" + lstAddress + ")";
                 } else {
                     foreach (var item in formulaCells) {
-                        aa = aa.Replace(item, addressChg(item));
+                        formula = formula.Replace(item, addressChg(item));
                     }
-                    dest_cell.Formula = aa;
+                    dest_cell.Formula = formula;
                 }
             }
             else {
                 foreach (var item in formulaCells) {
-                    aa = aa.Replace(formulaCells.First(), addressChg(item));
+                    formula = formula.Replace(formulaCells.First(), addressChg(item));
                 }
-                dest_cell.Formula = aa;
+                dest_cell.Formula = formula;
             }
         }
 
