@@ -58,9 +58,9 @@ namespace ZALRIZA.AppBase.FrameCore
             };
             this.shell.StatusBar.Items.Add(bsi_file);
 
-            var cc = new ConfigurationBuilder<AppConfigModel>().Read();
+            var appConfig = new ConfigurationBuilder<AppConfigModel>().Read();
             // Example: a file named "a.prj" with sub title "X" gives the title "a-X".
-            this.shell.MainWindow.Title = $"{System.IO.Path.GetFileNameWithoutExtension(pFile)}-{cc.AppSubTitle}";
+            this.shell.MainWindow.Title = $"{System.IO.Path.GetFileNameWithoutExtension(pFile)}-{appConfig.AppSubTitle}";
 
             var item_status_any1 = new DevExpress.Xpf.Bars.BarStaticItem {
                 BarItemDisplayMode= DevExpress.Xpf.Bars.BarItemDisplayMode.ContentAndGlyph,
