@@ -136,7 +136,7 @@ namespace ZALRIZA.AppBase.FrameCore
 
                             // Only rows out of place are moved, one remove and insert each,
                             // instead of rebuilding the whole list.
-                            var misplaced = ds.Where(dd => ds.IndexOf(dd) != sort.IndexOf((IIdPid)dd)).ToList();
+                            var misplaced = ds.Where(row => ds.IndexOf(row) != sort.IndexOf((IIdPid)row)).ToList();
                             foreach (var item in misplaced)
                             {
                                 var i = vm.IndexOf(item);
