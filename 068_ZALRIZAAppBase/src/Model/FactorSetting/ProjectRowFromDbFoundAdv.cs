@@ -338,7 +338,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
         {
             row.UAssortDetail = db.JoinUAssortDetail(row).ToList();
 
-            var ff = row.UAssortDetail.Select(m =>
+            var assortDetails = row.UAssortDetail.Select(m =>
             {
                 var now = DbProjectMapView.GetMapRow(this.dbProject, m.UDetailCode);
                 if (now == null)
@@ -386,7 +386,7 @@ namespace ZALRIZA.AppBase.Model.FactorSetting
                 ODR = 0,
                 Price = 0,
                 Memo = "",
-                ProjAssortDetail = ff
+                ProjAssortDetail = assortDetails
             };
         }
         #endregion
