@@ -855,18 +855,18 @@ namespace WpTextControlView
         {
             // just test some control properties
 
-            var x = TextControl.InputFormat.GetType().GetFields(BindingFlags.Public |
+            var inputFormatFields = TextControl.InputFormat.GetType().GetFields(BindingFlags.Public |
                                                                 BindingFlags.Instance |
                                                                 BindingFlags.NonPublic);
 
-            var xx = TextControl.InputFormat.GetType().GetMethods(BindingFlags.Public |
+            var inputFormatMethods = TextControl.InputFormat.GetType().GetMethods(BindingFlags.Public |
                                                                 BindingFlags.Instance |
                                                                 BindingFlags.NonPublic);
 
-            var y = TextControl.GetType().GetFields(BindingFlags.Public |
+            var textControlFields = TextControl.GetType().GetFields(BindingFlags.Public |
                                                                 BindingFlags.Instance |
                                                                 BindingFlags.NonPublic);
-            var yy = TextControl.GetType().GetMethods(BindingFlags.Public |
+            var textControlMethods = TextControl.GetType().GetMethods(BindingFlags.Public |
                                                                 BindingFlags.Instance |
                                                                 BindingFlags.NonPublic);
         }
