@@ -163,12 +163,12 @@ namespace Module.ReportXlsx.Common.Data
         }
 
 
-        void FeeFormulaTag(IEnumerable<FeeFormula> ff)
+        void FeeFormulaTag(IEnumerable<FeeFormula> feeFormulas)
         {
             // An empty collection is left untagged, so no footer is printed for it.
-            if (ff.Count() > 0)
+            if (feeFormulas.Count() > 0)
             {
-                ff.Last().Tag = FTag.Last;
+                feeFormulas.Last().Tag = FTag.Last;
             }
         }
 
