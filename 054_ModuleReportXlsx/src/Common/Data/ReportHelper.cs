@@ -65,26 +65,26 @@ namespace Module.ReportXlsx.Common.Data
         /// <summary>
         /// A null option leaves the rows untouched and returns the same collection.
         /// </summary>
-        public static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> ff, SemiUnivalentFeeFormulaOption _option)
+        public static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> feeFormulas, SemiUnivalentFeeFormulaOption _option)
         {
             if (_option == null)
             {
-                return ff;
+                return feeFormulas;
             }
-            return feeOption(ff, _option.IsNotPrintJc, _option.IsNotPrintRcj, _option.IsNotPrintFeeRadio, _option.IsChangePriceAmount, false);
+            return feeOption(feeFormulas, _option.IsNotPrintJc, _option.IsNotPrintRcj, _option.IsNotPrintFeeRadio, _option.IsChangePriceAmount, false);
         }
 
-        public static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> ff, InvFeeFormulaOption _option)
+        public static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> feeFormulas, InvFeeFormulaOption _option)
         {
             if (_option == null)
             {
-                return ff;
+                return feeFormulas;
             }
             // The price row is moved last only when it is both printed and flagged to go last.
-            return feeOption(ff, _option.IsNotPrintJc, _option.IsNotPrintRcj, _option.IsNotPrintFeeRadio, _option.IsChangePriceAmount, _option.IsPrintPriceRow && _option.IsPriceRowToLast);
+            return feeOption(feeFormulas, _option.IsNotPrintJc, _option.IsNotPrintRcj, _option.IsNotPrintFeeRadio, _option.IsChangePriceAmount, _option.IsPrintPriceRow && _option.IsPriceRowToLast);
         }
 
-        private static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> ff,
+        private static ICollection<FeeFormula> feeOption(ICollection<FeeFormula> feeFormulas,
                                                          bool IsNotPrintJc,
                                                          bool IsNotPrintRcj,
                                                          bool IsNotPrintFeeRadio,
@@ -93,7 +93,7 @@ namespace Module.ReportXlsx.Common.Data
         {
             // Rows are mutated in place before any filtering, so the caller's FeeFormula objects
             // change even when a new list is returned.
-            ff.ForEach(m =>
+            feeFormulas.ForEach(m =>
             {
                 if (m.IsFeeFormula)
                 {
@@ -111,19 +111,19 @@ namespace Module.ReportXlsx.Common.Data
 
             // Dropping non-formula rows yields a new list; without the flag the caller's
             // collection is returned as is.
-            ff = IsNotPrintRcj ? ff.Where(m => m.IsFeeFormula).ToList() : ff;
+            feeFormulas = IsNotPrintRcj ? feeFormulas.Where(m => m.IsFeeFormula).ToList() : feeFormulas;
 
             if (IsNotPrintJc)
             {
                 // Only a row with FreeBase -1 can match; its children (PID equal to its ID) are
                 // removed, the row itself stays.
-                var jc_fee = ff.FirstOrDefault(m => m.FreeBase < 9999 && m.FreeBase != 0 && m.FreeBase == -1);
+                var jc_fee = feeFormulas.FirstOrDefault(m => m.FreeBase < 9999 && m.FreeBase != 0 && m.FreeBase == -1);
                 if (jc_fee != null)
                 {
-                    ff = IsNotPrintJc ? ff.Where(m => m.PID != jc_fee.ID).ToList() : ff;
+                    feeFormulas = IsNotPrintJc ? feeFormulas.Where(m => m.PID != jc_fee.ID).ToList() : feeFormulas;
                 }
             }
-            return ff;
+            return feeFormulas;
         }
 
         /// <summary>
