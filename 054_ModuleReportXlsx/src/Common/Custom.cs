@@ -406,7 +406,7 @@ namespace Module.ReportXlsx.Common
     {
 
 
-        public static PropertyMetaBase AddVirtualProperty(this PropertyBag cc,
+        public static PropertyMetaBase AddVirtualProperty(this PropertyBag propBag,
                  string pKey,
                  PropertyValue pValue,
                  PropertFlag flag = PropertFlag.None,
@@ -416,12 +416,12 @@ namespace Module.ReportXlsx.Common
                  bool readOnly = false,
                  bool isBrowsable = true)
         {
-            return AddObjeProperty(cc, pKey, null, pValue, flag, category, displayName, description, readOnly, isBrowsable);
+            return AddObjeProperty(propBag, pKey, null, pValue, flag, category, displayName, description, readOnly, isBrowsable);
         }
 
 
 
-        public static PropertyBag AddMetaDrowDownProperty(this PropertyBag cc,
+        public static PropertyBag AddMetaDrowDownProperty(this PropertyBag propBag,
                  string pKey,
                  PropertyValue pValue,
                  object sourceObj,
@@ -449,11 +449,11 @@ namespace Module.ReportXlsx.Common
                 ValueMember = valueMember,
                 DisplayMember = displayMember,
             };
-            cc.AddObjeProperty(dr.Name, dr).UseAttribute(typeof(FilterDicConverter));
-            return cc;
+            propBag.AddObjeProperty(dr.Name, dr).UseAttribute(typeof(FilterDicConverter));
+            return propBag;
         }
 
-        public static PropertyMetaBase AddObjeProperty(this PropertyBag cc,
+        public static PropertyMetaBase AddObjeProperty(this PropertyBag propBag,
                  string pKey,
                  EReport instance,
                  PropertyValue pValue, 
@@ -475,15 +475,15 @@ namespace Module.ReportXlsx.Common
                 Value = pValue,
                 Flag = flag,
             };
-            cc[pKey] = pm;
-            cc.UpdateBrowsableProperty(pKey);
+            propBag[pKey] = pm;
+            propBag.UpdateBrowsableProperty(pKey);
             return pm;
         }
 
-        public static PropertyMetaBase AddObjeProperty(this PropertyBag cc, string pKey, PropertyMetaBase pm)
+        public static PropertyMetaBase AddObjeProperty(this PropertyBag propBag, string pKey, PropertyMetaBase pm)
         {
-            cc[pKey] = pm;
-            cc.UpdateBrowsableProperty(pKey);
+            propBag[pKey] = pm;
+            propBag.UpdateBrowsableProperty(pKey);
             return pm;
         }
 
