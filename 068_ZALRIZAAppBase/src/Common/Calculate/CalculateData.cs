@@ -105,8 +105,8 @@ namespace ZALRIZA.AppBase.Common.Calculate {
             });
         }
 
-        public void AddFeeChild(IEnumerable<FeeItemCore> ff) {
-            foreach (var item in ff) {
+        public void AddFeeChild(IEnumerable<FeeItemCore> feeItems) {
+            foreach (var item in feeItems) {
                 // A detail goes into the first group node with the same FreeBase; without one it
                 // lands directly under the item.
                 var group = TreeFoundNode.FlattenNode().Skip(1).FirstOrDefault(m => m.Value.FItem.IsFeeGljGroup && m.Value.FItem.FreeBase == item.FItem.FreeBase);
