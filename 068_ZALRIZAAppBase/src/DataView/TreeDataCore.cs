@@ -55,12 +55,12 @@ namespace ZALRIZA.AppBase.DataView
             IEnumerable<T> list = sour == null ? DbBase.dbCache.Items<T>() : sour.Cast<T>();
 
             // All nodes are created before the root exists.
-            List<IItemViewModel> bb = list.Select(f => CreateItem(f)).ToList();
+            List<IItemViewModel> nodes = list.Select(f => CreateItem(f)).ToList();
             // A new Root replaces the previous tree on every load. Nothing here clears DataBuffer
             // first.
             Root = ItemNode.CreateRoot(this);
 
-            bb.ToList().ForEach(DataBuffer.Add);
+            nodes.ToList().ForEach(DataBuffer.Add);
 
             // Runs only after every node has been added to DataBuffer.
             Root.FillChilds();
