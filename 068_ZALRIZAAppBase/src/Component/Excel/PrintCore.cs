@@ -486,9 +486,9 @@ namespace ZALRIZA.AppBase.Component.Excel
         /// <summary>
         /// 根据数据长度判断是否增加分页符
         /// </summary>
-        /// <param name="pp">打印类型</param>
+        /// <param name="part">打印类型</param>
         /// <param name="WriteObj"></param>
-        public void WritePartAutoBreak(PagePart pp, object WriteObj)
+        public void WritePartAutoBreak(PagePart part, object WriteObj)
         {
             int DataSourceCount = DataSource.Count();
             //是否需要写头(跨页时写头)
@@ -501,35 +501,35 @@ namespace ZALRIZA.AppBase.Component.Excel
             if (resid < TableDetail.DetailBody.PrintHeight(PPFormatters.RowHeightR)) {
                 //打印分页
                 WriteBreak();
-                WritePartAutoBreak(pp, WriteObj);
+                WritePartAutoBreak(part, WriteObj);
             }
             //是否需要在当前安全行高不足的情况下，直接切换到下一页
             //在 启用了页脚重复
             //且 安全行高 不足以 填充页脚+填充类型行高
-            else if (Envi.DuplicateHeaderFoote && resid <= TableFooter.PrintHeight(PPFormatters.RowHeightR) + pp.PrintHeight(PPFormatters.RowHeightR)) {
+            else if (Envi.DuplicateHeaderFoote && resid <= TableFooter.PrintHeight(PPFormatters.RowHeightR) + part.PrintHeight(PPFormatters.RowHeightR)) {
                 //填充剩余
                 WritePartAppendEmpty(TableFooter, WriteObj);
-                WritePartAutoBreak(pp, WriteObj);
+                WritePartAutoBreak(part, WriteObj);
             }
             else
             {
-                WritePartAppendEmpty(pp, WriteObj);
+                WritePartAppendEmpty(part, WriteObj);
             }
         }
 
         /// <summary>
         /// 自动填充
         /// </summary>
-        /// <param name="pp"></param>
+        /// <param name="part"></param>
         /// <param name="WriteObj"></param>
-        public void WritePartAppendEmpty(PagePart pp, object WriteObj = null)
+        public void WritePartAppendEmpty(PagePart part, object WriteObj = null)
         {
             // Parts are null when the template has no marks, so a missing part writes nothing.
-            if (pp == null) {
+            if (part == null) {
                 return;
             }
             //重复页头页尾，并且开启了自动填充
-            if (PPFormatters.EmptyRowFullPage && pp == TableFooter) {
+            if (PPFormatters.EmptyRowFullPage && part == TableFooter) {
                 //初始化一个用来自动填行的数据
                 decimal resid = PrintAir - GrandTotalRowHeight;
                 decimal emptyHeight = TableDetail.DetailBody.Empty.PrintHeight(PPFormatters.RowHeightR);
@@ -551,17 +551,17 @@ namespace ZALRIZA.AppBase.Component.Excel
                     resid = PrintAir - GrandTotalRowHeight;
                 }
             }
-            WritePart(pp, WriteObj);
+            WritePart(part, WriteObj);
         }
 
         /// <summary>
         /// 核心的写一行的方法
         /// </summary>
-        /// <param name="pp">当前写的分区类型</param>
+        /// <param name="part">当前写的分区类型</param>
         /// <param name="WriteObj">数据</param>
-        public void WritePart(PagePart pp, object WriteObj)
+        public void WritePart(PagePart part, object WriteObj)
         {
-            var partOut = pp;
+            var partOut = part;
             //这个是记录在添加行之前，目标文件的行偏移，用于定位合并区域
             int setup = WriteRowindex - partOut.Start.Row + 1;
             for (int tr = partOut.Start.Row; tr <= partOut.End.Row; tr++)
@@ -733,13 +733,13 @@ namespace ZALRIZA.AppBase.Component.Excel
         /// <summary>
         /// 页脚(特殊情况下需要重写此方法)的填充的方法
         /// </summary>
-        /// <param name="pp"></param>
+        /// <param name="part"></param>
         /// <param name="WriteObj"></param>
-        public void WritePartFillEmptyLines(PagePart pp, object WriteObj)
+        public void WritePartFillEmptyLines(PagePart part, object WriteObj)
         {
             // Same idea as the blank row fill in WritePartAppendEmpty, but it pads with full
             // detail body rows bound to default objects rather than the empty template row.
-            if (pp == TableFooter) {
+            if (part == TableFooter) {
                 decimal resid = PrintAir - GrandTotalRowHeight;
                 decimal dataHeight = TableDetail.DetailBody.PrintHeight(PPFormatters.RowHeightR);
                 while (resid >= TableFooter.PrintHeight(PPFormatters.RowHeightR) + dataHeight) {
@@ -748,7 +748,7 @@ namespace ZALRIZA.AppBase.Component.Excel
                     resid = PrintAir - GrandTotalRowHeight;
                 }
             }
-            WritePartAppendEmpty(pp, WriteObj);
+            WritePartAppendEmpty(part, WriteObj);
         }
 
         /// <summary>
