@@ -175,21 +175,21 @@ namespace Cyvevia.Engines.ReportCompiler.AjReport
                         }
                         else
                         {
-                            AjText aa = (AjText)cutPart.Clone();
+                            AjText fittingPart = (AjText)cutPart.Clone();
                             string s = cutPart.getText();
                             for (int t = 1; t <= s.Length; t++)
                             {
-                                aa.setText(s.Substring(0, t));
-                                if (firstPrinterLine() && lineWidthCm + aa.getWidthCm(g) > widthFirstLineCm
-                                    || !firstPrinterLine() && lineWidthCm + aa.getWidthCm(g) > widthRestOfLinesCm)
+                                fittingPart.setText(s.Substring(0, t));
+                                if (firstPrinterLine() && lineWidthCm + fittingPart.getWidthCm(g) > widthFirstLineCm
+                                    || !firstPrinterLine() && lineWidthCm + fittingPart.getWidthCm(g) > widthRestOfLinesCm)
                                 {
                                     // At least one character is always placed, so a glyph wider
                                     // than the whole row still advances. For example, with 3
                                     // characters fitting, t is 4 and "abc" is placed.
-                                    aa.setText(s.Substring(0, Math.Max(t - 1, 1)));
-                                    CurrPrnLine.add(g, aa, objectNo, offsetInString);
-                                    lineWidthCm = lineWidthCm + aa.getWidthCm(g);
-                                    offsetInString = offsetInString + aa.getText().Length;
+                                    fittingPart.setText(s.Substring(0, Math.Max(t - 1, 1)));
+                                    CurrPrnLine.add(g, fittingPart, objectNo, offsetInString);
+                                    lineWidthCm = lineWidthCm + fittingPart.getWidthCm(g);
+                                    offsetInString = offsetInString + fittingPart.getText().Length;
                                     at.setText(cutPart.getText().Substring(Math.Max(t - 1, 1)) + t1.getText());
                                     break;
                                 }
