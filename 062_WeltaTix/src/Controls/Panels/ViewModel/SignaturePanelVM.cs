@@ -119,7 +119,7 @@ namespace WeltaTix.Controls.Panels.ViewModel
                 else
                 {
                     // User was not found in Assignment list but user wants to use name according preferences
-                    UpdateSignature(userName, AuditAppRes.Properties.Resources.SignatureFrame_NoPosInAssignment, TDateTime.TheDate(), false);
+                    UpdateSignature(userName, AuditAppRes.Properties.Resources.SignatureFrame_NoPosInAssignment, TDateTime.TheDate(), _validateOnSign);
                     return;
                 }
             }
