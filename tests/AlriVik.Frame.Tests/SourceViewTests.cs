@@ -60,6 +60,17 @@ namespace AlriVik.Frame.Tests
             Assert.Equal(2, view.Count);
         }
 
+        [Fact]
+        public void SourceFilter_KeepsOnlyItemsThatPassEveryCondition()
+        {
+            var filter = new SourceFilter<int>();
+            Assert.True(filter.IsTrue(1));
+            filter["even"] = k => k % 2 == 0;
+            Assert.False(filter.IsTrue(1));
+            Assert.True(filter.IsTrue(4));
+            Assert.False(filter.IsTrue("small", 4, k => k < 3));
+        }
+
         public class Frame : BindableBase
         {
             private RollbackItem _focusedRow;

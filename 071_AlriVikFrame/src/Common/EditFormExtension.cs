@@ -106,7 +106,8 @@ namespace AlriVik.Frame.Common
         const string D = "default";
         public SourceFilter()
         {
-            // Accepts every item, so IsTrue(t) is true for anything until Default is replaced.
+            // Accepts every item, so IsTrue(t) is true for anything until Default is replaced or
+            // another condition is added.
             this[D] = k => true;
         }
 
@@ -128,12 +129,12 @@ namespace AlriVik.Frame.Common
 
 
         /// <summary>
-        /// Conditions are OR-ed: one matching condition is enough. An empty dictionary (all keys
-        /// removed) yields false.
+        /// Conditions are AND-ed: every condition must hold. An empty dictionary (all keys
+        /// removed) yields true.
         /// </summary>
         public bool IsTrue(T t)
         {
-            return Values.Any(f => f(t));
+            return Values.All(f => f(t));
         }
 
         public bool IsTrue(T t, Func<T, bool> pre)
@@ -147,7 +148,7 @@ namespace AlriVik.Frame.Common
         public bool IsTrue(String key, T t, Func<T, bool> pre)
         {
             this[key] = pre;
-            return Values.Any(f=>f(t));
+            return Values.All(f=>f(t));
         }
     }
 
