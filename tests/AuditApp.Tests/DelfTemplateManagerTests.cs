@@ -223,7 +223,7 @@ namespace AuditApp.Tests
             Frame.CanEditTemplates = true;
             Frame.TemplateFilePath = FDir;
             Borland.Vcl.TCheckListBox Box = Frame.TemplatesCheckListBox;
-            // One header per template name (the sort puts equal descriptions by name), each followed by its template.
+            // One header per template name (the sort puts the templates by name), each followed by its template.
             Assert.Equal(new[] { "Alpha", "", "Beta", "" }, new[] { Box.Items[0], Box.Items[1], Box.Items[2], Box.Items[3] });
             Assert.True(Box.get_Header(0));
             Assert.False(Box.get_Header(1));
@@ -239,6 +239,28 @@ namespace AuditApp.Tests
             Assert.True(Frame.TemplateDeleteButton.Enabled);
             Frame.Enabled = false;
             Assert.False(Frame.TemplateDeleteButton.Enabled);
+        }
+
+        [Fact]
+        public void The_template_frame_keeps_the_templates_of_one_name_under_one_header()
+        {
+            // Kasse's two templates (descriptions A and C) with Bank's (B) between them by description.
+            string[,] Templates = { { "Kasse", "A" }, { "Bank", "B" }, { "Kasse", "C" } };
+            for (int I = 0; I < 3; I++)
+            {
+                TemplateFileUnit.TTemplateFile File = new TemplateFileUnit.TTemplateFile(Path.Combine(FDir, "T" + I + ".dft"), TemplateFileBaseUnit.TTemplateFileMode.tfmCreate);
+                File.Metadata.Name = Templates[I, 0];
+                File.Metadata.Description = Templates[I, 1];
+                File.Metadata.TemplateType = "delf-template";
+                File.WriteMetadata();
+                File.Free();
+            }
+
+            DelfTemplateFrameUnit.TDelfTemplateFrame Frame = new DelfTemplateFrameUnit.TDelfTemplateFrame(null);
+            Frame.TemplateFilePath = FDir;
+            Borland.Vcl.TStrings Items = Frame.TemplatesCheckListBox.Items;
+            Assert.Equal(new[] { "Bank", "B", "Kasse", "A", "C" }, new[] { Items[0], Items[1], Items[2], Items[3], Items[4] });
+            Assert.Equal(5, Items.Count);
         }
     }
 }

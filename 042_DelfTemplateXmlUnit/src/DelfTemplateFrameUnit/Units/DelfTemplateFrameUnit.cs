@@ -38,17 +38,18 @@ namespace DelfTemplateFrameUnit.Units
         }
 
         /// <summary>
-        /// Sort callback: orders templates by Description, then by Name, both case-insensitive.
+        /// Sort callback: orders templates by Name, then by Description, both case-insensitive, so
+        /// the templates of one name (the frame's group) stay together.
         /// Both arguments must be TTemplateMetadata, because a failed "as" cast gives null and the
         /// property read then throws.
         /// </summary>
         internal static int CompareTemplates(object AItem1, object AItem2)
         {
-            var result = SysUtils.AnsiCompareText((AItem1 as TTemplateMetadata).Description, (AItem2 as TTemplateMetadata).Description);
-            // Ties on Description fall back to Name, e.g. ("Invoice","b") and ("invoice","a")
+            var result = SysUtils.AnsiCompareText((AItem1 as TTemplateMetadata).Name, (AItem2 as TTemplateMetadata).Name);
+            // Ties on Name fall back to Description, e.g. ("Invoice","b") and ("invoice","a")
             // compare equal first, then "a" sorts before "b".
             if (result == 0)
-                result = SysUtils.AnsiCompareText((AItem1 as TTemplateMetadata).Name, (AItem2 as TTemplateMetadata).Name);
+                result = SysUtils.AnsiCompareText((AItem1 as TTemplateMetadata).Description, (AItem2 as TTemplateMetadata).Description);
             return result;
         }
 
