@@ -139,8 +139,10 @@ namespace AuditApp.Tests
             Assert.Equal(new[] { "Kasseoptælling", "Deltag i kasseoptællingen.", "d7", "", "w1" }, new[] { C.Header, C.Text, C.PostTypeRefs, C.VersNr, C[0].WhenRef });
             Assert.True(C.Active);
 
-            // The checks are taken off after the update.
+            // The checks are taken off after the update, and the lists, rebuilt for all posts, show post 10's steps.
             Assert.False(Form.UpdateHeaderBitBtn.Enabled);
+            Assert.Equal(0, Form.ProgrammeComboBox.ItemIndex);
+            Assert.Equal(new[] { 3, 2 }, new[] { Form.StepsListBox.Count, Form.MainListBox.Count });
             Form.Free();
         }
 

@@ -557,7 +557,7 @@ namespace UpdateAuditFormUnit
                     FList.Clear();
                     FListCommon.Clear();
                     int PostLast = FPostList.Count - 1;
-                    for (I = 1; I <= PostLast; I++)
+                    for (I = 0; I <= PostLast; I++)
                     {
                         Post = FPostList[I];
                         CurrPost = Post;
