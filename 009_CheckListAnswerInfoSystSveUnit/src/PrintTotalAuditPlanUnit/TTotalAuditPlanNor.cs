@@ -173,7 +173,7 @@ namespace PrintTotalAuditPlanUnit
 			CyveviaRowFrameUnit.TCyveviaRowFrame RowFrame = new CyveviaRowFrameUnit.TCyveviaRowFrame();
 			CyveviaRowFrameUnit.TCyveviaRowFrame RowFrame2 = new CyveviaRowFrameUnit.TCyveviaRowFrame();
 			MvErrorOnPostUnit.TTotalErrorOnPosts aTotalErrorOnPosts = new MvErrorOnPostUnit.TTotalErrorOnPosts(aAppStorageUnit, null);
-			MvErrorNotationSummaryFrameUnit.TMvErrorNotationSummaryFrame TableFrame = default(MvErrorNotationSummaryFrameUnit.TMvErrorNotationSummaryFrame);
+			MvErrorNotationSummaryFrameUnit.TMvErrorNotationSummaryFrame TableFrame = new MvErrorNotationSummaryFrameUnit.TMvErrorNotationSummaryFrame(null);
 			TableFrame.InitData(aTotalErrorOnPosts, aTotalErrorOnPosts.ErrorView);
 			// Values are shown as whole numbers with a thousands separator and a comma as decimal
 			// mark. Zero is printed as a dash and negatives as text.
@@ -419,6 +419,7 @@ namespace PrintTotalAuditPlanUnit
 				RowFrame.Free();
 				RowFrame2.Free();
 				aTotalErrorOnPosts.Free();
+				TableFrame.Free();
 			}
 		} // PrintErrorSummary
 		/// <summary>
