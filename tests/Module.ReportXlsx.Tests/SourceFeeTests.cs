@@ -42,5 +42,17 @@ namespace Module.ReportXlsx.Tests
             Assert.Equal(7m, rows[2]["间接费"]);
             Assert.Null(rows[0]["直接费"]);
         }
+
+        [Fact]
+        public void FeeReportFields_WithOnlyUnlistedFees_HoldJustTheRootField()
+        {
+            var cache = DbCache.Instance;
+            cache.ObjCache.Clear();
+            cache.Add(new Fee { ID = "F4", Name = "不列出", Type = "-" });
+
+            var fields = new SourceFee(new ReportBody()).FieldEnitys.ToList();
+
+            Assert.Single(fields);
+        }
     }
 }

@@ -28,9 +28,9 @@ namespace Module.ReportXlsx.Common.Data
         {
             get {
                 // Field names come from the last row built, which is a fee row, so they include 标识
-                // and every template column. If no fee has a type other than "-", this is null and
-                // the loop below throws.
-                dynamic FeeFields = DataSource.LastOrDefault() as IDictionary<string, object>;
+                // and every template column. If no fee has a type other than "-", only the root
+                // field is listed.
+                dynamic FeeFields = DataSource.LastOrDefault() as IDictionary<string, object> ?? new Dictionary<string, object>();
                 var 费用元数量 = ReportSourceManater.new_customize_fieldName("FEE_Fee", this.Name);
                 var retlst = new List<FieldEnity>() { 费用元数量 };
                 foreach ( var s in FeeFields) {
