@@ -30,7 +30,6 @@ namespace Module.JalleRix.Tests
         // The tables each adapter looks up by name in its format's mapping.
         [Theory]
         [InlineData(ThirdItem.YSSZ, "TenderInfo,SingleProject,UnitProject,FeeFileItem,BQTitle,BQItem,NormItem,NormResUsageItem,BQPriceAnalysisItem,MeasureTitle,MeasureItem,OtherItem_Tenderee,DayWorkItem,TBRSCDFSSItem,TBRSCHNTItem,TBRCGZYCLItem,TBRZBSGJXItem,ProjectRateItem,MainMaterialItem,ResourceItem")]
-        [InlineData(ThirdItem.Henan, "JingJiBiao,Dwgcxx,QdBt,Qdmx,CsxmBt,CsxmMx,QtxmMx")]
         [InlineData(ThirdItem.黑龙江水利工程工程量清单招标评标软件, "JingJiBiao,ZhaoBiaoXx,BiaoDiXx,TouBiaoXx,Dxgcxx,Dwgcxx,Jyxx,GcxmzjMx,GcflbMx,QdBt,Qdmx,QdxdercjhlMx,ZhdjZcMx,CsxmBt,CsxmMx,QtxmMx,LxgzBt,LxgzMx,ZTbgyjxMx,ZbgyclMx,TbjcdjMx,TbhntclMx,RcjhzMx")]
         public void EachServedFormatMapsTheTablesItsAdapterLooksUp(ThirdItem format, string tables)
         {

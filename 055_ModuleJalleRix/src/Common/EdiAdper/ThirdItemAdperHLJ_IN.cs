@@ -35,7 +35,7 @@ namespace Module.JalleRix.Common.EdiAdper
 			FileDialog.OpenFileDialog("黑龙江招标文件", "hslzb", d => path = d);
 			if (string.IsNullOrEmpty(path)) return;
 
-			ThirdItemBase.Adper = new ThirdDataAdper(ThirdItem.Henan);
+			ThirdItemBase.Adper = new ThirdDataAdper(ThirdItem.黑龙江水利工程工程量清单招标评标软件);
 			ds.ReadXml(path);
 
 			// Existing bill items are cleared first so the imported groups and items replace them
