@@ -209,15 +209,17 @@ namespace Module.JalleRix.Components.Inventory
             {
                 try
                 {
-                    // This validates the row as it stands, before the edited formula is applied;
-                    // an error leaves the dialog open.
-                    var super = InvDetailClaExpress.CreateSuperFormula(FocusedRow.Clone<InvDetail>());
+                    // The edited formula is checked on a copy of the row, as the cell check does,
+                    // before it is applied; an error leaves the dialog open and the row unchanged.
+                    var inv = FocusedRow.Clone<InvDetail>();
+                    inv.ChangeFormula = setValue(inv, _vmForm.Formula);
+                    var super = InvDetailClaExpress.CreateSuperFormula(inv);
                     if (!string.IsNullOrEmpty(super.Error))
                     {
                         Messagebox.MessageShow(super.Error, MessageBoxImage.Hand);
                         return;
                     }
-                    setValue(FocusedRow, _vmForm.Formula);
+                    FocusedRow.ChangeFormula = inv.ChangeFormula;
                     // The pending grid edit is committed before recalculation so the row saves the
                     // new formula together with its computed values.
                     InvFrame.GridControl.View.CommitEditing();
