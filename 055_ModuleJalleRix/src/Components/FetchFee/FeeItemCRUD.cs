@@ -161,11 +161,11 @@ namespace Module.JalleRix.Components.FetchFee
             //其他费用项的公式中，更新名称
             foreach (var item in frame.dbProject.dbCache.Items<FeeItem>().Where(m => m.Fee_ID == fee.ID && !string.IsNullOrEmpty(m.Formula)))
             {
-                // Only whole operands between + - * / ( ) are matched. Replace then works on the
-                // whole formula string, so a longer name that contains the old name is changed as
-                // well. For example, renaming A to B turns "A+AB" into "B+BB".
-                var keys = Regex.Split(item.Formula, @"\+|\-|\*|\/|\(|\)").Where(m => !string.IsNullOrEmpty(m) && m == editValue.GetOldValue("Name").ToString()).ToList();
-                keys.ForEach(m => item.Formula = item.Formula.Replace(m, editValue.ItemValue<FeeItem>().Name));
+                // Only whole operands between + - * / ( ) are renamed; the split keeps the operators,
+                // so the formula is joined back as it was. For example, renaming A to B turns
+                // "A+AB" into "B+AB".
+                var parts = Regex.Split(item.Formula, @"(\+|\-|\*|\/|\(|\))").Select(m => !string.IsNullOrEmpty(m) && m == editValue.GetOldValue("Name").ToString() ? editValue.ItemValue<FeeItem>().Name : m);
+                item.Formula = string.Concat(parts);
             }
         }
 
