@@ -68,8 +68,8 @@ namespace Module.JalleRix.Components.FacTemplate
 
             if (pnode == null||copy_m.Count==0)
                 return;
-            // Pasted roots are inserted right after the focused node, at position IndexOf + 1.
-            int newODR = focused.IndexOf;
+            // Pasted roots become children of the focused node (粘为下级), after its own children.
+            int newODR = focused.Children.Count;
             var new_treeItems1 = new List<FeeTemArgs>();
 
             // Rebuilds the flat copied list into a tree ordered by ODR, so parent links can be
@@ -108,7 +108,7 @@ namespace Module.JalleRix.Components.FacTemplate
             });
 
             var items = item.FlattenValue().Select(m => gvm.CreateItem(m));
-            curd.Creates(items, newODR + 1);
+            curd.Creates(items, newODR);
             
             // Copied args go straight into dbCache, not through curd.
             gvm.dbCache.AddList(new_treeItems1);
