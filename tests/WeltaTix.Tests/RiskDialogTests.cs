@@ -98,5 +98,19 @@ namespace WeltaTix.Tests
             Assert.Equal(2, Grid.RowCount());
             Assert.Equal("Värdering", Dialog.RiskItems[0].Notation);
         }
+
+        [Fact]
+        public void AFormWithoutAGridGetsOneAndDeletingAllOfItsRowsLeavesItEmpty()
+        {
+            TAuditStorageUnit Document = new TAuditStorageUnit();
+            Document.ModelManager.Model = new TMd("root");
+            TMd Form = Document.ModelManager.Model.AddModel(new TMd("revenue"), false);
+
+            RiskDlgVM Dialog = new RiskDlgVM(Form);
+            Dialog.DeleteAllRows();
+
+            Assert.Equal(0, ((TGridMd)Form.FindModel("inherentrisk-grid", false)).RowCount());
+            Assert.Empty(Dialog.RiskItems);
+        }
     }
 }

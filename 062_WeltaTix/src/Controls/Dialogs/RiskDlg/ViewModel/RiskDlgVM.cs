@@ -218,8 +218,10 @@ namespace WeltaTix.Controls.Dialogs.RiskDlg.ViewModel
                 RiskItems.RemoveAt(0);
             }
 
-            // The last row is reset rather than removed, keeping the one-row minimum.
-            RiskItems[0].DefaultValues();
+            // The last row is reset rather than removed, keeping the one-row minimum; a grid made
+            // new by the dialog has no row to reset.
+            if (RiskItems.Count > 0)
+                RiskItems[0].DefaultValues();
         }
 
         internal bool AnyNotations(int i)
