@@ -16,7 +16,7 @@ namespace PrilaRio
     using webservices;
     using XmlObject;
 
-#if false // TZalviNorManager and TCacheItem stand again in TZalviNorManager.cs and TCacheItem.cs, which are built (this copy's Init calls itself).
+#if false // TZalviNorManager and TCacheItem stand again in TZalviNorManager.cs and TCacheItem.cs, which are built.
     [TUnitName("PrilaRio")]
     public abstract partial class TZalviNorManager : IDisposable
     {
@@ -47,12 +47,12 @@ namespace PrilaRio
             }
 
             /// <summary>
-            /// This method calls itself with the same receiver and no way out, so any call recurses
-            /// until the stack overflows.
+            /// Routes to the static Init with this metaclass, so a subclass's metaclass selects the
+            /// concrete manager.
             /// </summary>
             public virtual void Init()
             {
-                this.Init();
+                TZalviNorManager.Init(this);
             }
 
             /// <summary>
