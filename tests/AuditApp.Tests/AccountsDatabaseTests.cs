@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using AccountsDbUnit;
 using AccountsManagerWorkerThreadUnit;
@@ -188,6 +189,15 @@ namespace AuditApp.Tests
             Assert.ThrowsAny<Exception>(() => Db.ExecuteIntScalar("SELECT COUNT(*) FROM PreviousYear.Accounts"));
             Prev.Dispose();
             Db.Dispose();
+        }
+
+        [Fact]
+        public void JetIdsWithASpaceOrAParenthesisAreFoundIllegal()
+        {
+            MethodInfo Check = typeof(JetAmDbUnit.TJetAmDb).GetMethod("CheckIfIdContainsIllegalCharacters", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True((bool)Check.Invoke(null, new object[] { "A 12" }));
+            Assert.True((bool)Check.Invoke(null, new object[] { "A(12)" }));
+            Assert.False((bool)Check.Invoke(null, new object[] { "A12" }));
         }
 
         [Fact]

@@ -167,8 +167,7 @@ namespace JetAmDbUnit
 
 #region CheckIfIdContainsIllegalCharacters
         /// <summary>
-        /// Tests the id for a space or a parenthesis; the return value is decided by the flag set
-        /// below.
+        /// Returns true when the id contains a space or a parenthesis, and false for a clean id.
         /// </summary>
         static bool CheckIfIdContainsIllegalCharacters([In]string AJournalEntryId) // For Filter CommaText format.
         {
@@ -178,11 +177,11 @@ namespace JetAmDbUnit
                 (StrUtils.AnsiContainsStr(AJournalEntryId, @"(")) ||
                 (StrUtils.AnsiContainsStr(AJournalEntryId, @")")))
             {
-                IdContainsIllegalChars = 0;
+                IdContainsIllegalChars = 1;
             }
             else
             {
-                IdContainsIllegalChars = 1;
+                IdContainsIllegalChars = 0;
             }
 
             bool Result = (IdContainsIllegalChars  != 0);
