@@ -85,6 +85,27 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void PeriodListsAreFoundAfterAYearWithoutPeriodsWasAskedFor()
+        {
+            TAccountsManager Manager = new TAccountsManager();
+            AccountsDbUnit.TAccountsDatabase Db = new AccountsDbUnit.TAccountsDatabase(() => Manager, new AMNotifierUnit.TAMNotifier(), "", 1053, TAMDbType.adtSQLite);
+            try
+            {
+                IAccountsManager AM = Manager;
+                AM.Init(FFile, true, 1053, TAMDbType.adtSQLite);
+                IFinancialYear Year = AM.NewFinancialYear(new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+                AM.AddOrModifyFinancialYear(Year);
+                Assert.Equal(0, JetAmDbUnit.TWrongAccount.GetPeriodList(Db, Year.GetUniqueId() + 1).Count);
+                Assert.Equal(12, JetAmDbUnit.TWrongAccount.GetPeriodList(Db, Year.GetUniqueId()).Count);
+            }
+            finally
+            {
+                JetAmDbUnit.TWrongAccount.FPeriodLists = null;
+                Manager.Dispose();
+            }
+        }
+
+        [Fact]
         public void MiscellaneousDataIsKeptInTheDatabaseFile()
         {
             TAccountsManager Manager = new TAccountsManager();

@@ -262,8 +262,8 @@ static void CreateDatabaseMiscellaneous([In]TJetAmDb Self)
         internal byte[] FMissingPeriodNumbers;
 
         /// <summary>
-        /// Returns the cached period list for the year, or loads it and adds it to the cache. The
-        /// cache is created on first use.
+        /// Returns the cached period list for the year, or loads it and adds it to the cache when
+        /// it holds a period. The cache is created on first use.
         /// </summary>
         internal static IPeriodList GetPeriodList([In]TAccountsDatabase DB, int FinancialYearUniqueId)
         {
@@ -273,8 +273,8 @@ static void CreateDatabaseMiscellaneous([In]TJetAmDb Self)
             IPeriodList Result;
             for (int i = 0; i <= FPeriodLists.GetCount() - 1; i++)
             {
-                // A cached list is identified by its first period, so every cached list must
-                // contain at least one period.
+                // A cached list is identified by its first period, so only lists that contain
+                // at least one period are cached (below).
                 if (((IPeriodList)(FPeriodLists.Get(i)))[0].FinancialYearUniqueId == FinancialYearUniqueId)
                 {
                     Result = (IPeriodList)(FPeriodLists.Get(i));
@@ -285,7 +285,8 @@ static void CreateDatabaseMiscellaneous([In]TJetAmDb Self)
             IPeriodQuery Q      = DB.AccountsManager.NewPeriodQuery();
             Q.FinancialYearUniqueId  = FinancialYearUniqueId;
             Result               = DB.AccountsManager.GetPeriodList(Q);
-            FPeriodLists.Add(Result);
+            if (Result.Count > 0)
+                FPeriodLists.Add(Result);
 
             return Result;
         }
