@@ -2,6 +2,7 @@ using DocumentGeneratorTypes;
 using DocumentGeneratorUiUtilsUnit;
 using iXbrlDataUnit;
 using NjXMLStyleManagerUnit;
+using XbrlEnumValueDefinitionUnit;
 using XbrlTupleValueDefinitionUnit;
 using XbrlValueDefinitionUnit;
 using Xunit;
@@ -16,8 +17,10 @@ namespace AuditApp.Tests
             TNjXMLStyleManager styles = new TNjXMLStyleManager();
             TiXbrlData data = new TiXbrlData();
             data.ValueType = TXbrlValueType.xvtDate;
+            TXbrlEnumValueDefinitionList hidden = new TXbrlEnumValueDefinitionList();
+            hidden.Add(new TXbrlEnumValueDefinition { Caption = "Country" });
             TCellTextList list = new TCellTextList();
-            list.AddSection(true, new TXbrlTupleValueDefinitionList(true), null, null, data);
+            list.AddSection(true, new TXbrlTupleValueDefinitionList(true), null, hidden, data);
             list.Add("  two  spaces ", new TXbrlValueDefinitionList(true));
             list.AddSection(false);
 
@@ -39,6 +42,7 @@ namespace AuditApp.Tests
             Assert.True(start.StartSection);
             Assert.NotNull(start.XbrlTupleValueDefs);
             Assert.Null(start.XbrlValueDefs);
+            Assert.Equal("Country", start.XbrlHiddenFieldDefs.get_Items(0).Caption);
             Assert.Equal(TXbrlValueType.xvtDate, start.iXbrlData.ValueType);
             TTextCellItem cellText = Assert.IsType<TTextCellItem>(readList[1]);
             Assert.Equal("  two  spaces ", cellText.Text);
@@ -47,6 +51,7 @@ namespace AuditApp.Tests
             TSectionCellItem end = Assert.IsType<TSectionCellItem>(readList[2]);
             Assert.False(end.StartSection);
             Assert.Null(end.XbrlTupleValueDefs);
+            Assert.Null(end.XbrlHiddenFieldDefs);
             Assert.Null(end.iXbrlData);
         }
 

@@ -3,8 +3,8 @@ namespace DocumentGeneratorTypes
     public partial class TSectionCellItem
     {
         /// <summary>
-        /// Reads what Write writes: the "start" attribute ("1" starts a section) and the optional tuple, value and
-        /// XBRL data children, each into a new list of this item's own (hidden fields are not written, so none are read).
+        /// Reads what Write writes: the "start" attribute ("1" starts a section) and the optional tuple, value, hidden
+        /// field and XBRL data children, each into a new list of this item's own.
         /// </summary>
         public override void Read(global::Borland.Vcl.IXMLNode aNode)
         {
@@ -20,6 +20,19 @@ namespace DocumentGeneratorTypes
             {
                 FXbrlValueDefs = new global::XbrlValueDefinitionUnit.TXbrlValueDefinitionList(true);
                 FXbrlValueDefs.Load(childNode);
+            }
+            childNode = aNode.GetChildNodes().FindNode("xbrl-hiddendefs");
+            if (childNode != null)
+            {
+                FXbrlHiddenFieldDefs = new global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinitionList();
+                for (int index = 0; index < childNode.GetChildNodes().GetCount(); index++)
+                {
+                    if (childNode.GetChildNodes().Get(index).GetNodeName() != "field")
+                        continue;
+                    global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinition field = new global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinition();
+                    field.Load(childNode.GetChildNodes().Get(index));
+                    FXbrlHiddenFieldDefs.Add(field);
+                }
             }
             childNode = aNode.GetChildNodes().FindNode("xbrl-data");
             if (childNode != null)

@@ -62,6 +62,14 @@ namespace XbrlEnumValueDefinitionUnit
                 FValueDefinitions.Load(Node);
         }
 
+        /// <summary>Writes the field to its node as Load reads it.</summary>
+        public void Save(Borland.Vcl.IXMLNode aNode)
+        {
+            aNode.SetAttribute("caption", FCaption);
+            FFieldDefinitions.Save(aNode.AddChild("field-definitions", -1));
+            FValueDefinitions.Save(aNode.AddChild("value-definitions", -1));
+        }
+
         public virtual void Dispose()
         {
             if (!Disposed_)
