@@ -101,8 +101,9 @@ namespace PdfReportUnit
         }
 
         /// <summary>
-        /// If the unlock key is rejected, or the file fails to load, the error is not reported. The
-        /// instance still exists, and later page queries work on whatever the library holds.
+        /// If the unlock key is rejected, the error is not reported: the instance still exists, and
+        /// later page queries work on whatever the library holds. A file that fails to load once the
+        /// library is unlocked raises an exception.
         /// </summary>
         public TPdfReport(ReportGeneratorManagerUnit.TReportGeneratorManager ReportGeneratorManager, string FileName) : base(ReportGeneratorManager, GetDummyProvider())
         {
@@ -120,6 +121,12 @@ namespace PdfReportUnit
             if (lResult == 1)
             {
                 lResult = FViewPrintQP.LoadFromFile(FileName, "");
+                if (lResult != 1)
+                {
+                    // The caller gets no instance to dispose, so the library is freed here.
+                    TObjectHelper.Free(FViewPrintQP);
+                    throw new Exception("Can not load PDF file " + FileName);
+                }
             }
         }
 
