@@ -248,11 +248,7 @@ namespace DocumentGeneratorTypes
       if (FXbrlValueDefs != null)
         FXbrlValueDefs.Save(aNode.AddChild("xbrl-valuedefs", -1));
       if (FXbrlHiddenFieldDefs != null)
-      {
-        global::Borland.Vcl.IXMLNode hiddenNode = aNode.AddChild("xbrl-hiddendefs", -1);
-        for (int index = 0; index < FXbrlHiddenFieldDefs.Count; index++)
-          FXbrlHiddenFieldDefs.get_Items(index).Save(hiddenNode.AddChild("field", -1));
-      }
+        FXbrlHiddenFieldDefs.Save(aNode.AddChild("xbrl-hiddendefs", -1));
       if (FiXbrlData != null)
         FiXbrlData.Save(aNode.AddChild("xbrl-data", -1));
     }

@@ -25,14 +25,7 @@ namespace DocumentGeneratorTypes
             if (childNode != null)
             {
                 FXbrlHiddenFieldDefs = new global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinitionList();
-                for (int index = 0; index < childNode.GetChildNodes().GetCount(); index++)
-                {
-                    if (childNode.GetChildNodes().Get(index).GetNodeName() != "field")
-                        continue;
-                    global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinition field = new global::XbrlEnumValueDefinitionUnit.TXbrlEnumValueDefinition();
-                    field.Load(childNode.GetChildNodes().Get(index));
-                    FXbrlHiddenFieldDefs.Add(field);
-                }
+                FXbrlHiddenFieldDefs.Load(childNode);
             }
             childNode = aNode.GetChildNodes().FindNode("xbrl-data");
             if (childNode != null)

@@ -26,5 +26,26 @@ namespace XbrlEnumValueDefinitionUnit
                 Result.Add(get_Items(i).CreateCopy());
             return Result;
         }
+
+        /// <summary>Adds a field for each "field" child of the node.</summary>
+        public void Load(IXMLNode aNode)
+        {
+            IXMLNodeList Nodes = aNode.GetChildNodes();
+            for (int I = 0; I < Nodes.GetCount(); I++)
+            {
+                if (Nodes.Get(I).GetNodeName() != "field")
+                    continue;
+                TXbrlEnumValueDefinition Field = new TXbrlEnumValueDefinition();
+                Field.Load(Nodes.Get(I));
+                Add(Field);
+            }
+        }
+
+        /// <summary>Writes each field as a "field" child of the node, as Load reads them.</summary>
+        public void Save(IXMLNode aNode)
+        {
+            for (int I = 0; I < Count; I++)
+                get_Items(I).Save(aNode.AddChild("field", -1));
+        }
     }
 }

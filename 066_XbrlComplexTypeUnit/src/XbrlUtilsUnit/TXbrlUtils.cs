@@ -37,15 +37,7 @@ namespace XbrlUtilsUnit
         public static TXbrlEnumValueDefinitionList GetEnumValueDefinitionListFromStr(string aStr)
         {
             TXbrlEnumValueDefinitionList Result = new TXbrlEnumValueDefinitionList();
-            IXMLNodeList Nodes = ReadRoot(aStr).GetChildNodes();
-            for (int I = 0; I < Nodes.GetCount(); I++)
-            {
-                if (Nodes.Get(I).GetNodeName() != "field")
-                    continue;
-                TXbrlEnumValueDefinition Field = new TXbrlEnumValueDefinition();
-                Field.Load(Nodes.Get(I));
-                Result.Add(Field);
-            }
+            Result.Load(ReadRoot(aStr));
             return Result;
         }
 
