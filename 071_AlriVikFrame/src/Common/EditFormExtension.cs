@@ -148,7 +148,7 @@ namespace AlriVik.Frame.Common
         public bool IsTrue(String key, T t, Func<T, bool> pre)
         {
             this[key] = pre;
-            return Values.All(f=>f(t));
+            return IsTrue(t);
         }
     }
 
