@@ -130,6 +130,33 @@ namespace AuditApp.Tests
         }
 
         [Fact]
+        public void TheInformationSystemPrintoutListsTheApplicationsAlsoWithoutAnAuditorMemo()
+        {
+            TReportGeneratorManager Manager = GetManager();
+            TMvFormItemMd InfoSystem = Item("TInformationSystemCompanyDescriptionModel", "information-system", "Information system");
+            TAuditStorageUnit Unit = NewUnit(InfoSystem);
+            TMd Form = InfoSystem.GetAuditFormMd();
+            TGridMd CheckList = (TGridMd)Form.AddModel(new TGridMd("checklist"), false);
+            CheckList.AddModel(new TColMd("caption", new TStrMd("", "")), false);
+            CheckList.AddModel(new TColMd("answer", new TStrMd("", "")), false);
+            TGridMd Applications = (TGridMd)Form.AddModel(new TGridMd("applications"), false);
+            Applications.AddModel(new TColMd("application", new TStrMd("", "")), false);
+            ((TStrMd)Applications.GetCell(0, Applications.AddRow())).Value = "Bookkeeping program";
+            // Every memo is empty, the auditor's too.
+            foreach (string Memo in new[] { "auditor-memo", "systemmanager-memo", "hardware-memo", "operatingsystem-memo", "changesandupdates-memo", "admission-memo", "backup-memo", "summary-memo" })
+                Form.AddModel(new TStrMd(Memo, ""), false);
+            using (new TTextFile("CompanyDescriptionInformationSystem.txt", Enumerable.Range(0, 11).Select(I => "Caption " + I).ToArray()))
+            {
+                PrintCompanyDescriptionUnit.TPrintInformationSystemCompanyDescription Report = new PrintCompanyDescriptionUnit.TPrintInformationSystemCompanyDescription("Information system", Unit, InfoSystem, InfoSystem.GetMvAddress());
+                Manager.Print(Report);
+                List<string> Printed = Texts(Report);
+                Assert.DoesNotContain("Caption 1", Printed);
+                Assert.Contains("Caption 3", Printed);
+                Assert.Contains("Bookkeeping program", Printed);
+            }
+        }
+
+        [Fact]
         public void TheMaterialityAndRiskPrintoutLeavesOutThePostsWithoutBalanceWhenTheFormHidesThem()
         {
             TReportGeneratorManager Manager = GetManager();

@@ -88,7 +88,7 @@ namespace PrintCompanyDescriptionUnit
 						CheckModel = (MvModelUnit.TGridMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/applications"));
 						MvModelUnit.TColMd ItemModel = (MvModelUnit.TColMd) CheckModel.GetModelWithAddress("application");
 
-						if (L.Count > 3 && System.String.Compare(Txt, "") != 0) Report.PrintColumn(L[3], ItemModel, CheckModel.RowCount());
+						if (L.Count > 3 && !ItemModel.IsEmptyColumn()) Report.PrintColumn(L[3], ItemModel, CheckModel.RowCount());
 
 						Txt = ((MvModelUnit.TStrMd) Storage.ModelManager.GetModelWithAddress((BasicAddress + "/systemmanager-memo"))).Value;
 						if (L.Count > 4 && System.String.Compare(Txt, "") != 0) Report.PrintMemo(L[4], Txt);
