@@ -181,6 +181,31 @@ namespace AuditApp.Tests
             Assert.True(File.Exists(Unit.FileName));
         }
 
+        /// <summary>The form as the update opens it on post 10.</summary>
+        static TUpdateAuditForm Show(TAuditStorageUnit Unit)
+        {
+            TUpdateAuditForm Form = new TUpdateAuditForm(null);
+            Form.FAppStorageUnit = Unit;
+            Form.FAuditStorageUnit = Unit;
+            Form.CurrPost = "10";
+            Form.ShowModal();
+            return Form;
+        }
+
+        [Fact]
+        public void AnUpdatedStepOfVersion9GetsVersion10()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen pr. statusdag.", "d7", "3"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps, Step("{A}", "Kasse", "Afstem kassen.", "d7", "9"));
+            TUpdateAuditForm Form = Show(Unit);
+            Form.SelectCheckBox.Checked = true;
+            Form.SelectCheckBoxClick(Form.SelectCheckBox);
+            Form.UpdateHeaderBitBtnClick(Form.UpdateHeaderBitBtn);
+            Assert.Equal("10", ((TStepMd)Steps.FindModel("{A}", false)).VersNr);
+            Form.Free();
+        }
+
         static string[] ClaimRefs(TPostMd Post)
         {
             string[] Result = new string[Post.AccountClaimList.Count];
