@@ -206,6 +206,25 @@ namespace AuditApp.Tests
             Form.Free();
         }
 
+        [Fact]
+        public void TheVersionButtonTakesTheTemplatesNumberForADottedNumberAndLeavesAStepTheTemplateLacks()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen pr. statusdag.", "d7", "5"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps, Step("{A}", "Kasse", "Afstem kassen.", "d7", "3.4"), Step("{B}", "Egen handling", "Revisors egen handling.", "d9", "1"));
+            TUpdateAuditForm Form = Show(Unit);
+            foreach (string Guid in new[] { "{B}", "{A}" })
+            {
+                for (int I = 0; I < Form.FList.Count; I++)
+                    if (((TRow)Form.FList[I]).StepModel.Guid == Guid)
+                        Form.StepsListBox.ItemIndex = I;
+                Form.VersionNrButtonClick(Form.VersionNrButton);
+            }
+            Assert.Equal("1", ((TStepMd)Steps.FindModel("{B}", false)).VersNr);
+            Assert.Equal("5", ((TStepMd)Steps.FindModel("{A}", false)).VersNr);
+            Form.Free();
+        }
+
         static string[] ClaimRefs(TPostMd Post)
         {
             string[] Result = new string[Post.AccountClaimList.Count];

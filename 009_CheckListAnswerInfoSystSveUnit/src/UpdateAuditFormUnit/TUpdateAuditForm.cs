@@ -950,9 +950,9 @@ namespace UpdateAuditFormUnit
             {
                 StepModel = (FList[StepsListBox.ItemIndex] as TRow).StepModel;
                 StepModelCommonVersNr = FindStepModelCommonVersNr(StepModel.Guid);
-                // Both values must be whole numbers. StrToInt raises on text such as "3.4" or on
-                // an empty value.
-                if (SysUtils.StrToInt(StepModel.VersNr) < SysUtils.StrToInt(StepModelCommonVersNr))
+                // A client-only step has no template number (null) and keeps its own. Each number
+                // is read after its dot, as the update reads it ("3.4" as 4), and an empty one as 0.
+                if ((StepModelCommonVersNr != null) && (SysUtils.StrToIntDef(StepModel.VersNr.Substring(StepModel.VersNr.IndexOf('.') + 1), 0) < SysUtils.StrToIntDef(StepModelCommonVersNr.Substring(StepModelCommonVersNr.IndexOf('.') + 1), 0)))
                 {
                     StepModel.VersNr = StepModelCommonVersNr;
                 }
