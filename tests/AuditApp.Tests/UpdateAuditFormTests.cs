@@ -225,6 +225,19 @@ namespace AuditApp.Tests
             Form.Free();
         }
 
+        [Fact]
+        public void TheDuplicateButtonKeepsOneCopyOfAStepThatStandsTwice()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen.", "d7", "1"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps, Step("{B}", "Egen handling", "Revisors egen handling.", "d9", "1"), Step("{A}", "Kasseafstemning", "Afstem kassen.", "d7", "1"), Step("{A}", "Kasseafstemning", "Afstem kassen.", "d7", "1"));
+            TUpdateAuditForm Form = Show(Unit);
+            Form.RemoveDblButtonClick(Form.RemoveDblButton);
+            Assert.Equal(new[] { "{B}", "{A}" }, new[] { Steps.GetModel(0).Id, Steps.GetModel(1).Id });
+            Assert.Equal(2, Steps.ModelCount());
+            Form.Free();
+        }
+
         static string[] ClaimRefs(TPostMd Post)
         {
             string[] Result = new string[Post.AccountClaimList.Count];

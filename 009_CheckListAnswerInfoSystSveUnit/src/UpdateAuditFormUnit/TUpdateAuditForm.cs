@@ -971,8 +971,8 @@ namespace UpdateAuditFormUnit
         }
         /// <summary>
         /// Clears duplicate steps from the audit file. The listed post ids are first removed from
-        /// the post list. Then, within each post, steps whose Guid occurs more than once are
-        /// deleted.
+        /// the post list. Then, within each post, the later copies of a step whose Guid occurs
+        /// more than once are deleted; its first copy stays.
         /// </summary>
         public void RemoveDblButtonClick(object Sender)
         {
@@ -1048,14 +1048,14 @@ namespace UpdateAuditFormUnit
                         }
                     }
 
-                    int LowestIndex = DoubleGuidList.Count;
-                    // Second scan, from the end down to index DoubleGuidList.Count: every step
-                    // there whose Guid was seen twice is deleted. Going backwards keeps the
-                    // indexes still to be visited valid.
+                    int LowestIndex = 1;
+                    // Second scan, from the end down to index 1: a step whose Guid was seen twice
+                    // is deleted while its first copy stands at a lower index, so that one copy
+                    // stays. Going backwards keeps the indexes still to be visited valid.
                     for (J = AuditStepListCurrentPostModelTemplate.ModelCount() - 1; J >= LowestIndex; J--)
                     {
                         GuidCurrentPost = ((TStepMd)AuditStepListCurrentPostModelTemplate.GetModel(J)).Guid;
-                        if (DoubleGuidList.Find(GuidCurrentPost, out FoundIndex))
+                        if (DoubleGuidList.Find(GuidCurrentPost, out FoundIndex) && (AuditStepListCurrentPostModelTemplate.FindModel(GuidCurrentPost) != AuditStepListCurrentPostModelTemplate.GetModel(J)))
                         {
                             AuditStepListCurrentPostModelTemplate.DeleteModel(J, true);
                         }
