@@ -238,6 +238,24 @@ namespace AuditApp.Tests
             Form.Free();
         }
 
+        [Fact]
+        public void APostWithoutStepsInTheFileListsTheTemplatesSteps()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen.", "d7", "1"));
+            TMd Steps;
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps);
+            Steps.Owner.DeleteModel(Steps.Owner.IndexOf(Steps), false);
+            // The form opens with all differences of all posts; the duplicate button passes the post by.
+            TUpdateAuditForm Form = Show(Unit);
+            Assert.Equal(new[] { 0, 1 }, new[] { Form.StepsListBox.Count, Form.MainListBox.Count });
+            Form.RemoveDblButtonClick(Form.RemoveDblButton);
+            Form.Free();
+            // The update as the menu starts it, which looks for repeated steps in every post.
+            AuditAppUnit.Units.AuditAppUnit.AuditApp = new AuditAppUnit.AuditApp();
+            Unit.FileName = Path.Combine(FDir, "Kunde.wka");
+            Assert.True(TUpdateAuditForm.ShowDlg(TUpdateAuditForm.oa.bxj, null, Unit, "10"));
+        }
+
         static string[] ClaimRefs(TPostMd Post)
         {
             string[] Result = new string[Post.AccountClaimList.Count];

@@ -1030,6 +1030,12 @@ namespace UpdateAuditFormUnit
                 {
                     aPost = AuditStepListModelUnderPost.GetModel(I).Id;
                     AuditStepListCurrentPostModelTemplate = TAuditStepHandler.FindAuditStepListModelUnderPost(FAuditStorageUnit, aPost, 1);
+                    // A post without a step list has no steps to repeat.
+                    if (AuditStepListCurrentPostModelTemplate == null)
+                    {
+                        continue;
+                    }
+
                     // First scan of the post's steps: the first sight of a Guid goes to GuidList,
                     // any later sight to DoubleGuidList once.
                     for (J = AuditStepListCurrentPostModelTemplate.ModelCount() - 1; J >= 0; J--)
@@ -1864,7 +1870,7 @@ namespace UpdateAuditFormUnit
         }
         /// <summary>
         /// True when any step in TestModel has exactly the Guid GuidOne, with case counting. This
-        /// is a linear scan.
+        /// is a linear scan. A post without a step list (TestModel null) has no step to pair.
         /// </summary>
         internal bool TestIfGuidPair(System.String GuidOne, MvModelUnit.TMd TestModel)
         {
@@ -1873,7 +1879,7 @@ namespace UpdateAuditFormUnit
             int _whileClient20;
             TStepMd AuditClaimListModel;
             string CommonGuid;
-            _whileClient20 = TestModel.ModelCount() - 1;
+            _whileClient20 = TestModel == null ? -1 : TestModel.ModelCount() - 1;
             int _whileMain20 = 0;
             for (I = _whileMain20; I <= _whileClient20; I++)
             {
@@ -3018,7 +3024,8 @@ namespace UpdateAuditFormUnit
             {
                 aPost = AuditStepListModelUnderPost.GetModel(Ix).Id;
                 AuditStepListCurrentPostModelTemplate = TAuditStepHandler.FindAuditStepListModelUnderPost(aAuditStorageUnit, aPost, 1);
-                _whileClient5 = AuditStepListCurrentPostModelTemplate.ModelCount() - 1;
+                // A post without a step list has no steps to repeat.
+                _whileClient5 = AuditStepListCurrentPostModelTemplate == null ? -1 : AuditStepListCurrentPostModelTemplate.ModelCount() - 1;
                 int _whileMain5 = 0;
                 for (J = _whileMain5; J <= _whileClient5; J++)
                 {
