@@ -256,6 +256,18 @@ namespace AuditApp.Tests
             Assert.True(TUpdateAuditForm.ShowDlg(TUpdateAuditForm.oa.bxj, null, Unit, "10"));
         }
 
+        [Fact]
+        public void AFileWhoseTemplateIsNotFoundGetsTheStandardTemplateNotTheOneOfTheFileBefore()
+        {
+            WriteTemplate("1.0.1", Step("{A}", "Kasseafstemning", "Afstem kassen.", "d7", "1"));
+            TMd Steps;
+            TUpdateAuditForm.ResolveUsedTemplateFileName(TUpdateAuditForm.oa.bxj, "Handlinger.dat", Document("1.0.1", out Steps));
+            Assert.Equal("Handlinger.dat", Path.GetFileName(TUpdateAuditForm.WKFileName_Using));
+            TAuditStorageUnit Unit = Document("1.0.1", out Steps);
+            TUpdateAuditForm.ResolveUsedTemplateFileName(TUpdateAuditForm.oa.bxj, "Slettede handlinger.dat", Unit);
+            Assert.Equal(TemplatesUnit.TTemplateHandler.GetStandardTemplateFile(Unit, TemplatesUnit.TTemplate.tpAuditStepTemplate), TUpdateAuditForm.WKFileName_Using);
+        }
+
         static string[] ClaimRefs(TPostMd Post)
         {
             string[] Result = new string[Post.AccountClaimList.Count];

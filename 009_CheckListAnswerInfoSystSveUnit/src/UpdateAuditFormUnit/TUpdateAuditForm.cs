@@ -2089,6 +2089,8 @@ namespace UpdateAuditFormUnit
             string TargetPath;
             string RestoredTemplateFileName;
             List = new Borland.Vcl.TObjectList();
+            // A path resolved for an earlier file must not stand in for the standard template below.
+            WKFileName_Using = "";
             try
             {
                 TargetPath = SysUtils.IncludeTrailingBackslash(SysUtils.ExtractFilePath(Forms.Application.ExeName));
