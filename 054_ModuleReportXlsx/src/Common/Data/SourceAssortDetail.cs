@@ -30,10 +30,9 @@ namespace Module.ReportXlsx.Common.Data
                 });
                 var childs = m.Details?.ToList();
                 if (childs == null) continue;
-                // Children are numbered as decimals under the parent, e.g. parent 3 gives 3.1,
-                // 3.2. From the tenth child on they reach the next parent's number (3 + 10 × 0.1 =
-                // 4.0).
-                childs.ForEach(mm => mm.ODR = odr + (childs.IndexOf(mm)+1)* 0.1);
+                // Children are numbered under the parent, e.g. parent 3 gives 3.1, 3.2 ... 3.10, so
+                // the tenth child never reaches the next parent's number.
+                childs.ForEach(mm => mm.ODR = $"{odr}.{childs.IndexOf(mm)+1}");
                 res.AddRange(childs);
             }
             return res;
