@@ -106,10 +106,9 @@ namespace Module.ReportXlsx.Components.ReportTree
                         }
                     }
                 }, visibleOnly: false);
-                // When nothing is checked, the focused node stands in, so callers always get at
-                // least one entry. The Count == 0 checks elsewhere therefore never return early,
-                // and with no focused node that entry is null.
-                if (res.Count == 0)
+                // When nothing is checked, the focused node stands in; with no focused node either
+                // the list stays empty, so the Count == 0 checks elsewhere return early.
+                if (res.Count == 0 && FocusedNode != null)
                 {
                     res.Add(FocusedNode);
                 }

@@ -228,9 +228,11 @@ namespace Module.ReportXlsx.Components.ReportTree
 				.ObservesProperty(() => FocusedRowNotNull);
 
 			// Export copies the selection first, then reads the copied data back through
-			// MMF.PullString and writes it encrypted to the chosen file.
+			// MMF.PullString and writes it encrypted to the chosen file. With nothing selected
+			// nothing is exported, rather than what an earlier copy left in MMF.
 			UIExportCommand = new DelegateCommand(() =>
 			{
+				if (_Frame.SelectedItems.Count == 0) return;
 				_Frame.Copy();
 				FileDialog.SaveFileDialog("报表模板", "rep", path =>
 				{
