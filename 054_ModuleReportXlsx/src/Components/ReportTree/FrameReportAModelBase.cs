@@ -178,14 +178,19 @@ namespace Module.ReportXlsx.Components.ReportTree
                 int TopNode = selList.Select(m => m.NodeLevel).Min();
                 var childs = selList.Where(m => m.NodeLevel == TopNode).ToList();
 
+                var moved = new List<RollbackItem>();
                 Action<ItemNode> act = (m) =>
                 {
+                    m.BeginEdit();
                     (m.Value as IReportTemplate).Template_ID = groupID;
+                    moved.Add(m);
                 };
 
                 // A move only retags Template_ID across each subtree; IDs and parent links stay
-                // unchanged, and nothing here writes through CRUD.
+                // unchanged. The retagged nodes are written through CRUD once the traversal is done.
                 childs.ForEach(it => it.Traverse(act));
+                CRUD.Updates(moved);
+                moved.ForEach(m => m.EndEdit());
                 DataSource.Refresh();
                 return;
             }
