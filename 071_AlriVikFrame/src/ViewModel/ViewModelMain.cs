@@ -166,8 +166,8 @@ namespace AlriVik.Frame.ViewModel
                     SetSingelValue(property, value);
                 }
             }
-            // The template row is removed only after every list has been expanded, since each
-            // insert relies on finding it. Only the first row still holding "[" is removed.
+            // Each expanded list has removed its own template row; a template row still left (that
+            // of a null list) is removed here. Only the first row still holding "[" is removed.
             var templateCell = worksheet.Search("[").FirstOrDefault();
             if (templateCell != null)
             {
@@ -247,6 +247,13 @@ namespace AlriVik.Frame.ViewModel
                     }
 
                 }
+            }
+            // The list's template row is removed once the list is expanded, so the next list
+            // finds its own template row and not this one.
+            var templateCell = worksheet.Search("[").FirstOrDefault();
+            if (templateCell != null)
+            {
+                worksheet.Rows.Remove(templateCell.RowIndex);
             }
         }
 
