@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -57,6 +58,21 @@ namespace AlriVik.Tests
             Assert.Equal(FieldControlType.ButtonEdit, fields["Supplier"].FieldControlType);
             Assert.Equal("PickCommand", fields["Supplier"].Command);
             Assert.Equal(FieldControlType.MemoEdit, fields["Memo"].FieldControlType);
+        }
+
+        public class TreeNode
+        {
+            public string Name { get; set; }
+            public TreeNode Parent { get; set; }
+            public List<TreeNode> Children { get; set; }
+        }
+
+        [Fact]
+        public void FullWalk_OfATypeLinkingToItself_ListsEachLinkOnceAndEnds()
+        {
+            var paths = ModelField.GetFieldInfo_bak(typeof(TreeNode), null).Select(f => f.BindingPath).ToList();
+
+            Assert.Equal(new[] { "Name", "Parent", "Children" }, paths);
         }
 
         [Fact]

@@ -109,9 +109,16 @@ namespace AlriVik.Common.Attribute
         }
         /// <summary>
         /// Walks properties like GetFieldInfo but maps every numeric type code to SpinEdit and
-        /// recurses into collections, nullables and classes with no depth limit.
+        /// recurses into collections, nullables and classes with no depth limit; a type already
+        /// being expanded on the path (a property of its own type, a parent link) is not expanded
+        /// again.
         /// </summary>
         public static IEnumerable<FieldAttribute> GetFieldInfo_bak(Type type, string parentFieldName, params string[] ignore)
+        {
+            return GetFieldInfo_bak(type, parentFieldName, new[] { type }, ignore);
+        }
+
+        private static IEnumerable<FieldAttribute> GetFieldInfo_bak(Type type, string parentFieldName, Type[] path, string[] ignore)
         {
             foreach (PropertyInfo property in type.GetProperties().Where(m => !ignore.Contains(m.Name)))
             {
@@ -174,7 +181,7 @@ namespace AlriVik.Common.Attribute
                                     // a string also matches IEnumerable but is handled earlier as
                                     // TypeCode.String.
                                     var args = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType.GenericTypeArguments[0];
-                                    foreach (var i in GetFieldInfo_bak(args, fa.BindingPath??fa.FieldName))
+                                    foreach (var i in path.Contains(args) ? Enumerable.Empty<FieldAttribute>() : GetFieldInfo_bak(args, fa.BindingPath??fa.FieldName, path.Concat(new[] { args }).ToArray(), new string[0]))
                                     {
                                         yield return i;
                                     }
@@ -189,7 +196,7 @@ namespace AlriVik.Common.Attribute
                                 }
                                 else if (property.PropertyType.IsClass)
                                 {
-                                    foreach (var f in GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName))
+                                    foreach (var f in path.Contains(propType) ? Enumerable.Empty<FieldAttribute>() : GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName, path.Concat(new[] { propType }).ToArray(), new string[0]))
                                     {
                                         yield return f;
                                     }
