@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Xml;
 using AutoMapper;
+using Module.JalleRix.Common.EdiAdper;
 using Module.JalleRix.Model;
 using SQLite;
 using Unity;
@@ -10,9 +14,12 @@ using ZALRIZA.AppBase;
 using ZALRIZA.AppBase.Common;
 using ZALRIZA.AppBase.Common.Cache;
 using ZALRIZA.AppBase.Common.Calculate;
+using ZALRIZA.AppBase.Component.EdiAdper;
+using ZALRIZA.AppBase.Component.EdiAdper.DataExpand;
 using ZALRIZA.AppBase.DbCore;
 using ZALRIZA.AppBase.Model.FactorSetting;
 using ZALRIZA.AppBase.Model.WandH;
+using ZALRIZA.EBidding;
 
 namespace Module.JalleRix.Tests
 {
@@ -103,6 +110,36 @@ namespace Module.JalleRix.Tests
             Assert.Equal(25m, parameters["电_C_台时费用"]);
             Assert.Equal(80m, parameters["电_C_发电机总量"]);
             Assert.Equal(0m, power.Price);
+        }
+
+        // The Yunnan export (YN.Output) of a new project: the fee files it writes (_FeeFileItem) carry the numbers
+        // that its norms take for their fee (CreateFees' ItemID, which getFeeid reads).
+        [Fact]
+        public void TheYunnanExportNumbersTheFeeFilesAsItsNormsReferToThem()
+        {
+            var config = new ProjectConfig().Default;
+            Directory.CreateDirectory(AppDir.ResourceFounDLL);
+            File.Copy(Shipped(config.FoundationDBName), Path.Combine(AppDir.ResourceFounDLL, config.FoundationDBName), true);
+            var factor = Path.Combine(dir, "FactorSetting.db");
+            File.Copy(Shipped("FactorSetting.db"), factor);
+            DbFactorSetting.Factor(factor);
+            ProjectBase.Instance.Mapper = new MapperConfiguration(cfg => cfg.AddProfile(new AutoMapperProfile(new UnityContainer()))).CreateMapper();
+            var file = Path.Combine(dir, "导出.hs");
+            ProjectBase.Instance.CreateProject(file, config, new ProjectInfo().Default);
+            ProjectBase.Instance.OpenProject(file);
+
+            ThirdItemBase.Adper = new ThirdDataAdper(ThirdItem.YSSZ);
+            var yn = new YN();
+            var doc = new XmlDocument();
+            var unit = doc.AppendChild(doc.CreateElement("UnitProject"));
+            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(YN).GetMethod("_FeeFileItem", own).Invoke(yn, new object[] { unit });
+            typeof(YN).GetMethod("CreateFees", own).Invoke(yn, null);
+
+            var fees = (List<FeeExpand>)typeof(YN).GetField("_dataFees", own).GetValue(yn);
+            Assert.NotEmpty(fees);
+            Assert.Equal(fees.Select(f => $"{f.Value.DIC_Code}:{f["ItemID"]}"),
+                unit.SelectNodes("FeeFileTable/FeeFileItem").Cast<XmlElement>().Select(e => $"{e.GetAttribute("Code")}:{e.GetAttribute("FeeFileID")}"));
         }
     }
 }

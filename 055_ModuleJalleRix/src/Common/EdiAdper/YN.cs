@@ -392,8 +392,9 @@ namespace Module.JalleRix.Common.EdiAdper
             for (int i = 0; i < fees.Count; i++)
             {
                 var item = fees[i];
-                // FeeFileID counts from 0 here, while the ItemID in CreateFees counts from 1.
-                item["FeeFileID"] = i;
+                // FeeFileID counts from 1, as the ItemID that CreateFees gives the same fee and
+                // that each norm's FeeFileID takes.
+                item["FeeFileID"] = i + 1;
                 item["NormLibrary"] = "02020101";
                 EXNodeFactor.MapNode(FeeFileTable, "FeeFileItem", ThirdItemBase.Adper.Config["FeeFileItem"], item);
             }
