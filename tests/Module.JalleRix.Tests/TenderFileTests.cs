@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -73,6 +74,18 @@ namespace Module.JalleRix.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        class YNGroups : YN
+        {
+            public string Group(string name) => _GroupTypeConvert(new DataTable { Columns = { "Name" } }.Rows.Add(name), "Name");
+        }
+
+        // the Yunnan import (YN) groups the bill by each section's name: metal structures and electromechanical equipment are two groups
+        [Fact]
+        public void TheYunnanImportKeepsMetalStructuresAndElectromechanicalEquipmentApart()
+        {
+            Assert.Equal(new[] { "安装工程_金属结构", "安装工程_机电设备" }, new[] { "金属结构及安装工程", "机电设备及安装工程" }.Select(new YNGroups().Group));
         }
 
         // the review grid writes a node back (UseProperySource): a choice the node lacks is written empty, as a number is written 0

@@ -239,7 +239,7 @@ namespace Module.JalleRix.Common.EdiAdper
             {
                 case "建筑工程": return "建筑工程";
                 case "金属结构及安装工程": return "安装工程_金属结构";
-                case "机电设备及安装工程": return "安装工程_金属结构";
+                case "机电设备及安装工程": return "安装工程_机电设备";
                 case "临时工程": return "临时工程";
                 default: return "其它工程";
             }
