@@ -147,9 +147,10 @@ namespace Module.JalleRix.Common.EdiAdper
             if (ThirdItemBase.Adper.doc.GetElementsByTagName("MeasureItem").Count > 0)
                 SnycInv("MeasureTable", DicGroup["措施工程"], row => row.InvItem.EID = getEdi(row));
 
-            // The other-works group exists only when the file has OtherItem_Tenderee elements, so
-            // this lookup needs at least one of them.
-            SnycInv("OtherTable", DicGroup["其它工程"], row => row.InvItem.EID = getEdi(row));
+            // The other-works group is created only when OtherItem_Tenderee elements exist, and
+            // this guard uses the same test so the DicGroup lookup finds it.
+            if (ThirdItemBase.Adper.doc.GetElementsByTagName("OtherItem_Tenderee").Count > 0)
+                SnycInv("OtherTable", DicGroup["其它工程"], row => row.InvItem.EID = getEdi(row));
 
             // The source XML is stored with the project, and Output requires it to be present.
             SaveProjectXml(xmlpath, PInfo.Value);
