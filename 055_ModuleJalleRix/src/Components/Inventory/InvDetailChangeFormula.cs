@@ -151,9 +151,9 @@ namespace Module.JalleRix.Components.Inventory
         /// <param name="value"></param>
         private string setValue(InvDetail inv, string value)
         {
-            // Codes are looked up in lower case; a code missing from KeyCodeMap throws
-            // KeyNotFoundException. When references are present, the item's formula is also set
-            // directly, not only returned.
+            // Codes are looked up in lower case; a code missing from KeyCodeMap is left as typed,
+            // so the formula check reports it as a missing reference. When references are present,
+            // the item's formula is also set directly, not only returned.
             if (InvDetailClaExpress.StrHasA(value))
             {
                 var lstvalues = InvDetailClaExpress.GetIds(value);
@@ -161,8 +161,8 @@ namespace Module.JalleRix.Components.Inventory
                 foreach (var m in lstvalues)
                 {
                     var gid = m.ToLower();
-                    var referencedItem = InvDetailClaExpress.KeyCodeMap[gid];
-                    t = t.SafeReplace(m, InvDetailClaExpress.UseA(referencedItem.ID));
+                    if (InvDetailClaExpress.KeyCodeMap.TryGetValue(gid, out var referencedItem))
+                        t = t.SafeReplace(m, InvDetailClaExpress.UseA(referencedItem.ID));
                 }
                 inv.ChangeFormula = t;
                 return t;
