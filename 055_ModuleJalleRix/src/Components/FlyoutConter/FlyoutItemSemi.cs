@@ -56,9 +56,9 @@ namespace Module.JalleRix.Components.FlyoutConter
         /// </summary>
         void LoadFoundCalView()
         {
-            // The tab key carries the row ID, so each foundation row gets its own tab key; the
-            // caption uses the row name.
-            Untity.AddTabelGroupItem($"FFoundFormula{SemiFoundFrame.FocusedValue.ID}", _Page.DockManager,
+            // One tab serves every foundation row, since they share the analysis view; the
+            // caption uses the focused row's name.
+            Untity.AddTabelGroupItem("FFoundFormula", _Page.DockManager,
                 _Page.tabbedGroup1, SemiFoundFrame.FFoundFormula.Content, $"「{SemiFoundFrame.FocusedValue.Name}」的单价分析");
             SemiFoundFrame.FFoundFormula.Load(SemiFoundFrame.FocusedRow, false);
         }

@@ -102,7 +102,7 @@ namespace Module.JalleRix.Components.Inventory
         public void FFoundFormulaContent()
         {
             var _DockManager = (Common.VmUnity.Instance.InvManPageViewModel.View as InvManPage);
-            Untity.AddTabelGroupItem($"FFoundFormula{FocusedValue.ID}", _DockManager.DockManager, _DockManager.tabbedGroup1, FFoundFormula.Content, $"「{FocusedValue.Name}」的单价分析");
+            Untity.AddTabelGroupItem("FFoundFormula", _DockManager.DockManager, _DockManager.tabbedGroup1, FFoundFormula.Content, $"「{FocusedValue.Name}」的单价分析");
             FFoundFormula.Load(FocusedRow);
         }
         /// <summary>

@@ -201,14 +201,14 @@ namespace Module.JalleRix.Components.Semi
         }
 
         /// <summary>
-        /// Opens one tab per norm, keyed by the norm ID, and loads that norm's unit-price analysis
-        /// into it; needs a focused norm.
+        /// Opens the unit-price analysis tab, one for all norms since they share its view, and
+        /// loads the focused norm's analysis into it under that norm's name; needs a focused norm.
         /// </summary>
         public void FFoundFormulaContent()
         {
             SemiMainPage Root = VmUnity.Instance.SemiMainPageViewModel.View as SemiMainPage;
             Components.Inventory.Untity.AddTabelGroupItem(
-                    $"FFoundFormula{ this.FocusedValue.ID}",
+                    "FFoundFormula",
                     Root.DockManager,
                     Root.tabbedGroup1,
                     FFoundFormula.Content,
