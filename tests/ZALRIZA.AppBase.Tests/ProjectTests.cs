@@ -268,6 +268,21 @@ namespace ZALRIZA.AppBase.Tests
         }
 
         [Fact]
+        public void AUnionViewOfOneItemLeavesThatItemsQuantity()
+        {
+            OpenNewProject("汇总");
+            var view = new Common.Calculate.CalculateView();
+            var found = new Common.Calculate.FeeFormula { ID = "f", Amount = 2, Unit = "m3" };
+            var item = view.Generate_calculate_single_found_and_details(new Fee { ID = "F" }, found,
+                new System.Collections.Generic.List<Common.Calculate.FeeFormula>(), new InvFound { ID = "f" }, "m3");
+
+            view.GetUnionView();
+
+            Assert.Equal(0m, view.UnionView.Found.Amount);
+            Assert.Equal(2m, item.Found.Amount);
+        }
+
+        [Fact]
         public void TheProjectTotalCountsInstallation()
         {
             var info = new ProjectInfo { JianZhuFeiHeJi = 100m, AnZhuangFeiHeJi = 20m, SheBeiFeiHeJi = 50m };

@@ -44,57 +44,48 @@ namespace ZALRIZA.AppBase.Common.Calculate
                 {
                     return _UnionView;
                 }
-                // With a single item the combined view is that item's own data, not a copy, so
-                // changes to the view also change the item.
-                if (AllCalculateDatas.Count == 1)
+                CalculateData cal = AllCalculateDatas.First();
+                // The first item is cloned so that merging into the view leaves its data
+                // unchanged.
+                _UnionView = new CalculateData(cal.Fee.Clone(), cal.Found.Clone(), cal.IFound, cal.MasterUnit);
+                var l = cal.TreeFoundChilds.Select(m => m.Clone().ToFeeItemCore(m.CalculateData)).ToList();
+                _UnionView.IniData(l);
+                // FormulaRes is reset to the raw formula so that the names in it can be
+                // replaced again with the merged sums.
+                _UnionView.TreeFoundChilds.ForEach(m =>
                 {
-                    _UnionView = AllCalculateDatas.First();
-                }
-                else
-                {
-                    CalculateData cal = AllCalculateDatas.First();
-                    // The first item is cloned so that merging into the view leaves its data
-                    // unchanged.
-                    _UnionView = new CalculateData(cal.Fee.Clone(), cal.Found.Clone(), cal.IFound, cal.MasterUnit);
-                    var l = cal.TreeFoundChilds.Select(m => m.Clone().ToFeeItemCore(m.CalculateData)).ToList();
-                    _UnionView.IniData(l);
-                    // FormulaRes is reset to the raw formula so that the names in it can be
-                    // replaced again with the merged sums.
-                    _UnionView.TreeFoundChilds.ForEach(m =>
+                    if (m.IsFeeFormula)
                     {
-                        if (m.IsFeeFormula)
-                        {
-                            m.FormulaRes = m.Formula;
-                        }
-                    });
+                        m.FormulaRes = m.Formula;
+                    }
+                });
 
-                    AllCalculateDatas.Skip(1).ToList().ForEach(itemTree =>
+                AllCalculateDatas.Skip(1).ToList().ForEach(itemTree =>
+                {
+                    foreach (var d in itemTree.DicAllDetails)
                     {
-                        foreach (var d in itemTree.DicAllDetails)
+                        if (_UnionView.DicAllDetails.ContainsKey(d.Key))
                         {
-                            if (_UnionView.DicAllDetails.ContainsKey(d.Key))
+                            FeeFormula fm = _UnionView.DicAllDetails[d.Key].FItem;
+                            // FQT details are not summed here. GetUnionView merges them
+                            // separately through FqtCalculate.
+                            if (!d.Value.IsFqt)
                             {
-                                FeeFormula fm = _UnionView.DicAllDetails[d.Key].FItem;
-                                // FQT details are not summed here. GetUnionView merges them
-                                // separately through FqtCalculate.
-                                if (!d.Value.IsFqt)
-                                {
-                                    fm.SubAmount = fm.SubAmount + d.Value.FItem.Amount;
-                                    // Worked example: SubAmount 2 plus Amount 3 gives 5, and at
-                                    // Price 10 that makes SubPrice 50.
-                                    fm.SubPrice = fm.SubAmount * fm.Price;
-                                    fm.SubLimitPrice = fm.SubAmount * fm.LimitPrice;
-                                }
-                            }
-                            else
-                            {
-                                FeeFormula fm = d.Value.FItem.Clone();
-                                fm.ID = GenerateCode.GuidMumber;
-                                _UnionView.AddFeeChild(new[] { fm.ToFeeItemCore(_UnionView) });
+                                fm.SubAmount = fm.SubAmount + d.Value.FItem.Amount;
+                                // Worked example: SubAmount 2 plus Amount 3 gives 5, and at
+                                // Price 10 that makes SubPrice 50.
+                                fm.SubPrice = fm.SubAmount * fm.Price;
+                                fm.SubLimitPrice = fm.SubAmount * fm.LimitPrice;
                             }
                         }
-                    });
-                }
+                        else
+                        {
+                            FeeFormula fm = d.Value.FItem.Clone();
+                            fm.ID = GenerateCode.GuidMumber;
+                            _UnionView.AddFeeChild(new[] { fm.ToFeeItemCore(_UnionView) });
+                        }
+                    }
+                });
                 return _UnionView;
             }
         }
