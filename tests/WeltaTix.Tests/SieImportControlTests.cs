@@ -151,6 +151,26 @@ namespace WeltaTix.Tests
             }
         }
 
+        [Fact]
+        public void AnAccountOnlyInTheFileWithZeroAmountsFailsNoClosingCheck()
+        {
+            TAuditStorageUnit Document = CashDocument(out IAccountsManager AM);
+            try
+            {
+                // 2024 opens with the 100 that the 2023 file closes with; 1920 is only in the file, closing with 0
+                SetBalance(AM, AM.GetAccount("1910"), AM.GetLastXFinancialYearList(1)[0], 100m, 120m);
+                TSieModel Model = ReadSie("#FLAGGA 0\r\n#SIETYP 4\r\n#RAR 0 20230101 20231231\r\n#KONTO 1910 \"Kassa\"\r\n#KTYP 1910 T\r\n" +
+                    "#KONTO 1920 \"Bank\"\r\n#KTYP 1920 T\r\n#UB 0 1910 100.00\r\n#UB 0 1920 0.00\r\n");
+                List<TSieImportError> Errors = new List<TSieImportError>();
+                Assert.True(new SieImportControl().CheckSieFileAndAccountsManagerBalances(Errors, Document, Model));
+                Assert.Empty(Errors);
+            }
+            finally
+            {
+                AM.CloseDB();
+            }
+        }
+
         /// <summary>The start's control with its dialogs answered (their WPF does not run here): the checks are SieImportControl's.</summary>
         class AnsweredControl : ISieImportControlService
         {

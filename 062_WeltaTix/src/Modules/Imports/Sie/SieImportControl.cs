@@ -381,18 +381,19 @@ namespace WeltaTix.Modules.Imports.Sie
           else if ((accCheck.AccClosingBalSM != null) || (accCheck.AccResSM != null))
           {
             // Accounts found only in the file are reported only when the merge found data for the
-            // following year. Even when both amounts are zero, returnValue is set to false.
+            // following year, and only when one of their amounts is not zero.
             if (mergedAccountList.NextYearDataExists)
             {
               if ((accCheck.AccClosingBalSM != null) && (accCheck.AccClosingBalSM.Amount != 0))
               {
                 finacialYearErrList.Add(new SieClosingDiffFinacialYearError(accCheck.AccountName, accCheck.AccountId, (decimal)accCheck.AccClosingBalSM.Amount, 0, sSie, amPeriod));
+                returnValue = false;
               }
               else if ((accCheck.AccResSM != null) && (accCheck.AccResSM.Amount != 0))
               {
                 finacialYearErrList.Add(new SieClosingDiffFinacialYearError(accCheck.AccountName, accCheck.AccountId, (decimal)accCheck.AccResSM.Amount, 0, sSie, amPeriod));
+                returnValue = false;
               }
-              returnValue = false;
             }
           }          
         }
