@@ -119,18 +119,16 @@ namespace WpTextControlView
                                 // Non-doc-part nodes: the bookmarked text is replaced by the
                                 // node's fixed marker. The bookmark is removed before the insert
                                 // and re-added at the same start at the end of this block.
+                                // Change tracking is off while the marker is written, so the
+                                // rebuild leaves no revisions behind and keeps the users' own.
+                                bool trackedChanges = _textControlUserControl.TextControl.TrackedChanges.Enabled;
+                                _textControlUserControl.TextControl.TrackedChanges.Enabled = false;
                                 _textControlUserControl.TextControl.Selection.SelectedText = string.Empty;
                                 _textControlUserControl.TextControl.Bookmarks.Remove(bookmarkName);
                                 _textControlUserControl.TextControl.Selection.Start = tpos.Start;
                                 _textControlUserControl.TextControl.InputPosition.Clear();
                                 _textControlUserControl.TextControl.Selection.Text = adornerNode.FixedTextMarker;
-                                // With change tracking on, the tracked-change collection is
-                                // cleared after the insert, so the rebuild leaves no revisions
-                                // behind.
-                                if (_textControlUserControl.TextControl.TrackedChanges.Enabled)
-                                {
-                                    _textControlUserControl.TextControl.TrackedChanges.Clear();
-                                }
+                                _textControlUserControl.TextControl.TrackedChanges.Enabled = trackedChanges;
                             }
                             else
                             {
