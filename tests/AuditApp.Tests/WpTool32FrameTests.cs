@@ -51,7 +51,7 @@ namespace AuditApp.Tests
             public void Close() { Closed = true; }
             public void ExecuteCommand(int aCommand) { Commands.Add(aCommand); }
             public bool CanExecuteCommand(int aCommand) { return aCommand == 1; }
-            public bool CanExecuteCheckedCommand(int aCommand, bool aChecked) { CheckedAsked = aCommand; return aChecked; }
+            public bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked) { CheckedAsked = aCommand; aChecked = false; return true; }
             public void ImportRTF(string dataStr) { }
             /// <summary>
             /// As the view does: for each address it asks the frame (the address kinds, a result, the address) and
@@ -157,6 +157,8 @@ namespace AuditApp.Tests
             bool isChecked = true;
             Assert.True(frame.CanUsePageBreakNode(ref isChecked));
             Assert.Equal(29, Helper.CheckedAsked);
+            // the view's check mark comes back to the menu
+            Assert.False(isChecked);
 
             Assert.False(frame.AnythingChanged);
             Helper.Modified = true;

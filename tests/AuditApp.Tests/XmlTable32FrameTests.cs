@@ -60,7 +60,7 @@ namespace AuditApp.Tests
             public void AddTab(int aPos) { }
             public void SetTableWidth(int aWidth) { }
             public void InsertRowEx(int aRow) { }
-            public bool CanExecuteCheckedCommand(int aCommand, bool aChecked) { return false; }
+            public bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked) { return false; }
             public void SetCellStyle(int aRow, int aCol, string aStyle) { }
             public void SetCellStyle2(int aRow, int aCol, string aStyle) { Styles.Add(aStyle); }
             public TStream IterateAddressesEx(TStream Data) { return null; }

@@ -25,7 +25,7 @@ namespace WpTool32FrameUnit
         void Close();
         void ExecuteCommand(int aCommand);
         bool CanExecuteCommand(int aCommand);
-        bool CanExecuteCheckedCommand(int aCommand, bool aChecked);
+        bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked);
         void ImportRTF(string dataStr);
         Borland.Vcl.TStream IterateAddressesEx(Borland.Vcl.TStream Data);
         void SetWPLayoutMode(int Value);

@@ -546,7 +546,7 @@ namespace WpTool32FrameUnit
             bool Result;
             // The checked state is queried with command 29, while ToggleUsePageBreakNode executes
             // command 30.
-            Result = this.FHelper.CanExecuteCheckedCommand(29, Checked);
+            Result = this.FHelper.CanExecuteCheckedCommand(29, ref Checked);
             return Result;
         }
 

@@ -31,7 +31,7 @@ namespace XmlTable32FrameUnit
 		void AddTab(int aPos);
 		void SetTableWidth(int aWidth);
 		void InsertRowEx(int aRow);
-		bool CanExecuteCheckedCommand(int aCommand, bool aChecked);
+		bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked);
 		void SetCellStyle(int aRow, int aCol, string aStyle);
 		void SetCellStyle2(int aRow, int aCol, string aStyle);
 		TStream IterateAddressesEx(TStream Data);

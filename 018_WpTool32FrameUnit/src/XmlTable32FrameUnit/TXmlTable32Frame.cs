@@ -686,7 +686,7 @@ namespace XmlTable32FrameUnit
 		public override bool CanUsePageBreakNode(ref bool Checked)
 		{
 			bool result;
-			result = FHelper.CanExecuteCheckedCommand(CanUsePageBreakNode_, Checked);
+			result = FHelper.CanExecuteCheckedCommand(CanUsePageBreakNode_, ref Checked);
 			return result;
 		}
 
@@ -726,7 +726,7 @@ namespace XmlTable32FrameUnit
 			bool result;
 			bool aChecked;
 			aChecked = Checked;
-			result = FHelper.CanExecuteCheckedCommand(ToggleUseTableHeader_, aChecked);
+			result = FHelper.CanExecuteCheckedCommand(ToggleUseTableHeader_, ref aChecked);
 			Checked = aChecked;
 			return result;
 		}

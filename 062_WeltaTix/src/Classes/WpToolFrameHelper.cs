@@ -53,7 +53,7 @@ namespace WeltaTix.Classes
             return false;
         }
 
-        public bool CanExecuteCheckedCommand(int aCommand, bool aChecked)
+        public bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked)
         {
             return false;
         }

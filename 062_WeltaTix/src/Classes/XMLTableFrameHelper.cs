@@ -62,7 +62,7 @@ namespace WeltaTix.Classes
         public void SetTableWidth(int aWidth) { }
         public void InsertRowEx(int aRow) { }
 
-        public bool CanExecuteCheckedCommand(int aCommand, bool aChecked)
+        public bool CanExecuteCheckedCommand(int aCommand, ref bool aChecked)
         {
             return false;
         }
