@@ -55,10 +55,13 @@ namespace AuditApp.Tests
             public void ImportRTF(string dataStr) { }
             /// <summary>
             /// As the view does: for each address it asks the frame (the address kinds, a result, the address) and
-            /// hands back the addresses as the frame's callback left them.
+            /// hands back the addresses as the frame's callback left them; nothing when NoAddresses is set.
             /// </summary>
+            public bool NoAddresses;
             public TStream IterateAddressesEx(TStream Data)
             {
+                if (NoAddresses)
+                    return null;
                 Data.Position = 0;
                 string kinds = CyveviaSystemUtils.TStreamHelper.ReadString(Data);
                 TNjXMLAddressManager addresses = new TNjXMLAddressManager();
@@ -211,6 +214,10 @@ namespace AuditApp.Tests
             Assert.Equal(2, addresses.Count);
             Assert.Equal("A1x", addresses[0].ToString());
             Assert.Equal("B2x", addresses[1].ToString());
+            // A view that hands nothing back leaves the addresses as they were.
+            Helper.NoAddresses = true;
+            frame.IterateAddressesEx(new TNjXmlAddressConverter(addresses, callback), (TAddressKinds)3);
+            Assert.Equal("A1x", addresses[0].ToString());
             // Outside a walk the view's call-back has nothing to call.
             TMemoryStream request = new TMemoryStream();
             CyveviaSystemUtils.TStreamHelper.WriteString(request, "0");

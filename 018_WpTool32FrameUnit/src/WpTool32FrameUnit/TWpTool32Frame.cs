@@ -185,7 +185,7 @@ namespace WpTool32FrameUnit
                     // returned, the manager is left as it was.
                     AddressConverter.AddressManager.Load(OutPuts);
                 };
-                OutPuts.Free();
+                if (OutPuts != null) OutPuts.Free();
                 ((TStream)(Inputs)).Free();
             }
             finally

@@ -435,7 +435,7 @@ namespace XmlTable32FrameUnit
 				{
 					AddressConverter.AddressManager.Load(R);
 				}
-				R.Free();
+				if (R != null) R.Free();
 				S.Free();
 			}
 			finally
