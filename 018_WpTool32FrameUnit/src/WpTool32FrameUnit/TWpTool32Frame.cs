@@ -184,8 +184,8 @@ namespace WpTool32FrameUnit
                     // The returned stream replaces the address manager's contents. When nothing is
                     // returned, the manager is left as it was.
                     AddressConverter.AddressManager.Load(OutPuts);
+                    OutPuts.Free();
                 };
-                if (OutPuts != null) OutPuts.Free();
                 ((TStream)(Inputs)).Free();
             }
             finally

@@ -434,8 +434,8 @@ namespace XmlTable32FrameUnit
 				if (R != null)
 				{
 					AddressConverter.AddressManager.Load(R);
+					R.Free();
 				}
-				if (R != null) R.Free();
 				S.Free();
 			}
 			finally
