@@ -505,12 +505,7 @@ namespace UpdateAuditFormUnit
                                         aVersNr = StepModelUnderPost.VersNr.Substring(Dex, Math.Min(Dex + 2, StepModelUnderPost.VersNr.Length - Dex));
                                         Fex = SysUtils.StrToInt(aVersNr) + 1;
                                         Cstr = SysUtils.IntToStr(Fex);
-                                        // The new number is written only when it is above the old
-                                        // one as a number ("10" after "9").
-                                        if (SysUtils.StrToInt(aVersNr) < Fex)
-                                        {
-                                            StepModelUnderPost.VersNr = Cstr;
-                                        }
+                                        StepModelUnderPost.VersNr = Cstr;
                                     }
                                 }
                             }
