@@ -141,7 +141,6 @@ namespace AlriVik.Frame.ViewModel
 
         void SetValues()
         {
-            var worksheet = Spreadsheet.ActiveWorksheet;
             // BeginUpdate and EndUpdate wrap all placeholder writes and row inserts so the control
             // redraws once. DataSource must not be null here, because its type is read at the next
             // line.
@@ -167,12 +166,8 @@ namespace AlriVik.Frame.ViewModel
                 }
             }
             // Each expanded list has removed its own template row; a template row still left (that
-            // of a null list) is removed here. Only the first row still holding "[" is removed.
-            var templateCell = worksheet.Search("[").FirstOrDefault();
-            if (templateCell != null)
-            {
-                worksheet.Rows.Remove(templateCell.RowIndex);
-            }
+            // of a null list) is removed here.
+            RemoveTemplateRow();
             Spreadsheet.EndUpdate();
         }
         public virtual void SetSingelValue(PropertyInfo property,object value)
@@ -250,6 +245,15 @@ namespace AlriVik.Frame.ViewModel
             }
             // The list's template row is removed once the list is expanded, so the next list
             // finds its own template row and not this one.
+            RemoveTemplateRow();
+        }
+
+        /// <summary>
+        /// Removes the first row still holding "[", the template row of the list being filled.
+        /// </summary>
+        void RemoveTemplateRow()
+        {
+            var worksheet = Spreadsheet.ActiveWorksheet;
             var templateCell = worksheet.Search("[").FirstOrDefault();
             if (templateCell != null)
             {
