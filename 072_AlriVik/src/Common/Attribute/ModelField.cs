@@ -115,11 +115,16 @@ namespace AlriVik.Common.Attribute
         /// </summary>
         public static IEnumerable<FieldAttribute> GetFieldInfo_bak(Type type, string parentFieldName, params string[] ignore)
         {
-            return GetFieldInfo_bak(type, parentFieldName, new[] { type }, ignore);
+            return GetFieldInfo_bak(type, parentFieldName, new Type[0], ignore);
         }
 
         private static IEnumerable<FieldAttribute> GetFieldInfo_bak(Type type, string parentFieldName, Type[] path, string[] ignore)
         {
+            if (path.Contains(type))
+            {
+                yield break;
+            }
+            path = path.Concat(new[] { type }).ToArray();
             foreach (PropertyInfo property in type.GetProperties().Where(m => !ignore.Contains(m.Name)))
             {
                 Type propType = property.PropertyType;
@@ -181,7 +186,7 @@ namespace AlriVik.Common.Attribute
                                     // a string also matches IEnumerable but is handled earlier as
                                     // TypeCode.String.
                                     var args = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType.GenericTypeArguments[0];
-                                    foreach (var i in path.Contains(args) ? Enumerable.Empty<FieldAttribute>() : GetFieldInfo_bak(args, fa.BindingPath??fa.FieldName, path.Concat(new[] { args }).ToArray(), new string[0]))
+                                    foreach (var i in GetFieldInfo_bak(args, fa.BindingPath??fa.FieldName, path, new string[0]))
                                     {
                                         yield return i;
                                     }
@@ -189,14 +194,14 @@ namespace AlriVik.Common.Attribute
                                 }
                                 else if (propType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>))
                                 {
-                                    foreach (var i in GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName))
+                                    foreach (var i in GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName, path, new string[0]))
                                     {
                                         yield return i;
                                     }
                                 }
                                 else if (property.PropertyType.IsClass)
                                 {
-                                    foreach (var f in path.Contains(propType) ? Enumerable.Empty<FieldAttribute>() : GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName, path.Concat(new[] { propType }).ToArray(), new string[0]))
+                                    foreach (var f in GetFieldInfo_bak(propType, fa.BindingPath ?? fa.FieldName, path, new string[0]))
                                     {
                                         yield return f;
                                     }
